@@ -1,0 +1,51 @@
+using System;
+
+namespace Assessment
+{
+    /// <summary>
+    /// Visit builds the current scope and looks up the project but records nothing for the report.
+    /// </summary>
+    public class ArrayCreationExpressionVisitor : System.IDisposable
+    {
+        private bool disposed = false;
+
+        #region IDisposable
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.disposed = true;
+            }
+        }
+
+        public bool IsDisposed()
+        {
+            return disposed;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The scope is the module name, with ".member" appended only when a member is current, for
+        /// example "Form1.Load".
+        /// </summary>
+        public void Visit()
+        {
+            string currentScope = Assessment.Report.AssessmentReport.Instance.CurrentModuleName;
+            if (Assessment.Report.AssessmentReport.Instance.CurrentMemberName != null)
+            {
+                currentScope = currentScope + "." + Assessment.Report.AssessmentReport.Instance.CurrentMemberName;
+            }
+            // The project lookup is keyed by the current project name held on the shared report
+            // instance.
+            Assessment.Report.ProjectData project = Assessment.Report.AssessmentReport.Instance.Data.Projects[Assessment.Report.AssessmentReport.Instance.CurrentProjectName];
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel;
+namespace Zenletia.VBUpgrade.Maps
+{
+	/// <summary>
+	/// This rule maps the legacy light focus-rectangle setting to the new component's Light value.
+	/// </summary>
+	[Serializable()]
+	public class _PRIDALIN_VSFlexGrid_FocusRectSettings_flexFocusLight : ClosureAtom
+	{
+
+		
+		public _PRIDALIN_VSFlexGrid_FocusRectSettings_flexFocusLight(Environment env):base(env) {}
+		
+		/// <summary>
+		/// The call must carry exactly one argument. If it does not, the binder returns the empty
+		/// stream and this method throws.
+		/// </summary>
+		public override Flowable apply(Compound args, Flowable exp, Globals globals)
+		{
+			Environment env = null;
+			Flowable unshiftMacroVariable_Stack_1480935063 = m304(args, env, globals);
+			if (unshiftMacroVariable_Stack_1480935063==KStream.theEmptyStream) {
+				throw new Exception("Map out the language");
+			} else {
+				// The argument's binding is laid over the closure's captured environment. Because
+				// of that, the :id lookup below resolves from this rule's own scope first.
+				env = this.env.adjoin((Frame) unshiftMacroVariable_Stack_1480935063.getHead());
+			}
+			
+			Flowable concreteBodyRes259337078 = env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxx.z1295);
+			Compound args1212552459;
+			// The one-element list holding the Light name is built on the first call only. Later
+			// calls reuse the cached instance.
+			if (priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxxx.z1307==null) {
+			args1212552459 = new Compound((Sexp)priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxxx.m306, (Compound) Compound.nil);
+			priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxxx.z1307=args1212552459;
+			} else{
+			args1212552459 = priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxxx.z1307;
+			}
+			
+			return concreteBodyRes259337078.apply(args1212552459, null, globals);
+			
+		}
+		/// <summary>
+		/// This method binds x to the sole element of exp. If exp is nil or has two or more
+		/// elements, it returns the empty stream instead.
+		/// </summary>
+		public Flowable m304(Compound exp, Environment env, Globals globals)
+		{
+			Frame unshiftMacroVariable_Stack_1342629202 = PairFrame.nil;
+			if (!((exp==Compound.nil || exp.cdr!=Compound.nil))) {
+				unshiftMacroVariable_Stack_1342629202 = unshiftMacroVariable_Stack_1342629202.addBinding(new Binding(priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_GpdvtSfduTfuujoht_drarovel.xxxx.z1257, (Flowable) exp.car));
+				return unshiftMacroVariable_Stack_1342629202;
+			} else {
+				return KStream.theEmptyStream;
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.pridalin.freedom.util.reports
+{
+	public interface EventListener
+	{
+		/// <summary>
+		/// Receives report events.
+		/// </summary>
+		void  processEvent(Event event_Renamed);
+	}
+}

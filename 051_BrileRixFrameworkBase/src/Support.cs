@@ -1,0 +1,14 @@
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+
+namespace BrileRix.FrameworkBase
+{
+    public class Support
+    {
+        /// <summary>
+        /// Null gives 0; otherwise the object's own, possibly overridden, GetHashCode.
+        /// </summary>
+        public static int GetIdentityHashCode(object obj) => obj?.GetHashCode() ?? 0;
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.matcher;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+
+namespace Zenletia.VBUpgrade.Maps
+{
+    /// <summary>
+    /// Closure for the reset rule; it has the same shape as connect and report file name but passes
+    /// m78 as the second element.
+    /// </summary>
+    [Serializable]
+    public class Crystal_CrystalReport_Reset : ClosureAtom
+    {
+        public Crystal_CrystalReport_Reset(Zenletia.Kablok.Runtime.evaluator.environments.Environment env) : base(env) { }
+        // APPLY METHOD
+        public override Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args, Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        {
+            // new_env is still null when unification runs, so unifyArguments must not use its env
+            // parameter.
+            Environment new_env = null;
+            Flowable unified_args = unifyArguments(args, new_env, globals);
+            if (unified_args == KStream.theEmptyStream)
+                throw new Exception("Map out the language");
+            new_env = env.adjoin((Frame)unified_args.getHead());
+            // z169 receives a two-element list: the value bound under m68 first, then m78.
+            return new_env.lookupVariable(pnmtq_DsztubmSfqpsu_drarovel.xxxx.z169).
+                apply(new_env.lookupVariable(pnmtq_DsztubmSfqpsu_drarovel.xxxx.m68).crossCons
+                (pnmtq_DsztubmSfqpsu_drarovel.xxxxx.m78.crossCons(Compound.nil)), null, globals);
+        }
+        public Flowable unifyArguments(Compound exp, Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        {
+            Frame frame = PairFrame.nil;
+            // The rule requires exactly one argument; nil or two or more elements return the empty
+            // stream and apply throws.
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
+            {
+                frame = frame.addBinding(new Binding(pnmtq_DsztubmSfqpsu_drarovel.xxxx.m68, (Flowable)exp.car));
+                return frame;
+            }
+            else
+                return KStream.theEmptyStream;
+        }
+    }
+}

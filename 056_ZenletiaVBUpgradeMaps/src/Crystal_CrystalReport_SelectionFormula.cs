@@ -1,0 +1,47 @@
+namespace Zenletia.VBUpgrade.Maps
+{
+using System;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+
+/// <summary>
+/// Rule for the SelectionFormula property. It pairs the single argument with a fixed atom.
+/// </summary>
+[Serializable()]
+public class Crystal_CrystalReport_SelectionFormula : ClosureAtom
+{
+public Crystal_CrystalReport_SelectionFormula(Environment env) : base(env)
+{
+}
+
+public override Flowable apply(Compound args, Flowable exp, Globals globals)
+{
+Environment tmpEnv_pgHAWv45VFv4bEWj6jgjaw = null;
+Flowable tmpFindUnion_pgHAWv45VFv4bEWj6jgjaw = this.m108(args, tmpEnv_pgHAWv45VFv4bEWj6jgjaw, globals);
+if(tmpFindUnion_pgHAWv45VFv4bEWj6jgjaw == KStream.theEmptyStream)
+{
+throw new Exception("Map out the language");
+}
+tmpEnv_pgHAWv45VFv4bEWj6jgjaw = env.adjoin((Frame)tmpFindUnion_pgHAWv45VFv4bEWj6jgjaw.getHead());
+// The output list holds the bound argument followed by the m110 atom.
+return tmpEnv_pgHAWv45VFv4bEWj6jgjaw.lookupVariable(pnmtq_DsztubmSfqpsu_drarovel.xxxx.z169).apply(tmpEnv_pgHAWv45VFv4bEWj6jgjaw.lookupVariable(pnmtq_DsztubmSfqpsu_drarovel.xxxx.m68).crossCons(((Sexp)pnmtq_DsztubmSfqpsu_drarovel.xxxxx.m110).crossCons(Compound.nil)),null,globals);
+}
+
+public Flowable m108(Compound exp,Environment env, Globals globals)
+{
+Frame sexp_pgHAWv45VFv4bEWj6jgjaw = PairFrame.nil;
+// Only a one-element argument list matches. An empty list or a longer list gives the empty stream,
+// which apply rejects.
+if(!(exp == Compound.nil || exp.cdr != Compound.nil))
+{
+sexp_pgHAWv45VFv4bEWj6jgjaw = sexp_pgHAWv45VFv4bEWj6jgjaw.addBinding(new Binding(pnmtq_DsztubmSfqpsu_drarovel.xxxx.m68,(Flowable)exp.car));
+return sexp_pgHAWv45VFv4bEWj6jgjaw;
+}
+ return KStream.theEmptyStream;
+}
+}
+}

@@ -1,0 +1,57 @@
+using System;
+using Zenletia.Kablok.Runtime;
+using Zenletia.Kablok.RuntimeServices;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using VB = Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+namespace Zenletia.VBUpgrade.Maps
+{
+	/// <summary>
+	/// Translation rule for a data grid column's cell value access; it takes exactly one argument.
+	/// </summary>
+	[Serializable()]
+	public class MSDataGridLib_Column_CellValue : ClosureAtom
+	{
+		public override Flowable apply(Compound args, Flowable exp, Globals globals)
+		{
+			Environment lenv2 = null;
+			Flowable evaluir2;
+			evaluir2 = matchSingleArgument(args, lenv2, globals);
+			// Any argument count other than one yields the empty stream and stops translation
+			// here.
+			if (evaluir2 == KStream.theEmptyStream)
+			{
+				throw new System.Exception("Map out the language");
+			}
+			// Adjoining the matched frame makes z193, the single argument, visible to the lookups
+			// below.
+			lenv2 = env.adjoin(((Frame) evaluir2.getHead()));
+			// The list m844 is created lazily and shared by later calls; the argument is appended
+			// as a one-element list.
+			return (Flowable) lenv2.lookupVariable(xxxx.m94).apply(lenv2.lookupVariable(xxxx.z175).apply((Compound) (((xxxxx.m844 != null) ? xxxxx.m844 : (xxxxx.m844 = new Compound((Sexp) xxxxx.z1843, (Compound) Compound.nil)))), (Flowable) null, globals).crossAppend((Flowable) Compound.nil), (Flowable) null, globals).apply((Flowable) lenv2.lookupVariable(xxxx.z193).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
+		}
+		public MSDataGridLib_Column_CellValue(Environment env) : base(env)
+		{
+		}
+		public Flowable matchSingleArgument(Compound exp, Environment env, Globals globals)
+		{
+			Frame ret2;
+			Frame cod1;
+			// A single argument means a non-nil list whose tail is nil.
+			if (exp != Compound.nil && exp.cdr == Compound.nil)
+			{
+				ret2 = PairFrame.nil;
+				ret2 = ret2.addBinding(new Binding(xxxx.z193, (Flowable) exp.car));
+				cod1 = ret2;
+				return cod1;
+			}
+			return KStream.theEmptyStream;
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+
+namespace Zenletia.VBUpgrade.Maps
+{
+    /// <summary>
+    /// Serializable, so every field this rule holds must itself be serializable, including the
+    /// environment passed to the base.
+    /// </summary>
+    [Serializable]
+    public class MSFlexGridLib_MSFlexGrid_DataSource : ClosureAtom
+    {
+        public MSFlexGridLib_MSFlexGrid_DataSource(Environment env) : base(env)
+        {
+        }
+        /// <summary>
+        /// Accepts exactly one argument; any other count throws before any lookup runs.
+        /// </summary>
+        public override Flowable apply(Compound args, Flowable exp, Globals globals)
+        {
+            Environment environment = null;
+            Flowable bindings = matchArguments(args, environment, globals);
+            if (bindings == KStream.theEmptyStream)
+            {
+                throw new Exception("Map out the language");
+            }
+            // The argument frame is joined to the captured environment, so the argument's binding
+            // is found first.
+            environment = env.adjoin((Frame)bindings.getHead());
+            Flowable handler = environment.lookupVariable(xxxx.m1376);
+            Flowable value = environment.lookupVariable(xxxx.z1713);
+            // A single call with a two-element list: the bound argument first, then a fixed
+            // expression second.
+            return handler.apply(value.crossCons(((Sexp)xxxxx.z11377).crossCons(Compound.nil)), null, globals);
+        }
+        public Flowable matchArguments(Compound exp, Environment env, Globals globals)
+        {
+            // Only a single-element list matches; the argument is bound under a different name
+            // than in the sibling rules.
+            Frame frame = PairFrame.nil; if (!((exp == Compound.nil) || (!(exp.cdr == Compound.nil))))
+            {
+                frame = frame.addBinding(new Binding(xxxx.z1713, exp.car)); return frame;
+            }
+            return KStream.theEmptyStream;
+        }
+    }
+}

@@ -1,0 +1,912 @@
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+
+namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNMEPNEpdvnfouUzqf_drarovel
+{
+    /// <summary>
+    /// Serializable covers instance state only. This class has no instance fields, and static
+    /// fields are never written when an object is serialized, so serializing an instance carries
+    /// none of the compounds or atoms below.
+    /// </summary>
+    [System.Serializable]
+    public class xxxxx
+    {
+        /// <summary>
+        /// The constructor sets nothing, because every value the class holds is static and shared
+        /// whatever instance is created.
+        /// </summary>
+        public xxxxx() { }
+
+        /// <summary>
+        /// Every Compound field starts as null and is public, static and not readonly. Code that
+        /// reads one before it has been assigned gets null. Any assignment replaces the value for
+        /// every user in the application domain.
+        /// </summary>
+        public static Compound z14285 = null;
+        public static Compound m4284 = null;
+        public static Compound m4280 = null;
+        public static Compound m4272 = null;
+        public static Compound m4264 = null;
+        public static Compound m4248 = null;
+        public static Compound m4226 = null;
+        public static Compound z14211 = null;
+        public static Compound z14207 = null;
+        public static Compound z14203 = null;
+        public static Compound z14199 = null;
+        public static Compound m4194 = null;
+        public static Compound m4190 = null;
+        public static Compound m4186 = null;
+        public static Compound m4182 = null;
+        public static Compound m4178 = null;
+        public static Compound m4174 = null;
+        public static Compound m4170 = null;
+        public static Compound m4166 = null;
+        public static Compound z14161 = null;
+        public static Compound z14157 = null;
+        public static Compound z14153 = null;
+        public static Compound z14149 = null;
+        public static Compound z14145 = null;
+        public static Compound z14141 = null;
+        public static Compound z14137 = null;
+        public static Compound m4132 = null;
+        public static Compound m4128 = null;
+        public static Compound m4124 = null;
+        public static Compound m4120 = null;
+        public static Compound m4116 = null;
+        public static Compound m4112 = null;
+        public static Compound m4108 = null;
+        public static Compound m4104 = null;
+        public static Compound z14099 = null;
+        public static Compound z14095 = null;
+        public static Compound z14091 = null;
+        public static Compound z14085 = null;
+        public static Compound z14083 = null;
+        public static Compound z14081 = null;
+        public static Compound m4042 = null;
+        public static Compound z14041 = null;
+        public static Compound z14037 = null;
+        public static Compound z14029 = null;
+        public static Compound z14021 = null;
+        public static Compound z14005 = null;
+        public static Compound z13983 = null;
+        public static Compound m3968 = null;
+        public static Compound m3964 = null;
+        public static Compound m3960 = null;
+        public static Compound m3956 = null;
+        public static Compound z13951 = null;
+        public static Compound z13947 = null;
+        public static Compound z13943 = null;
+        public static Compound z13939 = null;
+        public static Compound z13935 = null;
+        public static Compound z13931 = null;
+        public static Compound z13927 = null;
+        public static Compound z13923 = null;
+        public static Compound m3918 = null;
+        public static Compound m3914 = null;
+        public static Compound m3910 = null;
+        public static Compound m3906 = null;
+        public static Compound m3902 = null;
+        public static Compound m3898 = null;
+        public static Compound m3894 = null;
+        public static Compound m3890 = null;
+        public static Compound m3886 = null;
+        public static Compound m3882 = null;
+        public static Compound m3878 = null;
+        public static Compound m3874 = null;
+        public static Compound m3870 = null;
+        public static Compound m3866 = null;
+        public static Compound z13861 = null;
+        public static Compound z13857 = null;
+        public static Compound z13853 = null;
+        public static Compound z13847 = null;
+        public static Compound z13845 = null;
+        public static Compound z13843 = null;
+        public static Compound m3804 = null;
+        public static Compound z13803 = null;
+        public static Compound z13799 = null;
+        public static Compound z13791 = null;
+        public static Compound z13783 = null;
+        public static Compound z13767 = null;
+        public static Compound z13745 = null;
+        public static Compound m3730 = null;
+        public static Compound m3726 = null;
+        public static Compound m3722 = null;
+        public static Compound m3718 = null;
+        public static Compound z13713 = null;
+        public static Compound z13709 = null;
+        public static Compound z13705 = null;
+        public static Compound z13701 = null;
+        public static Compound z13697 = null;
+        public static Compound z13693 = null;
+        public static Compound z13689 = null;
+        public static Compound z13685 = null;
+        public static Compound m3680 = null;
+        public static Compound m3676 = null;
+        public static Compound m3672 = null;
+        public static Compound m3668 = null;
+        public static Compound m3664 = null;
+        public static Compound m3660 = null;
+        public static Compound m3656 = null;
+        public static Compound m3652 = null;
+        public static Compound m3648 = null;
+        public static Compound m3644 = null;
+        public static Compound m3640 = null;
+        public static Compound m3636 = null;
+        public static Compound m3632 = null;
+        public static Compound m3628 = null;
+        public static Compound m3624 = null;
+        public static Compound m3620 = null;
+        public static Compound m3616 = null;
+        public static Compound m3612 = null;
+        public static Compound m3606 = null;
+        public static Compound m3604 = null;
+        public static Compound m3602 = null;
+        public static Compound z13563 = null;
+        public static Compound m3556 = null;
+        public static Compound m3554 = null;
+        public static Compound m3552 = null;
+        public static Compound z13513 = null;
+        public static Compound m3512 = null;
+        public static Compound m3508 = null;
+        public static Compound m3500 = null;
+        public static Compound m3492 = null;
+        public static Compound m3476 = null;
+        public static Compound m3454 = null;
+        public static Compound z13439 = null;
+        public static Compound z13435 = null;
+        public static Compound z13431 = null;
+        public static Compound z13427 = null;
+        public static Compound m3422 = null;
+        public static Compound m3418 = null;
+        public static Compound m3414 = null;
+        public static Compound m3410 = null;
+        public static Compound m3406 = null;
+        public static Compound m3402 = null;
+        public static Compound m3398 = null;
+        public static Compound m3394 = null;
+        public static Compound z13389 = null;
+        public static Compound z13385 = null;
+        public static Compound z13381 = null;
+        public static Compound z13377 = null;
+        public static Compound z13373 = null;
+        public static Compound z13369 = null;
+        public static Compound z13365 = null;
+        public static Compound z13361 = null;
+        public static Compound z13357 = null;
+        public static Compound z13353 = null;
+        public static Compound z13349 = null;
+        public static Compound z13345 = null;
+        public static Compound z13341 = null;
+        public static Compound z13337 = null;
+        public static Compound z13333 = null;
+        public static Compound z13329 = null;
+        public static Compound z13323 = null;
+        public static Compound z13321 = null;
+        public static Compound z13319 = null;
+        public static Compound m3280 = null;
+        public static Compound z13279 = null;
+        public static Compound z13275 = null;
+        public static Compound z13267 = null;
+        public static Compound z13259 = null;
+        public static Compound z13243 = null;
+        public static Compound z13221 = null;
+        public static Compound m3206 = null;
+        public static Compound m3202 = null;
+        public static Compound m3198 = null;
+        public static Compound m3194 = null;
+        public static Compound z13189 = null;
+        public static Compound z13185 = null;
+        public static Compound z13181 = null;
+        public static Compound z13177 = null;
+        public static Compound z13173 = null;
+        public static Compound z13169 = null;
+        public static Compound z13165 = null;
+        public static Compound z13161 = null;
+        public static Compound m3156 = null;
+        public static Compound m3152 = null;
+        public static Compound m3148 = null;
+        public static Compound z13143 = null;
+        public static Compound m3138 = null;
+        public static Compound m3134 = null;
+        public static Compound m3130 = null;
+        public static Compound m3126 = null;
+        public static Compound m3122 = null;
+        public static Compound m3118 = null;
+        public static Compound m3114 = null;
+        public static Compound m3110 = null;
+        public static Compound m3106 = null;
+        public static Compound m3102 = null;
+        public static Compound m3098 = null;
+        public static Compound m3094 = null;
+        public static Compound m3090 = null;
+        public static Compound m3086 = null;
+        public static Compound m3080 = null;
+        public static Compound m3078 = null;
+        public static Compound m3076 = null;
+        public static Compound z13037 = null;
+        public static Compound m3036 = null;
+        public static Compound m3032 = null;
+        public static Compound m3024 = null;
+        public static Compound m3016 = null;
+        public static Compound m3000 = null;
+        public static Compound m2978 = null;
+        public static Compound z12963 = null;
+        public static Compound z12959 = null;
+        public static Compound z12955 = null;
+        public static Compound z12951 = null;
+        public static Compound m2946 = null;
+        public static Compound m2942 = null;
+        public static Compound m2938 = null;
+        public static Compound m2934 = null;
+        public static Compound m2930 = null;
+        public static Compound m2926 = null;
+        public static Compound m2922 = null;
+        public static Compound m2918 = null;
+        public static Compound m2914 = null;
+        public static Compound m2910 = null;
+        public static Compound m2906 = null;
+        public static Compound m2902 = null;
+        public static Compound m2898 = null;
+        public static Compound z12893 = null;
+        public static Compound z12889 = null;
+        public static Compound z12885 = null;
+        public static Compound z12881 = null;
+        public static Compound z12877 = null;
+        public static Compound z12873 = null;
+        public static Compound z12869 = null;
+        public static Compound z12865 = null;
+        public static Compound z12861 = null;
+        public static Compound z12857 = null;
+        public static Compound z12853 = null;
+        public static Compound z12849 = null;
+        public static Compound z12845 = null;
+        public static Compound z12841 = null;
+        public static Compound z12837 = null;
+        public static Compound z12833 = null;
+        public static Compound z12829 = null;
+        public static Compound z12825 = null;
+        public static Compound z12819 = null;
+        public static Compound z12817 = null;
+        public static Compound z12815 = null;
+        public static Compound m2776 = null;
+        public static Compound z12775 = null;
+        public static Compound z12771 = null;
+        public static Compound z12763 = null;
+        public static Compound z12755 = null;
+        public static Compound z12739 = null;
+        public static Compound z12717 = null;
+        public static Compound m2702 = null;
+        public static Compound m2698 = null;
+        public static Compound m2694 = null;
+        public static Compound m2690 = null;
+        public static Compound z12685 = null;
+        public static Compound z12681 = null;
+        public static Compound z12677 = null;
+        public static Compound z12673 = null;
+        public static Compound z12669 = null;
+        public static Compound z12665 = null;
+        public static Compound z12661 = null;
+        public static Compound z12657 = null;
+        public static Compound m2652 = null;
+        public static Compound m2648 = null;
+        public static Compound m2644 = null;
+        public static Compound m2640 = null;
+        public static Compound m2636 = null;
+        public static Compound m2632 = null;
+        public static Compound m2628 = null;
+        public static Compound m2624 = null;
+        public static Compound m2620 = null;
+        public static Compound m2616 = null;
+        public static Compound m2612 = null;
+        public static Compound m2608 = null;
+        public static Compound m2604 = null;
+        public static Compound m2600 = null;
+        public static Compound m2596 = null;
+        public static Compound m2592 = null;
+        public static Compound m2586 = null;
+        public static Compound m2584 = null;
+        public static Compound m2582 = null;
+        public static Compound z12543 = null;
+        public static Compound m2542 = null;
+        public static Compound m2538 = null;
+        public static Compound m2530 = null;
+        public static Compound m2522 = null;
+        public static Compound m2506 = null;
+        public static Compound m2484 = null;
+        public static Compound z12469 = null;
+        public static Compound z12465 = null;
+        public static Compound z12461 = null;
+        public static Compound z12457 = null;
+        public static Compound m2452 = null;
+        public static Compound m2448 = null;
+        public static Compound m2444 = null;
+        public static Compound m2440 = null;
+        public static Compound m2436 = null;
+        public static Compound m2432 = null;
+        public static Compound m2428 = null;
+        public static Compound m2424 = null;
+        public static Compound m2420 = null;
+        public static Compound m2416 = null;
+        public static Compound m2412 = null;
+        public static Compound m2408 = null;
+        public static Compound m2404 = null;
+        public static Compound z12399 = null;
+        public static Compound z12395 = null;
+        public static Compound z12391 = null;
+        public static Compound z12387 = null;
+        public static Compound z12383 = null;
+        public static Compound z12379 = null;
+        public static Compound z12375 = null;
+        public static Compound z12371 = null;
+        public static Compound z12367 = null;
+        public static Compound z12363 = null;
+        public static Compound z12359 = null;
+        public static Compound z12355 = null;
+        public static Compound z12351 = null;
+        public static Compound z12347 = null;
+        public static Compound z12343 = null;
+        public static Compound z12339 = null;
+        public static Compound z12335 = null;
+        public static Compound z12331 = null;
+        public static Compound z12325 = null;
+        public static Compound z12323 = null;
+        public static Compound z12285 = null;
+        public static Compound z12281 = null;
+        public static Compound z12277 = null;
+        public static Compound z12273 = null;
+        public static Compound z12269 = null;
+        public static Compound z12265 = null;
+        public static Compound z12261 = null;
+        public static Compound z12257 = null;
+        public static Compound z12253 = null;
+        public static Compound z12249 = null;
+        public static Compound z12245 = null;
+        public static Compound z12241 = null;
+        public static Compound m2236 = null;
+        public static Compound m2234 = null;
+        public static Compound m2232 = null;
+        public static Compound m2194 = null;
+        public static Compound z12193 = null;
+        public static Compound z12189 = null;
+        public static Compound z12181 = null;
+        public static Compound z12173 = null;
+        public static Compound z12155 = null;
+        public static Compound m2134 = null;
+        public static Compound z12119 = null;
+        public static Compound z12115 = null;
+        public static Compound z12111 = null;
+        public static Compound z12107 = null;
+        public static Compound m2102 = null;
+        public static Compound m2098 = null;
+        public static Compound z12093 = null;
+        public static Compound z12089 = null;
+        public static Compound z12085 = null;
+        public static Compound z12081 = null;
+        public static Compound z12077 = null;
+        public static Compound z12073 = null;
+        public static Compound z12069 = null;
+        public static Compound z12065 = null;
+        public static Compound z12061 = null;
+        public static Compound z12057 = null;
+        public static Compound z12053 = null;
+        public static Compound z12049 = null;
+        public static Compound m2044 = null;
+        public static Compound m2040 = null;
+        public static Compound m2036 = null;
+        public static Compound m2032 = null;
+        public static Compound m2028 = null;
+        public static Compound m2024 = null;
+        public static Compound m2020 = null;
+        public static Compound m2016 = null;
+        public static Compound m2012 = null;
+        public static Compound m2008 = null;
+        public static Compound m2004 = null;
+        public static Compound m2000 = null;
+        public static Compound m1996 = null;
+        public static Compound m1992 = null;
+        public static Compound m1988 = null;
+        public static Compound m1984 = null;
+        public static Compound m1980 = null;
+        public static Compound m1976 = null;
+        public static Compound m1970 = null;
+        public static Compound m1968 = null;
+        public static Compound z11929 = null;
+        public static Compound m1920 = null;
+        public static Compound m1918 = null;
+        public static Compound z11915 = null;
+        public static Compound m1900 = null;
+        public static Compound m1896 = null;
+        public static Compound z11891 = null;
+        public static Compound m1886 = null;
+        public static Compound m1880 = null;
+        public static Compound z11873 = null;
+        public static Compound z11871 = null;
+        public static Compound z11869 = null;
+        public static Compound m1830 = null;
+        public static Compound z11813 = null;
+        public static Compound m1812 = null;
+        public static Compound z11781 = null;
+        public static Compound m1776 = null;
+        public static Compound m1770 = null;
+        public static Compound m1768 = null;
+        public static Compound m1766 = null;
+        public static Compound z11727 = null;
+        public static Compound m1726 = null;
+        public static Compound m1722 = null;
+        public static Compound m1716 = null;
+        public static Compound m1708 = null;
+        public static Compound m1692 = null;
+        public static Compound m1672 = null;
+        public static Compound m1662 = null;
+        public static Compound z11651 = null;
+        public static Compound z11633 = null;
+        public static Compound z11629 = null;
+        public static Compound z11625 = null;
+        public static Compound m1620 = null;
+        public static Compound m1616 = null;
+        public static Compound m1612 = null;
+        public static Compound m1608 = null;
+        public static Compound m1604 = null;
+        public static Compound m1600 = null;
+        public static Compound m1596 = null;
+        public static Compound m1592 = null;
+        public static Compound z11587 = null;
+        public static Compound z11583 = null;
+        public static Compound z11579 = null;
+        public static Compound z11575 = null;
+        public static Compound z11571 = null;
+        public static Compound z11567 = null;
+        public static Compound z11559 = null;
+        public static Compound z11555 = null;
+        public static Compound z11551 = null;
+        public static Compound z11547 = null;
+        public static Compound z11543 = null;
+        public static Compound z11539 = null;
+        public static Compound z11535 = null;
+        public static Compound z11531 = null;
+        public static Compound z11527 = null;
+        public static Compound z11521 = null;
+        public static Compound z11519 = null;
+        public static Compound z11517 = null;
+        public static Compound m1478 = null;
+        public static Compound m1460 = null;
+        public static Compound m1458 = null;
+        public static Compound m1426 = null;
+        public static Compound m1418 = null;
+        public static Compound z11413 = null;
+        public static Compound z11405 = null;
+        public static Compound z11399 = null;
+        public static Compound m1392 = null;
+        public static Compound m1390 = null;
+        public static Compound m1388 = null;
+        public static Compound z11349 = null;
+        public static Compound m1348 = null;
+        public static Compound m1344 = null;
+        public static Compound m1338 = null;
+        public static Compound m1330 = null;
+        public static Compound m1314 = null;
+        public static Compound m1292 = null;
+        public static Compound m1284 = null;
+        public static Compound z11257 = null;
+        public static Compound m1252 = null;
+        public static Compound m1248 = null;
+        public static Compound m1244 = null;
+        public static Compound z11239 = null;
+        public static Compound z11229 = null;
+        public static Compound z11225 = null;
+        public static Compound z11221 = null;
+        public static Compound z11217 = null;
+        public static Compound z11213 = null;
+        public static Compound m1208 = null;
+        public static Compound z11203 = null;
+        public static Compound z11199 = null;
+        public static Compound z11195 = null;
+        public static Compound z11191 = null;
+        public static Compound m1186 = null;
+        public static Compound z11181 = null;
+        public static Compound z11177 = null;
+        public static Compound m1172 = null;
+        public static Compound m1168 = null;
+        public static Compound z11161 = null;
+        public static Compound z11157 = null;
+        public static Compound z11153 = null;
+        public static Compound z11149 = null;
+        public static Compound z11145 = null;
+        public static Compound z11141 = null;
+        public static Compound z11137 = null;
+        public static Compound z11133 = null;
+        public static Compound z11129 = null;
+        public static Compound z11125 = null;
+        public static Compound z11121 = null;
+        public static Compound z11117 = null;
+        public static Compound z11113 = null;
+        public static Compound z11109 = null;
+        public static Compound z11103 = null;
+        public static Compound z11101 = null;
+        public static Compound m1062 = null;
+        public static Compound z11061 = null;
+        public static Compound z11057 = null;
+        public static Compound z11051 = null;
+        public static Compound z11043 = null;
+        public static Compound z11027 = null;
+        public static Compound z11005 = null;
+        public static Compound z1981 = null;
+        public static Compound z1967 = null;
+        public static Compound m962 = null;
+        public static Compound z1957 = null;
+        public static Compound m952 = null;
+        public static Compound z1947 = null;
+        public static Compound z1943 = null;
+        public static Compound m938 = null;
+        public static Compound z1933 = null;
+        public static Compound m928 = null;
+        public static Compound m924 = null;
+        public static Compound z1919 = null;
+        public static Compound m914 = null;
+        public static Compound z1909 = null;
+        public static Compound z1905 = null;
+        public static Compound m896 = null;
+        public static Compound m892 = null;
+        public static Compound z1883 = null;
+        public static Compound z1879 = null;
+        public static Compound z1873 = null;
+        public static Compound m864 = null;
+        public static Compound m860 = null;
+        public static Compound z1851 = null;
+        public static Compound z1847 = null;
+        public static Compound z1843 = null;
+        public static Compound m838 = null;
+        public static Compound z1833 = null;
+        public static Compound m828 = null;
+        public static Compound z1823 = null;
+        public static Compound m818 = null;
+        public static Compound z1813 = null;
+        public static Compound m808 = null;
+        public static Compound z1803 = null;
+        public static Compound m798 = null;
+        public static Compound z1793 = null;
+        public static Compound z1789 = null;
+        public static Compound m784 = null;
+        public static Compound m780 = null;
+        public static Compound m776 = null;
+        public static Compound m772 = null;
+        public static Compound z1767 = null;
+        public static Compound z1763 = null;
+        public static Compound z1759 = null;
+        public static Compound z1755 = null;
+        public static Compound z1751 = null;
+        public static Compound z1747 = null;
+        public static Compound z1743 = null;
+        public static Compound z1739 = null;
+        public static Compound z1735 = null;
+        public static Compound z1731 = null;
+        public static Compound m726 = null;
+        public static Compound m722 = null;
+        public static Compound z1717 = null;
+        public static Compound z1713 = null;
+        public static Compound z1709 = null;
+        public static Compound z1703 = null;
+        public static Compound z1701 = null;
+        public static Compound z1699 = null;
+        public static Compound m660 = null;
+        public static Compound z1659 = null;
+        public static Compound z1655 = null;
+        public static Compound z1647 = null;
+        public static Compound z1639 = null;
+        public static Compound z1623 = null;
+        public static Compound z1601 = null;
+        public static Compound m586 = null;
+        public static Compound z1581 = null;
+        public static Compound z1577 = null;
+        public static Compound z1573 = null;
+        public static Compound z1569 = null;
+        public static Compound m564 = null;
+        public static Compound z1559 = null;
+        public static Compound z1555 = null;
+        public static Compound z1551 = null;
+        public static Compound m546 = null;
+        public static Compound m542 = null;
+        public static Compound m538 = null;
+        public static Compound z1533 = null;
+        public static Compound z1529 = null;
+        public static Compound z1525 = null;
+        public static Compound m520 = null;
+        public static Compound m516 = null;
+        public static Compound z1511 = null;
+        public static Compound m506 = null;
+        public static Compound z1501 = null;
+        public static Compound z1497 = null;
+        public static Compound z1493 = null;
+        public static Compound z1489 = null;
+        public static Compound z1485 = null;
+        public static Compound z1481 = null;
+        public static Compound z1477 = null;
+        public static Compound z1473 = null;
+        public static Compound z1469 = null;
+        public static Compound z1465 = null;
+        public static Compound z1461 = null;
+        public static Compound m456 = null;
+        public static Compound m452 = null;
+        public static Compound m448 = null;
+        public static Compound z1443 = null;
+        public static Compound z1439 = null;
+        public static Compound z1435 = null;
+        public static Compound z1429 = null;
+        public static Compound z1427 = null;
+        public static Compound z1425 = null;
+        public static Compound m386 = null;
+        public static Compound m384 = null;
+        public static Compound z1379 = null;
+        public static Compound m370 = null;
+        public static Compound z1361 = null;
+        public static Compound m344 = null;
+        public static Compound m320 = null;
+        public static Compound m304 = null;
+        public static Compound z1299 = null;
+        public static Compound m294 = null;
+        public static Compound z1289 = null;
+        public static Compound z1283 = null;
+        public static Compound m278 = null;
+        public static Compound z1273 = null;
+        public static Compound m268 = null;
+        public static Compound z1263 = null;
+        public static Compound m258 = null;
+        public static Compound z1253 = null;
+        public static Compound m248 = null;
+        public static Compound m242 = null;
+        public static Compound m234 = null;
+        public static Compound z1229 = null;
+        public static Compound m224 = null;
+        public static Compound z1219 = null;
+        public static Compound m214 = null;
+        public static Compound z1209 = null;
+        public static Compound m204 = null;
+        public static Compound m196 = null;
+        public static Compound z1191 = null;
+        public static Compound m186 = null;
+        public static Compound z1181 = null;
+        public static Compound m176 = null;
+        public static Compound z1171 = null;
+        public static Compound m166 = null;
+        public static Compound z1161 = null;
+        public static Compound m154 = null;
+        public static Compound m152 = null;
+        public static Compound m150 = null;
+        public static Compound z1111 = null;
+        public static Compound m106 = null;
+        public static Compound z1101 = null;
+        public static Compound m96 = null;
+        public static Compound z191 = null;
+        public static Compound m86 = null;
+        public static Compound z181 = null;
+        public static Compound m76 = null;
+        public static Compound z171 = null;
+        public static Compound m66 = null;
+        public static Compound z161 = null;
+        public static Compound m56 = null;
+        public static Compound m50 = null;
+        public static Compound z147 = null;
+        /// <summary>
+        /// This is the last Compound field. Static initializers run in textual order, so all the
+        /// null compounds are in place before the first atom below is created.
+        /// </summary>
+        public static Compound z143 = null;
+
+        // ── Atoms ──
+        public static StringAtom m4136 = new StringAtom("Notations");
+        /// <summary>
+        /// Each atom wraps one fixed string given in its initializer. None of them refers to
+        /// another field, so the atoms can be reordered without changing any value.
+        /// </summary>
+        public static StringAtom z14103 = new StringAtom("Entities");
+        /// <summary>
+        /// The atoms hold two kinds of text. Full framework type names are dotted and start with
+        /// "System.Xml.", while member names such as "Entities" and "Notations" are bare. Only the
+        /// text itself tells the two kinds apart.
+        /// </summary>
+        public static StringAtom m4080 = new StringAtom("System.Xml.XmlDocumentType");
+        public static StringAtom z13865 = new StringAtom("Data");
+        public static StringAtom m3842 = new StringAtom("System.Xml.XmlProcessingInstruction");
+        public static StringAtom z13601 = new StringAtom("System.Xml.XmlNotation");
+        public static StringAtom m3562 = new StringAtom("HasFeature");
+        public static StringAtom z13551 = new StringAtom("System.Xml.XmlImplementation");
+        public static StringAtom m3318 = new StringAtom("System.Xml.XmlEntityReference");
+        public static StringAtom z13147 = new StringAtom("SystemId");
+        public static StringAtom m3142 = new StringAtom("PublicId");
+        public static StringAtom z13075 = new StringAtom("System.Xml.XmlEntity");
+        public static StringAtom m2814 = new StringAtom("System.Xml.XmlComment");
+        public static StringAtom z12581 = new StringAtom("System.Xml.XmlDocumentFragment");
+        public static StringAtom m2154 = new StringAtom("VBUti]ls.MSXML.TransformNode");
+        /// <summary>
+        /// This PascalCase "SplitText" sits beside a separate lowercase "splitText" atom. They are
+        /// two distinct strings, so a case-sensitive comparison treats them as different values.
+        /// </summary>
+        public static StringAtom z12097 = new StringAtom("SplitText");
+        public static StringAtom z11967 = new StringAtom("System.Xml.XmlCharacterData");
+        public static StringAtom m1928 = new StringAtom("LinePosition");
+        public static StringAtom z11919 = new StringAtom("LineNumber");
+        /// <summary>
+        /// Two exception type names are kept: the XML-specific one here and the general
+        /// "System.Exception" below.
+        /// </summary>
+        public static StringAtom z11917 = new StringAtom("System.Xml.XmlException");
+        public static StringAtom m1914 = new StringAtom("CType");
+        /// <summary>
+        /// The member names in this group are camelCase, unlike the PascalCase names around them.
+        /// The text is kept exactly as written, so the casing is part of the value.
+        /// </summary>
+        public static StringAtom z11895 = new StringAtom("srcText");
+        public static StringAtom m1890 = new StringAtom("filePos");
+        public static StringAtom z11885 = new StringAtom("errorCode");
+        public static StringAtom z11879 = new StringAtom("Message");
+        public static StringAtom m1868 = new StringAtom("System.Exception");
+        public static StringAtom z11765 = new StringAtom("System.Xml.XmlNodeList");
+        public static StringAtom z11661 = new StringAtom("SetDataType");
+        public static StringAtom m1650 = new StringAtom("GetDataType");
+        /// <summary>
+        /// This is the base node type name. Many of the member names further down, such as
+        /// "ChildNodes", "FirstChild" and "CloneNode", are members of that type in the framework's
+        /// XML classes.
+        /// </summary>
+        public static StringAtom m1516 = new StringAtom("System.Xml.XmlNode");
+        public static StringAtom z11477 = new StringAtom("Reset");
+        public static StringAtom z11459 = new StringAtom("Current");
+        public static StringAtom z11457 = new StringAtom("GetEnumerator");
+        public static StringAtom z11425 = new StringAtom("SetNamedItem");
+        public static StringAtom z11417 = new StringAtom("RemoveNamedItem");
+        public static StringAtom m1412 = new StringAtom("Item");
+        public static StringAtom m1404 = new StringAtom("GetNamedItem");
+        /// <summary>
+        /// "Count", "Item", "GetNamedItem", "RemoveNamedItem" and "SetNamedItem" appear together
+        /// with the named-node-map type name. "GetEnumerator", "Current" and "Reset" are the member
+        /// names of the standard .NET enumeration pattern.
+        /// </summary>
+        public static StringAtom m1398 = new StringAtom("Count");
+        public static StringAtom z11387 = new StringAtom("System.Xml.XmlNamedNodeMap");
+        /// <summary>
+        /// The text contains a colon, so it has the shape of a prefixed, qualified XML name rather
+        /// than a plain member name.
+        /// </summary>
+        public static StringAtom z11275 = new StringAtom("dt:dt");
+        /// <summary>
+        /// Lowercase "normalize" is kept as written. No other casing of it appears in this class.
+        /// </summary>
+        public static StringAtom m1256 = new StringAtom("normalize");
+        public static StringAtom m1238 = new StringAtom("SetAttributeNode");
+        public static StringAtom z11233 = new StringAtom("SetAttribute");
+        public static StringAtom m1212 = new StringAtom("RemoveAttributeNode");
+        public static StringAtom z11207 = new StringAtom("RemoveAttribute");
+        public static StringAtom m1190 = new StringAtom("GetAttributeNode");
+        public static StringAtom z11185 = new StringAtom("GetAttribute");
+        public static StringAtom m1100 = new StringAtom("System.Xml.XmlElement");
+        public static StringAtom m980 = new StringAtom("DocumentElement");
+        public static StringAtom m966 = new StringAtom("nodeFromID");
+        /// <summary>
+        /// The names from "abort" through "validateOnParse" are lowercase or camelCase, unlike most
+        /// of the PascalCase member atoms, and each string keeps its exact case.
+        /// </summary>
+        public static StringAtom z1961 = new StringAtom("abort");
+        public static StringAtom m956 = new StringAtom("validateOnParse");
+        public static StringAtom z1951 = new StringAtom("url");
+        public static StringAtom m942 = new StringAtom("resolveExternals");
+        public static StringAtom z1937 = new StringAtom("readyState");
+        public static StringAtom m932 = new StringAtom("parseError");
+        public static StringAtom z1923 = new StringAtom("ontransformnode");
+        public static StringAtom m918 = new StringAtom("onreadystatechange");
+        public static StringAtom z1913 = new StringAtom("ondataavailable");
+        public static StringAtom z1901 = new StringAtom("async");
+        public static StringAtom z1887 = new StringAtom("Save");
+        public static StringAtom m872 = new StringAtom("LoadXml");
+        public static StringAtom z1863 = new StringAtom("Load");
+        /// <summary>
+        /// The text is dotted like a type name but does not start with "System.", so it does not
+        /// name a framework type.
+        /// </summary>
+        public static StringAtom z1859 = new StringAtom("MSXML.TryCatchForLoad");
+        public static StringAtom m858 = new StringAtom("block");
+        public static StringAtom m842 = new StringAtom("GetElementsByTagName");
+        public static StringAtom z1837 = new StringAtom("CreateTextNode");
+        public static StringAtom m832 = new StringAtom("CreateProcessingInstruction");
+        public static StringAtom z1827 = new StringAtom("CreateNode");
+        public static StringAtom m822 = new StringAtom("CreateEntityReference");
+        public static StringAtom z1817 = new StringAtom("CreateElement");
+        public static StringAtom m812 = new StringAtom("CreateDocumentFragment");
+        public static StringAtom z1807 = new StringAtom("CreateComment");
+        public static StringAtom m802 = new StringAtom("CreateCDataSection");
+        public static StringAtom z1797 = new StringAtom("CreateAttribute");
+        public static StringAtom z1771 = new StringAtom("PreserveWhitespace");
+        public static StringAtom m730 = new StringAtom("Implementation");
+        public static StringAtom z1721 = new StringAtom("DocumentType");
+        public static StringAtom m698 = new StringAtom("System.Xml.XmlDocument");
+        /// <summary>
+        /// Lowercase "splitText" is kept as a separate atom from the PascalCase "SplitText" one.
+        /// </summary>
+        public static StringAtom z1585 = new StringAtom("splitText");
+        public static StringAtom z1563 = new StringAtom("Substring");
+        public static StringAtom m550 = new StringAtom("ReplaceData");
+        public static StringAtom z1537 = new StringAtom("InsertData");
+        public static StringAtom m524 = new StringAtom("DeleteData");
+        public static StringAtom z1515 = new StringAtom("AppendData");
+        public static StringAtom z1505 = new StringAtom("InnerXml");
+        public static StringAtom m460 = new StringAtom("Length");
+        public static StringAtom z1447 = new StringAtom("data");
+        public static StringAtom m424 = new StringAtom("System.Xml.XmlCDataSection");
+        public static StringAtom z1385 = new StringAtom("IXMLDOMNode");
+        /// <summary>
+        /// "MSXML2" and "IXMLDOMNode" are the only atoms with uppercase library and interface
+        /// names. The other atoms use framework spellings.
+        /// </summary>
+        public static StringAtom z1383 = new StringAtom("MSXML2");
+        public static StringAtom m378 = new StringAtom("SetNodeTypedValue");
+        public static StringAtom z1369 = new StringAtom("GetNodeTypedValue");
+        public static StringAtom m360 = new StringAtom("TransformNodeToObject");
+        public static StringAtom z1343 = new StringAtom("TransformNode");
+        /// <summary>
+        /// This name and "TransformNode" are separate atoms. Any dotted combination of them would
+        /// have to be built elsewhere, since no atom here holds one.
+        /// </summary>
+        public static StringAtom m342 = new StringAtom("MSXMLHelper");
+        public static StringAtom z1319 = new StringAtom("ToString");
+        public static StringAtom z1303 = new StringAtom("specified");
+        public static StringAtom m298 = new StringAtom("parsed");
+        public static StringAtom z1293 = new StringAtom("definition");
+        public static StringAtom m288 = new StringAtom("dataType");
+        public static StringAtom m282 = new StringAtom("SelectSingleNode");
+        public static StringAtom z1277 = new StringAtom("SelectNodes");
+        public static StringAtom m272 = new StringAtom("ReplaceChild");
+        public static StringAtom z1267 = new StringAtom("RemoveChild");
+        public static StringAtom m262 = new StringAtom("InsertBefore");
+        public static StringAtom z1257 = new StringAtom("HasChildNodes");
+        public static StringAtom m252 = new StringAtom("CloneNode");
+        public static StringAtom z1247 = new StringAtom("AppendChild");
+        public static StringAtom z1241 = new StringAtom("OuterXml");
+        public static StringAtom z1233 = new StringAtom("InnerText");
+        public static StringAtom m228 = new StringAtom("PreviousSibling");
+        public static StringAtom z1223 = new StringAtom("Prefix");
+        public static StringAtom m218 = new StringAtom("ParentNode");
+        public static StringAtom z1213 = new StringAtom("OwnerDocument");
+        public static StringAtom m208 = new StringAtom("Value");
+        public static StringAtom z1203 = new StringAtom("NodeType");
+        public static StringAtom z1195 = new StringAtom("NextSibling");
+        public static StringAtom m190 = new StringAtom("NamespaceURI");
+        public static StringAtom z1185 = new StringAtom("Name");
+        public static StringAtom m180 = new StringAtom("LastChild");
+        public static StringAtom z1175 = new StringAtom("FirstChild");
+        public static StringAtom m170 = new StringAtom("ChildNodes");
+        public static StringAtom z1165 = new StringAtom("LocalName");
+        public static StringAtom m160 = new StringAtom("Attributes");
+        public static StringAtom z1149 = new StringAtom("System.Xml.XmlAttribute");
+        /// <summary>
+        /// The node-kind atoms are full enum member paths, from "System.Xml.XmlNodeType.Attribute"
+        /// through "System.Xml.XmlNodeType.Text". Each one includes the enum's type name as its
+        /// prefix.
+        /// </summary>
+        public static StringAtom m110 = new StringAtom("System.Xml.XmlNodeType.Text");
+        public static StringAtom z1105 = new StringAtom("System.Xml.XmlNodeType.ProcessingInstruction");
+        public static StringAtom m100 = new StringAtom("System.Xml.XmlNodeType.Notation");
+        public static StringAtom z195 = new StringAtom("System.Xml.XmlNodeType.None");
+        public static StringAtom m90 = new StringAtom("System.Xml.XmlNodeType.EntityReference");
+        public static StringAtom z185 = new StringAtom("System.Xml.XmlNodeType.Entity");
+        public static StringAtom m80 = new StringAtom("System.Xml.XmlNodeType.Element");
+        public static StringAtom z175 = new StringAtom("System.Xml.XmlNodeType.DocumentType");
+        public static StringAtom m70 = new StringAtom("System.Xml.XmlNodeType.DocumentFragment");
+        public static StringAtom z165 = new StringAtom("System.Xml.XmlNodeType.Comment");
+        public static StringAtom m60 = new StringAtom("System.Xml.XmlNodeType.CDATA");
+        public static StringAtom z155 = new StringAtom("System.Xml.XmlNodeType.Attribute");
+        /// <summary>
+        /// "TYPEMAPS", "INHERITANCE" and "ACTIVEXTOINTRINSIC" are all-uppercase, which sets them
+        /// apart from every type and member name in this class.
+        /// </summary>
+        public static StringAtom m48 = new StringAtom("TYPEMAPS");
+        public static StringAtom m46 = new StringAtom("_VbControlExtender_Intrinsic");
+        public static StringAtom m44 = new StringAtom("INHERITANCE");
+        /// <summary>
+        /// This is the enum's own type name, held apart from the node-kind atoms that carry it as a
+        /// prefix.
+        /// </summary>
+        public static StringAtom m42 = new StringAtom("System.Xml.XmlNodeType");
+        public static StringAtom z141 = new StringAtom("ACTIVEXTOINTRINSIC");
+        public static StringAtom m6 = new StringAtom("");
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Media.Animation;
+using System.Windows.Controls;
+using Zenletia.VBUMShell.ViewModel;
+using Zenletia.VBUMShell.Model;
+
+
+namespace Zenletia.VBUC.View {
+    /// <summary>
+    /// Interaction logic for SolutionView.xaml
+    /// </summary>
+    public partial class SolutionView : UserControl {
+        public SolutionView() {
+            InitializeComponent();
+            // Registers this instance with the view model; ViewManager reuses one instance, so
+            // this runs once per cached view.
+            ViewModelLocator.MainStatic.SolutionVM.View = this;
+        }
+
+        private void ListView_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+
+        }
+    }
+}

@@ -1,0 +1,2 @@
+namespace Zenletia.VBUpgrade.AmbEvaluation {
+}

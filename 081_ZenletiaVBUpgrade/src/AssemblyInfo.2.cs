@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion("10.1.0.5")]

@@ -1,0 +1,7 @@
+using System;
+
+namespace Zenletia.VBUpgrade.Closures14 {
+    [Serializable()]
+    public partial class UpgradeMarker {
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.exceptions;
+using System.Runtime.InteropServices;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.kni;
+namespace Zenletia.VBUpgrade.Closures3
+{
+    /// <summary>
+    /// Bridges one script call to the native routine Kab91: a single integer argument in, its text
+    /// result wrapped back for the script.
+    /// </summary>
+    [Serializable()]
+    public class IntToStringNative91 : NativeClosureAtom
+    {
+
+		/// <summary>
+		/// The entry point name must match the export exactly; strings cross as ANSI text.
+		/// </summary>
+		[DllImport("RSObjects.dll", EntryPoint = "Kab91", CharSet = CharSet.Ansi)]
+		public extern static string Kab91(int id) ;
+
+		public override void checkParameters(Compound comp)
+        {
+            if (comp.Length() != 1)
+            {
+                throw new UnknownErrorException("Invalid number of parameters for the native method");
+            }
+        }
+        
+        public override Flowable apply (Compound args, Flowable exp, Globals globals)
+        {
+            // The count check runs before args.car is read.
+            checkParameters(args);
+            return ImportUtils.wrapObject(Kab91(ImportUtils.unWrapAsInt((Flowable)args.car))) ;
+        }
+    }
+}

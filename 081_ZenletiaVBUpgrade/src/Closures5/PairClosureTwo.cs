@@ -1,0 +1,168 @@
+using System;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.parser.sexpressions.literals;
+using Zenletia.Kablok.Runtime.parser.sexpressions.literals.collections;
+using Zenletia.Kablok.Runtime.parser.sexpressions.others;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.util;
+namespace Zenletia.VBUpgrade.Closures5{
+	/// <summary>
+	/// Closure with four argument-less bodies; closureid (0 to 3) picks which one apply runs.
+	/// </summary>
+	[Serializable]
+		public class PairClosureTwo: ClosureAtom{
+			/// <summary>
+			/// Looks up the procedure in the current scope on every call and passes it the list
+			/// ("", Integer419Atom).
+			/// </summary>
+			public Flowable InvokeWithSlotE(Environment env, Globals globals){
+				Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+				Compound ret;
+				// The list is built on the first call only; every later call passes the same
+				// instance held in CompoundSlot16483.
+				if(AtomConstants.CompoundSlot16483!=null)ret=AtomConstants.CompoundSlot16483;else{
+					ret = new Compound((Sexp)AtomConstants.EmptyStringAtom,new Compound((Sexp)AtomConstants.Integer419Atom,(Compound)Compound.nil));
+					AtomConstants.CompoundSlot16483 = ret;
+				}
+				return	procedure.apply(ret,null,globals);
+			}
+
+			public Flowable InvokeWithSlotF(Environment env, Globals globals){
+				Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+				Compound ret;
+				if(AtomConstants.CompoundSlot6476!=null)ret=AtomConstants.CompoundSlot6476;else{
+					ret = new Compound((Sexp)AtomConstants.EmptyStringAtom,new Compound((Sexp)AtomConstants.Integer418Atom,(Compound)Compound.nil));
+					AtomConstants.CompoundSlot6476 = ret;
+				}
+				return	procedure.apply(ret,null,globals);
+			}
+
+			public Flowable InvokeWithSlotG(Environment env, Globals globals){
+				Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+				Compound ret;
+				if(AtomConstants.CompoundSlot16471!=null)ret=AtomConstants.CompoundSlot16471;else{
+					ret = new Compound((Sexp)AtomConstants.EmptyStringAtom,new Compound((Sexp)AtomConstants.Integer417Atom,(Compound)Compound.nil));
+					AtomConstants.CompoundSlot16471 = ret;
+				}
+				return	procedure.apply(ret,null,globals);
+			}
+
+			public Flowable InvokeWithSlotH(Environment env, Globals globals){
+				Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+				Compound ret;
+				if(AtomConstants.CompoundSlot6466!=null)ret=AtomConstants.CompoundSlot6466;else{
+					ret = new Compound((Sexp)AtomConstants.EmptyStringAtom,new Compound((Sexp)AtomConstants.Integer416Atom,(Compound)Compound.nil));
+					AtomConstants.CompoundSlot6466 = ret;
+				}
+				return	procedure.apply(ret,null,globals);
+			}
+
+			public int closureid = 0;
+			/// <summary>
+			/// globals is not stored; closureid alone decides behaviour, so getcopy can pass null
+			/// for it.
+			/// </summary>
+			public PairClosureTwo(int cid, Environment env, Globals globals) : base (env) {
+				closureid = cid;
+			}
+
+			/// <summary>
+			/// Runs only with an empty argument list. Any argument yields the empty stream when exp
+			/// is the nil symbol, returns exp when it is any other symbol, and throws otherwise.
+			/// </summary>
+			public override Flowable apply(Compound args, Flowable exp, Globals globals){
+				Flowable ret = null;
+				Flowable Eret = null;
+				bool ifTemp = false;
+				// Ids map in reverse: 3 runs E, 2 runs F, 1 runs G, 0 runs H. Any other id leaves
+				// Eret null, which skips the check below, so null is returned.
+				switch(closureid)
+				{
+					case 3:
+						ifTemp = args!=Compound.nil;
+						if(ifTemp == false){
+							// The head of the empty pair frame becomes the new frame, so the body
+							// runs in a scope with nothing added.
+							Eret = PairFrame.nil;
+							ret = InvokeWithSlotE(env.adjoin((Frame)(object)Eret.getHead()),globals);
+						}
+						else
+						{
+							// Marks the argument mismatch; the check after the switch turns this
+							// into the result.
+							Eret = KStream.theEmptyStream;
+						}
+						break;
+					case 2:
+						ifTemp = args!=Compound.nil;
+						if(ifTemp == false){
+							Eret = PairFrame.nil;
+							ret = InvokeWithSlotF(env.adjoin((Frame)(object)Eret.getHead()),globals);
+						}
+						else
+						{
+							Eret = KStream.theEmptyStream;
+						}
+						break;
+					case 1:
+						ifTemp = args!=Compound.nil;
+						if(ifTemp == false){
+							Eret = PairFrame.nil;
+							ret = InvokeWithSlotG(env.adjoin((Frame)(object)Eret.getHead()),globals);
+						}
+						else
+						{
+							Eret = KStream.theEmptyStream;
+						}
+						break;
+					case 0:
+						ifTemp = args!=Compound.nil;
+						if(ifTemp == false){
+							Eret = PairFrame.nil;
+							ret = InvokeWithSlotH(env.adjoin((Frame)(object)Eret.getHead()),globals);
+						}
+						else
+						{
+							Eret = KStream.theEmptyStream;
+						}
+						break;
+				}
+				// Reached with the empty stream only when arguments were supplied; the body result
+				// stands otherwise.
+				ifTemp = Eret != KStream.theEmptyStream;
+				if(ifTemp == false){
+					ifTemp = exp != SymbolTable4.NilSymbol;
+					if(ifTemp == false){
+						ret = KStream.theEmptyStream;
+					}
+					else
+					{
+						ifTemp = exp is SymbolAtom;
+						if(ifTemp == false){
+							// A non-symbol exp has no valid meaning here, so evaluation stops
+							// instead of returning it.
+							throw new OutOfTheLanguageException(exp);
+						}
+						else
+						{
+							ret = exp;
+						}
+					}
+				}
+				return ret;
+			}
+
+			/// <summary>
+			/// Same body selection in a new environment; globals is never kept, so null is passed.
+			/// </summary>
+			public override ClosureAtom getcopy(Environment env)
+			{
+				return new PairClosureTwo(closureid,env,null);
+			}
+		}
+}

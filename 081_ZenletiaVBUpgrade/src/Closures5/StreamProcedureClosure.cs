@@ -1,0 +1,141 @@
+namespace Zenletia.VBUpgrade.Closures5
+{
+    using Zenletia.Kablok.Runtime.evaluator;
+    using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Zenletia.Kablok.Runtime.evaluator.streams;
+    using Zenletia.Kablok.Runtime.exceptions;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+
+    /// <summary>
+    /// Closure whose behaviour is chosen by closureid; ids 0 to 3 each call the shared procedure
+    /// with a different cached quoted selector, and any other id returns null.
+    /// </summary>
+    [System.Serializable]
+    public class StreamProcedureClosure : ClosureAtom
+    {
+        public int closureid = 0;
+
+        public StreamProcedureClosure(int cid, Environment env, Globals globals)
+            : base(env)
+        {
+            closureid = cid;
+        }
+
+        private static Compound QuotedArgs(Sexp value)
+        {
+            // Builds the two-element argument list (EmptyStringAtom value), terminated by
+            // Compound.nil, that is passed to the looked-up procedure.
+            return new Compound(AtomConstants.EmptyStringAtom, new Compound(value, (Compound)Compound.nil));
+        }
+
+        public Flowable ApplyCarStream(Environment env, Globals globals)
+        {
+            Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+            // Built once on first use and kept in a shared static slot, so later calls reuse the
+            // same Compound; the check is not synchronised, so concurrent first calls may each
+            // build one.
+            if (AtomConstants.CompoundSlot16241 == null)
+                AtomConstants.CompoundSlot16241 = QuotedArgs(AtomConstants.Integer375Atom);
+            return procedure.apply(AtomConstants.CompoundSlot16241, null, globals);
+        }
+
+        public Flowable ApplyCdrStream(Environment env, Globals globals)
+        {
+            Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+            if (AtomConstants.CompoundSlot6234 == null)
+                AtomConstants.CompoundSlot6234 = QuotedArgs(AtomConstants.Integer374Atom);
+            return procedure.apply(AtomConstants.CompoundSlot6234, null, globals);
+        }
+
+        public Flowable ApplyCadrStream(Environment env, Globals globals)
+        {
+            Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+            if (AtomConstants.CompoundSlot16229 == null)
+                AtomConstants.CompoundSlot16229 = QuotedArgs(AtomConstants.Integer373Atom);
+            return procedure.apply(AtomConstants.CompoundSlot16229, null, globals);
+        }
+
+        public Flowable ApplyCddrStream(Environment env, Globals globals)
+        {
+            Flowable procedure = env.lookupVariable(SymbolTable4.ProcedureVariable);
+            if (AtomConstants.CompoundSlot6224 == null)
+                AtomConstants.CompoundSlot6224 = QuotedArgs(AtomConstants.Integer372Atom);
+            return procedure.apply(AtomConstants.CompoundSlot6224, null, globals);
+        }
+
+        /// <summary>
+        /// Only an empty argument list reaches an accessor; any other argument list falls through
+        /// to the exp handling below.
+        /// </summary>
+        public override Flowable apply(Compound args, Flowable exp, Globals globals)
+        {
+            Flowable result = null;
+            Flowable frames = null;
+            switch (closureid)
+            {
+                case 3:
+                    if (ReferenceEquals(args, Compound.nil))
+                    {
+                        frames = PairFrame.nil;
+                        // The environment is extended with the head of PairFrame.nil before the
+                        // procedure is looked up in it.
+                        result = ApplyCarStream(env.adjoin((Frame)(object)frames.getHead()), globals);
+                    }
+                    else
+                        frames = KStream.theEmptyStream;
+                    break;
+                case 2:
+                    if (ReferenceEquals(args, Compound.nil))
+                    {
+                        frames = PairFrame.nil;
+                        result = ApplyCdrStream(env.adjoin((Frame)(object)frames.getHead()), globals);
+                    }
+                    else
+                        frames = KStream.theEmptyStream;
+                    break;
+                case 1:
+                    if (ReferenceEquals(args, Compound.nil))
+                    {
+                        frames = PairFrame.nil;
+                        result = ApplyCadrStream(env.adjoin((Frame)(object)frames.getHead()), globals);
+                    }
+                    else
+                        frames = KStream.theEmptyStream;
+                    break;
+                case 0:
+                    if (ReferenceEquals(args, Compound.nil))
+                    {
+                        frames = PairFrame.nil;
+                        result = ApplyCddrStream(env.adjoin((Frame)(object)frames.getHead()), globals);
+                    }
+                    else
+                        frames = KStream.theEmptyStream;
+                    break;
+            }
+
+            // Reached only for a non-empty argument list: the nil symbol yields the empty stream,
+            // any other symbol is returned unchanged, and anything else is rejected.
+            if (ReferenceEquals(frames, KStream.theEmptyStream))
+            {
+                if (ReferenceEquals(exp, SymbolTable4.NilSymbol))
+                    result = KStream.theEmptyStream;
+                else if (exp is SymbolAtom)
+                    result = exp;
+                else
+                    throw new OutOfTheLanguageException(exp);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The copy keeps closureid but binds the given environment; globals are not used by the
+        /// constructor.
+        /// </summary>
+        public override ClosureAtom getcopy(Environment env)
+        {
+            return new StreamProcedureClosure(closureid, env, null);
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.parser.sexpressions.interfaces;
+
+namespace Zenletia.VBUpgrade.Interpreter
+{
+using Evaluator = Zenletia.Kablok.Runtime.evaluator.Globals;
+
+/// <summary>
+/// Holds the two methods of the less-or-equal comparison rule; closureid picks which body apply
+/// runs, 0 for the expression type and 1 for the rewrite.
+/// </summary>
+[Serializable]
+public class VarcompLessEqualClosure : ClosureAtom
+{
+	public Flowable ResToBody(Environment env, Evaluator globals)
+	{
+		
+		// The whole matched expression bound under Params is passed as the argument list to the
+		// less-or-equal arrow rule.
+		return env.lookupVariable(LispSymbols.VarcompLessEqualArrow).apply(env.lookupVariable(LispSymbols.Params).crossAppend(Compound.nil), null, globals);
+	}
+	public Flowable ExpressionTypeBody(Environment env, Evaluator globals)
+	{
+		
+		return env.lookupVariable(LispSymbols.Boolean).apply(Compound.nil, null, globals);
+	}
+	
+	public int closureid = 0;
+	public VarcompLessEqualClosure(int cid, Environment env, Evaluator globals) : base(env)
+    {
+		closureid = cid;
+    }
+	public override Flowable apply(Compound args, Flowable exp, Evaluator globals)
+    {
+		Flowable _retval = null;
+		Flowable flwref = null;
+		
+		// An id other than 0 or 1 leaves flwref null, so apply returns null without reaching the
+		// fallback below.
+		switch (closureid)
+		{
+		case 1:
+			// Both bodies take no arguments; any non-empty args falls through to the no-match
+			// handling.
+			if (args == Compound.nil)
+			{
+				flwref = PairFrame.nil;
+				_retval = ResToBody(env.adjoin((Frame) flwref.getHead()), globals);
+			}
+			else
+			{
+				flwref = KStream.theEmptyStream;
+			}
+			break;
+		case 0:
+			if (args == Compound.nil)
+			{
+				flwref = PairFrame.nil;
+				_retval = ExpressionTypeBody(env.adjoin((Frame) flwref.getHead()), globals);
+			}
+			else
+			{
+				flwref = KStream.theEmptyStream;
+			}
+			break;
+		
+		}
+		
+		// On no match, a Callxoperator caller gets the empty stream, another symbol is handed back
+		// unchanged, and anything else is rejected as outside the language.
+		if (flwref == KStream.theEmptyStream)
+		{
+			if (exp == LispSymbols.Callxoperator)
+			{
+				_retval = KStream.theEmptyStream;
+			}
+			else
+			{
+				if (exp is SymbolAtom)
+				{
+					_retval = exp;
+				}
+				else
+				{
+					throw new Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
+				}
+			}
+		}
+
+		return _retval;	
+	}
+	public override ClosureAtom getcopy(Environment env)
+    {
+        // The copy keeps closureid so it still runs the same body against the new environment.
+        return new VarcompLessEqualClosure(closureid, env, null);
+    }
+}
+
+}

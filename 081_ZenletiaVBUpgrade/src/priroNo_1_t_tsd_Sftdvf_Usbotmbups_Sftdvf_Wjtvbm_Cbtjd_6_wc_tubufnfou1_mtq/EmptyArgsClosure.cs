@@ -1,0 +1,105 @@
+using System;
+using Zenletia.Kablok.Runtime.parser.sexpressions.nil;
+using Zenletia.Kablok.Runtime.parser.sexpressions.primitives;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.argumentdescriptors;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbtjd_6_wc_tubufnfou1_mtq 
+{
+	/// <summary>
+	/// Closure behind the Erase rule; id 0 returns the keyword atom and id 1 rewrites through the
+	/// target arrow. No warning body exists here.
+	/// </summary>
+	[Serializable]
+	public class EmptyArgsClosure: ClosureAtom
+	{
+		public int closureid = 0;
+		public EmptyArgsClosure(int cid, Environment env, Globals globals):
+			base(env)
+		{
+			closureid = cid;
+		}
+		public override Flowable apply(Compound args, Flowable exp, Globals globals)
+		{
+			Flowable result = null;
+			Flowable frame = null; 
+			var flag = false;
+			switch(closureid)
+			{
+				case 1:
+					{
+						flag = !(args == Compound.nil);
+						if (!flag)
+						{
+							frame = PairFrame.nil;
+							result = ResolveCall(env.adjoin((Frame) frame.getHead()), globals);
+						}
+						else
+						{
+							frame = KStream.theEmptyStream;
+						}
+						break;
+					}
+				case 0:
+					{
+						flag = !(args == Compound.nil);
+						if (!flag)
+						{
+							frame = PairFrame.nil;
+							result = ReturnEmpty(env.adjoin((Frame) frame.getHead()), globals);
+						}
+						else
+						{
+							frame = KStream.theEmptyStream;
+						}
+						break;
+					}
+			}
+			// The empty stream here means arguments were supplied or closureid was neither 0 nor
+			// 1.
+			flag = !(frame == KStream.theEmptyStream);
+			if (!flag)
+			{
+				flag = !(exp == VbSyntaxSymbols.CallXOperator);
+				if (!flag)
+				{
+					// A mismatch under the call operator gives no solutions rather than an error.
+					result = KStream.theEmptyStream;
+				}
+				else
+				{
+					flag = !(exp is SymbolAtom);
+					if (!flag)
+					{
+						result = exp;
+					}
+					else
+					{
+						throw new OutOfTheLanguageException(exp);
+					}
+				}
+			}
+			return result;
+		}
+		public override ClosureAtom getcopy(Environment env)
+		{
+			return new EmptyArgsClosure(this.closureid, env, null);
+		}
+		public Flowable ResolveCall(Environment env, Globals globals)
+		{
+			// Array is passed as the sole argument; it holds the whole operand segment bound by
+			// the constructor.
+			return env.lookupVariable(VbSyntaxSymbols.VbEraseArrow).apply(env.lookupVariable(VbSyntaxSymbols.Array).crossCons(Compound.nil), null, globals);
+		}
+		public Flowable ReturnEmpty(Environment env, Globals globals)
+		{
+			return VisualBasicKeywordAtoms.EraseAtom;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using Zenletia.Kablok.Runtime;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.matcher;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.exceptions;
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq {
+/// <summary>
+/// Statement check registered under RStatement. It applies the same RSpecialStructure test as
+/// TypeCheckProperty.
+/// </summary>
+[System.Serializable]
+public class SecondaryTypeCheckProperty : Property {
+
+public SecondaryTypeCheckProperty(Environment e, Globals g) {
+env = e;
+globals=g;
+type=ParserSymbols.RStatement;
+e.defineVariable(ParserSymbols.RStatement,this);
+}
+public override Flowable smatch(Sexp exp, Environment env, Globals globals)
+{
+Flowable result = null;
+Frame cframe = PairFrame.nil;
+// A failed type test yields the empty stream, meaning no match; success yields the empty frame
+// with no bindings.
+if(!AMHelper.isType(ParserSymbols.RSpecialStructure,exp,env,globals))
+{
+return KStream.theEmptyStream;
+
+}
+result=cframe;
+return result;
+
+}
+}
+}

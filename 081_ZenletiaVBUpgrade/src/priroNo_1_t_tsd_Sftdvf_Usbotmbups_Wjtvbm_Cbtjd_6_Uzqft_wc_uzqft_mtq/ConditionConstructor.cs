@@ -1,0 +1,37 @@
+using System;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq
+{
+/// <summary>
+/// Type rule for Byte. Its functor is AmpByte, and its conversion function is CByteFunctionName.
+/// </summary>
+[Serializable()]
+public class ConditionConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor
+{
+public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable DefineCondition(Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom functor, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) { return env.defineVariable(functor,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ConditionConstructor(env,globals));} 
+public override void execbody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+{
+// The IsInitialized guard stops the four methods being redefined when execbody runs again on the
+// same environment.
+if(!env.IsInitialized()){env.defineMethod(SymbolCatalog.SetOriginalType,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ConditionClosure(0,env,globals));env.defineMethod(SymbolCatalog.GetStr,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ConditionClosure(1,env,globals));env.defineMethod(SymbolCatalog.Lprint,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ConditionClosure(2,env,globals));env.defineMethod(SymbolCatalog.ToResult,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ConditionClosure(3,env,globals)); } 
+env.defineVariable(SymbolCatalog.OriginalType,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
+env.defineVariable(SymbolCatalog.CoerceFunction,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.UpgradeAtoms.CByteFunctionName);
+}
+public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+{
+Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
+// Matches only when the constructor has no arguments.
+if(exp==Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){return (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)frame; }else {return (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
+
+}
+/// <summary>
+/// The instance overwrites the VbPrimitiveType binding in e with itself.
+/// </summary>
+public ConditionConstructor(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g):base (SymbolCatalog.AmpByte){env = e;globals = g;type=SymbolCatalog.VbPrimitiveType;e.defineVariable(SymbolCatalog.VbPrimitiveType,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this);}
+}
+}

@@ -1,0 +1,221 @@
+using System;
+using Zenletia.Kablok.Runtime.utils;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.utils.log;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+
+using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
+
+namespace Zenletia.VBUpgrade.soltaRix
+ {
+	/// <summary>
+	/// Sets up the base environment and then binds every screen-form operation symbol from
+	/// SymbolCatalog into the given environment.
+	/// </summary>
+	[Serializable]
+	public class ScriptLoader:FileBase {
+		/// <summary>
+		/// Runs CreateBaseEnvironment first, then each form definition in the listed order. Each
+		/// call is forced right away with forceAllSolutions, so its binding is made before the next
+		/// line runs. Any exception from a definition ends setup, and the bindings made so far stay
+		/// in place. Returns 1 on every path that completes.
+		/// </summary>
+		public int initialize(Environment env, Globals globals) {
+			// This must stay first, because the form definitions below are added on top of the
+			// environment it prepares.
+			CreateBaseEnvironment(env,globals).forceAllSolutions();
+			AdjustWindowToFormDefinition.Define(SymbolCatalog.FormAdjustWindowToForm,  env,  globals).forceAllSolutions();
+			AddEventDefinition.Define(SymbolCatalog.FormAddEvent, env, globals).forceAllSolutions();
+			AddFieldDefinition.Define(SymbolCatalog.FormAddField, env, globals).forceAllSolutions();
+			ClearEventsDefinition.Define(SymbolCatalog.FormClearEvents, env, globals).forceAllSolutions();
+			ClearFieldDefinition.Define(SymbolCatalog.FormClearField, env, globals).forceAllSolutions();
+			// From here on the helper class names do not match the catalog symbols they bind. Go
+			// by the SymbolCatalog argument to see which operation each line registers.
+			ConsTypeConstructor.DefineConsConstructor(SymbolCatalog.FormClearFields, env, globals).forceAllSolutions();
+			AppendTypeConstructor.DefineAppendConstructor(SymbolCatalog.FormClearEnabledFields, env, globals).forceAllSolutions();
+			HeadConstructor2.DefineHead(SymbolCatalog.FormClearGrid, env, globals).forceAllSolutions();
+			TripleConstructor.DefineTriple(SymbolCatalog.FormClearGridIjField, env, globals).forceAllSolutions();
+			CdrConstructor.DefineCdr(SymbolCatalog.FormClearWindow, env, globals).forceAllSolutions();
+			CarConstructor.DefineCar(SymbolCatalog.FormCloseForm, env, globals).forceAllSolutions();
+			ForceConstructor.DefineForce(SymbolCatalog.FormCloseWindow, env, globals).forceAllSolutions();
+			SingleValueFormConstructorThree.DefineSingleValueFormThree(SymbolCatalog.FormContinueInput, env, globals).forceAllSolutions();
+			SymbolFormConstructor.DefineSymbolForm(SymbolCatalog.FormContinueMenu, env, globals).forceAllSolutions();
+			SingleValueFormConstructorTwo.DefineSingleValueFormTwo(SymbolCatalog.FormDisableFields, env, globals).forceAllSolutions();
+			SingleValueFormConstructorOne.DefineSingleValueFormOne(SymbolCatalog.FormDisplayForm, env, globals).forceAllSolutions();
+			PairArgFormConstructor.DefinePairArgForm(SymbolCatalog.FormDisplay, env, globals).forceAllSolutions();
+			VariadicFormConstructor.DefineVariadicForm(SymbolCatalog.FormDisplayMessage, env, globals).forceAllSolutions();
+			SingleParamConstructor.DefineSingleParamForm(SymbolCatalog.FormDisplayWindow, env, globals).forceAllSolutions();
+			UnaryDispatchConstructor.DefineUnaryDispatchForm(SymbolCatalog.FormEnableField, env, globals).forceAllSolutions();
+			InfixTernaryConstructor.DefineInfixTernaryForm(SymbolCatalog.FormEnableGridCell, env, globals).forceAllSolutions();
+			InfixBinaryConstructor.DefineInfixBinaryForm(SymbolCatalog.FormEnableGridRow, env, globals).forceAllSolutions();
+			PrefixUnaryConstructor.DefinePrefixUnaryForm(SymbolCatalog.FormEnableReadonly, env, globals).forceAllSolutions();
+			TwoArgumentChainFormType.RegisterChainForm(SymbolCatalog.FormExecuteMenu, env, globals).forceAllSolutions();
+			ValueFormType.RegisterValueForm(SymbolCatalog.FormExitForm, env, globals).forceAllSolutions();
+			FirstArgumentFormType.RegisterFirstArgumentForm(SymbolCatalog.FormHideAllMenuOptions, env, globals).forceAllSolutions();
+			TwoArgumentFormType.RegisterTwoArgumentForm(SymbolCatalog.FormHideMenuOption, env, globals).forceAllSolutions();
+			SingleArgumentAliasType.RegisterAliasForm(SymbolCatalog.FormMoveNextField, env, globals).forceAllSolutions();
+			SingleArgumentFormType.RegisterFormVariable(SymbolCatalog.FormMovePreviousField, env, globals).forceAllSolutions();
+			AtomConstructor.DefineAtom(SymbolCatalog.FormMoveToField, env, globals).forceAllSolutions();
+			BinaryConstructor.DefineBinary(SymbolCatalog.FormNextMenuOption, env, globals).forceAllSolutions();
+			PairConstructor2.DefinePair(SymbolCatalog.FormOpenForm, env, globals).forceAllSolutions();
+			SingleArgConstructor.DefineSingleArg(SymbolCatalog.FormOpenWindow, env, globals).forceAllSolutions();
+			RestoreDisplayColorDefinition.Define(SymbolCatalog.FormRestoreDisplayColor, env, globals).forceAllSolutions();
+			RestoreDisplayFontDefinition.Define(SymbolCatalog.FormRestoreDisplayFont, env, globals).forceAllSolutions();
+			RestoreInputColorDefinition.Define(SymbolCatalog.FormRestoreInputColor, env, globals).forceAllSolutions();
+			RestoreInputFontDefinition.Define(SymbolCatalog.FormRestoreInputFont, env, globals).forceAllSolutions();
+			SaveDisplayColorDefinition.Define(SymbolCatalog.FormSaveDisplayColor, env, globals).forceAllSolutions();
+			ConsConstructor.Define(SymbolCatalog.FormSaveDisplayFont, env, globals).forceAllSolutions();
+			CrossConstructor.Define(SymbolCatalog.FormSaveInputColor, env, globals).forceAllSolutions();
+			SaveInputFontDefinition.Define(SymbolCatalog.FormSaveInputFont, env, globals).forceAllSolutions();
+			ScrollGridDownDefinition.Define(SymbolCatalog.FormScrollGridDown, env, globals).forceAllSolutions();
+			ScrollGridUpDefinition.Define(SymbolCatalog.FormScrollGridUp, env, globals).forceAllSolutions();
+			SetCurrentFormDefinition.Define(SymbolCatalog.FormSetCurrentForm, env, globals).forceAllSolutions();
+			SetCurrentWindowDefinition.Define(SymbolCatalog.FormSetCurrentWindow, env, globals).forceAllSolutions();
+			SingleArgumentSpecialForm.DefineSingleArgumentSpecialForm(SymbolCatalog.FormSetDefaultValue, env, globals).forceAllSolutions();
+			SegmentSpecialForm.DefineSegmentSpecialForm(SymbolCatalog.FormSetFieldValue, env, globals).forceAllSolutions();
+			OperandPairSpecialForm.DefineOperandPairSpecialForm(SymbolCatalog.FormSetFontStyle, env, globals).forceAllSolutions();
+			BindingPairSpecialForm.DefineBindingPairSpecialForm(SymbolCatalog.FormSetGridIndexJ, env, globals).forceAllSolutions();
+			SymbolPairSpecialForm.DefineSymbolPairSpecialForm(SymbolCatalog.FormSetGridMaxSize, env, globals).forceAllSolutions();
+			PairSpecialForm.DefineSpecialForm(SymbolCatalog.FormSetGridRowDefaultValues, env, globals).forceAllSolutions();
+			SetIjValueDefinition.Define(SymbolCatalog.FormSetIjValue, env, globals).forceAllSolutions();
+			SetXDefinition.Define(SymbolCatalog.FormSetX, env, globals).forceAllSolutions();
+			SetYDefinition.Define(SymbolCatalog.FormSetY, env, globals).forceAllSolutions();
+			SetXyDefinition.Define(SymbolCatalog.FormSetXy, env, globals).forceAllSolutions();
+			ShowAllMenuOptionsDefinition.Define(SymbolCatalog.FormShowAllMenuOptions, env, globals).forceAllSolutions();
+			ShowMenuOptionDefinition.Define(SymbolCatalog.FormShowMenuOption, env, globals).forceAllSolutions();
+			ReverseDisplayColorDefinition.Define(SymbolCatalog.FormReverseDisplayColor, env, globals).forceAllSolutions();
+			FldReverseColorDefinition.Define(SymbolCatalog.FormFldReverseColor, env, globals).forceAllSolutions();
+			ReverseInputColorDefinition.Define(SymbolCatalog.FormReverseInputColor, env, globals).forceAllSolutions();
+			SetBorderTypeDefinition.Define(SymbolCatalog.FormSetBorderType, env, globals).forceAllSolutions();
+			SetContextHelpIdDefinition.Define(SymbolCatalog.FormSetContextHelpId, env, globals).forceAllSolutions();
+			SetDisplayColorDefinition.Define(SymbolCatalog.FormSetDisplayColor, env, globals).forceAllSolutions();
+			SetDisplayFontDefinition.Define(SymbolCatalog.FormSetDisplayFont, env, globals).forceAllSolutions();
+			SetForeDisplayColorDefinition.Define(SymbolCatalog.FormSetForeDisplayColor, env, globals).forceAllSolutions();
+			SetInputColorDefinition.Define(SymbolCatalog.FormSetInputColor, env, globals).forceAllSolutions();
+			SetInputFontDefinition.Define(SymbolCatalog.FormSetInputFont, env, globals).forceAllSolutions();
+			// The field, grid and menu query operations are registered from here on.
+			HeadConstructor.Install(SymbolCatalog.FormFieldTouched, env, globals).forceAllSolutions();
+			SingleItemConstructor.Install(SymbolCatalog.FormGetCurrentGrid, env, globals).forceAllSolutions();
+			SegmentConstructor.Install(SymbolCatalog.FormGetField, env, globals).forceAllSolutions();
+			ConditionalConstructor.Install(SymbolCatalog.FormGridCell, env, globals).forceAllSolutions();
+			AppendArgsConstructor.DefineAppendArgs(SymbolCatalog.FormGetFieldValue, env, globals).forceAllSolutions();
+			UnaryArgConstructor.DefineUnary(SymbolCatalog.FormGetFormName, env, globals).forceAllSolutions();
+			TripleArgConstructor.DefineTriple(SymbolCatalog.FormGetGridIjValue, env, globals).forceAllSolutions();
+			ListEndConstructor.DefineListEnd(SymbolCatalog.FormGetGridIndexI, env, globals).forceAllSolutions();
+			AliasedUnaryConstructor.DefineAliasedForm(SymbolCatalog.FormGetGridIndexJ, env, globals).forceAllSolutions();
+			IndexedUnaryConstructor.DefineIndexedForm(SymbolCatalog.FormGetGridRowCount, env, globals).forceAllSolutions();
+			UnaryFormConstructor.DefineUnaryForm(SymbolCatalog.FormGetGridScrLine, env, globals).forceAllSolutions();
+			TernaryFormConstructor.DefineTernaryForm(SymbolCatalog.FormGridCellTouched, env, globals).forceAllSolutions();
+			SingleOperandConstructor.DefineSingleOperandForm(SymbolCatalog.FormIsCurrentField, env, globals).forceAllSolutions();
+			// From here on the event hooks, menu descriptors, window, colour, font and key queries
+			// are registered.
+			PairSegmentConstructor.Define(SymbolCatalog.EventKey, env, globals).forceAllSolutions();
+			ListConstructor.Define(SymbolCatalog.FormFocusEvent, env, globals).forceAllSolutions();
+			HeadSegmentConstructor.Define(SymbolCatalog.FormAfterField, env, globals).forceAllSolutions();
+			PairConstructor.Define(SymbolCatalog.FormAfterInput, env, globals).forceAllSolutions();
+			HeadSegmentConstructor2.DefineHeadSegment(SymbolCatalog.FormBeforeField, env, globals).forceAllSolutions();
+			PairPatternConstructor.DefinePair(SymbolCatalog.FormBeforeInput, env, globals).forceAllSolutions();
+			SingleHeadConstructor.DefineSingleHead(SymbolCatalog.FormOnKey, env, globals).forceAllSolutions();
+			TwoElementConstructor.DefineTwoElement(SymbolCatalog.FormOnSelectOption, env, globals).forceAllSolutions();
+			PairPatternConstructor2.DefinePair(SymbolCatalog.FormMenu, env, globals).forceAllSolutions();
+			SegmentConstructor2.DefineSegment(SymbolCatalog.PropertiesKey, env, globals).forceAllSolutions();
+			SingleItemConstructor2.DefineSingleItem(SymbolCatalog.FormMnuName, env, globals).forceAllSolutions();
+			ConsPatternConstructor.DefineConsPattern(SymbolCatalog.FormMnuTitle, env, globals).forceAllSolutions();
+			FirstItemPatternConstructor.DefineFirstItemPattern(SymbolCatalog.FormMnuTag, env, globals).forceAllSolutions();
+			SegmentPatternConstructor.DefineSegmentPattern(SymbolCatalog.FormMnuOptions, env, globals).forceAllSolutions();
+			SequenceMatcher.RegisterSequence(SymbolCatalog.FormMnuOption, env, globals).forceAllSolutions();
+			ElementMatcher.RegisterElement(SymbolCatalog.FormMnuOptionName, env, globals).forceAllSolutions();
+			ItemMatcher.RegisterItem(SymbolCatalog.FormMnuText, env, globals).forceAllSolutions();
+			RestArgConstructor.DefineRestArg(SymbolCatalog.FormMnuKeys, env, globals).forceAllSolutions();
+			FirstArgConstructor.DefineFirstArg(SymbolCatalog.FormMnuHint, env, globals).forceAllSolutions();
+			ConsConstructor2.DefineCons(SymbolCatalog.FormMnuHelp, env, globals).forceAllSolutions();
+			SequenceConstructor.RegisterSequenceConstructor(SymbolCatalog.FormWindow, env, globals).forceAllSolutions();
+			SingleItemConstructor3.RegisterSingleItemConstructor(SymbolCatalog.FormInputFont, env, globals).forceAllSolutions();
+			UnaryTypeConstructor.RegisterUnaryConstructor(SymbolCatalog.FormForeInputColor, env, globals).forceAllSolutions();
+			FilterConstructor.Define(SymbolCatalog.FormBackInputColor, env, globals).forceAllSolutions();
+			MergeConstructor.Define(SymbolCatalog.FormDisplayFont, env, globals).forceAllSolutions();
+			ExpandConstructor.Define(SymbolCatalog.FormForeDisplayColor, env, globals).forceAllSolutions();
+			BackDisplayColorDefinition.Define(SymbolCatalog.FormBackDisplayColor, env, globals).forceAllSolutions();
+			BorderTypeDefinition.Define(SymbolCatalog.FormBorderType, env, globals).forceAllSolutions();
+			GetKeycodeDefinition.Define(SymbolCatalog.FormGetKeycode, env, globals).forceAllSolutions();
+			GetLastKeyDefinition.Define(SymbolCatalog.FormGetLastKey, env, globals).forceAllSolutions();
+			// A fixed value; this method never reports failure through its return value.
+			return 1;
+		}
+		/// <summary>
+		/// Forces each step in order and binds the base variables into env. Returns whatever the
+		/// variable bound to SymbolCatalog.Segment gives when it is applied to an empty argument
+		/// list.
+		/// </summary>
+		public Flowable CreateBaseEnvironment(Environment env, Globals globals) {
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)env.defineVariable((SymbolAtom)SymbolCatalog.DeffIdentation,(Flowable)EmptyConstants.EmptyString)).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)env.defineVariable((SymbolAtom)SymbolCatalog.EvalDepthFirst,(Flowable)new EvalDepthFirstClosure(0,env,globals))).forceAllSolutions() ;
+			((Sexp)env.defineVariable((SymbolAtom)SymbolCatalog.EvalDepthFirst,(Flowable)new EvalDepthFirstClosure(1,env,globals))).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			((Sexp)Compound.nil).forceAllSolutions() ;
+			// Segment must already be bound in env or reachable from it when this runs. It is
+			// applied with no arguments and a null expression, and its result becomes the result
+			// of this method.
+			return env.lookupVariable(SymbolCatalog.Segment).apply(Compound.nil, null, globals);
+
+		}
+
+
+    }
+}

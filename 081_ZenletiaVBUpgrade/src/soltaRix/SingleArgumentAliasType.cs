@@ -1,0 +1,64 @@
+using System;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.frames;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.exceptions;
+namespace Zenletia.VBUpgrade.soltaRix{
+    /// <summary>
+    /// Pattern rule for a one-argument form command, bound under Form, whose ResTo closure targets
+    /// FormMoveNextFieldResult.
+    /// </summary>
+    [System.Serializable()]
+   
+    public class SingleArgumentAliasType:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor{
+        
+        
+        /// <summary>
+        /// Creates the rule and stores it in env under the given functor, returning whatever
+        /// defineVariable returns.
+        /// </summary>
+        public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable RegisterAliasForm(Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom functor, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            return env.defineVariable(functor, new SingleArgumentAliasType(env, globals));
+        }
+        /// <summary>
+        /// Installs ResTo only while env is not yet initialized, so the closure is defined once per
+        /// environment.
+        /// </summary>
+        public override void execbody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            {
+                if(!env.IsInitialized()){
+                    env.defineMethod((SymbolCatalog.ResTo), new SingleArgumentFormClosure(0, env, globals));
+                }
+            }
+        }
+        
+        
+        /// <summary>
+        /// The constructor registers this rule under RStatement in e as a side effect.
+        /// </summary>
+        public SingleArgumentAliasType(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g):base((SymbolCatalog.FormMoveNextField)) {
+            this.env = e;
+            this.globals = g;
+            this.type = (SymbolCatalog.RStatement);
+            e.defineVariable((SymbolCatalog.RStatement), this);
+        }
+        /// <summary>
+        /// Matches only a list of exactly one element; empty or longer lists give the empty stream.
+        /// </summary>
+        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            
+            Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = PairFrame.nil;
+            if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))){
+                
+                // The name Form must match the one EvaluateFormBody looks up.
+                frame = frame.addBinding(new Binding((SymbolCatalog.Form), exp.car));
+                return (frame);
+            }else{
+                return KStream.theEmptyStream;
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.frames;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.exceptions;
+namespace Zenletia.VBUpgrade.soltaRix{
+    /// <summary>
+    /// Pattern rule for a two-argument form command, binding Window and then OptionName.
+    /// </summary>
+    [System.Serializable()]
+   
+    public class TwoArgumentFormType:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor{
+        
+        
+        /// <summary>
+        /// Creates the rule and stores it in env under the given functor.
+        /// </summary>
+        public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable RegisterTwoArgumentForm(Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom functor, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            return env.defineVariable(functor, new TwoArgumentFormType(env, globals));
+        }
+        /// <summary>
+        /// Defines ResTo only on the first, uninitialized pass over env.
+        /// </summary>
+        public override void execbody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            {
+                if(!env.IsInitialized()){
+                    env.defineMethod((SymbolCatalog.ResTo), new TwoArgumentFormClosure(0, env, globals));
+                }
+            }
+        }
+        
+        
+        /// <summary>
+        /// The constructor registers this rule under RStatement in e as a side effect.
+        /// </summary>
+        public TwoArgumentFormType(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g):base((SymbolCatalog.FormHideMenuOption)) {
+            this.env = e;
+            this.globals = g;
+            this.type = (SymbolCatalog.RStatement);
+            e.defineVariable((SymbolCatalog.RStatement), this);
+        }
+        /// <summary>
+        /// Only lists of length 2 match; for example, (w o) binds Window=w and OptionName=o, and
+        /// any other length yields the empty stream.
+        /// </summary>
+        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+            
+            Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = PairFrame.nil;
+            if((exp.Length() == 2)){
+                
+                frame = frame.addBinding(new Binding((SymbolCatalog.Window), exp.car));
+                // Advances to the second element. The binding order must stay in step with the
+                // argument order in EvaluateTwoArgBody.
+                exp = exp.cdr;
+                frame = frame.addBinding(new Binding((SymbolCatalog.OptionName), exp.car));
+                exp = exp.cdr;
+                return (frame);
+            }else{
+                return KStream.theEmptyStream;
+            }
+        }
+    }
+}

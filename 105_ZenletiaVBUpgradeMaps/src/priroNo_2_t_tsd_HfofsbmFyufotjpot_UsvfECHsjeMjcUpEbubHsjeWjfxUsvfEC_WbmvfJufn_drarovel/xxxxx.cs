@@ -1,0 +1,567 @@
+namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMjcUpEbubHsjeWjfxUsvfEC_WbmvfJufn_drarovel
+{
+	/// <summary>
+	/// Marked serializable, but every field here is static, and static fields are not part of an
+	/// instance's serialized state, so serializing an instance carries none of these values.
+	/// </summary>
+	[System.Serializable]
+	public class xxxxx
+	{
+		/// <summary>
+		/// The constructor does nothing because all data lives in static fields; every instance
+		/// sees the same shared values.
+		/// </summary>
+		public xxxxx()
+		{
+		}
+		/// <summary>
+		/// Each Compound field starts as null. Anything reading one before it has been assigned
+		/// gets null and throws NullReferenceException on dereference, so read them only after they
+		/// are set.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1776 = null;
+
+		/// <summary>
+		/// The fields are public, static and not readonly, so assigning one replaces the value for
+		/// every caller in the process. Writes from several threads are not coordinated here.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11771 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11763 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11761 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1720 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11715 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1698 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1696 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1658 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1654 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11639 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1630 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11601 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11599 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1558 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1552 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1540 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1474 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11471 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11469 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11467 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1382 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11233 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m964 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1951 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m938 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1925 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m894 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m850 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1827 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1769 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m764 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1759 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m754 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m752 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m736 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1717 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m680 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m658 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m636 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m614 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1609 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m604 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1599 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m594 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1589 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m584 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1579 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m568 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m552 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1527 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m522 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1517 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m512 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1507 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m502 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1497 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m492 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1487 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m476 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m460 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m444 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1415 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1401 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1399 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m396 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1387 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m382 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1377 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m372 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1367 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m362 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1357 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1343 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m338 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1331 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1321 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1311 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1287 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1285 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1265 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m250 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m240 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m230 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1221 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m216 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m206 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1201 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m194 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1191 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1189 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m176 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1167 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m162 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m156 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m138 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m122 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m118 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1115 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z197 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z171 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m66 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m58 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z149 = null;
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z145 = null;
+
+		/// <summary>
+		/// The string atoms below are created once, when the type is first used. They run in
+		/// textual order, but none refers to another, so reordering them does not change any value.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11775 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Value");
+
+		/// <summary>
+		/// "Key" and "Value" are separate atoms, and nothing in this class links them as a pair.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1770 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Key");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1760 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayValue");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11719 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Validate");
+
+		/// <summary>
+		/// This one starts with a dot and the next does not, so ".Translate" and "Translate" are
+		/// two different atoms. Keep both spellings as they are.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1714 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".Translate");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11697 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Translate");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1638 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Clear");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11629 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Add");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1598 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueCollection");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11557 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RemoveAt");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11551 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Insert");
+
+		/// <summary>
+		/// The text is a dotted path kept as a single atom, not split into its parts.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1542 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueDbGrid.Columns.Add");
+
+		/// <summary>
+		/// Although it reads like a type name, this is just a string. Renaming a .NET type does not
+		/// update it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11539 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataGridViewExtendedColumn");
+
+		/// <summary>
+		/// "newColumn" is a plain identifier string. Nothing in this class relates it to the column
+		/// atoms around it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1536 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("newColumn");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1518 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Count");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11473 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Item");
+
+		/// <summary>
+		/// Atoms written in capitals, such as "DEFAULTPROPERTIES", "TYPEMAPS", "INHERITANCE" and
+		/// "ACTIVEXTOINTRINSIC", are kept exactly as written. Changing their case changes their
+		/// text.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1472 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DEFAULTPROPERTIES");
+
+		/// <summary>
+		/// A fully qualified Windows Forms type name stored as text. It must stay qualified,
+		/// because the bare name is a different string.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1466 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.DataGridViewColumnCollection");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11381 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UnboundGetRelativeBookmarkEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1232 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OnAddNewEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1963 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ClassicWriteEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m950 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ClassicReadEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1937 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ClassicDeleteEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m924 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ClassicAddEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1893 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BeforeUpdateEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1849 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataGridViewCellValueCancelEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m826 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AfterUpdateEventArgs");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m768 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PointAt");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1763 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpdateCurrentRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m758 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Focus");
+
+		/// <summary>
+		/// The tilde is part of the string. "VB~TwipsToPixelsY" and "VB~TwipsToPixelsX" differ only
+		/// in their last letter, so keep the axis letter exact.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1753 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VB~TwipsToPixelsY");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1751 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowContaining");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1735 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowBookmark");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m716 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReOpen");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1691 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RefreshRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1679 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RefreshCurrentRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1657 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Refresh");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m648 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RefetchRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1635 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RefetchCurrentRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1613 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReBind");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m608 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MovePrevious");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1603 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveNext");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m598 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveLast");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1593 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveFirst");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m588 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MarqueeStyle");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1583 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GetBookmark");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1577 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExportToFile");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1567 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DeleteCurrentRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1551 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Close");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m526 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ClearFields");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1521 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Layouts");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m516 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrintInfo");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1511 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrintInfos");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m506 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Visible");
+
+		/// <summary>
+		/// This atom and "CurrentRow.Index" hold member paths with a dot. They are separate from
+		/// the single-name atoms "CurrentCell" and "CurrentRow".
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1501 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CurrentCell.Value");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m496 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TabIndex");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1491 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Styles");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m486 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Splits");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1475 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelText");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1459 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelStart");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1443 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelLength");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m414 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ForeColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m400 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BackColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m398 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Style");
+
+		/// <summary>
+		/// An integer atom built from a long literal, 1L, not a string. It stays a separate atom
+		/// from every string atom.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom z1397 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(1L);
+
+		/// <summary>
+		/// "SelectedCells" and "SelBookmarks" are separate atoms. Nothing in this class ties them
+		/// together.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1395 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectedCells");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m386 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelBookmarks");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1381 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ScrollBars");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m376 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowSubDividerColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1371 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowDividerColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m366 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DeadAreaBackColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1361 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataBindings");
+
+		/// <summary>
+		/// The horizontal counterpart of the "VB~TwipsToPixelsY" atom. Both keep the "VB~" prefix
+		/// exactly.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m356 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VB~TwipsToPixelsX");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m342 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RecordSelectors");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1337 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Rows");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m330 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CurrentRow.Index");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m320 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FindForm");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m310 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Index");
+
+		/// <summary>
+		/// The hyphen and exclamation mark are part of the text, so "match-case!" has to be written
+		/// exactly this way.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m306 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("match-case!");
+
+		/// <summary>
+		/// An integer atom built from 0L. It is a separate object from the 1L and 4L atoms.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom z1299 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(0L);
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m286 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowTemplate.Height");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m284 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersHeight");
+
+		/// <summary>
+		/// An integer atom built from 4L. Its value is given here without any stated meaning.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom m276 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(4L);
+
+		/// <summary>
+		/// A nested property path held as one string. Several of the atoms below share the
+		/// "ColumnHeadersDefaultCellStyle" prefix but are still separate atoms.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m264 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersDefaultCellStyle.ForeColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1249 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersDefaultCellStyle.Font");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1239 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EnableHeadersVisualStyles");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1229 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersDefaultCellStyle.BackColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m220 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DefaultCellStyle.ForeColor");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1215 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Enabled");
+
+		/// <summary>
+		/// The leading underscore and the dot are part of the text.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1211 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_PRIDALIN_TrueDBGrid.TDBGrid");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1205 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersVisible");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m200 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Columns");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1193 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Cells");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m190 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CurrentCell");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m188 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CurrentRow");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1175 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CurrentCell.ColumnIndex");
+
+		/// <summary>
+		/// The bare "ColumnHeadersDefaultCellStyle" is its own atom, apart from the longer paths
+		/// that begin with it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m166 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnHeadersDefaultCellStyle");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1161 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Bookmark");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1155 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DefaultCellStyle.BackColor");
+
+		/// <summary>
+		/// The dotted names here are strings only. No type is loaded from them in this class.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1147 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("XArrayDBObject.XArrayDB");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m146 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("XArrayObject.XArray");
+
+		/// <summary>
+		/// Another qualified Windows Forms type name stored as text. The lower-case "bindingSource"
+		/// below is a different string.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1137 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.BindingSource");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m136 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("bindingSource");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1121 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("XArrayCustom");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1117 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataSource");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1109 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Array");
+
+		/// <summary>
+		/// "RowsCount" is a different string from "Count" and "Rows", which have their own atoms.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m96 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowsCount");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m92 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReadOnly");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m88 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowUserToResizeRows");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m84 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowRowSelection");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m80 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowUserToDeleteRows");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z175 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowUserToOrderColumns");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m70 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowUserToAddRows");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z165 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AlternatingRows");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z157 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BorderStyle");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m50 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TYPEMAPS");
+
+		/// <summary>
+		/// The leading underscore is part of the name and has to stay.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m48 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_VbControlExtender_Intrinsic");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m46 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("INHERITANCE");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m44 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataGridViewTrueDB");
+
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z141 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ACTIVEXTOINTRINSIC");
+
+		/// <summary>
+		/// This atom is built from an empty string literal. It is a separate object from every
+		/// other atom here.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m6 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+	}
+}

@@ -1,0 +1,9 @@
+namespace Zenletia.VBUMKernel.SolutionManagement
+{
+    internal enum ScriptLang
+    {
+        none,
+        vb,
+        jscript
+    }
+}

@@ -1,0 +1,14 @@
+using Zenletia.VBUMKernel.SolutionManagement;
+using System.Net.Mail;
+using Zenletia.VBUMKernel.Resources;
+
+namespace Zenletia.VBUMShell.ViewModel
+{
+    public interface IContactSupportDialogService
+    {
+        /// <summary>
+        /// Shows the support contact dialog and returns its result.
+        /// </summary>
+        bool? ShowDialog();
+    }
+}

@@ -1,0 +1,14 @@
+using Zenletia.UserSettings;
+using Zenletia.VBUMKernel.Utils;
+using Zenletia.VBUMKernel.Resources;
+
+namespace Zenletia.VBUMShell.ViewModel
+{
+    public interface ILicenseInfoDialogService
+    {
+        /// <summary>
+        /// Shows the license details dialog.
+        /// </summary>
+        bool? ShowDialog();
+    }
+}

@@ -1,0 +1,14 @@
+using Zenletia.VBUMKernel.Resources;
+
+namespace Zenletia.VBUMShell.ViewModel.UpgradeOptions
+{
+	/// <summary>
+	/// Languages an upgrade option can name.
+	/// </summary>
+	public enum SupportedLanguages 
+	{ 
+		VB6, 
+		VBNet,
+		CSharp
+	}
+}
