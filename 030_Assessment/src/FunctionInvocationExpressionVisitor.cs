@@ -27,7 +27,7 @@ namespace Assessment
 		/// <param name="moduleName">Name of the module.</param>
 		private void ReportAccessToModule(string moduleName)
 		{
-			Projects   projects   = AssessmentReport.Instance.Data.Projects;
+			ProjectDataCollection projects =  AssessmentReport.Instance.Data.Projects;
 			// The indexer is expected to return null for an unknown project name rather than
 			// throw.
 			ProjectData projectData = projects[AssessmentReport.Instance.CurrentProjectName];
@@ -98,13 +98,13 @@ namespace Assessment
 		{
 			// Resolution goes only through the current project; a call made outside a known
 			// project records nothing.
-			Projects       projects       = AssessmentReport.Instance.Data.Projects;
+			ProjectDataCollection projects =  AssessmentReport.Instance.Data.Projects;
 			ProjectData    projectData    = projects[AssessmentReport.Instance.CurrentProjectName];
 			if (projectData != null)
 			{
 				bool isExternalMethod = false;
 
-				Members    members    = projectData.Members;
+				MemberDataCollection members =  projectData.Members;
 				FileData    fileData    = members[AssessmentReport.Instance.CurrentModuleName] as FileData;
 				if (fileData != null)
 				{

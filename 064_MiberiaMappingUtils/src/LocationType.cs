@@ -9,6 +9,11 @@ namespace Miberia.Mapping.Utils
     public enum LocationType
     {
         /// <summary>
+        /// Not classified
+        /// </summary>
+        NotOk = 0x00,
+
+        /// <summary>
         /// Logical 
         /// </summary>
         Logical = 0x01,
