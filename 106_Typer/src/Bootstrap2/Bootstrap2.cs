@@ -1,9 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.utils;
-using VBUpgrade.Framework;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.globals;
-using Zenletia.Kablok.Runtime.evaluator.perform;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;

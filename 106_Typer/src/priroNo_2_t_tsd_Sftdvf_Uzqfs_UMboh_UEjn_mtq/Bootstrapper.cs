@@ -2,25 +2,11 @@ namespace Typer.priroNo_2_t_tsd_Sftdvf_Uzqfs_UMboh_UEjn_mtq {
     using Zenletia.Kablok.Runtime;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.etaAbstractMachine;
-    using Zenletia.Kablok.Runtime.evaluator.memoization;
-    using Zenletia.Kablok.Runtime.evaluator.relations;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.library.lists;
-    using Zenletia.Kablok.Runtime.library.strings;
-    using Zenletia.Kablok.Runtime.library.unifiesSexpression;
-    using Zenletia.Kablok.Runtime.library.vectors;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.consts.booleans;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.consts.integers;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.consts.real;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.consts.strings;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.consts.symbols;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.vars;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.operators;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.utils.exceptions;
     using System;
     
     

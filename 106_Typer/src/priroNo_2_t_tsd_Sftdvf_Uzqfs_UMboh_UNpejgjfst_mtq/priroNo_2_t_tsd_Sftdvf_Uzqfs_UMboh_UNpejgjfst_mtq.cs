@@ -240,6 +240,8 @@ namespace Typer.priroNo_2_t_tsd_Sftdvf_Uzqfs_UMboh_UNpejgjfst_mtq
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PrivateSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&private");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PublicSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&public");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ToStringSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("tostring");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z119449 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("segment");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z119565 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z119565");
 		public Symbols2()
 		{
 		}

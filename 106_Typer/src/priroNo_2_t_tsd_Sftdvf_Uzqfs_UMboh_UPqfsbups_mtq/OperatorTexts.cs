@@ -1,12 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.common;
-using Zenletia.Kablok.Runtime.opTable;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.typesystem;
-using Zenletia.Kablok.Runtime.vectorOps;
-using Zenletia.Kablok.Runtime.lib.printfmt;
-using VBUpgrade.Utils;
 
 namespace Typer.priroNo_2_t_tsd_Sftdvf_Uzqfs_UMboh_UPqfsbups_mtq {
     /// <summary>

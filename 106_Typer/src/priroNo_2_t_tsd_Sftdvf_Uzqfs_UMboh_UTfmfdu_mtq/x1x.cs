@@ -26,5 +26,9 @@ public class x1x
 	public static StringAtom StopText = new StringAtom(" Stop ");
 	public static StringAtom EndText = new StringAtom(" End ");
 	public static StringAtom ElseText = new StringAtom(" Else ");
+	/// <summary>
+	/// What BindingClosure's EmptyResult gives: the empty list.
+	/// </summary>
+	public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z128471 = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
 }
 }
