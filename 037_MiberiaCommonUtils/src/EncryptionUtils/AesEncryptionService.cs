@@ -110,7 +110,7 @@ public class AesEncryptionService
 
             using (var msDecrypt = new MemoryStream(cipherText))
             {
-                await using (var csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
+                using (var csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
                 {
                     using (var srDecrypt = new StreamReader(csDecrypt))
                     {

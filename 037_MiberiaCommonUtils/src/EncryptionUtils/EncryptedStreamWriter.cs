@@ -74,14 +74,14 @@ public class EncryptedStreamWriter : StreamWriter
     {
         // Copies the range into a new array; index plus count must stay within the buffer or the
         // range throws.
-        var chars = buffer[index..(index + count)];
+        var chars = buffer.Skip(index).Take(count).ToArray();
         Write(chars);
     }
 
     /// <summary>
     /// Encrypts a new block of text and writes it to the file.
     /// </summary>
-    public override async Task WriteAsync(ReadOnlyMemory<char> buffer, CancellationToken cancellationToken = new())
+    public async Task WriteAsync(ReadOnlyMemory<char> buffer, CancellationToken cancellationToken = new())
     {
         string content = buffer.ToString();
         // The cancellation token is not passed on to the string write.

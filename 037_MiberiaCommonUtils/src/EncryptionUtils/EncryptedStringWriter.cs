@@ -49,11 +49,11 @@ public class EncryptedStringWriter : StringWriter
 
     public override void Write(char[] buffer, int index, int count)
     {
-        var chars = buffer[index..(index + count)];
+        var chars = buffer.Skip(index).Take(count).ToArray();
         Write(chars);
     }
 
-    public override async Task WriteAsync(ReadOnlyMemory<char> buffer, CancellationToken cancellationToken = new())
+    public async Task WriteAsync(ReadOnlyMemory<char> buffer, CancellationToken cancellationToken = new())
     {
         // This goes to the base writer directly, so async writes through this overload are stored
         // unencrypted.
