@@ -1,20 +1,12 @@
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.execution;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.conditionals;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.continuations;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.exceptions.propagation;
-using Zenletia.Kablok.Runtime.io;
-using Zenletia.Kablok.Runtime.constraint.domain.types;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.exceptions.unification;
-using Zenletia.Kablok.Runtime.constraint.primitives;
 namespace TyperCorrector
 {
 	public partial class BooleanFormAtom:ClosureAtom

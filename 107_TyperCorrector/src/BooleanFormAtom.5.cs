@@ -7,8 +7,6 @@ namespace TyperCorrector
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.operators;
-    using Zenletia.Kablok.Runtime.presentation.ascii;
     using Zenletia.Kablok.Runtime.utils;
     using compounds = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     

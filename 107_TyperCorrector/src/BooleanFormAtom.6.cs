@@ -4,13 +4,12 @@ namespace TyperCorrector {
   using Zenletia.Kablok.Runtime.utils;
   using Zenletia.Kablok.Runtime.exceptions;
   using Zenletia.Kablok.Runtime.evaluator;
-  using Zenletia.Kablok.Runtime.evaluator.handlers;
   using Zenletia.Kablok.Runtime.evaluator.streams;
-  using Zenletia.Kablok.Runtime.interpreter;
   using Zenletia.Kablok.Runtime;
   using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
   using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
   using Zenletia.Kablok.Runtime.evaluator.environments;
+  using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
   using Zenletia.Kablok.Runtime.matcher;
   using Zenletia.Kablok.Runtime.parser;
   public partial class BooleanFormAtom : ClosureAtom {

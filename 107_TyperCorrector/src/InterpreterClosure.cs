@@ -2,12 +2,10 @@ namespace TyperCorrector
 {
 	using System;
 	using Zenletia.Kablok.Runtime;
-	using Zenletia.Kablok.Runtime.compiler;
-	using Zenletia.Kablok.Runtime.demo.toplevels;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.toplevels;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;

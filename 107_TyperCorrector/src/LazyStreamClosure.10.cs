@@ -20,7 +20,7 @@ namespace TyperCorrector
             switch (closureid)
             {
                 case 3:
-                    f = MatchCase3Arguments(args, env, globals);
+                    f = EvaluateSequence2(args, env, globals);
                     if (!((object)f == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
                     {
                         // Unless all results are requested, the body runs once, in the environment
@@ -39,12 +39,12 @@ namespace TyperCorrector
                     }
                     break;
                 case 2:
-                    f = MatchCase2Arguments(args, env, globals);
+                    f = EvaluateSequence(args, env, globals);
                     if (!((object)f == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
                     {
                         if (!((object)exp == (object)SymbolCatalog.CallXOperator))
                         {
-                            r = EvaluateCase2Body(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
+                            r = EvaluateMatchForm(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
                         }
                         else
                         {
@@ -53,12 +53,12 @@ namespace TyperCorrector
                     }
                     break;
                 case 1:
-                    f = MatchCase1Arguments(args, env, globals);
+                    f = MatchSequenceList(args, env, globals);
                     if (!((object)f == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
                     {
                         if (!((object)exp == (object)SymbolCatalog.CallXOperator))
                         {
-                            r = EvaluateCase1Body(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
+                            r = RunMatcherProgram(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
                         }
                         else
                         {
@@ -67,12 +67,12 @@ namespace TyperCorrector
                     }
                     break;
                 case 0:
-                    f = MatchCase0Arguments(args, env, globals);
+                    f = EvaluateFirstThen(args, env, globals);
                     if (!((object)f == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
                     {
                         if (!((object)exp == (object)SymbolCatalog.CallXOperator))
                         {
-                            r = EvaluateCase0Body(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
+                            r = SolvePatternRule(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)f.getHead()), globals);
                         }
                         else
                         {

@@ -1,6 +1,5 @@
 using System;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.load;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -8,8 +7,8 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.i18n;
 namespace TyperCorrector
 {
   public partial class LazyStreamClosure : ClosureAtom
@@ -281,7 +280,7 @@ namespace TyperCorrector
     
     public Flowable RunMatcherProgram(Environment env, Globals globals)
     {
-      ((Sexp)env.defineVariable(SymbolCatalog.IsDimDecl, z17563(env, globals))).forceAllSolutions();
+      ((Sexp)env.defineVariable(SymbolCatalog.IsDimDecl, TestAny(env, globals))).forceAllSolutions();
       ((Sexp)env.defineVariable(SymbolCatalog.NewType, env.lookupVariable(SymbolCatalog.GetAstArrayStaticType).apply(env.lookupVariable(SymbolCatalog.V).crossCons(env.lookupVariable(SymbolCatalog.T).crossCons(Compound.nil)), null, globals))).forceAllSolutions();
       (env).defineVariable(SymbolCatalog.IsWithEventsGen, ((env.lookupVariable(SymbolCatalog.IsDimDecl).getHead() == Globals.FALSE ? Globals.TRUE : Globals.FALSE).getHead() == Globals.FALSE ? env.lookupVariable(SymbolCatalog.IsWithEvents) : Globals.FALSE)).forceAllSolutions();
       ((env.lookupVariable(SymbolCatalog.IsDimDecl).getHead() == Globals.FALSE ? Globals.FALSE : env.lookupVariable(SymbolCatalog.IsLastTypeArray)).getHead() == Globals.FALSE ? Globals.TRUE : InitializeMatchState(env, globals)).forceAllSolutions();

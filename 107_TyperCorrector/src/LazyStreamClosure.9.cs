@@ -1,8 +1,8 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.tables;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -32,25 +32,25 @@ namespace TyperCorrector
 			case 80:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
 				itsResult = InitializeMatcher(InternalFunction.addjoinresult,(Globals)state[0]);
 				break;
-			case 79:itsResult = m7818((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 79:itsResult = EvaluateSoleElement((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			// Cases that pass the cdr of state[0] advance one element along a list and resume the
 			// loop on the rest, carrying the second list, frame, environment and globals through
 			// unchanged.
-			case 78:itsResult = z17823(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 78:itsResult = EvaluateSegments(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 77:itsResult = m7824((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 77:itsResult = EvaluateSegmentBindings((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 76:itsResult = m7872((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 76:itsResult = EvaluateArgumentList((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 75:itsResult = m7828(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 75:itsResult = EvaluateClauseList(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 74:itsResult = z17829((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 74:itsResult = BindRestSegment((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			// Filter step: the sub-query runs in the saved environment extended with the incoming
 			// frame, and its result decides whether that frame survives.
 			case 73:Flowable thePSubQueryResult_7_11 = null;
-					thePSubQueryResult_7_11 = z17857(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
+					thePSubQueryResult_7_11 = EvaluateEnvironmentVariable(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
 					// No answers from the sub-query drops the frame.
 					if(thePSubQueryResult_7_11 == KStream.theEmptyStream)
 					{
@@ -80,13 +80,13 @@ namespace TyperCorrector
 					}
 					else return KStream.theEmptyStream;
 				break;
-			case 71:itsResult = m7854(arg,(Environment)state[0],(Globals)state[1]);
+			case 71:itsResult = EvaluateTestCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 70:itsResult = z17855(arg,(Environment)state[0],(Globals)state[1]);
+			case 70:itsResult = EvaluateCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 69:itsResult = m7856(arg,(Environment)state[0],(Globals)state[1]);
+			case 69:itsResult = ReduceConstantCondition2(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 68:itsResult = z17851((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 68:itsResult = EvaluateSegmentBody((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
 			case 67:itsResult = MatchSegmentLoop(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
@@ -96,29 +96,29 @@ namespace TyperCorrector
 				break;
 			case 64:itsResult = MatchExpression((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
 				break;
-			case 63:itsResult = m7802(arg,(Environment)state[0],(Globals)state[1]);
+			case 63:itsResult = ReduceOrCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 62:itsResult = z17803(arg,(Environment)state[0],(Globals)state[1]);
+			case 62:itsResult = FoldOrCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
 			case 61:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
-				itsResult = m7718(InternalFunction.addjoinresult,(Globals)state[0]);
+				itsResult = EvaluateMatchForm(InternalFunction.addjoinresult,(Globals)state[0]);
 				break;
-			case 60:itsResult = z17723((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 60:itsResult = EvaluateSingleExpression((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 59:itsResult = m7728(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 59:itsResult = EvaluateBodyForms(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 58:itsResult = z17729((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 58:itsResult = EvaluateSegmentBody((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 57:itsResult = m7784((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 57:itsResult = EvaluateArgumentSequence((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 56:itsResult = z17733(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 56:itsResult = EvaluateTailSequence(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 55:itsResult = m7734((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 55:itsResult = BindPairSegment((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			// Same filter pattern as label 73, using a different sub-query and label 53 for the
 			// multi-answer case.
 			case 54:Flowable thePSubQueryResult_11_15 = null;
-					thePSubQueryResult_11_15 = z17769(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
+					thePSubQueryResult_11_15 = EvaluateLookupResult(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
 					if(thePSubQueryResult_11_15 == KStream.theEmptyStream)
 					{
 						itsResult = KStream.theEmptyStream;
@@ -139,49 +139,49 @@ namespace TyperCorrector
 					}
 					else return KStream.theEmptyStream;
 				break;
-			case 52:itsResult = m7766(arg,(Environment)state[0],(Globals)state[1]);
+			case 52:itsResult = ReduceNegatedCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 51:itsResult = z17767(arg,(Environment)state[0],(Globals)state[1]);
+			case 51:itsResult = EvaluateNegatedPair(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 50:itsResult = m7768(arg,(Environment)state[0],(Globals)state[1]);
+			case 50:itsResult = FoldNegatedCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 49:itsResult = z17735((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 49:itsResult = EvaluateSegmentSequence((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 48:itsResult = z17763((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 48:itsResult = MatchSegmentPattern((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 47:itsResult = m7748(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 47:itsResult = MatchNewSegment(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 46:itsResult = z17743((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 46:itsResult = BindExpression((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 45:itsResult = z17739((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
+			case 45:itsResult = MatchEllipsisToken((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
 				break;
-			case 44:itsResult = z17719(arg,(Environment)state[0],(Globals)state[1]);
+			case 44:itsResult = ReduceTruthValue(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 43:itsResult = m7720(arg,(Environment)state[0],(Globals)state[1]);
+			case 43:itsResult = ReduceTruthValueStrict(arg,(Environment)state[0],(Globals)state[1]);
 				break;
 			case 42:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
-				itsResult = z17561(InternalFunction.addjoinresult,(Globals)state[0]);
+				itsResult = RunMatcherProgram(InternalFunction.addjoinresult,(Globals)state[0]);
 				break;
-			case 41:itsResult = z17575((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 41:itsResult = MatchSingleElement((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 40:itsResult = m7580(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 40:itsResult = EvaluateInterleavedSequence(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 39:itsResult = z17581((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 39:itsResult = EvaluateFromSegment((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 38:itsResult = m7590(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 38:itsResult = EvaluateInterleavedWithRest(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 37:itsResult = z17591((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 37:itsResult = EvaluateSegmentFromStart((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 36:itsResult = m7592(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 36:itsResult = EvaluateCdrInterleaved(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 35:itsResult = z17593((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 35:itsResult = EvaluateFromHead((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			// Runs the step on the incoming frame, then chains each resulting element into label
 			// 33 through flatmap. It captures this closure's env, not state[1], as the environment
 			// for label 33; state[2] is the globals in both.
-			case 34:itsResult = z17681((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]).flatmap(new GenericInternalFunction(this,33,new Object[]{(Sexp)state[0],env,(Globals)state[2]}));
+			case 34:itsResult = BindValueToFrame((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]).flatmap(new GenericInternalFunction(this,33,new Object[]{(Sexp)state[0],env,(Globals)state[2]}));
 				break;
-			case 33:itsResult = m7682((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 33:itsResult = EvaluateMatchedFrame((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			case 32:if(arg != Globals.FALSE)
 					{
@@ -189,58 +189,58 @@ namespace TyperCorrector
 					}
 					else return KStream.theEmptyStream;
 				break;
-			case 31:itsResult = z17671(arg,(Environment)state[0],(Globals)state[1]);
+			case 31:itsResult = EvaluateNotFalseCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 30:itsResult = m7672(arg,(Environment)state[0],(Globals)state[1]);
+			case 30:itsResult = EvaluateConditionWithCrossCons(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 29:itsResult = z17673(arg,(Environment)state[0],(Globals)state[1]);
+			case 29:itsResult = SelectBranchByCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 28:itsResult = m7670((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
+			case 28:itsResult = EvaluateFunctorArgs((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
 				break;
-			case 27:itsResult = m7664((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 27:itsResult = EvaluateFunctorSequence((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
 			// Rebuilds the list with TRUE in place of its head while keeping the original tail,
 			// then resumes on that list with the incoming frame.
-			case 26:itsResult = z17655(new Compound(Globals.TRUE,((Compound)state[0]).cdr),(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 26:itsResult = MatchHeadBinding(new Compound(Globals.TRUE,((Compound)state[0]).cdr),(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 25:itsResult = z17639(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 25:itsResult = MatchSegmentGreedy(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 24:itsResult = m7632((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 24:itsResult = MatchSequenceElements((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 23:itsResult = m7630((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 23:itsResult = MatchElementSequence((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 22:itsResult = m7628((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 22:itsResult = MatchElementsWithBinding((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 21:itsResult = m7626((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 21:itsResult = MatchGroupedElements((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 20:itsResult = m7598(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 20:itsResult = MatchSegmentAlternatives(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 19:itsResult = z17589((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 19:itsResult = BindRawExpression((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 18:itsResult = z17585((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
+			case 18:itsResult = BindMatchedSymbol((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
 				break;
-			case 17:itsResult = m7568((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 17:itsResult = EvaluateAll((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
 			case 16:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
-				itsResult = z17473(InternalFunction.addjoinresult,(Globals)state[0]);
+				itsResult = SolvePatternRule(InternalFunction.addjoinresult,(Globals)state[0]);
 				break;
-			case 15:itsResult = m7476((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 15:itsResult = EvaluateSingle((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 14:itsResult = z17481(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 14:itsResult = InterleaveSegments(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 13:itsResult = m7482((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 13:itsResult = EvaluateSegments((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 12:itsResult = z17491(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 12:itsResult = CollectSegments(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 11:itsResult = m7492((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 11:itsResult = BindRest((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 10:itsResult = z17493(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 10:itsResult = InterleaveArguments(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 9:itsResult = m7494((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 9:itsResult = ExpandAll((Compound)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
 			// Same filter pattern as label 73, resolved through label 7.
 			case 8:Flowable thePSubQueryResult_37_328 = null;
-					thePSubQueryResult_37_328 = m7522(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
+					thePSubQueryResult_37_328 = ApplyEnvironment(((Environment)state[0]).adjoin((Frame)arg),(Globals)state[1]);
 					if(thePSubQueryResult_37_328 == KStream.theEmptyStream)
 					{
 						itsResult = KStream.theEmptyStream;
@@ -261,19 +261,19 @@ namespace TyperCorrector
 					}
 					else return KStream.theEmptyStream;
 				break;
-			case 6:itsResult = z17519(arg,(Environment)state[0],(Globals)state[1]);
+			case 6:itsResult = ReduceCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 5:itsResult = m7520(arg,(Environment)state[0],(Globals)state[1]);
+			case 5:itsResult = ReduceAndCondition(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 4:itsResult = z17521(arg,(Environment)state[0],(Globals)state[1]);
+			case 4:itsResult = ReduceConstant(arg,(Environment)state[0],(Globals)state[1]);
 				break;
-			case 3:itsResult = m7516((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
+			case 3:itsResult = MatchAllSequence((Compound)state[0],(Compound)state[1],(Frame)arg,(Environment)state[2],(Globals)state[3]);
 				break;
-			case 2:itsResult = z17499(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
+			case 2:itsResult = MatchSomeSegment(((Compound)state[0]).cdr,(Compound)state[1],(Frame)state[2],(Environment)state[3],(Globals)state[4]);
 				break;
-			case 1:itsResult = m7490((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
+			case 1:itsResult = BindNilPattern((Sexp)state[0],(Frame)arg,(Environment)state[1],(Globals)state[2]);
 				break;
-			case 0:itsResult = m7486((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
+			case 0:itsResult = BindSymbolPattern((Sexp)state[0],(Frame)state[1],(Environment)state[2],(Globals)state[3]);
 				break;
 			}
 			

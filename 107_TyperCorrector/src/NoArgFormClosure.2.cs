@@ -7,7 +7,6 @@ namespace TyperCorrector {
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 
 	/// <summary>
 	/// Twenty matcher pairs, one per keyword. Each EvaluateFormNN succeeds only for a form whose
@@ -17,7 +16,7 @@ namespace TyperCorrector {
 	/// ClosureAtom holds.
 	/// </summary>
 	[System.Serializable()]
-	public class NoArgFormClosure : ClosureAtom {
+	public partial class NoArgFormClosure : ClosureAtom {
 		/// <summary>
 		/// Matches the null keyword. The form (null) returns cframe, while (null x), or a form
 		/// headed by any other symbol, returns the empty stream.

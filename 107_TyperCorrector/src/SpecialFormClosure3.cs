@@ -4,18 +4,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.primitives;
-using Zenletia.Kablok.Runtime.primitives.predicates;
-using Zenletia.Kablok.Runtime.primitives.generic;
-using Zenletia.Kablok.Runtime.primitives.numeric;
-using Zenletia.Kablok.Runtime.primitives.list;
-using Zenletia.Kablok.Runtime.primitives.procedure;
-using Zenletia.Kablok.Runtime.primitives.symbol;
-using Zenletia.Kablok.Runtime.primitives.environment;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.tools;
 
 namespace TyperCorrector
 {

@@ -1,6 +1,5 @@
 namespace TyperCorrector 
 { 
-	using ParamAttributes = System.Runtime.InteropServices.ParamArrayAttribute; 
 	using Object = System.Object;
 	
 	/// <summary>
@@ -98,24 +97,24 @@ namespace TyperCorrector
 		/// </summary>
 		public  Zenletia.Kablok.Runtime.evaluator.streams.Flowable ResetState(Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals)
 		{
-			((env.setVariable(SymbolCatalog.Project, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.SourceFiles, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.TmpDir, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.Source, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.ParentEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.ExternalParentEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.TyperEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.SymbDeclsToIgnore, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.ProcessingSkeleton, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.ProcessingEvents, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.IsLastTypeArray, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.MustConvertArrayToScalar, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.IsLastTypeInstance, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.CorrectingSub, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.NewVarDecls, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.CurrentModuleNameLower, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.CurrentPmeName, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.Modules, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
+			(env.setVariable(SymbolCatalog.Project, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.SourceFiles, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.TmpDir, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.Source, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.ParentEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.ExternalParentEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.TyperEnv, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.SymbDeclsToIgnore, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.ProcessingSkeleton, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.ProcessingEvents, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.IsLastTypeArray, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.MustConvertArrayToScalar, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.IsLastTypeInstance, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.CorrectingSub, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.NewVarDecls, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.CurrentModuleNameLower, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.CurrentPmeName, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.Modules, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable recordTypesSet;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable recordTypesNull;
 			// A non-FALSE result from IsNull means RecordTypes has no table, so the flag becomes
@@ -131,7 +130,7 @@ namespace TyperCorrector
 				recordTypesSet = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
 			}
 
-			(((Object)recordTypesSet.getHead() == (Object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Zenletia.Kablok.Runtime.evaluator.Globals.TRUE:env.lookupVariable(SymbolCatalog.ClrHash).apply((env.lookupVariable(SymbolCatalog.RecordTypes)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals)).forceAllSolutions());
+			((Object)recordTypesSet.getHead() == (Object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Zenletia.Kablok.Runtime.evaluator.Globals.TRUE:env.lookupVariable(SymbolCatalog.ClrHash).apply((env.lookupVariable(SymbolCatalog.RecordTypes)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals)).forceAllSolutions();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable hashInitialSet;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable hashInitialNull;
 			// Same test for HashInitial: ClrHash runs only when it holds a table, and it must run
@@ -147,14 +146,14 @@ namespace TyperCorrector
 				hashInitialSet = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
 			}
 
-			(((Object)hashInitialSet.getHead() == (Object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Zenletia.Kablok.Runtime.evaluator.Globals.TRUE:env.lookupVariable(SymbolCatalog.ClrHash).apply((env.lookupVariable(SymbolCatalog.HashInitial)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.SymbolWord, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.PlainSymbol, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.TyperProjectScopeFullOwner, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.HashInitial, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.RecordTypes, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.CurrentFile, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
-			((env.setVariable(SymbolCatalog.CurrentAst, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions());
+			((Object)hashInitialSet.getHead() == (Object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Zenletia.Kablok.Runtime.evaluator.Globals.TRUE:env.lookupVariable(SymbolCatalog.ClrHash).apply((env.lookupVariable(SymbolCatalog.HashInitial)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.SymbolWord, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.PlainSymbol, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.TyperProjectScopeFullOwner, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.HashInitial, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.RecordTypes, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.CurrentFile, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
+			(env.setVariable(SymbolCatalog.CurrentAst, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
 			// The last assignment's stream is returned unforced to the caller.
 			return env.setVariable(SymbolCatalog.CurrentSkeleton, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 		} //-- ResetState --

@@ -8,10 +8,7 @@ using global::Zenletia.Kablok.Runtime.utils;
 using global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using global::Zenletia.Kablok.Runtime.evaluator.streams;
 using global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds;  
-using global::Zenletia.Kablok.Runtime.parser.sexpressions.discriminants;
-using global::Zenletia.Kablok.Runtime.evaluator.boundaries;
 using global::Zenletia.Kablok.Runtime.evaluator.environments;
-using global::Zenletia.Kablok.Runtime.utils.Trampolining;
 
 namespace TyperCorrector
 {   

@@ -1,27 +1,12 @@
 using System;
 using Zenletia.Kablok;
-using Zenletia.Kablok.Runtime.uambiguate;
-using Zenletia.Kablok.Runtime.continuations;
-using Zenletia.Kablok.Runtime.parser.readers.kernels;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.sexprVisitors.kernel;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.primitives;
-using Zenletia.Kablok.Runtime.parser.specialforms;
-using Zenletia.Kablok.Runtime.parser.specialforms.langhandle;
-using Zenletia.Kablok.Runtime.parser.sexprVisitors.wfg;
-using Zenletia.Kablok.Runtime.runtime.stubs;
-using file = Zenletia.Kablok.Runtime.runtime.stubs.file;
-using path = Zenletia.Kablok.Runtime.runtime.stubs.path;
-using Zenletia.Kablok.Runtime.runtime.stubs.regex;
-using string_ = Zenletia.Kablok.Runtime.runtime.stubs.strings.kernel;
-using symbol = Zenletia.Kablok.Runtime.runtime.stubs.symbol;
-using vector = Zenletia.Kablok.Runtime.runtime.stubs.vectors.kernel;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace TyperCorrector {

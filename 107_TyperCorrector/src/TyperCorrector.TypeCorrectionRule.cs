@@ -1,4 +1,3 @@
-using Zenletia.Kablok.Runtime.tutor;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -8,10 +7,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.exceptions.absyn;
-using Zenletia.Kablok.Runtime.tools;
-using Zenletia.Kablok.Runtime.evaluator.denotables;
-using Zenletia.Kablok.Runtime.evaluator.denotables.evaluables;
 namespace TyperCorrector
 {
 public partial class TypeCorrectionRule : ClosureAtom

@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.evaluators;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade
             string strPath = new ExtensibilityRulesLoader().GetType().Assembly.CodeBase;
             strPath = strPath.Substring(0, strPath.LastIndexOf("/"));
             m_BaseDir = strPath + "/Rules/";
-            m_BaseDir = m_BaseDir.Replace("file:///", "");
+            m_BaseDir = new Uri(m_BaseDir).LocalPath;
         }
 
         static bool CheckAssembly(string AsmName)

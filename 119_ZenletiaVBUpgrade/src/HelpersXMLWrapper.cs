@@ -202,6 +202,8 @@ namespace Zenletia.VBUpgrade
                 && _projects_pointer[projectid] < _projects[projectid].References.Count)
             {
                 res = _projects[projectid].References[_projects_pointer[projectid]];
+                // Moves the cursor on, so IsThereAReferenceForProject ends the walk.
+                _projects_pointer[projectid]++;
             }
             
             return res;

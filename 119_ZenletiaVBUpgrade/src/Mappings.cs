@@ -12,10 +12,10 @@ using System.IO;
 using System.Reflection;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using UpgradeOptions;
+using Zenletia.UpgradeOptions;
 using Miberia.Mapping.Utils;
 using RSObjects;
-using HelpersXMLManager;
+using HelpersXML;
 
 namespace Zenletia.VBUpgrade
 {
@@ -125,7 +125,7 @@ namespace Zenletia.VBUpgrade
                 string thePath = m.GetType().Assembly.CodeBase;
                 m = null;
                 thePath = thePath.Substring(0, thePath.LastIndexOf("/"));
-                thePath = thePath.Replace("file:///", "");
+                thePath = new Uri(thePath).LocalPath;
 
                 string bmPath = thePath + "/Maps/";
                 // Without a Maps folder nothing is loaded, though the list now exists, so GetMap

@@ -233,7 +233,7 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
     /// and ifmethod; getcopy gives the same procedure bound to another environment.
     /// </summary>
     [Serializable]
-    public class ClosureAtom : Atom, DelayedCallInterface, Ifable
+    public class ClosureAtom : Atom, DelayedCallInterface, Ifable, Procedure, Evaluable
     {
         public Environment env;
 

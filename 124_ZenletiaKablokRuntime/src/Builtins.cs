@@ -48,40 +48,19 @@ namespace Zenletia.Kablok.Runtime.evaluator
         public override string ToString() { return name; }
     }
 
-    /// <summary>A hash table value; makehash compares keys as eq? does, makehash-equal structurally.</summary>
+    /// <summary>A marker such as :variant: applied to arguments, it gives the form headed by its own symbol.</summary>
     [Serializable]
-    internal sealed class HashTableAtom : Atom
+    internal sealed class FormMarker : Primitive
     {
-        public readonly Dictionary<Sexp, Flowable> table;
-        public readonly bool structural;
+        private readonly SymbolAtom marker;
 
-        public HashTableAtom(bool structural)
-        {
-            this.structural = structural;
-            table = new Dictionary<Sexp, Flowable>(structural ? (IEqualityComparer<Sexp>)new EqualpComparer() : new EqComparer());
-        }
+        public FormMarker(SymbolAtom marker) { this.marker = marker; }
 
-        public override string ToString() { return "#<hash-table " + table.Count + ">"; }
-    }
+        public override int getNumberOptionalParameters() { return -1; }
 
-    [Serializable]
-    internal sealed class EqualpComparer : IEqualityComparer<Sexp>
-    {
-        public bool Equals(Sexp a, Sexp b) { return Equality.equalp(a, b); }
-        public int GetHashCode(Sexp a) { return a == null ? 0 : a.GetHashCode(); }
-    }
+        public override Flowable apply(Compound args, Flowable exp) { return new Compound(marker, args); }
 
-    /// <summary>eq?: the same object, or atoms of equal value (numbers, characters, strings).</summary>
-    [Serializable]
-    internal sealed class EqComparer : IEqualityComparer<Sexp>
-    {
-        public bool Equals(Sexp a, Sexp b) { return Builtins.eq(a, b); }
-        public int GetHashCode(Sexp a)
-        {
-            if (a is IntegerAtom || a is FloatAtom || a is CharacterAtom || a is StringAtom || a is SymbolAtom)
-                return a.GetHashCode();
-            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(a);
-        }
+        public override string ToString() { return marker.getName(); }
     }
 
     /// <summary>The core primitives of THE_USER_ENVIRONMENT.</summary>
@@ -130,9 +109,9 @@ namespace Zenletia.Kablok.Runtime.evaluator
             return StreamUtils.toList(x);
         }
 
-        private static HashTableAtom hash(Sexp x)
+        private static Khash hash(Sexp x)
         {
-            if (x is HashTableAtom) return (HashTableAtom)x;
+            if (x is Khash) return (Khash)x;
             throw new UnknownErrorException("Hash table expected: " + x);
         }
 
@@ -290,31 +269,32 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("defined?", 1, 0, a => truth(a[0] is SymbolAtom && env.isBound((SymbolAtom)a[0])));
 
             // Hash tables.
-            def("makehash", 0, 1, a => new HashTableAtom(false));
-            def("makehash-equal", 0, 1, a => new HashTableAtom(true));
+            def("makehash", 0, 1, a => new Khash(Khash.EQ));
+            def("makehash-equal", 0, 1, a => new Khash(Khash.EQUAL));
             def("gethash", 2, 1, a =>
             {
-                Flowable v;
-                return hash(a[1]).table.TryGetValue(a[0], out v) ? v : a.Length > 2 ? a[2] : Globals.FALSE;
+                Sexp v = hash(a[1]).get(a[0]);
+                return v != null ? v : a.Length > 2 ? a[2] : Globals.FALSE;
             });
-            def("puthash", 3, 0, a => { hash(a[2]).table[a[0]] = a[1]; return a[1]; });
-            def("remhash", 2, 0, a => truth(hash(a[1]).table.Remove(a[0])));
-            def("clrhash", 1, 0, a => { hash(a[0]).table.Clear(); return a[0]; });
+            def("puthash", 3, 0, a => { hash(a[2]).put(a[0], a[1]); return a[1]; });
+            def("remhash", 2, 0, a => truth(hash(a[1]).remove(a[0])));
+            def("clrhash", 1, 0, a => { hash(a[0]).clear(); return a[0]; });
             def("maphash", 2, 0, a =>
             {
-                foreach (KeyValuePair<Sexp, Flowable> e in new List<KeyValuePair<Sexp, Flowable>>(hash(a[1]).table))
-                    a[0].apply(Compound.list(e.Key, e.Value.getHead()), null, globals).forceAllSolutions();
+                foreach (KeyValuePair<Sexp, Sexp> e in hash(a[1]).entries())
+                    a[0].apply(Compound.list(e.Key, e.Value), null, globals).forceAllSolutions();
                 return Compound.nil;
             });
             def("hashtable->segment", 1, 0, a =>
             {
                 List<Sexp> r = new List<Sexp>();
-                foreach (KeyValuePair<Sexp, Flowable> e in hash(a[0]).table)
-                    r.Add(Compound.list(e.Key, e.Value.getHead()));
+                foreach (KeyValuePair<Sexp, Sexp> e in hash(a[0]).entries())
+                    r.Add(Compound.list(e.Key, e.Value));
                 return segment(fromList(r));
             });
 
             // Segments.
+            def("segment", 0, -1, a => segment(fromList(new List<Sexp>(a))));
             def("cons-segment", 2, 0, a => segment(new Compound(a[0], list(a[1]))));
             def("append-segment", 0, -1, a =>
             {
@@ -357,7 +337,10 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 foreach (Sexp x in a) sb.Append(x.toUnquotedString());
                 throw new UserDefinedErrorException(sb.ToString());
             });
-            def("load-compiled", 1, 0, a => loadCompiled(ImportUtils.unWrapAsString(a[0]), env, globals));
+            def("load-compiled", 1, 1, a => loadCompiled(ImportUtils.unWrapAsString(a[0]), a.Length > 1 ? environment(a[1]) : env, globals));
+
+            // Markers the typer's prelude applies at start-up.
+            env.defineVariable(SymbolTable.getSymbol(":variant"), new FormMarker(SymbolTable.getSymbol(":variant")));
 
             // IO.
             def("probe-file", 1, 0, a => truth(File.Exists(text(a[0])) || Directory.Exists(text(a[0]))));
@@ -367,6 +350,14 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 Console.Out.WriteLine();
                 return Compound.nil;
             });
+        }
+
+        /// <summary>The Environment an environment value (ImportUtils.wrapSexp of one) stands for.</summary>
+        private static Environment environment(Sexp x)
+        {
+            Environment e = ImportUtils.unWrapAsObject(x) as Environment;
+            if (e == null) throw new UnknownErrorException("Environment expected: " + x);
+            return e;
         }
 
         private static void flatten(Compound c, List<Sexp> into)

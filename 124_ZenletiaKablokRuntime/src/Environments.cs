@@ -148,6 +148,12 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             return b == null ? null : b.value;
         }
 
+        /// <summary>The value of the name spelled name in this frame, or null when it is unbound.</summary>
+        public Flowable getValue(string name)
+        {
+            return getValue(SymbolTable.getSymbol(name));
+        }
+
         internal abstract void addTo(Dictionary<SymbolAtom, Binding> table);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -11,7 +12,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.primitives
     /// getNumberParameters (required) and getNumberOptionalParameters (-1: any number more).
     /// </summary>
     [Serializable]
-    public abstract class Primitive : Atom
+    public abstract class Primitive : Atom, Procedure, Evaluable
     {
         public virtual Flowable apply(Compound args, Flowable exp)
         {
@@ -30,6 +31,25 @@ namespace Zenletia.Kablok.Runtime.evaluator.primitives
             if (n < required || (optional >= 0 && n > required + optional))
                 throw new UnknownErrorException("Wrong number of arguments to " + this + ": " + n);
             return apply(args, exp);
+        }
+
+        public override string ToString() { return "#<primitive " + GetType().Name + ">"; }
+    }
+
+    /// <summary>
+    /// A procedure written in .NET that takes its arguments as they are given: subclasses
+    /// override apply(Compound, Flowable, Globals) and ToString (the name the evaluator shows).
+    /// </summary>
+    [Serializable]
+    public class PrimitiveFunctionAtom : Atom, Procedure, Evaluable
+    {
+        protected object function;
+
+        public PrimitiveFunctionAtom(object function) { this.function = function; }
+
+        public override Flowable apply(Compound c, Flowable exp, Globals globals)
+        {
+            throw new UnknownErrorException("Primitive " + this + " is not implemented");
         }
 
         public override string ToString() { return "#<primitive " + GetType().Name + ">"; }

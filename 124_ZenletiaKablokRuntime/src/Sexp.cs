@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -218,22 +219,22 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.compounds
         }
     }
 
-    /// <summary>A typed expression: an expression with the slots that describe it.</summary>
+    /// <summary>A typed expression: an expression with the slots (a frame of named values) that describe it.</summary>
     [Serializable]
     public class TypedExpression : Sexp
     {
         protected Sexp expression;
-        protected Compound slots;
+        protected Frame slots;
 
-        public TypedExpression(Sexp expression, Compound slots)
+        public TypedExpression(Sexp expression, Frame slots)
         {
             this.expression = expression;
-            this.slots = slots ?? Compound.nil;
+            this.slots = slots ?? PairFrame.nil;
         }
 
         public override bool typedExpressionp() { return true; }
         public override Sexp getExpression() { return expression; }
-        public Compound getSlots() { return slots; }
+        public Frame getSlots() { return slots; }
         public override bool equalp(Sexp o) { return ReferenceEquals(this, o) || (expression != null && expression.equalp(o is TypedExpression ? o.getExpression() : o)); }
         public override string ToString() { return expression == null ? "null" : expression.ToString(); }
     }

@@ -17,7 +17,6 @@ namespace TyperCorrector.PropertyRules {
    using ClosureAtom=Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom;
    using MUtils=Zenletia.Kablok.Runtime.matcher.MUtils;
    using OutOfTheLanguageException=Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
-   using JUtils=Zenletia.Kablok.Runtime.utils.JUtils;
    using DelayedCallInterface=Zenletia.Kablok.Runtime.utils.DelayedCallInterface;
    using Forzable=Zenletia.Kablok.Runtime.evaluator.streams.Forzable;
    using GenericPromise=Zenletia.Kablok.Runtime.utils.GenericPromise;
