@@ -18,6 +18,9 @@ if ! dotnet build VBUC.sln -nologo -v q -clp:ErrorsOnly; then
   exit 1
 fi
 
+# Native stand-ins for the engine's DLLs (stubs/RSObjects), beside the product's assemblies.
+gcc -shared -fPIC -o build/product/libRSObjects.so stubs/RSObjects/RSObjects.c || { echo "build failed"; exit 1; }
+export LD_LIBRARY_PATH="$PWD/build/product${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export MONO_IOMAP=all
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="${packages%/}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

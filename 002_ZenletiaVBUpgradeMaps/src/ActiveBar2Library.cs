@@ -6,7 +6,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numeric;
 using Zenletia.VBUpgrade.Maps.DevExpressBars4;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -1,5 +1,4 @@
 using System;
-using VBUpgrade.Utils;
 namespace Zenletia.VBUpgrade.Maps
 {
     /// <summary>

@@ -6,15 +6,10 @@ using S = Zenletia.Kablok.Runtime.parser.sexpressions ;
 using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using compounds = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-using Zenletia.Kablok.Runtime.evaluator.binder;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.algebra.structures;
-using Zenletia.Kablok.Runtime.algebra.structures.magmas;
-using Zenletia.Kablok.Runtime.algebra.relations.equivalencerelations;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.algebra.relations.equivalencerelations.precedencerelations;
 #endregion Imports directives
 
 namespace Zenletia.VBUpgrade.Maps

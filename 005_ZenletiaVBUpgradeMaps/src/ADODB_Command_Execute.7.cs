@@ -1,16 +1,14 @@
 namespace Zenletia.VBUpgrade.Maps {
     using System;
     using Microsoft.CSharp;
-    using Zenletia.Kablok.Runtime.engine;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.util;
-    using Zenletia.Kablok.Runtime.mapping;
     using Zenletia.Kablok.Runtime.utils;
 	
     public partial class ADODB_Command_Execute : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

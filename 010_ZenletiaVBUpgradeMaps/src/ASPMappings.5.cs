@@ -9,9 +9,7 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.strings;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.VBUpgrade.Runtime;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 	[Serializable]

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using Symbols = Zenletia.VBUpgrade.Maps.xxxx;
+using Literals = Zenletia.VBUpgrade.Maps.xxxxx;
 namespace Zenletia.VBUpgrade.Maps {
     
 	[System.Serializable()]

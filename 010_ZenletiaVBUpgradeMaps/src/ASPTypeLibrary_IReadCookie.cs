@@ -1,3 +1,5 @@
+using MapVars = Zenletia.VBUpgrade.Maps.xxxx;
+using MapConsts = Zenletia.VBUpgrade.Maps.xxxxx;
 namespace Zenletia.VBUpgrade.Maps{
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -6,8 +8,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.api;
-using Zenletia.Kablok.Runtime.primitives;
 using Zenletia.Kablok.Runtime.matcher;
 
 [System.Serializable]

@@ -1,8 +1,8 @@
 using System;
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.attributes;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
@@ -12,7 +12,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.VBUpgrade.Helpers;
 namespace Zenletia.VBUpgrade.Maps
 {	
 	/// <summary>
@@ -30,7 +29,7 @@ namespace Zenletia.VBUpgrade.Maps
  Kablok.Runtime.evaluator.environments.Environment env=null;
 			// The incoming arguments are matched against a pattern and bound into an environment
 			// derived from the captured one.
-			env = MUtils.mmpat(((Compound) xxxx.z14265) ,  args,  this.env);
+			env = MUtils.mmpat(((Sexp) xxxx.z14265) ,  args,  this.env);
 			return this.MatchPattern( env,  globals);
 		}
 		
@@ -105,7 +104,7 @@ namespace Zenletia.VBUpgrade.Maps
 			if ( (exp ==  Compound.nil) ||  !( exp.cdr == Compound.nil ) ) {
 				return KStream.theEmptyStream;
 			}
-			cframeCA = cframeCA.addBinding(((Binding)new Binding(((Atom)xxxx.z14461),((Flowable)exp.car))));
+			cframeCA = cframeCA.addBinding(((Binding)new Binding(((SymbolAtom)xxxx.z14461),((Flowable)exp.car))));
 			return cframeCA;
 		}
 		
@@ -124,9 +123,9 @@ namespace Zenletia.VBUpgrade.Maps
 			if ( ! ( exp.Length() == 2 ) ) {
 				return KStream.theEmptyStream;
 			}
-			cframe = cframe.addBinding(((Binding)new Binding(((Atom)xxxx.z14247),((Flowable)exp.car))));
+			cframe = cframe.addBinding(((Binding)new Binding(((SymbolAtom)xxxx.z14247),((Flowable)exp.car))));
 			exp = ((Compound)exp.cdr) ;
-			cframe = cframe.addBinding(((Binding)new Binding(((Atom)xxxx.z14407),((Flowable)exp.car))));
+			cframe = cframe.addBinding(((Binding)new Binding(((SymbolAtom)xxxx.z14407),((Flowable)exp.car))));
 			exp = ((Compound)exp.cdr) ;
 			return cframe;
 		}

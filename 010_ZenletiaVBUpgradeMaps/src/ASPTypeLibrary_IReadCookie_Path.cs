@@ -1,8 +1,8 @@
 using System;
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.attributes;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
@@ -12,7 +12,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.VBUpgrade.Helpers;
 namespace Zenletia.VBUpgrade.Maps
 {	
 	/// <summary>
@@ -52,7 +51,7 @@ namespace Zenletia.VBUpgrade.Maps
 			if ( (exp ==  Compound.nil) ||  !( exp.cdr == Compound.nil ) ) {
 				return KStream.theEmptyStream;
 			}
-			cframeCA = cframeCA.addBinding(((Binding)new Binding(((Atom)xxxx.m4370),((Flowable)exp.car))));
+			cframeCA = cframeCA.addBinding(((Binding)new Binding(((SymbolAtom)xxxx.m4370),((Flowable)exp.car))));
 			return cframeCA;
 		}
 	}

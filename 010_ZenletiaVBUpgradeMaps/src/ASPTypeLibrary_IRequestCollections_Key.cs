@@ -10,6 +10,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.exceptions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
+using __ctx__ = Zenletia.VBUpgrade.Maps.xxxx;
+using __lits__ = Zenletia.VBUpgrade.Maps.xxxxx;
 namespace Zenletia.VBUpgrade.Maps
 {
 [Serializable()]

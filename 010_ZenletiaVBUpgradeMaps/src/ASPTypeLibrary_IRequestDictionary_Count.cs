@@ -6,15 +6,11 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.primitives.symprimitives;
-using Zenletia.Kablok.Runtime.evaluator.primitives.numprimitives;
-using Zenletia.Kablok.Engine.VisualBasic;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
-using Zenletia.Kablok.Runtime.evaluator.streams.tail;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Variables = Zenletia.VBUpgrade.Maps.xxxx;
+using Constants = Zenletia.VBUpgrade.Maps.xxxxx;
 namespace Zenletia.VBUpgrade.Maps
 {
 	/// <summary>

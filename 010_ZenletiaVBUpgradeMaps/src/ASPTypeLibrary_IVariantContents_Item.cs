@@ -212,7 +212,7 @@ namespace Zenletia.VBUpgrade.Maps
         Flowable indexValue= env.lookupVariable(xxxx.m4396);
         // The outer call gets two arguments: the wrapped target, and the index built from the head
         // value and the bound index.
-        result= (outerCall.apply((wrappedTarget.crossCons(  ((indexBuilder.apply((indexHead.apply( Compound.nil,null,globals)).crossCons(indexValue.crossCons( Compound.nil))),null,globals)).crossCons( Compound.nil))),null,globals));
+        result= (outerCall.apply((wrappedTarget.crossCons(  ((indexBuilder.apply((indexHead.apply( Compound.nil,null,globals)).crossCons(indexValue.crossCons( Compound.nil)),null,globals))).crossCons( Compound.nil))),null,globals));
         break;
         case 284:
         Flowable directCall= env.lookupVariable(xxxx.z14307);

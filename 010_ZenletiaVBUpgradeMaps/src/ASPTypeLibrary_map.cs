@@ -4,16 +4,11 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.model.complex;
-	using Zenletia.Kablok.Runtime.model.mcsl;
-	using Zenletia.Kablok.Runtime.model.runnable;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.cts;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.exceptions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.builtin;
 	/// <summary>
 	/// Mapping rule for one-argument page transfer calls; applying it with any other argument count
 	/// throws.

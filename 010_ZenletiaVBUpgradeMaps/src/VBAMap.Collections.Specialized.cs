@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.Maps
 	/// an instance, so serialization never writes or restores them.
 	/// </summary>
 	[Serializable()]
-	public class xxxxx
+	public partial class xxxxx
 	{
         /// <summary>
         /// Every Compound field below starts as null and nothing in this class assigns it. Code

@@ -8,7 +8,6 @@ namespace Zenletia.VBUpgrade.Maps
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
 
     [System.Serializable]
     public class VBScript_Global_GlobalObj_DateAdd : ClosureAtom

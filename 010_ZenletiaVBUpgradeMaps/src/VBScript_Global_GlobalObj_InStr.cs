@@ -1,5 +1,6 @@
 using System;
 
+using theSymbols = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel;
 namespace Zenletia.VBUpgrade.Maps
 {
 using Zenletia.Kablok.Runtime.evaluator;
@@ -17,6 +18,7 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 [Serializable]
 public class VBScript_Global_GlobalObj_InStr : ClosureAtom {

@@ -1,10 +1,8 @@
 using System;
-using Zenletia.VBUpgrade.Utils;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.vb2csharp;
 namespace Zenletia.VBUpgrade.Maps {
 	/// <summary>
 	/// Shared table of rule-language symbols, each looked up once through SymbolTable.getSymbol
@@ -13,7 +11,7 @@ namespace Zenletia.VBUpgrade.Maps {
 	/// refers to.
 	/// </summary>
 	[Serializable()]
-	public class xxxx {
+	public partial class xxxx {
 		/// <summary>
 		/// A symbol's prefix is part of its name, so "&gt;&gt;without-map", ":call" and "&amp;call"
 		/// are three different symbols. Dropping or changing a prefix makes a field point at

@@ -7,8 +7,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.apps;
-using Zenletia.Kablok.Runtime.java_support;
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules {
 

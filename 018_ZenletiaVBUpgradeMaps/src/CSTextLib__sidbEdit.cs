@@ -4,13 +4,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.s_interpreter;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.m_interpreter;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.y_interpreter;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.helpers;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
  
-using Zenletia.VBUpgrade.LanguageConstructs.priroNo_1_t_tsd_HfofsbmFyufotjpot_DTUfyuMjcUpObujwfOfu_tjdsFeju_drarovel;
  
 using LanguageSymbols=Zenletia.VBUpgrade.LanguageConstructs.priroNo_1_t_tsd_HfofsbmFyufotjpot_DTUfyuMjcUpObujwfOfu_tjdsFeju_drarovel.xxxxx;
 namespace Zenletia.VBUpgrade.Maps{

@@ -6,8 +6,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.guards;
-using Zenletia.Kablok.Runtime.parser.sexpressions.memory;
 using Zenletia.Kablok.Runtime.exceptions;
 using System.Runtime.Serialization.Formatters.Binary;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

@@ -2,12 +2,9 @@ using System;
 using System.Windows.Forms;
 using Zenletia.Kablok.Runtime;
 using System.Runtime.Remoting;
-using Zenletia.VBUpgrade.ControlsSupport;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.pmatch;
-using Zenletia.Kablok.Runtime.vm;
 
 namespace Zenletia.VBUpgrade.Maps
 {

@@ -2,17 +2,11 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules {
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.scalars;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.flowables;
-using Zenletia.Kablok.Runtime.evaluator.relations;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.patterns;
-using Zenletia.Kablok.Runtime.evaluator.resolvers;
-using Zenletia.Kablok.Runtime.evaluator.dsclosures;
 /// <summary>
 /// Serializable so the catalog can travel with the serialized rule program. Every field is static,
 /// so the instance holds no state of its own.

@@ -3,7 +3,6 @@ namespace Zenletia.VBUpgrade.Maps {
     using GeneratedSymbols = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_EBPIFMQFS_Gjfmet_drarovel.xxxx;
     using GeneratedStrings = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_EBPIFMQFS_Gjfmet_drarovel.xxxxx;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.dependencies;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.parser;

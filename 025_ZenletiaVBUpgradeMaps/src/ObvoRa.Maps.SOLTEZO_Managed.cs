@@ -10,7 +10,6 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.mselection;
 	using Zenletia.VBUpgrade.Maps.Mappings;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -4,8 +4,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.evaluator.ctx;
-using Zenletia.Kablok.Runtime.evaluator.history;
 using Zenletia.Kablok.Runtime;
 using sexpr = Zenletia.Kablok.Runtime.parser.sexpressions;
 using System;

@@ -44,7 +44,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 		
 		void ITypeLib10();
 		
-		void GetCustData(ref Guid g, ref object o);
+		void GetCustData(ref Guid g, out object o);
 		
 		void GetLibStatistics(ref int cUniqueNames, ref int chUniqueNames);
 		
@@ -120,13 +120,13 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 		
 		string NamespaceFromTypeLib2(ITypeLib itl, System.Runtime.InteropServices.ComTypes.TYPELIBATTR typeLibAttr, string FriendlyName, ReferenceType refType, string AssemblyName);
 		
-		string NamespaceFromTypeLib(string VBNetProjectOuputDirectory, Guid guid, short MajorVerNum, short MinorVerNum, int lcid, bool IsAxCtlReference, out string AssemblyName, out byte ReferenceType);
+		string NamespaceFromTypeLib(string VBNetProjectOuputDirectory, Guid guid, short MajorVerNum, short MinorVerNum, int lcid, bool IsAxCtlReference, ref string AssemblyName, ref byte ReferenceType);
 		
 		void GenerateReport(string OutputDirectory, string LogFileName, string VBNetProjectFileName);
 		
 		void AddComponentIntoPane(string ComponentName);
 		
-		string NamespaceFromTypeLibEx(string VBNetProjectOuputDirectory, Guid guid, string filePath, short MajorVerNum, short MinorVerNum, int lcid, bool IsAxCtlReference, out string FriendlyName, out byte ReferenceType, out string AssemblyName);
+		string NamespaceFromTypeLibEx(string VBNetProjectOuputDirectory, Guid guid, string filePath, short MajorVerNum, short MinorVerNum, int lcid, bool IsAxCtlReference, ref string FriendlyName, ref byte ReferenceType, ref string AssemblyName);
 		
 		string GetAssemblyFilenameFromManagedType(string FileName);
 		
@@ -141,7 +141,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			get;
 		}
 		
-		string GetCompleteTypeName(string typeName, out string completeName);
+		string GetCompleteTypeName(string typeName, ref string completeName);
 		
 		string TargetLanguage
 		{

@@ -83,13 +83,13 @@ public sealed class TransportTelemetryUploader : ITelemetryUploader
         }
 
         return new TelemetryEventEnvelope(
-            EventName: eventName,
-            Timestamp: new System.DateTimeOffset(telemetry.Timestamp),
-            SequenceNumber: telemetry.SequenceNumber,
-            SessionId: item.SessionId,
-            ProductName: item.ProductName,
-            IsException: telemetry.IsException(),
-            Attributes: attributes
+            eventName: eventName,
+            timestamp: new System.DateTimeOffset(telemetry.Timestamp),
+            sequenceNumber: telemetry.SequenceNumber,
+            sessionId: item.SessionId,
+            productName: item.ProductName,
+            isException: telemetry.IsException(),
+            attributes: attributes
         );
     }
 

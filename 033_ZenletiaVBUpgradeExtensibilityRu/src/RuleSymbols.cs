@@ -2,7 +2,6 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.ExtensibilityRules
 {

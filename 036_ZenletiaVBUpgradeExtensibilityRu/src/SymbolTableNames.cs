@@ -1,4 +1,3 @@
-using Zenletia.VBUpgrade.Helper;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

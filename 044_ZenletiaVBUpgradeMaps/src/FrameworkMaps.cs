@@ -10,7 +10,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 		namespace Zenletia.VBUpgrade.Maps{
-			using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_BmmpxVtfsSftj_fTfuujoht_drarovel;
 		namespace priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_BmmpxVtfsSftj_fTfuujoht_drarovel{
 			/// <summary>
 			/// Symbols are fetched from SymbolTable once, when the class initializes, and every

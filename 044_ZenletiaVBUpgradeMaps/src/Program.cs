@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.evalulatorsexps;
     [System.Serializable]
     public class _PRIDALIN_VSFlexGrid_AutoSizeSettings : ClosureAtom {
         public _PRIDALIN_VSFlexGrid_AutoSizeSettings(Environment env) : 
@@ -160,7 +159,6 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_B
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.evalulatorsexps;
     /// <summary>
     /// Symbols are taken from the shared symbol table by name, so every lookup here refers to the
     /// same entries as the runtime; renaming a string changes which variable is found.

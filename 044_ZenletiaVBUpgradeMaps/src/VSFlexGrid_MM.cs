@@ -2,24 +2,15 @@ namespace Zenletia.VBUpgrade.Maps
 {
 	using System;
 	using global::System.Reflection;
-	using Zenletia.Kablok.Runtime.parser.lexer;
-	using Zenletia.Kablok.Runtime.parser.parser;
-	using Zenletia.Kablok.Runtime.registry;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.connectives;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.quantifiers;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.primitives;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.interfaces;
-	using Zenletia.Kablok.Runtime.Collections;
 	using Zenletia.Kablok.Runtime.matcher;
-	using MDbg = Zenletia.Kablok.Runtime.Debug.Debug;
-	using Convert = Zenletia.Kablok.Runtime.evaluator.primitives.Convert;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 	/// <summary>

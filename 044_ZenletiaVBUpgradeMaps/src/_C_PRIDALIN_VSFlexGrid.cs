@@ -1,17 +1,13 @@
 namespace Zenletia.VBUpgrade.Maps {
     using System;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.reader;
-    using Zenletia.Kablok.Runtime.dynamic;
-    using Zenletia.VBUpgrade.Carvers;
-    using Zenletia.VBUpgrade.Strategies;
     using Zenletia.VBUpgrade;
-    using Zenletia.Kablok.Runtime.evaluator.errormgr;
     using Zenletia.Kablok.Runtime.matcher;
 
 

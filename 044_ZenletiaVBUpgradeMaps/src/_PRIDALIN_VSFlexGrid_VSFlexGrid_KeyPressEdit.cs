@@ -6,22 +6,13 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.handler;
-	using Zenletia.Kablok.Runtime.context;
-	using Zenletia.Kablok.Runtime.builder;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.parser.lexan;
 	using Zenletia.Kablok.Runtime.parser.sexpressions; 
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; 
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; 
-	using Zenletia.Kablok.Runtime.picker; 
-	using Zenletia.Kablok.Runtime.drawers.dvi; 
-	using Zenletia.Kablok.Runtime.drawers.tex; 
-	using Zenletia.Kablok.Runtime.drawers.vml; 
-	using Zenletia.Kablok.Runtime.util;
 	
-	using VBUpgrade.Utils;
 	
 	 
 	/// <summary>

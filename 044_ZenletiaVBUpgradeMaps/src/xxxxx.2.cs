@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Collections.Generic;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.visitors;using Zenletia.Kablok.Runtime.parser.sexpressions.exceptions;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.typemapping;using Zenletia.Kablok.Runtime;namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_DmfbsXifsfTfuujoht_drarovel {
+using System;using System.Collections;using System.Collections.Generic;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime;namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_DmfbsXifsfTfuujoht_drarovel {
   /// <summary>
   /// Marking the class serializable has no effect on its fields' values, because every field is
   /// static and standard .NET serializers only write instance state.

@@ -2,7 +2,6 @@ using System;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.elements;
 
 namespace Zenletia.VBUpgrade.Maps
 {

@@ -2,16 +2,14 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Maps
 {
-    using Zenletia.Kablok.Runtime.config;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.evaluator.streams.functions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.matcher.proposal;
     /// <summary>
     /// Upgrade rule for a Count call. A call with an index argument is rewritten to a GetLength
     /// call on the same object, and the index picks the dimension. A Count call used as the left

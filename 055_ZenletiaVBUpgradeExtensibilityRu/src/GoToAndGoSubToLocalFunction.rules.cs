@@ -1,7 +1,5 @@
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.scanned;
 namespace Zenletia.VBUpgrade.ExtensibilityRules
 {
     /// <summary>

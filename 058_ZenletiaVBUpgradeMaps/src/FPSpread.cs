@@ -6,6 +6,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
+using STATIC = Zenletia.VBUpgrade.Maps.xxxx;
 
 namespace Zenletia.VBUpgrade.Maps 
 {

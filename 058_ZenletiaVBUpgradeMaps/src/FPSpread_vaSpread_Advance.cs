@@ -7,6 +7,7 @@ namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
     /// <summary>
     /// Rule that rewrites the grid's Advance event. A call to apply tries two argument shapes in
     /// turn, and the first that matches decides the result. Anything else yields the empty

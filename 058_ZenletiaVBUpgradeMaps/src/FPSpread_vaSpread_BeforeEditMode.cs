@@ -7,6 +7,7 @@ namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
     /// <summary>
     /// Rule that rewrites BeforeEditMode into the .NET EditModeStarting event. It follows the same
     /// two-alternative, first-match structure, and unmatched input yields nil.

@@ -7,6 +7,7 @@ namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
     /// <summary>
     /// Rule for the ButtonClicked event. The name is kept, and the argument type maps to
     /// EditorNotifyEventArgs. The first matching form of the two wins, and otherwise nil is

@@ -1,17 +1,13 @@
 using System;
 using System.Linq;
-using Zenletia.VBUpgrade.Access;
 using Zenletia.VBUpgrade;
 using System.IO;
-using Zenletia.VBUpgrade._VB.VisualBasic;
-using Zenletia.VBUpgrade._VB.VisualBasic.CompilerServices;
-using Zenletia.VBUpgrade.Defaults;
-using Zenletia.VBUpgrade.Drawing;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;

@@ -11,7 +11,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Maps
 {
-	using SymbolTables;
 	/// <summary>
 	/// Maps the Access data object type constant for functions.
 	/// </summary>
@@ -140,7 +139,6 @@ namespace Zenletia.VBUpgrade.Maps.SymbolTables
 }
 namespace Zenletia.VBUpgrade.Maps
 {
-	using AccessConstants;
 	/// <summary>
 	/// Registers the Access close/save constants type.
 	/// </summary>

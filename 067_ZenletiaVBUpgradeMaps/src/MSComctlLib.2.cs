@@ -7,7 +7,9 @@ namespace Zenletia.VBUpgrade.Maps{
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
+    using SymbolNames = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTDPNDUMMJC_UppmCbs_drarovel.SymbolNames;
     using System;
     
     /// <summary>

@@ -9,11 +9,8 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.reader;
 using System.Xml.XPath;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Runtime;
-using Zenletia.Kablok.Runtime.primitives;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.Maps {

@@ -1,6 +1,5 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.objects;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -81,6 +80,7 @@ namespace Zenletia.VBUpgrade.Maps {
     public static SymbolAtom DeffIndentationSymbol = SymbolTable.getSymbol ("*deff-identation*");
   }
 }
+#if false // second copy of CommonDialogMappings: the copy built is CommonDialogMappings.cs, which holds all of these members
 namespace Zenletia.VBUpgrade.Maps {
   /// <summary>
   /// Shared atoms and cached lists for the Common Dialog rules. CompoundSlot52 starts null and is
@@ -128,3 +128,4 @@ namespace Zenletia.VBUpgrade.Maps {
     public static StringAtom EmptyStringAtom = new StringAtom ("");
   }
 }
+#endif

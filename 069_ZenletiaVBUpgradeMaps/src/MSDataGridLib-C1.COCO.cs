@@ -2,8 +2,6 @@ using Zenletia.Kablok.Runtime.matcher ;
 using Zenletia.Kablok.Runtime.evaluator ;
 using Zenletia.Kablok.Runtime.evaluator.environments ;
 using Zenletia.Kablok.Runtime.evaluator.streams ;
-using Zenletia.Kablok.Runtime.parser.lexic ;
-using Zenletia.Kablok.Runtime.parser.parsing ;
 using Zenletia.Kablok.Runtime.parser.sexpressions ;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms ;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds ;

@@ -1,18 +1,12 @@
 namespace Zenletia.VBUpgrade.Maps {
 	using System;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.bases;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.generator.chiral.quotation;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.parser.lexis;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.support;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.support.queues;
-	using Zenletia.Kablok.Runtime.scripting;
 	using Object = System.Object;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

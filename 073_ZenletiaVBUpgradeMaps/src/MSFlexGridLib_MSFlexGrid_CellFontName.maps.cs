@@ -1,15 +1,10 @@
-using Zenletia.VBUpgrade.Runtime.drivers;
 using System;
-using Zenletia.Kablok.Runtime.evaluator.closures;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.functions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.booleans;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.Attributes;
-using Zenletia.VBUpgrade.Runtime;
 namespace Zenletia.VBUpgrade.Maps
 {
 [Serializable]

@@ -1,15 +1,10 @@
-using Zenletia.VBUpgrade.Runtime.drivers;
 using System;
-using Zenletia.Kablok.Runtime.evaluator.closures;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.functions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.booleans;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.Attributes;
-using Zenletia.VBUpgrade.Runtime;
 namespace Zenletia.VBUpgrade.Maps
 {
 [Serializable]
@@ -60,7 +55,7 @@ public class MSFlexGridLib_MSFlexGrid_CellFontSize : Kablok.Runtime.parser.sexpr
             // Write form: m1234 followed by the size value. That value is the result of m1146
             // applied to the output of z11235, which takes no arguments, and to the matched value
             // bound to m1032. So the value is converted and is never copied through unchanged.
-            return Kablok.Runtime.matcher.MUtils.the_sexecuting (xxxx.z11129, env.lookupVariable (xxxx.m1130)).apply (((Kablok.Runtime.parser.sexpressions.Sexp)xxxxx.z11131).crossCons (env.lookupVariable (xxxx.m1000).apply (env.lookupVariable (xxxx.z1949).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons (((Kablok.Runtime.parser.sexpressions.Sexp)xxxxx.m1234).crossCons (env.lookupVariable (xxxx.m1146).apply (env.lookupVariable (xxxx.z11235).apply (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons (env.lookupVariable (xxxx.m1032).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
+            return Kablok.Runtime.matcher.MUtils.the_sexecuting (xxxx.z11129, env.lookupVariable (xxxx.m1130)).apply (((Kablok.Runtime.parser.sexpressions.Sexp)xxxxx.z11131).crossCons (env.lookupVariable (xxxx.m1000).apply (env.lookupVariable (xxxx.z1949).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons (((Kablok.Runtime.parser.sexpressions.Sexp)xxxxx.m1234).crossCons (env.lookupVariable (xxxx.m1146).apply (env.lookupVariable (xxxx.z11235).apply (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons (env.lookupVariable (xxxx.m1032).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons (Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals);
         }
         return Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
     }

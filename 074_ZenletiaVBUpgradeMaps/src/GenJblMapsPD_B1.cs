@@ -1,11 +1,5 @@
 #undef DEBUG
 using System;
-using Zenletia.VBUpgrade.Runtime;
-using Zenletia.VBUpgrade.TELVEREL1.AST;
-using Zenletia.VBUpgrade.TELVEREL1.Immutable;
-using Zenletia.VBUpgrade.TELVEREL1.AST.Legacy;
-using Zenletia.VBUpgrade.TELVEREL1.AST.Builders;
-using Zenletia.VBUpgrade.Target.Legacy.TargetEnvironment;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator.environments;
@@ -14,13 +8,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.parser.sexpressions.portable;
 using Zenletia.Kablok.Runtime.matcher;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 // Eval
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.sexpressions.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Symbols = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTGmfyHsjeMjcUpEbubHsjeWjfx_GpdvtSfduTfuujoht_drarovel.xxxx;

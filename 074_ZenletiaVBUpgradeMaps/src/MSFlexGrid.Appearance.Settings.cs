@@ -1,6 +1,4 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.PrettyPrint;
-using Zenletia.Kablok.Runtime.parser.sanitizers;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -1,20 +1,17 @@
 using System;
 
-using birl = Zenletia.Kablok.Runtime.evaluator.birl;
 using environments = Zenletia.Kablok.Runtime.evaluator.environments;
 using parser = Zenletia.Kablok.Runtime.parser;
-using operators = Zenletia.Kablok.Runtime.parser.sexpressions.operators;
 using streams = Zenletia.Kablok.Runtime.evaluator.streams;
 using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using compounds = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.controllers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.operators;
 using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTNbtl_NpvtfQpjoufsDpotubout_drarovel;
 namespace Zenletia.VBUpgrade.Maps
 {

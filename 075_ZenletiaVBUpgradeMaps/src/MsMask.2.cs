@@ -190,6 +190,10 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTNbtl_Npvtf
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IdSymbol = SymbolTable.getSymbol(":id");	// :id
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ConstructorSymbol = SymbolTable.getSymbol(":constructor");	// :constructor
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RestSymbol = SymbolTable.getSymbol("rest");	// rest
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CombineSymbol = SymbolTable.getSymbol("combine");	// combine
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EntrySymbol = SymbolTable.getSymbol("entry");	// entry
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ExtenderSymbol = SymbolTable.getSymbol("extender");	// extender
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ArgumentSymbol = SymbolTable.getSymbol("argument");	// argument
 	}
 
 

@@ -4,19 +4,10 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.acceptors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.builtins;
-using Zenletia.Kablok.Runtime.parser.sexpressions.functions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.letspecs;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expnseq;
-using Zenletia.Kablok.Runtime.parser.sexpressions.booleans;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 
 namespace Zenletia.VBUpgrade.Maps {
 /// <summary>

@@ -2,7 +2,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.collections;
 using System.Collections.Generic;
 
 namespace Zenletia.VBUpgrade.Maps

@@ -5,15 +5,10 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.patterns;
-	using Zenletia.Kablok.Runtime.evaluator.memories.procedures;
-	using Zenletia.Kablok.Runtime.evaluator.memories.symboltables;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.management;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.composers;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Symbol atoms are interned once when the type is first used. Each string must match,

@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.Maps{
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Rule for the draw-style constant vbInvisible. It takes exactly one argument and hands the
@@ -78,7 +77,6 @@ namespace Zenletia.VBUpgrade.Maps.DrawingStyleTables {
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	/// <summary>
 	/// Symbols are interned through SymbolTable once, when the class is initialized, so every rule
 	/// compares against the same atoms.
@@ -115,7 +113,6 @@ namespace Zenletia.VBUpgrade.Maps.DrawingStyleTables {
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	/// <summary>
 	/// Static, process-wide state shared by every rule that reads it. A null field means the list
 	/// has not been built yet. The string atoms are created once and are never reassigned here.
@@ -153,7 +150,6 @@ namespace Zenletia.VBUpgrade.Maps{
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Rule for the draw-style constant vbSolid. It follows the same pattern as vbInvisible but

@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.Maps{
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Fill-style rule that produces the solid fill name. The list is built on the first call and

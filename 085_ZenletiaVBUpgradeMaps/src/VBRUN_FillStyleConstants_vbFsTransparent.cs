@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.Maps{
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.util;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Fill-style rule for vbFsTransparent. It emits the transparent fill name, and the list is

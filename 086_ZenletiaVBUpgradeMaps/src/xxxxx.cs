@@ -1,6 +1,5 @@
 namespace Zenletia.VBUpgrade.Maps {
   using System;
-  using Zenletia.VBUpgrade.Utils;
   using Zenletia.Kablok.Runtime.parser.sexpressions;
   using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
   using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

@@ -8,17 +8,8 @@ namespace Zenletia.VBUpgrade.Maps
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.builtins;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.iterators;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.parsers;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.terminators;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.terminators.comments;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.terminators.symbols;
-    using Zenletia.Kablok.Runtime.parser.streamprocessors;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.visitors;
 
     [System.Serializable]
     public class RichTextLib_RichTextBox_UpTo : ClosureAtom

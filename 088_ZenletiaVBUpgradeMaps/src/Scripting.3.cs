@@ -3,13 +3,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.frames;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.compiler.parser;
-using Zenletia.Kablok.Runtime.compiler.parser.nodes;
-using Zenletia.Kablok.Runtime.compiler.unparser.csharp;
-using Zenletia.Kablok.Runtime.compiler.unparser.vbnet;
-using Zenletia.Kablok.Runtime.evaluator.errors;
 namespace Zenletia.VBUpgrade.Maps
 {
 	// A class representing the closure ShareName

@@ -1,21 +1,13 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.genericFunctions;
-using Zenletia.Kablok.Runtime.evaluator.genericMethods;
-using Zenletia.Kablok.Runtime.evaluator.historyOfCalls;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.helpers;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.logicalvariables;
 using Zenletia.VBUpgrade.Maps;
-using Zenletia.VBUpgrade.MetricsRunTime;
-using Zenletia.VBUpgrade.Helpers;
 using VBUpgradeInitializable = Zenletia.VBUpgrade.MetricsRunTime.ClassModuleInitializable;
 using VBUpgradeAttribute = Zenletia.VBUpgrade.MetricsRunTime.VBUpgradeAttribute;
-using VBUpgradeLateBinder = Zenletia.Kablok.Runtime.evaluator.helpers.LateBinder;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Maps
 {

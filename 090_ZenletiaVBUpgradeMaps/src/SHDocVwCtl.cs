@@ -1,5 +1,4 @@
 using System;
-using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_PMFDNEG_drarovel;
 
 namespace Zenletia.VBUpgrade.Maps
 {	

@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.Maps {
   using Zenletia.Kablok.Runtime.parser.sexpressions;
   using Zenletia.Kablok.Runtime.utils;
   using Zenletia.Kablok.Runtime.matcher;
-  using kbint = Zenletia.Kablok.Runtime.utils.BigInt;
 
     [System.Serializable()]
 	public class SSDataWidgets_B_SSDBCombo_MaxDropDownItems : ClosureAtom {

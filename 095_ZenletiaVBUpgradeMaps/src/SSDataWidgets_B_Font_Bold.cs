@@ -1,17 +1,11 @@
 namespace Zenletia.VBUpgrade.Maps {
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.specialforms;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.reporting;
-	using Zenletia.Kablok.Runtime.reporting.diagnostics;
-	using Zenletia.Kablok.Runtime.reporting.diagnostics.zephyr;
-	using Zenletia.Kablok.Runtime.sources;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.expansionList;
 	using Zenletia.Kablok.Runtime.matcher;
 	[System.Serializable]
 	public class SSDataWidgets_B_Font_Bold : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

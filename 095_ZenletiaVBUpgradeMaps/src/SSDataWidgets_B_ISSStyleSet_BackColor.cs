@@ -2,15 +2,12 @@ namespace Zenletia.VBUpgrade.Maps  {
     using Zenletia.Kablok.Runtime;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.kabsp;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.abstractions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.intatoms;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.VBUpgrade.Maps.ControlUpgrade;
     /// <summary>

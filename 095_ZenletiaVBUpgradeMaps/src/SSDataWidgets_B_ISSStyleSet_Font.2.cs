@@ -1,18 +1,12 @@
 namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.utils.primitives;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.utils.exceptions;
-    using Zenletia.Kablok.Runtime.parser.terminals;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.builders;
-    using Zenletia.Kablok.Runtime.repl;
-    using Zenletia.Kablok.Runtime.utils.strings;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.VBUpgrade.Maps.ControlUpgrade;

@@ -2,13 +2,8 @@
 
 namespace Zenletia.VBUpgrade.Maps {
     using System;
-    using Zenletia.Kablok.Runtime.evaluator.dummies;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.allocators;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.evaluator.presenters;
-    using Zenletia.Kablok.Runtime.reader;
-    using Zenletia.Kablok.Runtime.prettyPrinter;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -1,14 +1,11 @@
 using Zenletia.VBUpgrade.Maps;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.streams.functionals;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.streams.constructors;
 using Zenletia.Kablok.Runtime.matcher;
 using WellKnownSymbols = Zenletia.VBUpgrade.Maps.ControlUpgrade.LispRuntimeSymbols.WellKnownSymbols;
 using CachedForms = Zenletia.VBUpgrade.Maps.ControlUpgrade.LispRuntimeSymbols.CachedForms;

@@ -3,22 +3,13 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.parser.algorithms.linear;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser;
-	using Zenletia.Kablok.Runtime.parser.streams;
-	using Zenletia.Kablok.Runtime.parser.tokentypes;
-	using Zenletia.Kablok.Runtime.parser.tokentypes.connector;
-	using Zenletia.Kablok.Runtime.evaluator.calltypes;
-	using Zenletia.Kablok.Runtime.evaluator.environments.types;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.Syntax;
 	using Zenletia.Kablok.Runtime;
-	using Zenletia.Kablok.Runtime.debuginfos;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.iterator;
 	
 	[System.SerializableAttribute()]
 	public  class SSDataWidgets_B_SSDBCombo_BackColor : ClosureAtom

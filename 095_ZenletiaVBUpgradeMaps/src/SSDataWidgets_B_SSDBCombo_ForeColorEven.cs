@@ -8,9 +8,7 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.primitives;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.VBUpgrade.Stubs;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Rewrite rule for the even-row text color; its single argument becomes the new value, mapped

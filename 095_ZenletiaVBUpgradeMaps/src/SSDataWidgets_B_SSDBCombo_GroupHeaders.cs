@@ -7,15 +7,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.evaluator.primitives.resource;
-using Zenletia.Kablok.Runtime.evaluator.tracing;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.extra;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.Instrumentations;
-using Zenletia.VBUpgrade.Utils;
 using System.Windows.Forms;
 
 namespace Zenletia.VBUpgrade.Maps

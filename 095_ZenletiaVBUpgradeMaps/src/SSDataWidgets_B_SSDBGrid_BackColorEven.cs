@@ -1,17 +1,13 @@
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.framework;
-using Zenletia.Kablok.Runtime.evaluator.data;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.reasoner.resolutor;
-using Zenletia.Kablok.Runtime.reasoner.exploration;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.VBUpgrade.Maps;
-using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
 using Zenletia.Kablok.Runtime.matcher;
 using System;
 

@@ -1,12 +1,9 @@
 using System;
-using Zenletia.Kablok.Runtime.evaluator.functionargs;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.vbparser.streams;
-using Zenletia.VBUpgrade.Runtime.Logging; 
 using Zenletia.Kablok.Runtime;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

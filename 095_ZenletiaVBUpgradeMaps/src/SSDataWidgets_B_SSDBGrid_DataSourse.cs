@@ -1,19 +1,14 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.streams.basicrule;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.utils.uniqueid;
-using Zenletia.Kablok.Runtime.utils.rndgenerator;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.configuration;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.trace;
-using Zenletia.Kablok.Runtime.trace.coverage;
 
 namespace Zenletia.VBUpgrade.Maps
 {

@@ -3,8 +3,6 @@ namespace Zenletia.VBUpgrade.Maps
     using System;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
-    using Zenletia.Kablok.Runtime.evaluator.specialforms;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

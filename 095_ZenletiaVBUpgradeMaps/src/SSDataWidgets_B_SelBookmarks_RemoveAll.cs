@@ -1,20 +1,12 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.symbols;
-using Zenletia.Kablok.Runtime.parser.visitors;
 using Zenletia.VBUpgrade.Maps;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.special;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.protocols.officers;
-using Zenletia.Kablok.Runtime.protocols.functors;
-using Zenletia.Kablok.Runtime.protocols;
-using Zenletia.Kablok.Runtime.protocols.iterator;
-using Zenletia.Kablok.Runtime.protocols.iterator.aggregates;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Maps
 {

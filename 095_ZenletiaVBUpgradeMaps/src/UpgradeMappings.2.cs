@@ -1,13 +1,9 @@
 namespace Zenletia.VBUpgrade.Maps
 {
 	using System;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.vbusages;
-	using Zenletia.Kablok.Runtime.mprops;
 	using Zenletia.VBUpgrade;
-	using Zenletia.VBUpgrade.Runtime;
 	
 	/// <summary>
 	/// Serializable lets the class be marked for serialization, but the runtime serializer skips

@@ -1,19 +1,12 @@
 namespace Zenletia.VBUpgrade.Maps { 
 using System;
 using Microsoft.VisualBasic;
-using Zenletia.Kablok.Runtime.parser.sexpressions.statements;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using VBUpgrade;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Drawing;
-using Infragistics.Win.UltraWinGrid;
 using System.Drawing;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinDataSource;
 using System.Runtime.CompilerServices;
-using Zenletia.VBUpgrade.Helpers;
 
     /// <summary>
     /// Holds the shared lookup values for converting old grid and drop-down controls. Every member

@@ -2,7 +2,6 @@ using System;
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules
 {
-    using Zenletia.Kablok.Runtime.highLevel;
 
     [System.Serializable]
     

@@ -1,13 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.io;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.strings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.lists;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.os;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.arraymanager; 
 namespace Zenletia.VBUpgrade.Maps
 { 
 	/// <summary>

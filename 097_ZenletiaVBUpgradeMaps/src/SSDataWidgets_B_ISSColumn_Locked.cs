@@ -1,8 +1,8 @@
-using Zenletia.VBUpgrade.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using System;
 namespace Zenletia.VBUpgrade.Maps{
 	[Serializable()]

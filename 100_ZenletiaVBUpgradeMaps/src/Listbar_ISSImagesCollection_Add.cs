@@ -4,7 +4,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

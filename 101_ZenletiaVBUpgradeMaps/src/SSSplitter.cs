@@ -2,18 +2,13 @@ namespace Zenletia.VBUpgrade.Maps {
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.interfaces;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
-using Zenletia.Kablok.Runtime.sexpressions.interfaces;
-using Zenletia.Kablok.Runtime.evaluator.errors;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.contexts;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     /// <summary>
     /// Rule for the splitter's bar-appearance setting: builds a three-entry list that maps it to

@@ -1,10 +1,7 @@
 namespace Zenletia.VBUpgrade.Maps
 {
-	using Zenletia.Kablok.Util;
-	using Zenletia.Kablok.Util.ExtensionMethods;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.streams.tresult;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

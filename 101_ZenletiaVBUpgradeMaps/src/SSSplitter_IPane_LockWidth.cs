@@ -5,7 +5,6 @@ namespace Zenletia.VBUpgrade.Maps
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.bundlings;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using SymbolKeys = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTTqmjuufs_JQbof_drarovel.SymbolKeys;
     using CachedConstants = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTTqmjuufs_JQbof_drarovel.CachedConstants;

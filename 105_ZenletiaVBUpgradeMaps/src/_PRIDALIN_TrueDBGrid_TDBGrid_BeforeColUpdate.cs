@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.NetTransformation;
-using Zenletia.VBUpgrade.Attributes;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections . Generic;
-using Zenletia . VBUpgrade . Utils . Exceptions ;
 using System . Collections ;
 using Zenletia . VBUpgrade . Maps ;
 using Zenletia . Kablok . Runtime . parser ;
 using Zenletia . Kablok . Runtime . parser . sexpressions ;
 using Zenletia . Kablok . Runtime . parser . sexpressions . atoms ;
-using Zenletia . Kablok . Runtime . parser . sexpressions . builders ;
 using Zenletia . Kablok . Runtime . parser . sexpressions . compounds ;
 using System . Text ;
 

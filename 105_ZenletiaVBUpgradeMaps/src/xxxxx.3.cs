@@ -1,14 +1,7 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.rscheme.atoms;
-using Zenletia.Kablok.Runtime.parser.rscheme.compounds;
-using Zenletia.Kablok.Runtime.parser.rscheme.lists;
-using Zenletia.Kablok.Semantic;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.sexpressions;
-using Zenletia.Kablok.Semantic.sexpressions;
-using Zenletia.Kablok.Types;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMjcUpEbubHsjeWjfxUsvfEC_DfmmUjqQsftfoubujpoDpotubout_drarovel
 {

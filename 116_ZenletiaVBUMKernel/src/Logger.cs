@@ -7,12 +7,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Zenletia.VBUMKernel.SolutionManagement;
-using Zenletia.VBUMKernel.Migration.CommandLine.Arguments;
 using Zenletia.VBUMKernel.Events;
 using System.Threading;
 using Miberia.VBUC.DLLExtractor;
 
-namespace Zenletia.VBUMKernel
+namespace Zenletia.VBUMKernel.SolutionManagement
 {
     /// <summary>
     /// This is the Log location on the client development machine

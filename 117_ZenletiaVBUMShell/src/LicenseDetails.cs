@@ -58,7 +58,7 @@ namespace Zenletia.VBUMShell
             this.Restart();
             // Evaluates the license by checking the expiration date for temporary or restricted features. 
             // Also determines if the maximum number of lines was reached
-            bool bValidLicense = this.validator.CheckValidity(ref currentErrorCode, true);
+            bool bValidLicense = this.validator.CheckValidity(out currentErrorCode, true);
             // From here refresh message for license status.
             RefreshStatus(false);
 
@@ -274,7 +274,7 @@ namespace Zenletia.VBUMShell
             {
                 // Tick 0 is the "never recorded" value that Description compares against.
                 DateTime datetimeRegistered = new DateTime(0);
-                this.validator.DatetimeValueForRegFeature("DateRegistered", ref datetimeRegistered);
+                this.validator.DatetimeValueForRegFeature("DateRegistered", out datetimeRegistered);
                 return datetimeRegistered;
             }
         }
@@ -284,7 +284,7 @@ namespace Zenletia.VBUMShell
             get
             {
                 DateTime lastDayUsed = new DateTime(0);
-                this.validator.DatetimeValueForRegFeature("LastUsed", ref lastDayUsed);
+                this.validator.DatetimeValueForRegFeature("LastUsed", out lastDayUsed);
                 return lastDayUsed;
             }
         }

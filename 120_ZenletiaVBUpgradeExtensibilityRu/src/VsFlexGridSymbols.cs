@@ -1,7 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.pairs;
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules
 {

@@ -8,7 +8,6 @@ namespace Zenletia.VBUpgrade.Maps {
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.patterns;
     using Zenletia.VBUpgrade.Maps.pnmtq_esbxTfuujoht_drarovel;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -15,8 +15,7 @@ namespace Zenletia.VBUpgrade.Maps
 /// A translation rule whose whole logic lives in one labelled dispatch; every branch of the rule
 /// re-enters ifmethod under a different label.
 /// </summary>
-[System.Serializable]
-	public class XArrayObject_XArray_ReDim:ClosureAtom
+	public partial class XArrayObject_XArray_ReDim:ClosureAtom
 	{
         /// <summary>
         /// Each label is one step of the rule. A label that is not listed falls through with result

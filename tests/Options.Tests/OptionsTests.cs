@@ -25,7 +25,7 @@ public class OptionsTests
         Assert.True(m.IsFeatureActive(FlexHelper));
         Assert.Contains("074_ZenletiaVBUpgradeMaps", m.GetActiveMaps());
         Assert.DoesNotContain("073_ZenletiaVBUpgradeMaps", m.GetActiveMaps());
-        Assert.Contains("052_ZenletiaVBUpgradeExtensibilityRu", m.GetActiveRules());
+        Assert.Contains("059_ZenletiaVBUpgradeExtensibilityRu", m.GetActiveRules());
         Assert.Equal(new List<string> { "074_ZenletiaVBUpgradeMaps.dll" }, m.GetBinaryFiles("074_ZenletiaVBUpgradeMaps"));
         Assert.Contains(FlexGuid, m.GetGuids("074_ZenletiaVBUpgradeMaps"));
         Assert.True(m.ShouldRemoveReference("074_ZenletiaVBUpgradeMaps"));

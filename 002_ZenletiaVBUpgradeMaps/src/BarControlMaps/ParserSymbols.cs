@@ -1,5 +1,4 @@
 using System;
-using Zenletia.VBUpgrade.Utils;
 
 
 namespace Zenletia.VBUpgrade.Maps.BarControlMaps

@@ -1,18 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.environnment;
-using Zenletia.Kablok.Runtime.evaluation;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.context;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.constants;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.functions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.factory;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
-using Zenletia.Kablok.Runtime.parser.sexpressions.tokens;
-using Zenletia.Kablok.Runtime.printing;
 
 namespace Zenletia.VBUpgrade.Maps.BarItemMappings
 {

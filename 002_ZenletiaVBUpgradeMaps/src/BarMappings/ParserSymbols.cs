@@ -1,17 +1,10 @@
 using System;
-using Zenletia.Kablok.Runtime.interpreter;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.exceptional;
-using Category=Zenletia.Kablok.Runtime.parser.Category;
 using Array=System.Array;
 using System.Collections;
 using HashTable=System.Collections.Hashtable;
-using Zenletia.Kablok.Runtime.interpreter.native_functions.higher_level;
-using Zenletia.Kablok.Runtime.interpreter.environments;
-using StandardTablesMappings=Zenletia.Kablok.Runtime.interpreter.StandardTablesMappings;
 
 namespace Zenletia.VBUpgrade.Maps.BarMappings
 {

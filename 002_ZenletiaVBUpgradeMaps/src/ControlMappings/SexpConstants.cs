@@ -1,5 +1,4 @@
 using System;
-using VBUpgrade.Utils;
 using System.Runtime.CompilerServices;
 namespace Zenletia.VBUpgrade.Maps.ControlMappings
 {

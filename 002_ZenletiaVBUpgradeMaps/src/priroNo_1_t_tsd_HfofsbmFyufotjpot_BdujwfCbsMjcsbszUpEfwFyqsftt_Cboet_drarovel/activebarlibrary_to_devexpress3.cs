@@ -6,16 +6,11 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BdujwfCbsMjc
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.evaluator.registers;
-	using Zenletia.Kablok.Runtime.transformer;
-	using Zenletia.Kablok.Runtime.xpl;
 	using Zenletia.Kablok.Runtime;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.function;
-	using Zenletia.Kablok.Runtime.evaluator.interpreter;
 
 	/// <summary>
 	/// Holds the interned symbols that the translation rules look up by name, so each symbol is

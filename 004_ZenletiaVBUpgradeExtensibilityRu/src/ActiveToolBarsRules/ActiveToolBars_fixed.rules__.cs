@@ -3,21 +3,14 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.ActiveToolBarsRules
     using System;
     using System.Runtime.CompilerServices;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.functions;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.backtracks;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.varbindings;
-    using Zenletia.Kablok.Runtime.evaluator.solutions;
-    using Zenletia.Kablok.Runtime.evaluator.continuations;
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parsing;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.debugger;
     using Zenletia.VBUpgrade;
     using static Zenletia.Kablok.Runtime.parser.SymbolTable;
 

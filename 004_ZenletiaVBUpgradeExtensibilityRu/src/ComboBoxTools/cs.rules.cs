@@ -1,17 +1,9 @@
 using System;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Helpers;
 using Zenletia.VBUpgrade.ExtensibilityRules;
-using Zenletia.VB6.Gui;
-using Zenletia.VBUpgrade.ControlUpgrade;
 using System.Windows.Forms;
-using Zenletia.VBUpgrade.Drawing;
-using Zenletia.VBUpgrade.VBControls;
-using Zenletia.VBUpgrade.VBControls.ComponentModel;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using Zenletia.VBUpgrade.Printer;
-using Zenletia.VB6.DB;
 using System.ComponentModel.Design;
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules.ComboBoxTools

@@ -1,8 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
-using Zenletia.Kablok.Runtime.targets;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_CALLAREX_BEPSSfdpsetfu_drarovel
 {
     /// <summary>

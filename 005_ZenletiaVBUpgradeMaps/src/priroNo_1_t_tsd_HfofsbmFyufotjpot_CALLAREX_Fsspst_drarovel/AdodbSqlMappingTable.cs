@@ -1,15 +1,9 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_CALLAREX_Fsspst_drarovel
 {
-	using Zenletia.VBUpgrade.Runtime;
 	using System;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.expressions;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.collections;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.statements;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.interfaces;
 	using Zenletia.Kablok.Runtime.parser;
-	using Zenletia.Kablok.Runtime.systemproxy;
 
 	using System.Runtime.InteropServices;
 	

@@ -1,15 +1,10 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_CALLAREX_SfdpseTfu_drarovel {
-    using Zenletia.Kablok.Runtime.parser.tokenizer;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.pattern;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime;
-    using Zenletia.Kablok.Runtime.alsexpressions;
     using Zenletia.VBUpgrade;
-    using Zenletia.VBUpgrade.Helpers;
     using System;
-    using Zenletia.Kablok.Runtime.rewriters;
 
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpot_CALLAREX_SEP_Fyufotjcjmjuz_Hfofsbm_tqfdjbm_svmft_mtq
 {
     #region Class ClosureEvaluator
-    [System.Serializable()]
     public  partial class ClosureEvaluator: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
     {
         #region ClosureEvaluator.EvaluateSequence

@@ -1,15 +1,5 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.codegen;
-using Zenletia.Kablok.Runtime.codegen.matchtable;
-using Zenletia.Kablok.Runtime.target.vb6and2005;
-using Zenletia.Kablok.Runtime.target.vb6and2005.thirdparties.adodb;
-using Zenletia.Kablok.Runtime.target.vb6and2005.thirdparties.rdo;
-using Zenletia.Kablok.Runtime.target.vb6and2005.specializers;
-using Zenletia.Kablok.Runtime.target.vb6;
-using Zenletia.Kablok.Runtime.target.vb6.coretypes;
-using Zenletia.Kablok.Runtime.extendability.applicationpoints;
-using Zenletia.Kablok.Runtime.extendability;
 
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpot_CALLAREX_SEP_Fyufotjcjmjuz_Hfofsbm_tqfdjbm_svmft_mtq

@@ -1,11 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.visitor;
-using Zenletia.Kablok.Runtime.parser.sexpressions.procedures.implementation;
-using Zenletia.Kablok.Runtime.parser.sexpressions.procedures;
-using Zenletia.Kablok.Runtime.parser.sexpressions.evaluator.visitors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lib;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 namespace Zenletia.VBUpgrade.Maps.AdoDataMapping

@@ -2,7 +2,6 @@ using System;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.dataStructures;
 using Zenletia.Kablok.Runtime.parser;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel {  
@@ -14,7 +13,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu
 /// again in every process that loads the class.
 /// </summary>
 [Serializable]
-public class xxxx{
+public partial class xxxx{
 	/// <summary>
 	/// Every initializer in this class calls SymbolTable.getSymbol with a literal name. Renaming or
 	/// adding a field leaves the rules unchanged, because they match on the symbol's name and not

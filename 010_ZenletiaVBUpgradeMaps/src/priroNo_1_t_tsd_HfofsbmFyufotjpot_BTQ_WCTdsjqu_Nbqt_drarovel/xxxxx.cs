@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu
 	/// by every caller in the same application domain.
 	/// </summary>
 	[Serializable]
-	public class xxxxx
+	public partial class xxxxx
 	{
 		/// <summary>
 		/// These Compound slots start as null and are meant to be assigned at run time. Any code

@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.Maps.ControlSymbols
 	/// instance carries none of these values.
 	/// </summary>
 	[System.Serializable]
-	public class UpgradeSymbolTable
+	public partial class UpgradeSymbolTable
 	{
 		/// <summary>
 		/// The constructor sets nothing because all members are static. Every instance sees the

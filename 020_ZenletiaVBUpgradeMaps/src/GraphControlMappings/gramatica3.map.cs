@@ -1,11 +1,8 @@
 using System;
-using Zenletia.Kablok.Runtime.metaprogramming.sides;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.others;
-using Zenletia.Kablok.Runtime.metaprogramming.types;
 
 namespace Zenletia.VBUpgrade.Maps.GraphControlMappings
 {

@@ -1,7 +1,5 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.aggregates;
-using Zenletia.Kablok.Runtime.parser.sexpressions.results;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_DXVJDpouspmtMjc_DXVJDpouspmtMjc_Dpotubout_drarovel

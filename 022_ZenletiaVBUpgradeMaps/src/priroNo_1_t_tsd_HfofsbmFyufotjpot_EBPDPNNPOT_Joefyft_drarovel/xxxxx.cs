@@ -1,14 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.lambda;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.quantifiers;
-using Zenletia.Kablok.Runtime.patterns;
-using Zenletia.Kablok.Runtime.patterns.matchingctl;
-using Zenletia.Kablok.Runtime.patterns.trip;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strategy;
-using Zenletia.Kablok.Runtime.parser.afst.strategies;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_EBPDPNNPOT_Joefyft_drarovel
 {
     /// <summary>

@@ -1,13 +1,10 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.helpers;
-using Zenletia.Kablok.Runtime.utils.discrimination;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_EBPDPNNPOT_UbcmfEfg_drarovel {
   using System;
-  using Zenletia.Kablok.Runtime.parser.sexpressions.helpers;
   using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
   using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
   using Zenletia.Kablok.Runtime.utils;

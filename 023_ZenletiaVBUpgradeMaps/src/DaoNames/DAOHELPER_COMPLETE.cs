@@ -9,7 +9,6 @@ namespace Zenletia.VBUpgrade.Maps.DaoNames
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Stream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
-    using VBUpgrade.Utils;
     using IOFile = System.IO.File;
     using IODirectory = System.IO.Directory;
 
@@ -95,7 +94,6 @@ namespace Zenletia.VBUpgrade.Maps
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-    using VBUpgrade.Utils;
     using IOFile = System.IO.File;
     using IODirectory = System.IO.Directory;
 

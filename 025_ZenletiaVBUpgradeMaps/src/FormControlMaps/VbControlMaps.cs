@@ -1,25 +1,8 @@
 using System;
-using Zenletia.VB6.Gui;
-using Zenletia.VB6.ADO;
-using Zenletia.VB6.Collections.Printer;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.stateMachines.impl.datasource;
 using Zenletia.Kablok.Runtime.@interface;
-using Zenletia.Kablok.Core;
-using Zenletia.Kablok.Core.model;
-using Zenletia.Kablok.Core.model.impl;
-using Zenletia.Kablok.Distance;
-using Zenletia.Kablok.Distance.Edition;
-using Zenletia.Kablok.Runtime.execution;
-using Zenletia.Kablok.Runtime.parser.abstracts;
-using Zenletia.Kablok.Runtime.parser.interfaces;
-using Zenletia.Kablok.Runtime.parser.abstracts.common;
-using Zenletia.Kablok.Runtime.stateMachines;
-using Zenletia.Kablok.Runtime.stateMachines.impl;
-using Zenletia.Kablok.Runtime.support.util;
-using Zenletia.Kablok.Stacks;
 namespace Zenletia.VBUpgrade.Maps.FormControlMaps {
 	/// <summary>
 	/// All members are static. The Serializable attribute therefore carries none of these atoms or

@@ -4,10 +4,8 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.NameGenerators.kinds;
 using Id = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 using ASTFactory = Zenletia.Kablok.Runtime.MapsFactory;
-using Zenletia.Kablok.Environments;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_G21_vd_Dpnnfout_drarovel
  {
 	#region K-expressions classes	

@@ -97,7 +97,7 @@ public sealed class SnowflakeTelemetryConnection : ISnowflakeTelemetryConnection
         {
             if (connection.State == ConnectionState.Open)
             {
-                await connection.CloseAsync().ConfigureAwait(false);
+                await connection.CloseAsync(CancellationToken.None).ConfigureAwait(false);
             }
         }
         finally

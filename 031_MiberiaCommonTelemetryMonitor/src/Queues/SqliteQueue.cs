@@ -85,8 +85,8 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 				{
 					await InternalQueueing().WaitAsync(cancellationToken);
 				},
-				isPeriodic: true,
-				delay: TimeSpan.FromSeconds(1)
+				executeManyTimes: true,
+				delayBetweenExecutions: TimeSpan.FromSeconds(1)
 			);
 			thread.Start();
 			return thread;
@@ -380,7 +380,7 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 				deleteCommand.CommandText =
 				"DELETE FROM telemetry " +
 				$"WHERE status = {(int)ItemStatus.StatusSent} " +
-				$"OR status = {(int)ItemStatus.StatusNotSend}";
+				$"OR status = {(int)ItemStatus.StatusNotSent}";
 				await deleteCommand.ExecuteNonQueryAsync();
 			}
 			finally
@@ -416,7 +416,7 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 		{
 			// With no ids this produces "()", which SQLite accepts as an empty list, so no row is
 			// updated.
-			var idsString = "(" + string.Join(',', eventsIds) + ")";
+			var idsString = "(" + string.Join(",", eventsIds) + ")";
 			var updateCommand = connection.CreateCommand();
 			try
 			{
@@ -443,7 +443,7 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 			{
 				updateCommand.CommandText =
 				"UPDATE telemetry " +
-				$"SET status = {(int)ItemStatus.StatusNotSend} " +
+				$"SET status = {(int)ItemStatus.StatusNotSent} " +
 				$"WHERE status = {(int)ItemStatus.StatusPending} AND retries >= {MaxRetries}";
 
 				await updateCommand.ExecuteNonQueryAsync();
@@ -465,7 +465,7 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 		private static async Task MarkEventsWithStatus(SqliteConnection connection, IEnumerable<int> eventsIds, ItemStatus status)
 		{
 			// Ids are ints from the database, so building the IN list from them stays numeric.
-			var idsString = "(" + string.Join(',', eventsIds) + ")";
+			var idsString = "(" + string.Join(",", eventsIds) + ")";
 			var updateCommand = connection.CreateCommand();
 			try
 			{

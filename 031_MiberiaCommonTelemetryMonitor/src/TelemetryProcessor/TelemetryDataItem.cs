@@ -32,7 +32,7 @@ public class TelemetryDataItem<T> where T : IEvent
         TelemetryData = telemetryData;
         // The type is fixed from the data at construction and does not follow later changes to
         // TelemetryData.
-        EventType = TelemetryData.IsException() ? ItemType.Exception : ItemType.Event;
+        EventType = TelemetryData.IsException() ? ItemType.EventTypeException : ItemType.EventTypeNormal;
         ProductName = productName;
         SessionId = sessionId;
         InstrumentationKey = instrumentationKey;

@@ -20,7 +20,7 @@ public sealed class SnowflakeDriverTransport : ITelemetryTransport
 
     public SnowflakeDriverTransport(ISnowflakeTelemetryConnection connection)
     {
-        ArgumentNullException.ThrowIfNull(connection);
+        if (connection is null) throw new ArgumentNullException(nameof(connection));
         _connection = connection;
     }
 
@@ -78,6 +78,6 @@ public sealed class SnowflakeDriverTransport : ITelemetryTransport
 
     public ValueTask DisposeAsync()
     {
-        return ValueTask.CompletedTask;
+        return default;
     }
 }

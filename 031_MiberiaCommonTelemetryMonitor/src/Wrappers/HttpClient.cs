@@ -52,6 +52,6 @@ public sealed class HttpClient : IHttpClient
     {
         internalHttpClient.Dispose();
 
-        return ValueTask.CompletedTask;
+        return default;
     }
 }

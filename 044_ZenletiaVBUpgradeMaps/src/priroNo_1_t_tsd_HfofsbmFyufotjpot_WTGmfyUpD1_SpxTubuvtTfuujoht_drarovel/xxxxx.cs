@@ -2,15 +2,8 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_S
 	using System;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.numerics;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.util.cursors;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.util;
-	using Zenletia.Kablok.Runtime.environments;
-	using Zenletia.Kablok.Runtime.util;
-	using Zenletia.Kablok.Runtime.util.operators;
 /// <summary>
 /// The attribute lets instances of this class go through .NET serialization. The static fields
 /// below are not part of an instance, so serializing an object carries none of them.

@@ -1,7 +1,6 @@
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_YBssbzECPckfdu_Mjcsbsz_drarovel
 {
-	using Kablok.Runtime.parser.sexpressions.atoms;
-    using Kablok.Runtime.parser.sexpressions.compounds;
 
 	[System.Serializable]
 	public class xxxxx

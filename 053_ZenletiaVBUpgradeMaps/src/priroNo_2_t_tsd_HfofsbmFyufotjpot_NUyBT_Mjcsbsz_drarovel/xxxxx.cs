@@ -1,8 +1,5 @@
 using System;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.attics.telplates;
-using Zenletia.Kablok.Runtime.interfaces;
-using Zenletia.Kablok.Runtime.attics;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_NUyBT_Mjcsbsz_drarovel
 {

@@ -3,11 +3,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
     using System;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.statics;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.conses;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.buffers;
     
     /// <summary>
     /// The class holds only static fields, so all conversion data lives at type level and is shared

@@ -3,7 +3,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using System.Collections.Generic;
-using Zenletia.Kablok.Runtime.parser.antlr;
 
 namespace Zenletia.VBUpgrade.Maps.ControlMappings4
 {

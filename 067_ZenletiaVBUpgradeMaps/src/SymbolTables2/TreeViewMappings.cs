@@ -1,8 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using SExpression = Zenletia.Kablok.Runtime.parser.sexpressions.expressions.BaseExpression;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
-using TypeMapExpression = Zenletia.Kablok.Runtime.renderer.type.expressions.FromSExpressionTypeMapExpression;
 
 namespace Zenletia.VBUpgrade.Maps.SymbolTables2
 {

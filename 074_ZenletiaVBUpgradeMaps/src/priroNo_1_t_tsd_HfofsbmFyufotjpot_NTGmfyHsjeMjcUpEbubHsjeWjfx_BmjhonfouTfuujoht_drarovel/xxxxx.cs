@@ -2,19 +2,14 @@ using System;
 
 
 
-using Zenletia.Kablok.Runtime.evaluator.inference;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 
 
-using Zenletia.Kablok.Runtime.parser.compilationservice;
-using Zenletia.Kablok.Runtime.parser.PrettyPrint;
-using Zenletia.Kablok.Runtime.parser.sanitizers;
 using sexpressions=Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.traversal;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTGmfyHsjeMjcUpEbubHsjeWjfx_BmjhonfouTfuujoht_drarovel
 {

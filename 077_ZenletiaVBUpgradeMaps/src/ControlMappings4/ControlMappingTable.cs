@@ -4,7 +4,6 @@ namespace Zenletia.VBUpgrade.Maps.ControlMappings4
 	using System;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.builders;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	
 	

@@ -1,15 +1,5 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNMEPNFmfnfou_drarovel {
-    using Kablok.Runtime.parser.atoms.core;
-    using Kablok.Runtime.parser.atoms.extended;
-    using Kablok.Runtime.parser.atoms.patterns;
-    using Kablok.Runtime.parser.atoms.sql;
-    using Kablok.Runtime.parser.atoms.truval;
-    using Kablok.Runtime.parser.atoms.uml;
-    using Kablok.Runtime.parser.atoms.vb;
-    using Kablok.Runtime.parser.pathway.frames;
     using System.Runtime.Remoting.Messaging;
-    using Kablok.Runtime.parser.guards;
-    using Kablok.Runtime.parser.sexpressions;
     
     
     /// <summary>

@@ -4,12 +4,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
 {
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.elements;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.elements.definitions.intrinsics;
-    using Zenletia.Kablok.Runtime.execution.contexts;
-    using Zenletia.Kablok.Runtime.tools;
-    using Zenletia.Kablok.Runtime.execution.exceptions;
 
 
 

@@ -4,11 +4,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.integers;
-using Zenletia.Kablok.Runtime.parser.lispreader;
-using Zenletia.Kablok.Runtime.parser.dparser;
-using Zenletia.Kablok.Runtime.sys.unit.Module;
-using Zenletia.Kablok.Runtime.dynamicTerms;
 namespace Zenletia.VBUpgrade.Maps.DataAccess {
 	/// <summary>
 	/// Holds the interned symbols the data-access migration rules match and build terms with. Each

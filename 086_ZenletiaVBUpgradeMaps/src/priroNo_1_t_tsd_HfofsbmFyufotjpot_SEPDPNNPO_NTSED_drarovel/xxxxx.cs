@@ -2,9 +2,6 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_SEPDPNNPO_NT
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.normalisers;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.simplifiers;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.generalisers;
 	using System;
 	/// <summary>
 	/// Marked serializable, but every member is static, and static fields are not part of an

@@ -5,7 +5,6 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_SEPDPNNPO_se
 	using Zenletia.Kablok.Runtime.parser;
 	using LISP = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using list = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.List;
 
 	/// <summary>
 	/// Holds the interned symbols the rule set matches on; each field is fetched once when the

@@ -4,7 +4,6 @@ using System.Text;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; 
 using Zenletia.Kablok.Runtime.parser.sexpressions; 
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; 
-using Zenletia.Kablok.Runtime.utils.pattern;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_Tdsjqujoh_Gpmefst_drarovel
 {

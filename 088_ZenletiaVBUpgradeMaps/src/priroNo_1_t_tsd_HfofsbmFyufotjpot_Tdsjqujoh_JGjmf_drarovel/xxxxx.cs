@@ -1,13 +1,9 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_Tdsjqujoh_JGjmf_drarovel
 {
 	using System;
-	using Zenletia.VBUpgrade.Runtime;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.comparator;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.control;
 	
 	/// <summary>
 	/// Marked serializable so the symbol table can be persisted together with whatever holds it.

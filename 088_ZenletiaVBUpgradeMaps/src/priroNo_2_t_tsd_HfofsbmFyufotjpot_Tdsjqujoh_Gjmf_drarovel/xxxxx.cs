@@ -1,8 +1,5 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_Tdsjqujoh_Gjmf_drarovel {
-    using ML = Zenletia.Kablok.Runtime.parser.sexpressions.Let;
-    using MC = Zenletia.Kablok.Runtime.parser.sexpressions.constructors.Compound;
     using A = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom;
-    using CA = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Comment;
     using C = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
     using System;
     using Zenletia.Kablok.Runtime;

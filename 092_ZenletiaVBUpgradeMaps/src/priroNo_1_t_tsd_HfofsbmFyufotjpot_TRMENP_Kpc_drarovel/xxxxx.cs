@@ -1,11 +1,6 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.instructions;
-using Zenletia.Kablok.Runtime.parser.base_entities;
-using Zenletia.Kablok.Runtime.parser.expressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.predicates;
-using Zenletia.Kablok.Runtime.parser.sexpressions.metadata;
 using Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_Kpc_drarovel {

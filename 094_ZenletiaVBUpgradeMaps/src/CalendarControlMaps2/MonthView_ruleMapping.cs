@@ -1,7 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.transformation;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 namespace Zenletia.VBUpgrade.Maps.CalendarControlMaps2{
@@ -10,7 +9,7 @@ namespace Zenletia.VBUpgrade.Maps.CalendarControlMaps2{
 	/// the Serializable attribute carries none of these atoms with a serialized object.
 	/// </summary>
 	[Serializable()]
-	public class CalendarPropertyMap{
+	public partial class CalendarPropertyMap{
 		/// <summary>
 		/// The rule entries 071 to 127 all start as null and nothing in this class assigns them, so
 		/// code that reads them must expect null until they are set elsewhere.
@@ -179,7 +178,7 @@ namespace Zenletia.VBUpgrade.Maps.CalendarControlMaps2{
     /// must match the conversion rules exactly.
     /// </summary>
     [Serializable()]
-    public class SexpressionSymbols{
+    public partial class SexpressionSymbols{
 		public static SymbolAtom StringTypeSymbol = SymbolTable.getSymbol("&string");
 		/// <summary>
 		/// The asterisks are part of the symbol name, so a lookup for "is-design-mode" would return

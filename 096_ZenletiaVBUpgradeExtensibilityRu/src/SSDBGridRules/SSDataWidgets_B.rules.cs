@@ -2,16 +2,6 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.API;
-using Zenletia.Kablok.Runtime.projectTree.members.methods;
-using Zenletia.Kablok.Runtime.projectTree.members.variables;
-using Zenletia.Kablok.Runtime.projectTree.members.types;
-using Zenletia.Kablok.Runtime.projectTree.members;
-using Zenletia.Kablok.Runtime.sysAbstractions;
-using Zenletia.Kablok.Runtime.api.assessment;
-using Zenletia.Kablok.Runtime.api.configuration;
-using Zenletia.Kablok.Runtime.parser.sexpressions.patterns;
-using Zenletia.Kablok.Runtime.extensionRules;
 
 
 namespace Zenletia.VBUpgrade.ExtensibilityRules.SSDBGridRules

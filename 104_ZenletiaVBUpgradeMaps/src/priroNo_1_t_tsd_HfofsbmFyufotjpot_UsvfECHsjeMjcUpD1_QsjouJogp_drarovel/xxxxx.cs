@@ -2,11 +2,6 @@ using System;
 using System.Windows.Forms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.context;
-using Zenletia.Kablok.Runtime.parser.sexpressions.context.evalfunction;
-using Zenletia.Kablok.Runtime.parser.sexpressions.context.bindings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.context.manipulator;
-using Zenletia.Kablok.Runtime.parser.sexpressions.context.evalfunction.more.define;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMjcUpD1_QsjouJogp_drarovel
 {
 	/// <summary>

@@ -4,8 +4,6 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
     using Zenletia.VBUpgrade;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.utils.assemblies;
-    using Zenletia.Kablok.Runtime.mappings;
     
     
     /// <summary>

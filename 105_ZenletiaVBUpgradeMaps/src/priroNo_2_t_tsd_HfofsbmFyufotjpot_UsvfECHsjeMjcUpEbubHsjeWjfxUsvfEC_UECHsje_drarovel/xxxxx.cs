@@ -2,13 +2,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
 {
         using Zenletia.VBUpgrade.Maps;
         using System;
-        using Zenletia.VBUpgrade.Maps.Helpers;
-        using Zenletia.VBUpgrade.Maps.Helpers.Common;
         using System.Collections.Generic;
         using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
         using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-        using RegionType = Zenletia.VBUpgrade.Maps.Helpers.Common.Region;
-        using TripletsCaptureResult = System.Collections.Generic.Dictionary<string, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Triplet>;
 
     /// <summary>
     /// Holds the fixed atoms and the rule slots for one grid mapping as public static fields. All

@@ -12,7 +12,7 @@ namespace Zenletia.VBUMKernel.Enums
         /// </summary>
         /// <param name="version">The version to be translated</param>
         /// <returns>The standard representation of the visual studio version</returns>
-        public static VisualStudioVersion ToVersionStandard(VisualStudioVersion version)
+        public static VisualStudioVersion ToVersionStandard(this VisualStudioVersion version)
         {
             switch (version)
             {

@@ -23,6 +23,17 @@ namespace Zenletia.VBUMKernel.Interfaces
         addProject,
         locateResolvedReference,
         unLocateResolvedReference,
-        none
+        none,
+        // Names the shell uses; ermbr and aoerur are taken from the arguments at their call site.
+        [System.Xml.Serialization.XmlIgnore] AddProject = addProject,
+        [System.Xml.Serialization.XmlIgnore] RemoveProject = removeProject,
+        [System.Xml.Serialization.XmlIgnore] AddReference = addReferenceToProject,
+        [System.Xml.Serialization.XmlIgnore] RemoveReference = removeReferenceFromProject,
+        [System.Xml.Serialization.XmlIgnore] AddDynamicReference = addDynamicRefToResRef,
+        [System.Xml.Serialization.XmlIgnore] OverrideCommandBinary = setBinaryName,
+        [System.Xml.Serialization.XmlIgnore] OverrideReferenceGuid = setRefGuid,
+        [System.Xml.Serialization.XmlIgnore] ReferenceMakeInternal = setResRefAsInternal,
+        [System.Xml.Serialization.XmlIgnore] ermbr = removeReferenceFromSolution,
+        [System.Xml.Serialization.XmlIgnore] aoerur = addReferenceToSolution,
     }
 }

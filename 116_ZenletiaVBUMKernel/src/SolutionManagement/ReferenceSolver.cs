@@ -7,8 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Miberia.VBUC.DLLExtractor;
 using System.Diagnostics;
-using Ionic.Utils.Zip;
-using Zenletia.Utilities.PE;
+using Ionic.Zip;
 using Zenletia.VBUMKernel.Interfaces;
 
 namespace Zenletia.VBUMKernel.SolutionManagement

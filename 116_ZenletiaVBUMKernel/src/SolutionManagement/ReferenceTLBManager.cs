@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Excel;
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Outlook;
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Word;
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Vbide;
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Internet_Controls;
-using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Internet_Explorer;
-using Zenletia.VBUMKernel.SolutionManagement.MSForms;
-using Zenletia.VBUMKernel.UCFramework.SolutionManagement;
 using System.Net.NetworkInformation;
 
 namespace Zenletia.VBUMKernel.SolutionManagement

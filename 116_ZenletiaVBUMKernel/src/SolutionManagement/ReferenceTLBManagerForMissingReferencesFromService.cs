@@ -3,11 +3,9 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System;
-using Zenletia.Utilities.Strings;
-using Zenletia.Utilities.PE;
 using System.Reflection;
 using System.Diagnostics;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using System.Net.Security;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography.X509Certificates;
@@ -22,14 +20,6 @@ namespace Zenletia.VBUMKernel.SolutionManagement
     using System.IO;
     using System.Reflection;
 
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Excel;
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Outlook;
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Word;
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Office.Vbide;
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Internet_Controls;
-    using Zenletia.VBUMKernel.SolutionManagement.Microsoft_Internet_Explorer;
-    using Zenletia.VBUMKernel.SolutionManagement.MSForms;
-    using Zenletia.VBUMKernel.UCFramework.SolutionManagement;
 
     /// <summary>
     /// Keeps track of library file names the projects need, asks the online service for the missing
@@ -348,7 +338,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
             catch (Exception e)
             {
                 Logger.Instance.AddEntry(e);
-                return RetriveAllReferencesFromServiceBasedOnLibraryName(0);
+                // The call with zero attempts only reports; when it fails too, it stops here.
+                return attempts == 0 ? result : RetriveAllReferencesFromServiceBasedOnLibraryName(0);
             }
             return result;
         }

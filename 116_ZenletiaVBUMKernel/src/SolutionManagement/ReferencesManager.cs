@@ -7,7 +7,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 {
     public enum CreateObjectSearchOption
     {
-        Project, File, SourceCode
+        Project, File, SourceCode,
+        [System.Xml.Serialization.XmlIgnore] ProjectName = Project,
     }
 
     /// <summary>

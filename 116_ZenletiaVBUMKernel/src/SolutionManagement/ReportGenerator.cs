@@ -8,14 +8,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using Zenletia.VBUMKernel.FileManagement;
 using Zenletia.VBUMReportGenerator;
-using Zenletia.VBUMReportGeneratorResources.Properties;
-using Zenletia.VBUMKernel.DataManagement.Configurations;
-using Zenletia.VBUMKernel.UI;
 using Zenletia.VBUMKernel.SolutionManagement.VBUCConnector;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Utils;
 
 namespace Zenletia.VBUMKernel.SolutionManagement
 {

@@ -1,10 +1,7 @@
-using Zenletia.VBUMKernel.MSBuild;
 using Zenletia.VBUMKernel.SolutionBackwardCompatibility;
-using Zenletia.VBUMParsers;
 using Zenletia.VBUMReportGenerator;
 using Zenletia.VBUpgrade;
 using Assessment.Report;
-using ExecutionApp;
 using MemberData = Assessment.Report.MemberData;
 using ProjectData = Assessment.Report.ProjectData;
 using System;
@@ -12,11 +9,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using VbUpgrade;
-using VbUpgrade.Language.VB6.Parser;
-using BitmapFile = VbUpgrade.ConversionData.BitmapFile;
-using BitmapFiles = VbUpgrade.ConversionData.BitmapFiles;
-using Diagnostics = VbUpgrade.Diagnostics;
 
 namespace Zenletia.VBUMKernel.SolutionManagement
 {
@@ -674,7 +666,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				// is off.
 				if (telemetriaCollector == null && usingTelemetria)
 				{
-					Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria - CreateSession", null);
+					Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria - CreateSession", (object[])null);
 					telemetriaCollector = new TeleCollector.Collector();
 				}
 				return telemetriaCollector;
@@ -713,7 +705,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		/// </summary>
 		public void TelemetriaCloseSession()
 		{
-			Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria - CloseSession", null);
+			Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria - CloseSession", (object[])null);
 			if (usingTelemetria)
 			{
 				// The collector is asked to close its session, with 2000 passed as a timeout.
@@ -721,7 +713,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				if (VBUC.Telemetry.VBUCTelemetryClass.VBUCTelemetryClient != null)
 					VBUC.Telemetry.VBUCTelemetryClass.VBUCTelemetryClient.TelemetriaCloseSession();
 			}
-			Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria Session Closed", null);
+			Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Telemetria Session Closed", (object[])null);
 		}
 	}
 }

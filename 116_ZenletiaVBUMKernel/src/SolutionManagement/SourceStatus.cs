@@ -25,6 +25,26 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         EndPostUpgrade = 89,
         StartPrint = 90,
         EndPrint = 100,
-        Failed = 101
+        Failed = 101,
+        // Result states the shell sets from the engine codes, as the progress each one ends at.
+        [System.Xml.Serialization.XmlIgnore] Pending = NotUpgraded,
+        [System.Xml.Serialization.XmlIgnore] NOT_PROCESSED = NotUpgraded,
+        [System.Xml.Serialization.XmlIgnore] PreprocessSkipped = NotUpgraded,
+        [System.Xml.Serialization.XmlIgnore] UpgradeSkipped = NotUpgraded,
+        [System.Xml.Serialization.XmlIgnore] ConversionSkip = NotUpgraded,
+        [System.Xml.Serialization.XmlIgnore] Preprocessed = EndAnalysis,
+        [System.Xml.Serialization.XmlIgnore] PreprocessedWithWarnings = EndAnalysis,
+        [System.Xml.Serialization.XmlIgnore] Converted = EndPostUpgrade,
+        [System.Xml.Serialization.XmlIgnore] ConvertedWithWarnings = EndPostUpgrade,
+        [System.Xml.Serialization.XmlIgnore] Generated = EndPrint,
+        [System.Xml.Serialization.XmlIgnore] Upgraded = EndPrint,
+        [System.Xml.Serialization.XmlIgnore] UpgradedWithWarnings = EndPrint,
+        [System.Xml.Serialization.XmlIgnore] COMPLETED = EndPrint,
+        [System.Xml.Serialization.XmlIgnore] PreprocessFail = Failed,
+        [System.Xml.Serialization.XmlIgnore] UpgradeFail = Failed,
+        [System.Xml.Serialization.XmlIgnore] ConversionFail = Failed,
+        [System.Xml.Serialization.XmlIgnore] GenerationFail = Failed,
+        [System.Xml.Serialization.XmlIgnore] UpgradeUnknown = Failed,
+        [System.Xml.Serialization.XmlIgnore] FAILED = Failed,
     }
 }

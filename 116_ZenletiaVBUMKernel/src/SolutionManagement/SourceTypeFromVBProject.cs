@@ -13,6 +13,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         PropertyPage,
         UserDocument,
         Asp,
+        [System.Xml.Serialization.XmlIgnore] ASP = Asp,
 
     }
 }

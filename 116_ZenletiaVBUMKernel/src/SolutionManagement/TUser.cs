@@ -251,7 +251,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				{
 					foreach (ICommand command in commandGroup.Commands)
 					{
-						if (command.Action == ActionType.IGNORE)
+						if (command.Action == ActionType.ignoreWarning)
 						{
                             Logger.Instance.AddEntry(VBUCLoggingLevel.INFO, "Command " + command.Action.ToString() + " being applied to " + command.Target);
                             command.Execute(Instance.GVBUpgradeSolution);
@@ -328,7 +328,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			{
 				foreach (ICommand command in commandGroup.Commands)
 				{
-					if (command.Action != ActionType.IGNORE)
+					if (command.Action != ActionType.ignoreWarning)
 					{
 						Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "Command " + command.Action.ToString() + " being applied to " + command.Target);
 						command.Execute(Instance.GVBUpgradeSolution);

@@ -4,27 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using VBUMReportGenerator;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ZenleTia.VB6Parser;
-using ZenleTia.VB6Parser.IL;
-using ZenleTia.VB6Parser.Symbols;
-using ZenleTia.VisualBasic6;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Core.Interfaces;
 using Zenletia.VBUMKernel.Interfaces;
-using Zenletia.VBUMKernel.ExtendedReferences;
-using Zenletia.VBUMKernel.Resources;
-using Zenletia.VBUMKernel.Configuration;
-using Zenletia.VBUpgrade.Services.Interop.Miberia; 
 
-using Zenletia.VBUpgrade.MigrationSteps;
 
-using Miberia.VBUpgrader.VB6;
 using VBUC.Telemetry;
-using SystemInformation = Miberia.VBUpgrader.SystemInformation;
 
 namespace Zenletia.VBUMKernel.SolutionManagement
 {
@@ -563,7 +550,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		private void ResolveVBP()
 		{
 			bool flag = false;
-			using (List<TUpgradeProject>.Enumerator enumerator = this.solution.Projects.GetEnumerator())
+			using (IEnumerator<TUpgradeProject> enumerator = this.solution.Projects.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

@@ -9,7 +9,6 @@ using System.Xml.Schema;
 using System.ComponentModel;
 using Zenletia.VBUMKernel;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Common;
 using System.Windows.Forms;
 using Zenletia.VBUMKernel.Interfaces;
 using FingerprintLib;
@@ -17,7 +16,6 @@ using Zenletia.VBUMKernel.SolutionManagement.VBUCConnector;
 using System.Text;
 using Zenletia.VBUMKernel.SolutionManagement.VBUCConnector.Interfaces;
 using System.Text.RegularExpressions;
-using Zenletia.VBUpgrade.Services;
 using System.Reflection;
 using Microsoft.Win32;
 

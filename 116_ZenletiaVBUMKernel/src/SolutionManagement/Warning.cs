@@ -27,7 +27,15 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					needRegSvr32,
 					licenseNotFound,
 					missingFile,
-					none
+					none,
+					// Names the shell and the command line use for the same warnings.
+					[System.Xml.Serialization.XmlIgnore] IgnoredWarnings = ignoreWarningsActive,
+					[System.Xml.Serialization.XmlIgnore] ExternalReference = unResExtRef,
+					[System.Xml.Serialization.XmlIgnore] referenceWithoutStorage = unResExtRef,
+					[System.Xml.Serialization.XmlIgnore] DynamicReference = unResDynRef,
+					[System.Xml.Serialization.XmlIgnore] referenceWithDifferentVersion = unResDynRef,
+					[System.Xml.Serialization.XmlIgnore] MissingProjectReferenceComponent = componentNotFound,
+					[System.Xml.Serialization.XmlIgnore] referencedBinaryComponent = componentNotFound,
 				}	
 			private string project="";
 			private warningNames warningName;

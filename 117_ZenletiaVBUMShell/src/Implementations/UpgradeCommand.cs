@@ -464,7 +464,7 @@ namespace Zenletia.VBUMShell.Implementations
                     return true;
                 errorMessage = StringResources.CmdLineStrings.SoftwareSystemIdentityDoesntMatch;
                 if (!(
-                    step.Equals(UpgradeStep.Preprocess) && ViewModelLocator.MainStatic.ProgressVM.FullUpgrade
+                    step.Equals(UpgradeStep.Preprocess) && FullUpgrade()
                     )
                 )
                 {
@@ -489,6 +489,15 @@ namespace Zenletia.VBUMShell.Implementations
             return false;
         }
         #endregion
+
+        /// <summary>
+        /// Whether the GUI runs a full upgrade. Read in its own method: the view models hold WPF types,
+        /// which load only when this is called, so the command line runs where WPF is absent.
+        /// </summary>
+        private static bool FullUpgrade()
+        {
+            return ViewModelLocator.MainStatic.ProgressVM.FullUpgrade;
+        }
 
         private bool CanStartMigration()
         {
@@ -1050,7 +1059,7 @@ namespace Zenletia.VBUMShell.Implementations
                         project.PreprocessDone = false;
                         project.UpgradeDone = false;
                         if (step == UpgradeStep.Preprocess && project.IncludeInUpgrade
-                            && (project.PreprocessProgress < 100f || !ViewModelLocator.MainStatic.ProgressVM.FullUpgrade))
+                            && (project.PreprocessProgress < 100f || !FullUpgrade()))
                         {
                             project.PreprocessProgress = 0f;
                             project.PreProcess = true;

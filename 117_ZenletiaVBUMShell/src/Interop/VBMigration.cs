@@ -287,7 +287,7 @@ namespace Zenletia.VBUMShell.Interop
             }
             finally
             {
-                if (vbEngine != null)
+                if (vbEngine != null && Marshal.IsComObject(vbEngine))
                 {
                     
                     // Release com ownership.

@@ -97,16 +97,16 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
             switch ((ExceptionCodes)exceptionCode)
             {
-                case ExceptionCodes.IDS_OUT_OF_LANGUAGE:
+                case ExceptionCodes.OutLanguage:
                     retString = _resources.LoadString("ExceptionCodes_OutLanguage");
                     break;
-                case ExceptionCodes.IDS_USER_DEFINED:
+                case ExceptionCodes.UserDefined:
                     retString = _resources.LoadString("ExceptionCodes_UserDefined");
                     break;
-                case ExceptionCodes.IDS_STACK_OVERFLOW:
+                case ExceptionCodes.StackOverflow:
                     retString = _resources.LoadString("ExceptionCodes_StackOverflow");
                     break;
-                case ExceptionCodes.IDS_OUT_OF_MEM:
+                case ExceptionCodes.OutOfMemory:
                     retString = _resources.LoadString("ExceptionCodes_OutOfMemory");
                     break;
                 case ExceptionCodes.IDS_USER_ABORT:

@@ -92,7 +92,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
                     // Nuget.Config is written next to the solution before the tool runs. On older
                     // Windows it is still written even though the exception below stops the run.
-                    var content = Resources.NugetConfigContent;
+                    var content = Properties.Resources.NugetConfigContent;
                     File.WriteAllText(Path.Combine(solutionDirectory, "Nuget.Config"), content);
 
                     // On Vista or earlier the tool is not started. The exception message instead

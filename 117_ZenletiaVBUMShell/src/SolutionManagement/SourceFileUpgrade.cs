@@ -1,7 +1,4 @@
-using Zenletia.VBUpgrade.Common;
 using Zenletia.VBUMKernel;
-using Zenletia.VBUMKernel.Code;
-using Zenletia.VBUMKernel.DAL;
 using Zenletia.VBUMKernel.Enums;
 using Zenletia.VBUMKernel.SolutionManagement;
 using Zenletia.VBUpgrade;

@@ -1,6 +1,4 @@
 using Zenletia.VBUMKernel;
-using Zenletia.VBUMKernel.Code;
-using Zenletia.VBUMKernel.DAL;
 using Zenletia.VBUMKernel.Enums;
 using Zenletia.VBUMKernel.SolutionManagement;
 using System;
@@ -214,10 +212,20 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
 			// Queries WMI for the OS caption and version. If no result comes back, FirstOrDefault
 			// returns null and the osVersion line below throws.
-			ManagementObject groupsObject = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem").Get().Cast<ManagementObject>().FirstOrDefault();
+			ManagementObject groupsObject = null;
+			string osWithoutWmi = null;
+			try
+			{
+				groupsObject = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem").Get().Cast<ManagementObject>().FirstOrDefault();
+			}
+			catch (NotImplementedException)
+			{
+				// Mono has no WMI: the runtime's own description of the OS is recorded instead.
+				osWithoutWmi = Environment.OSVersion.VersionString;
+			}
 			date = DateTime.Now.ToString("G");
 			pcName = Environment.MachineName;
-			osVersion = groupsObject.Properties["Caption"].Value.ToString() + " " + groupsObject.Properties["Version"].Value.ToString();
+			osVersion = osWithoutWmi ?? groupsObject.Properties["Caption"].Value.ToString() + " " + groupsObject.Properties["Version"].Value.ToString();
 			user = Environment.UserName;
 			project = theProject.Path;
 			vsVersion = version;

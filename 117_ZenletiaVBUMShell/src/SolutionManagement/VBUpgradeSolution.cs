@@ -9,10 +9,7 @@ using System.Xml;
 using System.Reflection;
 using System.Xml.Serialization;
 using Zenletia.VBUpgrade;
-using VBUpgrade;
-using VBExtractMemberInfo;
 using Zenletia.VBUMKernel.SolutionManagement;
-using Zenletia.VBUpgrade.Interop;
 using System.Data; 
 using Zenletia.VBUMKernel.Interfaces;
 using Assessment.Report;
@@ -68,6 +65,13 @@ namespace Zenletia.VBUMShell.SolutionManagement
             }
         }
 
+        /// <summary>
+        /// The solution is run for assessment only; the upgrade command then skips its line checks.
+        /// Nothing in the product sets it.
+        /// </summary>
+        [XmlIgnore]
+        public bool AssessmentMode { get; set; }
+
         [XmlElement("UserHint")]
         public List<UserHint> UserHints
         {
@@ -89,7 +93,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
         {
             NewDotNETFilesRenamer.DefaultInstance,
             HelpersProjectsModification.DefaultInstance,
-            Post_Migration.Solution.ProjectFilesUpdater.DefaultInstance,
+            ProjectFilesUpdater.DefaultInstance,
             Extensibility_Post_Migration_Executer.DefaultInstance,
             MigrationSummaryGenerator.DefaultInstance,
         };      
@@ -297,6 +301,40 @@ namespace Zenletia.VBUMShell.SolutionManagement
                 foreach (VBUMKernel.SolutionManagement.VBSharedFilesProject newprj in SharedFilesProjects)
                 {
                     WriteSharedProject(newprj, vsversion);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Folds the per-project copies of every shared file ("Module1.vb.Project1", "Module1.vb.Project2"
+        /// in the shared project's output folder) into the one file the shared project includes,
+        /// through SharedFilesMerger.
+        /// </summary>
+        public void MergeSharedFiles()
+        {
+            string extension = (GenerateCS) ? ".cs" : ".vb";
+            foreach (VBUMKernel.SolutionManagement.VBSharedFilesProject prj in SharedFilesProjects)
+            {
+                string dir = OutputPath + prj.OutputPath;
+                foreach (VBUMKernel.SolutionManagement.VBSharedFile shared in prj.SharedFiles)
+                {
+                    string baseName = Path.Combine(dir, Path.GetDirectoryName(shared.FileName), Path.GetFileNameWithoutExtension(shared.FileName));
+                    string fileExt = Path.GetExtension(shared.FileName);
+                    var targets = new List<string> { baseName + extension };
+                    if (fileExt.Equals(".frm") || fileExt.Equals(".ctl"))
+                        targets.Add(baseName + ".Designer" + extension);
+                    foreach (string target in targets)
+                    {
+                        var folder = new DirectoryInfo(Path.GetDirectoryName(target));
+                        if (!folder.Exists)
+                            continue;
+                        string prefix = Path.GetFileName(target) + ".";
+                        FileInfo[] copies = folder.GetFiles(prefix + "*").Where(f => f.Name.Length > prefix.Length).OrderBy(f => f.Name).ToArray();
+                        if (copies.Length > 0)
+                        {
+                            new SharedFilesMerger().Merge(copies, target, GenerateCS);
+                        }
+                    }
                 }
             }
         }
@@ -963,7 +1001,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
         private void EnableDisablePostMigrationActions()
         {
             //Project updater is enabled if the new .NET mode is selected or if helpers integration is on full mode.
-            Post_Migration.Solution.ProjectFilesUpdater.DefaultInstance.Enabled =
+            ProjectFilesUpdater.DefaultInstance.Enabled =
                     newDotNETMode || HelpersIntegrationMode == HelpersIntegrationMode.FULL;
             NewDotNETFilesRenamer.DefaultInstance.Enabled = newDotNETMode && HelpersIntegrationMode == Zenletia.VBUMKernel.SolutionManagement.HelpersIntegrationMode.INTERFACE;
             HelpersProjectsModification.DefaultInstance.Enabled = newDotNETMode && HelpersIntegrationMode == Zenletia.VBUMKernel.SolutionManagement.HelpersIntegrationMode.INTERFACE;

@@ -1,4 +1,3 @@
-using Zenletia.VBUM.DotNet.Properties;
 using Zenletia.VBUMShell.ViewModel;
 
 namespace Zenletia.VBUMShell.ViewModel

@@ -1,5 +1,3 @@
-using Zenletia.VBUMKernel.Utils;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

@@ -1,6 +1,4 @@
 using Zenletia.VBUMShell.ViewModel;
-using Zenletia.VBUMShell.ViewModel.Common;
-using Zenletia.VBUMShell.ViewModel.Interface;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

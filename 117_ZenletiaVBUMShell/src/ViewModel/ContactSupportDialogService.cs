@@ -20,11 +20,11 @@ namespace Zenletia.VBUMShell.ViewModel
             {
                 List<string> logsPaths = new List<string>();
                 logsPaths.AddRange(ViewModelLocator.MainStatic.SolutionVM.Solution.GetStatusFileList());
-                frm = new Implementations.frmContactSupport(ViewModelLocator.MainStatic.SolutionVM.Solution.SourcePath, logsPaths);
+                frm = new Zenletia.VBUMShell.frmContactSupport(ViewModelLocator.MainStatic.SolutionVM.Solution.SourcePath, logsPaths);
             }
             else
             {
-                frm = new Implementations.frmContactSupport();
+                frm = new Zenletia.VBUMShell.frmContactSupport();
             }
             // The form is disposed right after the modal call returns; only OK counts as true, so
             // Cancel and closing the window both give false.

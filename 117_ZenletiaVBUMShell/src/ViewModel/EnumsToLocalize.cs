@@ -1,6 +1,5 @@
 using Zenletia.VBUMKernel.Enums;
 using Zenletia.VBUMKernel.SolutionManagement;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

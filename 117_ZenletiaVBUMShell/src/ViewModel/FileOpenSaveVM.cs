@@ -3,7 +3,6 @@ using Zenletia.VBUMKernel.Interfaces;
 using Zenletia.VBUMKernel.SolutionManagement;
 using GalaSoft.MvvmLight.Command;
 using Zenletia.VBUMShell.SolutionManagement;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

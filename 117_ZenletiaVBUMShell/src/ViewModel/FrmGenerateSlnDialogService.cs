@@ -44,8 +44,8 @@ namespace Zenletia.VBUMShell.ViewModel
         /// </summary>
         public bool? Show()
         {
-            Implementations.frmGenerateSln frm = 
-                new Implementations.frmGenerateSln(OutputPathList, SolutionName, FolderDepth, OutputBasePath, VsVersion);
+            ViewModel.frmGenerateSln frm = 
+                new ViewModel.frmGenerateSln(OutputPathList, SolutionName, FolderDepth, OutputBasePath, VsVersion);
             frm.ShowDialog();
             // Checks the form's own result field rather than the value returned by ShowDialog.
             if (frm.result == DialogResult.OK)

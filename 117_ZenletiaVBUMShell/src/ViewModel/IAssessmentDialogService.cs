@@ -1,7 +1,6 @@
 using Zenletia.VBUMKernel.Enums;
 using Zenletia.VBUMKernel.Interfaces;
 using GalaSoft.MvvmLight.Command;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

@@ -1,6 +1,5 @@
 using Zenletia.VBUMKernel.SolutionManagement;
 using System.Net.Mail;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

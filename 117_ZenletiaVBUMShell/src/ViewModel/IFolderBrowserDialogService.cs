@@ -3,7 +3,6 @@ using Zenletia.VBUMKernel.SolutionManagement;
 using System.ComponentModel;
 using GalaSoft.MvvmLight.Command;
 using Zenletia.VBUMKernel.Enums;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

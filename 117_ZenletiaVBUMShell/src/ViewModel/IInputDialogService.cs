@@ -2,8 +2,6 @@ using Zenletia.VBUMKernel.Interfaces;
 using Zenletia.VBUMKernel.SolutionManagement;
 using GalaSoft.MvvmLight.Command;
 using Zenletia.VBUMKernel.Enums;
-using Zenletia.VBUMKernel.Resources;
-using Zenletia.VBUMKernel.Utils.Configuration;
 using Microsoft.Win32;
 
 namespace Zenletia.VBUMShell.ViewModel

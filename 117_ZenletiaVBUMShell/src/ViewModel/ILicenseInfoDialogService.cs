@@ -1,6 +1,3 @@
-using Zenletia.UserSettings;
-using Zenletia.VBUMKernel.Utils;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

@@ -1,4 +1,5 @@
 using System.Windows;
+using Zenletia.VBUMKernel;
 using Microsoft.VisualBasic;
 
 namespace Zenletia.VBUMShell.ViewModel

@@ -4,7 +4,6 @@ using Zenletia.VBUMKernel.SolutionManagement;
 using System;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight.Command;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

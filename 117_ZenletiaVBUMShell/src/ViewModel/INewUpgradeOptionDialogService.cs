@@ -1,4 +1,3 @@
-using Zenletia.VBUMKernel.Resources;
 using System;
 using System.Collections.Generic;
 

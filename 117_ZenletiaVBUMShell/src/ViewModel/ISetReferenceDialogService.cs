@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Forms;
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

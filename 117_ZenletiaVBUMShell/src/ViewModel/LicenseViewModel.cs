@@ -1,8 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Zenletia.VBUMShell.ViewModel.Common;
-using Zenletia.VBUMShell.ViewModel.Interface;
 using Timer = System.Timers.Timer;
 
 namespace Zenletia.VBUMShell.ViewModel

@@ -11,20 +11,15 @@ using Zenletia.VBUMKernel;
 using Zenletia.VBUMKernel.SolutionManagement;
 using System.ComponentModel;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Utils.Serialization;
 using System.IO;
 using System.Resources;
-using Zenletia.VBUMKernel.SolutionManagement.Project;
-using Zenletia.VBUMKernel.SolutionManagement.Serialization;
-using Zenletia.VBUMShell.View.UpgradeOptions;
 using Zenletia.VBUMShell.SolutionManagement;
 using Zenletia.VBUMShell.ViewModel.UpgradeOptions;
-using Zenletia.VBUMKernel.Plugins;
 using System.Diagnostics;
-using Zenletia.Strings;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
+using IPluginRegistry = Zenletia.VBUMKernel.PluginServices;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

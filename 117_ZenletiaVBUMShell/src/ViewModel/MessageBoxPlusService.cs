@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Zenletia.VBUMKernel;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

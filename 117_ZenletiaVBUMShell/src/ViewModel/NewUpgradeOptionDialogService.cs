@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zenletia.UserSettingsManager.Interfaces;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using System;
 using GalaSoft.MvvmLight.Command;
-using Zenletia.VBUMKernel.Solutions;
 using System.ComponentModel;
 
 namespace Zenletia.VBUMShell.ViewModel

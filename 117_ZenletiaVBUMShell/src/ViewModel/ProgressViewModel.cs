@@ -19,9 +19,7 @@ using Zenletia.VBUMShell.Implementations;
 using Zenletia.VBUMShell.SolutionManagement;
 using Zenletia.VBUMKernel.SolutionManagement;
 using Zenletia.VBUMKernel.Enums;
-using Zenletia.VBUMShell.Common;
 using Zenletia.VBUMKernel;
-using Zenletia.VBUMShell.Config;
 using Zenletia.VBUMShell.Events;
 
 namespace Zenletia.VBUMShell.ViewModel
@@ -110,7 +108,7 @@ namespace Zenletia.VBUMShell.ViewModel
                 {
                     // Continuing needs two confirmations: the continue button on the first dialog
                     // and then Yes on a warning whose default is No.
-                    if (MessageBoxExtra.Show(strInfo, strCaption, strContent, strQuestion, continueAnyway ? Zenletia.StringResources.Commands.ContinueAnyway : null) == MessageBoxExtra.Result.Yes)
+                    if (MessageBoxExtra.Show(strInfo, strCaption, strContent, strQuestion, continueAnyway ? Zenletia.StringResources.Commands.ContinueAnyway : null) == MessageBoxExtra.Result.ExtraButton)
                     {
                         MessageBoxResult warningResult = MessageBox.Show(Zenletia.StringResources.Commands.ContinuingMayResultInErrors,
                                                                         Zenletia.StringResources.Commands.Warning,

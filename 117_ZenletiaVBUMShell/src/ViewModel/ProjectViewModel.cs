@@ -1087,8 +1087,8 @@ namespace Zenletia.VBUMShell.ViewModel
     /// </summary>
     public static class Services
     {
-        static Zenletia.VBUMShell.IMessageBoxDialogService _messageBoxService;
-        public static Zenletia.VBUMShell.IMessageBoxDialogService MessageBoxService
+        static Zenletia.VBUMShell.ViewModel.IMessageBoxDialogService _messageBoxService;
+        public static Zenletia.VBUMShell.ViewModel.IMessageBoxDialogService MessageBoxService
         {
             get
             {

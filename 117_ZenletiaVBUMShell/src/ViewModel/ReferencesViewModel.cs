@@ -7,15 +7,11 @@ using GalaSoft.MvvmLight.Command;
 using System.Collections;
 using Zenletia.VBUMKernel.SolutionManagement;
 using Zenletia.VBUMKernel.SolutionManagement.References;
-using Zenletia.VBUMKernel.PresentationLayer;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows;
-using VBUpgrade.Utils.Common.UpgradeStatus;
 
 using MsgBox = System.Windows.MessageBox;
-using Zenletia.VBUMKernel.SolutionManagement.WebConfig;
-using Zenletia.VBUMKernel.SolutionManagement.AngularJS;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Zenletia.VBUMKernel.SolutionManagement.Warning;
+using static Zenletia.VBUMKernel.SolutionManagement.Warning;
 using Zenletia.VBUMKernel.SolutionManagement;
 
 namespace Zenletia.VBUMShell.ViewModel

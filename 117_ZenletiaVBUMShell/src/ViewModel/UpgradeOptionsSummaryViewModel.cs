@@ -166,7 +166,7 @@ namespace Zenletia.VBUMShell.ViewModel
                 List<UpgradeOptionViewModel> currentOptions = new List<UpgradeOptionViewModel>();
                 
                 //Need to call this to generate the references and avoid the wrong "Option In Use" check
-                App.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(delegate
+                System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(delegate
                 {
                     // Runs on the UI thread and waits for it, so the references exist before each
                     // group checks for library GUIDs.

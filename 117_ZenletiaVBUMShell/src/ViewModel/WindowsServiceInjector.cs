@@ -1,5 +1,3 @@
-using Zenletia.VBUMShell.ViewModel.Common;
-using Zenletia.VBUMShell.ViewModel.Interface;
 
 namespace Zenletia.VBUMShell.ViewModel
 {

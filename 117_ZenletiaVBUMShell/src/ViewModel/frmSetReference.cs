@@ -91,7 +91,7 @@ namespace Zenletia.VBUMShell.ViewModel
 				{
 					// When a project in the solution builds the missing binary, only an external
 					// file can be chosen, so every internal option is disabled.
-					string vbpPath = solution.Projects.GetVbpOfExe(warning.SuggestionInfo);
+					string vbpPath = solution.Projects.GetVbpOfExe(warning.SuggestionInfo, null);
 					if (!string.IsNullOrEmpty(vbpPath))
 					{
 						cmbInternalRefs.Enabled = false;
@@ -206,7 +206,7 @@ namespace Zenletia.VBUMShell.ViewModel
 					string vbpPath;
 					// A browsed file that a solution project builds is turned into an internal
 					// reference to that project instead of an external one.
-					if (!string.IsNullOrEmpty(vbpPath = this.solution.Projects.GetVbpOfExe(openFileDialog.FileName)))
+					if (!string.IsNullOrEmpty(vbpPath = this.solution.Projects.GetVbpOfExe(openFileDialog.FileName, null)))
 					{
 						// The chosen binary is built by one of the projects that needs the
 						// reference, so it cannot serve as that reference.
@@ -404,7 +404,7 @@ namespace Zenletia.VBUMShell.ViewModel
 					{ //set reference to internal project
 						// With no reference object, the binary named in the warning is attached to
 						// the project that builds it.
-						string vbpPath = this.solution.Projects.GetVbpOfExe(warning.SuggestionInfo);
+						string vbpPath = this.solution.Projects.GetVbpOfExe(warning.SuggestionInfo, null);
 						//Update reference with new internal component
 						if (this.SetProjectBinaryFile(vbpPath))
 							ok = true;						

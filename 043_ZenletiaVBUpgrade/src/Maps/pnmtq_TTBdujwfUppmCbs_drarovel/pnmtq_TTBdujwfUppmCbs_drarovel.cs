@@ -116,6 +116,7 @@ public static StringAtom EmptyText=new StringAtom("");
 }
 }
 namespace Zenletia.VBUpgrade.Maps {
+using pnmtq_JTTUppmtDpmmfdujpo_drarovel = Zenletia.VBUpgrade.Maps.ToolsCollectionMappings;
  
 /// <summary>
 /// This is the rule for the tool collection itself. It declares that the collection becomes a
@@ -149,7 +150,7 @@ public class ActiveToolBars_ISSToolsCollection : ClosureAtom {
       // ToolStripItemCollection type name. The second pairs TYPEMAPS with the constructor form of
       // that same type. Each cached list is built once on first use and then reused on later
       // calls.
-      return envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ExtendSymbol).apply(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.EPairSymbol).apply( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03==null?pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03=new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ActiveXToIntrinsicName,new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ToolStripItemCollectionTypeName,Compound.nil)): pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03, null,  globals ).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.EPairSymbol).apply((Atom)( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.TypeMapsKey).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ConstructorKeywordSymbol).apply(pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02==null?pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02=new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ToolStripItemCollectionTypeName,Compound.nil): pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02,null,  globals).crossCons(Compound.nil)),null,  globals).crossCons(Compound.nil)),null,  globals); 
+      return envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ExtendSymbol).apply(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.EPairSymbol).apply( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03==null?pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03=new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ActiveXToIntrinsicName,new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ToolStripItemCollectionTypeName,Compound.nil)): pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound03, null,  globals ).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.EPairSymbol).apply(((Atom)( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.TypeMapsKey)).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ConstructorKeywordSymbol).apply(pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02==null?pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02=new Compound( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.ToolStripItemCollectionTypeName,Compound.nil): pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CachedCompound02,null,  globals).crossCons(Compound.nil)),null,  globals).crossCons(Compound.nil)),null,  globals); 
   }
     
 	/// <summary>
@@ -193,7 +194,7 @@ public class ActiveToolBars_ISSToolsCollection_Count : ClosureAtom {
       // This builds the list (expression-marker, "Count", integer type) and hands it to the
       // standard map. The expression marker is looked up in the new environment, so it yields the
       // bound argument.
-      return envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.StandardMapSymbol).apply(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ExpressionMarkerSymbol).crossCons((Atom)( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CountPropertyName).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.IntegerTypeSymbol).apply(Compound.nil,null,  globals).crossCons(Compound.nil))),null,  globals); 
+      return envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.StandardMapSymbol).apply(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.ExpressionMarkerSymbol).crossCons(((Atom)( pnmtq_JTTUppmtDpmmfdujpo_drarovel.MapConstants.CountPropertyName)).crossCons(envNew.lookupVariable(pnmtq_JTTUppmtDpmmfdujpo_drarovel.SymbolConstants.IntegerTypeSymbol).apply(Compound.nil,null,  globals).crossCons(Compound.nil))),null,  globals); 
   }
     
 	/// <summary>

@@ -3,7 +3,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement.VBUCConnector {
 	/// Plain data records for an assessment report; all fields are public auto-properties with
 	/// default values until set.
 	/// </summary>
-	public class AssessmentEntities {
+	namespace AssessmentEntities {
 		public class ProjectData {
 			public string path {get;set;}
 			public string name {get;set;}
@@ -30,9 +30,11 @@ namespace Zenletia.VBUMKernel.SolutionManagement.VBUCConnector {
 		}
 		public class Inventory {
 			public string inventoryName {get;set;}
+			[System.Xml.Serialization.XmlArrayItem("name")]
 			public string[] additionalFieldsNames {get;set;}
 		}
 		public class InventoryEntry {
+			[System.Xml.Serialization.XmlAttribute(AttributeName = "name")]
 			public string inventoryName {get;set;}
 			public string element {get;set;}
 			public string projectId {get;set;}

@@ -1,7 +1,6 @@
 using Zenletia.UpgradeOptions;
 using Zenletia.VBUMShell.SolutionManagement;
 using Zenletia.VBUMShell.ViewModel.UpgradeOptions;
-using Zenletia.VBUMShell.Windows;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Microsoft.VisualBasic;

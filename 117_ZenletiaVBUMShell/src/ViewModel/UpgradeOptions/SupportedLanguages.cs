@@ -1,4 +1,3 @@
-using Zenletia.VBUMKernel.Resources;
 
 namespace Zenletia.VBUMShell.ViewModel.UpgradeOptions
 {

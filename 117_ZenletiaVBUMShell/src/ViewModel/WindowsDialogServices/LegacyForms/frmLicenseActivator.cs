@@ -129,7 +129,7 @@ namespace Zenletia.VBUMShell.ViewModel.WindowsDialogServices.LegacyForms
             {
                 // Testing the license file to determine its validity.
                 LicenseErrors err = LicenseDetails.Instance.IsValidLicenseFile(licenseFilePath);
-                if (err == LicenseErrors.LE_Expired)
+                if (err == LicenseErrors.LicenseExpiredDate)
                 {
                     MessageBox.Show(this, Default.LicWizardExpiredLicenseMessage,
                         Default.LicWizardErrorDialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -137,7 +137,7 @@ namespace Zenletia.VBUMShell.ViewModel.WindowsDialogServices.LegacyForms
                     TelemetriaProxy.Instance.ReportEvent("Activation Validation", new System.Collections.Generic.Dictionary<string, string>(){
                     { "Message", "License Expired" },});
                 }
-                else if (err != LicenseErrors.LE_NoError)
+                else if (err != LicenseErrors.LicenseOk)
                 {
                     MessageBox.Show(this, Default.LicWizardInvalidLicenseMessage,
                         Default.LicWizardErrorDialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -201,7 +201,7 @@ namespace Zenletia.VBUMShell.ViewModel.WindowsDialogServices.LegacyForms
 
         private string DownloadLicenseFile()
         {
-            var inputDialogService = new Zenletia.VBUMShell.ViewModel.WindowsDialogServices.LegacyForms.InputDialogService() as IInputDialogService;
+            var inputDialogService = new Zenletia.VBUMShell.ViewModel.InputDialogService() as IInputDialogService;
             inputDialogService.ShowDialog("Please specify the email that you registered to obtain your free VBUC trial license:", "Download your previously requested VBUC trial license");
             if (!string.IsNullOrEmpty(inputDialogService.Value))
             {

@@ -1,0 +1,10 @@
+namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_EBPIFMQFS_Gjfmet_drarovel
+{
+	/// <summary>
+	/// Symbol table the rules of this package read as xxxxx; its members are in the .Members.cs part.
+	/// </summary>
+	[System.Serializable]
+	public partial class xxxxx
+	{
+	}
+}

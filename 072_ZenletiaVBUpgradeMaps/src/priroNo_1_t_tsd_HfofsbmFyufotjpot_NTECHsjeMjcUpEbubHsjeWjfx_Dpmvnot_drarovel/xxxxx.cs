@@ -1,0 +1,25 @@
+using System;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+
+namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTECHsjeMjcUpEbubHsjeWjfx_Dpmvnot_drarovel
+{
+	/// <summary>
+	/// Slots the rules of this package read from xxxxx. Symbols are resolved once through
+	/// SymbolTable.getSymbol when the class is first used; compound slots start null and are filled by
+	/// their first caller.
+	/// </summary>
+	[Serializable()]
+	public class xxxxx
+	{
+		public static StringAtom m42 = new StringAtom("m42");
+		public static StringAtom m44 = new StringAtom("m44");
+		public static StringAtom m46 = new StringAtom("m46");
+		public static StringAtom m48 = new StringAtom("m48");
+		public static Compound m50 = null;
+		public static StringAtom z141 = new StringAtom("z141");
+		public static Compound z143 = null;
+		public static Compound z147 = null;
+	}
+}

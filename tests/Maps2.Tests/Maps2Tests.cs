@@ -1,0 +1,44 @@
+using Xunit;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.VBUpgrade;
+
+namespace Maps2.Tests
+{
+    public class Maps2Tests
+    {
+        // J4, lookup half: with the Standard option active, MapManager registers each package of this area that the
+        // option activates, and GetMap finds the package's class; a package the option leaves off answers NOMAP.
+        [Theory]
+        [InlineData("ActiveToolBars.ISSToolBar", "043_ZenletiaVBUpgrade")]
+        [InlineData("XArrayDBObject.XTYPE.XTYPE_STRINGCASESENSITIVE", "049_ZenletiaVBUpgradeMaps")]
+        [InlineData("NortaNia.ObjectContext.EnableCommit", "053_ZenletiaVBUpgradeMaps")]
+        [InlineData("Crystal.CrystalReport.Connect", "056_ZenletiaVBUpgradeMaps")]
+        [InlineData("FPSpread.vaSpread.DataColConfig", "058_ZenletiaVBUpgradeMaps")]
+        [InlineData("MAPI.Session", "063_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSComCtl2.DayConstants.mvwWednesday", "066_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSComctlLib.PanelStyleConstants.sbrScrl", "067_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSComDlg.~Library~", "068_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSDataGridLib.DataGrid.ErrorText", "069_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSDBGrid.Columns", "072_ZenletiaVBUpgradeMaps")]
+        [InlineData("MsMask.MaskedBox.AboutBox", "075_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSMQ.MSMQQueue.Reset", "076_ZenletiaVBUpgradeMaps")]
+        [InlineData("ValmeRia.ListBox2.Appearance", "077_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSXML2.FreeThreadedDOMDocument.baseName", "078_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSFlexGridLib.AllowUserResizeSettings.flexResizeBoth", null)]
+        [InlineData("NoSuchLib.NoClass.NoMember", null)]
+        public void StandardOptionRegistersPackagesAndGetMapFindsTheirClasses(string name, string assembly)
+        {
+            if (Globals.actualglobals == null) new Globals().reinitializeKablok();
+            UpgradeOptionsWrapper.Instance().SetOption("Standard");
+            MapManager.LoadVBMapsAssembly();
+
+            Atom map = MapManager.GetMap(name);
+
+            if (assembly == null)
+                Assert.Equal("NOMAP", ((StringAtom)map).ToString().Trim('"'));
+            else
+                Assert.Equal(assembly, map.GetType().Assembly.GetName().Name);
+        }
+    }
+}
