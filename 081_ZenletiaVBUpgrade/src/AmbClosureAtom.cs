@@ -8,6 +8,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_obujwf_nbqqjoht_mtq {
 public partial class AmbClosureAtom : ClosureAtom
 {
 	public int closureid = 0;
@@ -401,4 +402,5 @@ public partial class AmbClosureAtom : ClosureAtom
 		}
 		return result;
 	}
+}
 }

@@ -1,4 +1,5 @@
 using System; using System.Collections;  using System.Runtime.InteropServices; using System.Runtime.Serialization; using System.Collections.Generic; using Zenletia.Kablok.Runtime.parser.sexpressions; using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; using Zenletia.Kablok.Runtime.exceptions; using Zenletia.Kablok.Runtime.matcher; using Zenletia.Kablok.Runtime.utils; using Zenletia.Kablok.Runtime.evaluator.environments; using Zenletia.Kablok.Runtime.evaluator.streams; namespace Zenletia.VBUpgrade.Closures16 {
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 [Serializable()]
 public class AppendClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 { 

@@ -1,4 +1,5 @@
-using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime;using Zenletia.Kablok.Runtime.extensions; namespace Zenletia.VBUpgrade.Closures5 {
+using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime; namespace Zenletia.VBUpgrade.Closures5 {
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 /// <summary>
 /// Closure atom that holds four zero-argument operators and picks one by closureid, 0 to 3. Each
 /// operator looks up the shared procedure and calls it with a cached two-element list: the empty

@@ -1,4 +1,5 @@
-using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime;using Zenletia.Kablok.Runtime.extensions; namespace Zenletia.VBUpgrade.Closures5 {
+using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime; namespace Zenletia.VBUpgrade.Closures5 {
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 /// <summary>
 /// Same design as BinaryDispatchClosureA, with its own four operators, E to H. Each one calls the
 /// shared procedure with the empty string and its own integer atom, and each list is cached in its

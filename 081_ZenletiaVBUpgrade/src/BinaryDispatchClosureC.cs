@@ -1,4 +1,5 @@
-using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime;using Zenletia.Kablok.Runtime.extensions; namespace Zenletia.VBUpgrade.Closures5 {
+using System;using System.Collections.Generic;using System.Collections;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime; namespace Zenletia.VBUpgrade.Closures5 {
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 [Serializable()]
 public class BinaryDispatchClosureC: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateOperatorI(

@@ -340,7 +340,7 @@ namespace Zenletia.VBUpgrade
                 Sexp result;
                 Flowable q;
                 result = env.lookupVariable(MigrationSymbols.Result).getHead();
-                // The order of the matchers matters: BindElse never fails, so it must stay last or
+                // The order of the matchers matters: BindElse2 never fails, so it must stay last or
                 // the operand and seq cases would never be reached.
                 if ((q = EvaluateOperands(result, PairFrame.nil, env, globals)) != KStream.theEmptyStream)
                 {
@@ -352,14 +352,14 @@ namespace Zenletia.VBUpgrade
                     env = env.adjoin((Frame)(object)q.getHead());
                     return ExecuteSeqDeclaration(env, globals);
                 }
-                else if ((q = BindElse(result, PairFrame.nil, env, globals)) != KStream.theEmptyStream)
+                else if ((q = BindElse2(result, PairFrame.nil, env, globals)) != KStream.theEmptyStream)
                 {
                     env = env.adjoin((Frame)(object)q.getHead());
                     return env.lookupVariable(MigrationSymbols.Else);
                 }
                 else
                 {
-                    // Only reachable if BindElse returns the empty stream; as shown it always
+                    // Only reachable if BindElse2 returns the empty stream; as shown it always
                     // returns a frame, so this throw marks an input outside the handled cases.
                     throw new OutOfTheLanguageException((Flowable)VbUpgradeAtoms.MatchCaseKeyword);
                 }
@@ -369,7 +369,7 @@ namespace Zenletia.VBUpgrade
             /// Binds the whole expression to Else without any check, so this matcher succeeds on
             /// every input and serves as the catch-all case.
             /// </summary>
-            public Flowable BindElse(Sexp expr, Frame cframe, Environment env, Globals globals)
+            public Flowable BindElse2(Sexp expr, Frame cframe, Environment env, Globals globals)
             {
                 cframe = cframe.addBinding(new Binding(MigrationSymbols.Else, ((Flowable)expr)));
                 return cframe;

@@ -1,7 +1,5 @@
 using System;
 using Zenletia.Kablok;
-using Zenletia.Kablok.Runtime.evaluator.utils;
-using Zenletia.Kablok.Runtime.evaluator.exeptions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -10,7 +8,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.environments;
 using Zenletia.Kablok.Runtime.kni;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade
 	/// serialized state. Serializing an instance therefore carries none of these symbols.
 	/// </summary>
 	[Serializable()]
-	public class KnownSymbols
+	public partial class KnownSymbols
 	{
 		public static SymbolAtom FileGroupName;
 		public static SymbolAtom CommandLineArguments;

@@ -3,14 +3,14 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
+namespace Zenletia.VBUpgrade {
 /// <summary>
 /// Shared, process-wide table of fixed atoms for the translation rules. Every field is a public
 /// static mutable reference, so a rule that reassigns one changes it for every other rule that
 /// reads it afterwards; treat the atom-valued fields as constants and only assign the compound
 /// slots.
 /// </summary>
-[Serializable()]
-public class KnownSymbols
+public partial class KnownSymbols
 {
 	/// <summary>
 	/// The instance constructor sets nothing. All state is static and is initialised in declaration
@@ -46,7 +46,6 @@ public class KnownSymbols
 	/// Whether a match ignores case is up to the rule using the atom, so the exact spelling must
 	/// stay as it is.
 	/// </summary>
-	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DimKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("dim");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrintMethodName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Print");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrintDialogName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("@PrintDialog");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColorMethodName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Color");
@@ -184,4 +183,5 @@ public class KnownSymbols
 	/// name written out as code text.
 	/// </summary>
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyString = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+}
 }

@@ -4,13 +4,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
 namespace Zenletia.VBUpgrade
 {
-    [Serializable()]
-    public class MigrationConstants
+    public partial class MigrationConstants
     {
         /// <summary>
         /// One shared empty string atom, so rules can compare by reference instead of allocating a
         /// new one each time.
         /// </summary>
-        public static StringAtom EmptyString = new StringAtom("");
     }
 }

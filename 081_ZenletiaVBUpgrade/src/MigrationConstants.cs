@@ -9,8 +9,7 @@ namespace Zenletia.VBUpgrade
 	/// shared atom and every other user sees the new value; assign to these only where a slot is
 	/// meant to be filled.
 	/// </summary>
-	[Serializable]
-	public  class MigrationConstants
+	public  partial class MigrationConstants
 	{
 		public static StringAtom OcxStateGenerationCompleteText=new StringAtom("OcxState Generation Complete");
 		public static StringAtom GeneratingOcxStatesText=new StringAtom("Generating OcxStates");

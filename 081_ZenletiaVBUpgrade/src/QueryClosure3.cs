@@ -167,7 +167,7 @@ using System;namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtv
 		/// Like ApplyIfFalse but with no follow-up test. FALSE and every other constant are passed
 		/// through unchanged.
 		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReduceCondition (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReduceCondition2 (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if (arg.symbolicP()) 
 			{ 

@@ -1,12 +1,10 @@
 using System;
-using Zenletia.Kablok.Runtime.clr.helpers;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using ContinuationException = Zenletia.Kablok.Runtime.exceptions.ContinuationException;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 

@@ -1,4 +1,5 @@
-using System;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.beans;using Zenletia.Kablok.Runtime.gui;using Zenletia.Kablok.Runtime.matcher;namespace Zenletia.VBUpgrade.Closures11{
+using System;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.matcher;namespace Zenletia.VBUpgrade.Closures11{
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 /// <summary>
 /// Rule closure holding four call-rewriting rules. closureid picks the rule in apply: 3 is the Ipmt
 /// rewrite, 2 is the floor conversion, 1 is the reverse string search and 0 is the byte-string

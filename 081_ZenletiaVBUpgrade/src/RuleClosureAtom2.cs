@@ -1,4 +1,5 @@
 using System;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator;namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujpo_svmft_mtq{
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 /// <summary>
 /// Each instance dispatches on closureid, 0 to 3, to one frame builder and query pair. Ids count

@@ -7,7 +7,6 @@ using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 using ClosureAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom;
 using SymbolAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
-using SeqId = Zenletia.Kablok.Runtime.syntax.specialforms.seqs.SeqId;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
 using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;

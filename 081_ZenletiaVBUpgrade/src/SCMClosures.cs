@@ -1,10 +1,10 @@
 using System ;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia . Kablok . Runtime . parser . sexpressions . atoms ;
 using Zenletia . Kablok . Runtime . parser . sexpressions . compounds ;
 using Zenletia . Kablok . Runtime . evaluator . streams ;
 using Zenletia . Kablok . Runtime . evaluator ;
 using Zenletia . Kablok . Runtime . evaluator . environments ;
-using Zenletia . Kablok . Runtime . evaluator . steppers ;
 using Zenletia . Kablok . Runtime . exceptions ;
 namespace Zenletia . VBUpgrade . Closures5	{
 

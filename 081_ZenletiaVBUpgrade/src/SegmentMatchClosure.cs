@@ -7,6 +7,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq {
 public partial class SegmentMatchClosure : ClosureAtom
 {
     /// <summary>
@@ -389,4 +390,5 @@ public partial class SegmentMatchClosure : ClosureAtom
         }
         return KStream.theEmptyStream;
     }
+}
 }

@@ -3,7 +3,7 @@
 /// filled once, when the class is first used, by looking up its exact name in SymbolTable.
 /// </summary>
 [System.Serializable]
-public class SymbolCatalog {
+public partial class SymbolCatalog {
 /// <summary>
 /// The field names are C# spellings of the script symbols. The string passed to getSymbol is what
 /// counts, so renaming a field leaves the script side unchanged, but editing a string does change
@@ -20,7 +20,6 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Event
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EvHandler = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ev-handler");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Events = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("events");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetEventsForThisControl = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-events-for-this-control");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringEquals = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string=?");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom LessThan = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("<");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringUpcase = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string-upcase");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringLess = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string<?");
@@ -39,21 +38,16 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Index
 /// This name and "%//" below are separate entries, so each must keep its own string.
 /// </summary>
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CommentOpen = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%/*");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom S = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("s");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CleanProperties = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("clean-properties");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetPropString = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-prop-string");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Left = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("left");
 /// <summary>
 /// The percent sign is part of the looked-up name. Dropping it would fetch a different symbol.
 /// </summary>
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ValInArray = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%valinarray");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Y = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("y");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NumberP = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("number?");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NumberToString = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("number->string");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetPropString2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-prop-string2");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Args = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("args");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Sch2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("sch2");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Value = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("value");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Sch1 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("sch1");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropSet = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("prop-set");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Properties = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("properties");
@@ -62,7 +56,6 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Order
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom OrderProperties = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("order-properties");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SegmentFlatten = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("segment-flatten");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EmptySegmentP = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("empty-segment?");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringAppend = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string-append");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CommentLine = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%//");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom OrderEventsForThisControl = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("order-events-for-this-control");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EventsOrdered = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("events-ordered");
@@ -70,7 +63,6 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Calls
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom OrderPropertiesForThisControl = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("order-properties-for-this-control");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropsOrdered = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("props-ordered");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Type = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("type");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Params = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("params");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Me = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("me");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ControlName = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("control-name");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ControlNew = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("control-new");
@@ -82,11 +74,9 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom St = 
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RemoveStatementCounter = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("remove-statement-counter");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Stats = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("stats");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Stat = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("stat");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Epair = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("epair");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Plus = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("+");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Counter = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("counter");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom AddStatementCounter = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("add-statement-counter");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom T = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("t");
 /// <summary>
 /// The looked-up name is "%false" with the percent sign, not a bare "false".
 /// </summary>
@@ -98,12 +88,10 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom False
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RubyContainersResumeLayout = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*ruby-containers-resume-layout*");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RubyContainersSuspendLayout = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*ruby-containers-suspend-layout*");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CurrentFormActivex = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*current-form-activex*");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Name = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("name");
 /// <summary>
 /// "&amp;id" and "%id" below are separate symbols that differ only in their first character. Keep
 /// both strings exactly as they are.
 /// </summary>
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom AmpId = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&id");
 /// <summary>
 /// "-&gt;res" and "res-&gt;" below are two symbols with mirrored arrows, and neither may be swapped
 /// for the other.
@@ -117,12 +105,10 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Curre
 /// <summary>
 /// Like the asterisk-wrapped names above, the asterisks are part of this name.
 /// </summary>
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GenerateCsharp = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*generate-csharp*");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom InitValue = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%init-value");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Var = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%var");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Variable = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%variable");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom VariableList = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%variable-list");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom UserType = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%user-type");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom New = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%new");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom This = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%this");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Assign = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%=");
@@ -156,8 +142,6 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PrePr
 /// "build-the-initializecomponent-method".
 /// </summary>
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom BuildInitializeComponentMethod = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("build-the-initializecomponent-method");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom S1 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("s1");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom S2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("s2");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CleanCallProperties = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("clean-call-properties");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DoNotExtractAsMethod = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%do-not-extract-as-method");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CallRest = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("call-rest");
@@ -172,30 +156,18 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Dot =
 /// <summary>
 /// This symbol differs from AmpId only in its leading character.
 /// </summary>
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Id = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%id");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TheCall = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("the-call");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropertiesSet1 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("properties-set1");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropertiesSet2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("properties-set2");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ACall = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("a-call");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropertiesSet = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("properties-set");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ExtractCallsFromProperties = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("extract-calls-from-properties");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Segment = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("segment");
 /// <summary>
 /// The string is a single lower-case word, "callxoperator", with no hyphen.
 /// </summary>
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CallXOperator = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("callxoperator");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom OriginalStructure = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("original-structure");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Functor = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("functor");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Rest = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rest");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MapSegment = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("map-segment");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NewRest = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("new-rest");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom X = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("x");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Eval = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Result = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("result");
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EvalDepthFirst = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval-depth-first");
 /// <summary>
 /// The string spelling "identation" is the symbol's actual name. Correcting it here would look up a
 /// different symbol than the scripts use.
 /// </summary>
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DeffIdentation = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*deff-identation*");
 }

@@ -2,9 +2,6 @@ using System;
 using Microsoft.VisualBasic;
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.interop;
-using Zenletia.Kablok.Runtime.vb;
-using Zenletia.Kablok.Utils;
 
 
 		/// <summary>
@@ -14,8 +11,7 @@ using Zenletia.Kablok.Utils;
 		/// instance's serialized state, so none of these atoms travel with a serialized
 		/// SymbolCatalog.
 		/// </summary>
-		[Serializable]
-				public class SymbolCatalog
+				public partial class SymbolCatalog
 			{
 					    /// <summary>
 					    /// The constructor does nothing. All state lives in static fields, which

@@ -6,16 +6,12 @@ using SymbolTable=Zenletia.Kablok.Runtime.parser.SymbolTable;
 /// instead of repeating the lookup. Instances carry no state of their own, and static fields are
 /// never part of serialized data, so the attribute adds nothing to what an instance holds.
 /// </summary>
-[System.Serializable()]
-public class SymbolCatalog
+public partial class SymbolCatalog
 {
 	/// <summary>
 	/// Every member is static, so creating an instance neither triggers nor repeats any lookup
 	/// beyond the one-time static initialization.
 	/// </summary>
-	public SymbolCatalog ()
-	{
-	}
 	/// <summary>
 	/// All these initializers run once, in the order written, when the class is first used. A
 	/// failing getSymbol call at that point surfaces as a type initialization error and leaves the

@@ -3,7 +3,7 @@
 /// so this attribute has no effect on which symbols are available after deserialization.
 /// </summary>
 [global::System.Serializable]
-public class Symbols {
+public partial class Symbols {
 	/// <summary>
 	/// Lookup is by exact text. This "vb6-null" entry is a different symbol from NullSymbol
 	/// ("&amp;null"), NullStringSymbol ("&amp;nullstring") and IsNull ("null?"), so pick the one

@@ -1,20 +1,7 @@
 namespace Zenletia.VBUpgrade {
-    using Kni=Zenletia.Kablok.Runtime.kni.KniPortMainCode;
     using ImportUtils=Zenletia.Kablok.Runtime.kni.ImportUtils;
-    using ExportUtils=Zenletia.Kablok.Runtime.kni.ExportUtils;
-    using Magick=Zenletia.Kablok.Runtime.magick.MagickPortMainCode;
-    using VBUtils=Zenletia.Kablok.VB.VBUtils;
-    using VBHelper=Zenletia.Kablok.VB.VBHelper;
-    using VBExpressionHelper=Zenletia.Kablok.VB.VBExpressionHelper;
-    using PInvokeHelper=Zenletia.Kablok.VB.PInvokeHelper;
-    using VBFile=Zenletia.Kablok.VB.VBFile;
-    using FileSystemObject=Zenletia.Kablok.VB.FileSystemObject;
-    using VBConst=Zenletia.Kablok.VB.VBConst;
     using ResourceManager=System.Resources.ResourceManager;
     using System.Resources;
-    using InnerFunctions=Zenletia.Kablok.VB.InnerFunctions;
-    using KablokExceptionTypes=Zenletia.Kablok.VB.KablokExceptionTypes;
-    using KablokException=Zenletia.Kablok.VB.KablokException;
     using Path=System.IO.Path;
     using Directory=System.IO.Directory;
     using File=System.IO.File;
@@ -26,15 +13,11 @@ namespace Zenletia.VBUpgrade {
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.evaluator.internalfunctions;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.magick;
-    using Zenletia.Kablok.Runtime.exploration;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.VBUpgrade;
-    using Zenletia.VB6;
 
     
     [System.Serializable]

@@ -9,7 +9,7 @@ using System;
 /// </summary>
 [Serializable()]
 	
-public class UpgradeSymbols {
+public partial class UpgradeSymbols {
 		/// <summary>
 		/// Static initializers run in the order they appear, top to bottom, during type
 		/// initialization. If any getSymbol call throws, the whole type fails to initialize, and

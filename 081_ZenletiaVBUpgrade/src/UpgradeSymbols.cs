@@ -3,8 +3,7 @@
 /// serializing an instance writes none of the symbols. A deserialized copy keeps seeing the same
 /// static values as the rest of the process.
 /// </summary>
-[System.Serializable()]
-public class UpgradeSymbols
+public partial class UpgradeSymbols
 {
     #region Generated Code
     
@@ -57,7 +56,6 @@ public class UpgradeSymbols
     /// returns whatever getSymbol gives for the altered string; the compiler cannot catch the
     /// difference.
     /// </summary>
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ListKeyword /* list */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("list");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ItemData /* itemdata */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("itemdata");
     
@@ -74,15 +72,11 @@ public class UpgradeSymbols
     /// </summary>
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DivideOp /* :/ */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":/");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SimplifyArithmeticExpression /* simplify-arithmetic-expression */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("simplify-arithmetic-expression");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FormatExpression /* *format-expression* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*format-expression*");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetExpr /* get-expr */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-expr");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IdsProperty /* ids-property */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ids-property");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetStringRes /* get-string-res */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-string-res");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom LogPmeUpgradedDiffNameNewBehavior /* logm-pme-upgraded-diffname-new-behavior */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("logm-pme-upgraded-diffname-new-behavior");
     
@@ -159,7 +153,6 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TypeDot /* &type-dot */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&type-dot");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CurrentModuleName /* *current-module-name* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*current-module-name*");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IsAFormQuery /* is-a-form? */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("is-a-form?");
     
@@ -179,9 +172,7 @@ public class UpgradeSymbols
     /// The surrounding asterisks are part of the name. "*is-migrating-usercontrol?*" and
     /// "is-migrating-usercontrol?" would be two different lookups.
     /// </summary>
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IsMigratingUserControl /* *is-migrating-usercontrol?* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*is-migrating-usercontrol?*");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CurrentSubName /* *current-sub-name* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*current-sub-name*");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EqualPredicate /* equal? */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("equal?");
     
@@ -203,7 +194,6 @@ public class UpgradeSymbols
     /// GetCompleteNameSafe, CompleteName and GetCompleteName (further down) are three separate
     /// lookups with related names. Each field is bound only to its own string.
     /// </summary>
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetCompleteNameSafe /* get-complete-name-safe */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-complete-name-safe");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CompleteName /* complete-name */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("complete-name");
     
@@ -219,7 +209,6 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Name /* name */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("name");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Expr /* expr */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("expr");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GenerateCSharp /* *generate-csharp* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*generate-csharp*");
     
@@ -246,7 +235,6 @@ public class UpgradeSymbols
     /// </summary>
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SymbolTableVar /* *symbol-table* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*symbol-table*");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetCompleteName /* get-complete-name */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-complete-name");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StandardFunOptions /* standard-fun-options */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("standard-fun-options");
     
@@ -258,7 +246,6 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringPredicate /* string? */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string?");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Number /* number */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("number");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NopOp /* :nop */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":nop");
     
@@ -275,7 +262,6 @@ public class UpgradeSymbols
     /// </summary>
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom LogWasNotUpgraded /* logm-was-notupgrated */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("logm-was-notupgrated");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom LogEwi /* log-ewi */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("log-ewi");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ConvertMenuItemInstanceForMap /* convert-menu-item-instance-for-map */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("convert-menu-item-instance-for-map");
     
@@ -283,9 +269,7 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetLayoutMdi /* get-layout-mdi */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("get-layout-mdi");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Value /* value */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("value");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Helpers /* *helpers* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*helpers*");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FunCall /* sc+fun-call */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("sc+fun-call");
     
@@ -309,7 +293,6 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IntegerRefType /* &integer */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&integer");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ForceType /* force-type */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("force-type");
     
     /// <summary>
     /// ":call", ":funcall" and "&amp;call" are three different lookup strings and are not aliases.
@@ -327,7 +310,6 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CallRef /* &call */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&call");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ParamList /* &param-list */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&param-list");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SymbolZ /* z */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z");
     
@@ -362,7 +344,6 @@ public class UpgradeSymbols
     /// matter. Any lookup here that depends on another symbol already being registered relies on
     /// the textual order above.
     /// </summary>
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom GetHash /* gethash */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("gethash");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DotRef /* &dot */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&dot");
     
@@ -383,33 +364,22 @@ public class UpgradeSymbols
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IncludeValuesInTable /* include-values-in-table */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("include-values-in-table");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Segment /* segment */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("segment");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CallXOperator /* callxoperator */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("callxoperator");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom OriginalStructure /* original-structure */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("original-structure");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Functor /* functor */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("functor");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Rest /* rest */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rest");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MapSegment /* map-segment */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("map-segment");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NewRest /* new-rest */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("new-rest");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SymbolX /* x */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("x");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Eval /* eval */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Result /* result */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("result");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EvalDepthFirst /* eval-depth-first */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval-depth-first");
     
     /// <summary>
     /// The string "*deff-identation*" is matched exactly as written, like every other key. The
     /// field is the last static initializer, so it is the final lookup performed when the type is
     /// first used.
     /// </summary>
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DeffIdentation /* *deff-identation* */ = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*deff-identation*");
     #endregion
 }

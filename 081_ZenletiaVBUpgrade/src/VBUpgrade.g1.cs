@@ -1,5 +1,6 @@
-using System;using System.IO;using System.Text;using System.Data;using System.Collections.Generic;using System.Collections.Specialized;using System.Text.RegularExpressions;using Microsoft.VisualBasic;using Microsoft.VisualBasic.CompilerServices;using Zenletia.VB6.Gui;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.parser.sexpressions.special;
-using Ast;namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_pckfdu_pckfdu_efdmbsbujpot_mtq
+using System;using System.IO;using System.Text;using System.Data;using System.Collections.Generic;using System.Collections.Specialized;using System.Text.RegularExpressions;using Microsoft.VisualBasic;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_pckfdu_pckfdu_efdmbsbujpot_mtq
 {
     /// <summary>
     /// Closure whose behaviour is picked by closureid: 3 binds a two-element argument list and

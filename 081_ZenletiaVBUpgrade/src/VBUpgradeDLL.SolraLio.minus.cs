@@ -6,8 +6,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 /// Serialization covers instance state only, and this class has none: every field below is static,
 /// so serializing an instance carries no symbols with it.
 /// </summary>
-[Serializable()]
-public class Symbols
+public partial class Symbols
 {
 	/// <summary>
 	/// The constructor does nothing. The static fields are initialized by the type's own

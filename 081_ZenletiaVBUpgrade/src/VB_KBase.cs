@@ -2,7 +2,6 @@ namespace Zenletia.VBUpgrade {
 	using System;
 
 	using Zenletia.Kablok.Runtime;
-	using Zenletia.Kablok.Runtime.query;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -11,6 +10,7 @@ namespace Zenletia.VBUpgrade {
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 	[Serializable]
 	public class ClosureForm : ClosureAtom {

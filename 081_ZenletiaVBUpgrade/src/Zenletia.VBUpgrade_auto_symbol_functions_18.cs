@@ -1,14 +1,18 @@
 namespace Zenletia.VBUpgrade {
-	using System;
-	using Zenletia.VBUpgrade;
 	using Kablok.Runtime;
-	using Kablok.Runtime.Utils;
 	using Kablok.Runtime.evaluator;
 	using Kablok.Runtime.evaluator.streams;
 	using Kablok.Runtime.parser.sexpressions;
 	using Kablok.Runtime.parser.sexpressions.atoms;
 	using Kablok.Runtime.parser.sexpressions.compounds;
 	using Kablok.Runtime.evaluator.environments;
+	using System;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+	using Zenletia.VBUpgrade;
+	using Zenletia.Kablok.Runtime.evaluator;
+	using Zenletia.Kablok.Runtime.evaluator.streams;
+	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Object = System.Object;
 	
 

@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
     using sexpressions=Zenletia.Kablok.Runtime.parser.sexpressions;
     using compounds=Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using atoms=Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using checker=Zenletia.Kablok.Runtime.semantic.checker;
     using utils=Zenletia.Kablok.Runtime.utils;
     using matcher=Zenletia.Kablok.Runtime.matcher;
     

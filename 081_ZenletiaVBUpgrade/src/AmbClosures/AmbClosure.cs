@@ -6,9 +6,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.data_access;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.test;
 namespace Zenletia.VBUpgrade.AmbClosures
 {
 	/// <summary>

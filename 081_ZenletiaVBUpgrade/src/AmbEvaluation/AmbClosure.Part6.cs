@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.AmbEvaluation {
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.configuration;
 
 
     public partial class AmbClosure

@@ -2,16 +2,13 @@ namespace Zenletia.VBUpgrade.Bootstrap {
 
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.support;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.parser.evalexpressions;
-using Zenletia.Kablok.Runtime.parser.evalexpressions.booleanops;
-using Zenletia.Kablok.Runtime.parser.evalexpressions.mathops;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
     [Serializable()]
     public class SequenceConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {

@@ -1,11 +1,5 @@
 using Zenletia.Kablok.Runtime;
 using Zenletia;
-using Zenletia.Kablok.Runtime.contracts;
-using Zenletia.Kablok.Runtime.contracts.integrations;
-using Zenletia.Kablok.Runtime.contracts.integrations.reports;
-using Zenletia.Kablok.Runtime.database;
-using Zenletia.Kablok.Runtime.database.sqlexpressions;
-using Zenletia.Kablok.Runtime.database.triggers;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
@@ -13,9 +7,7 @@ using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.arrays;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.macros;
 
 namespace Zenletia.VBUpgrade.ClosureAtoms {
     /// <summary>

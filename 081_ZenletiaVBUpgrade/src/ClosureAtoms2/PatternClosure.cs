@@ -1,24 +1,11 @@
 namespace Zenletia.VBUpgrade.ClosureAtoms2 {
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.factories;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.factories;
-using Zenletia.Kablok.Runtime.parser.sexpressions.tokenizer;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.factories;
-using Zenletia.Kablok.Runtime.transformer;
-using Zenletia.Kablok.Runtime.transformer.atoms;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.atoms;
-using Zenletia.Kablok.Runtime.evaluator.closures;
-using Zenletia.Kablok.Runtime.evaluator.atoms;
-using Zenletia.Kablok.Runtime.collections;
-using Zenletia.Kablok.Runtime.evaluator.commands;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.environments.structure;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.maths;
 using Zenletia.Kablok.Runtime.utils;
 
 [System.Serializable]

@@ -3,7 +3,6 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using System.Collections.Generic;
-using Zenletia.Kablok.Runtime.parser.lisp;
 using Zenletia.Kablok.Runtime.parser;
 namespace Zenletia.VBUpgrade.ClosureAtoms2
 {

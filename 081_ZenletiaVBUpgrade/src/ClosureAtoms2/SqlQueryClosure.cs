@@ -10,6 +10,7 @@ namespace Zenletia.VBUpgrade.ClosureAtoms2
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 
     /// <summary>

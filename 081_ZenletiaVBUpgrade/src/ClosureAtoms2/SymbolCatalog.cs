@@ -1,7 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.literals;
 using Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.ClosureAtoms2
 {

@@ -1,28 +1,16 @@
 #pragma warning disable 1591
 namespace Zenletia.VBUpgrade.ClosureAtoms2 {
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.clients;
-    using Zenletia.Kablok.Runtime.evaluator.configuration;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.mobile;
-    using Zenletia.Kablok.Runtime.mobile.exceptions;
-    using Zenletia.Kablok.Runtime.mobile.grammar;
-    using Zenletia.Kablok.Runtime.mobile.model;
-    using Zenletia.Kablok.Runtime.mobile.packages;
-    using Zenletia.Kablok.Runtime.Outtermost.commands;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.errors;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.PE.model;
-    using ImpRSObjects;
     using System;
-    using VBUpgrade.Common;
     
     
     /// <summary>

@@ -13,7 +13,6 @@ namespace Zenletia.VBUpgrade.Closures
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 #pragma warning restore
 #endregion
 

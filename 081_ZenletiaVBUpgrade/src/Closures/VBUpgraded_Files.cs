@@ -1,28 +1,14 @@
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.bindings;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.evaluator.primitives.predefined;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.visitors;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.evaluator.cuts;
-using Zenletia.Kablok.Runtime.evaluator.functions;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.semantics;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using System;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.parser.sexpressions.vectors;
-using Zenletia.Kablok.Runtime.reader;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.functions.cuts;
-using Zenletia.Kablok.Runtime.environments;
-using Zenletia.Kablok.Runtime.evaluator.function.path;
-using Zenletia.Kablok.Runtime.evaluator.predicates;
-using Zenletia.Kablok.Runtime.evaluator.predicates.cuts;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 namespace Zenletia.VBUpgrade.Closures
 {
     /// <summary>

@@ -2,24 +2,10 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers;
-using Zenletia.Kablok.Runtime.evaluator.minis;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.executors;
-using Zenletia.Kablok.Runtime.evaluator.formatter;
-using Zenletia.Kablok.Runtime.evaluator.primitiveprocedures;
-using Zenletia.Kablok.Runtime.evaluator.rewriter;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.feeder.feederitems;
-using Zenletia.Kablok.Runtime.feeder.feederitems.assertions;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands.functiondefinition;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands.macrodefinition;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands.procedures;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands.sincro;
-using Zenletia.Kablok.Runtime.feeder.feederitems.commands.sincro.semaphore;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.Closures10

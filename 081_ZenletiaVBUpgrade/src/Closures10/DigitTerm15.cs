@@ -5,7 +5,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.streams.sideeffects;
 namespace Zenletia.VBUpgrade.Closures10 {
 /// <summary>
 /// Same dispatch scheme as the other closure set. Ids 0 to 3 map to text box, timer, user control

@@ -5,7 +5,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.streams.sideeffects;
 using Zenletia.Kablok.Runtime.matcher;
 namespace Zenletia.VBUpgrade.Closures10 {
 /// <summary>

@@ -1,13 +1,13 @@
 namespace Zenletia.VBUpgrade.Closures10 {
     using System;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.pkg;
     
     /// <summary>
     /// Closure whose closureid selects one of four single-argument rules, each mapping to a form

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.Closures10
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.exceptions;
 	/// <summary>
 	/// Closure with four variants chosen by closureid. Each variant matches one argument and yields

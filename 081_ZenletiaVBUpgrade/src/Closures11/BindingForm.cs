@@ -63,7 +63,7 @@ namespace Zenletia.VBUpgrade.Closures11 {
                 // This uses the same two-argument output as the default-value branch, built from
                 // only StrRef and Start.
                 return MUtils.the_sexecuting(KeywordSymbols.ScFunCall, env.lookupVariable(KeywordSymbols.Helpers)).apply(VisualBasicAliasTable.StringsHelperName.crossCons(VisualBasicAliasTable.MidBShortName.crossCons(env.lookupVariable(KeywordSymbols.ForceType).apply(env.lookupVariable(KeywordSymbols.StringType).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KeywordSymbols.StrRef).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(KeywordSymbols.SimplifyArithmeticExpression).apply(env.lookupVariable(KeywordSymbols.MinusKeyword).apply(env.lookupVariable(KeywordSymbols.ForceType).apply(env.lookupVariable(KeywordSymbols.LongType).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KeywordSymbols.Start).crossCons(Compound.nil)), null, globals).crossCons(VisualBasicAliasTable.OneValue.crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)))), null, globals);
-            } else if ((head01 = MatchAny(localSexpressionList, PairFrame.nil, env, globals)) != KStream.theEmptyStream) {
+            } else if ((head01 = MatchAny2(localSexpressionList, PairFrame.nil, env, globals)) != KStream.theEmptyStream) {
                 return Compound.nil;
             }
             else{
@@ -71,7 +71,7 @@ namespace Zenletia.VBUpgrade.Closures11 {
             }
         }
 
-        public Flowable MatchAny(Sexp expr, Frame cframe, Environment env, Globals globals) {
+        public Flowable MatchAny2(Sexp expr, Frame cframe, Environment env, Globals globals) {
             return cframe;
         }
         public Flowable MatchTwoArgCall(Sexp exp, Frame cframe, Environment env, Globals globals) {

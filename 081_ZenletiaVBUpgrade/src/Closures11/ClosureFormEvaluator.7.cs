@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -10,7 +11,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using Object = System.Object;
 using Array = System.Array;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.expressions;
 namespace Zenletia.VBUpgrade.Closures11
 {
 	public partial class ClosureFormEvaluator : ClosureAtom
@@ -192,14 +192,14 @@ namespace Zenletia.VBUpgrade.Closures11
 		public Flowable MatchThreeArgumentSegment(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp is SegmentAtom)
-				return BindThreeArguments(((SegmentAtom) exp).segmentValue(), cframe, env, globals);
+				return BindThreeArguments2(((SegmentAtom) exp).segmentValue(), cframe, env, globals);
 			return KStream.theEmptyStream;
 		}
 		
 		/// <summary>
 		/// Needs at least three elements. Fewer fails with the empty stream.
 		/// </summary>
-		public Flowable BindThreeArguments(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable BindThreeArguments2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp != Compound.nil)
 			{
@@ -258,10 +258,10 @@ namespace Zenletia.VBUpgrade.Closures11
 				{
 					// An element that does not match ends the walk here. The result is a frame
 					// only if nothing is left, and at this point something is always left.
-					return FrameIfNilTail(exp, cframe, env, globals);
+					return FrameIfNilTail3(exp, cframe, env, globals);
 				} 
 			}
-			return FrameIfNilTail(exp, cframe, env, globals);
+			return FrameIfNilTail3(exp, cframe, env, globals);
 		}
 		
 		public Flowable MatchDefaultValueOperand(Sexp exp, Frame cframe, Environment env, Globals globals)
@@ -269,7 +269,7 @@ namespace Zenletia.VBUpgrade.Closures11
 			return MatchDefaultValueForm(exp, cframe, env, globals);
 		}
 		
-		public Flowable FrameIfNilTail(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable FrameIfNilTail3(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp == Compound.nil)
 				return cframe;
@@ -296,7 +296,7 @@ namespace Zenletia.VBUpgrade.Closures11
 		public Flowable MatchTwoArgumentSegment(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp is SegmentAtom)
-				return BindTwoArguments(((SegmentAtom) exp).segmentValue(), cframe, env, globals);
+				return BindTwoArguments2(((SegmentAtom) exp).segmentValue(), cframe, env, globals);
 			return KStream.theEmptyStream;
 		}
 		
@@ -304,7 +304,7 @@ namespace Zenletia.VBUpgrade.Closures11
 		/// Needs at least two elements. Fewer fails with the empty stream. Any extra elements must
 		/// each satisfy EvaluateForm.
 		/// </summary>
-		public Flowable BindTwoArguments(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable BindTwoArguments2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp != Compound.nil)
 			{

@@ -3,8 +3,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using System;
 using System.Collections.Generic;
-using CccVb2CsastTemplateParser;
-using VBUpgrade.Utils;
 using System.Linq;
 
 namespace Zenletia.VBUpgrade.Closures11

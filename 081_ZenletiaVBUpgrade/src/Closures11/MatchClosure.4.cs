@@ -7,7 +7,6 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.primlib;
 using Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.Closures11

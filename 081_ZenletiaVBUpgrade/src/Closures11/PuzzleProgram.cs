@@ -1,17 +1,11 @@
 using System;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.unify;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.builtin.numerical;
-using Zenletia.Kablok.Runtime.evaluator.builtin.flow;
-using Zenletia.Kablok.Runtime.evaluator.builtin.comparison;
-using Zenletia.Kablok.Runtime.evaluator.builtin.strings;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.builtin.lists;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.Closures11

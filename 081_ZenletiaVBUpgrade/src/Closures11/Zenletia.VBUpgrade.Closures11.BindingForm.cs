@@ -2,13 +2,11 @@ using System;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.endpoint.cxxextended.scripts;
-using Zenletia.Kablok.Runtime.endpoint.cxxextended.scripts.executioner;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.endpoint.cxxextended;
 using Zenletia.Kablok.Runtime.evaluator;
 
 namespace Zenletia.VBUpgrade.Closures11

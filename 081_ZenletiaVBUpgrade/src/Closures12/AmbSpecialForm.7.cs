@@ -1,12 +1,7 @@
 using System;
-using Zenletia.Kablok.Runtime.doors.library.core;
-using Zenletia.Kablok.Runtime.doors.java;
-using Zenletia.Kablok.Runtime.doors.web;
-using Zenletia.Kablok.Runtime.doors.exquote;
-using Zenletia.Kablok.Runtime.doors;
-using Zenletia.Kablok.Runtime.vbruntime;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;

@@ -2,12 +2,10 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.specialforms;
-using Zenletia.Kablok.Runtime.evaluator.predefined;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.exceptions;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Closures12{
 	public partial class AmbSpecialForm

@@ -2,14 +2,11 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.analyze;
-using Zenletia.Kablok.Runtime.logger;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
 using ExtractedDesignInfoFeeder;
 using Zenletia.Kablok.Runtime;
 using System.Runtime.Remoting;
-using Zenletia.Kablok.Runtime.serializer;
 namespace Zenletia.VBUpgrade.Closures12
 {
 	public partial class AmbSpecialForm:ClosureAtom

@@ -1,15 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.basics.conditions;
-using Zenletia.Kablok.Runtime.evaluator.basics.assignments;
-using Zenletia.Kablok.Runtime.evaluator.basics.definitions;
-using Zenletia.Kablok.Runtime.evaluator.basics.lambdas;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.patterns;
-using Zenletia.Kablok.Runtime.evaluator.queries;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.actions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;

@@ -3,31 +3,9 @@ using System.Linq;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.streams.procedures;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.environments.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.CCodeDom.utils;
-using Zenletia.VBUpgrade.CCodeDom.matching;
-using Zenletia.VBUpgrade.CCodeDom.restrictions;
-using Zenletia.VBUpgrade.CCodeDom.structure;
-using Zenletia.VBUpgrade.CCodeDom.declarations;
-using Zenletia.VBUpgrade.CCodeDom.tracing;
-using Zenletia.VBUpgrade.CCodeDom.statements;
-using Zenletia.VBUpgrade.CCodeDom.specialize;
-using Zenletia.VBUpgrade.CCodeDom.insertion;
-using Zenletia.VBUpgrade.CCodeDom.reordering;
-using Zenletia.VBUpgrade.CCodeDom.normalize;
-using Zenletia.VBUpgrade.CCodeDom.removefe;
-using Zenletia.VBUpgrade.CCodeDom.refactorizations;
-using Zenletia.VBUpgrade.CCodeDom.semantics;
-using Zenletia.VBUpgrade.CCodeDom.unification;
-using Zenletia.VBUpgrade.CCodeDom.unfolding;
-using Zenletia.VBUpgrade.CCodeDom.disambiguation;
-using Zenletia.VBUpgrade.CCodeDom.misc;
-using Zenletia.VBUpgrade.CCodeDom.factorization;
-using Zenletia.VBUpgrade.CCodeDom.tests;
 using ListQueue = System.Collections.Queue;
 namespace Zenletia.VBUpgrade.Closures12{
 	
@@ -152,7 +130,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 				  else
 				    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallFunctor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallFunctor2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 				  // The parameter-list functor likewise needs exactly one argument. That argument
 				  // is bound as Form and then checked by the guard in ResolveMatchResult.
 				  if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ParamListType)) != null)

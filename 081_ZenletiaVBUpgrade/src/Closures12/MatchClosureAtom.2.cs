@@ -9,8 +9,6 @@ namespace Zenletia.VBUpgrade.Closures12
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.evaluator.syntax;
-    using ImpRSFunctions;
     using System.Runtime.CompilerServices;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -1,15 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.variables;
-using Zenletia.Kablok.Runtime.evaluator.functions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.objects;
-using Zenletia.Kablok.Runtime.evaluator.objects.primitives;
 namespace Zenletia.VBUpgrade.Closures12 {
     /// <summary>
     /// Marked serializable so the loader object can be saved and restored together with the runtime

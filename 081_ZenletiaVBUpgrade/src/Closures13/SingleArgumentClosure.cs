@@ -3,23 +3,13 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
-using Actions = System.Collections.Generic.IEnumerable<Zenletia.Kablok.Runtime.EvaluationEngine.expressions.s.KExpression>;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using KS = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
-using KS_ = Zenletia.Kablok.Runtime.evaluator.streams.KStreamTransformer;
 using FADA = System.Collections.Generic.IEnumerable<Zenletia.Kablok.Runtime.evaluator.environments.Frame>;
-using FS = Zenletia.Kablok.Runtime.evaluator.streams.FlowableProvider<Zenletia.Kablok.Runtime.evaluator.environments.Frame>;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using System.Collections.Generic;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using OptimizedSexp = Zenletia.Kablok.Runtime.EvaluationEngine.optimized.ListAtom;
-using Zenletia.Kablok.Runtime.interpreter;
-using Zenletia.Kablok.Runtime.interpreter.delegates;
-using Zenletia.Kablok.Runtime.EvaluationEngine.expressions.s;
-using VBUpgrade;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
 using Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.Closures13

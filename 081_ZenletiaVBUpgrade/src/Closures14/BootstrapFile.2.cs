@@ -1,18 +1,10 @@
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.binding;
-using Zenletia.Kablok.Runtime.evaluator.formatter;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.thunks;
-using Zenletia.Kablok.Runtime.parser.ast;
-using Zenletia.Kablok.Runtime.parser.ast.expressions;
-using Zenletia.Kablok.Runtime.parser.ast.literals;
-using Zenletia.Kablok.Runtime.parser.ast.statements;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.collections;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 namespace Zenletia.VBUpgrade.Closures14
 {

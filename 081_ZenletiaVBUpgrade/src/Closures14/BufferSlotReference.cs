@@ -1,24 +1,17 @@
 using System;
-using Zenletia.VB6.Gui;
-using Zenletia.VB6;
 
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.commons;
-using Zenletia.Kablok.Runtime.evaluator.bytecode.InternalOpcodes;
 
 using Zenletia.Kablok.Runtime.matcher;
 
-using ZenletiaBuiltins = Zenletia.Angelix.CSharpTranslator.runtime.Builtins;
-using ZenletiaSexpCompat = Zenletia.Angelix.CSharpTranslator.runtime.SexpConversions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Closures14
 {

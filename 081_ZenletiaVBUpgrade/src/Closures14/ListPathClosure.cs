@@ -1,17 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.appframeworks;
-using Zenletia.Kablok.Runtime.evaluator.builtin;
-using Zenletia.Kablok.Runtime.evaluator.builtin.components;
-using Zenletia.Kablok.Runtime.evaluator.builtin.components.basecomps;
-using Zenletia.Kablok.Runtime.evaluator.builtin.hof;
-using Zenletia.Kablok.Runtime.evaluator.builtin.promises;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.exprops;
-using Zenletia.Kablok.Runtime.evaluator.precompiled;
-using Zenletia.Kablok.Runtime.evaluator.procedures;
-using Zenletia.Kablok.Runtime.evaluator.skeleton;
-using Zenletia.Kablok.Runtime.evaluator.specialforms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;

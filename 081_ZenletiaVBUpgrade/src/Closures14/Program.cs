@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Zenletia.VBUpgrade;
-using Zenletia.VisualBasic;
 
 namespace Zenletia.VBUpgrade.Closures14
 {

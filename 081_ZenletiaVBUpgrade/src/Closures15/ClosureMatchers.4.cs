@@ -8,17 +8,15 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.operators;
-using Zenletia.Kablok.Runtime.instrumentation.profiler;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.configuration;
 using Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.Closures15
 {
 	public partial class ClosureMatchers:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{
-		public partial class BindingMatcher:Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class BindingMatcher2:Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			/// <summary>
 			/// Matches a rule of the shape (Dot (Id System) (Dot (Id Io) (Dot (Id File) (Id

@@ -3,7 +3,7 @@ namespace Zenletia.VBUpgrade.Closures15
 {
 	public partial class ClosureMatchers: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{
-		public partial class BindingFormMatcher: Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class BindingFormMatcher2: Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSingleCompound(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 			{
@@ -349,14 +349,14 @@ namespace Zenletia.VBUpgrade.Closures15
 			}
 		}
 		[Serializable()]
-		public partial class ArgumentListMatcher: Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class ArgumentListMatcher2: Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			/// <summary>
 			/// Captured at construction. The methods shown take their own env parameter, which
 			/// hides this field inside them.
 			/// </summary>
 			Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
-			public ArgumentListMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
+			public ArgumentListMatcher2(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
 			{
 				this.env = e;
 			}

@@ -409,10 +409,10 @@ namespace Zenletia.VBUpgrade.Closures15
             }
         }
         [System.Serializable()]
-        public partial class AlternativeMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc 
+        public partial class AlternativeMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc 
         {
             private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
-            public AlternativeMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
+            public AlternativeMatcher2(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
             {
                 this.env = e;
             }

@@ -12,8 +12,8 @@ namespace Zenletia.VBUpgrade.Closures15
 	#region Closure ClosureMatchers
 	public partial class ClosureMatchers : ClosureAtom
 	{
-		#region AlternativeMatcher
-		public partial class AlternativeMatcher : SchMatcherFunc
+		#region AlternativeMatcher3
+		public partial class AlternativeMatcher3 : SchMatcherFunc
 		{
 			/// <summary>
 			/// Entry point: a well-formed compound is matched element by element; anything else

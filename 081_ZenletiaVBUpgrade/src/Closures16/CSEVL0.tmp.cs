@@ -19,8 +19,7 @@ using AMHelper = Zenletia.Kablok.Runtime.matcher.AMHelper;
 
 namespace Zenletia.VBUpgrade.Closures16 {
 
-[Serializable]
-public class SegmentMatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
+public partial class SegmentMatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 
 	/// <summary>
 	/// Binds S0 to a segment that begins at iseg and currently ends at exp. It then tries to match

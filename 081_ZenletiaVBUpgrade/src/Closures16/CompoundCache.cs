@@ -2,8 +2,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.grammars;
-using Zenletia.Kablok.Runtime.filesystem;
 using System;
 
 namespace Zenletia.VBUpgrade.Closures16

@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -110,7 +111,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
 
 		public Flowable MatchAssign (Sexp exp, Frame cframe, Environment env, Globals globals) {
 			if ((exp = WfeHelper.wfeFunctorCheckExpression (exp, (Sexp) RuleSymbols.AssignOp)) != null) {
-				return MatchAssignArgs (((Compound) exp).cdr, cframe, env, globals);
+				return MatchAssignArgs2 (((Compound) exp).cdr, cframe, env, globals);
 			}
 			else {
 				{
@@ -119,7 +120,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
 			}
 		}
 
-		public Flowable MatchAssignArgs (Compound exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchAssignArgs2 (Compound exp, Frame cframe, Environment env, Globals globals) {
 			if (!(exp == Compound.nil)) {
 				var car = MatchValInArray (exp.car, cframe, env, globals);
 				var that = this;
@@ -192,9 +193,9 @@ namespace Zenletia.VBUpgrade.Closures16 {
 			Flowable value = null;
 			Frame frame = cframe;
 			while (!(exp == Compound.nil)) {
-				// MatchAnyElement always returns a frame, so with this element matcher the else
+				// MatchAnyElement2 always returns a frame, so with this element matcher the else
 				// branch is not reached.
-				if ((value = MatchAnyElement (exp.car, frame, env, globals)) != KStream.theEmptyStream) {
+				if ((value = MatchAnyElement2 (exp.car, frame, env, globals)) != KStream.theEmptyStream) {
 					exp = exp.cdr;
 					if (value.isSingletonStream ()) {
 						frame = (Frame) value.getHead ();
@@ -215,18 +216,18 @@ namespace Zenletia.VBUpgrade.Closures16 {
 				else {
 					// Both exits pass the incoming cframe to MatchEnd, not frame, so bindings
 					// gathered during the loop are not returned from here.
-					return MatchEnd (exp, cframe, env, globals);
+					return MatchEnd2 (exp, cframe, env, globals);
 				}
 			}
 
-			return MatchEnd (exp, cframe, env, globals);
+			return MatchEnd2 (exp, cframe, env, globals);
 		}
 
-		public Flowable MatchAnyElement (Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchAnyElement2 (Sexp exp, Frame cframe, Environment env, Globals globals) {
 			return cframe;
 		}
 
-		public Flowable MatchEnd (Compound exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchEnd2 (Compound exp, Frame cframe, Environment env, Globals globals) {
 			if (exp == Compound.nil) {
 				return cframe;
 			}
@@ -292,7 +293,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
 			}
 		}
 
-		public Flowable MatchSegment (Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchSegment32 (Sexp exp, Frame cframe, Environment env, Globals globals) {
 			if (exp is SegmentAtom) {
 				return MatchSegmentItems (((SegmentAtom) exp).segmentValue (), cframe, env, globals);
 			}
@@ -414,10 +415,10 @@ namespace Zenletia.VBUpgrade.Closures16 {
 		}
 
 		public Flowable MatchRestSegment (Compound exp, Frame cframe, Environment env, Globals globals) {
-			return BindRestSegment (exp, exp, cframe, env, globals);
+			return BindRestSegment2 (exp, exp, cframe, env, globals);
 		}
 
-		public Flowable BindRestSegment (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
+		public Flowable BindRestSegment2 (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			return cframe = cframe.addBinding (new Binding (RuleSymbols.S1, (Flowable) new SegmentAtom (exp, (Compound) Compound.nil)));
 		}
 

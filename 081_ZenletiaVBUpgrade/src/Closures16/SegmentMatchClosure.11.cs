@@ -115,7 +115,7 @@ public partial class SegmentMatchClosure : ClosureAtom {
         if (!AMHelper.isType(RuleSymbols.Ewi2064Logged, exp, env, globals)) return KStream.theEmptyStream;
         return (Flowable)cframe;
     }
-    public Flowable MatchSegment(Sexp exp, Frame cframe, Environment env, Globals globals) {
+    public Flowable MatchSegment3(Sexp exp, Frame cframe, Environment env, Globals globals) {
         // Only segment atoms are unpacked. Any other expression fails.
         if (exp is SegmentAtom) return BindSegment(((SegmentAtom)exp).segmentValue(), cframe, env, globals);
         return KStream.theEmptyStream;

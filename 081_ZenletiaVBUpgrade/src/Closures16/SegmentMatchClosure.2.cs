@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
             // Starts as null but is always overwritten on the next line, so no path reaches
             // flatmap with null.
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable matched = null;
-            matched = MatchAssignment(exp, cframe, env, globals);
+            matched = MatchAssignment3(exp, cframe, env, globals);
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = matched;
             SegmentMatchClosure self = this;
             int callCode = 66;
@@ -23,7 +23,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// Records the whole matched statement under Stmt so the rewrite can refer back to it. The
         /// returned frame stands in as a one-solution stream.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindStatement(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindStatement2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.Stmt, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp));
             return cframe;
         }
@@ -31,7 +31,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// Fails with the empty stream unless exp is a compound headed by AssignOp. On success only
         /// the operands, not the operator, go on to MatchAssignmentArgs.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAssignment(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAssignment3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)RuleSymbols.AssignOp)) != null) {
                 return MatchAssignmentArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
             } else {
@@ -45,12 +45,12 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAssignmentArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = MatchValInArray(exp.car, cframe, env, globals);
+                Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = MatchValInArray3(exp.car, cframe, env, globals);
                 SegmentMatchClosure self = this;
                 int callCode = 65;
                 object[] arguments = new object[3];
                 // Only the tail is passed on. The head has already been consumed by
-                // MatchValInArray above.
+                // MatchValInArray3 above.
                 arguments[0] = exp.cdr;
                 arguments[1] = env;
                 arguments[2] = globals;
@@ -76,9 +76,9 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// The left-hand side has to be an indexed access headed by ValInArray; any other target
         /// ends the match here.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchValInArray(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchValInArray3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)RuleSymbols.ValInArray)) != null) {
-                return MatchValInArrayArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+                return MatchValInArrayArgs3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
@@ -87,9 +87,9 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// The array expression is matched by MatchDotKey, and the index list that follows it is
         /// left to the code 64 continuation.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchValInArrayArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchValInArrayArgs3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = MatchDotKey(exp.car, cframe, env, globals);
+                Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = MatchDotKey2(exp.car, cframe, env, globals);
                 SegmentMatchClosure self = this;
                 int callCode = 64;
                 object[] arguments = new object[3];
@@ -116,9 +116,9 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// <summary>
         /// The array part must be a member access headed by DotKey, such as control.member.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotKey(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotKey2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)RuleSymbols.DotKey)) != null) {
-                return MatchDotKeyArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+                return MatchDotKeyArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
@@ -127,7 +127,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// Requires exactly two elements. The first is the control, bound as CurrControl before the
         /// second is checked. The second must be an IdKey naming the sort-key member.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotKeyArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotKeyArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             // A missing control fails before any binding is made, so the frame that callers
             // receive is never partly filled.
             bool failed = (object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
@@ -141,7 +141,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
             // (c) and (c k z) do not.
             failed = (object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)exp.cdr == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
             if (!failed) {
-                return MatchIdKey(exp.car, cframe, env, globals);
+                return MatchIdKey2(exp.car, cframe, env, globals);
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
@@ -149,9 +149,9 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// <summary>
         /// The member name must itself be wrapped in IdKey, so a bare name does not match.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdKey(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdKey2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)RuleSymbols.IdKey)) != null) {
-                return MatchIdKeyArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+                return MatchIdKeyArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
@@ -161,7 +161,7 @@ namespace Zenletia.VBUpgrade.Closures16 {
         /// SortKeyOrderName under equalp. The frame is returned unchanged so that earlier bindings
         /// survive.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdKeyArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdKeyArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : (object)exp.cdr != (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)CompoundCache.SortKeyOrderName))) {
                 return cframe;
             } else {

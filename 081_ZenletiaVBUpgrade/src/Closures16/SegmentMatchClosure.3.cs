@@ -3,12 +3,12 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Closures16 {
-	[Serializable]
 	public partial class SegmentMatchClosure:ClosureAtom {
 		public Flowable ExpandSegmentAtom( Sexp exp,  Frame cframe,  Environment env,  Globals globals) {
 			// Only a SegmentAtom is expanded, through its list value. Any other expression yields

@@ -5,12 +5,12 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.streams.primitives;
-using Zenletia.Kablok.Runtime.xmlcommon;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
 
 namespace Zenletia.VBUpgrade.Closures16 {
 	public partial class SegmentMatchClosure: ClosureAtom {
@@ -24,17 +24,17 @@ namespace Zenletia.VBUpgrade.Closures16 {
 		    }
 		}
 		
-		public Flowable MatchDotExpression(Sexp exp, Frame cframe, Environment env, Globals globals){
+		public Flowable MatchDotExpression2(Sexp exp, Frame cframe, Environment env, Globals globals){
 		    Sexp aux;
 		    // A null result means the expression is not a dot form, so no frames are produced.
 		    if((aux=WfeHelper.wfeFunctorCheckExpression(exp,RuleSymbols.DotKey)) != null){
-		        return MatchDotArguments(((Compound)aux).cdr,cframe,env,globals);
+		        return MatchDotArguments2(((Compound)aux).cdr,cframe,env,globals);
 		        } else {
 		        return KStream.theEmptyStream;
 		    }
 		}
 		
-		public Flowable MatchDotArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals){
+		public Flowable MatchDotArguments2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals){
 		    bool b;
 		    b=(exp != Compound.nil);
 		    if(b){

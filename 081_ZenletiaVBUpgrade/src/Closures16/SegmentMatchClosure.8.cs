@@ -1,7 +1,6 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.parser.sexpressions.terminals;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -121,10 +120,10 @@ namespace Zenletia.VBUpgrade.Closures16
         
         public Flowable BindWholeSegment(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            return BindSegment2(exp, exp, cframe, env, globals);
+            return BindSegment22(exp, exp, cframe, env, globals);
         }
         
-        public Flowable BindSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+        public Flowable BindSegment22(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         {
             // S1 takes every remaining element, from exp to the end of the list. The iseg argument
             // is not used.

@@ -1,5 +1,6 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -263,7 +264,7 @@ namespace Zenletia.VBUpgrade.Closures16
 			{
 				// The statement right after Prev must be the assignment; the statements after it
 				// are passed to case 22 so that they can be bound as S1.
-				return MatchAssignment(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 22, exp.cdr, env, globals));
+				return MatchAssignment2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 22, exp.cdr, env, globals));
 			}
 			else
 			{
@@ -292,7 +293,7 @@ namespace Zenletia.VBUpgrade.Closures16
 		///<summary>
 		/// The first body predicate to test.
 		///</summary>
-		public Flowable MatchAssignment(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchAssignment2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			Flowable answer = null;
 			answer = MatchAssignExpression(exp, cframe, env, globals);

@@ -1,8 +1,10 @@
 namespace Zenletia.VBUpgrade.Closures16
 {
-    using System;
     using Kablok.Runtime.evaluator;
     using Kablok.Runtime.parser.sexpressions;
+    using System;
+    using Zenletia.Kablok.Runtime.evaluator;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
     using match = Kablok.Runtime.matcher;
     using atoms = Kablok.Runtime.parser.sexpressions.atoms;
     using compounds = Kablok.Runtime.parser.sexpressions.compounds;
@@ -10,11 +12,8 @@ namespace Zenletia.VBUpgrade.Closures16
     using streams = Kablok.Runtime.evaluator.streams;
     using primitives = Kablok.Runtime.evaluator.primitives;
     using utils = Kablok.Runtime.utils;
-    using corePatterns = Kablok.Runtime.kawa.core.patterns;
-    using coreTemplates = Kablok.Runtime.kawa.core.templates;
     
     
-    [Serializable()]
     public partial class SegmentMatchClosure : atoms.ClosureAtom
     {
         public streams.Flowable BindSortColArguments(compounds.Compound exp, environments.Environment env, Globals globals)
@@ -158,7 +157,7 @@ namespace Zenletia.VBUpgrade.Closures16
             streams.Flowable variable = null;
             // The statement must be an AssignOp form. Each frame produced by that match is then
             // extended for this statement.
-            variable = this.MatchAssignOp(exp, cframe, env, globals);
+            variable = this.MatchAssignOp2(exp, cframe, env, globals);
             var _tempStream = variable;
             SegmentMatchClosure _myClosureAtom = this;
             int _closureId = 71;
@@ -173,7 +172,7 @@ namespace Zenletia.VBUpgrade.Closures16
             return cframe;
         }
 
-        public streams.Flowable MatchAssignOp(Sexp exp, environments.Frame cframe, environments.Environment env, Globals globals)
+        public streams.Flowable MatchAssignOp2(Sexp exp, environments.Frame cframe, environments.Environment env, Globals globals)
         {
             // The helper returns null when exp is not an expression headed by AssignOp.
             if (((exp = Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.AssignOp)) != null))
@@ -193,7 +192,7 @@ namespace Zenletia.VBUpgrade.Closures16
             {
                 // The first operand must be a value-in-array read. The remaining operands go along
                 // with each frame it produces.
-                var _tempStream = this.MatchValInArray(exp.car, cframe, env, globals);
+                var _tempStream = this.MatchValInArray2(exp.car, cframe, env, globals);
                 SegmentMatchClosure _myClosureAtom = this;
                 int _closureId = 70;
                 object[] myclosureArray = new object[] {((compounds.Compound)(exp.cdr)), env, globals};
@@ -220,12 +219,12 @@ namespace Zenletia.VBUpgrade.Closures16
             }
         }
 
-        public streams.Flowable MatchValInArray(Sexp exp, environments.Frame cframe, environments.Environment env, Globals globals)
+        public streams.Flowable MatchValInArray2(Sexp exp, environments.Frame cframe, environments.Environment env, Globals globals)
         {
             // The helper yields null unless exp is headed by ValInArray.
             if ((((exp = Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.ValInArray)) != null)))
             {
-                return ((streams.Flowable)this.MatchValInArrayArgs(((compounds.Compound)(((compounds.Compound)(exp)).cdr)), cframe, env, globals));
+                return ((streams.Flowable)this.MatchValInArrayArgs2(((compounds.Compound)(((compounds.Compound)(exp)).cdr)), cframe, env, globals));
             }
             else
             {
@@ -233,7 +232,7 @@ namespace Zenletia.VBUpgrade.Closures16
             }
         }
 
-        public streams.Flowable MatchValInArrayArgs(compounds.Compound exp, environments.Frame cframe, environments.Environment env, Globals globals)
+        public streams.Flowable MatchValInArrayArgs2(compounds.Compound exp, environments.Frame cframe, environments.Environment env, Globals globals)
         {
             if ((exp != compounds.Compound.nil))
             {

@@ -7,18 +7,10 @@ namespace Zenletia.VBUpgrade.Closures17
 	using System;
 	using Zenletia.Kablok.Runtime;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.promise;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.conditions;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.solutions;
-	using Zenletia.Kablok.Runtime.evaluator.stackelements;
-	using Zenletia.Kablok.Runtime.evaluator.named_evaluables;
-	using Zenletia.Kablok.Runtime.debugger;
-	using Zenletia.Kablok.Runtime.patterns;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.utils.namespaceManager;
-	using Zenletia.Kablok.Runtime.utils.printers;
 
 	/// <summary>
 	/// Marked serializable like the other classes here; its SymbolAtom fields are static, so they
@@ -121,18 +113,9 @@ namespace Zenletia.VBUpgrade.Closures17
 	using System;
 	using Zenletia.Kablok.Runtime;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.promise;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.conditions;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.solutions;
-	using Zenletia.Kablok.Runtime.evaluator.stackelements;
-	using Zenletia.Kablok.Runtime.evaluator.named_evaluables;
-	using Zenletia.Kablok.Runtime.debugger;
-	using Zenletia.Kablok.Runtime.patterns;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.utils.namespaceManager;
-	using Zenletia.Kablok.Runtime.utils.printers;
 
 	/// <summary>
 	/// Holds shared, static literal atoms, so the same instances are used everywhere they appear
@@ -189,18 +172,9 @@ namespace Zenletia.VBUpgrade.Closures17
 	using System;
 	using Zenletia.Kablok.Runtime;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.promise;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.conditions;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.solutions;
-	using Zenletia.Kablok.Runtime.evaluator.stackelements;
-	using Zenletia.Kablok.Runtime.evaluator.named_evaluables;
-	using Zenletia.Kablok.Runtime.debugger;
-	using Zenletia.Kablok.Runtime.patterns;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.utils.namespaceManager;
-	using Zenletia.Kablok.Runtime.utils.printers;
 
 	/// <summary>
 	/// FileBase subclass whose only job is to register this file's rules through initialize.

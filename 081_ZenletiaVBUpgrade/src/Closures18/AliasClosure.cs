@@ -1,23 +1,16 @@
 using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.iterators;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.knowledge;
-using Zenletia.Kablok.Runtime.knowledge.Api;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms._Number;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms._String;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.builder;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.builtins.specialforms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.kni;
 using Zenletia.VBUpgrade.Reports;
-using Zenletia.VBUpgrade.Utils;
 namespace Zenletia.VBUpgrade.Closures18{
 	[Serializable()]
 	public class AliasClosure : ClosureAtom

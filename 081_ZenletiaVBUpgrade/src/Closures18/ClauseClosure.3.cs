@@ -66,7 +66,7 @@ public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAmpId(Zenletia.Ka
 // Matches only expressions whose functor is AmpId; anything else yields no frames.
 if( (exp=WfeHelper.wfeFunctorCheckExpression(exp,MappingSymbols.AmpId))!=null)
 {
-return BindIdName(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+return BindIdName2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 }
 else
 {
@@ -75,7 +75,7 @@ return KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindIdName(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindIdName2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 
 // Succeeds only when the list has exactly one element: it fails on an empty list and also when a
 // second element follows. For an id with one operand, that operand becomes IdName; an id with two
@@ -345,7 +345,7 @@ return KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSingleParamList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSingleParamList2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 
 // Accepts only a single-element list and passes that element on, so a call with two parameter
 // lists fails here rather than matching its first.

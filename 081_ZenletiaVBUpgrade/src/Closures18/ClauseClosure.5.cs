@@ -5,16 +5,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.builtins.asserting;
-using Zenletia.Kablok.Runtime.builtins.lists;
-using Zenletia.Kablok.Runtime.builtins.math;
-using Zenletia.Kablok.Runtime.builtins.io;
-using Zenletia.Kablok.Runtime.builtins.strings;
-using Zenletia.Kablok.Runtime.builtins.misc;
-using Zenletia.Kablok.Runtime.builtins.path;
-using Zenletia.Kablok.Runtime.builtins.atoms;
-using Zenletia.Kablok.Runtime.builtins.parsers.xml;
-using Zenletia.Kablok.Runtime.builtins;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.Closures18

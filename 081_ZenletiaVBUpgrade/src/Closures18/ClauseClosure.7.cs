@@ -2,22 +2,17 @@ using System;
 
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.execprofiler;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.stringmatcher;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.utils.filters;
-using Zenletia.Kablok.Runtime.translator.canonicalexp;
-using Zenletia.Kablok.Runtime.translator.transformer;
 using Zenletia.Kablok.Runtime.matcher;
 
 namespace Zenletia.VBUpgrade.Closures18
 {
-	[Serializable]
 	public partial class ClauseClosure : ClosureAtom
 	{
 		/// <summary>

@@ -5,6 +5,7 @@ namespace Zenletia.VBUpgrade.Closures18
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.matcher;
@@ -280,14 +281,14 @@ namespace Zenletia.VBUpgrade.Closures18
 		{
 			if(exp!=Compound.nil)
 			{
-				return MatchAmpDot(exp.car,cframe,env,globals).flatmap(new GenericInternalFunction(this,29,new object[]{exp.cdr,env,globals}));
+				return MatchAmpDot2(exp.car,cframe,env,globals).flatmap(new GenericInternalFunction(this,29,new object[]{exp.cdr,env,globals}));
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable BindAssignedValue(Compound exp,Frame cframe,Environment env,Globals globals)
+		public Flowable BindAssignedValue2(Compound exp,Frame cframe,Environment env,Globals globals)
 		{
 			// Binds Y only when exactly one value remains.
 			if(!(exp==Compound.nil||exp.cdr!=Compound.nil))
@@ -300,7 +301,7 @@ namespace Zenletia.VBUpgrade.Closures18
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchAmpDot(Sexp exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchAmpDot2(Sexp exp,Frame cframe,Environment env,Globals globals)
 		{
 			if((exp=WfeHelper.wfeFunctorCheckExpression(exp,(Sexp)MappingSymbols.AmpDot))!=null)
 			{
@@ -328,14 +329,14 @@ namespace Zenletia.VBUpgrade.Closures18
 			}
 			if(!(exp==Compound.nil||exp.cdr!=Compound.nil))
 			{
-				return MatchAmpId(exp.car,cframe,env,globals);
+				return MatchAmpId2(exp.car,cframe,env,globals);
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchAmpId(Sexp exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchAmpId2(Sexp exp,Frame cframe,Environment env,Globals globals)
 		{
 			if((exp=WfeHelper.wfeFunctorCheckExpression(exp,(Sexp)MappingSymbols.AmpId))!=null)
 			{

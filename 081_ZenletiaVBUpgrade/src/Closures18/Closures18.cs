@@ -212,6 +212,7 @@ namespace Zenletia.VBUpgrade.Closures18
         }
     }
 
+#if DUPLICATE_COPY // a second, shorter copy of TypeMappingClosure (the built copy stands in its own file)
     [System.Serializable]
     public class TypeMappingClosure : ClosureAtom
     {
@@ -470,4 +471,5 @@ namespace Zenletia.VBUpgrade.Closures18
             return new TypeMappingClosure(closureid, env, null);
         }
     }
+#endif
 }

@@ -7,10 +7,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.errors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numeric;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.lists;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.Closures18

@@ -4,11 +4,8 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.bindings.attributes;
-using Zenletia.Kablok.Runtime.parser.predicates;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
-using Kablok.Runtime.evaluator;
 namespace Zenletia.VBUpgrade.Closures19 {
 	/// <summary>
 	/// Shared immutable atoms, so that identical literals are not allocated again on each

@@ -4,12 +4,10 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.bindings.attributes;
-using Zenletia.Kablok.Runtime.parser.predicates;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using Kablok.Runtime.evaluator;
 namespace Zenletia.VBUpgrade.Closures19 {
 	/// <summary>
 	/// Four closures share this class, selected by closureid: 0 binds and evaluates one datum, 1

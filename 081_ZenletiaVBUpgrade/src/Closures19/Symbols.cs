@@ -5,11 +5,8 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.bindings.attributes;
-using Zenletia.Kablok.Runtime.parser.predicates;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
-using Kablok.Runtime.evaluator;
 namespace Zenletia.VBUpgrade.Closures19 {
 	/// <summary>
 	/// Symbols are interned through SymbolTable, so comparisons such as exp != CallxOperator work

@@ -9,7 +9,6 @@ namespace Zenletia.VBUpgrade.Closures20
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
-    [System.Serializable]
     public partial class ClosureQueryAtom : ClosureAtom
     {
         public Flowable BuildArgumentFrame(Compound exp, Environment env, Globals globals)

@@ -2,25 +2,13 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using system = Zenletia.Kablok.Runtime.wfe.wlib.system;
-using symbol = Zenletia.Kablok.Runtime.@string.symbol;
-using tuple = Zenletia.Kablok.Runtime.wfe.wlib.tuple;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.tool;
 using System;
-using Zenletia.Kablok.Runtime.wfe.wlib;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.@internal;
-using Zenletia.Kablok.Runtime.evaluator.langutils;
-using Zenletia.Kablok.Runtime.parser.source;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.serialize;
-using Zenletia.Kablok.Runtime.parser.errors;
-using Zenletia.Kablok.Runtime.@string;
-using Zenletia.Kablok.Runtime.parser.sexpressions.setmatchers;
 
 namespace Zenletia.VBUpgrade.Closures20
 {

@@ -1,7 +1,6 @@
 using System;
 namespace Zenletia.VBUpgrade.Closures20
 {
-    [Serializable]
     public partial class ClosureQueryAtom : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
     {
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable Evaluate(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)

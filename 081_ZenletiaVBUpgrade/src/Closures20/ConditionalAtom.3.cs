@@ -320,13 +320,13 @@ namespace Zenletia.VBUpgrade.Closures20
                 cframe = cframe.addBinding(new Binding(UpgradeSymbols.Expr, exp.car));
                 exp = exp.cdr;
             }
-            return BindRestSegment(exp, exp, cframe, env, globals);
+            return BindRestSegment2(exp, exp, cframe, env, globals);
         }
 
         /// <summary>
         /// Rest may be an empty segment, for a call with no arguments; iseg is not read.
         /// </summary>
-        public Flowable BindRestSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+        public Flowable BindRestSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         {
             cframe = cframe.addBinding(new Binding(UpgradeSymbols.Rest, new SegmentAtom(exp, Compound.nil)));
             return cframe;

@@ -1,20 +1,14 @@
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.Uminus;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.attributes;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.concurrent;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.evaluator.misc;
 using CompilerServices = System.Runtime.CompilerServices;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using System;
-using Zenletia.Kablok.Runtime.evaluator.julienv;
-using Zenletia.Kablok.Runtime.evaluator.handlers;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.Closures20

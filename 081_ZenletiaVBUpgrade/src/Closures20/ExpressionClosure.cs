@@ -1,42 +1,19 @@
+using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
-using kDebugger.Common;
 using Zenletia.Kablok.Runtime.utils;
-using VBUpgrade = Zenletia.VBUpgrade.Runtime;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.interpreter;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.run;
-using Zenletia.Kablok.Runtime.managers.properties;
-using Zenletia.Kablok.Runtime.evaluator.data;
-using Zenletia.Kablok.Runtime.interpreter.frame;
-using Zenletia.Kablok.Runtime.interpreter.debugger;
-using Console = Zenletia.Kablok.Runtime.ConsoleHolder;
-using ASTNode = Zenletia.Kablok.Runtime.parser.ASTNode;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-using Zenletia.VBUpgrade.Runtime.TypeManagement;
-using Zenletia.VBUpgrade.Runtime.VisualBasic;
-using Zenletia.VBUpgrade.Runtime.VisualBasic.Collections;
-using Zenletia.Kablok.Runtime.managers;
-using Zenletia.VBUpgrade.Runtime.VisualBasic.Obsolete;
-using Zenletia.Kablok.Runtime.ingestion;
-using Zenletia.Kablok.Runtime.ingestion.projectManager;
-using Zenletia.Kablok.Runtime.ingestion.SourceExtraction;
-using Zenletia.Kablok.Runtime.ingestion.Utils;
-using Zenletia.Kablok.Runtime.folder;
-using Zenletia.VBUpgrade.Runtime.VisualBasic.CompilerServices;
-using Zenletia.Kablok.Runtime.interpreter.debugger.commands;
-using Microsoft.VisualBasic.CompilerServices;
-using ErrorControl = Zenletia.Kablok.Runtime.ingestion.Utils.Control;
 
 namespace Zenletia.VBUpgrade.Closures20
 {

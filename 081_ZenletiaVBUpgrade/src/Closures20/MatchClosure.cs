@@ -1,21 +1,14 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.iomodels;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.transformer;
-using Zenletia.Kablok.Runtime.transformer.tetypes;
-using Zenletia.Kablok.Runtime.transformer.tetypes.regulars;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.wfoperations;
-using Zenletia.Kablok.Runtime.wfoperations.environments;
 using System;
-using Zenletia.Kablok.Runtime.evaluator.vmmodels;
-using Zenletia.Kablok.Runtime.stats;
 
 namespace Zenletia.VBUpgrade.Closures20
 {

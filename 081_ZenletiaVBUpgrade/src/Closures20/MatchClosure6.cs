@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.Closures20 {
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.serializer;
     using Zenletia.Kablok.Runtime.utils;
     
     /// <summary>

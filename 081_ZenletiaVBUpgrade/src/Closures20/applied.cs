@@ -6,6 +6,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.utils;

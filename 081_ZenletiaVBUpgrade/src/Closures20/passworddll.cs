@@ -5,14 +5,12 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.utils;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.evaluator.specialforms;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.evaluator.symbolvalidators;
 namespace Zenletia.VBUpgrade.Closures20 {
     [Serializable()]
     public partial class ClosureQueryAtom : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

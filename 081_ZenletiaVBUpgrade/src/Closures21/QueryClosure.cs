@@ -2,9 +2,7 @@ using System;
 
 using Zenletia.Kablok.Runtime.utils;
 
-using Zenletia.Kablok.Runtime.segments;
 
-using Zenletia.Kablok.Runtime.repository;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 
@@ -14,15 +12,13 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.Kablok.Runtime.evaluator;
 
-using Zenletia.Kablok.Runtime.evaluator.actions;
 
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using Zenletia.Kablok.Runtime.matcher;
 
-using Zenletia.Kablok.Runtime.wfe;
 
-using Zenletia.VBUpgrade.Utils;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 namespace Zenletia.VBUpgrade.Closures21

@@ -17,7 +17,7 @@ namespace Zenletia.VBUpgrade.Closures21
     	/// If z167721 is FALSE, m68018 is never called and ExecuteAssertion is skipped.
     	/// ExecuteAssertion runs only when m68018 returns something that is not FALSE.
     	/// </summary>
-    	public Flowable Evaluate(Environment env, Globals globals) {
+    	public Flowable Evaluate2(Environment env, Globals globals) {
     		((Flowable)(( ((Flowable)(( env.lookupVariable(Symbols.z167721).getHead()==(Sexp)Globals.FALSE )
             	?	(Flowable)Globals.FALSE
             	:	env.lookupVariable(Symbols.m68018).apply(Compound.nil, (Flowable)null, globals))).getHead()==(Sexp)Globals.FALSE )

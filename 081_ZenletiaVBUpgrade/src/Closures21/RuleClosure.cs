@@ -9,7 +9,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds ;
 namespace Zenletia.VBUpgrade.Closures21
 {
 	[System.Serializable]
-	public class RuleClosure : ClosureAtom
+	public partial class RuleClosure : ClosureAtom
 	{
 		public Flowable Evaluate(Compound exp, Environment env, Globals globals)
 		{		

@@ -1,23 +1,13 @@
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.VBUpgrade.Closures22;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.instructions.UserInputInstruction;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using System;
-using Zenletia.Kablok.Runtime.evaluator.streams.lazyPorts;
-using Zenletia.Kablok.Runtime.lazyvalues;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.rectypes;
-using Zenletia.Kablok.Runtime.debug_tools;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Debug.Outputs;
-using Zenletia.Kablok.Debug.Breakables;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.instructions;
-using Zenletia.Kablok.Runtime.log;
-using Zenletia.Kablok.Debug.Behaviors;
-using Zenletia.Kablok.Runtime.Logger.Loggables;
 
 namespace Zenletia.VBUpgrade.Closures22
 {

@@ -1,9 +1,9 @@
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.proper;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
@@ -302,6 +302,7 @@ namespace Zenletia.VBUpgrade.Closures22
     }
 
 
+#if DUPLICATE_COPY // a second, shorter copy of QueryClosure (the built copy stands in its own file)
     [Serializable]
     public class QueryClosure:ClosureAtom
     {
@@ -382,4 +383,5 @@ namespace Zenletia.VBUpgrade.Closures22
 				return new QueryClosure ( closureid,env, null );
 			}
     }
+#endif
 }

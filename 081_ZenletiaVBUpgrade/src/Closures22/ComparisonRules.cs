@@ -2,22 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.features;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.bindings;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.narrator;
-using Zenletia.Kablok.Runtime.evaluator.solutions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.language;
-using Zenletia.Kablok.Runtime.sparql.engine;
-using Zenletia.Kablok.Runtime.sparql.languages.sparql;
-using Zenletia.Kablok.Runtime.sparql.test;
-using Zenletia.Kablok.Runtime.tests;
-using Zenletia.Kablok.Runtime.evaluator.serial;
-using Zenletia.Kablok.Runtime.evaluator.streams.models;
 
 namespace Zenletia.VBUpgrade.Closures22 {
     /// <summary>

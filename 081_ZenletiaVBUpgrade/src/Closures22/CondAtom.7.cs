@@ -11,10 +11,10 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 
-using Zenletia.Kablok.Runtime.interfaces;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 

@@ -1,22 +1,11 @@
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.id;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.facts;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.interactor;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.arithmatic;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.matcher.predicates;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.datatypes;
-    using Zenletia.Kablok.Runtime.loader;
-    using Zenletia.Kablok.Runtime.kitchen;
-    using Zenletia.Kablok.Runtime.util;
-    using Zenletia.Kablok.Runtime.util.logging;
-    using Zenletia.Kablok.Runtime.util.state;
 namespace Zenletia.VBUpgrade.Closures22
 {
    [System.Serializable()]	

@@ -1,18 +1,14 @@
 using System;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.FileSystem;
-using Zenletia.VBUpgrade.VB6Support;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.analyzer.fsm;
-using Zenletia.Kablok.Runtime.analyzer.nfa;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using ImpRSSupport;
 
 namespace Zenletia.VBUpgrade.Closures23
 {

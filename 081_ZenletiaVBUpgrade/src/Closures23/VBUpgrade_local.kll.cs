@@ -3,18 +3,12 @@ using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.iofs;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using sym = Zenletia.Kablok.Runtime.parser.sexpressions.symbols.SymbolTable;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using kMacros = Zenletia.Kablok.Runtime.utils.KMacros;
-using KSystem = Zenletia.Kablok.Runtime.utils.KSystem;
 using Zenletia.Kablok.Runtime.utils;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

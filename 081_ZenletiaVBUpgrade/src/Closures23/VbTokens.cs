@@ -3,14 +3,6 @@ using System.Runtime.CompilerServices;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.assertions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.renderers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.renderers.POSTChecker;
-using Zenletia.Kablok.Runtime.parser.sexpressions.renderers.VariableChecker;
-using Zenletia.Kablok.Runtime.parser.sexpressions.renderers.EmbeddedScanner;
-using Zenletia.Kablok.Runtime.parser.sexpressions.renderers.ARCChecker;
-using  Zenletia.Kablok.Runtime.parser.sexpressions.renderers.TypesUndercoverChecker;
-using  Zenletia.Kablok.Runtime.parser.sexpressions.renderers.APIChecker;
 namespace Zenletia.VBUpgrade.Closures23 {
     /// <summary>
     /// SerializableAttribute affects instance state only, and this class declares no instance

@@ -1,6 +1,4 @@
-using Zenletia.VBUpgrade.Attributes;
 using System;
-using Zenletia.VBUpgrade.VisualBasic;
 
 namespace Zenletia.VBUpgrade.Closures24
 {

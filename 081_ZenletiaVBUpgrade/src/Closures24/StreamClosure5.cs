@@ -4,16 +4,11 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors.comparators;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors.destructors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors.reflectors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constructors.sequences;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.rewriter;
 
 namespace Zenletia.VBUpgrade.Closures24 {
 

@@ -4,8 +4,8 @@ namespace Zenletia.VBUpgrade.Closures24 {
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.tools;
     using Zenletia.Kablok.Runtime.evaluator.primitives;
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions;

@@ -1,6 +1,7 @@
 namespace Zenletia.VBUpgrade.Closures25 {
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -9,12 +10,9 @@ namespace Zenletia.VBUpgrade.Closures25 {
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.gem;
-    using Zenletia.Kablok.Runtime.parser.gem.compilers;
     using Zenletia.VBUpgrade;
     using System;
     using System.IO;
-    using Zenletia.Kablok.Runtime.io;
     
     [Serializable()]
     public class ClosureForm : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

@@ -1,24 +1,15 @@
 using System;
 using System.ComponentModel.Design;
-using Zenletia.Kablok.Runtime.evaluator.busymarks;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.continuations;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.queryresults;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.impvalues;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.strings;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using qualified = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.functions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.structs;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.closures;
-using Zenletia.Kablok.Runtime.interpreter;
 
 namespace Zenletia.VBUpgrade.Closures25
 {

@@ -2,15 +2,12 @@ using System;
 using System.Runtime.CompilerServices;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.garbage;
-using Zenletia.Kablok.Runtime.evaluator.semantic;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.terminal;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.repl;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Closures25
 {
@@ -20,7 +17,7 @@ namespace Zenletia.VBUpgrade.Closures25
         {
             // The first element must be a label. Each resulting frame is then passed with the rest
             // of the list to the continuation. An empty list yields no match.
-            return exp != Compound.nil ? MatchLabel(exp.car, cframe, env, globals).flatmap((InternalFunction)new GenericInternalFunction(this, 47, new object[]{exp.cdr, env, globals})) : KStream.theEmptyStream;
+            return exp != Compound.nil ? MatchLabel2(exp.car, cframe, env, globals).flatmap((InternalFunction)new GenericInternalFunction(this, 47, new object[]{exp.cdr, env, globals})) : KStream.theEmptyStream;
         }
         public Flowable MatchRestAsS4(Compound exp, Frame cframe, Environment env, Globals globals)
         {
@@ -32,7 +29,7 @@ namespace Zenletia.VBUpgrade.Closures25
             // frame. An empty rest binds an empty segment.
             return cframe = cframe.addBinding(new Binding(SymbolRegistry.S4, new SegmentAtom(exp, Compound.nil)));
         }
-        public Flowable MatchLabel(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchLabel2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             // wfeFunctorCheckExpression returns null when exp is not a form headed by the marker.
             // Only the arguments after the functor are matched.
@@ -45,7 +42,7 @@ namespace Zenletia.VBUpgrade.Closures25
             // runs.
             return exp == Compound.nil || exp.cdr != Compound.nil || !cframe.getBinding(SymbolRegistry.XSymbol).firstValue().equalp(exp.car) ? KStream.theEmptyStream : cframe;
         }
-        public Flowable MatchGoto(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchGoto2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             return (exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.GotoMarker)) != null ? MatchGotoArguments(((Compound)exp).cdr, cframe, env, globals) : KStream.theEmptyStream;
         }
@@ -133,7 +130,7 @@ namespace Zenletia.VBUpgrade.Closures25
         {
             // The head must match a property setting, and the cdr is handed to the continuation.
             // nil gives no match.
-            return exp != Compound.nil ? MatchPropSet(exp.car, cframe, env, globals).flatmap((InternalFunction)new GenericInternalFunction(this, 43, new object[]{exp.cdr, env, globals})) : KStream.theEmptyStream;
+            return exp != Compound.nil ? MatchPropSet2(exp.car, cframe, env, globals).flatmap((InternalFunction)new GenericInternalFunction(this, 43, new object[]{exp.cdr, env, globals})) : KStream.theEmptyStream;
         }
         public Flowable MatchRestAsS10(Compound exp, Frame cframe, Environment env, Globals globals)
         {
@@ -145,7 +142,7 @@ namespace Zenletia.VBUpgrade.Closures25
             // BindS4Segment.
             return cframe = cframe.addBinding(new Binding(SymbolRegistry.S10, new SegmentAtom(exp, Compound.nil)));
         }
-        public Flowable MatchPropSet(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchPropSet2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             return (exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.PropSetMarker)) != null ? MatchPropSetArguments(((Compound)exp).cdr, cframe, env, globals) : KStream.theEmptyStream;
         }
@@ -163,16 +160,16 @@ namespace Zenletia.VBUpgrade.Closures25
             cframe = cframe.addBinding(new Binding(SymbolRegistry.S6, sgmnt));
             while (exp != Compound.nil)
             {
-                if ((base_0 = MatchSingleSeq(exp, cframe, env, globals)) != KStream.theEmptyStream)
+                if ((base_0 = MatchSingleSeq2(exp, cframe, env, globals)) != KStream.theEmptyStream)
                 {
                     return base_0.interleave(new GenericPromise(this, 42, new object[]{exp, iseg, frame, env, globals}));
                 }
                 exp = exp.cdr;
                 sgmnt.setEnd(exp);
             }
-            return MatchSingleSeq(exp, cframe, env, globals);
+            return MatchSingleSeq2(exp, cframe, env, globals);
         }
-        public Flowable MatchSingleSeq(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchSingleSeq2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // Accepts only a one-element list whose element is a Seq form.
             return exp == Compound.nil || exp.cdr != Compound.nil ? KStream.theEmptyStream : MatchSeq(exp.car, cframe, env, globals);

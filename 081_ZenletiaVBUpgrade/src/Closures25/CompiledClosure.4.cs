@@ -26,7 +26,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGotoForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, Zenletia.VBUpgrade.Closures25.SymbolRegistry.GotoMarker);
             if ((exp != null)) {
-                return this.MatchGotoArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
+                return this.MatchGotoArgs3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -37,7 +37,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
         /// Same check as MatchBoundSymbolArgs: the goto's single argument must equal the value
         /// already bound to XSymbol, so it only matches a target seen earlier in the same match.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGotoArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGotoArgs3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
                         && ((exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
                         && cframe.getBinding(Zenletia.VBUpgrade.Closures25.SymbolRegistry.XSymbol).firstValue().equalp(exp.car)))) {
@@ -245,7 +245,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLabelForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, Zenletia.VBUpgrade.Closures25.SymbolRegistry.LabelMarker);
             if ((exp != null)) {
-                return this.MatchLabelArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
+                return this.MatchLabelArgs3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -256,7 +256,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
         /// Compares against XSymbol, so this depends on MatchGotoBinding having run earlier in the
         /// same frame chain; a label seen before any goto has nothing to compare with.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLabelArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLabelArgs3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
                         && ((exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
                         && cframe.getBinding(Zenletia.VBUpgrade.Closures25.SymbolRegistry.XSymbol).firstValue().equalp(exp.car)))) {

@@ -158,7 +158,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
                         // in SetDecl. Keep the two builders in step when the body layout changes.
                         return env.setVariable(SymbolRegistry.SetDecl, env.lookupVariable(SymbolRegistry.PropSetMarker).apply(env.lookupVariable(SymbolRegistry.S6).crossAppend(env.lookupVariable(SymbolRegistry.SeqMarker).apply(env.lookupVariable(SymbolRegistry.S7).crossAppend(env.lookupVariable(SymbolRegistry.GotoMarker).apply(env.lookupVariable(SymbolRegistry.StringAppend).apply(env.lookupVariable(SymbolRegistry.XSymbol).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)InteropAtoms.RenamedSuffix).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.S8).crossAppend(env.lookupVariable(SymbolRegistry.LabelMarker).apply(env.lookupVariable(SymbolRegistry.StringAppend).apply(env.lookupVariable(SymbolRegistry.XSymbol).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)InteropAtoms.RenamedSuffix).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.S9).crossAppend((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
                     } else {
-                        d = (object)(b = MatchPropertyForm(a, c, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+                        d = (object)(b = MatchPropertyForm2(a, c, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         if (!d) {
                             env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(object)b.getHead());
                             // The PropertyMarker form also produces a let accessor, not a set
@@ -174,20 +174,20 @@ namespace Zenletia.VBUpgrade.Closures25 {
                 }
             }
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertyForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertyForm2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             // exp is reassigned to the checked expression. A null result means the functor is not
             // PropertyMarker, and that maps to the empty stream. Otherwise only the cdr, the
             // arguments, is matched further.
             if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolRegistry.PropertyMarker)) != null) {
-                return MatchPropertyArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+                return MatchPropertyArguments2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertyArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-            return MatchPropertySegment(exp, exp, cframe, env, globals);
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertyArguments2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+            return MatchPropertySegment2(exp, exp, cframe, env, globals);
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertySegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropertySegment2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             Zenletia.Kablok.Runtime.evaluator.environments.Frame a = cframe;
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable b = null;
             // The SegmentAtom spans from iseg up to the current exp and is bound to S0 before the
@@ -257,7 +257,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
             Zenletia.Kablok.Runtime.evaluator.environments.Frame a = cframe;
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable b = null;
             Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom c = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg, exp);
-            // Mirrors MatchPropertySegment but binds S5 and uses ids 58 and 57. The SegmentAtom is
+            // Mirrors MatchPropertySegment2 but binds S5 and uses ids 58 and 57. The SegmentAtom is
             // mutated in place by setEnd, so S5 widens with each skipped element.
             cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.S5, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)c));
             while (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {

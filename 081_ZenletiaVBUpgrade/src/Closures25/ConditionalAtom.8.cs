@@ -2,6 +2,7 @@ namespace Zenletia.VBUpgrade.Closures25
 {
     using System;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.utils;
@@ -310,7 +311,7 @@ namespace Zenletia.VBUpgrade.Closures25
         public Flowable RequiresOverridesKeyword(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
 	        Sexp signature = env.lookupVariable(SymbolRegistry.CurrentPmeSignature).getHead();
-	        Flowable match = MatchPmeSignature(signature, PairFrame.nil, env, globals);
+	        Flowable match = MatchPmeSignature2(signature, PairFrame.nil, env, globals);
 	        if (match != KStream.theEmptyStream)
 	        {
 		        env = env.adjoin((Frame) match.getHead());
@@ -336,7 +337,7 @@ namespace Zenletia.VBUpgrade.Closures25
 	        }
         }
 
-        public Flowable MatchPmeSignature(Sexp exp, Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Flowable MatchPmeSignature2(Sexp exp, Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // wfeFunctorCheckExpression yields null unless exp is headed by the PME signature
             // marker. The cdr skips that marker.

@@ -8,10 +8,8 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.loader;
-using Zenletia.Kablok.Runtime.serjosa;
-using Zenletia.Kablok.Runtime.parser.ast;
 using Zenletia.Kablok.Runtime.utils;
 
 using SymbolRegistry=Zenletia.VBUpgrade.Closures25.SymbolRegistry;

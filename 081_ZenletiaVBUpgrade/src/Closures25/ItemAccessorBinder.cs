@@ -4,7 +4,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.comun;
 using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -5,21 +5,20 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.evaluator.streams.promises;
 using Zenletia.Kablok.Runtime.matcher;
 namespace Zenletia.VBUpgrade.Closures25
 {
 	public partial class CompiledClosure : ClosureAtom
 	{
 
-		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLabel(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLabel3(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			// Any form whose functor is not LabelMarker yields the empty stream, which callers
 			// treat as no match rather than as an error.
 			if ((object)(exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.LabelMarker)) != null)
 			{
-				return MatchLabelArgs(((Compound) exp).cdr, cframe, env, globals);
+				return MatchLabelArgs2(((Compound) exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -28,7 +27,7 @@ namespace Zenletia.VBUpgrade.Closures25
 
 		}
 
-		public virtual Flowable MatchLabelArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		public virtual Flowable MatchLabelArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			// This succeeds only when there is exactly one argument and it is equalp to the value
@@ -45,12 +44,12 @@ namespace Zenletia.VBUpgrade.Closures25
 
 		}
 
-		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGoto(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGoto3(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			if ((object)(exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.GotoMarker)) != null)
 			{
-				return MatchGotoArgs(((Compound) exp).cdr, cframe, env, globals);
+				return MatchGotoArgs2(((Compound) exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -59,14 +58,14 @@ namespace Zenletia.VBUpgrade.Closures25
 
 		}
 
-		public virtual Flowable MatchGotoArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		public virtual Flowable MatchGotoArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			// Exactly one argument is required. Zero arguments or two or more give the empty
 			// stream, so Goto(a, b) never matches.
 			if (!(exp == Compound.nil || exp.cdr != Compound.nil))
 			{
-				// The jump target is recorded in XSymbol so that a later MatchLabelArgs can demand
+				// The jump target is recorded in XSymbol so that a later MatchLabelArgs2 can demand
 				// that the label has the same name.
 				cframe = cframe.addBinding(new Binding(SymbolRegistry.XSymbol, (Flowable) exp.car));
 				return cframe;
@@ -90,7 +89,7 @@ namespace Zenletia.VBUpgrade.Closures25
 			return env.setVariable(SymbolRegistry.LetDecl, env.lookupVariable(SymbolRegistry.PropLetMarker).apply(env.lookupVariable(SymbolRegistry.S9).crossAppend(env.lookupVariable(SymbolRegistry.SeqMarker).apply(env.lookupVariable(SymbolRegistry.S10).crossAppend(env.lookupVariable(SymbolRegistry.GotoMarker).apply(env.lookupVariable(SymbolRegistry.StringAppend).apply(env.lookupVariable(SymbolRegistry.XSymbol).crossCons(((Sexp) InteropAtoms.Renamed2Suffix).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons(env.lookupVariable(SymbolRegistry.S11).crossAppend(env.lookupVariable(SymbolRegistry.LabelMarker).apply(env.lookupVariable(SymbolRegistry.StringAppend).apply(env.lookupVariable(SymbolRegistry.XSymbol).crossCons(((Sexp) InteropAtoms.Renamed2Suffix).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons(env.lookupVariable(SymbolRegistry.S12).crossAppend((Flowable) Compound.nil))))), (Flowable) null, globals).crossCons((Flowable) Compound.nil)), (Flowable) null, globals));
 		}
 
-		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchProperty(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchProperty2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			if ((object)(exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.PropertyMarker)) != null)
@@ -257,7 +256,7 @@ namespace Zenletia.VBUpgrade.Closures25
 			// therefore takes every element except the last.
 			if (!(exp == Compound.nil || exp.cdr != Compound.nil))
 			{
-				return MatchSeq(exp.car, cframe, env, globals);
+				return MatchSeq2(exp.car, cframe, env, globals);
 			}
 			else
 			{
@@ -266,7 +265,7 @@ namespace Zenletia.VBUpgrade.Closures25
 
 		}
 
-		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSeq(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public virtual  Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSeq2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 
 			if ((object)(exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.SeqMarker)) != null)
@@ -381,10 +380,10 @@ namespace Zenletia.VBUpgrade.Closures25
 		public virtual Flowable MatchTailArgs(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 
-			return BindTailSegment(exp, exp, cframe, env, globals);
+			return BindTailSegment2(exp, exp, cframe, env, globals);
 
 		}
-		public virtual Flowable BindTailSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		public virtual Flowable BindTailSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
 
 			// S12 takes whatever follows the Label and always succeeds, so the pattern places no

@@ -6,6 +6,7 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
@@ -13,6 +14,7 @@ using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 namespace Zenletia.VBUpgrade.Closures26
 {
 	using System;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	[System.Serializable()]
 	public class ActiveXMemberClosures:ClosureAtom
 	{

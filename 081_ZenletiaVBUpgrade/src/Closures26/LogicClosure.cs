@@ -2,8 +2,8 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.annotation;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.utils;
@@ -11,7 +11,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using System;
 using Zenletia.VBUpgrade.Reports;
-using Zenletia.VBUpgrade.Utils;
 using Zenletia.VBUpgrade;
 namespace Zenletia.VBUpgrade.Closures26{
 	[Serializable]

@@ -1,12 +1,10 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.tokens;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.streams.internalfunctions;
 using Zenletia.Kablok.Runtime.utils;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Closures26
@@ -55,11 +53,11 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Flowable MatchAttributeList(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchAttributeList32(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.AttributeListSymbol))) != null)
             {
-                return MatchAttributeListArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchAttributeListArgs3(((Compound)((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -67,21 +65,21 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Flowable MatchAttributeListArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchAttributeListArgs3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // If X was already bound by an earlier pattern, the attribute list must repeat exactly
             // those elements; otherwise a new segment is tried at every length.
             if (((Sexp)((Sexp)cframe.getValue(WellKnownSymbols.XSymbol))) != null)
             {
-                return MatchBoundXSegment(exp, cframe, env, globals);
+                return MatchBoundXSegment32(exp, cframe, env, globals);
             }
             else
             {
-                return MatchNewXSegment(exp, exp, cframe, env, globals);
+                return MatchNewXSegment3(exp, exp, cframe, env, globals);
             }
         }
 
-        public Flowable MatchNewXSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchNewXSegment3(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         {
             Frame cframeBase = cframe;
             Flowable result = null;
@@ -93,7 +91,7 @@ namespace Zenletia.VBUpgrade.Closures26
 	    // below tries X as the whole remaining list.
 	    while (!(((Sexp)((Sexp)exp)) == Compound.nil))
 	    {
-                if (((Sexp)(result = MatchEndAfterX(exp, cframe, env, globals))) != (Sexp)KStream.theEmptyStream)
+                if (((Sexp)(result = MatchEndAfterX3(exp, cframe, env, globals))) != (Sexp)KStream.theEmptyStream)
                 {
                     // The first successful split is returned now, and the remaining longer splits
                     // are deferred in a promise started from the base frame, so callers see every
@@ -105,10 +103,10 @@ namespace Zenletia.VBUpgrade.Closures26
 		        exp = exp.cdr;
 		        segmentAtom.setEnd(exp);
 	        }
-	    }            return MatchEndAfterX(exp, cframe, env, globals);
+	    }            return MatchEndAfterX3(exp, cframe, env, globals);
         }
 
-        public Flowable MatchBoundXSegment(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchBoundXSegment32(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             Compound end = null;
             Compound start = null;
@@ -138,10 +136,10 @@ namespace Zenletia.VBUpgrade.Closures26
 		 start = start.cdr;
                 exp = exp.cdr;
             }
-            return MatchEndAfterBoundX(exp, cframe, env, globals);
+            return MatchEndAfterBoundX3(exp, cframe, env, globals);
         }
 
-        public Flowable MatchEndAfterBoundX(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchEndAfterBoundX3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             if (((Sexp)((Sexp)exp)) == Compound.nil)
             {
@@ -153,7 +151,7 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Flowable MatchEndAfterX(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchEndAfterX3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             if (((Sexp)((Sexp)exp)) == Compound.nil)
             {
@@ -165,11 +163,11 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Flowable MatchWfcObject(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchWfcObject42(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.WfcObjectSymbol))) != null)
             {
-                return MatchWfcObjectArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchWfcObjectArgs2(((Compound)((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -177,12 +175,12 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Flowable MatchWfcObjectArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchWfcObjectArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            return MatchAttributesSegment(exp, exp, cframe, env, globals);
+            return MatchAttributesSegment4(exp, exp, cframe, env, globals);
         }
 
-        public Flowable MatchAttributesSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchAttributesSegment4(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         {
             Flowable result = null;
             Frame cframeBase = cframe;
@@ -193,7 +191,7 @@ namespace Zenletia.VBUpgrade.Closures26
             cframe = cframe.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)((Flowable)segmentAtom)));
 	    while (!(((Sexp)((Sexp)exp)) == Compound.nil))
 	    {
-                if (((Sexp)(result = MatchAttributeItem(exp.car, cframeBase, env, globals))) != (Sexp)KStream.theEmptyStream)
+                if (((Sexp)(result = MatchAttributeItem2(exp.car, cframeBase, env, globals))) != (Sexp)KStream.theEmptyStream)
                 {
                     exp = exp.cdr;
                     // A single result frame lets the loop continue in place; several alternative
@@ -221,7 +219,7 @@ namespace Zenletia.VBUpgrade.Closures26
 	    return MatchAfterAttributes(exp, cframe, env, globals);	
         }
 
-        public Flowable MatchAttributeItem(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchAttributeItem2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             return m112650(exp, cframe, env, globals);
         }
@@ -266,10 +264,10 @@ namespace Zenletia.VBUpgrade.Closures26
             {
                 return KStream.theEmptyStream;
             }
-            return BindRestSegment(exp, exp, cframe, env, globals);
+            return BindRestSegment52(exp, exp, cframe, env, globals);
         }
 
-        public Flowable BindRestSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+        public Flowable BindRestSegment52(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         {
             // Rest is bound to everything from exp to the end of the list, including the empty
             // case, so this step always succeeds.

@@ -1,3 +1,4 @@
+using Microsoft.VisualBasic.CompilerServices;
 #region Using directives
 using System;
 using System.Data.SqlClient;
@@ -14,8 +15,9 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
 using System.Linq.Expressions;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
 #endregion
 
@@ -374,13 +376,13 @@ namespace Zenletia.VBUpgrade.Closures26
 		}
 		
 
-		public Flowable MatchAttributeList(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchAttributeList23(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			// The helper returns null when exp is not headed by the attribute-list functor.
 			// Otherwise it returns exp, and matching continues on its arguments.
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, WellKnownSymbols.AttributeListSymbol)) != null)
 			{
-				return MatchAttributeListArgs(((Compound)exp).cdr, cframe, env, globals);
+				return MatchAttributeListArgs2(((Compound)exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -390,17 +392,17 @@ namespace Zenletia.VBUpgrade.Closures26
 		
 
 		
-		public Flowable MatchAttributeListArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchAttributeListArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			// If X is already bound in this frame, the arguments must repeat that segment's
 			// elements. Otherwise a new X segment is opened.
 			if (cframe.getValue(WellKnownSymbols.XSymbol) != null)
 			{
-				return MatchBoundXSegment(exp, cframe, env, globals);
+				return MatchBoundXSegment22(exp, cframe, env, globals);
 			}
 			else
 			{
-				return MatchNewXSegment(exp, exp, cframe, env, globals);
+				return MatchNewXSegment2(exp, exp, cframe, env, globals);
 			}
 		}
 		
@@ -409,7 +411,7 @@ namespace Zenletia.VBUpgrade.Closures26
 		/// <summary>
 		/// Tries segments for X that start at iseg and grow one element at a time.
 		/// </summary>
-		public Flowable MatchNewXSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchNewXSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
 			// The frame from before X is bound is kept, so the deferred retry can rebind X from a
 			// clean frame.
@@ -442,7 +444,7 @@ namespace Zenletia.VBUpgrade.Closures26
 		/// <summary>
 		/// Checks that exp starts with exactly the elements of the segment already bound to X.
 		/// </summary>
-		public Flowable MatchBoundXSegment(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchBoundXSegment22(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			bool test;
 			Compound sref;
@@ -483,7 +485,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				tmp1 = tmp1.cdr;
 				exp = exp.cdr;
 			}
-			return MatchEndAfterBoundSegment(exp, cframe, env, globals);
+			return MatchEndAfterBoundSegment2(exp, cframe, env, globals);
 		}
 		
 
@@ -491,7 +493,7 @@ namespace Zenletia.VBUpgrade.Closures26
 		/// Succeeds only when nothing follows the segment. The frame itself is returned as the
 		/// single match.
 		/// </summary>
-		public Flowable MatchEndAfterBoundSegment(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchEndAfterBoundSegment2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp == Compound.nil)
 			{

@@ -177,7 +177,7 @@ namespace Zenletia.VBUpgrade.Closures26
             return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.parser.sexpressions.SexpAbs)(global::Zenletia.VBUpgrade.Closures26.WellKnownSymbols.S0Symbol)), new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
         }
 
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeList3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // A null result means exp is not an AttributeList compound.
             if (((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(global::Zenletia.VBUpgrade.Closures26.WellKnownSymbols.AttributeListSymbol)))) != ((object)(null))))
@@ -311,7 +311,7 @@ namespace Zenletia.VBUpgrade.Closures26
             }
         }
 
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObject(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObject4(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // A null result means exp is not a WfcObject compound. Its arguments are attributes,
             // then the ActiveX flag, then a constructor.
@@ -429,7 +429,7 @@ namespace Zenletia.VBUpgrade.Closures26
         /// The first item is bound as Name whatever it is. An empty list fails, and the rest goes
         /// to the Rest segment search.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchNameAndRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchNameAndRest4(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             if (((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
             {

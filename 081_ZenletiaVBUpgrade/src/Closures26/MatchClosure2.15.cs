@@ -22,28 +22,28 @@ namespace Zenletia.VBUpgrade.Closures26
         // empty case. Exactly one frame comes back and there is no alternative to retry.
         return cframe=cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(WellKnownSymbols.S0Symbol,((global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp,((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))));
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeList(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeList2(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
         // wfeFunctorCheckExpression yields null when exp is not an application of the attribute
         // list functor, and that is reported as no match. On success its cdr holds the arguments.
         if((exp=global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)WellKnownSymbols.AttributeListSymbol))!=null)
         {
             global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound attributeListArguments= ((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr;
-        return this.MatchAttributeListArguments(attributeListArguments,cframe,env,globals);
+        return this.MatchAttributeListArguments3(attributeListArguments,cframe,env,globals);
         }
         else
         {
         return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         }
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeListArguments(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAttributeListArguments3(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
         // A non-null value for X means an earlier part of the pattern already bound it. In that
         // case the arguments must repeat that segment element by element rather than bind it
         // again.
         if((cframe.getValue(WellKnownSymbols.XSymbol))!=null)
         {
-        return this.MatchBoundXSegment(exp,cframe,env,globals);
+        return this.MatchBoundXSegment3(exp,cframe,env,globals);
         }
         else
         {
@@ -84,7 +84,7 @@ namespace Zenletia.VBUpgrade.Closures26
         // always succeeds, so an empty argument list binds X to an empty segment.
         return MatchEndAfterX(exp,cframe,env,globals);
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchBoundXSegment(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchBoundXSegment3(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  _local_fixedPartCompound7= (global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)null;
             global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  fixedPart= (global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)null;
@@ -150,19 +150,19 @@ namespace Zenletia.VBUpgrade.Closures26
         return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         }
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObject(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObject3(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
         if((exp=global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)WellKnownSymbols.WfcObjectSymbol))!=null)
         {
             global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound wfcObjectArguments= ((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr;
-        return this.MatchWfcObjectArguments(wfcObjectArguments,cframe,env,globals);
+        return this.MatchWfcObjectArguments4(wfcObjectArguments,cframe,env,globals);
         }
         else
         {
         return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         }
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObjectArguments(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWfcObjectArguments4(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
         return this.BindAttributesSegment(exp,exp,cframe,env,globals);
         }
@@ -288,9 +288,9 @@ namespace Zenletia.VBUpgrade.Closures26
         }
         public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRestSegment(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-        return this.BindRestSegment(exp,exp,cframe,env,globals);
+        return this.BindRestSegment4(exp,exp,cframe,env,globals);
         }
-        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindRestSegment(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  iseg, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public  global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindRestSegment4(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound  iseg, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             global::Zenletia.Kablok.Runtime.evaluator.environments.Frame  _local_cframeFrame8= (global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe;
             global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable  _local_nestreamFlowable14= (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null;

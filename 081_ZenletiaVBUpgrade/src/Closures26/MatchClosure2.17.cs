@@ -3,6 +3,7 @@ namespace Zenletia.VBUpgrade.Closures26 {
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -160,14 +161,14 @@ namespace Zenletia.VBUpgrade.Closures26 {
             else {
                 return KStream.theEmptyStream;
             }
-            return BindRestSegment(exp, exp, cframe, env, globals);
+            return BindRestSegment42(exp, exp, cframe, env, globals);
         }
         
         /// <summary>
         /// Rest takes everything after the name up to nil, so this always yields one frame, even
         /// for an empty remainder.
         /// </summary>
-        public Flowable BindRestSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
+        public Flowable BindRestSegment42(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
             return cframe = cframe.addBinding(new Binding(WellKnownSymbols.RestSymbol, new SegmentAtom(exp, Compound.nil)));
         }
         

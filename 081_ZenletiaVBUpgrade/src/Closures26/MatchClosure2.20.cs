@@ -1,20 +1,11 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
-using Zenletia.Kablok.Runtime.parser.sexpressions.helpers;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.bindings;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.machines;
-using Zenletia.Kablok.Runtime.evaluator.operations;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.VBUpgrade.Closures26;
-using Zenletia.Kablok.Runtime.parser.sexpressions.misc;
-using Zenletia.Kablok.Runtime.nini;
 using Zenletia.VBUpgrade;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constants;
 namespace Zenletia.VBUpgrade.Closures26{
 public partial class MatchClosure2:ClosureAtom {
 /// <summary>

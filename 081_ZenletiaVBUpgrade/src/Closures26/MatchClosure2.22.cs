@@ -1,7 +1,6 @@
 using System;
 namespace Zenletia.VBUpgrade.Closures26
 {
-	[Serializable()]
 	public partial class MatchClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{
 		public  int closureid = 0;

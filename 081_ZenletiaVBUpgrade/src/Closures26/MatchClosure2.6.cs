@@ -129,10 +129,10 @@ exp=exp.cdr;
 }else {
 return KStream.theEmptyStream;
 }
-return BindRestSegment2(exp, exp, cframe, env, globals);
+return BindRestSegment22(exp, exp, cframe, env, globals);
 }
 
-public Flowable BindRestSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+public Flowable BindRestSegment22(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 {
 return cframe=cframe.addBinding(new Binding(WellKnownSymbols.S0Symbol, (Flowable)new SegmentAtom(exp, (Compound)Compound.nil)));
 }

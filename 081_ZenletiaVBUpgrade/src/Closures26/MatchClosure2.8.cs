@@ -5,6 +5,7 @@ namespace Zenletia.VBUpgrade.Closures26
 	using System;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser;
@@ -13,14 +14,10 @@ namespace Zenletia.VBUpgrade.Closures26
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.utils;
-	using Didentifier = Zenletia.Kablok.Runtime.parser.densekeys.DenseIdentifierTable;
-	using Dlabel = Zenletia.Kablok.Runtime.parser.densekeys.DenseLabelTable;
-	using Eclosureatom = Zenletia.Kablok.Runtime.evaluator.EvaluatorClosureAtom;
 	#endregion
 	#region Method Declaration
 
-	[System.Serializable]
-	public class MatchClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
+	public partial class MatchClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 
 		/// <summary>
 		/// Reduces one operand of a short-circuit OR, which must already be a constant. FALSE moves

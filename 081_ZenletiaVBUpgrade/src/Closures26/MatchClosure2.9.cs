@@ -90,13 +90,13 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchWfcObject(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchWfcObject32(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			// A non-null result means exp is a compound whose head is the WfcObject functor, so
 			// the cast and the cdr give its argument list.
 			if((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,WellKnownSymbols.WfcObjectSymbol)) != null)
 				
-				return MatchWfcObjectArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+				return MatchWfcObjectArguments3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 			
 			else
 				
@@ -104,12 +104,12 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchWfcObjectArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchWfcObjectArguments3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			return MatchAttributesSegment(exp,exp,cframe,env,globals);
+			return MatchAttributesSegment3(exp,exp,cframe,env,globals);
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributesSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributesSegment3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
 			// oldF keeps the frame without the Attributes binding; each attribute element is
@@ -130,7 +130,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				// The first element that is not an attribute list ends the attribute run, and the
 				// remainder is tried as the ActiveX flag and constructor. A mismatch here is not a
 				// failure of the whole object.
-				if((result = MatchAttributeElement(exp.car,oldF,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
+				if((result = MatchAttributeElement3(exp.car,oldF,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 				{
 					exp = exp.cdr;
 					
@@ -149,7 +149,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				}
 				else
 					
-					return MatchActiveXFlagAndConstructor(exp,cframe,env,globals);
+					return MatchActiveXFlagAndConstructor3(exp,cframe,env,globals);
 				
 				
 				// Runs only after a single-frame success, so the segment end moves past the
@@ -158,19 +158,19 @@ namespace Zenletia.VBUpgrade.Closures26
 				
 			}
 			// Reached when every element was an attribute list. exp is then nil, and
-			// MatchActiveXFlagAndConstructor returns the empty stream for nil, so an object made
+			// MatchActiveXFlagAndConstructor3 returns the empty stream for nil, so an object made
 			// only of attribute lists never matches.
-			return MatchActiveXFlagAndConstructor(exp,cframe,env,globals);
+			return MatchActiveXFlagAndConstructor3(exp,cframe,env,globals);
 			
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeElement(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeElement3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			return MatchAttributeList(exp,cframe,env,globals);
+			return MatchAttributeList22(exp,cframe,env,globals);
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchActiveXFlagAndConstructor(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchActiveXFlagAndConstructor3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if(exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 				
@@ -190,7 +190,7 @@ namespace Zenletia.VBUpgrade.Closures26
 			// to continuation 99 with each frame the constructor match yields.
 			if(exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 				
-				return MatchConstructor(exp.car,cframe,env,globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,99,new object[] { exp.cdr,env,globals}));
+				return MatchConstructor2(exp.car,cframe,env,globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,99,new object[] { exp.cdr,env,globals}));
 			
 			else
 				
@@ -198,7 +198,7 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchNameAndRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchNameAndRest3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if(exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 				
@@ -213,17 +213,17 @@ namespace Zenletia.VBUpgrade.Closures26
 				
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			
-			return BindRestSegment(exp,exp,cframe,env,globals);
+			return BindRestSegment5(exp,exp,cframe,env,globals);
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  BindRestSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  BindRestSegment5(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			// Rest is bound to everything after the name in one step, as a segment that runs to
 			// nil, so this method always yields exactly one frame and never fails.
 			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(WellKnownSymbols.RestSymbol,new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchConstructor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchConstructor2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			// Only a compound headed by the Constructor functor goes on to the argument check;
 			// anything else gives no frames.
@@ -252,11 +252,11 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeList22(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,WellKnownSymbols.AttributeListSymbol)) != null)
 				
-				return MatchAttributeListArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+				return MatchAttributeListArguments2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 			
 			else
 				
@@ -264,21 +264,21 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeListArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeListArguments2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			// When X is already bound, for example by an earlier attribute list in the same frame,
 			// this list must repeat that segment element for element instead of binding X again.
 			if(cframe.getValue(WellKnownSymbols.XSymbol) != null)
 				
-				return MatchBoundXSegment(exp,cframe,env,globals);
+				return MatchBoundXSegment2(exp,cframe,env,globals);
 			
 			else
 				
-				return BindXSegment(exp,exp,cframe,env,globals);
+				return BindXSegment2(exp,exp,cframe,env,globals);
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  BindXSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  BindXSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame oldF = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
@@ -295,7 +295,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				// The first length that works is returned at once. The other lengths are left to
 				// promise 98, built from the frame without X, and interleaved so the alternatives
 				// are produced lazily rather than all computed here.
-				if((result = MatchEndAfterX(exp,cframe,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
+				if((result = MatchEndAfterX2(exp,cframe,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 					
 					return result.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,98,new object[] { exp,iseg,oldF,env,globals}));
 				
@@ -307,12 +307,12 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 			// This tries the longest split, where X takes the whole list. For an empty list it is
 			// the only try, binding X to an empty segment.
-			return MatchEndAfterX(exp,cframe,env,globals);
+			return MatchEndAfterX2(exp,cframe,env,globals);
 			
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchBoundXSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchBoundXSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound end = null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound start = null;
@@ -354,12 +354,12 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 			// Once the whole segment has been consumed, the input must also be exhausted. So (a b)
 			// against a bound X of (a) fails, since a trailing element remains.
-			return MatchEndAfterBoundX(exp,cframe,env,globals);
+			return MatchEndAfterBoundX2(exp,cframe,env,globals);
 			
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchEndAfterBoundX(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchEndAfterBoundX2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 				
@@ -371,7 +371,7 @@ namespace Zenletia.VBUpgrade.Closures26
 			
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchEndAfterX(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchEndAfterX2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 				
@@ -442,7 +442,7 @@ namespace Zenletia.VBUpgrade.Closures26
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchAttributeElement2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			return MatchAttributeList2(exp,cframe,env,globals);
+			return MatchAttributeList22(exp,cframe,env,globals);
 		}
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  MatchActiveXFlagAndConstructor2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)

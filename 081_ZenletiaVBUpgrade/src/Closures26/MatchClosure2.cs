@@ -13,10 +13,9 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.Closures26
 {
-	[Serializable]
 	public partial class MatchClosure2 : ClosureAtom
 	{
-		public Flowable Evaluate(Environment env, Globals globals)
+		public Flowable Evaluate4(Environment env, Globals globals)
 		{
 			Flowable notCSharp;
 			// The flag is the inverse of GenerateCSharp. The form load call is only considered for

@@ -1,10 +1,7 @@
 namespace Zenletia.VBUpgrade.Closures26
 {
 using System;
-using All = Zenletia.Kablok.Runtime.Global;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.assertions;
-using Zenletia.Kablok.Runtime.canonicalizer;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -13,11 +10,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using JReference = Zenletia.Kablok.Runtime.parser.sexpressions.Reference;
-using JSequenceFunction = Zenletia.Kablok.Runtime.parser.sexpressions.SequenceFunction;
-using JSymbol = Zenletia.Kablok.Runtime.parser.sexpressions.Symbol;
-using Zenletia.Kablok.Runtime.predicates;
-using Zenletia.Kablok.Runtime.utils.bignums;
 using Zenletia.Kablok.Runtime.utils;
 using parser = Zenletia.Kablok.Runtime.parser;
 

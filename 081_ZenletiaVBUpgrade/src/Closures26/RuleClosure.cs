@@ -8,7 +8,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.patterns;
 using Zenletia.Kablok.Runtime.exceptions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -2,18 +2,13 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.reader;
-using Zenletia.Kablok.Runtime.parser.api;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.preprocesor;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.printer;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.source.filters;
-using Zenletia.Kablok.Runtime.reader.ast;
 using Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.Closures26
 {

@@ -2,19 +2,14 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.exps;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.algorithms;
-using Matcher = Zenletia.Kablok.Runtime.matcher.Matcher;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Rulesets.Util;
-using Zenletia.Kablok.Rulesets.Types.Tokens;
-using Zenletia.Kablok.Rulesets.Types.Dependents;
 
 namespace Zenletia.VBUpgrade.Closures26 {
     [System.Serializable]

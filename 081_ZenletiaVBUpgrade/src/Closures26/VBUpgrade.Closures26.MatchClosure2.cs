@@ -2,13 +2,11 @@ using System;using System.Collections.Generic;using System.ComponentModel;
 using Zenletia.Kablok.Runtime.parser.sexpressions; 
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; 
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; 
-using Zenletia.Kablok.Runtime.evaluator.macros; 
 using Zenletia.Kablok.Runtime.evaluator.environments; 
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.events;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.marvin;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Closures26
 {

@@ -11,11 +11,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.extractedInfo;
-using Zenletia.Kablok.Runtime.printer;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.real;
 
 [global::System.Serializable]public class QueryClosure4 : ClosureAtom {
 public Flowable ResolveFalse(Environment env, Globals globals) {

@@ -1,14 +1,8 @@
 namespace Zenletia.VBUpgrade.Closures3{
 #pragma warning disable 108
 #pragma warning disable 162
-using CTX = global::Zenletia.Kablok.Runtime.evaluator.ExecutionContext;
 using Env = global::Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-using Kernel = global::Zenletia.Kablok.Runtime.evaluator.environments.Kernel;
 using Flowable = global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
-using Plus = global::Zenletia.Kablok.Runtime.evaluator.primitivefunctions.PrimitivePlusMaker;
-using Null = global::Zenletia.Kablok.Runtime.evaluator.streams.NullStream;
-using PrimitiveFunction = global::Zenletia.Kablok.Runtime.evaluator.primitives.PrimitiveFunction;
-using SExpression = global::Zenletia.Kablok.Runtime.parser.sexpressions.SExpression;
 using compounds= global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Frame = global::Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using atoms = global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

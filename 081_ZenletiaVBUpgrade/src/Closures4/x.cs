@@ -3,15 +3,12 @@ using _i = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
 using _e = Zenletia.Kablok.Runtime.exceptions;
 using _env = Zenletia.Kablok.Runtime.evaluator.environments;
 using _str = Zenletia.Kablok.Runtime.evaluator.streams;
-using _err = Zenletia.Kablok.Runtime.support.error;
 using _glob = Zenletia.Kablok.Runtime.evaluator.Globals;
 using _p = Zenletia.Kablok.Runtime.parser;
 using _sx = Zenletia.Kablok.Runtime.parser.sexpressions;
 using _a = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using _c = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using _tf = Zenletia.Kablok.Runtime.support.testframework;
 using _u = Zenletia.Kablok.Runtime.utils;
-using _us = Zenletia.Kablok.Runtime.support.syntax;
 
 namespace Zenletia.VBUpgrade.Closures4
 {

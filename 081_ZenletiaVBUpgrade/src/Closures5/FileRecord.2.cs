@@ -6,6 +6,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 
 
@@ -15,7 +16,7 @@ namespace Zenletia.VBUpgrade.Closures5 {
 	/// serializable.
 	/// </summary>
 	[Serializable()]
-	public class FileRecord : FileBase {
+	public partial class FileRecord : FileBase {
 
 
 		/// <summary>

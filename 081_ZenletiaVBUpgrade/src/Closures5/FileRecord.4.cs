@@ -13,8 +13,7 @@ namespace Zenletia.VBUpgrade.Closures5
     /// Serializable so instances can be persisted alongside the closures that reference file
     /// records.
     /// </summary>
-    [Serializable]
-    public class FileRecord : FileBase
+    public partial class FileRecord : FileBase
     {
         public FileRecord() : base()
         {

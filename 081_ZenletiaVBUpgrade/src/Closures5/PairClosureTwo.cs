@@ -2,14 +2,11 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.literals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.literals.collections;
-using Zenletia.Kablok.Runtime.parser.sexpressions.others;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.util;
 namespace Zenletia.VBUpgrade.Closures5{
 	/// <summary>
 	/// Closure with four argument-less bodies; closureid (0 to 3) picks which one apply runs.

@@ -2,12 +2,10 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.infoservice;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.executionengine;
-using Zenletia.Kablok.Runtime.managementengines.stackengine;
 using Zenletia.Kablok.Runtime.evaluator;
 
 namespace Zenletia.VBUpgrade.Closures5 {

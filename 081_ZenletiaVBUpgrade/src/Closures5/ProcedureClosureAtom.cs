@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Zenletia.VBUpgrade.Runtime;
 
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.manager;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.core;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.eval;
 namespace Zenletia.VBUpgrade.Closures5
 {
 	/// <summary>

@@ -1,27 +1,14 @@
 using System;
-using Zenletia.Kablok.Runtime.compiler.backends;
-using Zenletia.Kablok.Runtime.compiler.backends.csharp;
-using Zenletia.Kablok.Runtime.util;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.errors;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.plt.lexer;
-using Zenletia.Kablok.Runtime.plt.parser;
-using Zenletia.Kablok.Runtime.plt.parser.ast;
-using Zenletia.Kablok.Runtime.plt.parser.ast.composite;
-using Zenletia.Kablok.Runtime.plt.parser.ast.exp;
-using Zenletia.Kablok.Runtime.plt.parser.ast.module;
-using Zenletia.Kablok.Runtime.plt.parser.ast.value;
-using Zenletia.Kablok.Runtime.plt.parser.ast.visitors;
-using Zenletia.Kablok.Runtime.namespaces;
-using Zenletia.Kablok.Runtime.compiler;
 using newprj = Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.Closures5

@@ -3,13 +3,13 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using s = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 using ex = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
-using Zenletia.Kablok.Runtime.evaluator.procedure;
 
 namespace Zenletia.VBUpgrade.Closures5
 {

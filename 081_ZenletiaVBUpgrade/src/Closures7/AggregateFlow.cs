@@ -1,22 +1,17 @@
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.grammar_frontend;
-using Zenletia.Kablok.Runtime.libs;
-using Zenletia.Kablok.Runtime.modules;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.lexemes;
-using Zenletia.Kablok.Runtime.parser.lexemes.stream;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using System;
 using System.Runtime.CompilerServices;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.stubs;
 
 namespace Zenletia.VBUpgrade.Closures7 {
     /// <summary>

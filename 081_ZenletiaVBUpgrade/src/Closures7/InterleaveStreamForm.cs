@@ -10,10 +10,8 @@ using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.steps;
-using Zenletia.Kablok.Runtime.debug;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Tokenizer = Zenletia.Kablok.Runtime.parser.tokenizer.Core.Scanner.Tokenizer;
 
 namespace Zenletia.VBUpgrade.Closures7
 {

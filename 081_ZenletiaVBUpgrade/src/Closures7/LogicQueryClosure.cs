@@ -2,11 +2,10 @@ namespace Zenletia.VBUpgrade.Closures7 {
     
     using System;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.sourcecode.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.evaluator.primitives.search;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.utils;
     

@@ -1,26 +1,13 @@
-using Zenletia.Kablok.Runtime.evaluationplan;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.io.streams;
-using Zenletia.Kablok.Runtime.io.writers;
-using Zenletia.Kablok.Runtime.loader;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.output;
-using Zenletia.Kablok.Runtime.outputter;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.autoExe;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
-using Zenletia.Kablok.Runtime.prologProcessor;
-using Zenletia.Kablok.Runtime.trace;
-using Zenletia.Kablok.Runtime.transformer;
-using Zenletia.Kablok.Runtime.typing;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.xpce;
 using System;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Closures7

@@ -5,11 +5,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.machine;
-using Zenletia.Kablok.Runtime.io;
-using Zenletia.Kablok.Runtime.io.ouput;
 namespace Zenletia.VBUpgrade.Closures8
 {
 	/// <summary>

@@ -8,7 +8,6 @@ namespace Zenletia.VBUpgrade.Closures8
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Prelude;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	
 	[System.Serializable]

@@ -5,16 +5,10 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.selfreflection;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.k3.kernel;
-    using Zenletia.Kablok.Runtime.cxbridge.bridges;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.javabridge;
-    using Zenletia.Kablok.Runtime.selfreflection.environments;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.main;
     using System.Runtime.CompilerServices;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     [System.Serializable()]

@@ -1,17 +1,18 @@
 using System;
 namespace Zenletia.VBUpgrade.Evaluation2
 {
+  using Kablok.Runtime;
   using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
   using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
   using Zenletia.Kablok.Runtime.parser.sexpressions;
   using Zenletia.Kablok.Runtime.evaluator.streams;
   using Zenletia.Kablok.Runtime.evaluator.environments;
+  using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
   using Zenletia.Kablok.Runtime.evaluator;
   using Zenletia.Kablok.Runtime.utils;
   using Zenletia.Kablok.Runtime.matcher;
   using Zenletia.Kablok.Runtime.exceptions;
   using Zenletia.VBUpgrade.Evaluation2;
-  using Kablok.Runtime;
   using kablok = Zenletia.Kablok.Runtime;
   [Serializable()]
   public class MacroClosure : ClosureAtom

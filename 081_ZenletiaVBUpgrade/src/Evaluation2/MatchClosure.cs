@@ -1,24 +1,14 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.parser;
-using Zenletia.Kablok.Runtime.evaluator.printer;
-using Zenletia.Kablok.Runtime.evaluator.solver;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.exceptions;
-using Zenletia.Kablok.Runtime.parser.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.normalization;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.diff;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.serializer;
-using Zenletia.Kablok.Runtime.evaluator.lambdas;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Internals.ExtractedDesignInfo;
-using Zenletia.Kablok.Internals.ExtractedDesignInfo.Model;
 
 
 

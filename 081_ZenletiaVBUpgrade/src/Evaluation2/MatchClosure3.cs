@@ -1,14 +1,18 @@
 namespace Zenletia.VBUpgrade.Evaluation2
 {
+	using Kablok.Runtime.parser.sexpressions;
 	using Kablok.Runtime.evaluator;
 	using Kablok.Runtime.evaluator.environments;
 	using Kablok.Runtime.evaluator.streams;
 	using Kablok.Runtime.exceptions;
 	using Kablok.Runtime.matcher;
-	using Kablok.Runtime.parser.sexpressions;
 	using Kablok.Runtime.parser.sexpressions.atoms;
 	using Kablok.Runtime.parser.sexpressions.compounds;
 	using Kablok.Runtime.utils;
+    using Zenletia.Kablok.Runtime.evaluator;
+    using Zenletia.Kablok.Runtime.evaluator.streams;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     [System.Serializable]
 	public class MatchClosure3 : ClosureAtom
 	{

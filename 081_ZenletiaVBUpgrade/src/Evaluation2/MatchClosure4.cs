@@ -1,4 +1,4 @@
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.helpers;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.matcher;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.matcher;
 
 namespace Zenletia.VBUpgrade.Evaluation2{
     

@@ -5,14 +5,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.flags;
-using Zenletia.Kablok.Modules.predicate;
-using Zenletia.Kablok.Runtime.evaluator.predefmods;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.printsexp;
-using Zenletia.Kablok.Runtime.evaluator.specializedClosures;
 
 namespace Zenletia.VBUpgrade.Evaluation2
 {

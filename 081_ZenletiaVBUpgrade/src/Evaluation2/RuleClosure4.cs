@@ -8,7 +8,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
 
-using ImpRSObjects;
 
 namespace Zenletia.VBUpgrade.Evaluation2 {
 /// <summary>

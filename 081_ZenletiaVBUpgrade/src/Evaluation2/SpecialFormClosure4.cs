@@ -5,17 +5,12 @@ namespace Zenletia.VBUpgrade.Evaluation2
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.exceptions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.sequences;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.proguide;
-    using Attributes = Zenletia.Kablok.Runtime.proguide.Attributes;
-    using Zenletia.Kablok.Runtime.evaluator.streams.inference;
     
     
     [System.Serializable()]

@@ -1,7 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
 using KablokSymbolTable = Zenletia.Kablok.Runtime.parser.SymbolTable;
 
 namespace Zenletia.VBUpgrade.Evaluation2

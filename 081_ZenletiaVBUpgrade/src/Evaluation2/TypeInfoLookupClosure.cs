@@ -1,18 +1,12 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.processors;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.computingmodels.smallstep;
-using Zenletia.Kablok.Runtime.computingmodels.bigstep;
-using Zenletia.Kablok.Runtime.computingmodels.endcomputing;
-using Zenletia.Kablok.Runtime.domains;using Zenletia.Kablok.Runtime.evaluator.mscomputing;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.domains.well_formedness;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Evaluation2
 {

@@ -1,17 +1,13 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.matching;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.recognizers;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.functions.implementations;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.errorsys;
-using Zenletia.Kablok.Runtime.excepts;
 using Zenletia.Kablok.Runtime.parser;
 
 namespace Zenletia.VBUpgrade.Evaluation3

@@ -3,7 +3,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.Evaluation3 {
-    [System.Serializable]
     public partial class DefineForm : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
         /// <summary>
         /// Matches only an AmpOptParam form. Its argument list is passed to the segment matcher,

@@ -1,18 +1,10 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.extension;
-using Zenletia.Kablok.Runtime.metaclass;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.lfps;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.collections;
-using Zenletia.Kablok.Runtime.parser.sexpressions.collections.abstracts;
-using Zenletia.Kablok.Runtime.tl;
-using Zenletia.Kablok.Runtime.tl.i18n;
-using Zenletia.Kablok.Runtime.tl.io;
-using Zenletia.Kablok.Runtime.tl.util;
 using System;
 
 namespace Zenletia.VBUpgrade.Evaluation3
@@ -23,7 +15,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
     /// stream.
     /// </summary>
     [Serializable]
-    public class InterleaveClosure : ClosureAtom
+    public partial class InterleaveClosure : ClosureAtom
     {
         /// <summary>
         /// Every MatchKeyword method follows one contract: on a match the incoming frame is

@@ -1,18 +1,14 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.nspace.entity;
-using Zenletia.Kablok.Repository;
-using Zenletia.Kablok.Utils.logging;
-using Zenletia.Kablok.Utils;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.Evaluation3
 {
-	[Serializable]
 	public partial class InterleaveClosure:ClosureAtom
 	{
 		public int closureid = 0;

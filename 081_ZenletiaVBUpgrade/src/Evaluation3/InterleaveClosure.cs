@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -14,7 +15,6 @@ using PF = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame;
 using Zenletia.Kablok.Runtime.matcher;
 namespace Zenletia.VBUpgrade.Evaluation3
 {
-    [Serializable]
     public partial class InterleaveClosure : ClosureAtom
     {
         public FLW CheckParams(Environment env, Globals globals)

@@ -1,6 +1,5 @@
 using System;
 
-using Zenletia.VBUpgrade.Runtime;
 namespace Zenletia.VBUpgrade.Evaluation3
 {
 	/// <summary>

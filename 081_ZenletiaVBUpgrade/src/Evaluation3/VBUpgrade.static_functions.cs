@@ -10,7 +10,6 @@ namespace Zenletia.VBUpgrade.Evaluation3
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.GlueCode;
 
 
 

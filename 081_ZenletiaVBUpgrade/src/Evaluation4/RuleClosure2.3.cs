@@ -194,18 +194,18 @@ namespace Zenletia.VBUpgrade.Evaluation4
 			env.lookupVariable(GeneratorSymbols.AddDataBindingsInfoSymbol).apply(env.lookupVariable(GeneratorSymbols.TypeSymbol).crossCons(env.lookupVariable(GeneratorSymbols.NameSymbol).crossCons(env.lookupVariable(GeneratorSymbols.DataSymbol).crossAppend(env.lookupVariable(GeneratorSymbols.TblSymbol).crossCons(Compound.nil)))), null, globals).forceAllSolutions();
 			return env.lookupVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol).apply(env.lookupVariable(GeneratorSymbols.RestObjectsSymbol).crossAppend(Compound.nil), null, globals);
 		}
-		public Flowable MatchEPair(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchEPair2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, GeneratorSymbols.EPairSymbol)) != null)
 			{
-				return MatchEPairArgs(((Compound) exp).cdr, cframe, env, globals);
+				return MatchEPairArgs2(((Compound) exp).cdr, cframe, env, globals);
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchEPairArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchEPairArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if (exp != Compound.nil)
 			{
@@ -300,9 +300,9 @@ namespace Zenletia.VBUpgrade.Evaluation4
 		{
 			if (exp != Compound.nil)
 			{
-				// Each frame from MatchVbProp is carried on with the tail list, which continuation
+				// Each frame from MatchVbProp2 is carried on with the tail list, which continuation
 				// 31 handles.
-				return MatchVbProp(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 31, new object[] {exp.cdr, env, globals}));
+				return MatchVbProp2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 31, new object[] {exp.cdr, env, globals}));
 			}
 			else
 			{
@@ -317,7 +317,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 		{
 			return cframe.addBinding(new Binding(GeneratorSymbols.S5Symbol, (Flowable) (new SegmentAtom(exp, Compound.nil))));
 		}
-		public Flowable MatchVbProp(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchVbProp2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, GeneratorSymbols.VbPropSymbol)) != null)
 			{

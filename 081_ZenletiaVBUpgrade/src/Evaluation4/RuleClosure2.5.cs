@@ -15,7 +15,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 	/// empty stream from any method means no match.
 	/// </summary>
 	[System.Serializable]
-	public class RuleClosure2: ClosureAtom
+	public partial class RuleClosure2: ClosureAtom
 	{
 		public Flowable EvaluateBindPairForm(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{

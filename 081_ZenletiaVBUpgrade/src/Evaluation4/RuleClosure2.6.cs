@@ -75,7 +75,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 		/// Returns the empty stream for anything that is not an object reference, so the rule
 		/// produces no solutions for it.
 		/// </summary>
-		public Flowable MatchRubyObjectRef(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchRubyObjectRef2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, GeneratorSymbols.RubyObjectRefSymbol)) != null)
 			{

@@ -21,7 +21,7 @@ namespace Zenletia.VBUpgrade.Evaluation4 {
 					env = env.adjoin(match.getHead());
 					return AddTableBindingInfo(env,globals);
 				} else {
-					if ((((match = MatchEPair(source,cframe,env,globals)) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)==false)) {
+					if ((((match = MatchEPair3(source,cframe,env,globals)) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)==false)) {
 						env = env.adjoin(match.getHead());
 						return AddRecordsetBindingInfo(env,globals);
 					} else {
@@ -181,14 +181,14 @@ namespace Zenletia.VBUpgrade.Evaluation4 {
 			env.lookupVariable(GeneratorSymbols.AddDataBindingsInfoSymbol).apply(env.lookupVariable(GeneratorSymbols.TypeSymbol).crossCons((env.lookupVariable(GeneratorSymbols.NameSymbol).crossCons((env.lookupVariable(GeneratorSymbols.DataSymbol).crossCons((((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)BindingAtoms.RecordsetTypeName)).crossCons((env.lookupVariable(GeneratorSymbols.FldSymbol).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))))),null,globals).forceAllSolutions();
 			return env.lookupVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol).apply(env.lookupVariable(GeneratorSymbols.RestObjectsSymbol).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals);
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEPair(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEPair3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,GeneratorSymbols.EPairSymbol))) != null)) {
-				return MatchEPairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+				return MatchEPairArgs3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 			} else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEPairArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEPairArgs3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
 				// The first EPair argument must be a data control type. The remaining arguments go
 				// to internal function 12 for each frame the type match produces.
@@ -224,23 +224,23 @@ namespace Zenletia.VBUpgrade.Evaluation4 {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDataControlType(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame prevframe = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
-			result = MatchAdodcTypeRef(exp,cframe,env,globals);
+			result = MatchAdodcTypeRef2(exp,cframe,env,globals);
 			// The ADO data control type is tried first. Promise 11 lazily supplies the other
 			// alternative from the unchanged prevframe, and interleave merges both solution
 			// streams.
 			return result.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,11,new object[] { exp, prevframe, env, globals }));
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsrdcTypeAlternative(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			return MatchMsrdcTypeRef(exp,cframe,env,globals);
+			return MatchMsrdcTypeRef2(exp,cframe,env,globals);
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsrdcTypeRef(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsrdcTypeRef2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,GeneratorSymbols.TypeRefSymbol))) != null)) {
-				return MatchMsrdcTypeRefArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+				return MatchMsrdcTypeRefArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 			} else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsrdcTypeRefArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsrdcTypeRefArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			// TypeRef must have exactly one argument, equal to the remote data control name. The
 			// frame passes through unchanged because nothing is bound.
 			if (((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)BindingAtoms.MsrdcName)))==false)) {
@@ -249,14 +249,14 @@ namespace Zenletia.VBUpgrade.Evaluation4 {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAdodcTypeRef(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAdodcTypeRef2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,GeneratorSymbols.TypeRefSymbol))) != null)) {
-				return MatchAdodcTypeRefArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+				return MatchAdodcTypeRefArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 			} else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAdodcTypeRefArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAdodcTypeRefArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			// Same shape as the remote data control check, but the one argument has to equal the
 			// ADO data control name.
 			if (((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)BindingAtoms.AdodcName)))==false)) {

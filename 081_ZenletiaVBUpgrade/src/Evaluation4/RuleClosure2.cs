@@ -1,6 +1,5 @@
 namespace Zenletia.VBUpgrade.Evaluation4
 {
-    [System.Serializable()]
     public partial class RuleClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
     {
 

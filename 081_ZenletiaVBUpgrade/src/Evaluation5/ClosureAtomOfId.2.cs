@@ -1,23 +1,13 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.guards;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.chars;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.patterns;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.reals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.classes.base_sclass;
-using Zenletia.Kablok.Runtime.parser.sexpressions.vectors;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.attributes;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.objoriented;
 namespace Zenletia.VBUpgrade.Evaluation5 {
 	public partial class ClosureAtomOfId:
 		Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

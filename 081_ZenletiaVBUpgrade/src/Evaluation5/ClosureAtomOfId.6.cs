@@ -1,10 +1,7 @@
 namespace Zenletia.VBUpgrade.Evaluation5
 {
     using System;
-    using Zenletia.Kablok.logging;
-    using Zenletia.Kablok.Runtime.builtins;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.streams.enumerator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.matcher;
@@ -12,8 +9,6 @@ namespace Zenletia.VBUpgrade.Evaluation5
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.ImpRSObjects.Runtime.Predefined;
-    using Zenletia.ImpRSObjects.Runtime.ObjectSystem;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     public partial class ClosureAtomOfId : ClosureAtom
     {

@@ -1,14 +1,14 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.Backward;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.provision;
 using Zenletia.Kablok.Runtime.utils;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
 namespace Zenletia.VBUpgrade.Evaluation5 {
 	public partial class ConditionalAtom : ClosureAtom {
 	/// <summary>

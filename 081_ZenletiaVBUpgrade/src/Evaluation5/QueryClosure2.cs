@@ -10,7 +10,6 @@ namespace Zenletia.VBUpgrade.Evaluation5
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.builders;
     using System;
     using Zenletia.Kablok.Runtime.exceptions;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

@@ -5,7 +5,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.theorymodelling;
 using Zenletia.Kablok.Runtime.matcher;
 namespace Zenletia.VBUpgrade.Evaluation5
 {

@@ -2,21 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.structures.cdrcoding;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.parser.tokenizer;
-using Zenletia.Kablok.Runtime.mlkernsg.internalfunctions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.matcher.replacementfunctions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.evaluator.tctools.gathercoroutines;
-using Zenletia.Kablok.Runtime.mlkernsg.its;
-using Zenletia.Kablok.Runtime.reencoder;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.matcher.MATCHER_ERRORS;
-using Zenletia.Kablok.Runtime.mlkernsg;
-using Zenletia.Kablok.Runtime.mlkernsg.objects;
 namespace Zenletia.VBUpgrade.Evaluation5 {
 public partial class QueryClosure3: ClosureAtom {
 public Flowable MatchSequence(Compound exp, Frame cframe, Environment env, Globals globals) {

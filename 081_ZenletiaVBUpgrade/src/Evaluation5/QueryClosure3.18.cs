@@ -23,7 +23,7 @@ namespace Zenletia.VBUpgrade.Evaluation5
             Zenletia.Kablok.Runtime.evaluator.environments.Frame emptyFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
             // Matching starts from an empty frame, so the only bindings seen are the ones this
             // pattern makes itself.
-            if ((match = MatchObjectsSegment(objectsHead, emptyFrame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
+            if ((match = MatchObjectsSegment2(objectsHead, emptyFrame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
             {
                 // The match bindings (Props1, ThePanels, Props2) have to be adjoined before the
                 // lookups below. Without them those names would not resolve to this match.
@@ -45,7 +45,7 @@ namespace Zenletia.VBUpgrade.Evaluation5
         /// <summary>
         /// Only a SegmentAtom can match. A plain atom or compound gives the empty stream.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchObjectsSegment(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchObjectsSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             if ((exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom))
             {

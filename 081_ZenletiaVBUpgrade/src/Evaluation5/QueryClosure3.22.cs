@@ -16,13 +16,13 @@ namespace Zenletia.VBUpgrade.Evaluation5
 {
     public partial class QueryClosure3 : ClosureAtom
     {
-        public partial class ClauseMatcher : Property
+        public partial class ClauseMatcher2 : Property
         {
             /// <summary>
             /// Registers this matcher in the environment under MenuObjectDeclaration, so a lookup
             /// of that symbol returns this instance.
             /// </summary>
-            public ClauseMatcher(Environment e, Globals g)
+            public ClauseMatcher2(Environment e, Globals g)
             {
                 this.globals = g;
                 this.env = e;

@@ -6,30 +6,10 @@ namespace Zenletia.VBUpgrade.Evaluation5
 	
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.numerical;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using  Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.exceptions;
-	using Zenletia.Kablok.Runtime.pattern.expressions;
-	using Zenletia.Kablok.Runtime.pattern.expressions.@internal;
-	using Zenletia.Kablok.Runtime.pattern.expressions.reverse;
-	using Zenletia.Kablok.Runtime.pattern.expressions.composite.list;
-	using Zenletia.Kablok.Runtime.pattern.expressions.composite.list.lists;
-	using Zenletia.Kablok.Runtime.pattern.expressions.composite.list.multi;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom.expression;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom.expression.relational;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom.numerical;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom.symbol;
-	using Zenletia.Kablok.Runtime.pattern.expressions.atom.symbol.constant;
-	using Zenletia.Kablok.Runtime.pattern.expressions.composite;
-	using Zenletia.Kablok.Runtime.pattern.expressions.composite.compound;
-	using Zenletia.Kablok.Runtime.pattern.expressions.@internal.freezer;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.matcher.primitives;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.analyzer;
 	using Zenletia.Kablok.Runtime.utils;
 
 

@@ -9,6 +9,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
 
     public partial class QueryClosure3 : ClosureAtom {

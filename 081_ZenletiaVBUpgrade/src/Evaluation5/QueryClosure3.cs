@@ -1,10 +1,9 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.schars;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numerics;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
@@ -14,7 +13,6 @@ using System;
 
 namespace Zenletia.VBUpgrade.Evaluation5
 {
-[System.Serializable]
  public partial class QueryClosure3:
 Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom{
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable

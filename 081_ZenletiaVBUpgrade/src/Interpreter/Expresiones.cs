@@ -1,19 +1,12 @@
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.messages;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.scanner;
-using Zenletia.Kablok.Runtime.evaluator.streams.eager;
-using Zenletia.Kablok.Runtime.evaluator.streams.delay;
-using Zenletia.Kablok.Runtime.parser.scheme.tokens;
 using System;
-using Zenletia.Kablok.Runtime.evaluator.streams.risky;
-using Zenletia.Kablok.Runtime.evaluator.streams.document;
-using Zenletia.Kablok.Runtime.parser.scheme;
 namespace Zenletia.VBUpgrade.Interpreter
 {
 	/// <summary>

@@ -1,6 +1,4 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
-using Zenletia.Kablok.Runtime.parser.xbnf;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;

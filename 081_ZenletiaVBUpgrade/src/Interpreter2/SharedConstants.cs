@@ -5,7 +5,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.targets;
 namespace Zenletia.VBUpgrade.Interpreter2 {
 	[Serializable]
 	public class SharedConstants{

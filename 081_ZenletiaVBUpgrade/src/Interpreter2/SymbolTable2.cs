@@ -6,7 +6,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.targets;
 namespace Zenletia.VBUpgrade.Interpreter2 {
 	/// <summary>
 	/// Symbols are interned through SymbolTable.getSymbol, so rules may compare them by reference,

@@ -6,6 +6,7 @@ using System;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 namespace Zenletia.VBUpgrade.PatternMatching2 {
     public partial class PatternClosure : ClosureAtom {

@@ -29,7 +29,7 @@ namespace Zenletia.VBUpgrade.PatternMatching2
             // Rejects both a missing second element and any third element.
             if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
-                return MatchSeriesId(exp.car, cframe, env, globals);
+                return MatchSeriesId2(exp.car, cframe, env, globals);
             }
             else
             {
@@ -37,7 +37,7 @@ namespace Zenletia.VBUpgrade.PatternMatching2
             }
         }
 
-        public Flowable MatchSeriesId(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchSeriesId2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             // wfeFunctorCheckExpression returns null when exp is not an expression headed by
             // IdSymbol. Otherwise its cdr holds the arguments.

@@ -2,16 +2,9 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.evaluator.containers;
-using Zenletia.Kablok.Runtime.evaluator.domains;
-using Zenletia.Kablok.Runtime.evaluator.generators;
-using Zenletia.Kablok.Runtime.evaluator.accumulators;
 using Expression = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using ExprList = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
-using Zenletia.Kablok.Runtime.evaluator.conditions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.abstractions;
-using Zenletia.Kablok.Runtime.kenv;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 
 namespace Zenletia.VBUpgrade.PatternMatching2 {

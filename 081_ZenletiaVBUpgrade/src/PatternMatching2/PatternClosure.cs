@@ -5,11 +5,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.matcher.patterns;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.parser.yaml;
-using Zenletia.Kablok.Runtime.evaluator.monitor;
 
 namespace Zenletia.VBUpgrade.PatternMatching2 {
 	public partial class PatternClosure : ClosureAtom { /*kablok(p1s1^y12)*/

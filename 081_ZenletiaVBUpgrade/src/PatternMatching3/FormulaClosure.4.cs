@@ -2,44 +2,27 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-using FailAltInterface = Zenletia.Kablok.Runtime.utils.AltInterface;
 using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
-using AltInterface = Zenletia.Kablok.Runtime.evaluator.streams.AltInterface;
 using InternalFunction = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
-using InternalPredicate = Zenletia.Kablok.Runtime.evaluator.streams.InternalPredicate;
 using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 using Forzable = Zenletia.Kablok.Runtime.evaluator.streams.Forzable;
 using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
-using FStream = Zenletia.Kablok.Runtime.evaluator.streams.FStream;
 using Matcher = Zenletia.Kablok.Runtime.matcher.WfeHelper;
 using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
-using Utils = Zenletia.Kablok.Runtime.utils.Utils;
 using Atom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Atom;
 using BooleanAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.BooleanAtom;
-using CharAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharAtom;
 using ClosureAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom;
-using CompiledClosure = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CompiledClosure;
-using DoubleAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.DoubleAtom;
-using FailClosure = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.FailClosure;
 using IntegerAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom;
-using MacroClosure = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.MacroClosure;
-using PrimitiveClosure = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.PrimitiveClosure;
 using SegmentAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom;
 using StringAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom;
 using SymbolAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
-using Composite = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Composite;
-using UList = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.UList;
-using VList = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.VList;
-using Regs = Zenletia.Kablok.Runtime.evaluator.Regs;
 using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
-using SymbolTable = Zenletia.Kablok.Runtime.evaluator.SymbolTable;
-using UnkownWasBoundFailException = Zenletia.Kablok.Runtime.exceptions.UnkownWasBoundFailException;
 using UnknownErrorException = Zenletia.Kablok.Runtime.exceptions.UnknownErrorException;
 namespace Zenletia.VBUpgrade.PatternMatching3 {
 	[System.Serializable]
-	public class FormulaClosure : ClosureAtom {
+	public partial class FormulaClosure : ClosureAtom {
 		/// <summary>
 		/// Binds Props2 to the whole remaining list, from exp to the end.
 		/// </summary>

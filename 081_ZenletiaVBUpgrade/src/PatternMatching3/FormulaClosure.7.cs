@@ -1,19 +1,12 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.carrays;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.transbuilders;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.simplifier;
-using Zenletia.Kablok.Runtime.analyzer;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.uevals;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.prompter;
-using Zenletia.Kablok.Runtime.printer;
-using Zenletia.Kablok.Runtime.compileexecutor;
 namespace Zenletia.VBUpgrade.PatternMatching3
 {
      public partial class FormulaClosure  : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

@@ -3,7 +3,6 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
     
     #pragma warning disable 1591
     
-    [System.Serializable()]
     public partial class FormulaClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
         
         /// <summary>

@@ -1,14 +1,13 @@
 using System;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.sets;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.man_machine_interface;
 using Zenletia.Kablok.Runtime.exceptions;
 
 namespace Zenletia.VBUpgrade.PatternMatching3

@@ -1,18 +1,14 @@
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.iterators.presets.utils;
-using Zenletia.Kablok.Runtime.evaluator.iterators.presets;
-using Zenletia.Kablok.Runtime.evaluator.iterators;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.translator;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Utils;
 using System;
 
 namespace Zenletia.VBUpgrade.PatternMatching3

@@ -1,5 +1,4 @@
 namespace Zenletia.VBUpgrade.PatternMatching3 {
-    using System;
     using Kablok.Runtime.evaluator.environments;
     using Kablok.Runtime.evaluator.streams;
     using Kablok.Runtime.parser.sexpressions;
@@ -9,6 +8,14 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
     using Kablok.Runtime.utils;
     using Kablok.Runtime.exceptions;
     using Kablok.Runtime.matcher;
+    using System;
+    using Zenletia.Kablok.Runtime.evaluator;
+    using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Zenletia.Kablok.Runtime.evaluator.streams;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     
     
     /// <summary>

@@ -2,7 +2,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.ClassAttributes;
 namespace Zenletia.VBUpgrade.PatternMatching3
 {
 	public partial class PatternMatchClosure4 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

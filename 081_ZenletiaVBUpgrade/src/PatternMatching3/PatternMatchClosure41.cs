@@ -1,26 +1,18 @@
 using System;
 using System.IO;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.generics;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.reflection;
-using Zenletia.Kablok.Runtime.parser.sexpressions.reflection.jtcl;
-using Zenletia.Kablok.Runtime.kresult;
-using Zenletia.Kablok.Runtime.kresult.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.trampolines;
 using String = System.String;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-using MException = Zenletia.Kablok.Runtime.MException;
 using IOException = System.IO.IOException;
-using Pair = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Pair;
 namespace Zenletia.VBUpgrade.PatternMatching3
 {
 	public partial class PatternMatchClosure4:ClosureAtom

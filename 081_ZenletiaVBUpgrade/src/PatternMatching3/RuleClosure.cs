@@ -1,5 +1,6 @@
 #pragma warning disable 109
-using System;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.evaluator.builtins;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.matcher;
+using System;using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.exceptions;using Zenletia.Kablok.Runtime.matcher;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.PatternMatching3 {
 [Serializable()]
 public class RuleClosure : ClosureAtom{

@@ -1,5 +1,4 @@
 using System;
-using Zenletia.VisualBasic;
 
 namespace Zenletia.VBUpgrade.PatternMatching3
 {
@@ -7,17 +6,15 @@ using Zenletia.Kablok.Runtime.evaluator;
 
 using Zenletia.Kablok.Runtime.evaluator.streams;
 
-using Zenletia.Kablok.Runtime.evaluator._internal;
 
-using Zenletia.Kablok.Runtime.evaluator.streams._internal;
 
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using Zenletia.Kablok.Runtime.matcher;
 
 using Zenletia.Kablok.Runtime.utils;
 
-using Zenletia.Kablok.Runtime.unification;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 
@@ -25,7 +22,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
-using Zenletia.Kablok.Runtime.evaluator.functions;
 public partial class RuleClosure4 : ClosureAtom
 {
 public Flowable BindExpression2(Sexp exp, Frame cframe, Environment env, Globals globals)

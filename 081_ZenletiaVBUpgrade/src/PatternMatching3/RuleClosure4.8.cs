@@ -1,15 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.dates;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.languages;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numerics;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.readers;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.PatternMatching3
 {

@@ -7,21 +7,13 @@ namespace Zenletia.VBUpgrade.PatternMatching3
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.text;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.vectors;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.lists;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.lists.jlist;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.utils;
-    using Zenletia.Kablok.Runtime.evaluator.io;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.auxtools;
-    using Zenletia.Kablok.Runtime.evaluator.osmodel;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.utils;
 
-    [Serializable]
     public partial class RuleClosure4 : ClosureAtom
     {
         public Flowable BindPair(Compound exp, Environment env, Globals globals)

@@ -1,22 +1,15 @@
 using System;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.XML;
-using VBUpgrade;
-using Zenletia.VBUpgrade.IRSL;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.indexicals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.logicvars;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.terms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.extatoms;
-using Zenletia.Kablok.Runtime.matcher.indexing;
 using Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.PatternMatching4{
 

@@ -1,8 +1,8 @@
 using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.VBUpgrade.Utils;
 
 namespace Zenletia.VBUpgrade.PatternMatching4 {
     [System.Serializable]

@@ -1,7 +1,6 @@
 namespace Zenletia.VBUpgrade.PatternMatching4 {
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.evaluator.gsme;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.evaluator;
@@ -9,7 +8,6 @@ namespace Zenletia.VBUpgrade.PatternMatching4 {
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.machine;
     [System.Serializable()]
 	public class QueryClosure3 : ClosureAtom
 	{

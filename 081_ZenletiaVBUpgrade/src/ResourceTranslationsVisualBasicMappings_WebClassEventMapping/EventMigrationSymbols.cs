@@ -5,13 +5,11 @@ namespace Zenletia.VBUpgrade.ResourceTranslationsVisualBasicMappings_WebClassEve
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.procedures;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.sequences;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     /// <summary>
     /// Symbols are interned through SymbolTable.getSymbol, so each field is the same atom that rule

@@ -3,7 +3,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
 using String = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom;
-using Symbol = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SchemeSymbol;
 using Character = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom;
 using Kablok = Zenletia.Kablok.Runtime;
 using KRD = Zenletia.Kablok.Runtime.evaluator.streams;
@@ -14,6 +13,7 @@ using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using KBP = Zenletia.Kablok.Runtime.parser;
 namespace  Zenletia.VBUpgrade.Rules 
 {
+	using Kablok = Zenletia.Kablok.Runtime;
 	[Serializable]
 	public class ListClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{

@@ -3,7 +3,6 @@ namespace Zenletia.VBUpgrade.Rules
 	using Zenletia.VBUpgrade;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.connectors;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	
 	using Zenletia.Kablok.Runtime.evaluator;

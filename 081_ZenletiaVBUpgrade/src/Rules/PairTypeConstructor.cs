@@ -1,11 +1,9 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using System;
-using Zenletia.Kablok.Runtime.parser.tokenizer;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.evaluator.ui;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using System.Xml.Serialization;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

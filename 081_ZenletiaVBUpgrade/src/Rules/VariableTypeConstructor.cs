@@ -1,9 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.repl.drivers;
 namespace Zenletia.VBUpgrade.Rules {
-  using Object=System.Object;using env=Zenletia.Kablok.Runtime.evaluator.environments.Environment;using oobj=Zenletia.Kablok.Runtime.evaluator.objects.OBJ;using gdata=Zenletia.Kablok.Runtime.evaluator.Globals;using rt=Zenletia.Kablok.Runtime.utils.IO;using Flow=Zenletia.Kablok.Runtime.evaluator.streams.Flow;using fbind=Zenletia.Kablok.Runtime.evaluator.environments.Binding;using meta=Zenletia.Kablok.Runtime.utils.Meta;using ktbl=Zenletia.Kablok.Runtime.evaluator.streams.KTable;using str=Zenletia.Kablok.Runtime.evaluator.streams;using kobj = Zenletia.Kablok.Runtime.evaluator.objects;using obj=Zenletia.Kablok.Runtime.Objects;using lng=Zenletia.Kablok.Runtime.Languages;using strg=Zenletia.Kablok.Runtime.evaluator.streams.Flowable;using sat=Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using scmp=Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.objects;using Zenletia.Kablok.Runtime.evaluator.streams;using klex=Zenletia.Kablok.Runtime.parser.klex;using kutl=Zenletia.Kablok.Runtime.utils;
+  using Object=System.Object;using env=Zenletia.Kablok.Runtime.evaluator.environments.Environment;using gdata=Zenletia.Kablok.Runtime.evaluator.Globals;using fbind=Zenletia.Kablok.Runtime.evaluator.environments.Binding;using str=Zenletia.Kablok.Runtime.evaluator.streams;using strg=Zenletia.Kablok.Runtime.evaluator.streams.Flowable;using sat=Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using scmp=Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.evaluator.streams;using kutl=Zenletia.Kablok.Runtime.utils;
+  using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
   [System.Serializable]
   public class VariableTypeConstructor:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor{
     /// <summary>

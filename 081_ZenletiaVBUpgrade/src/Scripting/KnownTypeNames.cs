@@ -1,25 +1,4 @@
 using System;
-using Zenletia.VBUpgrade.FrameWork.SystemInformation;
-using Zenletia.VBUpgrade.FrameWork.Reflection;
-using Zenletia.VbDbg;
-using Zenletia.VBUpgrade.FrameWork.Assemblies;
-using Zenletia.VBUpgrade.IDE;
-using Zenletia.VBUpgrade.FrameWork.DynamicEvaluation;
-using Zenletia.VBUpgrade.FrameWork.Threading;
-using Zenletia.VBUpgrade.FrameWork.Preprocessor;
-using Zenletia.VBUpgrade.FrameWork.TreeViewMember;
-using Zenletia.VBUpgrade.FrameWork.Arrays;
-using Zenletia.VBUpgrade.FrameWork.FileSystem;
-using Zenletia.VbPlay;
-using Zenletia.VBUpgrade.FrameWork;
-using Zenletia.VBUpgrade.FrameWork.Text.RegularExpressions;
-using Zenletia.VbPlay.Error;
-using Zenletia.VBUpgrade.FrameWork.ListBox;
-using Zenletia.VBUpgrade.FrameWork.VBToCSConverter;
-using Zenletia.VBUpgrade.FrameWork.PowerPack;
-using Zenletia.VBUpgrade.FrameWork.MShFlexGrid;
-using Zenletia.VbPlay.FrameWork;
-using Zenletia.Array;
 
 namespace Zenletia.VBUpgrade.Scripting {
 	/// <summary>

@@ -1,22 +1,13 @@
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.parser.constants;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.details;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.rules;
-using Zenletia.Kablok.Runtime.constraints;
-using Zenletia.Kablok.Runtime.fd;
-using Zenletia.Kablok.Runtime.evaluator.threading;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.checker;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.cache;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.bt;
 
 namespace Zenletia.VBUpgrade.SpecialForms {
 	public partial class AmbClosureAtom:ClosureAtom {
@@ -116,7 +107,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable Run(Environment env, Globals globals) {
+		public Flowable Run2(Environment env, Globals globals) {
 			return z1213115 (env, globals);
 		}
 

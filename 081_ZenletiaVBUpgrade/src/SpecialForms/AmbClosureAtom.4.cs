@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
         /// argument-count forms, so a call matching one of them never reaches the helper-call
         /// rewrites. If no form matches, the result is the empty compound.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable Evaluate(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable Evaluate2(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // Only the head of the bound expression is inspected. Every matcher below receives
             // this same value and the same starting frame.
@@ -288,7 +288,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
             // binder.
             if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.AmpParamList)) != null)
             {
-                return BindTwoArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
+                return BindTwoArguments3(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
             }
             else
             {
@@ -296,7 +296,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
             }
         }
 
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindTwoArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindTwoArguments3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // Requires exactly two arguments. For example, (x 2) binds E to x and NumDigits to 2,
             // and a list of length three fails.

@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
@@ -32,7 +33,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
 
             if (exp != Compound.nil)
             {
-                Kablok.Runtime.evaluator.streams.Flowable matches = MatchParamList(exp.car, cframe, env, globals);
+                Kablok.Runtime.evaluator.streams.Flowable matches = MatchParamList2(exp.car, cframe, env, globals);
                 // Each frame produced by the parameter-list match is passed with the remaining
                 // arguments to a continuation, so every alternative binding is carried forward.
                 return matches.flatmap(new Kablok.Runtime.utils.GenericInternalFunction(this, 9, new object[] { exp.cdr, env, globals }));
@@ -54,7 +55,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
 
             while (exp != Compound.nil)
             {
-                if ((res = MatchAnyElement(exp.car, rest, env, globals)) != KStream.theEmptyStream)
+                if ((res = MatchAnyElement2(exp.car, rest, env, globals)) != KStream.theEmptyStream)
                 {
                     exp = exp.cdr;
 
@@ -80,7 +81,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
         /// Accepts any element without binding anything. The frame itself is returned as a stream
         /// holding that one match.
         /// </summary>
-        public Kablok.Runtime.evaluator.streams.Flowable MatchAnyElement(Kablok.Runtime.parser.sexpressions.Sexp exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)
+        public Kablok.Runtime.evaluator.streams.Flowable MatchAnyElement2(Kablok.Runtime.parser.sexpressions.Sexp exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)
         {
             return cframe;
         }
@@ -99,7 +100,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
         /// Only an expression headed by the parameter-list functor is taken. Anything else gives no
         /// match.
         /// </summary>
-        public Kablok.Runtime.evaluator.streams.Flowable MatchParamList(Kablok.Runtime.parser.sexpressions.Sexp exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)
+        public Kablok.Runtime.evaluator.streams.Flowable MatchParamList2(Kablok.Runtime.parser.sexpressions.Sexp exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpParamList)) != null)
             {
@@ -200,7 +201,7 @@ namespace Zenletia.VBUpgrade.SpecialForms
             return KStream.theEmptyStream;
         }
         /// <summary>
-        /// Recognises the same shape as MatchParamList: P bound to the first entry and
+        /// Recognises the same shape as MatchParamList2: P bound to the first entry and
         /// default-value forms for the rest. It goes through a separate chain of methods and its
         /// own continuation.
         /// </summary>

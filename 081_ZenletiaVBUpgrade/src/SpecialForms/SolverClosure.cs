@@ -1,22 +1,15 @@
 using System;
-using Zenletia.Kablok.Runtime.worlds;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.commands;
-using Zenletia.Kablok.Runtime.lljconsole;
-using Zenletia.Kablok.Runtime.commands.v2;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.treewalking;
-using Zenletia.Kablok.Runtime.evaluator.streams.fwriterstreams;
-using Zenletia.Kablok.Runtime.evaluator.treewalking.commands;
-using Zenletia.Kablok.Runtime.commands.v2.observable;
 
 namespace Zenletia.VBUpgrade.SpecialForms
 {

@@ -1,11 +1,10 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dtibsq_usbotgpsnbujpot_mtq{
     using System;
-    using Zenletia.Kablok.Runtime.formatter.narrators;
-    using Zenletia.Kablok.Runtime.formatter.pretty;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

@@ -1,14 +1,10 @@
 using System;
-using Zenletia.VBUpgrade.ExternalObjects;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.galiascompiler;
-using Zenletia.Kablok.Runtime.html;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.minijava;
-using Zenletia.Kablok.Runtime.optimization;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

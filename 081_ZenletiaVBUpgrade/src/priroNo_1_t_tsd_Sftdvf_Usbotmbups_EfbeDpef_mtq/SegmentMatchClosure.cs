@@ -2,20 +2,13 @@ using System;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.librarycore;
-using Zenletia.Kablok.Runtime.parser.rulesparser;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.trserver;
-using Zenletia.Kablok.Runtime.builder;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.sessions;
-using Zenletia.Kablok.Runtime.exceptions.constructorexceptions;
-using Zenletia.Kablok.Runtime.builder.proto;
 using Zenletia.Kablok.Runtime.utils;
-using Runtime = Zenletia.Kablok.Runtime.Runtime;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_EfbeDpef_mtq
 {

@@ -1,17 +1,13 @@
 using System;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.macros;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.visitors;
-using Zenletia.Kablok.Runtime.parser.exceptions;
 using Zenletia.Kablok.Runtime.kni;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.ktypes;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq
 {
 	/// <summary>

@@ -1,11 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using Zenletia.VbConversion.DataTypes;
-using Zenletia.VbConversion.IIScompCompiler;
-using Zenletia.Kablok.Runtime.containers;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.VBUpgrade;
 

@@ -14,11 +14,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje_dpef_m
     
     using Zenletia.Kablok.Runtime.evaluator.environments;
     
-    using Zenletia.Kablok.Runtime.evaluator.interpreter;
     
-    using Zenletia.Kablok.Runtime.evaluator.logger;
     
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
     
     using Zenletia.Kablok.Runtime.exceptions;
     

@@ -1,4 +1,3 @@
-using Zenletia.Kablok.Extension.Attributes;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;

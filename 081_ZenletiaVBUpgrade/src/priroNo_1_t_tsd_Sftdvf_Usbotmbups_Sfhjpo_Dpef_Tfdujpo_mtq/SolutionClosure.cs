@@ -2,24 +2,15 @@ using System;
 
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.serializer;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.compiler;
-using Zenletia.Kablok.Runtime.applyer;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.reporter;
-using Zenletia.Kablok.Runtime.debugger;
-using Zenletia.Kablok.Runtime.analyzer;
-using Zenletia.Kablok.Runtime.analyzer.parallel;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.environments.recursive;
-using Zenletia.Kablok.Runtime.applyer.distributors;
-using Zenletia.Kablok.Runtime.applyer.recyclers;
 using Zenletia.Kablok.Runtime.exceptions;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq {

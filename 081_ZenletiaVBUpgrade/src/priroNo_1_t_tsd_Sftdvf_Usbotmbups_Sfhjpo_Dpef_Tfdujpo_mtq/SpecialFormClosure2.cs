@@ -1,7 +1,6 @@
 using System;
 using System.Dynamic;
 
-using Zenletia.Util;
 
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;

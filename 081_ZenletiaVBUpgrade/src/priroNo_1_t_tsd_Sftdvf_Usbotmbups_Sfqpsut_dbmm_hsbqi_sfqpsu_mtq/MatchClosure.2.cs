@@ -23,7 +23,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 	using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
 	using WfeHelper = Zenletia.Kablok.Runtime.matcher.WfeHelper;
 	using MUtils = Zenletia.Kablok.Runtime.matcher.MUtils;
-	using SymbolLookupException = Zenletia.Kablok.Runtime.parser.SymbolLookupException;
 
 	public partial class MatchClosure : ClosureAtom
 	{

@@ -5,11 +5,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.builtins;
-using Zenletia.Kablok.Runtime.builtins.arithmeticops;
-using Zenletia.Kablok.Runtime.builtins.condops;
-using Zenletia.Kablok.Runtime.builtins.pairsops;
-using Zenletia.Kablok.Runtime.builtins.listops;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 
@@ -29,10 +25,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 		
 		public Flowable MatchExpression(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			return this.MatchSegmentAtom(exp, cframe, env, globals);
+			return this.MatchSegmentAtom2(exp, cframe, env, globals);
 		}
 		
-		public Flowable MatchSegmentAtom(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchSegmentAtom2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ( exp is SegmentAtom)
 			{
@@ -132,11 +128,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 			}
 			else
 			{
-				return MatchSegmentElement(exp.car, cframe, env, globals);
+				return MatchSegmentElement2(exp.car, cframe, env, globals);
 			}
 		}
 		
-		public Flowable MatchSegmentElement(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchSegmentElement2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ( exp is SegmentAtom)
 			{

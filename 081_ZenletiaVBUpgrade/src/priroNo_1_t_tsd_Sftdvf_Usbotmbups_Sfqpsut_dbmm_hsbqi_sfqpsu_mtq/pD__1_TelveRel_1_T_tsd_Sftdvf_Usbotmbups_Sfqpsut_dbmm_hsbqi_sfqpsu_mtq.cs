@@ -2,10 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.kni;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbqi_sfqpsu_mtq {
      using System;
+     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
      using Zenletia.Kablok.Runtime;
 
@@ -17,7 +19,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
      using Zenletia.Kablok.Runtime.parser.sexpressions;
      using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
      using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-     using Zenletia.Kablok.Runtime.util;
 
      using Zenletia.VBUpgrade.Reports;
 
@@ -220,6 +221,7 @@ public class CallGraphScopeClosure : ClosureAtom {
 }
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbqi_sfqpsu_mtq {
      using System;
+     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
      using Zenletia.Kablok.Runtime;
 
@@ -231,7 +233,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
      using Zenletia.Kablok.Runtime.parser.sexpressions;
      using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
      using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-     using Zenletia.Kablok.Runtime.util;
 
      using Zenletia.VBUpgrade.Reports;
 

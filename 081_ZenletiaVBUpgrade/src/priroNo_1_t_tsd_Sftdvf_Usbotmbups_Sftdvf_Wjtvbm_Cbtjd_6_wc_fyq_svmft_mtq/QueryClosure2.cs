@@ -5,23 +5,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.Applier;
-using Zenletia.Kablok.Runtime.evaluator.assumptions;
-using Zenletia.Kablok.Runtime.evaluator.condEvaluator;
-using Zenletia.Kablok.Runtime.evaluator.propertyDatabase;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.treesolver;
-using Zenletia.Kablok.Runtime.utils.printer;
-using Zenletia.Kablok.Runtime.parser.sexpressions.constants;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.utils.symbolrec;
-using Zenletia.Kablok.Runtime.evaluator.ExtendedComp;
-using Zenletia.Kablok.Runtime.utils.intervals;
-using Zenletia.Kablok.Runtime.evaluator.callsolver;
-using Zenletia.VBUpgrade.Filters;
-using Zenletia.VBUpgrade.Printer;
 using Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbtjd_6_wc_fyq_svmft_mtq {
 [Serializable]

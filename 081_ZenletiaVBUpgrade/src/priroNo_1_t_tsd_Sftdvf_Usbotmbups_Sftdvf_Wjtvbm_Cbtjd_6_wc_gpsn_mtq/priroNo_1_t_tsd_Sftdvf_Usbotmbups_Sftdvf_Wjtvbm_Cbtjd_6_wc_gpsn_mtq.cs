@@ -9,7 +9,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
 
     using Zenletia.Kablok.Runtime.exceptions;
 
-    using Zenletia.Kablok.Runtime.executor;
 
     using Zenletia.Kablok.Runtime.matcher;
 

@@ -3,15 +3,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.parser.sexpressions.prims;
-using Zenletia.Kablok.Runtime.parser.sexpressions.conditionals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.assignments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.eval;
-using Zenletia.Kablok.Runtime.parser.data;
-using Zenletia.Kablok.Runtime.parser.sexpressions.syntax;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbtjd_6_wc_tubufnfou1_mtq {
 	[Serializable]
 	public class ClosureAtomSample:ClosureAtom {

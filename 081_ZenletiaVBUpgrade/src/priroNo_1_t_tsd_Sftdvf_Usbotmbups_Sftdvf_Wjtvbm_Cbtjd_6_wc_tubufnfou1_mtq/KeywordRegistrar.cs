@@ -2,25 +2,17 @@
 
 using System;
 using KRLib = Zenletia.Kablok.Runtime;
-using KSI = Zenletia.Kablok.Runtime.parser.sexpressions.interfaces;
 using KS = Zenletia.Kablok.Runtime.parser.sexpressions;
 using KET = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.special;
-using Zenletia.Kablok.Runtime.evaluator.primitives.numbers;
-using Zenletia.Kablok.Runtime.evaluator.primitives.logic;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.semantics;
-using Zenletia.Kablok.Runtime.parser.snodes;
-using Zenletia.Kablok.Runtime.parser.sexpressions.interfaces;
-using Zenletia.Kablok.Runtime.evaluator.special.reifications;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
 

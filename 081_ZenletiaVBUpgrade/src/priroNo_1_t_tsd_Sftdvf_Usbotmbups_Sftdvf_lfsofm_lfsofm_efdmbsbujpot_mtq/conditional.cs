@@ -5,10 +5,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.constructs;
-using Zenletia.Kablok.Runtime.parser.typeconstructors;
 /// <summary>
 /// Type constructor with one flag, IsNullable. Its methods are installed once per environment, and
 /// the flag is reset to false on every body execution.

@@ -6,16 +6,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.preprocessor.typedb.elements;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.preprocessor;
-using Zenletia.Kablok.Runtime.trace;
-using Zenletia.Kablok.Builtins;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.preprocessor.typedb;
-using Zenletia.Kablok.Runtime.postprocessor.java;
-using Zenletia.Kablok.Runtime.utils.code;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq
 {

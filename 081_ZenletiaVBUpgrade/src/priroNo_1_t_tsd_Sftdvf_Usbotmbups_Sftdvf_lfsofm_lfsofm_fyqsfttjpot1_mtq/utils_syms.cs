@@ -6,11 +6,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator; 
 using Zenletia.Kablok.Runtime.evaluator.environments; 
 using Zenletia.Kablok.Runtime.evaluator.streams; 
-using Zenletia.Kablok.Runtime.interaction.traces; 
-using Zenletia.Kablok.Runtime.reflection; 
 using Zenletia.Kablok.Runtime.exceptions; 
 using Zenletia.Kablok.Runtime.matcher; 
-using Zenletia.Kablok.Runtime.evaluator.streams.tempstreams;
+using System;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 [System.Serializable()]
 public class ListOperationClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -8,11 +9,8 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.engine;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.interpreter;
 
-using RESBroker = Zenletia.Kablok.Runtime.matcher.ResultsBroker;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq {
 	[Serializable]
 	public class BooleanFormClosure : ClosureAtom {

@@ -1,10 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.Extensions;
-using Zenletia.Kablok.Language;
 using Zenletia.Kablok.Runtime.evaluator;
 
-using Zenletia.Kablok.Runtime.parser.sexpressions.scanner;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -12,9 +9,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using error = Zenletia.Kablok.Runtime.exceptions.CplOutOfLanguageException;
-using RedAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ReducedAtom;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq
 {

@@ -1,18 +1,14 @@
 using System;
-using ImpRSObjects;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.extension;
-using Zenletia.Kablok.Runtime.stream;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.contexts;
-using Zenletia.Kablok.Runtime.ids;
 using MATCH = Zenletia.Kablok.Runtime.matcher.WfeHelper;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq {

@@ -13,10 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using InternalFunction = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
 	using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
 	using AMHelper = Zenletia.Kablok.Runtime.matcher.AMHelper;
-	using AMObject = Zenletia.Kablok.Runtime.matcher.AMObject;
 	using WfeHelper = Zenletia.Kablok.Runtime.matcher.WfeHelper;
-	using TypedExpression = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypedExpression;
-	using PraxisSystem = Zenletia.Kablok.Runtime.PraxisSystem;
 	
 	
 	[System.Serializable()]

@@ -1,31 +1,14 @@
-using Zenletia.Kablok.Runtime.config;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.evaluator.continuations;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.debugger;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.alloc;
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.exceptions.compilation;
-using Zenletia.Kablok.Runtime.rewriting.controlflow;
-using Zenletia.Kablok.Runtime.rewriting.realapplication;
-using Zenletia.Kablok.Runtime.rewriting.usermappings;
-using Zenletia.Kablok.Runtime.interaction;
-using Zenletia.Kablok.Runtime.storage;
-using Zenletia.Kablok.Runtime.interaction.primitives;
-using Zenletia.Kablok.Runtime.preprocessing;
-using Zenletia.Kablok.Runtime.preprocessing.perspective;
-using Zenletia.Kablok.Runtime.context;
-using Zenletia.Kablok.Runtime.reflection;
-using Zenletia.Kablok.Runtime.exceptions.evaluation;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_gpsnt_mtq {
 /// <summary>
 /// Pattern constructor for a default-colour field expression; it matches a one-element list and

@@ -1,25 +1,17 @@
 using System;
-using Zenletia.VBUpgrade.Framework;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.plugins.Plugin;
-using Zenletia.Kablok.Runtime.plugins.ArilsPlugin;
 using java = System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.drivers;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
 using krt_exception=Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.unifier;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.matcher.patterns;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.exceptions.runtimebase;
-using Zenletia.Kablok.Runtime.pretty;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 

@@ -1,4 +1,5 @@
 using System ;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 
 

@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class OneArgTypeConstructor : TypeConstructor
@@ -162,7 +161,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class SecondArgTypeConstructor : TypeConstructor
@@ -304,7 +302,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class FirstArgTypeConstructor : TypeConstructor
@@ -426,7 +423,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class ThunkTypeConstructor : TypeConstructor
@@ -549,7 +545,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class NilTypeConstructor : TypeConstructor
@@ -670,7 +665,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.tools;
 	
 	[System.Serializable]
 	public class ListTypeConstructor : TypeConstructor

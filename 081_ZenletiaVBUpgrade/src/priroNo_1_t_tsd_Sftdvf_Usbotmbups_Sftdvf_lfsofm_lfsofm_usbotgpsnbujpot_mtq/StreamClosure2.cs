@@ -1,27 +1,14 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_usbotgpsnbujpot_mtq
 {
-	using Zenletia.Kablok.Runtime.@base;
-	using Zenletia.Kablok.Runtime.eparser;
-	using Zenletia.Kablok.Runtime.env;
-	using Zenletia.Kablok.Runtime.eval;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.execute;
-	using Zenletia.Kablok.Runtime.forest;
-	using Zenletia.Kablok.Runtime.grammar;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.visitor;
-	using Zenletia.Kablok.Runtime.restarts;
-	using Zenletia.Kablok.Runtime.rewrite;
-	using Zenletia.Kablok.Runtime.router;
-	using Zenletia.Kablok.Runtime.writer;
-	using Zenletia.Kablok.Runtime.setup;
 	using Zenletia.Kablok.Runtime.utils;
 	using System;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

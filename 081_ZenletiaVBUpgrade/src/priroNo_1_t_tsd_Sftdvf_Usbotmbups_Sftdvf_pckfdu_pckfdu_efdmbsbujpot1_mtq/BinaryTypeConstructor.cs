@@ -1,4 +1,3 @@
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;

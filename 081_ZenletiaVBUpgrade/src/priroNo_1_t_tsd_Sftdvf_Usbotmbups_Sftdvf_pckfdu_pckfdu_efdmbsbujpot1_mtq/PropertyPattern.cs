@@ -1,7 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_pckfdu_pckfdu_efdmbsbujpot1_mtq
 { 
 	using System;
-	using hat.util;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -9,8 +8,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_pckfdu_pck
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.exceptions;
-	using Zenletia.Kablok.Runtime.evaluator.actions;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	

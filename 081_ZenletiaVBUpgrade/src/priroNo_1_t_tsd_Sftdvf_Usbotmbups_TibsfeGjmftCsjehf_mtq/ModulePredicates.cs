@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftCsjehf
   using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
   using Zenletia.Kablok.Runtime.evaluator.environments;
   using Zenletia.Kablok.Runtime.evaluator;
-  using Zenletia.Kablok.Runtime.translator;
   using Zenletia.Kablok.Runtime.exceptions;
   using Zenletia.Kablok.Runtime.matcher;
   using Zenletia.Kablok.Runtime.utils;

@@ -4,19 +4,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
     
     using System;
     
-    using DotNet.sp;
     
     using Zenletia.Kablok.Runtime.matcher;
     
     using Zenletia.Kablok.Runtime.evaluator;
     
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     
     using Zenletia.Kablok.Runtime.utils;
     
     using Zenletia.Kablok.Runtime.evaluator.streams;
     
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
     
     using Zenletia.Kablok.Runtime.parser;
     
@@ -24,11 +23,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
     
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     
-    using Zenletia.Kablok.Runtime.parser.sexpressions.matchers;
     
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     
-    using Zenletia.Kablok.Runtime.RSObjects;
     
     
     /// <summary>

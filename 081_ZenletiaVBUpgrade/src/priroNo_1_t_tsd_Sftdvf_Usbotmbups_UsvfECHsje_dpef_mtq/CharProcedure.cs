@@ -1,5 +1,3 @@
-using Zenletia.Kablok.Runtime.evaluator.environments.specialforms;
-using Zenletia.Kablok.Runtime.evaluator.environments.specialforms.asserting;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.matcher;
@@ -7,11 +5,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.lexer;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.solutions;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.environments.specialforms.asserting.dynamics;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_mtq
 {
 	[System.Serializable]

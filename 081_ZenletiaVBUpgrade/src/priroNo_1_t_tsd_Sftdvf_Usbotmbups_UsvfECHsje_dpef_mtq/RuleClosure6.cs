@@ -7,15 +7,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.factories;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.atoms;
-using Zenletia.Kablok.Runtime.matcher.sexpressions;
-using Zenletia.Kablok.Runtime.matcher.valuegenerators;
-using Zenletia.Kablok.Runtime.matcher.sexpressions.segmentmatchers;
-using Zenletia.Kablok.Runtime.xlink;
-using Zenletia.Kablok.Runtime.xlink.dom;
-using Zenletia.Kablok.Runtime.xlink.bppe;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_mtq {
     [System.Serializable]

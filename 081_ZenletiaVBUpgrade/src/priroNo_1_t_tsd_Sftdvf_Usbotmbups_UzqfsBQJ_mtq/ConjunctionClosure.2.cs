@@ -1,4 +1,3 @@
-using Zenletia.Kablok.Runtime.evaluator.code_gen;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;

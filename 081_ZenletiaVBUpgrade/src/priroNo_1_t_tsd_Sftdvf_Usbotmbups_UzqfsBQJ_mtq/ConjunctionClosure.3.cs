@@ -1,14 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.procedures;
-using Zenletia.Kablok.Runtime.evaluator.procedures.impl;
-using Zenletia.Kablok.Runtime.evaluator.procedures.universal;
-using Zenletia.Kablok.Runtime.evaluator.procedures.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.procedures.basic;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.evaluator.procedures.builtin;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.streams;

@@ -1,14 +1,10 @@
 #pragma warning disable 109
 
-using Zenletia.Kablok.Runtime.database.repository.specific.sDESCROPERANDO;
-using Zenletia.Kablok.Runtime.database.repository.specific.sEQUIVPTOYES2;
-using Zenletia.Kablok.Runtime.database.repository.specific.sPTOYES;
-using Zenletia.Kablok.Runtime.database.repository.specific.sRNPLAN;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.ontology.instances;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -1,9 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.contracts;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.VBUpgrade.InternalObjects.Symboling.SexpSymboling;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq
 {

@@ -74,7 +74,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
             {
                 // Each element is matched against the frame from the previous step, not cframe.
                 // cframe holds the EventName binding, and that binding is what MatchEnd returns.
-                if ((nextbinding = MatchElement(exp.car, save_cframe, env, globals)) != KStream.theEmptyStream)
+                if ((nextbinding = MatchElement2(exp.car, save_cframe, env, globals)) != KStream.theEmptyStream)
                 {
                     exp = (Compound)exp.cdr;
                     if (nextbinding.isSingletonStream())
@@ -100,7 +100,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
             }
             return MatchEnd(exp, cframe, env, globals);
         }
-        public Flowable MatchElement(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchElement2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             // This is inverted: an element succeeds only when it is NOT the marker, so a second
             // marker inside the tail fails the conjunction.

@@ -1,21 +1,14 @@
 using System;
-using Zenletia.VBUpgrade.Attributes;
-using Zenletia.VB6.Utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Bep_Dpnnpo_BepDpnnpoSvmft_mtq
 {
 	using System;
-	using Zenletia.Kablok.Runtime.parser.loader;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.grammars;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.evaluators;
-	using Zenletia.Kablok.Runtime.evaluator.evaluators.handlers;
-	using Zenletia.Kablok.Runtime.evaluator.evaluators.dispatchers;
-	using Zenletia.Kablok.Runtime.evaluator.functions.builtin;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using RSObjects;
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using Kablok = Zenletia.Kablok.Runtime;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_ef_nbqqjoht_2_mtq
 {
+    using Kablok = Zenletia.Kablok.Runtime;
     [Serializable]
     public class ProductClosure : Kablok.parser.sexpressions.atoms.ClosureAtom
     {

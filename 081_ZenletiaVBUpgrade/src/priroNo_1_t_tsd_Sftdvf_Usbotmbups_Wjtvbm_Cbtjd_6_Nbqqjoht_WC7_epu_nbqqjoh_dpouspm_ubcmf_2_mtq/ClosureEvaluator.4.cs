@@ -413,7 +413,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 			/* This is the atom kind */
 
-			return  FilterByRefTest(BindRef(exp, cframe ,env,globals),env,globals);
+			return  FilterByRefTest(BindRef2(exp, cframe ,env,globals),env,globals);
 
 		}
 
@@ -476,7 +476,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateIsRefToSendToBack(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			// Builds the argument list (Ref VbSendToBackConstantKey) from the current binding of
 			// Ref and applies whatever IsRefTo is bound to in env to it. Both names must be bound,
-			// so this only works in an environment extended with a frame that BindRef produced.
+			// so this only works in an environment extended with a frame that BindRef2 produced.
 			return env.lookupVariable(ParserSymbols.IsRefTo).apply(env.lookupVariable(ParserSymbols.Ref).crossCons((ControlNameTable.VbSendToBackConstantKey.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),null,globals);
 		}
 
@@ -487,7 +487,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 
 
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindRef(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindRef2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 
 			// The expression is bound unconditionally. Any filtering happens afterwards in
 			// FilterByRefTest.

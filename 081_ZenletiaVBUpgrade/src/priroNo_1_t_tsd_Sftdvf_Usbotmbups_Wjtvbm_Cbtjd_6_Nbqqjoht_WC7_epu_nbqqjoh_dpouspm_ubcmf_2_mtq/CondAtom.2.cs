@@ -5,17 +5,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.native;
-using Zenletia.Kablok.Runtime.codesizing;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.compiler.backend.common;
-using Zenletia.Kablok.Runtime.compiler.middle;
-using Zenletia.Kablok.Runtime.compiler.specialforms;
-using Zenletia.Kablok.Runtime.compiler.specialforms.companions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.specialforms;
-using Zenletia.Kablok.Runtime.engines;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_dpouspm_ubcmf_2_mtq
 {

@@ -46,7 +46,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Frame aframe = PairFrame.nil;
 			// The dot pattern is tried first and an assignment only second. An expression matching
 			// neither yields nil, which is a rewrite result and not the empty match stream.
-			if ((result = MatchDot(exp,aframe,env,globals)) != KStream.theEmptyStream)
+			if ((result = MatchDot2(exp,aframe,env,globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame) result.getHead());
 				Flowable coordConv = env.lookupVariable(ParserSymbols.CoordConv);
@@ -157,18 +157,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchDot(Sexp exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchDot2(Sexp exp,Frame cframe,Environment env,Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp,((Sexp) ParserSymbols.DotType))) != null)
 			{
-				return MatchDotArgs(((Compound) exp).cdr,cframe,env,globals);
+				return MatchDotArgs2(((Compound) exp).cdr,cframe,env,globals);
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchDotArgs(Compound exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchDotArgs2(Compound exp,Frame cframe,Environment env,Globals globals)
 		{
 			// The same two-operand rule applies here. A dot with one or three operands gives no
 			// frame, so EvaluateCoordBody falls through to the assignment pattern.
@@ -203,7 +203,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Sexp exp = env.lookupVariable(ParserSymbols.Expression).getHead();
 			Flowable result = null;
 			Frame aframe = PairFrame.nil;
-			if ((result = MatchCall(exp,aframe,env,globals)) != KStream.theEmptyStream)
+			if ((result = MatchCall2(exp,aframe,env,globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame) result.getHead());
 				// Rewrites a text-width call into a helper method call on
@@ -216,18 +216,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				return Compound.nil;
 			}
 		}
-		public Flowable MatchCall(Sexp exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchCall2(Sexp exp,Frame cframe,Environment env,Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp,((Sexp) ParserSymbols.CallType))) != null)
 			{
-				return MatchCallArgs(((Compound) exp).cdr,cframe,env,globals);
+				return MatchCallArgs2(((Compound) exp).cdr,cframe,env,globals);
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public Flowable MatchCallArgs(Compound exp,Frame cframe,Environment env,Globals globals)
+		public Flowable MatchCallArgs2(Compound exp,Frame cframe,Environment env,Globals globals)
 		{
 			if (exp != Compound.nil)
 			{

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using WfeHelper=Zenletia.Kablok.Runtime.matcher.WfeHelper;
 using AMHelper=Zenletia.Kablok.Runtime.matcher.AMHelper;
 using MUtils=Zenletia.Kablok.Runtime.matcher.MUtils;

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// with their runtime state.
 	/// </summary>
 	[System.Serializable]
-	public class QueryClosure3 : ClosureAtom
+	public partial class QueryClosure3 : ClosureAtom
 	{
 		/// <summary>
 		/// Produces the generated-code tree for a filled-rectangle statement. The result is a

@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using atom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -11,7 +12,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using evaluator_environments = Zenletia.Kablok.Runtime.evaluator.environments;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_gpsn_ubcmf_mtq
 {
-    [System.Serializable]
     public partial class QueryClosure3 : ClosureAtom
     {
         /// <summary>

@@ -1,8 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_2_mtq
 {
-	using KClosure = Zenletia.Kablok.Runtime.@object.Closure;
 	using DelayedCallInterface = Zenletia.Kablok.Runtime.utils.DelayedCallInterface;
-	using DelayedCall = Zenletia.Kablok.Runtime.evaluator.streams.DelayedCall;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 	using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
@@ -14,12 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
 	using WfeHelper = Zenletia.Kablok.Runtime.matcher.WfeHelper;
 	using GenericInternalFunction = Zenletia.Kablok.Runtime.utils.GenericInternalFunction;
-	using Wfserializable = Zenletia.Kablok.Runtime.utils.Wfserializable;
-	using Serializable = Zenletia.Kablok.Runtime.utils.Serializable;
-	using services = Zenletia.Kablok.Runtime.utils.services;
-	using Wfelement = Zenletia.Kablok.Runtime.utils.Wfelement;
 	using ClosureAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom;
-	using Casemetadata = Zenletia.Kablok.Runtime.annotations.Casemetadata;
 	[System.Serializable()]
 	public class LookupGoal : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{

@@ -1,4 +1,3 @@
-using Zenletia.Kablok.Runtime.lib;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -6,13 +5,10 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.numeric;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.xlator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime;
 using Kablok=Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.inout;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_3_mtq {

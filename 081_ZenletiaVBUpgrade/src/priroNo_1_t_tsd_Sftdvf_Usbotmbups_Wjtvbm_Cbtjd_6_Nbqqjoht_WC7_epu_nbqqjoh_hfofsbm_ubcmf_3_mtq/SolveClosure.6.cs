@@ -1,15 +1,10 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.scalars;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.sources;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.visitors;
-using Zenletia.Kablok.Runtime.evaluator.frames;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.unification;
-using Zenletia.Kablok.Runtime.evaluator.unification.bindings;
 using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_3_mtq
@@ -18,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
     /// Serializable so this closure can be stored together with the rule tables that hold it.
     /// </summary>
     [System.Serializable]
-    public class SolveClosure : ClosureAtom
+    public partial class SolveClosure : ClosureAtom
     {
         /// <summary>
         /// Builds the rewritten rectangle-drawing call as a term for the caller to evaluate;

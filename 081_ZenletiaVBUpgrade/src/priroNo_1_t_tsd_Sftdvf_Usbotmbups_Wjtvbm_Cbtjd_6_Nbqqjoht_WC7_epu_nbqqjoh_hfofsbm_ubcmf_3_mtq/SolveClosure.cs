@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -12,7 +13,6 @@ using Zenletia.Kablok.Runtime.matcher;
 #pragma warning disable 0219 //Unused variables
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_3_mtq
 {
-	[Serializable]
 	public  partial class SolveClosure : ClosureAtom
 	{
 		/// type: Zenletia.Kablok.Runtime.evaluator.streams.Flowable

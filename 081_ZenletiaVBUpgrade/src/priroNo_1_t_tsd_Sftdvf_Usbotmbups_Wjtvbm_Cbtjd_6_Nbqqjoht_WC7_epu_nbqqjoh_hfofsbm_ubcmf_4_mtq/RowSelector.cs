@@ -6,15 +6,12 @@ using Zenletia.Kablok.Runtime.exceptions;
 
 using Zenletia.Kablok.Runtime.parser;
 
-using Zenletia.Kablok.Runtime.parser.location;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 
-using Zenletia.Kablok.Runtime.parser.sexpressions.cv;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 

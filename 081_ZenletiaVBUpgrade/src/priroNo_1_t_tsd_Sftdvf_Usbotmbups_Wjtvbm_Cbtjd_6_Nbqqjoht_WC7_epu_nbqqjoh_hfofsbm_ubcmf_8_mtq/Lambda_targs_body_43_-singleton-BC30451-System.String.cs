@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -10,8 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// <summary>
 	/// Serializable so the closure can be saved along with the evaluator state that holds it.
 	/// </summary>
-	[Serializable()]
-	public class StreamClosure : ClosureAtom
+	public partial class StreamClosure : ClosureAtom
 	{
 		/// <summary>
 		/// Reads X1, Y1, X2, Y2, GraphicsVar, PenVar, FillingInstrument and GenerateCSharp from

@@ -98,13 +98,13 @@ if(arg == Globals.FALSE)
 return Globals.FALSE;
 }
 return arg;}
-public Flowable MatchCall(Sexp exp, Frame cframe, Environment env, Globals globals)
+public Flowable MatchCall2(Sexp exp, Frame cframe, Environment env, Globals globals)
 {if((exp = WfeHelper.wfeFunctorCheckExpression(exp, LispSymbols.CallAmp)) != null)
 {
-return MatchCallArgs(((Compound)exp).cdr, cframe, env, globals);
+return MatchCallArgs2(((Compound)exp).cdr, cframe, env, globals);
 }
 return KStream.theEmptyStream;}
-public Flowable MatchCallArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+public Flowable MatchCallArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 {if(((exp!=(Compound.nil))?true:false))
 {
 // The first argument goes through EvalPairForm. Continuation 8 then carries the remaining
@@ -115,20 +115,20 @@ return KStream.theEmptyStream;}
 public Flowable MatchParamListHead(Compound exp, Frame cframe, Environment env, Globals globals)
 {if(((exp!=(Compound.nil))?true:false))
 {
-return MatchParamList(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction((DelayedCallInterface)this, 7, new object[] { exp.cdr, env, globals }));
+return MatchParamList2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction((DelayedCallInterface)this, 7, new object[] { exp.cdr, env, globals }));
 }
 return KStream.theEmptyStream;}
 public Flowable BindFlags(Compound exp, Frame cframe, Environment env, Globals globals)
 {return BindFlagsSegment(exp, exp, cframe, env, globals);}
 public Flowable BindFlagsSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 {return cframe = cframe.addBinding(new Binding(LispSymbols.Flags, (Flowable)(new SegmentAtom((Compound)(exp), (Compound)(Compound.nil)))));}
-public Flowable MatchParamList(Sexp exp, Frame cframe, Environment env, Globals globals)
+public Flowable MatchParamList2(Sexp exp, Frame cframe, Environment env, Globals globals)
 {if((exp = WfeHelper.wfeFunctorCheckExpression(exp, LispSymbols.ParamListAmp)) != null)
 {
-return MatchParamListArgs(((Compound)exp).cdr, cframe, env, globals);
+return MatchParamListArgs2(((Compound)exp).cdr, cframe, env, globals);
 }
 return KStream.theEmptyStream;}
-public Flowable MatchParamListArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+public Flowable MatchParamListArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
 {if(((exp!=(Compound.nil))?true:false))
 {
 // Each continuation number passed to GenericInternalFunction selects which step on this closure

@@ -174,9 +174,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         }
         public Flowable MatchGetTextParamListArguments(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            return MatchOptionalFormat(exp, cframe, env, globals);
+            return MatchOptionalFormat2(exp, cframe, env, globals);
         }
-        public Flowable MatchOptionalFormat(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchOptionalFormat2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             bool b1;
             b1 = !(Compound.nil == exp);
@@ -204,7 +204,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         }
         public Flowable MatchFormatArgument(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            return MatchFormatId(exp, cframe, env, globals);
+            return MatchFormatId2(exp, cframe, env, globals);
         }
         public Flowable BindPredicate(Compound exp, Frame cframe, Environment env, Globals globals)
         {
@@ -220,7 +220,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
                 return KStream.theEmptyStream;
             }
         }
-        public Flowable MatchFormatId(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchFormatId2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) != null)
             {
@@ -259,7 +259,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         {
             bool b1;
             // The object in front of the dot has to equal the value already bound to SymbolX, so
-            // SymbolX must be bound in cframe before this runs; MatchDot binds it.
+            // SymbolX must be bound in cframe before this runs; MatchDot3 binds it.
             b1 = Compound.nil == exp || !cframe.getBinding(SymbolCatalog.SymbolX).firstValue().equalp(exp.car);
             if (!b1)
             {
@@ -274,7 +274,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
             b1 = Compound.nil == exp || exp.cdr != Compound.nil;
             if (!b1)
             {
-                var stack3 = MatchGetTextId(exp.car, cframe, env, globals);
+                var stack3 = MatchGetTextId2(exp.car, cframe, env, globals);
                 return stack3;
             }
             else
@@ -282,7 +282,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
                 return KStream.theEmptyStream;
             }
         }
-        public Flowable MatchGetTextId(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchGetTextId2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) != null)
             {
@@ -328,11 +328,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
                 return KStream.theEmptyStream;
             }
         }
-        public Flowable MatchDot(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchDot3(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) != null)
             {
-                return BindDotOperands(((Compound)exp).cdr, cframe, env, globals);
+                return BindDotOperands3(((Compound)exp).cdr, cframe, env, globals);
             }
             else
             {
@@ -343,7 +343,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         /// Accepts exactly two operands, the object and the member, and binds them in that order to
         /// SymbolX and SymbolY; any other length yields the empty stream.
         /// </summary>
-        public Flowable BindDotOperands(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable BindDotOperands3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             if (exp.Length() == 2)
             {

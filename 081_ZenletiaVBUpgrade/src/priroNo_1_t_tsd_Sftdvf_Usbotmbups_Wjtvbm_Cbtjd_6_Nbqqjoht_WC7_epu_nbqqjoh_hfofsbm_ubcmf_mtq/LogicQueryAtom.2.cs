@@ -36,13 +36,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		/// Entry point for a call pattern: the functor must be CallType, and its arguments are
 		/// matched in order, dotted target first.
 		/// </summary>
-		public Flowable MatchCall(Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchCall2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 			
 			
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) != null)
 			{
 				
-				return MatchCallArgs(((Compound) exp).cdr, cframe, env, globals);
+				return MatchCallArgs3(((Compound) exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -52,7 +52,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		}
 		
 		
-		public Flowable MatchCallArgs(Compound exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchCallArgs3(Compound exp, Frame cframe, Environment env, Globals globals) {
 			
 			
 			if (exp != Compound.nil)
@@ -61,7 +61,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				// The target's bindings flow into the continuation, which gets the remaining
 				// arguments, env and globals. Each continuation is chosen by its number in
 				// GenericInternalFunction.
-				return MatchDot(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 54, new object[]{exp.cdr, env, globals}));
+				return MatchDot2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 54, new object[]{exp.cdr, env, globals}));
 			}
 			else
 			{
@@ -77,7 +77,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			if (exp != Compound.nil)
 			{
 				
-				return MatchParamList(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 53, new object[]{exp.cdr, env, globals}));
+				return MatchParamList2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 53, new object[]{exp.cdr, env, globals}));
 			}
 			else
 			{
@@ -104,7 +104,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		}
 		
 		
-		public Flowable MatchParamList(Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchParamList2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 			
 			
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ParamListType)) != null)
@@ -358,7 +358,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			
 			// The whole argument list is passed as both the current position and the segment
 			// start, so the by-value run begins at its first element.
-			return MatchByValSegment(exp, exp, cframe, env, globals);
+			return MatchByValSegment2(exp, exp, cframe, env, globals);
 		}
 		
 		
@@ -367,7 +367,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		/// parameter, then hands the rest to the first parameter id. The run is recorded as a
 		/// segment from iseg up to the point where matching stopped.
 		/// </summary>
-		public Flowable MatchByValSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchByValSegment2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			
 			Flowable maybe = null;
 			
@@ -416,7 +416,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		
 		public Flowable MatchByValElement(Sexp exp, Frame cframe, Environment env, Globals globals) {
 			
-			return MatchByValMarker(exp, cframe, env, globals);
+			return MatchByValMarker2(exp, cframe, env, globals);
 		}
 		
 		
@@ -486,7 +486,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		}
 		
 		
-		public Flowable MatchByValMarker(Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchByValMarker2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 			
 			
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ByValMarker)) != null)
@@ -521,7 +521,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		}
 		
 		
-		public Flowable MatchDot(Sexp exp, Frame cframe, Environment env, Globals globals) {
+		public Flowable MatchDot2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 			
 			
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) != null)

@@ -1,36 +1,14 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq
 {
-    using Zenletia.Kablok.Runtime.evaluator.wfematcher.algebras;
-    using Zenletia.Kablok.Runtime.evaluator.compiled;
-    using Zenletia.Kablok.Runtime.evaluator.ADScriptEvaluator;
-    using Zenletia.Kablok.Runtime.evaluator.abstractMachine;
-    using Zenletia.Kablok.Runtime.evaluator.chunk;
-    using Zenletia.Kablok.Runtime.evaluator.configuration;
-    using Zenletia.Kablok.Runtime.evaluator.dispatching;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.interactive;
-    using Zenletia.Kablok.Runtime.evaluator.specialforms;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.testsuite;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.matcher.normalform;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.parser.dispatching;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.control;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.pattern;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.quotations;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.special;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.utils;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
-    using Zenletia.Kablok.Runtime.parser.spscript;
-    using Zenletia.Kablok.Runtime.persistence;
-    using Zenletia.Kablok.Runtime.reader;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.writer;
     
     
     public partial class LogicQueryAtom : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

@@ -21,7 +21,7 @@ public Flowable BindSingleZ(Compound exp, Frame cframe, Environment env, Globals
 													return cframe;
 												}
 											}
-public Flowable MatchIdTypeW(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchIdTypeW2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) != null) {
 													return BindSingleW(((Compound)(exp)).cdr, cframe, env, globals);
 												}
@@ -39,16 +39,16 @@ public Flowable BindSingleW(Compound exp, Frame cframe, Environment env, Globals
 													return cframe;
 												}
 											}
-public Flowable MatchByValMarker(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchByValMarker3(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ByValMarker)) != null) {
-													return MatchEmptyArgs(((Compound)(exp)).cdr, cframe, env, globals);
+													return MatchEmptyArgs2(((Compound)(exp)).cdr, cframe, env, globals);
 												}
 												return theEmptyStream;
 											}
 /// <summary>
 /// The by-value marker takes no arguments; any argument fails the match.
 /// </summary>
-public Flowable MatchEmptyArgs(Compound exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchEmptyArgs2(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if (exp == Compound.nil) {
 													return cframe;
 												}
@@ -56,7 +56,7 @@ public Flowable MatchEmptyArgs(Compound exp, Frame cframe, Environment env, Glob
 													return theEmptyStream;
 												}
 											}
-public Flowable MatchDotType(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchDotType2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) != null) {
 													return BindDotPair(((Compound)(exp)).cdr, cframe, env, globals);
 												}
@@ -123,9 +123,9 @@ public Flowable IsAfter(Sexp expr, Frame cframe, Environment env, Globals global
 												}
 												return cframe;
 											}
-public Flowable MatchCallType(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchCallType2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) != null) {
-													return MatchCallArgs(((Compound)(exp)).cdr, cframe, env, globals);
+													return MatchCallArgs2(((Compound)(exp)).cdr, cframe, env, globals);
 												}
 												return theEmptyStream;
 											}
@@ -133,7 +133,7 @@ public Flowable MatchCallType(Sexp exp, Frame cframe, Environment env, Globals g
 /// Matches the first argument with MatchCallHead, then continuation 39 matches the remaining
 /// arguments in each resulting frame. An empty argument list fails.
 /// </summary>
-public Flowable MatchCallArgs(Compound exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchCallArgs2(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if ((!((exp == Compound.nil)))) {
 													return MatchCallHead(exp.car, cframe, env, globals).flatmap(
 														new GenericInternalFunction(this, 39, new object[] { exp.cdr, env, globals }));
@@ -143,12 +143,12 @@ public Flowable MatchCallArgs(Compound exp, Frame cframe, Environment env, Globa
 												}
 											}
 /// <summary>
-/// Same pattern as MatchCallArgs, using MatchParamListType for the head and continuation 38 for the
+/// Same pattern as MatchCallArgs, using MatchParamListType2 for the head and continuation 38 for the
 /// rest.
 /// </summary>
 public Flowable MatchParamListHead(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if ((!((exp == Compound.nil)))) {
-													return MatchParamListType(exp.car, cframe, env, globals).flatmap(
+													return MatchParamListType2(exp.car, cframe, env, globals).flatmap(
 														new GenericInternalFunction(this, 38, new object[] { exp.cdr, env, globals }));
 												}
 												else {
@@ -166,9 +166,9 @@ public Flowable MatchTrueOnly(Compound exp, Frame cframe, Environment env, Globa
 													return cframe;
 												}
 											}
-public Flowable MatchParamListType(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchParamListType2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ParamListType)) != null) {
-													return MatchParamListArgs(((Compound)(exp)).cdr, cframe, env, globals);
+													return MatchParamListArgs2(((Compound)(exp)).cdr, cframe, env, globals);
 												}
 												return theEmptyStream;
 											}
@@ -176,9 +176,9 @@ public Flowable MatchParamListType(Sexp exp, Frame cframe, Environment env, Glob
 /// The first argument must be an optional-parameter segment; continuation 37 handles what follows.
 /// An empty list fails.
 /// </summary>
-public Flowable MatchParamListArgs(Compound exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchParamListArgs2(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if ((!((exp == Compound.nil)))) {
-													return MatchOptParamSegment(exp.car, cframe, env, globals).flatmap(
+													return MatchOptParamSegment2(exp.car, cframe, env, globals).flatmap(
 														new GenericInternalFunction(this, 37, new object[] { exp.cdr, env, globals }));
 												}
 												else {
@@ -188,26 +188,26 @@ public Flowable MatchParamListArgs(Compound exp, Frame cframe, Environment env, 
 /// <summary>
 /// Accepts only a one-element list holding an optional-parameter marker.
 /// </summary>
-public Flowable MatchSingleOptParam(Compound exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchSingleOptParam2(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if (((exp == Compound.nil) || ((!((exp.cdr == Compound.nil)))))) {
 													return theEmptyStream;
 												}
 												else {
-													return MatchOptParamMarker(exp.car, cframe, env, globals);
+													return MatchOptParamMarker2(exp.car, cframe, env, globals);
 												}
 											}
-public Flowable MatchOptParamMarker(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchOptParamMarker2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.OptParamMarker)) != null) {
-													return MatchOptParamArgs(((Compound)(exp)).cdr, cframe, env, globals);
+													return MatchOptParamArgs2(((Compound)(exp)).cdr, cframe, env, globals);
 												}
 												return theEmptyStream;
 											}
 /// <summary>
 /// The first argument must be an identifier, bound to A; continuation 36 handles the rest.
 /// </summary>
-public Flowable MatchOptParamArgs(Compound exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchOptParamArgs2(Compound exp, Frame cframe, Environment env, Globals globals) {
 												if ((!((exp == Compound.nil)))) {
-													return MatchIdTypeA(exp.car, cframe, env, globals).flatmap(
+													return MatchIdTypeA2(exp.car, cframe, env, globals).flatmap(
 														new GenericInternalFunction(this, 36, new object[] { exp.cdr, env, globals }));
 												}
 												else {
@@ -226,7 +226,7 @@ public Flowable BindSingleB(Compound exp, Frame cframe, Environment env, Globals
 													return cframe;
 												}
 											}
-public Flowable MatchIdTypeA(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchIdTypeA2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) != null) {
 													return BindSingleA(((Compound)(exp)).cdr, cframe, env, globals);
 												}
@@ -248,7 +248,7 @@ public Flowable BindSingleA(Compound exp, Frame cframe, Environment env, Globals
 /// Uses the same functor as MatchOptParamMarker, but treats its arguments as a segment instead of a
 /// fixed list.
 /// </summary>
-public Flowable MatchOptParamSegment(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchOptParamSegment2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.OptParamMarker)) != null) {
 													return MatchSegmentStart(((Compound)(exp)).cdr, cframe, env, globals);
 												}
@@ -275,7 +275,7 @@ public Flowable MatchSegmentLoop(Compound exp, Compound iseg, Frame cframe, Envi
 													// On the first element that fails to match, the
 													// segment stops there and the rest of the list is
 													// handed on with the current segment end.
-													if ((tmp_output = MatchSegmentElement(exp.car, loopenv, env, globals)) != theEmptyStream) {
+													if ((tmp_output = MatchSegmentElement2(exp.car, loopenv, env, globals)) != theEmptyStream) {
 														exp = exp.cdr;
 														// A single result frame lets the loop go on in
 														// place; several results fork the search, each
@@ -301,7 +301,7 @@ public Flowable MatchSegmentLoop(Compound exp, Compound iseg, Frame cframe, Envi
 												// matcher then sees nil.
 												return MatchSegmentRest(exp, cframe, env, globals);
 											}
-public Flowable MatchSegmentElement(Sexp exp, Frame cframe, Environment env, Globals globals) {
+public Flowable MatchSegmentElement2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 												return MatchSegmentItem(exp, cframe, env, globals);
 											}
         }

@@ -15,7 +15,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		/// remaining match is handed to continuation 23 once per frame. When an item fails,
 		/// matching of the rest falls to MatchIdList.
 		/// </summary>
-		public Flowable MatchByValSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchByValSegment3(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
 			Flowable bindings_ = null;
 			Frame varFrame = cframe;
@@ -78,11 +78,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		{
 			if((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) SymbolCatalog.IdType)) != null)
 			{
-				return BindIdArgument(((Compound) exp).cdr, cframe, env, globals);
+				return BindIdArgument2(((Compound) exp).cdr, cframe, env, globals);
 			}
 			return KStream.theEmptyStream;
 		}
-		public Flowable BindIdArgument(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable BindIdArgument2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			// Same one-element rule as BindSingleRest. The single Id operand is bound to SymbolW.
 			if ((exp != Compound.nil ? exp.cdr != Compound.nil : true))
@@ -114,11 +114,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		{
 			if((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) SymbolCatalog.DotType)) != null)
 			{
-				return BindDotOperands(((Compound) exp).cdr, cframe, env, globals);
+				return BindDotOperands2(((Compound) exp).cdr, cframe, env, globals);
 			}
 			return KStream.theEmptyStream;
 		}
-		public Flowable BindDotOperands(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable BindDotOperands2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			// Only a two-operand Dot matches. The first operand is bound to SymbolX and the second
 			// to SymbolY. Dots with one operand or three operands fail.
@@ -149,7 +149,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			}
 			return KStream.theEmptyStream;
 		}
-		public Flowable MatchSingleParamList(Compound exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchSingleParamList2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp != Compound.nil ? exp.cdr != Compound.nil : true))
 			{

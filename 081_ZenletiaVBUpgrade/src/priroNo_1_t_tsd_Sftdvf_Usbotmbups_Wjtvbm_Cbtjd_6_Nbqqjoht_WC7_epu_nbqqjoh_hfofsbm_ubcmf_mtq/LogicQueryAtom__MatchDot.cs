@@ -4,9 +4,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.evaluator.streams.tabling;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq {
 public partial class LogicQueryAtom : ClosureAtom {
@@ -17,7 +17,7 @@ public partial class LogicQueryAtom : ClosureAtom {
     /// </summary>
     public Flowable MatchDot(Sexp exp, Frame cframe, Environment env, Globals globals) {
         if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) != null) {
-            return BindDotOperands(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
+            return BindDotOperands4(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
         } // if
         else {
             return KStream.theEmptyStream;
@@ -27,7 +27,7 @@ public partial class LogicQueryAtom : ClosureAtom {
     /// The operand list must hold exactly two elements, the left operand and the right operand.
     /// They are bound to SymbolX and SymbolY in that order. Any other length yields nothing.
     /// </summary>
-    public Flowable BindDotOperands(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals) {
+    public Flowable BindDotOperands4(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals) {
         if (exp.Length() == 2) {
             // The car is cast to Flowable, so an operand that is not a Flowable throws instead of
             // failing the match.
@@ -41,7 +41,7 @@ public partial class LogicQueryAtom : ClosureAtom {
         else {
             return KStream.theEmptyStream;
         } // else
-    } //BindDotOperands
+    } //BindDotOperands4
     public Flowable MatchCall(Sexp exp, Frame cframe, Environment env, Globals globals) {
         if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) != null) {
             return MatchCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
@@ -172,14 +172,14 @@ public partial class LogicQueryAtom : ClosureAtom {
     /// This matches a parameter list of exactly one element whose single entry is itself a
     /// parameter list.
     /// </summary>
-    public Flowable MatchSingleParamList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals) {
+    public Flowable MatchSingleParamList3(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals) {
         if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
             return MatchParamListCall(exp.car, cframe, env, globals);
         } // if
         else {
             return KStream.theEmptyStream;
         } // else
-    } //MatchSingleParamList
+    } //MatchSingleParamList3
     public Flowable MatchParamListCall(Sexp exp, Frame cframe, Environment env, Globals globals) {
         if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ParamListType)) != null) {
             return MatchParamListCallSingle(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
@@ -314,7 +314,7 @@ public partial class LogicQueryAtom : ClosureAtom {
     } //MatchDotOnBoundKey
     /// <summary>
     /// Only the first value bound to SymbolX is compared, so the key must already be bound by
-    /// BindDotOperands earlier in the same frame. An unbound SymbolX is not guarded here.
+    /// BindDotOperands4 earlier in the same frame. An unbound SymbolX is not guarded here.
     /// </summary>
     public Flowable MatchDotOperandsOnBoundKey(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Frame cframe, Environment env, Globals globals) {
         bool mismatch = (object)exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !cframe.getBinding(SymbolCatalog.SymbolX).firstValue().equalp(exp.car);

@@ -9,11 +9,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.predefined.booleans;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.predefined.datastructure;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.predefined.numbers;
 	[System.Serializable]
 	public class MappingRuleClosure:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{

@@ -4,6 +4,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
@@ -75,17 +76,17 @@ Zenletia.Kablok.Runtime.evaluator.streams.Flowable match = null;
 // Each probe starts from the empty PairFrame.nil, and only whether the result is the empty stream
 // is tested. Any bindings the probe makes are dropped, so the probes cannot affect the caller's
 // environment.
-bool noMatch = (object)(match = MatchFont(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+bool noMatch = (object)(match = MatchFont2(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 if (!noMatch) {
 return VbRuntimeNames.Style;
 }
 else {
-noMatch = (object)(match = MatchHeadFont(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+noMatch = (object)(match = MatchHeadFont2(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 if (!noMatch) {
 return VbRuntimeNames.HeadingStyle;
 }
 else {
-noMatch = (object)(match = MatchFooterFont(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+noMatch = (object)(match = MatchFooterFont2(head, Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, globals)) == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 if (!noMatch) {
 return VbRuntimeNames.FooterStyle;
 }
@@ -98,7 +99,7 @@ throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException((Zenletia
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFooterFont(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFooterFont2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // An exact equalp test against FooterFont: on a match, the frame is returned unchanged; otherwise
 // the result is the empty stream.
 if (!expr.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbRuntimeNames.FooterFont)) {
@@ -107,7 +108,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 return cframe;
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchHeadFont(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchHeadFont2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // An exact equalp test against HeadFont, with no bindings added.
 if (!expr.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbRuntimeNames.HeadFont)) {
 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -115,7 +116,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 return cframe;
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFont(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFont2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // An exact equalp test against Font; this is tried first in ResolveFontStyle.
 if (!expr.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbRuntimeNames.Font)) {
 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -156,7 +157,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolZ(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolZ2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // Succeeds only for a one-element list, binding SymbolZ to that element. Empty or longer lists
 // produce the empty stream.
 if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !((object)exp.cdr == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))) {
@@ -275,7 +276,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolH1(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolH12(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // Binds SymbolH1 only for a one-element list; any other length fails.
 if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !((object)exp.cdr == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))) {
 cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.SymbolH1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
@@ -289,14 +290,14 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // Matches only compounds headed by CallType.
 if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.CallType)) != null) {
-return MatchCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+return MatchCallArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
 }
 else {
 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // An empty call argument list fails, so a call with no arguments never matches.
 if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
 Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = MatchCallDisjunction(exp.car, cframe, env, globals);
@@ -313,12 +314,12 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindColumnsRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindColumnsRest2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // The whole remaining list is bound, so this matcher always succeeds, even when the list is empty.
-return BindColumnsRestSegment(exp, exp, cframe, env, globals);
+return BindColumnsRestSegment2(exp, exp, cframe, env, globals);
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindColumnsRestSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindColumnsRestSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // The segment runs from exp to Compound.nil, covering every remaining element. ColumnsRest ends up
 // bound to all trailing arguments, in their order.
 return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.ColumnsRest, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
@@ -349,7 +350,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolC1(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSymbolC12(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // Binds SymbolC1 only for a one-element list; any other length fails.
 if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !((object)exp.cdr == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))) {
 cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.SymbolC1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
@@ -362,14 +363,14 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchInnerCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 if ((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.CallType)) != null) {
-return MatchInnerCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
+return MatchInnerCallArgs2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(object)exp).cdr, cframe, env, globals);
 }
 else {
 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchInnerCallArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchInnerCallArgs2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 if (!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
 // ScanFirstPattern may produce several frames, and each one is tried against the remaining call
 // arguments.
@@ -387,11 +388,11 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSplitRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-return BindSplitRestSegment(exp, exp, cframe, env, globals);
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSplitRest2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+return BindSplitRestSegment2(exp, exp, cframe, env, globals);
 }
 
-public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSplitRestSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSplitRestSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 // As with ColumnsRest, SplitRest captures every remaining element, and binding it cannot fail.
 return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.SplitRest, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
 }

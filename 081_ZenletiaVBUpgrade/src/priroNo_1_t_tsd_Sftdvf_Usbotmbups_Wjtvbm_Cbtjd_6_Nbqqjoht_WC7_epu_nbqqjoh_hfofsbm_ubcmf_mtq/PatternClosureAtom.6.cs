@@ -1,14 +1,9 @@
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.misc;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.value;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numeric;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numeric.complex;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.flow;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -20,7 +15,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// stream and never for null.
 	/// </summary>
 	[System.Serializable]
-	public class PatternClosureAtom : ClosureAtom {
+	public partial class PatternClosureAtom : ClosureAtom {
 				public Flowable MatchLiteralForm(Sexp exp, Frame cframe, Environment env, Globals globals){
 			Sexp exp0;
 			if ((exp0 = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) != null) {

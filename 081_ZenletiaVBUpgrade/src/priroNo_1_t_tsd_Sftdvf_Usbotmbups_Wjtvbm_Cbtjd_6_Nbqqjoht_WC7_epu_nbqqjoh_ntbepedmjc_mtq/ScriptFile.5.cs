@@ -1,31 +1,8 @@
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.collections;
-using Zenletia.Kablok.Runtime.evaluator.collections.facets;
-using Zenletia.Kablok.Runtime.evaluator.evaluations;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.procedures;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.procedures.arguments;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.procedures.overloadings;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.types;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.types.facets;
-using Zenletia.Kablok.Runtime.evaluator.evaluations.variables;
-using Zenletia.Kablok.Runtime.evaluator.laziness;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.traits;
-using Zenletia.Kablok.Runtime.evaluator.Using;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.parser.linguist.handlers;
-using Zenletia.Kablok.Runtime.parser.linguist.dialects;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.traversal;
-using dialect66 = Zenletia.Kablok.Runtime.parser.linguist.dialects.Lisp;
-using Zenletia.Kablok.Runtime.evaluator.utils;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.plugin;
-using Zenletia.Kablok.Runtime.parser.traversal.wrappers;
-using Zenletia.Kablok.Runtime.parser.linguist.utils;
-using Zenletia.Kablok.Runtime.parser.reader;
-using Zenletia.Kablok.Runtime.parser.types;
-using Zenletia.Kablok.Runtime.parser.scanner;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_ntbepedmjc_mtq
 {

@@ -6,13 +6,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.functions;
-using Zenletia.Kablok.Runtime.adapter;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.actions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.exvalues;
-using Zenletia.Kablok.Runtime.codeseg;
-using Zenletia.Kablok.Runtime.rtsynhook;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_CALLAREX_mtq;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_CALLAREX_mtq{

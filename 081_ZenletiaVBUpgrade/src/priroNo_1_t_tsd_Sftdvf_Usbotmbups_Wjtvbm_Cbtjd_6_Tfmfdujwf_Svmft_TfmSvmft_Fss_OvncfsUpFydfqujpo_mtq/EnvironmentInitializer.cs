@@ -1,7 +1,4 @@
 #line hidden
-using Zenletia.Kablok.Runtime.compiler;
-using Zenletia.Kablok.Runtime.datatypes;
-using Zenletia.Kablok.Runtime.datatypes.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;

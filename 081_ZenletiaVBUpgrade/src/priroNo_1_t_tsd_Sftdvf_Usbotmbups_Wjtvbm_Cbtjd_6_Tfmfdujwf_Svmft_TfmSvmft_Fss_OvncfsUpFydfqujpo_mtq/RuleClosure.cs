@@ -1,6 +1,3 @@
-using Zenletia.Kablok.Runtime.builtins.primitive.evaluados;
-using Zenletia.Kablok.Runtime.builtins.primitive.matcher;
-using Zenletia.Kablok.Runtime.builtins.primitive.parserexp;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_Fss_OvncfsUpFydfqujpo_mtq
 {

@@ -2,18 +2,9 @@ using System;
 using System.Collections;
 
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.objects;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.grammar;
-using Zenletia.Kablok.Runtime.parser.rules;
-using Zenletia.Kablok.Runtime.parser.ambiguityresolvers;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.collections;
-using Zenletia.Kablok.Runtime.parser.earleyjig;
-using Zenletia.Kablok.Runtime.parser.cfg;
-using Zenletia.Kablok.Runtime.util;
-using Zenletia.Kablok.Runtime.kbconsole;
 using ArrayList = System.Collections.ArrayList;
 using IEnumerator = System.Collections.IEnumerator;
 using Microsoft.VisualBasic;

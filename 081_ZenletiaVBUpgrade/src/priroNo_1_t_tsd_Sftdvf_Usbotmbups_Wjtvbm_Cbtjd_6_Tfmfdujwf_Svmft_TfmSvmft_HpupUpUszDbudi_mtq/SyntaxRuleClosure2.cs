@@ -10,7 +10,6 @@ using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.plans;
 using ArrayList = System.Collections.ArrayList;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

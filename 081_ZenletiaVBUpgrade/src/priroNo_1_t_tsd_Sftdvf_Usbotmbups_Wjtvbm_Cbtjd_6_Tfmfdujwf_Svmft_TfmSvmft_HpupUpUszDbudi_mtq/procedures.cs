@@ -4,23 +4,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	using System.Runtime.CompilerServices;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.parameterhandlers;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using Zenletia.Kablok.Runtime.evaluator.spmatch;
-	using Zenletia.Kablok.Runtime.matcher.lambdaexpr;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.primitives;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
-	using Zenletia.Kablok.Runtime.parser.util;
-	using Zenletia.Kablok.Runtime.serverWrappers;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.serverUtils;
 	using Zenletia.Kablok.Runtime;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -1,16 +1,11 @@
 using System;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.sys.io;
-using Zenletia.Kablok.Runtime.log;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.presentation;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.tuples;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

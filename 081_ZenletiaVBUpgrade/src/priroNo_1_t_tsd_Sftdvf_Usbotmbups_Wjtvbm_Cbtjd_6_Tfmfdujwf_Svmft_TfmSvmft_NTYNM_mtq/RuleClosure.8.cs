@@ -1,14 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;//atoms
 
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.checks.contracts.firstorder;
 
-using Zenletia.Kablok.Runtime.rules;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
@@ -271,7 +269,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         /// <summary>
         /// Identifies which closure this instance represents. It is set once by the constructor.
         /// </summary>
-        public int closureid = 0;
 
         /// <summary>
         /// The environment passed here is handed to the base class. It is the one the adjoin steps

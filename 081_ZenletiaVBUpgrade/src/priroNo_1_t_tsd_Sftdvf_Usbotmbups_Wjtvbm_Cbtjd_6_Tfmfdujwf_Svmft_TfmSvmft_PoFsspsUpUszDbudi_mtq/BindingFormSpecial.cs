@@ -4,21 +4,13 @@ using SC = System.Collections;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.reporting;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.subtyping;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.subtyping.sets;
-using Zenletia.Kablok.Runtime.parser.subtyping.singletons;
-using Zenletia.Kablok.Runtime.parser.subtyping.judgements;
-using Zenletia.Kablok.Runtime.parser.subtyping.idioms;
-using Zenletia.Kablok.Runtime.expresso;
-using Zenletia.Kablok.Runtime.utils.graphs_algorithms;
-using Zenletia.VisualBasic.Reports;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_PoFsspsUpUszDbudi_mtq {
   [Serializable]
   public class BindingFormSpecial : Property {

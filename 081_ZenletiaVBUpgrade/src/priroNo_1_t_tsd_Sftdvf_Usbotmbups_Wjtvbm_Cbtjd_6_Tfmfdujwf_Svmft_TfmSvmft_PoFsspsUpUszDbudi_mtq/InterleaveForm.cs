@@ -8,7 +8,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.utils;
 	using System;
-	using Zenletia.Kablok.Runtime.serialization;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	[Serializable()]
 	public class InterleaveForm : Property {

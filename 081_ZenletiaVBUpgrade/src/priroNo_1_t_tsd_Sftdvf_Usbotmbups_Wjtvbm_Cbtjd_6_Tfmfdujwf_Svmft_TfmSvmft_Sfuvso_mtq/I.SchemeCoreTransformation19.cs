@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
-using adapters = Zenletia.Kablok.Runtime.adapters;
-using datastructures = Zenletia.Kablok.Runtime.datastructures;
 using environments = Zenletia.Kablok.Runtime.evaluator.environments;
 using exceptions = Zenletia.Kablok.Runtime.exceptions;
-using interfaces = Zenletia.Kablok.Runtime.interfaces;
-using lexattrs = Zenletia.Kablok.Runtime.lexattrs;
-using lib = Zenletia.Kablok.Runtime.lib;
 using matcher = Zenletia.Kablok.Runtime.matcher;
 using parser = Zenletia.Kablok.Runtime.parser;
 using sexpressions = Zenletia.Kablok.Runtime.parser.sexpressions;

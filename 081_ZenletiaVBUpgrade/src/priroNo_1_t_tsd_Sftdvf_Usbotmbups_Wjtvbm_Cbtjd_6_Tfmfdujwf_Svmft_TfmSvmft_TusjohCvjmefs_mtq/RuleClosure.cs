@@ -7,7 +7,6 @@ using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.leaves;
 using System;
 using System.Linq.Expressions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

@@ -1,5 +1,4 @@
 using System;
-using ImpRSObjects;
 
 using Zenletia.VBUpgrade;
 

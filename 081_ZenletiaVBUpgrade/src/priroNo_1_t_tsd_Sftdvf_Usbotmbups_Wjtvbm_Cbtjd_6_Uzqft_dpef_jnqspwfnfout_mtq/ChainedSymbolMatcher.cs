@@ -4,7 +4,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions; 
 using Zenletia.Kablok.Runtime.evaluator; 
 using Zenletia.Kablok.Runtime.evaluator.environments; 
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.objects; 
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_dpef_jnqspwfnfout_mtq

@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -12,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// Serializable so rule instances can be stored and reloaded with the rest of the rule set.
 	/// </summary>
 	[Serializable()]
-	public class ClosureFormEvaluator : ClosureAtom
+	public partial class ClosureFormEvaluator : ClosureAtom
 	{
 		public Flowable Evaluate(Environment env, Globals globals)
 		{

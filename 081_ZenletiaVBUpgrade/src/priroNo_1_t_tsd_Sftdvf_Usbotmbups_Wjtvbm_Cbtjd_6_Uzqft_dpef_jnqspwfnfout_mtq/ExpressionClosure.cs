@@ -1,5 +1,4 @@
 using System;
-using ImpRSObjects;
 using ExtractedDesignInfoFeeder;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_dpef_jnqspwfnfout_mtq
 {

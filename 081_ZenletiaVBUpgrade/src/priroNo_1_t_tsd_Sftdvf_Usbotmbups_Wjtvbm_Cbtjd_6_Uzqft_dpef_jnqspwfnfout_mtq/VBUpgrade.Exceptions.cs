@@ -1,37 +1,15 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_dpef_jnqspwfnfout_mtq
 {
 	using System;
-	using Zenletia.Kablok.Runtime.bridgegraph.exceptions;
-	using Zenletia.Kablok.Runtime.evaluator.cases;
-	using Zenletia.Kablok.Runtime.evaluator.derivations;
-	using Zenletia.Kablok.Runtime.evaluator.derivations.both;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.external;
-	using Zenletia.Kablok.Runtime.evaluator.functional;
-	using Zenletia.Kablok.Runtime.evaluator.inporters;
-	using Zenletia.Kablok.Runtime.evaluator.inter;
-	using Zenletia.Kablok.Runtime.evaluator.inter2;
-	using Zenletia.Kablok.Runtime.evaluator.outporters;
-	using Zenletia.Kablok.Runtime.evaluator.packets;
-	using Zenletia.Kablok.Runtime.evaluator.queries;
-	using Zenletia.Kablok.Runtime.evaluator.queryengine;
-	using Zenletia.Kablok.Runtime.evaluator.rewrites;
-	using Zenletia.Kablok.Runtime.evaluator.rewrites.both;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.parser.checking;
-	using Zenletia.Kablok.Runtime.parser.parsering;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.@bool;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.integer;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.@object;
-	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.@string;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.queryengine;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime;
-	using ConfigData = Zenletia.Kablok.Runtime.ConfigData;
 
 public partial class AmbClosure : global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 {

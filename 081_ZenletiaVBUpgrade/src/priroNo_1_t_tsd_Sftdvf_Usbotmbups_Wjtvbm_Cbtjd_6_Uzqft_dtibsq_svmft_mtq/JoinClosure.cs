@@ -2,50 +2,18 @@ using System;
 using System.Windows.Forms;
 
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.library;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.library.dialects._Char;
-using Zenletia.Kablok.Runtime.evaluator.library.functions.boolops;
-using Zenletia.Kablok.Runtime.evaluator.library.functions.numops;
-using Zenletia.Kablok.Runtime.evaluator.library.jointops;
-using Zenletia.Kablok.Runtime.evaluator.library.polyops;
-using Zenletia.Kablok.Runtime.evaluator.library.taskops;
-using Zenletia.Kablok.Runtime.evaluator.library.taskops.dynamicwind;
-using Zenletia.Kablok.Runtime.evaluator.library.taskops.dynamicwind.assembly;
-using Zenletia.Kablok.Compiler;
-using Zenletia.Kablok.Runtime.evaluator.dynamic;
-using Zenletia.Kablok.Runtime.evaluator.dynamic.file;
 
-using Zenletia.Kablok.Runtime.evaluator.streams.kobjects;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.parser.fas;
-using Zenletia.Kablok.Runtime.evaluator.streams.rstreams;
-using Zenletia.Kablok.Runtime.evaluator.streams.gstreams;
-using Zenletia.Kablok.Runtime.evaluator.streams.closures.derivations;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.environments.indefinites;
-using Zenletia.Kablok.Runtime.evaluator.environments.groups;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
-using Zenletia.Kablok.Runtime.evaluator.streams.closures;
-using Zenletia.Kablok.Runtime.evaluator.dynamic.stringread;
-using Zenletia.Kablok.Runtime.evaluator.dynamic.stringread.javaconstants;
-using Zenletia.Kablok.Runtime.evaluator.streams.misc;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.streams.dynamic;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.exceptions.javalike;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.vb;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.flowables;
-using Zenletia.Kablok.Runtime.parser.sexpressions.flowables.transformations;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.transformations;
-using Zenletia.Kablok.Runtime.evaluator.streams.atomic;
-using Zenletia.Kablok.Runtime.parser.sexpressions.flowables.store;
-using Zenletia.Kablok.Runtime.evaluator.streams.dynamic.VbDynamics;
 
 
 

@@ -1,13 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.prescompiler;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.primitives.io;
-using Zenletia.Kablok.Runtime.primitives.list;
-using Zenletia.Kablok.Runtime.primitives.math;
-using Zenletia.Kablok.Runtime.primitives.other;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;

@@ -5,10 +5,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using IInput = Zenletia.Kablok.Runtime.evaluator.IInput;
-using IOutput = Zenletia.Kablok.Runtime.evaluator.IOutput;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_fss_nbobhn_mtq {
 	/// <summary> Closure </summary>

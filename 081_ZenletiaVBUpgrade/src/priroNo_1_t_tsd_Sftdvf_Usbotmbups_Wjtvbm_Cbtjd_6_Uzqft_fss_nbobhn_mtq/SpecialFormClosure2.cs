@@ -1,19 +1,12 @@
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.scanner;
-using Zenletia.Kablok.Runtime.builtins;
-using Zenletia.Kablok.Runtime.builtins.arithmeticPrimitives;
-using Zenletia.Kablok.Runtime.builtins.functionalPrimitives;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.builtins.logicalPrimitives;
-using Zenletia.Kablok.Runtime.debugger;
-using Zenletia.Kablok.Runtime.gui;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_fss_nbobhn_mtq
 { 

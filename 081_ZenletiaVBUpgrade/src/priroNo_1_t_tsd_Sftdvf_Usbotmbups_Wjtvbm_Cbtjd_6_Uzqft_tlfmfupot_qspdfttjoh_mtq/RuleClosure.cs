@@ -1,19 +1,12 @@
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.cognitive.sthings;
-using Zenletia.Kablok.Runtime.coupling.to.net;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.morphologizer;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.pipes;
-using Zenletia.Kablok.Runtime.server;
-using Zenletia.Kablok.Runtime.serveroids;
-using Zenletia.Kablok.Runtime.storager;
 using System;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

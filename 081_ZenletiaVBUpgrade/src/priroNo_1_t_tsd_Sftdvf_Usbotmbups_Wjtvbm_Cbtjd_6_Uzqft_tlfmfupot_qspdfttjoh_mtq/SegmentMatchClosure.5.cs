@@ -1,32 +1,14 @@
 using System;
-using Zenletia.Kablok.Runtime.kernel;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.primitives;
-using Zenletia.Kablok.Runtime.parser.tokens;
-using Zenletia.Kablok.Runtime.parser.nodes.abstracts;
-using java = Zenletia.Kablok.Runtime.util;
-using Zenletia.Kablok.Runtime.parser.nodes.evalcompound;
-using Zenletia.Kablok.Runtime.parser.nodes.atoms.pair;
-using Zenletia.Kablok.Runtime.parser.nodes.atoms.node;
-using Zenletia.Kablok.Runtime.parser.nodes.atoms.preparsedlist.spliceable;
-using Zenletia.Kablok.Runtime.parser.nodes.composed;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.primitives.declarations;
-using Zenletia.Kablok.Runtime.primitives.algebraic;
-using Zenletia.Kablok.Runtime.primitives.list;
-using Zenletia.Kablok.Runtime.primitives.matching;
-using Zenletia.Kablok.Runtime.primitives.PrimitivesWrappers;
 
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.number.quantities;
 
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.kernel.globalRegistry;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.algebraic;
-using Zenletia.Kablok.Runtime.kernel.gearleyParser;
 
 
 

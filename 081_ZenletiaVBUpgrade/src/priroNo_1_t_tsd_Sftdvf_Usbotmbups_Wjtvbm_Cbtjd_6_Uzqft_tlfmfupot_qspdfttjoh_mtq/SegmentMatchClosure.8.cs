@@ -1,5 +1,4 @@
 using System;
-using Zenletia.Kablok.Runtime.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -7,7 +6,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.engines;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

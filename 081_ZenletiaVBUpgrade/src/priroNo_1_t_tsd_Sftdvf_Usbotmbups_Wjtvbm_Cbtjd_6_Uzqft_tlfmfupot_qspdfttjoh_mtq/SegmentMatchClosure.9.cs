@@ -4,24 +4,18 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.languageExtension;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 
-using Zenletia.Kablok.Runtime.evaluator.parser;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
-using Int = Zenletia.Kablok.Runtime.utils.integerMath;
 
-using Zenletia.Kablok.Runtime.heuristics.scope;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 
-using Zenletia.Kablok.Runtime.parser.sexpressions.internalTypes;
-using Zenletia.Kablok.Runtime.cagt.datatypetransformation.AType;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_tlfmfupot_qspdfttjoh_mtq {
 	
-	[Serializable]
 	public partial class SegmentMatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentPrefix( Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals ){
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable internalResult = null;

@@ -1,16 +1,11 @@
 using System;
 using Zenletia.Kablok.Runtime.utils;
-using KType = Zenletia.Kablok.Runtime.Type;
 using KElement = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using KObject = Zenletia.Kablok.Runtime.parser.sexpressions.IKObject;
-using Zenletia.Kablok.Runtime.parser.sexpressions.achievers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.allocators;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.sexpressions.translators;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_vujm_dmbttft_mtq

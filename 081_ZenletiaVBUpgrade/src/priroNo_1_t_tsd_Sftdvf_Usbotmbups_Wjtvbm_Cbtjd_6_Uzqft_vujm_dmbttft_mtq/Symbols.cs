@@ -1,6 +1,4 @@
-using Zenletia.Kablok.Runtime.datastructures.list;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using List = Zenletia.Kablok.Runtime.datastructures.list.List;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_vujm_dmbttft_mtq {

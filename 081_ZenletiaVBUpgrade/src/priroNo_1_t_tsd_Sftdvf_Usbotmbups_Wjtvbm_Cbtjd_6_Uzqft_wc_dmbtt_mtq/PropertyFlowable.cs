@@ -9,8 +9,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.exceptions.bindingexceptions;
-using Zenletia.Kablok.Runtime.evaluator.exception;
 using Zenletia.Kablok.Runtime;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

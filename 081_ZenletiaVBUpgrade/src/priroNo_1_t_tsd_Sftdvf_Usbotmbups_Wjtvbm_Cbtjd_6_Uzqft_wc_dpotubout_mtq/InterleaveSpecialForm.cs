@@ -2,23 +2,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.constants;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.variables;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.variables.logical;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.variables.designs;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.procedures;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.procedures.primitives;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.matcher.bounds;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.utils;
-    using Zenletia.Kablok.Runtime.reflection;
-    using Zenletia.Kablok.Runtime.reflection.refinements;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.tables.defs;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.logic;
 
     [System.SerializableAttribute()]
     public class InterleaveSpecialForm : global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Property

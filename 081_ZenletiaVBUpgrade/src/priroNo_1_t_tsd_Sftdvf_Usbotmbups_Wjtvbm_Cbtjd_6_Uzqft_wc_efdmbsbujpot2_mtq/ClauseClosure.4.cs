@@ -1,26 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numeric;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.dao;
-using Zenletia.Kablok.Runtime.dao.stores;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.utils.sets;
-using Zenletia.Kablok.Runtime.utils.search;
-using Zenletia.Kablok.Runtime.utils.topsort;
-using Zenletia.Kablok.Runtime.utils.linkedlist;
-using Zenletia.Kablok.Runtime.utils.lists;
-using Zenletia.Kablok.Runtime.utils.matrix;
-using Zenletia.Kablok.Runtime.utils.vector;
-using Zenletia.Kablok.Runtime.utils.Cloner;
-using Zenletia.Kablok.Runtime.equalizer;
-using Zenletia.Kablok.Runtime.searchimpl.dfsimpl;
-using EngUtil = Zenletia.Kablok.Runtime.evaluator.EngUtil;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq {

@@ -1,29 +1,14 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.evaluator.internalErrors;
-using Zenletia.Kablok.Runtime.evaluator.tracer;
-using Zenletia.Kablok.Runtime.proofTree;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.unifier;
-using Zenletia.Kablok.Runtime.triggers;
-using Zenletia.Kablok.Runtime.fuzzyMatch;
-using Zenletia.Kablok.Runtime.compiler;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using BUILT_IN = Zenletia.Kablok.Runtime.util.BUILT_IN;
-using SPECIAL = Zenletia.Kablok.Runtime.util.SPECIAL;
-using Zenletia.Kablok.Runtime.fdc;
-using Zenletia.Kablok.Runtime.fdc.environment;
-using Zenletia.Kablok.Runtime.globalVariables;
-using Zenletia.Kablok.Runtime.aggregates;
-using Zenletia.Kablok.Runtime.gaggregate;
 using Zenletia.Kablok.Runtime.parser;
-using GloVarGetter = Zenletia.Kablok.Runtime.globalVariables.GloVarGetter;
-using mVars = Zenletia.Kablok.Runtime.fdc.ModuleVars;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq {
     [System.Serializable]
     public partial class ClauseClosure: ClosureAtom {

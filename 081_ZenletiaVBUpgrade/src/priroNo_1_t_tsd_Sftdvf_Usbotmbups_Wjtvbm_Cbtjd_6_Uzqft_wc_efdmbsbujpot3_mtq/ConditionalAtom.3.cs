@@ -132,10 +132,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// After the fourteen-element prefix, whatever remains, including nil, is bound as one
 			// segment, so "VBA.Constants." with nothing after it still matches with an empty
 			// remainder.
-			return BindRemainder(exp, exp, cframe, env, globals);
+			return BindRemainder2(exp, exp, cframe, env, globals);
 		}
 		
-		public Flowable BindRemainder(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		public Flowable BindRemainder2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
 			// The segment runs from exp to the end of the list, so it holds every element after
 			// the prefix.
@@ -237,7 +237,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Sexp expression = env.lookupVariable(SymbolCatalog.z183749).apply(env.lookupVariable(SymbolCatalog.m82470).apply(env.lookupVariable(SymbolCatalog.m83682).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).getHead();
 			Flowable match = null;
 			Frame frame = PairFrame.nil;
-			if (((match = MatchSegmentAtom(expression, frame, env, globals)) != KStream.theEmptyStream))
+			if (((match = MatchSegmentAtom2(expression, frame, env, globals)) != KStream.theEmptyStream))
 			{
 				env = env.adjoin(((Frame)(object)match.getHead()));
 				return CheckAssignedValue(env, globals);
@@ -319,7 +319,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			return cframe = cframe.addBinding(new Binding(SymbolCatalog.m82346, new SegmentAtom(exp, Compound.nil)));
 		}
 		
-		public Flowable MatchSegmentAtom(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchSegmentAtom2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp is SegmentAtom))
 			{

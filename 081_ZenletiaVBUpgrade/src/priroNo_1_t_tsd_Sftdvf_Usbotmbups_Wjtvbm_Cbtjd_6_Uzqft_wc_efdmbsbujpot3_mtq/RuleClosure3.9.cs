@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
     public partial class RuleClosure3 : ClosureAtom
     {
-        public Flowable MatchBoundSegment(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchBoundSegment2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // The segment must already be bound in the frame; any other value is a matcher error
             // rather than a failed match.
@@ -170,18 +170,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // Exactly one argument is accepted. An empty list or a list with more than one element
             // does not match.
             if (exp != Compound.nil && exp.cdr == Compound.nil)
-                return MatchItemFunctor(exp.car, cframe, env, globals);
+                return MatchItemFunctor2(exp.car, cframe, env, globals);
             return KStream.theEmptyStream;
         }
 
-        public Flowable MatchItemFunctor(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchItemFunctor2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ItemFunctor)) != null)
-                return MatchItemArguments(((Compound)exp).cdr, cframe, env, globals);
+                return MatchItemArguments2(((Compound)exp).cdr, cframe, env, globals);
             return KStream.theEmptyStream;
         }
 
-        public Flowable MatchItemArguments(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchItemArguments2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // Starts a segment that is empty so far, reaching from the first argument to itself;
             // the loop below widens it one element at a time.

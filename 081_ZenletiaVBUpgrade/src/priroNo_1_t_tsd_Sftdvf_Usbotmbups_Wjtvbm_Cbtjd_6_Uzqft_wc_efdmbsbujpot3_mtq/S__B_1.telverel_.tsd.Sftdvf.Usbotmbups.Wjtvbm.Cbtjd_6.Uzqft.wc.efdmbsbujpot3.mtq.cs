@@ -1,6 +1,5 @@
 using System;
 
-using Zenletia.Kablok.Runtime.streams;
 
 using Zenletia.Kablok.Runtime.exceptions;
 
@@ -9,8 +8,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.schemecallcc;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 
 using Zenletia.Kablok.Runtime.matcher;

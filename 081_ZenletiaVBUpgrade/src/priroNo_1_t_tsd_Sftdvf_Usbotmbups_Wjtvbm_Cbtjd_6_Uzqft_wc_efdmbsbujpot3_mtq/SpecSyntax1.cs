@@ -1,9 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime;
 
-using Zenletia.Kablok.Runtime.debugger;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;

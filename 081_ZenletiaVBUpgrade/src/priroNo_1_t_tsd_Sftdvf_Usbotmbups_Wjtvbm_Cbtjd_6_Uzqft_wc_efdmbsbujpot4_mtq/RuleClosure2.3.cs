@@ -1,11 +1,10 @@
 using System;
-using Zenletia.Kablok.Runtime.bootstrapping;
-using Zenletia.Kablok.Runtime.bootstrapping.telverel.t;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
@@ -174,7 +173,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			
 			
 			 Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_10; cframe_10 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if ((theResult_1 = MatchSegment(exp_10, cframe_10, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
+			if ((theResult_1 = MatchSegment2(exp_10, cframe_10, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			{ 
 				env = env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)theResult_1.getHead()));
 				return env.lookupVariable(MigrationSymbols.Segment).apply(env.lookupVariable(MigrationSymbols.PreStats).crossAppend(env.lookupVariable(MigrationSymbols.SupportClasses).crossAppend(env.lookupVariable(MigrationSymbols.PostStats).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
@@ -190,7 +189,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			;
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegment(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegment2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			if (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
 			{ 
@@ -221,7 +220,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			;
 		}
 		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRest2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			return BindRest(exp, exp, cframe, env, globals);
 		}

@@ -5,7 +5,6 @@ using  Zenletia.Kablok.Runtime.evaluator.environments;
 using  Zenletia.Kablok.Runtime.evaluator.streams;
 using  Zenletia.Kablok.Runtime.parser.sexpressions;
 using  Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using  Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 using  Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq

@@ -156,11 +156,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             }    
 
         
-            public Flowable MatchSubDecl(Sexp exp, Frame cframe, Environment env, Globals globals)
+            public Flowable MatchSubDecl2(Sexp exp, Frame cframe, Environment env, Globals globals)
             {
                  if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, MigrationSymbols.VbSubDeclKey)) != null)
                 {
-                    return MatchSubDeclArgs(((Compound)exp).cdr, cframe, env, globals);
+                    return MatchSubDeclArgs2(((Compound)exp).cdr, cframe, env, globals);
                 }
                 else
                 {
@@ -172,7 +172,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             /// A sub declaration needs at least three elements: modifiers, type, then name. A
             /// shorter list fails with the empty stream.
             /// </summary>
-            public Flowable MatchSubDeclArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+            public Flowable MatchSubDeclArgs2(Compound exp, Frame cframe, Environment env, Globals globals)
             {
                  if (exp != Compound.nil)
                 {

@@ -1,8 +1,6 @@
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator;
-using Gensym.Tokenizers;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;

@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// the fixed keyword, and fails with the empty stream otherwise. The other keyword methods
         /// below follow the same rule with their own literal.
         /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFirstKeyword(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFirstKeyword2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             // Comparison uses equalp, a structural test, so an expression built separately but
             // shaped like the keyword still matches; a plain reference check would miss it.
             if (!(exp.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Literals.FirstKeyword))) {
@@ -19,21 +19,21 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // and only lets the frame pass on.
             return cframe;
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSecondKeyword(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSecondKeyword2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
                             Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!(exp.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Literals.SecondKeyword))) {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
             return cframe;
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchThirdKeyword(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchThirdKeyword2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
                             Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!(exp.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Literals.ThirdKeyword))) {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
             return cframe;
         }
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFourthKeyword(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFourthKeyword2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, 
                             Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (!(exp.equalp((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Literals.FourthKeyword))) {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -312,7 +312,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     // against the fourth, third, second and first keywords, and every one that
                     // matches adds a result. All four levels pass the same four-element state
                     // unchanged, so the index order must stay the same at each level.
-                    return MatchFourthKeyword(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
+                    return MatchFourthKeyword2(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(
@@ -322,7 +322,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                                 ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                 ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])}));
                 case 2:
-                    return MatchThirdKeyword(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
+                    return MatchThirdKeyword2(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(
@@ -332,7 +332,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                                 ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                 ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])}));
                 case 1:
-                    return MatchSecondKeyword(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
+                    return MatchSecondKeyword2(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(
@@ -343,7 +343,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                                 ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])}));
                 // End of the chain; no further promise, so a failure here ends the alternatives.
                 case 0:
-                    return MatchFirstKeyword(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
+                    return MatchFirstKeyword2(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]), 
                                        ((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));

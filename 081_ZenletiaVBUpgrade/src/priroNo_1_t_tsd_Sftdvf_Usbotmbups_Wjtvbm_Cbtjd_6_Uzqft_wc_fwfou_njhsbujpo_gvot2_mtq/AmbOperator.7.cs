@@ -1,5 +1,3 @@
-using Zenletia.Kablok.Runtime.readers.abstracts;
-using Zenletia.Kablok.Runtime.writers.abstracts;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -7,9 +5,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.readers.files;
-using Zenletia.Kablok.Runtime.processor.abstracts;
-using Zenletia.Kablok.Runtime.evaluator.environments.frame;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot2_mtq
 {

@@ -5,7 +5,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 	using ImpRSObjects = Zenletia.Kablok.Runtime.parser.sexpressions;
 	using ImpRSbetaPatch = Zenletia.Kablok.Runtime.matcher;
-	using ImpRSCrossCompiled = Zenletia.Kablok.Runtime.cross.csharp;
 
   
 	/// <summary>

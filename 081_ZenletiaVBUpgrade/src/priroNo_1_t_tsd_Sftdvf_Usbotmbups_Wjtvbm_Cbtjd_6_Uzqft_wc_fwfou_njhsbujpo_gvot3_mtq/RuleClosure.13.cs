@@ -10,8 +10,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot3_mtq {
-	[Serializable]
-	public class RuleClosure: ClosureAtom {
+	public partial class RuleClosure: ClosureAtom {
 		public Flowable EvaluateHead(Compound exp, Frame cframe, Environment env, Globals globals) {
 			// Only an argument list of exactly one element is evaluated. An empty list or extra
 			// elements give no matches.

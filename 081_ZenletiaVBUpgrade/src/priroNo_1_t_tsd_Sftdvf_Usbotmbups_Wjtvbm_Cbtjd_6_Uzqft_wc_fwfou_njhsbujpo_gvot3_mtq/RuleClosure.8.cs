@@ -2,6 +2,7 @@ using System;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot3_mtq
 {
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -132,10 +133,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
         public Flowable MatchFunctorHead2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, PatternSymbols.m137814)) != null) return MatchRestArguments((Compound)exp.cdr, cframe, env, globals);
+            if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, PatternSymbols.m137814)) != null) return MatchRestArguments2((Compound)exp.cdr, cframe, env, globals);
             return KStream.theEmptyStream;
         }
-        public Flowable MatchRestArguments(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchRestArguments2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // This requires exactly one argument, the string whose characters are split around the
             // separator.

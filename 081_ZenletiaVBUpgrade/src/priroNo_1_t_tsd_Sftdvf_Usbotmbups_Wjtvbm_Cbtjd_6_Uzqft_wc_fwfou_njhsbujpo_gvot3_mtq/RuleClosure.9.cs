@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
@@ -228,14 +229,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 
 		public Kablok.Runtime.evaluator.streams.Flowable MatchCharacterList(Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals) {
-			return MatchBoundSegment(exp, cframe, env, globals);
+			return MatchBoundSegment2(exp, cframe, env, globals);
 		}
 
 		/// <summary>
 		/// Requires m138070 to be bound to a SegmentAtom by an earlier segment match. Any other
 		/// binding throws.
 		/// </summary>
-		public Kablok.Runtime.evaluator.streams.Flowable MatchBoundSegment(Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals) {
+		public Kablok.Runtime.evaluator.streams.Flowable MatchBoundSegment2(Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals) {
 			Kablok.Runtime.parser.sexpressions.compounds.Compound end_side = null;
 			Kablok.Runtime.parser.sexpressions.compounds.Compound start_side = null;
 			// Match only if exp holds exactly the bound segment's elements. With a segment (a b),

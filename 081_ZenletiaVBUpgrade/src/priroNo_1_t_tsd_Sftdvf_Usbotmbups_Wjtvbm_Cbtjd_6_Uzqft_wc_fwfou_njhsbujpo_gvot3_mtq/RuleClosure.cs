@@ -1,23 +1,16 @@
 using System;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.rewriter;
-using Zenletia.Kablok.Runtime.analyzer;
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.repl;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.learning;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.misc;
-using Zenletia.Kablok.Runtime.worlds;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot3_mtq
 {
-	[System.Serializable]
 	public partial class RuleClosure : ClosureAtom
 	{
 		 /// <summary>

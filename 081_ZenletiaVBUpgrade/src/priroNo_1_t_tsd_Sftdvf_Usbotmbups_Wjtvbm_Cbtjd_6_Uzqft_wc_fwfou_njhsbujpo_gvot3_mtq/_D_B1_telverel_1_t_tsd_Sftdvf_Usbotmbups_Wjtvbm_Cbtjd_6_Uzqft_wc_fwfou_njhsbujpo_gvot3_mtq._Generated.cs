@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -188,13 +189,13 @@ public partial class RuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions.a
 			{
 				// A delimiter was found inside the trailing part. exp is not nil here, so this
 				// call always fails.
-				return MatchEndOfList(exp,cframe,env,globals);
+				return MatchEndOfList2(exp,cframe,env,globals);
 			}
 			// The end moves only after exp has advanced, so the bound segment always covers
 			// exactly the characters that have been checked.
 			quote.setEnd(exp);
 		}
-		return MatchEndOfList(exp,cframe,env,globals);
+		return MatchEndOfList2(exp,cframe,env,globals);
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchNonDelimiter(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 	{
@@ -208,7 +209,7 @@ public partial class RuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions.a
 		else 
 		return cframe;
 	}
-	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEndOfList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEndOfList2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 	{
 		// This succeeds only when the whole character list has been used up.
 		if((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
@@ -290,7 +291,7 @@ public partial class RuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions.a
 	{
 		if((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)PatternSymbols.z1138049)) != null)
 		{
-			return MatchCallArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
+			return MatchCallArguments2(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals);
 		}
 		else
 		{
@@ -301,7 +302,7 @@ public partial class RuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions.a
 	/// An empty argument list fails. The first argument must be a quoted string, and the remaining
 	/// arguments go to continuation 31 for each frame it yields.
 	/// </summary>
-	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
+	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallArguments2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 	{
 		if(!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 		{

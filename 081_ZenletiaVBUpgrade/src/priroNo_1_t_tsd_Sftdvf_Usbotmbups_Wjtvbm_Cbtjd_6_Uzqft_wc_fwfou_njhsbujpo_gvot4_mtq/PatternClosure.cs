@@ -1,27 +1,9 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot4_mtq
 {
-    using Zenletia.Kablok.Runtime.deps;
-    using Zenletia.Kablok.Runtime.deps.CRange;
-    using Zenletia.Kablok.Runtime.disasm;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.cache;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.exceptions;
-    using Zenletia.Kablok.Runtime.evaluator.execution;
-    using Zenletia.Kablok.Runtime.evaluator.execution.modules;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.suspend;
-    using Zenletia.Kablok.Runtime.evaluator.suspend.pool;
-    using Zenletia.Kablok.Runtime.evaluator.tco;
     using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.experimental;
-    using Zenletia.Kablok.Runtime.experimental.advancedworkflow;
-    using Zenletia.Kablok.Runtime.experimental.colletions;
-    using Zenletia.Kablok.Runtime.experimental.communication;
-    using Zenletia.Kablok.Runtime.experimental.concurrency;
-    using Zenletia.Kablok.Runtime.GENERATOR.metrics;
-    using Zenletia.Kablok.Runtime.GENERATOR.pools.@base;
-    using Zenletia.Kablok.Runtime.kdbs;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

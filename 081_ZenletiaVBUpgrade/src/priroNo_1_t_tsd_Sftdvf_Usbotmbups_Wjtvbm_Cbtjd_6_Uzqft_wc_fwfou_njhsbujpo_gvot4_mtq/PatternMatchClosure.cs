@@ -2,6 +2,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 using System;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -10,10 +11,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.runtime_library.modules.io.write;
-using Zenletia.Kablok.Runtime.evaluator.objectsystems;
-using Zenletia.Kablok.Runtime.evaluator.objectsystems.builtin;
-using Zenletia.Kablok.Runtime.evaluator.objectsystems.builtin.sharplisp;
 
 [Serializable]
 public class PatternMatchClosure : ClosureAtom { 

@@ -1,18 +1,8 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.number;
-using Zenletia.Kablok.Runtime.parser.number.complex;
-using Zenletia.Kablok.Runtime.parser.number.integer;
-using Zenletia.Kablok.Runtime.parser.number.rational;
-using Zenletia.Kablok.Runtime.parser.number.real;
-using Zenletia.Kablok.Runtime.parser.sexpressions.composites;
-using Zenletia.Kablok.Runtime.parser.sexpressions.invokables;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.pds;
 using Zenletia.Kablok.Runtime;
-using Zenletia.VBUpgrade.Compiler;
 using Zenletia.VBUpgrade;
-using ImpRSObjects; 
 using RuntimeSymbols = Zenletia.Kablok.Runtime.parser.SymbolTable;
 
 

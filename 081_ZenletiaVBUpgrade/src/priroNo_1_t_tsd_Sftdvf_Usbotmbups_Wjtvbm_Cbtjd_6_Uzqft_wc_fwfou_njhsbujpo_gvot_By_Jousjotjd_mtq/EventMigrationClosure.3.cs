@@ -4,7 +4,6 @@ using System;
 
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 
-using Zenletia.Kablok.Runtime.evaluator.genericpromises;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot_By_Jousjotjd_mtq

@@ -8,7 +8,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.db;
 using Zenletia.Kablok.Runtime.exceptions;
 using Math = System.Math;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

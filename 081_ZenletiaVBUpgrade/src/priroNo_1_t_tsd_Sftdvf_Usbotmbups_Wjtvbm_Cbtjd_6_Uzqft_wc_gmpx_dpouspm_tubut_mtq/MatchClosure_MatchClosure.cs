@@ -4,7 +4,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.tokenizer;
 using System;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -1,23 +1,15 @@
 using System;
-using Zenletia.VBUpgrade.Runtime;
-using Zenletia.VBUpgrade.Kablok;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.JRIUtil;
-using Zenletia.Kablok.Runtime.evaluator.modes;
-using Zenletia.Kablok.Runtime.evaluator.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.tuples;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.translator.java;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.translator.csharp;
-using Zenletia.VBUpgrade.Kablok.Attributes;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_gmpx_dpouspm_tubut_mtq

@@ -1,6 +1,5 @@
 using System;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_gmpx_dpouspm_tubut_mtq {
-using Zenletia.Kablok.Runtime.io;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -8,43 +7,18 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.values;
-using Zenletia.Kablok.Runtime.evaluator.values.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.values.numeric;
-using Zenletia.Kablok.Runtime.evaluator.values.relations;
-using Zenletia.Kablok.Runtime.evaluator.values.logicals;
-using Zenletia.Kablok.Runtime.evaluator.values.bits;
-using Zenletia.Kablok.Runtime.evaluator.values.bv;
-using Zenletia.Kablok.Runtime.evaluator.values.bi;
-using Zenletia.Kablok.Runtime.evaluator.values.structures;
-using Zenletia.Kablok.Runtime.evaluator.values.constraintss;
-using Zenletia.Kablok.Runtime.evaluator.values.constraintss.fd;
-using Zenletia.Kablok.Runtime.evaluator.values.typevar;
-using Zenletia.Kablok.Runtime.io;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.paths;
-using Zenletia.Kablok.Runtime.objectbacktracking;
-using Zenletia.Kablok.Runtime.ontology;
-using Zenletia.Kablok.Runtime.random;
-using Zenletia.Kablok.Runtime.seqfun;
-using Zenletia.Kablok.Runtime.settings;
-using Zenletia.Kablok.Runtime.timing;
-using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.stackdevices;
-using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.values;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.values;
-using Zenletia.Kablok.Runtime.controlstores;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.miscellaneous;
-using Zenletia.Kablok.Runtime.io;
     
 [Serializable]
 public class SequenceProcedure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

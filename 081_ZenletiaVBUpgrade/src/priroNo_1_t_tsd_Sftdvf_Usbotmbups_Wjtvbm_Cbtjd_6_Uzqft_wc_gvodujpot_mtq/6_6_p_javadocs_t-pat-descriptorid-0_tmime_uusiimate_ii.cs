@@ -4,16 +4,12 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; 
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; 
 using Zenletia.Kablok.Runtime.evaluator.environments; 
-using Zenletia.Kablok.Runtime.evaluator.threads; 
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams; 
 using Zenletia.Kablok.Runtime.exceptions; 
 using Zenletia.Kablok.Runtime.utils; 
 using Zenletia.Kablok.Runtime.matcher; 
-using Zenletia.Kablok.Runtime.matcher.controlpanel; 
-using Zenletia.Kablok.Utils; 
 using Zenletia.Kablok.Runtime.evaluator; 
-using Zenletia.Kablok.MProcessor; 
-using MatcherVisitors = Zenletia.Kablok.Runtime.VM.MatcherVisitors;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_gvodujpot_mtq{ 
 [Serializable]
 public class RuleClosure:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom{ 

@@ -121,7 +121,7 @@ public partial class AmbSpecialForm : ClosureAtom {
 		return ((Flowable)( loops.interleave(((Forzable)( new GenericPromise((DelayedCallInterface)this, 29, new object[] {exp, args, env, globals}) ))) ));
 	}
 	
-	public Flowable MatchDotPattern(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	public Flowable MatchDotPattern2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 		return MatchDotFunctor(exp, cframe, env, globals);
 	}
 	
@@ -144,10 +144,10 @@ public partial class AmbSpecialForm : ClosureAtom {
 	}
 	
 	public Flowable MatchDotFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
-		return ((( exp = WfeHelper.wfeFunctorCheckExpression(exp, ((Sexp)( RuleSymbols.DotSymbol ))) ) != null) ? MatchDotArguments(((Compound)( exp )).cdr, cframe, env, globals) : KStream.theEmptyStream);
+		return ((( exp = WfeHelper.wfeFunctorCheckExpression(exp, ((Sexp)( RuleSymbols.DotSymbol ))) ) != null) ? MatchDotArguments2(((Compound)( exp )).cdr, cframe, env, globals) : KStream.theEmptyStream);
 	}
 	
-	public Flowable MatchDotArguments(Compound exp, Frame cframe, Environment env, Globals globals) {
+	public Flowable MatchDotArguments2(Compound exp, Frame cframe, Environment env, Globals globals) {
 		// An empty argument list cannot match a dot expression. Each frame from the first argument
 		// is then checked against the remaining arguments.
 		return ((((Compound)( exp )) != Compound.nil) ? ((Flowable)( MatchInnerDotFunctor(exp.car, cframe, env, globals).flatmap(((InternalFunction)( new GenericInternalFunction((DelayedCallInterface)this, 25, new object[] {exp.cdr, env, globals}) ))) )) : KStream.theEmptyStream);
@@ -155,10 +155,10 @@ public partial class AmbSpecialForm : ClosureAtom {
 	
 	public Flowable MatchSoleIdArgument(Compound exp, Frame cframe, Environment env, Globals globals) {
 		// Requires exactly one remaining argument. Zero or more than one gives no match.
-		return ((((((Compound)( exp )) == Compound.nil) || (!( ((Compound)( exp.cdr )) == Compound.nil )))) ? KStream.theEmptyStream : MatchIdFunctorRight(exp.car, cframe, env, globals));
+		return ((((((Compound)( exp )) == Compound.nil) || (!( ((Compound)( exp.cdr )) == Compound.nil )))) ? KStream.theEmptyStream : MatchIdFunctorRight2(exp.car, cframe, env, globals));
 	}
 	
-	public Flowable MatchIdFunctorRight(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	public Flowable MatchIdFunctorRight2(Sexp exp, Frame cframe, Environment env, Globals globals) {
 		return ((( exp = WfeHelper.wfeFunctorCheckExpression(exp, ((Sexp)( RuleSymbols.IdSymbol ))) ) != null) ? FrameIfSoleRightMarker(((Compound)( exp )).cdr, cframe, env, globals) : KStream.theEmptyStream);
 	}
 	

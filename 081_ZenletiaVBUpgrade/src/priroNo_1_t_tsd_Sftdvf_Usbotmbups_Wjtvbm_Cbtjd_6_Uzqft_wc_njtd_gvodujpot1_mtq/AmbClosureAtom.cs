@@ -1,11 +1,8 @@
 using System;
 using System.Resources;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.embedded.prelude;
-using Zenletia.Kablok.Runtime.engine;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.parserServices;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -1,25 +1,15 @@
 using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.parsertl;
-using Zenletia.Kablok.Runtime.parser.parsertl.symbol;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.lstreams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.collections;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.strategies.complex.combinators;
-using Zenletia.Kablok.Runtime.evaluator.strategies.dispatched;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.forge;
-using Zenletia.Kablok.Runtime.freezer;
-using Zenletia.Kablok.Runtime.evaluator.continuations;
-using EF = Zenletia.Kablok.Runtime.evaluator.strategies.dispatched.EvaluatorFactory;
-using SC = Zenletia.Kablok.Runtime.evaluator.strategies.complex.combinators.StreamContainerCombinators;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq {

@@ -1,32 +1,25 @@
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Zenletia.Kablok.Runtime.controller;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.mcpat.runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VB.Runtime;
-using Zenletia.VB.Runtime.Support;
-using Zenletia.VB.Runtime.VisualBasic;
-using AxMSComctlLib;
 using ExtractedDesignInfoFeeder;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
-using VBUpgrade;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq
 {
 	#region __Ck__evaluator_ engm__ob_0_pe_ #460006
-	[Serializable()]
 	public partial class AmbFormAtom: ClosureAtom
 	{
 		public Flowable EvaluateNilPair(Compound exp, Frame cframe, Environment env, Globals globals)

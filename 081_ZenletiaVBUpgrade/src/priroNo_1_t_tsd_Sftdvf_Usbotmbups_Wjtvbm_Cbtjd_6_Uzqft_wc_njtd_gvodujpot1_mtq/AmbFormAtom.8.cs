@@ -1,34 +1,14 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq {
     using SUC = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
-    using E = Zenletia.Kablok.Runtime.parser.sexpressions.Expr;
-    using D = Zenletia.Kablok.Runtime.parser.sexpressions.datatype.Datatype;
-    using I = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Identifier;
-    using AST = Zenletia.Kablok.Runtime.parser.python.PythonASTFactory;
-    using T = Zenletia.Kablok.Runtime.parser.sexpressions.types.Types;
-    using BS = Zenletia.Kablok.Runtime.parser.sexpressions.bindings.Binding;
-    using Zenletia.Kablok.Runtime.parser.python;
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.tokens;
-    using Zenletia.Kablok.Runtime.parser.walkers.bindings;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.bindings;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.datatype;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.expressions.builders;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.expressions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.pointcuts;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.source;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.types;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.parser.python.ast;
-    using Zenletia.Kablok.Runtime.parser.walkers.ast;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.framework;
     using Zenletia.Kablok.Runtime.evaluator.primitives;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.reflection;
 
     public partial class AmbFormAtom : ClosureAtom {
 

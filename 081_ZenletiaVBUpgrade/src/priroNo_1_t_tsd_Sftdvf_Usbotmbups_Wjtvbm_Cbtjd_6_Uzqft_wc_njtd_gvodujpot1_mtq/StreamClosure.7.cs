@@ -1,6 +1,7 @@
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -13,7 +14,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
     public partial class StreamClosure : ClosureAtom
     {
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotExpression(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotExpression2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             // The check returns null unless exp is a compound headed by the dot symbol; exp is
             // reassigned so the cast below reads that checked value.

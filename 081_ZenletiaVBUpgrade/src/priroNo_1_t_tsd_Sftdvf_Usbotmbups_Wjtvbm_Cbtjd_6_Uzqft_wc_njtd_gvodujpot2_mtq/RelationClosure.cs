@@ -4,17 +4,10 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.Patterns;
-using Zenletia.Kablok.Runtime.evaluator.SolutionTypes;
-using Zenletia.Kablok.Runtime.evaluator.Patterns.rules;
-using Zenletia.Kablok.Runtime.evaluator.Reflection;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.Compatibility;
-using Zenletia.Kablok.Collections;
-using Zenletia.Kablok.Runtime.Extra;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Utils;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot2_mtq {
 [System.Serializable]

@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
     public partial class AmbClosure : ClosureAtom
     {
-        public partial class EnvironmentMatcherFunc : SchMatcherFunc
+        public partial class EnvironmentMatcherFunc2 : SchMatcherFunc
         {
             public Flowable MatchArguments(Sexp exp, Frame cframe, Environment env, Globals globals)
             {

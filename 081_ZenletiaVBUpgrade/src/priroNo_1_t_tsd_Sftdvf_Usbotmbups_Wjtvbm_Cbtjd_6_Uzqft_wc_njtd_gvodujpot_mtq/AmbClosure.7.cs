@@ -7,12 +7,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
   using Zenletia.Kablok.Runtime.evaluator.environments;
   using Zenletia.Kablok.Runtime.evaluator.streams;
   using Zenletia.Kablok.Runtime.matcher;
-  using Zenletia.Kablok.Runtime.reflections;
   using Zenletia.Kablok.Runtime.utils;
-  using Zenletia.Kablok.Runtime.content.tools;
-  using Zenletia.Kablok.Runtime.evaluator.procedures;
-  using Zenletia.Kablok.Runtime.evaluator.procedures.operators;
-  using Zenletia.Kablok.Runtime.evaluator.transformerelements;
   using Zenletia.Kablok.Runtime.exceptions;
   
   public partial class AmbClosure : ClosureAtom {

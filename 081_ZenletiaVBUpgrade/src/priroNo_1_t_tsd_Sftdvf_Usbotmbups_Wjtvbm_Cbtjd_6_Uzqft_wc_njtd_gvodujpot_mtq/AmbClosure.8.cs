@@ -6,6 +6,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -183,7 +184,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// <summary>
 		/// This binds the whole target expression, not just one part of it, as Ref.
 		/// </summary>
-		public Flowable BindRef(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable BindRef2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			return cframe.addBinding(new Binding(SymbolAtoms.Ref, exp)) ;
 		}

@@ -1,11 +1,9 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_obujwf_nbqqjoht_mtq {
 	using System;
-	using Zenletia.VB6.Gui;
 	using Zenletia.VBUpgrade;
-	using Zenletia.VBUpgrade.Helpers;
-	using Zenletia.VBUpgrade.Attributes;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -14,9 +12,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using KablokReports;
-	using Zenletia.VBUpgrade.Gui.Templates;
-	using ExtractedDesignInfo;
 	public partial class AmbClosureAtom:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 		/// <summary>
 		/// Entry point of the match. A form is accepted only when its functor is

@@ -3,16 +3,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using System.Runtime.CompilerServices;
     using System.Timers;
     using System.Windows.Forms;
-    using Zenletia.VB6.Gui;
-    using CheckBox = Zenletia.VB6.Gui.CheckBox;
-    using ComboBox = Zenletia.VB6.Gui.ComboBox;
-    using HScrollBar = Zenletia.VB6.Gui.HScrollBar;
-    using ListBox = Zenletia.VB6.Gui.ListBox;
-    using OptionButton = Zenletia.VB6.Gui.OptionButton;
-    using TextBox = Zenletia.VB6.Gui.TextBox;
     using Timer = System.Timers.Timer;
-    using VScrollBar = Zenletia.VB6.Gui.VScrollBar;
-    using VB6 = Zenletia.VB6.Gui.Support;
     [global::System.Serializable()]
     public class DoubleFlowable : global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
         public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAllocHandleArguments(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals) {

@@ -5,15 +5,12 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.uifacility;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using token = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.RawAtom;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.kprimitives;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.builder.kconstruct;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_obujwf_nbqqjoht_mtq { 
 [System.Serializable]
 public class AssertFlowable : ClosureAtom {

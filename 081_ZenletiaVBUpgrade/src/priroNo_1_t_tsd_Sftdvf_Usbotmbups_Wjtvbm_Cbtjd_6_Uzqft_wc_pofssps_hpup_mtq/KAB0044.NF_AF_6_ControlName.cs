@@ -5,21 +5,13 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.VBUpgrade.Reports;
-using Zenletia.VBUpgrade.Reports.Visitors;
-using Zenletia.VBUpgrade.Utils.CallGraph;
-using Zenletia.VBUpgrade.Utils;
-using Zenletia.VBUpgrade.Options;
-using Zenletia.VBUpgrade.FrontEnd.licencing;
-using Zenletia.VBUpgrade.Analysis;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade.Analysis.TraceProcessors;
-using Zenletia.VBUpgrade.Analysis.TockenReaders;
-using Zenletia.VBUpgrade.Analysis.TraceProcessors.BasicTraceProcessor;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_pofssps_hpup_mtq
 {	

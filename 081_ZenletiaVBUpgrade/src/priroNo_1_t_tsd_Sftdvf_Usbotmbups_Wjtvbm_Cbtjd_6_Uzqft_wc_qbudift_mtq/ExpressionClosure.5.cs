@@ -1,16 +1,14 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qbudift_mtq {
-    using Zenletia.Kablok.Runtime.matcher.extInterface;
-    using Zenletia.Kablok.Runtime.stateInterface;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using System;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.Guesser;
     using Zenletia.Kablok.Runtime.matcher;
     
     public partial class ExpressionClosure : ClosureAtom {

@@ -140,7 +140,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             if (!(exp == Compound.nil)) {
                 // Slot 14 continues over the rest of the list for each frame produced by the
                 // parameter-list match.
-                return MatchParamListRef(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 14, new object[] { exp.cdr, env, globals }));
+                return MatchParamListRef2(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 14, new object[] { exp.cdr, env, globals }));
             } else {
                 return KStream.theEmptyStream;
             }
@@ -156,7 +156,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             return cframe = cframe.addBinding(new Binding(Symbols.Stat, (Flowable) new SegmentAtom(exp, Compound.nil)));
         }
 
-        public Flowable MatchParamListRef(Sexp exp, Frame cframe, Environment env, Globals globals) {
+        public Flowable MatchParamListRef2(Sexp exp, Frame cframe, Environment env, Globals globals) {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, Symbols.ParamListRef)) != null) return BindParamsSegment(((Compound)exp).cdr, cframe, env, globals);
             return KStream.theEmptyStream;
         }

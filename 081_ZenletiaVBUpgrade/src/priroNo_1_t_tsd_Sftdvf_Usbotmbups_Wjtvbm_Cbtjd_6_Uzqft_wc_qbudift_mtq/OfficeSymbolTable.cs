@@ -1,17 +1,12 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qbudift_mtq {
+using Microsoft.VisualBasic.CompilerServices;
 #pragma warning disable
 using System;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.VisualBasic.Compatibility.VB6;
-using Microsoft.VisualBasic.Compatibility;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.templates.main;
-using Zenletia.Kablok.Runtime.parser.sexpressions.brokers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.brokers.results;
 #pragma warning restore
 
 /// <summary>

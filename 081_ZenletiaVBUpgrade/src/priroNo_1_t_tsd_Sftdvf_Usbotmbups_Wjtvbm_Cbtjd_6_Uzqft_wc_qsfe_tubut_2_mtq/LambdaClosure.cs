@@ -4,12 +4,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.grammars;
-using Zenletia.Kablok.Runtime.io;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.generators;
 using Zenletia.Kablok.Runtime.matcher;
-using     Zenletia.VisualBasic;
 
 
 

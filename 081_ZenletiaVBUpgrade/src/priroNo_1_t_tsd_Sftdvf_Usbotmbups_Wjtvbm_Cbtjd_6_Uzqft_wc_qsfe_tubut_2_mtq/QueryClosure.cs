@@ -1,27 +1,13 @@
-using Zenletia.Kablok.Runtime.evaluator.workflow;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.ops;
-using Zenletia.Kablok.Runtime.execlogger.operations;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.formatter;
-using Zenletia.Kablok.Runtime.vcf;
-using Zenletia.Kablok.Runtime.evaluator.builtins.common.utils;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.builtins.common;
-using Zenletia.Kablok.Runtime.evaluator.builtins.swiprolog.primitive;
-using Zenletia.Kablok.Runtime.evaluator.builtins.swiprolog.compound;
-using Zenletia.Kablok.Runtime.evaluator.streams.failures;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.builtins.math.primitive;
-using Zenletia.Kablok.Runtime.evaluator.builtins.math.compound;
-using Zenletia.Kablok.Runtime.evaluator.builtins.swiprolog.dynamic;
-using Zenletia.Kablok.Runtime.evaluator.builtins.misc.primitive;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_2_mtq
 {

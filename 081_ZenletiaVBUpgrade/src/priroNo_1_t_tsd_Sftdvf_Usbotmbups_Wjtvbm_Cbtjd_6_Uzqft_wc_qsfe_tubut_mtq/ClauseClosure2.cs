@@ -2,23 +2,14 @@ using System;
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.contracts;
-using Zenletia.Kablok.Runtime.parser.sexpressions.auxiliar.impl.contracts;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.contracts;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.wrappers;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.core;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.environments.contracts;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.mmakers;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.utils.contracts;
-using Zenletia.Kablok.Runtime.partialevaluator.meher.contracts;
-using Zenletia.Kablok.Runtime.partialevaluator.meher;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq
 {

@@ -1,25 +1,15 @@
 using System;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.tools;
-using Zenletia.Kablok.Runtime.logging;
-using Zenletia.Kablok.Runtime.lexer.preprocessing;
-using Zenletia.Kablok.Runtime.lexer;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.handlers;
-using Zenletia.Kablok.Runtime.handlers.language;
-using Zenletia.Kablok.domain.project;
-using Zenletia.Kablok.Runtime.handlers.project;
-using Zenletia.Kablok.Runtime.writers;
-using Zenletia.Kablok.domain.source_info;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.security;
-using Zenletia.Kablok.Runtime.result;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq
 {

@@ -1,19 +1,15 @@
 using System;
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.lists;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.configurations;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.matchers;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.formaters;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime;
 using Zenletia.VBUpgrade;
-using Zenletia.VBUpgrade._Attributes;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq {
 	[Serializable]
 	public class PairTypeConstructor5 : TypeConstructor {

@@ -6,11 +6,8 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.unparser;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.interfaces;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.evaluator.streams.internalfunctions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq
 {
     [System.Serializable()]

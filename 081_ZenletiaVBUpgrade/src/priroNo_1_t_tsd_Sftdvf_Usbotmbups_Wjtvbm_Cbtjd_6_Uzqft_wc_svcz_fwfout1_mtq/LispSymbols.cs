@@ -1,9 +1,5 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.transformers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.transformers.functors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.transformers.injectors;
-using Zenletia.Kablok.Runtime.parser.sexpressions.transformers.patterns;
 using KablokSymbolTable = Zenletia.Kablok.Runtime.parser.SymbolTable;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svcz_fwfout1_mtq

@@ -1,17 +1,12 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.exceptions.obsolete;
-using Zenletia.Kablok.Runtime.input;
-using Zenletia.Kablok.Runtime.input.flatparser;
-using Zenletia.Kablok.Runtime.input.flatparser.flatcommands;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.reports;
-using Zenletia.Kablok.Runtime.util;
 using Zenletia.Kablok.Runtime.utils;
 using System;
 

@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
@@ -10,6 +11,7 @@ using Zenletia.Kablok.Runtime.exceptions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svcz_fwfout_mtq
 {
     using System;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     /// <summary>
     /// Rule-engine closure whose behaviour depends on closureid. apply picks one of four bodies: 0
     /// checks an event, 1 assembles form code, 2 builds one event declaration, 3 returns a bound

@@ -3,10 +3,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
 	using System.Runtime.CompilerServices;
 	
-	using A=Zenletia.Kablok.Runtime.evaluator.Application;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
-	using N=Zenletia.Kablok.Runtime.parser.sexpressions.atoms.NumberAtom;
 	using Zenletia.Kablok.Runtime.kni;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;

@@ -6,24 +6,10 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.matcher.cons;
-using Zenletia.Kablok.Runtime.matcher.drule;
 using Zenletia.Kablok.Runtime.matcher;
 
 
-using Zenletia.Kablok.Runtime.evaluator.arithmetics;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.arithmetics.sfunctions;
-using Zenletia.Kablok.Runtime.evaluator.streams.builders;
-using Zenletia.Kablok.Runtime.matcher.Matching.Constant;
-using Zenletia.Kablok.Runtime.matcher.Matching.PredsBuilder;
-using Zenletia.Kablok.Runtime.matcher.Matching.Ontotogy;
-using Zenletia.Kablok.Runtime.matcher.drule.@fixed.sync.funit.environment;
-using Zenletia.Kablok.Runtime.evaluator.compound.check;
-using Zenletia.Kablok.Runtime.evaluator.compound.check.builder;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.sbuild;
-using Zenletia.Kablok.Runtime.evaluator.streams.sbuild;
-using Zenletia.Kablok.Runtime.evaluator.compound.apply;
 using System.Runtime;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svcz_vtfsdpouspmpckfdu_mtq {
 	public partial class RuleQueryAtom : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

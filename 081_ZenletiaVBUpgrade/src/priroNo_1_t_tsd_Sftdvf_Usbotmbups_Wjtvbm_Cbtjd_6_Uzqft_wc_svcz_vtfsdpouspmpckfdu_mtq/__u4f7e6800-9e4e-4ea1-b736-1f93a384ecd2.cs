@@ -3,28 +3,12 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.macros;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.continuations;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.primitives;
-using Zenletia.Kablok.Runtime.evaluator.memory;
-using Zenletia.Kablok.Runtime.parser.sexpressions.parseexceptions;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.specentities;
-using Zenletia.Kablok.Runtime.driver.evalJ.semanticanalysis;
-using Zenletia.Kablok.Runtime.vbutils.vbobjects;
 using Environment=Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using expression=Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using sexpresion=Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
-using pair=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.ConsCell;
-using scons=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.ConsCell;
-using evalCC=Zenletia.Kablok.Runtime.evaluator.continuations.EvalCC;
-using valueCC=Zenletia.Kablok.Runtime.evaluator.continuations.ValueCC;
-using emptyCC=Zenletia.Kablok.Runtime.evaluator.continuations.EmptyCC;
-using values=Zenletia.Kablok.Runtime.evaluator.continuations.IValue;
-using atom=Zenletia.Kablok.Runtime.parser.sexpressions.Atom;
-using Zenletia.Kablok.Runtime.driver.sqisInfo;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svcz_vtfsdpouspmpckfdu_mtq
 {

@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
-	using PairFrame = Zenletia.Kablok.Runtime.evaluator.environments.implementations.PairFrame;
+	using PairFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame;
 	using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 	using ClosureAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom;
 	using SymbolAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;

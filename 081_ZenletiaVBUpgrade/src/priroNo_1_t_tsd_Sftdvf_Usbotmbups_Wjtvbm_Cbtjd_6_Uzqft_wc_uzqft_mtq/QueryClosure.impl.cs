@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
@@ -8,13 +9,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq;
-using Zenletia.Kablok.Kablok.Runtime.exlporer;
-using Zenletia.Kablok.Runtime.explorer;
-using Zenletia.VB6.Gui;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.Runtime.ActiveX.ObjReferenceSupport;
-using Zenletia.VBUpgrade.Runtime.ActiveX.Reflection;
-using Zenletia.VBUpgrade.runtime.vb6.file;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq
 {
 	/// <summary>

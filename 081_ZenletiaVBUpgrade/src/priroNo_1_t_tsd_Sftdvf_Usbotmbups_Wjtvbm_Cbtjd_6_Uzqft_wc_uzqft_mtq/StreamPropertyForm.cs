@@ -3,41 +3,17 @@ using System.Collections;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
-using SYMBOL = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Symbol;
-using STRING = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.String;
-using CharString = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.String;
 
-using NUMBER = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.Numbers;
-using Number = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.Numbers;
 
-using CHAR = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharType;
-using CharType = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharType;
-using NChar = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharType;
 
-using DATE = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.DateType;
-using DateType = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.DateType;
 
-using BOOLEAN = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.unaries.BoolType;
-using BoolType = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.unaries.BoolType;
 
-using VARIANT = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.VariantType;
-using VariantType = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.VariantType;
 
-using CLASS = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.ClassType;
-using Class = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.ClassType;
-using ClassType = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.specials.ClassType;
 
-using ARRAYLIST = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.ArrayList;
-using ArrayList = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.ArrayList;
 
-using SEQUENCE = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.Sequence;
-using Sequence = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.fundamentals.Sequence;
 
-using XMLNODE = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.ExtraCs.XmlNode;
-using XmlNode = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.predicates.ExtraCs.XmlNode;
 
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

@@ -1,4 +1,5 @@
-using System; using Zenletia.Kablok.Runtime.utils; using Zenletia.Kablok.Runtime.exceptions; using Zenletia.Kablok.Runtime.logs; using Zenletia.Kablok.Runtime.joins; using Zenletia.Kablok.Runtime.unify; using Zenletia.Kablok.Runtime.matcher; using Zenletia.Kablok.Runtime.parser.sexpressions; using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; using Zenletia.Kablok.Runtime.evaluator; using Zenletia.Kablok.Runtime.evaluator.environments; using Zenletia.Kablok.Runtime.evaluator.streams;
+using System; using Zenletia.Kablok.Runtime.utils; using Zenletia.Kablok.Runtime.exceptions;    using Zenletia.Kablok.Runtime.matcher; using Zenletia.Kablok.Runtime.parser.sexpressions; using Zenletia.Kablok.Runtime.parser.sexpressions.atoms; using Zenletia.Kablok.Runtime.parser.sexpressions.compounds; using Zenletia.Kablok.Runtime.evaluator; using Zenletia.Kablok.Runtime.evaluator.environments; using Zenletia.Kablok.Runtime.evaluator.streams;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot1_mtq {
 
     [Serializable]

@@ -6,15 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     
     using Zenletia.Kablok.Runtime.evaluator;
     
-    using Zenletia.Kablok.Runtime.types.constructors;
-    using Zenletia.Kablok.Runtime.types.constructors.utils;
-    using Zenletia.Kablok.Runtime.types.predicates.compounds;
-    using Zenletia.Kablok.Runtime.types.predicates.symbols;
-    using Zenletia.Kablok.Runtime.types.predicates.io;
-    using Zenletia.Kablok.Runtime.types.selectors;
-    using Zenletia.Kablok.Runtime.types.utils;
-    using Zenletia.Kablok.Runtime.types.predicates.numbers;
-    using Zenletia.Kablok.Runtime.types.predicates.@bool;
     
     
     using Zenletia.Kablok.Runtime.matcher;
@@ -22,10 +13,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     
-    using Zenletia.Kablok.Runtime.engine;
     using Zenletia.Kablok.Runtime.utils;
     
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     [System.SerializableAttribute()]
     public class SegmentMatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

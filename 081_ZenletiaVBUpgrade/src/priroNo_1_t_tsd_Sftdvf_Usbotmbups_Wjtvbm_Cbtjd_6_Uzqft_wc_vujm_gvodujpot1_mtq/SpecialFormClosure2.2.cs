@@ -1,15 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.loggers;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.xcore;
-using Zenletia.Kablok.Runtime.matcher.xinstances;
-using Zenletia.Kablok.Runtime.matcher.xoperators;
-using Zenletia.Kablok.Runtime.matcher.xplatform;
-using Zenletia.Kablok.Runtime.matcher.xtokens;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;

@@ -1,15 +1,9 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.loggers;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.xcore;
-using Zenletia.Kablok.Runtime.matcher.xinstances;
-using Zenletia.Kablok.Runtime.matcher.xoperators;
-using Zenletia.Kablok.Runtime.matcher.xplatform;
-using Zenletia.Kablok.Runtime.matcher.xtokens;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -17,7 +11,6 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot1_mtq
 {
-    [Serializable]
     public partial class SpecialFormClosure2 : ClosureAtom
     {
         /// <summary>

@@ -6,21 +6,11 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.literals;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.perception;
-using Zenletia.Kablok.Runtime.evaluator.numerics;
-using Zenletia.Kablok.Runtime.evaluator.strings;
-using Zenletia.Kablok.Runtime.evaluator.bitstrings;
-using Zenletia.Kablok.Runtime.evaluator.chars;
-using Zenletia.Kablok.Runtime.evaluator.booleans;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.vectors;
-using Zenletia.Kablok.Runtime.IO;
-using Zenletia.Kablok.Runtime.libraries;
-using Zenletia.Kablok.Runtime.libraries.standard;
 using System;
 	
 	[System.Serializable]

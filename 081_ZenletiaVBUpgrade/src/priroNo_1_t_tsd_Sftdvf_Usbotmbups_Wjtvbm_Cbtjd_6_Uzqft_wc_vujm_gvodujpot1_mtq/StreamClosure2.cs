@@ -3,14 +3,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.context;
 using Zenletia.Kablok.Runtime.matcher;
-using en.us;
-using Zenletia.Kablok.Runtime.evaluator.fileio;
-using Zenletia.Kablok.Runtime.evaluator.dbio;
 using Zenletia.Kablok.Runtime.exceptions;
 
 #pragma warning disable 219

@@ -1,9 +1,5 @@
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.templates.runs;
-using Zenletia.Kablok.Runtime.templates.expressions;
-using Zenletia.Kablok.Runtime.templates.statements;
-using Zenletia.Kablok.Runtime.templates.parserhelpers;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot1_mtq
 {
 	/// <summary>

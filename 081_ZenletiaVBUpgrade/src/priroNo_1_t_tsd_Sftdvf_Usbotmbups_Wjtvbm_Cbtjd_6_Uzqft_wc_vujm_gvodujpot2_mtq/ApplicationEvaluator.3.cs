@@ -6,7 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 		
 		/// <summary>
-		/// Matches a dot access in two stages. MatchDotExpression yields the frames that bind the
+		/// Matches a dot access in two stages. MatchDotExpression2 yields the frames that bind the
 		/// receiver and member name, and flatmap then runs continuation 38 on each of those frames.
 		/// Returning the flatmapped stream keeps matching lazy, so later stages run once per
 		/// solution instead of once overall. When the first stage yields the empty stream, flatmap
@@ -15,7 +15,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotAccess(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable stream = null;
 			
-	 		stream = MatchDotExpression( exp,cframe,env,globals );
+	 		stream = MatchDotExpression2( exp,cframe,env,globals );
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = stream;
 			Zenletia.Kablok.Runtime.utils.DelayedCallInterface caller = this;
 			int continuation = 38;
@@ -40,7 +40,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// null for any other shape, and the empty stream then signals no match rather than an
 		/// error. On success the operands after the functor (the cdr) are bound.
 		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotExpression(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
+		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotExpression2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if ( (object)(exp =  Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression( exp,SymbolAtoms.DotMarker )) != null )				return BindDotOperands( ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr,cframe,env,globals );
 			else
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

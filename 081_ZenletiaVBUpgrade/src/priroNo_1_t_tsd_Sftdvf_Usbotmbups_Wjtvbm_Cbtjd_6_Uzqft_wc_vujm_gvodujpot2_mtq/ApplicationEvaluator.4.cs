@@ -5,6 +5,7 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
 using System;
 
@@ -32,7 +33,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 		}
 		
-		public Flowable MatchDotWithMarker(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchDotWithMarker2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.DotWithMarker)) != null)
 			{
@@ -138,7 +139,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			return MUtils.the_sexecuting(SymbolAtoms.MapDot, env.lookupVariable(SymbolAtoms.MappingTable)).apply(env.lookupVariable(SymbolAtoms.ParentType).crossCons(env.lookupVariable(SymbolAtoms.IdSymbol).crossCons(env.lookupVariable(SymbolAtoms.EqualsMarker).apply(env.lookupVariable(SymbolAtoms.NewVar).crossCons(env.lookupVariable(SymbolAtoms.ResultantValue).crossCons((Flowable)Compound.nil)), null, globals).crossCons((Flowable)Compound.nil))), null, globals);
 		}
 		
-		public Flowable MatchDotMarker(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public Flowable MatchDotMarker2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.DotMarker)) != null)
 			{
@@ -175,7 +176,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// second. The first pattern whose filtered matches are not empty wins. When neither
 		/// matches, the result is nil.
 		/// </summary>
-		public Flowable TranslateAssignment(Environment env, Globals globals)
+		public Flowable TranslateAssignment2(Environment env, Globals globals)
 		{
 			Sexp baseSexp = env.lookupVariable(SymbolAtoms.NewVar).getHead();
 			Flowable baseFlowable = null;

@@ -10,7 +10,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot2_mtq
 {
 
-	[System.Serializable]
 	public partial class ApplicationEvaluator : ClosureAtom
 	{
 		/// <summary>

@@ -36,7 +36,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			while(!ReferenceEquals(exp,Compound.nil)){
 				// A single match advances in place with its frame; several matches hand the rest
 				// of the segment to a continuation so that every alternative is tried.
-				if(!ReferenceEquals((flow = MatchAnyElement(exp.car,frame,env,globals)),KStream.theEmptyStream)){
+				if(!ReferenceEquals((flow = MatchAnyElement2(exp.car,frame,env,globals)),KStream.theEmptyStream)){
 					exp = exp.cdr;
 					if(flow.isSingletonStream()){
 						frame = (Frame) flow.getHead();
@@ -56,7 +56,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 			return MatchEndOfList(exp,cframe,env,globals);
 		}
-		public  Flowable MatchAnyElement(Sexp exp, Frame cframe, Environment env, Globals globals){
+		public  Flowable MatchAnyElement2(Sexp exp, Frame cframe, Environment env, Globals globals){
 			return cframe;
 		}
 		public  Flowable MatchEndOfList(Compound exp, Frame cframe, Environment env, Globals globals){

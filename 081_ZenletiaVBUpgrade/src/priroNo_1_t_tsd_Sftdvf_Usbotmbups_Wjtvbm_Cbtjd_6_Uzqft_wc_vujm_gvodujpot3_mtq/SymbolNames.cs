@@ -1,13 +1,6 @@
 using System;
-using Zenletia.Kablok.Runtime.Format;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.expressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.util;
-using Zenletia.Kablok.Runtime.interpreter.failures;
-using Zenletia.Kablok.Runtime.interpreter.values;
-using Zenletia.Kablok.Runtime.interpreter.primitives;
-using Zenletia.Kablok.Runtime.interpreter.primitives.util;
 using Zenletia.VBUpgrade.Reports;
 
 

@@ -2,7 +2,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
 	using System;
 	using Zenletia.Kablok.Runtime;
-	using Zenletia.Kablok.Runtime.Atts;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -12,8 +11,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.deployment;
-	using Zenletia.Kablok.Runtime.tests;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 	[Serializable]

@@ -138,7 +138,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.m50608)) != null)
             {
-                return BindRest((((Compound)exp)).cdr, cframe, env, globals);
+                return BindRest2((((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -146,7 +146,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             }
         }
         
-        public Flowable BindRest(Compound exp, Frame cframe, Environment env, Globals globals)
+        public Flowable BindRest2(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             bool isNil;
             if (((isNil = (exp == Compound.nil))) == false)

@@ -2,22 +2,13 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.rl;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.matcher.transform;
-using Zenletia.Kablok.Runtime.constants.integers.bigint;
-using Zenletia.Kablok.Runtime.constants.floating;
-using Zenletia.Kablok.Runtime.constants.integers.fixnum;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.evaluator.skeletons;
-using Zenletia.Kablok.Runtime.parser.sexpressions.stack;
-using Zenletia.Kablok.Runtime.stores;
-using Zenletia.Kablok.Runtime.appl;
-using Zenletia.Kablok.Runtime.exit;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq 

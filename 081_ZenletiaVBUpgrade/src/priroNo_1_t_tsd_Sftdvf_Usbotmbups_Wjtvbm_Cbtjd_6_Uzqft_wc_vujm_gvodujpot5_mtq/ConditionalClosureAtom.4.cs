@@ -1,24 +1,13 @@
 using System;
-using ZenletiaNativeClasses;
-using Zenletia.VB6.Support.kawa.lang;
-using Zenletia.VB6.Support.kawa.standard;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.quote;
-using Zenletia.Kablok.Runtime.cs;
-using Zenletia.Kablok.Runtime.cs.functors;
-using Zenletia.Kablok.Runtime.cs.primitives;
-using Zenletia.Kablok.Runtime.cs.utils;
-using Zenletia.Kablok.Runtime.cs.usedefs;
-using Zenletia.Kablok.Runtime.evaluator.interpreter;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.cs.functors.closure;
-using Zenletia.Kablok.Runtime.cs.usedefs.collections;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq
 {

@@ -1,35 +1,30 @@
 using System;
-       using ImpRS;
-       using UtilsRS;
-       using XPspl_1_TestSuite;
-       using exceptions;
 using System.Windows.Forms;
-using ImpRSObjects;
 
        namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq {
-        
-        
         using Kablok.Runtime.evaluator.environments;
-
 using Kablok.Runtime;
-
 using Kablok.Runtime.evaluator;
-
 using Kablok.Runtime.evaluator.streams;
-
 using Kablok.Runtime.exceptions;
-
 using Kablok.Runtime.matcher;
-
 using Kablok.Runtime.parser;
-
 using Kablok.Runtime.parser.sexpressions;
-
 using Kablok.Runtime.parser.sexpressions.atoms;
-
 using Kablok.Runtime.parser.sexpressions.compounds;
-
 using Kablok.Runtime.utils;
+        
+        
+
+
+
+
+
+
+
+
+
+
 
         /// <summary>
         /// Closure whose `closureid` selects one of four entry points in `apply`, and whose `call`

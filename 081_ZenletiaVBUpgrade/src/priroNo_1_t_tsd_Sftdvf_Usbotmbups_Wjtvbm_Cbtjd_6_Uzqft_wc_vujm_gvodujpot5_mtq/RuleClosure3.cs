@@ -1,4 +1,5 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq {	using System;	using Zenletia.Kablok.Runtime.evaluator.environments;	using Zenletia.Kablok.Runtime.evaluator.streams;	using Zenletia.Kablok.Runtime.evaluator;	using CS=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;	using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 	/// <summary>
 	/// One closure type serves several rule bodies; closureid picks which binder and body apply

@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
@@ -161,7 +162,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Frame a = cframe;
 
             Flowable b = null;
-            b = MatchSecondKeyword(exp, cframe, env, globals);
+            b = MatchSecondKeyword2(exp, cframe, env, globals);
             Flowable c = b;
             // The promise is forced only when the interleaved stream is consumed, so the second
             // alternative costs nothing if the consumer stops early.
@@ -172,7 +173,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// Returns the frame itself on success, which doubles as a stream of one frame; on mismatch
         /// the empty stream removes this alternative.
         /// </summary>
-        public Flowable MatchFirstKeyword(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchFirstKeyword2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if (!exp.equalp(Keywords.m50590))
             {
@@ -182,7 +183,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             return cframe;
         }
 
-        public Flowable MatchSecondKeyword(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchSecondKeyword2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if (!exp.equalp(Keywords.z150589))
             {

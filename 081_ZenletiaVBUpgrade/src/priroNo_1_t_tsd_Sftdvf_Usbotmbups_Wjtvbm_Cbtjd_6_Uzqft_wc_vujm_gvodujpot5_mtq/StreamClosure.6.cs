@@ -363,7 +363,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             return cframe;
         }
 
-        public Flowable MatchNestedList(Sexp exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchNestedList2(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)SymbolCatalog.m49768);
             if ((object)exp != null)

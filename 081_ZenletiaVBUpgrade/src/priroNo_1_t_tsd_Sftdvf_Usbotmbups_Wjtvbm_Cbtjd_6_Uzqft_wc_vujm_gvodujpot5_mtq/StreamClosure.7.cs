@@ -1,7 +1,4 @@
 using System;
-using Zenletia.Kablok.Runtime.cli;
-using Zenletia.Kablok.Runtime.parser.visitors.contextchecker.evaluation;
-using Zenletia.Kablok.Runtime.stdlib;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq
 {

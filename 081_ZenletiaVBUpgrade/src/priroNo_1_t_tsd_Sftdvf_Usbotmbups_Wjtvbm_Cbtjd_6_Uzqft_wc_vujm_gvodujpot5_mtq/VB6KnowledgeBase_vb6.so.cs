@@ -1,32 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.expressions;
-using Zenletia.Kablok.Runtime.evaluator.expressions.ArithmeticOperators;
-using Zenletia.Kablok.Runtime.evaluator.expressions.BooleanOperators;
-using Zenletia.Kablok.Runtime.evaluator.expressions.CollectionOperators;
-using Zenletia.Kablok.Runtime.evaluator.expressions.ComparatorOperators;
-using Zenletia.Kablok.Runtime.evaluator.expressions.SpecialOperators;
-using Zenletia.Kablok.Runtime.evaluator.expressions.Errors;
-using Zenletia.Kablok.Runtime.evaluator.expressions.Invoker;
-using Zenletia.Kablok.Runtime.storage;
-using Zenletia.Kablok.Runtime.storage.cache;
-using Zenletia.Kablok.Runtime.storage.database;
-using Zenletia.Kablok.Runtime.storage.database.Indexing;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.storage.memory;
-using Zenletia.Kablok.Runtime.evaluator.mmap;
-using Zenletia.Kablok.Runtime.evaluator.gc;
-using Zenletia.Kablok.Runtime.evaluator.threads.messages;
-using Zenletia.Kablok.Runtime.gui;
-using Zenletia.Kablok.Runtime.Wrappers;
-using DebuggerSupport;
-using SExpGeneratables;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq {
 	public partial class AmbClosure : ClosureAtom {

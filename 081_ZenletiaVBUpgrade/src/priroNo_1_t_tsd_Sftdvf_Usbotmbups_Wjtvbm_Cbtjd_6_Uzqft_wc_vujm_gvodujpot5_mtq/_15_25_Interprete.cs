@@ -7,10 +7,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.kernel;
-using Zenletia.Kablok.Runtime.evaluator.prolog.database;
-using Zenletia.Kablok.Runtime.evaluator.fuzzyextensions;
-using Zenletia.Kablok.Runtime.evaluator.sideffects;
 using Zenletia.Kablok.Runtime.utils;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

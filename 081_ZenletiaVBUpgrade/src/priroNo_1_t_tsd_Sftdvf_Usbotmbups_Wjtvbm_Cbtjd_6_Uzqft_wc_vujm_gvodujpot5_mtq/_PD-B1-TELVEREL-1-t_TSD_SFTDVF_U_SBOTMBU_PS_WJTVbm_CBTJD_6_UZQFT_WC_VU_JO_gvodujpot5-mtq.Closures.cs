@@ -1,7 +1,6 @@
 using System;
-using Zenletia.Kablok.Runtime.evaluator.boxes;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.identifiers;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -9,18 +8,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.Exceptions.catchs;
-using Zenletia.Kablok.Runtime.evaluator.interpreter;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.external;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.external.libraries;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.external.libraries.calls;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.external.libraries.matchings;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.trs;
-using Zenletia.Kablok.Runtime.utils.rdatypes;
-using Zenletia.Kablok.Runtime.strategies;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.evaluator.interpreter.external.libraries.builtin;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq
 {

@@ -1,5 +1,4 @@
 using System;
-using Zenletia.Kablok.Runtime.compatibility;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;

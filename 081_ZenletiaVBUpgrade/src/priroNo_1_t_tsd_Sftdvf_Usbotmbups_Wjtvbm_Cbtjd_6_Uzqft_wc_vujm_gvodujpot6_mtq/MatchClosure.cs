@@ -1,24 +1,13 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.function;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.parser.scheme;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.grammar;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.logic;
-using Zenletia.Kablok.Runtime.logic.supportclasses;
-using Zenletia.Kablok.Runtime.logic.propositions;
-using Zenletia.Kablok.Runtime.parser.RDFModel;
-using Zenletia.Kablok.Runtime.parser.RDFModel.graph;
-using Zenletia.Kablok.Runtime.parser.RDFModel.rdfproperties;
-using Zenletia.Kablok.Runtime.parser.RDFModel.utils;
-using Zenletia.Kablok.Runtime.kernel;
-using Zenletia.Kablok.Runtime.GraalUtils;
 using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot6_mtq

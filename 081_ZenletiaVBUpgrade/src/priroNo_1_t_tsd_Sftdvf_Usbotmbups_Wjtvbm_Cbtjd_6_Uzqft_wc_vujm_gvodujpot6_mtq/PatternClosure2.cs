@@ -1,4 +1,3 @@
-using VBUpgrade;
 using Microsoft.VisualBasic;
 using System;
 using System.Windows.Forms;

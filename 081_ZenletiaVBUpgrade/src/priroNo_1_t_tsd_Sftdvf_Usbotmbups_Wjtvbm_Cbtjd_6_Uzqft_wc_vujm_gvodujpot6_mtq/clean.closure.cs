@@ -4,24 +4,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.debugger;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.compiler;
-using Zenletia.Kablok.Runtime.evaluator.compiler.epicentro.compiler.bytecode;
-using Zenletia.Kablok.Runtime.evaluator.compiler.epicentro.vm;
-using Zenletia.Kablok.Runtime.evaluator.compiler.epicentro;
-using Zenletia.Kablok.Runtime.evaluator.compiler.epicentro.profiling.bytecode;
-using Zenletia.Kablok.Runtime.evaluator.compiler.evalcompiler;
-using Zenletia.Kablok.Runtime.evaluator.compiler.tools;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.threads.coordinator;
-using Zenletia.Kablok.Runtime.compiler;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.global;
-using Zenletia.Kablok.Runtime.evaluator.streams.innards;
-using Zenletia.Kablok.Runtime.parser.tokenizer;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot6_mtq

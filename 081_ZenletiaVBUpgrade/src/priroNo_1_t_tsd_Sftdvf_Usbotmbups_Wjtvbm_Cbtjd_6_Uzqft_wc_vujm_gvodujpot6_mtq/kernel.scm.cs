@@ -10,9 +10,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.bootstrap;
-	using Zenletia.Kablok.Runtime.datatypes;
-	using Zenletia.Kablok.Runtime.language;
 	using Zenletia.Kablok.Runtime.utils;
 	
 	[System.Serializable()]

@@ -1,25 +1,12 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.booleans;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using Zenletia.Kablok.Runtime.parser.sexpressions.chars;
-using Zenletia.Kablok.Runtime.processor;
-using Zenletia.Kablok.Runtime.localization;
-using Zenletia.Kablok.Runtime.provider;
 
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.streams.booleans;
-using Zenletia.Kablok.Runtime.evaluator.streams.numbers;
-using Zenletia.Kablok.Runtime.evaluator.streams.strings;
-using Zenletia.Kablok.Runtime.evaluator.streams.chars;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.analysis;
-using Zenletia.Kablok.Runtime.appmodeler;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq
 {

@@ -5,17 +5,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.generic.kernel;
-	using Zenletia.Kablok.Runtime.evaluator.generic.lists;
-	using Zenletia.Kablok.Runtime.evaluator.generic.operators;
-	using Zenletia.Kablok.Runtime.evaluator.generic.operations;
-	using Zenletia.Kablok.Runtime.evaluator.generic.processors;
-	using Zenletia.Kablok.Runtime.evaluator.io;
-	using Zenletia.Kablok.Runtime.evaluator.io.streams;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
-	using Zenletia.Kablok.Runtime.exceptions.evaluator;
-	using Zenletia.Kablok.Runtime.expressions.directors;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

@@ -2,27 +2,17 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.procedures;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
-using Zenletia.Kablok.Runtime.evaluator.assertions;
-using Zenletia.Kablok.Runtime.evaluator.gui;
-using Zenletia.Kablok.Runtime.evaluator.gui.inspector;
-using Zenletia.Kablok.Runtime.evaluator.gui.inspector.preferences;
-using Zenletia.Kablok.Runtime.parser.sexpressions.framers;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.logging;
-using Zenletia.Kablok.Runtime.resolver;
-using Zenletia.Kablok.Runtime.tools;
-using Zenletia.Kablok.Runtime.version;
 using System.Reflection;
-using Zenletia.Kablok.Runtime.autoload;
 using Zenletia.VBUpgrade;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq
 {

@@ -1,7 +1,5 @@
 using System;
-using Zenletia.Kablok.Runtime.attributes;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.parser.datarepresentations;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -10,14 +8,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.compiler.environments;
-using Zenletia.Kablok.Runtime.compiler;
-using Zenletia.Kablok.Runtime.compiler.datarepresentations;
-using Zenletia.Kablok.Runtime.evaluator.constants;
-using Zenletia.Kablok.Runtime.collections;
-using Zenletia.Kablok.Runtime.omegas;
-using Zenletia.Kablok.Runtime.withpattern;
-using Zenletia.Kablok.Runtime.extracteddesign;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq {
 	[Serializable()]

@@ -9,12 +9,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.builtin;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.evaluator.comms;
-    using Zenletia.Kablok.Runtime.evaluator.visitors;
-    using Zenletia.Kablok.Runtime.evaluator.bultinenv;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 

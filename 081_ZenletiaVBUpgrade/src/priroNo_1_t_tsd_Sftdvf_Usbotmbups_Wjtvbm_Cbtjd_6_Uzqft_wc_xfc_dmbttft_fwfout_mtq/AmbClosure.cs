@@ -1,5 +1,3 @@
-using Zenletia.Kablok.Runtime.abstractions;
-using Zenletia.Kablok.Runtime.helpers;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
@@ -9,7 +7,6 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 using Zenletia.Kablok.Runtime.utils;
 using System;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;

@@ -4,31 +4,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.lambdaparameters;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.specialforms.javaonly;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.numericclasses;
-    using Zenletia.Kablok.Runtime.parser.kprim;
-    using Zenletia.Kablok.Runtime.parser.kprim.specialforms.module;
-    using Zenletia.Kablok.Runtime.parser.sm;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.evaluator.util;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.mergeplugin;
-    using Zenletia.Kablok.Runtime.kernelj;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.iolayer;
-    using Zenletia.Kablok.Runtime.iolayer.compoundnodes;
-    using Zenletia.Kablok.Runtime.iolayer.events.handlerdispatchers;
-    using Zenletia.Kablok.Runtime.iolayer.properties;
-    using Zenletia.Kablok.Runtime.iolayer.methodInvocation;
-    using Zenletia.Kablok.Runtime.iolayer.runtime;
-    using Zenletia.Kablok.Runtime.commandline;
-    using Zenletia.Kablok.Runtime.iolayer.events;
     using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.parser.sm.exported;
-    using Zenletia.Kablok.Runtime.iolayer.expressions;
-    using Zenletia.Kablok.Runtime.util.list;
-    using Zenletia.Kablok.Runtime.util;
     using System;
     
     

@@ -1,16 +1,12 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_Wjtvbm_Cbtjd_6_wc_tubufnfou_mtq {
   using System;
-  using Zenletia.Kablok.Runtime.collections;
-  using Zenletia.Kablok.Runtime.debug;
   using Zenletia.Kablok.Runtime.evaluator;
   using environments = Zenletia.Kablok.Runtime.evaluator.environments;
-  using Zenletia.Kablok.Runtime.evaluator.exceptions;
   using InternalFunction = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
   using Zenletia.Kablok.Runtime.exceptions;
   using Zenletia.Kablok.Runtime.parser;
   using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
   using compounds = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-  using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.sugars;
   using Zenletia.Kablok.Runtime.utils;
   using Zenletia.Kablok.Runtime.evaluator.streams;
   

@@ -1,5 +1,4 @@
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.@abstract;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
@@ -9,13 +8,9 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.unalpha;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.VBUpgrade.Reports;
-using Zenletia.VBUpgrade.Runtime;
-using Zenletia.VBUpgrade.Utils;
 using ExtractedDesignInfoFeeder;
-using ImpRSObjects;
 using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_efdmbsbujpot_mtq

@@ -4,16 +4,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.omlet;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.evaluator.assertion;
-using Zenletia.Kablok.Runtime.evaluator.assertion.unification;
-using Zenletia.Kablok.Runtime.evaluator.assertion.database;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.evaluator.omlet.specialforms;
-using Zenletia.Kablok.Runtime.evaluator.omlet.builtins;
 using Zenletia.Kablok.Runtime.exceptions;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_efdmbsbujpot_mtq {

@@ -1,26 +1,16 @@
 using System;
 using System.Runtime;
-using Zenletia.VBUpgrade.VisualBasicLibrary;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.gparsers.generator;
-using Zenletia.Kablok.Runtime.evaluator.gparsers.production;
-using Zenletia.Kablok.Runtime.evaluator.gparsers;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.datacontainers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.datacontainers.symboltable;
-using Zenletia.Kablok.Runtime.parser.sexpressions.datacontainers.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.datacontainers.boolean;
-using Zenletia.Kablok.Runtime.return_form;
-using Zenletia.Kablok.Runtime.sutils;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.VBUpgrade.Attributes;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_efdmbsbujpot_mtq {
 	[Serializable()]

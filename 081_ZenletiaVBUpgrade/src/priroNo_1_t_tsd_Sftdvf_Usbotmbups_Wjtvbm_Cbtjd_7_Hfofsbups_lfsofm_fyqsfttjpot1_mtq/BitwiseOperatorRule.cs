@@ -4,6 +4,7 @@ using Kablok = Zenletia.Kablok.Runtime;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_fyqsfttjpot1_mtq
 {
+	using Kablok = Zenletia.Kablok.Runtime;
 	[Serializable()]
 	public class BitwiseOperatorRule : Kablok.parser.sexpressions.atoms.ClosureAtom
 	{

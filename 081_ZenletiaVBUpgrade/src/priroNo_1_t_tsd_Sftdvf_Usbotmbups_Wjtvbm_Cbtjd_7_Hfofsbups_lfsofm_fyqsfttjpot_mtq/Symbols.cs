@@ -2,13 +2,8 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.beta_25.platform.MicrosoftDotNet;
-using Zenletia.Kablok.Runtime.lang;
-using Zenletia.Kablok.Runtime.kernel;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.scanner;
-using Zenletia.Kablok.Runtime.vwq;
 
 
 

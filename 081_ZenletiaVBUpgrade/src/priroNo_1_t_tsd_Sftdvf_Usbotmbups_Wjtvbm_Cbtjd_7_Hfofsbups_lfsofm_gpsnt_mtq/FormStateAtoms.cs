@@ -3,16 +3,9 @@ using System;
 using Zenletia.Kablok;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.nodes;
-using Zenletia.Kablok.Runtime.parser.locals;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Awt.Reports;
-using Zenletia.Kablok.Awt.Reports.Specification;
-using Zenletia.Kablok.Awt.Reports.Specification.Result;
-using Zenletia.Kablok.Awt.Reports.Generator;
-using VBUpgrade;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_gpsnt_mtq
 {
 /// <summary>

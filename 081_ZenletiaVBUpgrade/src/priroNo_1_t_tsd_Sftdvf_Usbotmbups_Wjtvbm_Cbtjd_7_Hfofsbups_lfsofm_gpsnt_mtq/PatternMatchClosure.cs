@@ -1,5 +1,4 @@
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.lexer;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions;

@@ -2,17 +2,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     using System;
     using System.Runtime.CompilerServices;
     using Zenletia.Kablok.Runtime;
-    using Zenletia.Kablok.Runtime.obj;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.impl;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
     using Zenletia.Kablok.Runtime.evaluator;
     [global::System.SerializableAttribute()]
     public class FormsKernelFile : Zenletia.Kablok.Runtime.utils.FileBase {
@@ -76,17 +74,14 @@ namespace Zenletia.VBUpgrade.Interpreter.Segments {
     using System;
     using System.Runtime.CompilerServices;
     using Zenletia.Kablok.Runtime;
-    using Zenletia.Kablok.Runtime.obj;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.impl;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
     using Zenletia.Kablok.Runtime.evaluator;
     [global::System.SerializableAttribute()]
     public class SegmentSymbols {
@@ -120,17 +115,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     using System;
     using System.Runtime.CompilerServices;
     using Zenletia.Kablok.Runtime;
-    using Zenletia.Kablok.Runtime.obj;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.parser;
-    using Zenletia.Kablok.Runtime.parser.impl;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.primitives;
     using Zenletia.Kablok.Runtime.evaluator;
     [global::System.SerializableAttribute()]
     public class ClosureStream : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

@@ -1,7 +1,4 @@
 using System;
-using Zenletia.VBUpgrade.Runtime;
-using Zenletia.VBUpgrade.Runtime.VB6File;
-using Zenletia.VBUpgrade.Runtime.VB6Drawing;
 #pragma warning disable 219
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_tubufnfout_mtq {
 	/// <summary>

@@ -5,13 +5,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.utils;
     
     using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
     using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
-    using KSet = Zenletia.Kablok.Runtime.evaluator.streams.KSet;
 
     /// <summary>
     /// Property generated from a pattern: smatch matches a switch form, then Evaluate runs the

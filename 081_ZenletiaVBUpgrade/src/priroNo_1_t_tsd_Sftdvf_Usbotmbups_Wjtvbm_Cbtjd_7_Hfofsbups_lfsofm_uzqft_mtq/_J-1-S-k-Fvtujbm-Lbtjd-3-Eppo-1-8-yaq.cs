@@ -2,18 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using VB = Microsoft.VisualBasic;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.tuples;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.cxr;
-using ImplicitLibrary = Zenletia.Kablok.Runtime.parser.sexpressions.tuples.ImplicitContainer;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.parser.streams;
-using Zenletia.Kablok.Runtime.evaluator.interruptions;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.sos.language;
-using Zenletia.Kablok.Runtime.sos.composition;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_uzqft_mtq
 {

@@ -2,24 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.errors;
-using Zenletia.Kablok.Runtime.evaluator.calls;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.tracer;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.numbers;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.variables;
-using Zenletia.Kablok.Runtime.parser.misc;
-using Zenletia.Kablok.Runtime.parser.exceptions;
-using Zenletia.Kablok.Runtime.parser.file;
-using Zenletia.Kablok.Runtime.evaluator.builtins;
-using Zenletia.Kablok.Runtime.evaluator.builtins.genlist;
-using Zenletia.Kablok.Runtime.evaluator.builtins.math;
-using Zenletia.Kablok.Runtime.evaluator.builtins.types;
-using Zenletia.Kablok.Runtime.evaluator.builtins.types.numbertype;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_vojut_mtq
 {
     [Serializable()]

@@ -3,7 +3,6 @@ using System.IO;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
-using Zenletia.VBUpgrade.Utils;
 using Zenletia.Kablok.Runtime.kni;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;

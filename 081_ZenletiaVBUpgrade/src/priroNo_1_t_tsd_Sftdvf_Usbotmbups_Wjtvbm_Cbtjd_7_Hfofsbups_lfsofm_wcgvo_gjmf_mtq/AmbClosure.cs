@@ -1,13 +1,12 @@
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
-using Pair = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Pair;
 using System;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
-using SexpFactory = Zenletia.Kablok.Runtime.managers.SexpFactory;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_wcgvo_gjmf_mtq
 {
     [Serializable]

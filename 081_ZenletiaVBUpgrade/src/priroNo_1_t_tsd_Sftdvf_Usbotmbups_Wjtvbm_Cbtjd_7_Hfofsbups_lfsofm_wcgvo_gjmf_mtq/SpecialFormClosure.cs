@@ -3,7 +3,6 @@ using Zenletia.Kablok.Runtime;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
 using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;

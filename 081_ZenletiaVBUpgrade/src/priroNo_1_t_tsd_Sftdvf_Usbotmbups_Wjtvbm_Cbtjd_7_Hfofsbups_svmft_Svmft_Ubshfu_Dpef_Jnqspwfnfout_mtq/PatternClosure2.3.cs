@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 
@@ -17,7 +18,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	using Zenletia.Kablok.Runtime.utils;
 
 	public partial class PatternClosure2 : ClosureAtom {
-		public partial class BeginMatcher : SchMatcherFunc {
+		public partial class BeginMatcher2 : SchMatcherFunc {
 			private Environment env;
 			/// <summary>
 			/// Matches a non-empty sequence whose first element has the %Id shape and whose rest is

@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	using Zenletia.Kablok.Runtime;
 	public partial class PatternClosure2:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{
-		public partial class ConditionalMatcher:Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class ConditionalMatcher2:Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			/// <summary>
 			/// Accepts exactly %dot(%call(%id(ErrExpression), %param()), %id(DescriptionMember)).

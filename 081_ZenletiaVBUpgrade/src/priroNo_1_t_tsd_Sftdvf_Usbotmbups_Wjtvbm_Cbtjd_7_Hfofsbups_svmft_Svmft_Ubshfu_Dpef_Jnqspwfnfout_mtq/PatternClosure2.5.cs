@@ -9,7 +9,7 @@ using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_Svmft_Ubshfu_Dpef_Jnqspwfnfout_mtq{
 	public partial class PatternClosure2:ClosureAtom
 	{
-		public partial class PatternEnvMatcher:SchMatcherFunc
+		public partial class PatternEnvMatcher3:SchMatcherFunc
 		{
 			private Environment env;
 			/// <summary>

@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 {
 	public partial class PatternClosure2
 	{
-		public partial class PatternEnvMatcher
+		public partial class PatternEnvMatcher4
 		{
 			// %id(Err)
 			public Flowable MatchErrId(Sexp exp, Frame cframe, Environment env, Globals globals)

@@ -3,19 +3,18 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.categories;
 using Zenletia.Kablok.Runtime.evaluator;
     
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_Svmft_Ubshfu_Dpef_Jnqspwfnfout_mtq{
     
     public partial class PatternClosure2: ClosureAtom {
         
-        public partial class PatternEnvMatcher: SchMatcherFunc {
+        public partial class PatternEnvMatcher2: SchMatcherFunc {
             /// <summary>
             /// Continuation dispatch for the env-matcher steps. Each label must agree with the
             /// state array layout built by the step that schedules it; arg carries the incoming

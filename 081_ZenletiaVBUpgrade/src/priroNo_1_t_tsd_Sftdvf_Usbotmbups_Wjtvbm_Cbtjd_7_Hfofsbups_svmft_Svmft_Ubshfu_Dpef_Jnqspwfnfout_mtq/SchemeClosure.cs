@@ -4,19 +4,12 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.primitives;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.pvalues;
-using Zenletia.Kablok.Runtime.pvalues.functorsets;
-using Zenletia.Kablok.Runtime.pvalues.functorsets.visitors;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.update;
-using Zenletia.Kablok.Runtime.langc.obj;
-using Zenletia.Kablok.Runtime.langc.memory;
-using Zenletia.Kablok.Runtime.prolexp;
-using Zenletia.Kablok.Runtime.kernel;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_Svmft_Ubshfu_Dpef_Jnqspwfnfout_mtq
 {
 

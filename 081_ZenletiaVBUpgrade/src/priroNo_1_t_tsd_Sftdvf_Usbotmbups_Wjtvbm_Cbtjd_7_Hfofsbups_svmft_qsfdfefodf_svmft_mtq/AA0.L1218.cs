@@ -1,32 +1,15 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.address;
-using Zenletia.Kablok.Runtime.evaluator.builtins;
-using Zenletia.Kablok.Runtime.evaluator.debug;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.forcers;
-using Zenletia.Kablok.Runtime.evaluator.jit.objects;
-using Zenletia.Kablok.Runtime.evaluator.memorizers;
-using Zenletia.Kablok.Runtime.evaluator.rules;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.varassignments;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matching;
-using Zenletia.Kablok.Runtime.meta;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.streams;
-using Zenletia.Kablok.Runtime.parser.streams.reader;
-using Zenletia.Kablok.Runtime.parser.streams.scanner;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.utils;
-using Zenletia.Kablok.Runtime.serializer;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.vxml;
-using Zenletia.Kablok.Runtime.writer;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_qsfdfefodf_svmft_mtq
 {
     [Serializable()]

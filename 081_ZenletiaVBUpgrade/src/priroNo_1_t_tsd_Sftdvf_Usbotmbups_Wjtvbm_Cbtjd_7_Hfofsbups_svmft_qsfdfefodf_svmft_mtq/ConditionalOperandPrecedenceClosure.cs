@@ -1,16 +1,8 @@
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.closures;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.errors;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.loop;
-using Zenletia.Kablok.Runtime.parser.reader;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.commands;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.patterns;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.standard;
-using Zenletia.Kablok.Runtime.parser.reader.literalors;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;

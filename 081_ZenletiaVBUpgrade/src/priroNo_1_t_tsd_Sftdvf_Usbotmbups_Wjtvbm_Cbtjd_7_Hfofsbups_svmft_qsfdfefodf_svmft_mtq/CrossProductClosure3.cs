@@ -9,6 +9,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     using Kablok.Runtime.parser.sexpressions.compounds;
     using Kablok.Runtime.matcher;
     using Kablok.Runtime.utils;
+    using Zenletia.Kablok.Runtime.evaluator;
+    using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Zenletia.Kablok.Runtime.evaluator.streams;
+    using Zenletia.Kablok.Runtime.parser.sexpressions;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
     /// <summary>
     /// Rewrite rule with four variants selected by closureid. Each finds an inner form headed by

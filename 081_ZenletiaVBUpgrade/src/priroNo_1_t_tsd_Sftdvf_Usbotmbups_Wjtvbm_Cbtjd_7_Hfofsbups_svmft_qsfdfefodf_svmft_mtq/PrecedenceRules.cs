@@ -1,26 +1,11 @@
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.syntax;
-using Zenletia.Kablok.Runtime.kernel.mixins.support.utils;
-using Zenletia.Kablok.Runtime.kernel.mixins.support.exns;
-using Zenletia.Kablok.Runtime.kernel.mixins.support.misc.syntax;
-using Zenletia.Kablok.Runtime.kernel.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.evaluator.namespaces;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.parameters;
-using Zenletia.Kablok.Runtime.evaluator.threads;
-using Zenletia.Kablok.Runtime.evaluator.mixins.data;
-using Zenletia.Kablok.Runtime.evaluator.mixins.eval;
-using Zenletia.Kablok.Runtime.evaluator.mixins.repl;
-using Zenletia.Kablok.Runtime.evaluator.mixins.exns;
-using Zenletia.Kablok.Runtime.evaluator.mixins.closures;
-using Zenletia.Kablok.Runtime.evaluator.mixins.rhos;
-using Zenletia.Kablok.Runtime.evaluator.mixins.joins;
 
 
 

@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	/// chain runs completely only when entered at its first step.
 	/// </summary>
 	[System.Serializable]
-	public class PreludeLoader : FileBase {
+	public partial class PreludeLoader : FileBase {
 		
 		/// <summary>
 		/// Entry point of the first chain. It binds the 23 symbols from GreaterOperator through

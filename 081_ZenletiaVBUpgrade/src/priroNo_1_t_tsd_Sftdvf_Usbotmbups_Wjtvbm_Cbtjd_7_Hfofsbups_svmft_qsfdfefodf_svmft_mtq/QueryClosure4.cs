@@ -6,11 +6,7 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.debugger;
-using Zenletia.Kablok.Runtime.interpreter.patterns;
-using Zenletia.Kablok.Runtime.interpreter.templates;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.reporter;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_qsfdfefodf_svmft_mtq
 {

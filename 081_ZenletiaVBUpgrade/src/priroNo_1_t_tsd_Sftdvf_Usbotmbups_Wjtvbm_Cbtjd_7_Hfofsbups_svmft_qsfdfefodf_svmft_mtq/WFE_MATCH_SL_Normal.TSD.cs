@@ -1,29 +1,14 @@
 using System;
 
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.binders;
-using Zenletia.Kablok.Runtime.collections;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.debugger;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.interactive;
-using Zenletia.Kablok.Runtime.evaluator.quantify;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.io;
-using Zenletia.Kablok.Runtime.javacompat;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.strings;
-using Zenletia.Kablok.Runtime.testing;
-using Zenletia.Kablok.Runtime.uncertain;
-using Zenletia.Kablok.Runtime.unification;
-using Zenletia.Kablok.Runtime.unification.forms;
-using Zenletia.Kablok.Runtime.unification.patterns;
-using Zenletia.Kablok.Runtime.unification.patterns.preconditional;
-using Zenletia.Kablok.Runtime.unification.patterns.sequences;
-using Zenletia.Kablok.Runtime.unification.rules;
 using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_qsfdfefodf_svmft_mtq

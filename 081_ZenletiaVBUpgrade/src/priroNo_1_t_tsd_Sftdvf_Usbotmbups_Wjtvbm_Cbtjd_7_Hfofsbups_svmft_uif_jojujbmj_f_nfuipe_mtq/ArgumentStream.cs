@@ -2,24 +2,12 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.parser.lexer;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.basics;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.io.readers;
-using Zenletia.Kablok.Runtime.io.writers;
-using Zenletia.Kablok.Runtime.utils.strings;
-using Zenletia.Kablok.Runtime.utils.generators;
-using Zenletia.Kablok.Runtime.utils.structs;
-using Zenletia.Kablok.Runtime.interpreter.trace;
-using Zenletia.Kablok.Runtime.interpreter.trace.listeners;
-using Zenletia.Kablok.Runtime.interpreter.trace.numbered;
-using Zenletia.Kablok.Runtime.interpreter.trace.printers;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.matcher.unification;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_uif_jojujbmj_f_nfuipe_mtq {
 	[Serializable]
 	public class ArgumentStream:ClosureAtom {

@@ -3,23 +3,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     using Zenletia.VBUpgrade;
 	
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.core;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.matcher;
-	using Zenletia.Kablok.Runtime.matcher.extensions;
-	using Zenletia.Kablok.Runtime.monitors;
 	using Zenletia.Kablok.Runtime.parser;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-	using Zenletia.Kablok.Runtime.primitives;
-	using Zenletia.Kablok.Runtime.primitives.conscells;
-	using Zenletia.Kablok.Runtime.primitives.datatypes;
-	using Zenletia.Kablok.Runtime.primitives.iterators;
-	using Zenletia.Kablok.Runtime.primitives.primpredicates;
-	using Zenletia.Kablok.Runtime.primitives.relations;
 	using Zenletia.Kablok.Runtime.utils;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	

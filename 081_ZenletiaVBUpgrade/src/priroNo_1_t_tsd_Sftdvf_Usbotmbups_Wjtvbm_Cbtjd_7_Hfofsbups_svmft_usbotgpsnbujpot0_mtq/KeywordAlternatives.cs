@@ -2,12 +2,9 @@ using System;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using IntegerAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom;
-using LongAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.LongAtom;
-using DoubleAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.DoubleAtom;
 using FloatAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.FloatAtom;
 using StringAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom;
 using SymbolAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
-using IdentifierAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IdentifierAtom;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_usbotgpsnbujpot0_mtq {
     /// <summary>
     /// Matcher registered under FileOptionFunctor. It succeeds when the expression equals any one

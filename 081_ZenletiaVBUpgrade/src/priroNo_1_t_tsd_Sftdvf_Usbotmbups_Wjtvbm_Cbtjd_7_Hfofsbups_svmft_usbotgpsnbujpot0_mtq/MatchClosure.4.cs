@@ -3,7 +3,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.procedures;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -11,11 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.utils;
 
-	using Pair = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.StrictPair;
 
-	using ASTNodeFactory = Zenletia.Kablok.Runtime.evaluator.compiler.ASTNodeFactory;
-	using Closure = Zenletia.Kablok.Runtime.evaluator.procedures.Closure;
-	using IProcedure = Zenletia.Kablok.Runtime.evaluator.procedures.IProcedure;
 
 	using System.Collections;
 	using Continuation = System.Collections.Stack;

@@ -1,15 +1,9 @@
 using System;
-using Kawa.Bridge;
 using System.Reflection;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Tools;
-using Zenletia.Kablok.Macros;
-using gnu.mapping;
-using gnu.expr;
-using MySpace.Transformer.CSharp;
 
 
 

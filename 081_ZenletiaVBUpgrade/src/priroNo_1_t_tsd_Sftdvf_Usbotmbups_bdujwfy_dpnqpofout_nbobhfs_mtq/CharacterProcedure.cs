@@ -2,7 +2,6 @@ using System;
 
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.assertions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;

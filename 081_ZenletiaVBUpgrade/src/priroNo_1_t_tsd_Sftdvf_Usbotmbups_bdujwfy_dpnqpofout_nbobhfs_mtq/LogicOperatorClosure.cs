@@ -1,37 +1,13 @@
 using System;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.macros;
-using Zenletia.Kablok.Runtime.evaluator.macros.globals;
-using Zenletia.Kablok.Runtime.evaluator.macros.globals.constraints;
-using Zenletia.Kablok.Runtime.evaluator.macros.macroframes;
-using Zenletia.Kablok.Runtime.evaluator.macros.macrogenerators;
-using Zenletia.Kablok.Runtime.evaluator.macros.primitives;
-using Zenletia.Kablok.Runtime.evaluator.macros.primitives.generatormacro;
-using Zenletia.Kablok.Runtime.evaluator.macros.primitives.generatormacro.builders;
-using Zenletia.Kablok.Runtime.evaluator.macros.primitives.generatormacro.builders.specializers;
-using Zenletia.Kablok.Runtime.evaluator.macros.primitives.xmlizer;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.objects;
-using Zenletia.Kablok.Runtime.objects.annotation;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers.eselectables;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers.selectables;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers.spanable;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers.spanable.impls;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.controllers.spanable.intrf;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.impls;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.types.smalltypes;
-using Zenletia.Kablok.Runtime.objects.annotation.constraints.types.smalltypes.smallcard;
-using Zenletia.Kablok.Runtime.objects.annotation.terminals;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.decons;
-using Zenletia.Kablok.Runtime.parser.sexpressions.galloc;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofout_nbobhfs_mtq {
 

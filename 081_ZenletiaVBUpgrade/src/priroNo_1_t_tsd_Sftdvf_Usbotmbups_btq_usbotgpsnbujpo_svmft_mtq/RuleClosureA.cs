@@ -1,24 +1,12 @@
 using System;
 
-using Zenletia.Kablok.Runtime.data.streams;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.bools;
-using Zenletia.Kablok.Runtime.parser.sexpressions.chars;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.returned;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.integers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.reals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers.integers;
-using Zenletia.Kablok.Runtime.parser.sexpressions.atoms.numbers.reals;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.numbers;
-using Zenletia.Kablok.Runtime.visitor;
-using Zenletia.Kablok.Runtime.typing;
-using Zenletia.Kablok.Runtime.parser.sexpressions.compounds.methods;
 using Zenletia.Kablok.Runtime.evaluator;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujpo_svmft_mtq{
 /// <summary>

@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 {
     public partial class StreamClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
     {
-        public partial class ConsMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+        public partial class ConsMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
         {
             public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAssign2Rest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
             {
@@ -272,11 +272,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
         }
 
         [System.Serializable]
-        public partial class EnvironmentMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+        public partial class EnvironmentMatcher22 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
         {
             private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
 
-            public EnvironmentMatcher2(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
+            public EnvironmentMatcher22(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
             {
                 env = e;
             }

@@ -2,25 +2,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 {
     using System;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.facts;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.queryparser.maincontrollers;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.logic.database;
-    using Zenletia.Kablok.Runtime.logic.truthtable;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.ruleparser;
-    using Zenletia.Kablok.Runtime.ruleparser.specialForms;
-    using Zenletia.Kablok.Runtime.compiler;
     using Zenletia.Kablok.Runtime.matcher;
     
     public partial class AmbClosure : ClosureAtom  
     {
-        public partial class BindSingleMatcher : SchMatcherFunc  
+        public partial class BindSingleMatcher2 : SchMatcherFunc  
         {
             /// <summary>
             /// Continuation entry for stream flatmaps. Label 1 resumes matching on the saved list

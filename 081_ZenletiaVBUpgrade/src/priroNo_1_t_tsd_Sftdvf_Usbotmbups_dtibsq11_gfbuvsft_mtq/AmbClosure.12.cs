@@ -5,12 +5,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.utils;
     public partial class AmbClosure: ClosureAtom {
 
-        public partial class EnvironmentMatchFunc: SchMatcherFunc {
+        public partial class EnvironmentMatchFunc2: SchMatcherFunc {
 
             public override Flowable call(int label,object[] state,Sexp arg) {
                 switch(label) {
@@ -229,10 +230,10 @@ while (!(((exp==Compound.nil)))) {
         }
 
         [Serializable()] 
-        public partial class ConjunctionMatcher: SchMatcherFunc {
+        public partial class ConjunctionMatcher2: SchMatcherFunc {
             Environment env=null;
 
-            public ConjunctionMatcher(Environment e) {env=e;}
+            public ConjunctionMatcher2(Environment e) {env=e;}
 
             public Flowable MatchFormExpression(Sexp exp,Frame cframe,Environment env,Globals globals ) {
                 exp=WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.EqualsKeyword);

@@ -6,19 +6,14 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 
-using Zenletia.Kablok.Runtime.parser.sexpressions.exceptions;
-using Zenletia.Kablok.Runtime.evaluator.environments.exceptions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.parser.sexpressions.definitions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.definitions.exceptions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.definitions.typedefinitions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq
 {
 public partial class AmbClosure : ClosureAtom
 	{
 		
-		public  Flowable BindExpr(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public  Flowable BindExpr2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			// addBinding returns the extended frame, so the result has to be reassigned.
 			cframe = cframe.addBinding(new Binding(ParserSymbols.Expr, (Flowable) exp));
@@ -241,7 +236,7 @@ public partial class AmbClosure : ClosureAtom
 		}
 		public  Flowable MatchStatement(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			return MatchSequence(exp, cframe, env, globals);
+			return MatchSequence2(exp, cframe, env, globals);
 		}
 		public  Flowable IsAssignmentStat(Environment env, Globals globals)
 		{
@@ -274,29 +269,29 @@ public partial class AmbClosure : ClosureAtom
 		}
 		public  Flowable MatchAssignmentArguments(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
-			return BindRest(exp, exp, cframe, env, globals);
+			return BindRest2(exp, exp, cframe, env, globals);
 		}
-		public  Flowable BindRest(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		public  Flowable BindRest2(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
 			// The whole argument list is bound as the Rest segment, so this step never fails once
 			// the functor has matched.
 			return cframe = cframe.addBinding(new Binding(ParserSymbols.Rest, (Flowable) new SegmentAtom(exp, Compound.nil)));
 		}
-		public  Flowable MatchSequence(Sexp exp, Frame cframe, Environment env, Globals globals)
+		public  Flowable MatchSequence2(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			// Only expressions headed by the sequence keyword are accepted. Anything else yields
 			// no match.
 			Sexp preparedArgs = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) ParserSymbols.SeqKeyword);
 			if (preparedArgs != null)
 			{
-				return MatchSequenceArguments(((Compound) preparedArgs).cdr, cframe, env, globals);
+				return MatchSequenceArguments2(((Compound) preparedArgs).cdr, cframe, env, globals);
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
 		}
-		public  Flowable MatchSequenceArguments(Compound exp, Frame cframe, Environment env, Globals globals)
+		public  Flowable MatchSequenceArguments2(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			return MatchSequenceSegment(exp, exp, cframe, env, globals);
 		}

@@ -4,18 +4,13 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.streams.support;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.matcher;
-using Zenletia.Kablok.Runtime.substitutor;
-using Zenletia.Kablok.Runtime.firewall;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.unsugarer;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.lists;
 using System.Windows.Forms;
 
-using Zenletia.Kablok.Runtime.driver;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq
 {
 	[Serializable()]

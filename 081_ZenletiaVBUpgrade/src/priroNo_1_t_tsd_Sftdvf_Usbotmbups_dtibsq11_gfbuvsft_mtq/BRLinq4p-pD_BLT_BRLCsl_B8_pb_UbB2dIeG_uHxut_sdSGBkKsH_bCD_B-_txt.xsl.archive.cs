@@ -2,6 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -12,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 public partial class StreamClosure:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 {
 #region internal
-public Flowable Evaluate(Environment env,Globals globals)
+public Flowable Evaluate2(Environment env,Globals globals)
 {
 var expression = env.lookupVariable(ParserSymbols.Stat).getHead();
 Flowable matches=null;

@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 {
 	public partial class RuleClosure4 : ClosureAtom
 	{
-		public partial class SegmentPatternMatcher : SchMatcherFunc
+		public partial class SegmentPatternMatcher2 : SchMatcherFunc
 		{
 			public Flowable BindRemainingSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 			{

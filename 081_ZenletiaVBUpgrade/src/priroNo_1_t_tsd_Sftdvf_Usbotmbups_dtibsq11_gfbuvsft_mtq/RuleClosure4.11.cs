@@ -1,10 +1,10 @@
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
-using Zenletia.Kablok.Runtime.parser.antlr;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -14,7 +14,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 {
     public partial class RuleClosure4 : ClosureAtom
     {
-        public partial class ClosureEnvMatcherAlt : SchMatcherFunc
+        public partial class ClosureEnvMatcherAlt2 : SchMatcherFunc
         {
             public Flowable ApplyFilter(Flowable matchresult, Environment env, Globals globals)
             {
@@ -284,10 +284,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
             }
         }
         [Serializable]
-        public partial class GuardedMatcher : SchMatcherFunc
+        public partial class GuardedMatcher2 : SchMatcherFunc
         {
             private Environment env = null;
-            public GuardedMatcher(Environment e)
+            public GuardedMatcher2(Environment e)
             {
                 env = e;
             }

@@ -1,24 +1,20 @@
 using System;
-using Zenletia.VBUpgrade.Runtime;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
-using ImplicitReceivers;
-using AnalysisObjects;
-using Export.Output.ASTs;
-using Export.Output.Fragments;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq
 {
 	public partial class RuleClosure4 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{
-		public partial class ExpansionMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class ExpansionMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			/// <summary>
 			/// Tries the element patterns at every start position in exp, from the first element
@@ -258,14 +254,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 			}
 		}
 		[System.Serializable]
-		public partial class BindingMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+		public partial class BindingMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
 		{
 			/// <summary>
 			/// The methods below use their env parameter, not this field.
 			/// </summary>
 			private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
 			
-			public BindingMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e) {
+			public BindingMatcher2(Zenletia.Kablok.Runtime.evaluator.environments.Environment e) {
 				env = e;
 			}
 			

@@ -7,14 +7,14 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.matcher.functions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq {
     
     
     public partial class RuleClosure4 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
         
-        public partial class EnvironmentMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc {
+        public partial class EnvironmentMatcher2 : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc {
             
             #region default
             /// <summary>

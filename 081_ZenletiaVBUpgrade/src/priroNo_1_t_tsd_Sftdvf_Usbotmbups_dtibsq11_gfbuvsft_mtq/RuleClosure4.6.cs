@@ -2,8 +2,8 @@ using System;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using Zenletia.Kablok.Runtime.evaluator.special;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -138,7 +138,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
          // S3 takes all arguments of the VariableKeyword node.
          return cframe = cframe.addBinding(new Binding(ParserSymbols.S3, new SegmentAtom(exp, Compound.nil)));
       }
-      public Flowable MatchRule(Compound exp, Environment env, Globals globals) {
+      public Flowable MatchRule2(Compound exp, Environment env, Globals globals) {
          Frame cframe = PairFrame.nil;
          return MatchScopedPrefix(exp, cframe, env, globals);
       }

@@ -1,13 +1,10 @@
 using System;
-using Zenletia.Kablok.Runtime.sicp_intepreter;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.engine;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.finite_domains;
 using Zenletia.Kablok.Runtime.matcher;
 
 
@@ -15,7 +12,6 @@ using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
-using Kernel = Zenletia.Kablok.Runtime.Kernel;
 using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq

@@ -9,7 +9,6 @@ using Zenletia.Kablok.Runtime.utils;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq
 {
-	[System.Serializable]
 	public partial class StreamClosure : ClosureAtom
 	{
 		public Flowable RunFirstClause(Compound exp, Environment env, Globals globals)

@@ -2,12 +2,7 @@ using System;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.sformat;
-using Zenletia.Kablok.Runtime.parser.sexpressions.clfunctions;
-using Zenletia.Kablok.Runtime.parser.types;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.clmacros;
-using Zenletia.Kablok.Runtime.parser.sexpressions.clstructs;
 
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvtupn_nbqt_sfnpwbm_mtq {

@@ -1,52 +1,12 @@
-using Zenletia.Kablok.Runtime.util;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.evaluator.model;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.wrappeds;
-using Zenletia.Kablok.Runtime.parser.sexpressions.reflection;
-using Zenletia.Kablok.Runtime.parser.sexpressions.special;
-using Zenletia.Kablok.Runtime.parser.exceptions;
-using Zenletia.Kablok.Runtime.bootstrap.stdobjects;
-using Zenletia.Kablok.Runtime.bootstrap.streams;
-using Zenletia.Kablok.Runtime.bootstrap.stdstreams.wordproc;
-using Zenletia.Kablok.Runtime.bootstrap.utils;
-using Zenletia.Kablok.Runtime.bootstrap.solvers;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.mutable;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.set;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.storage;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.threads;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.debug;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.sexp.numeric;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.func;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.map;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.misc;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.neg;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.tuples;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.banking;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.listenum;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.numbers;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.circuit;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.sets;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.divcon;
-using Zenletia.Kablok.Runtime.bootstrap.primitives.flow.setenum;
 using Zenletia.Kablok.Runtime.kni;
-using Zenletia.Kablok.Runtime.kni.annotations;
-using Zenletia.Kablok.Runtime.@internal.adts;
-using Zenletia.Kablok.Runtime.importing;
-using Zenletia.Kablok.Runtime.importing.languages;
-using Zenletia.Kablok.Runtime.io.terminal;
-using Zenletia.Kablok.Runtime.io.terminal.console;
-using Zenletia.Kablok.Runtime.io.terminal.programmatically;
-using Zenletia.Kablok.Runtime.knowledgebase.managers;
-using Zenletia.Kablok.Runtime.knowledgebase.managers.rdf;
-using Zenletia.Kablok.Runtime.knowledgebase.managers.owl;
-using kkdb = Zenletia.Kablok.Runtime.knowledgebase.dbstuff;
 using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_mtq
@@ -56,7 +16,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_mtq
    /// serializing an instance will fail at run time.
    /// </summary>
    [Serializable()]
-   public class DataFile : Zenletia.Kablok.Runtime.utils.FileBase
+   public partial class DataFile : Zenletia.Kablok.Runtime.utils.FileBase
    {
       /// <summary>
       /// Defines every startup global in a fixed order, each through defineVariable followed by

@@ -1,11 +1,8 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.targets;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.normalizer;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.printer;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;

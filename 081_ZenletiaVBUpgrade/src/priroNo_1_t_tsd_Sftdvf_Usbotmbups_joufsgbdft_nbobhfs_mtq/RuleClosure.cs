@@ -1,17 +1,16 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq
 {
     using global::System;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using global::Zenletia.Kablok.Runtime.evaluator.streams;
     using global::Zenletia.Kablok.Runtime.evaluator.environments;
     using global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using global::Zenletia.Kablok.Runtime.evaluator;
     using global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using global::Zenletia.Kablok.Runtime.evaluator.environments.primitivefunctions;
     using global::Zenletia.Kablok.Runtime.exceptions;
     using global::Zenletia.Kablok.Runtime.parser;
     using global::Zenletia.Kablok.Runtime.utils;
     using global::Zenletia.Kablok.Runtime.matcher;
-    using global::Zenletia.Kablok.Runtime.evaluator.builder;
     using global::Zenletia.Kablok.Runtime.parser.sexpressions;
     
     [Serializable()]

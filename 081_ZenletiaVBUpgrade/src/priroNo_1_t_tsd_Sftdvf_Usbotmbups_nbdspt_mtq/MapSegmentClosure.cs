@@ -12,7 +12,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbdspt_mtq
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.evaluator.streams.errors;
     using Zenletia.Kablok.Runtime.matcher;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 

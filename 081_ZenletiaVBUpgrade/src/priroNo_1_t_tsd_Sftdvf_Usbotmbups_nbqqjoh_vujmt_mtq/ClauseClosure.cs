@@ -8,14 +8,11 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
-using Zenletia.Kablok.Runtime.wam.structure;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.annotations.records;
-using Zenletia.Kablok.Runtime.feeder.datafile;
 using Zenletia.Kablok.Runtime.matcher;
-using Console=Zenletia.Kablok.Runtime.io.Console;
 
 using _NS_=Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbqqjoh_vujmt_mtq;
 

@@ -2,19 +2,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 {
 	using System;
 	using Zenletia.Kablok.Runtime.evaluator;
-	using Zenletia.Kablok.Runtime.evaluator.domains;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.exceptions;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.utils;
-	using Zenletia.Kablok.Runtime.parser.terms;
-	using Zenletia.Kablok.Runtime.parser.terms.atoms;
-	using Zenletia.Kablok.Runtime.parser.terms.compounds;
-	using Zenletia.Kablok.Runtime.utils.compile;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	[Serializable]
 	public class SpecialFormClosure : ClosureAtom

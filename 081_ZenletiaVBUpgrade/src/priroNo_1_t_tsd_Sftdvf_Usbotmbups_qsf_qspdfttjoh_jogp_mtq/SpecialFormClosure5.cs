@@ -1,6 +1,5 @@
 using System;
 using Zenletia.Kablok.Runtime.kni;
-using Zenletia.Kablok.Runtime.kni.beans;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;

@@ -3,6 +3,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
     using System;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
@@ -44,19 +45,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
         public Flowable Match (Sexp exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
 
         {
-            return this.MatchRubyObject (exp , cframe , env , globals);
+            return this.MatchRubyObject2 (exp , cframe , env , globals);
         }
 
         /// <summary>
         /// Yields the empty stream whenever the functor does not match, so a rule that fails to
         /// match produces no bindings and does not throw an error.
         /// </summary>
-        public Flowable MatchRubyObject (Sexp exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
+        public Flowable MatchRubyObject2 (Sexp exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
 
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression (exp , Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jokfdujpo_mtq.SymbolTableAtoms.SymbolRubyObject)) != null)
             {
-                return this.MatchRubyObjectArguments (((Compound)exp).cdr , cframe , env , globals);
+                return this.MatchRubyObjectArguments2 (((Compound)exp).cdr , cframe , env , globals);
             }
             else
             {
@@ -71,7 +72,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
         /// (type name a b) binds type, name and the segment (a b). With exactly two arguments the
         /// segment is nil.
         /// </summary>
-        public Flowable MatchRubyObjectArguments (Compound exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
+        public Flowable MatchRubyObjectArguments2 (Compound exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
 
         {
             if (!(System.Object.ReferenceEquals (exp , Compound.nil)))
@@ -94,10 +95,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             }
             // The same list is passed as both exp and iseg. iseg is unused there, and the segment
             // always runs from exp to the end of the list.
-            return this.BindObjectElements (exp , exp , cframe , env , globals);
+            return this.BindObjectElements2 (exp , exp , cframe , env , globals);
         }
 
-        public Flowable BindObjectElements (Compound exp , Compound iseg , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
+        public Flowable BindObjectElements2 (Compound exp , Compound iseg , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
 
         {
             return cframe.addBinding (new Binding (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jokfdujpo_mtq.SymbolTableAtoms.SymbolObjectElements , new SegmentAtom (exp , Compound.nil)));
@@ -169,7 +170,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
         /// Binds the raw expression, not its head, as the component name used by the injection
         /// lookups.
         /// </summary>
-        public Flowable BindComponentName (Sexp exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
+        public Flowable BindComponentName2 (Sexp exp , Frame cframe , Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Globals globals)
 
         {
             cframe = cframe.addBinding (new Binding (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jokfdujpo_mtq.SymbolTableAtoms.SymbolComponentName , exp));

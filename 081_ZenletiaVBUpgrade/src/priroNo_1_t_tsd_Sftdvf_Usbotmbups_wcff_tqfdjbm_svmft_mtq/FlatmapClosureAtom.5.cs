@@ -1,17 +1,12 @@
 using System;
-using Zenletia.Kablok.Runtime.annotations;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-using Zenletia.Kablok.Runtime.parser.sexpressions.utils;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
-using Zenletia.Kablok.Runtime.parser.wfs;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime;
-using Zenletia.Kablok.Runtime.evaluator.builtins;
-using Zenletia.Kablok.Runtime.evaluator.builtins.srg;
-using Zenletia.Kablok.Runtime.sxpathlib.srg;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmft_mtq
 {
 		public partial class FlatmapClosureAtom:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

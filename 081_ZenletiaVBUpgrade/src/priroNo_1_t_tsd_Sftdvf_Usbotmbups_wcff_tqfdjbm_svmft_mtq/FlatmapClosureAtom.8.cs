@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
 
     public partial class FlatmapClosureAtom : ClosureAtom {
 
-        public partial class BindingFrameMatcher : SchMatcherFunc {
+        public partial class BindingFrameMatcher2 : SchMatcherFunc {
 
             /// <summary>
             /// Binds GosubRest2 to a segment holding the whole expression with a nil tail, so later

@@ -5,12 +5,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
-	using Zenletia.Kablok.Runtime.evaluator.functions;
-	using Zenletia.Kablok.Runtime.parser.printer;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.evaluator;
-    using Zenletia.Kablok.Runtime.parser.reader;
-    using Zenletia.Kablok.Runtime.evaluator.encapsulated;
     using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.exceptions;

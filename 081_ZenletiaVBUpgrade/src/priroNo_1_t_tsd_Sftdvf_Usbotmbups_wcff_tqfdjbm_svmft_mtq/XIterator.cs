@@ -51,15 +51,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
     using System;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.Exceptions;
-    using Zenletia.Kablok.Runtime.evaluator.specialforms;
     using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.lextokens;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.lists;
-    using Zenletia.Kablok.Runtime.primitives;
     using Zenletia.Kablok.Runtime.utils;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     

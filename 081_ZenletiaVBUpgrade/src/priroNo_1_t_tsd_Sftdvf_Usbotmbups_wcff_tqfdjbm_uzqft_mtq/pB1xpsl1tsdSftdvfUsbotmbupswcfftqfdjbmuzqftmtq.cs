@@ -1,19 +1,11 @@
 using System;
-using Zenletia.Kablok.Runtime.parser.sexpressions.type;
-using Zenletia.Kablok.Runtime.parser.sexpressions.environment;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.spy;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
-using Zenletia.Kablok.Runtime.parser.sexpressions.cons;
-using Zenletia.Kablok.Runtime.parser.sexpressions.vector;
-using Zenletia.Kablok.Runtime.parser.sexpressions.fixedpoints;
-using Zenletia.Kablok.Runtime.parser.source;
-using Zenletia.Kablok.Runtime.evaluator.text;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_uzqft_mtq

@@ -4,7 +4,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.consoleapp;
 namespace Zenletia.VBUpgrade.soltaRix {
 	/// <summary>
 	/// Matches a two-part statement, window then X coordinate, and gives it the ResTo method.

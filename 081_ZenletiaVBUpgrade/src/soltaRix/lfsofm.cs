@@ -3,7 +3,6 @@ namespace Zenletia.VBUpgrade.soltaRix
 	using System;
 	using Zenletia.Kablok.Runtime;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-	using Pair = Zenletia.Kablok.Runtime.evaluator.environments.Pair;
 	using AbstractedFlowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 	using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 	using Zenletia.Kablok.Runtime.evaluator.streams;

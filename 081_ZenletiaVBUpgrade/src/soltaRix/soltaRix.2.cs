@@ -1,16 +1,11 @@
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using Zenletia.Kablok.Runtime.evaluator.events;
-using Zenletia.Kablok.Runtime.evaluator.semanticAnalyzers;
-using Zenletia.Kablok.Runtime.evaluator.semanticAnalyzers.lisp;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
-using Zenletia.Kablok.Runtime.numbers;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.util;
 using System;
 using System.Resources;
 using System.Runtime.CompilerServices;
