@@ -124,7 +124,7 @@ namespace TyperCorrector
             Compound matched;
             // Matches only an &Object form. Its argument list must then be empty for the frame to
             // pass.
-            if (!object.ReferenceEquals((matched = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpObject)), null))
+            if (!object.ReferenceEquals((matched = (Compound)WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpObject)), null))
             {
                 return this.ReturnFrameAtEnd(matched.cdr, cframe, env, globals);
             }
@@ -149,7 +149,7 @@ namespace TyperCorrector
         public Flowable EvaluateSequenceTail(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             Compound matched;
-            if (!object.ReferenceEquals((matched = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVariant)), null))
+            if (!object.ReferenceEquals((matched = (Compound)WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVariant)), null))
             {
                 return this.ReturnFrameWhenNil(matched.cdr, cframe, env, globals);
             }
@@ -192,7 +192,7 @@ namespace TyperCorrector
         public Flowable EvaluateBranches(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             Compound matched;
-            if (!object.ReferenceEquals((matched = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVariant)), null))
+            if (!object.ReferenceEquals((matched = (Compound)WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVariant)), null))
             {
                 return this.ReturnEnvironmentIfNil(matched.cdr, cframe, env, globals);
             }
@@ -218,7 +218,7 @@ namespace TyperCorrector
         {
             Compound matched;
             // Same shape for &Void: the form must carry no arguments.
-            if (!object.ReferenceEquals((matched = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVoid)), null))
+            if (!object.ReferenceEquals((matched = (Compound)WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpVoid)), null))
             {
                 return this.ReturnFrameIfEmpty(matched.cdr, cframe, env, globals);
             }
@@ -346,7 +346,7 @@ namespace TyperCorrector
         public Flowable EvaluateBindingHead(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             Compound matched;
-            if (!object.ReferenceEquals((matched = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpPrivate)), null))
+            if (!object.ReferenceEquals((matched = (Compound)WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpPrivate)), null))
             {
                 return this.ReturnFrameAfterBinding(matched.cdr, cframe, env, globals);
             }

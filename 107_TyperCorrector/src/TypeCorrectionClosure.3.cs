@@ -20,7 +20,7 @@ namespace TyperCorrector
             /// defined earlier, such as IsDimDecl, OriginalType, NewType and PreStats.
             /// </summary>
             public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable CorrectTypes(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-                env.defineVariable(SymbolCatalog.IsDimDecl, m7152(env, globals)).forceAllSolutions();
+                env.defineVariable(SymbolCatalog.IsDimDecl, MatchesSchemaPattern(env, globals)).forceAllSolutions();
 
                 // OriginalType depends on IsDimDecl. If IsDimDecl is false, it is the first
                 // element of IsType, or the AmpVariant result when IsType is an empty segment. If
@@ -81,7 +81,7 @@ namespace TyperCorrector
                             Compound.nil)), null,
                             globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
                         if (typeChanged.getHead() != Globals.FALSE)
-                            mustWarn = m7166(env, globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
+                            mustWarn = MatchesOrderedPattern(env, globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
                         else
                             mustWarn = Globals.FALSE;
                     } else
@@ -144,7 +144,7 @@ namespace TyperCorrector
                     if (notSkeleton.getHead() != Globals.FALSE) {
                         // The ScalarToArray log entry is added only when m7176 returns false,
                         // IsLastTypeArray holds, and ProcessingSkeleton is false.
-                        Flowable notHandled = m7176(env, globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
+                        Flowable notHandled = MatchesSegmentPattern(env, globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
                         makeArray = notHandled.getHead() == Globals.FALSE
                             ? Globals.FALSE
                             : env.lookupVariable(SymbolCatalog.IsLastTypeArray);

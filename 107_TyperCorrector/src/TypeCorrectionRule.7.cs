@@ -449,7 +449,7 @@ namespace TyperCorrector
             {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }
-            return this.m5366(exp, exp, cframe, env, globals);
+            return this.EvaluateSegments(exp, exp, cframe, env, globals);
         }
     }
 }

@@ -23,7 +23,7 @@ public Flowable Evaluate (Environment env, Globals globals)
 Sexp argDef = (env.lookupVariable(SymbolCatalog.ArgDef) as Sexp).getHead();
 Flowable matches = null;
 Frame frame = (PairFrame.nil as Frame);
-if (!((matches = this.MatchArgDefinition(argDef, frame, env, globals)) == KStream.theEmptyStream))
+if (!((matches = this.EvaluateRuleForm(argDef, frame, env, globals)) == KStream.theEmptyStream))
  {
 
 env = env.adjoin((matches.getHead() as Frame));

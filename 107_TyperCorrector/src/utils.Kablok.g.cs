@@ -818,5 +818,6 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Eval 
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Result = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("result");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EvalDepthFirst = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval-depth-first");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DeffIdentation = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*deff-identation*");
+public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ApplyProcedure = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("apply-procedure");
 }  // end class
 } // end namespace

@@ -349,16 +349,15 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 
     /// <summary>A property: a pattern type that smatch tests an expression against.</summary>
     [Serializable]
-    public class Property : ClosureAtom
+    public class Property : TypeConstructor
     {
-        public Globals globals;
-        public SymbolAtom type;
         protected int id;
 
-        public Property() { }
+        public Property() : base(null) { }
 
-        public Property(Environment env, Globals globals, int id) : base(env)
+        public Property(Environment env, Globals globals, int id) : base(null)
         {
+            this.env = env;
             this.globals = globals;
             this.id = id;
         }
