@@ -9,6 +9,7 @@ using Zenletia.Resources.Intefaces;
 using Zenletia.Resources;
 using Microsoft.Win32;
 using Zenletia.VBUpgrade;
+using Utils = com.pridalin.freedom.util.Utils;
 using System.Reflection;
 
 namespace ZenleTia.Asp2Net

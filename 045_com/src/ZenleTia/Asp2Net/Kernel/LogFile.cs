@@ -21,7 +21,7 @@ namespace ZenleTia.Asp2Net.Kernel
 
 		protected static LogFile instance;
 
-		public abstract String Log(EWIMsg EWI, String[] strArgs);
+		public abstract String Log(EWIMsg EWI, params String[] strArgs);
 		public abstract String Log(int MsgNum, String[] strArgs);
 		public abstract bool LogSetting(String strName, String strValue);
 		public abstract bool SetFileSection(String strOldPath, String strNewPath);

@@ -7,7 +7,7 @@ namespace ZenleTia.Asp2Net.Kernel
 	{
 		public NullLogFile(){}
 	
-		public override string Log(EWIMsg EWI, string[] strArgs) {return "";}
+		public override string Log(EWIMsg EWI, params string[] strArgs) {return "";}
 		public override string Log(int MsgNum, string[] strArgs) {return "";}
 		public override bool LogSetting(String strName, String strValue)
 		{return false;}

@@ -157,7 +157,7 @@ namespace ZenleTia.Asp2Net.Kernel
 		/// Non-global notes are written only when their number is on the IsLoggueable list. The
 		/// message text is returned either way.
 		/// </summary>
-		public override String Log(EWIMsg EWI, String[] strArgs)
+		public override String Log(EWIMsg EWI, params String[] strArgs)
 		{
 			String strMessage = EWI.GetMsg(strArgs);
 			if (EWI.Type == EWIType.EWI_NOTE && !IsLoggueable(EWI.Number))

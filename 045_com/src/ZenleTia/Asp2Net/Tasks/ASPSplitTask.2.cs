@@ -12,6 +12,7 @@ using com.pridalin.freedom.common.migration.apitask;
 using com.pridalin.freedom.util;
 
 using Zenletia.VBUpgrade;
+using Utils = com.pridalin.freedom.util.Utils;
 using Microsoft.Win32;
 
 namespace ZenleTia.Asp2Net.Tasks

@@ -3,8 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Text.RegularExpressions;
 using ZenleTia.Asp2Net.Kernel;
-using ZenleTia.Asp2Net.DomModel;
-using ZenleTia.Asp2Net.DomModel.Tasks;
 using com.pridalin.freedom.util;
 
 namespace ZenleTia.Asp2Net.Tasks

@@ -9,7 +9,6 @@ namespace ZenleTia.Asp2Net.Tasks
 	using com.pridalin.freedom.common.migration.framework.api;  
 	using com.pridalin.freedom.util;
 
-	using Zenletia.VBUpgrade.Util;
 	using Zenletia.VBUpgrade;
 
 

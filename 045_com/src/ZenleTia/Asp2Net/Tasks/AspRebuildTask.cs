@@ -9,9 +9,9 @@ using com.pridalin.freedom.util;
 using System.Text.RegularExpressions;
 using ZenleTia.Asp2Net.Kernel;
 using Zenletia.VBUpgrade;
+using Utils = com.pridalin.freedom.util.Utils;
 using System.Linq;
 using System.Reflection;
-using Zenletia.Strings;
 using Microsoft.Win32;
 
 namespace ZenleTia.Asp2Net.Tasks

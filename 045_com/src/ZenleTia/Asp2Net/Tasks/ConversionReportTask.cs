@@ -5,7 +5,6 @@ namespace ZenleTia.Asp2Net.Tasks
 	using com.pridalin.freedom.common.migration.apitask;
 	using com.pridalin.freedom.common.migration.framework.api;  
 	using com.pridalin.freedom.util;  
-	using com.pridalin.freedom.util.config;
 
 
 	/// <summary>

@@ -4,7 +4,6 @@ namespace ZenleTia.Asp2Net.Tasks
 	using System.IO;
 	
 	using com.pridalin.freedom.util;
-  using com.pridalin.freedom.util.config;
 	using com.pridalin.freedom.common.migration.apitask;
 	using com.pridalin.freedom.common.migration.framework.api;
 	using System.Collections;

@@ -2,7 +2,6 @@ namespace ZenleTia.Asp2Net.Tasks
 {
 	using com.pridalin.freedom.common.migration.apitask;
 	using com.pridalin.freedom.common.migration.framework.api;
-	using com.pridalin.freedom.common.migration.recipeservice;
 	using com.pridalin.freedom.util;
 	using System;
 	using System.IO;

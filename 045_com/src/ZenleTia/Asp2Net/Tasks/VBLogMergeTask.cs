@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using com.pridalin.freedom.common.migration.apitask;
 using com.pridalin.freedom.common.migration.framework.api;
-using com.pridalin.freedom.common.migration.framework.impl;
 using ZenleTia.Asp2Net.Kernel;
 using ZenleTia.Asp2Net.VB;
 

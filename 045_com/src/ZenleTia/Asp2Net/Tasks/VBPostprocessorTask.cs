@@ -3,9 +3,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
 
-using com.pridalin.freedom.common.migration.api;
 using com.pridalin.freedom.common.migration.apitask;
-using com.pridalin.freedom.util.migration.api;
 using com.pridalin.freedom.common.migration.framework.api;
 using ZenleTia.Asp2Net.Kernel;
 using com.pridalin.freedom.util;

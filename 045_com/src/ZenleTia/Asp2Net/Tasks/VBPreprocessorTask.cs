@@ -8,14 +8,11 @@ using System.Runtime.InteropServices;
 
 using Microsoft.Win32;
 
-using com.pridalin.freedom.common.migration.api;
 using com.pridalin.freedom.common.migration.apitask;
-using com.pridalin.freedom.util.migration.api;
 using com.pridalin.freedom.common.migration.framework.api;
 
 using ZenleTia.Asp2Net.Kernel;
 using ZenleTia.Asp2Net.VB;
-using ZenleTia.Asp2Net.Tasks.jlib.io;
 using com.pridalin.freedom.util;
 using Zenletia.VBUpgrade;
 

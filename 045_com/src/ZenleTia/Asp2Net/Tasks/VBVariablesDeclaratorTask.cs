@@ -597,7 +597,7 @@ public class VBVariablesDeclaratorTask
                         string kind = Context.Instance().LocManager.LoadString("EWI_1009_KIND_SUBRUTINE");
                         if(m.Groups["kind"].Value.Trim().ToLower().Equals("function"))
                             kind = Context.Instance().LocManager.LoadString("EWI_1009_KIND_FUNCTION");
-                        object[] parametersEWI = { kind, m.Groups["name"].Value };
+                        string[] parametersEWI = { kind, m.Groups["name"].Value };
                         newCode.Append("'" + Context.Instance().GetEWIForCode(1009, parametersEWI) + "\n");
                         Context.Instance().Log.Log(Context.Instance().GetEWI(1009), parametersEWI);  
                     }

@@ -8,6 +8,14 @@ namespace com.pridalin.freedom.util.reports
     /// </summary>
     public class Statistic
 	{
+		/// <summary>
+		/// A copy with the same description, value and range (Java's clone).
+		/// </summary>
+		public virtual System.Object Clone()
+		{
+			return MemberwiseClone();
+		}
+
 		public virtual long Min
 		{
 			get

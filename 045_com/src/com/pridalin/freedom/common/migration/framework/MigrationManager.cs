@@ -10,8 +10,6 @@ namespace com.pridalin.freedom.common.migration.framework
 	using Microsoft.Win32;
 	using com.pridalin.xml;
 	using com.pridalin.freedom.common.migration.framework.system;
-	using com.pridalin.freedom.common.migration.framework.exceptions;
-	using com.pridalin.freedom.common.migration.framework.runtimeconfig;
 	using com.pridalin.freedom.common.migration.framework.api;
 	using com.pridalin.freedom.common.migration.apitask;
 	using com.pridalin.freedom.common.migration.framework.io;
@@ -20,6 +18,7 @@ namespace com.pridalin.freedom.common.migration.framework
 	using Zenletia.Resources;
 	using TaskResources = com.pridalin.freedom.common.migration.framework.api.TaskResources;
 	using LicenseValidator = Zenletia.VBUC.LicenseValidator;
+	using LicenseErrors = Zenletia.VBUC.LicenseErrors;
 
 	/// <summary> This is the entry point to the migration process</summary>
 	public class MigrationManager:MarshalByRefObject
@@ -103,6 +102,12 @@ namespace com.pridalin.freedom.common.migration.framework
 
 		private static Zenletia.Resources.Intefaces.IResourceManager coreIds = null;
 		private static Zenletia.Resources.Intefaces.IResourceManager vbumShell = null;
+		// Licence features (LicenseValidator.FeatureEnabled) and the codes of a licence without them,
+		// after the LicenseErrors codes.
+		private const string FT_ASP = "ASP";
+		private const string FT_CSHARP = "C#";
+		private const int LIC_INV_FEATURE_ASP = 10;
+		private const int LIC_INV_FEATURE_CSHARP = 11;
 		/// <summary>
 		/// Throws with a localised message unless the licence is valid, in date, has the ASP
 		/// feature and, when C# output is asked for, the C# feature.
@@ -139,32 +144,26 @@ namespace com.pridalin.freedom.common.migration.framework
 				valid = false;
 
 				// If the licence cannot be decrypted, the absolute expiry date is checked.
-				bool UseAbsoluteExpirationDate = true;
-				Zenletia.VBUC.License.UpgradeLicense license = lv.Decrypt();
-				if (license != null)
-				    UseAbsoluteExpirationDate = !lv.isTimeLimitedLicense(license) ;
-
+				// The licence of LicenseValidator always carries its absolute StartDate and EndDate,
+				// which CheckValidity checks.
 				bool check_validity;
-				if (UseAbsoluteExpirationDate)
-					check_validity= lv.CheckValidity(ref num_lic);
-				else
-					check_validity= lv.CheckValidityRelativeTime(ref num_lic);
+				check_validity= lv.CheckValidity(out num_lic);
 
 				if (check_validity)
 				{
-					bool featureASPON = lv.FeatureEnabled(Zenletia.VBUC.LicenseValidator.FT_ASP);
+					bool featureASPON = lv.FeatureEnabled(FT_ASP);
 					if (featureASPON == false)
 					{
 						//License without ASP feature
-						num_lic = LicenseValidator.LIC_INV_FEATURE_ASP;
+						num_lic = LIC_INV_FEATURE_ASP;
 					}
 					else
 					{
-						bool featureCSharpON = lv.FeatureEnabled(Zenletia.VBUC.LicenseValidator.FT_CSHARP);
+						bool featureCSharpON = lv.FeatureEnabled(FT_CSHARP);
 						if ((generateCS == true) && (featureCSharpON == false))
 						{
 							//License without C# feature when the user wants that option
-							num_lic = LicenseValidator.LIC_INV_FEATURE_CSHARP;
+							num_lic = LIC_INV_FEATURE_CSHARP;
 						}
 						else
 						{
@@ -181,21 +180,21 @@ namespace com.pridalin.freedom.common.migration.framework
 				// invalid-licence message.
 				switch(num_lic)
 				{
-					case LicenseValidator.LIC_NOT_PRESENT:
+					case (int)LicenseErrors.LicenseNotPresent:
 						throw new Exception(CoreIds.IDS_LICENSE_NOT_PRESENT);
-					case LicenseValidator.LIC_INV_SIG:
+					case (int)LicenseErrors.LicenseInvalid:
 						throw new Exception(CoreIds.IDS_LICENSE_INVALID);
-					case LicenseValidator.LIC_INV_USE:
+					case (int)LicenseErrors.LicenseUseInvalid:
 						throw new Exception(CoreIds.IDS_LICENSE_USE_INVALID);
-					case LicenseValidator.LIC_EXP_LIN:
+					case (int)LicenseErrors.LicenseExpiredLines:
 						throw new Exception(CoreIds.IDS_LICENSE_EXPIRED_LINES);
-					case LicenseValidator.LIC_EXP_DAT:
+					case (int)LicenseErrors.LicenseExpiredDate:
 						throw new Exception(CoreIds.IDS_LICENSE_EXPIRED_DATE);
-					case LicenseValidator.LIC_EXP_EARLY_DAT:
+					case (int)LicenseErrors.LicenseEarlyDate:
 						int lic_date = 0;
 						// Early-date licences report how many days remain until they become valid,
 						// when that can be worked out.
-						if (lv.DaysToBeValid(ref lic_date))
+						if (lv.DaysToBeValid(out lic_date))
 						{
 							string error = String.Format(CoreIds.IDS_LICENSE_EARLY_DATE, lic_date);
 							throw new Exception(error);
@@ -204,9 +203,9 @@ namespace com.pridalin.freedom.common.migration.framework
 						{
 							throw new Exception(VBUMShell.E_VBU_LICENSE_EXPIRED_DATE);
 						}
-					case LicenseValidator.LIC_INV_FEATURE_ASP:
+					case LIC_INV_FEATURE_ASP:
 						throw new Exception(CoreIds.IDS_LICENSE_ASP_DISABLED);
-					case LicenseValidator.LIC_INV_FEATURE_CSHARP:
+					case LIC_INV_FEATURE_CSHARP:
 						throw new Exception(CoreIds.IDS_LICENSE_CSHARP_DISABLED);
 					default:
 						throw new Exception(VBUMShell.E_VBU_LICENSE_INVALID);

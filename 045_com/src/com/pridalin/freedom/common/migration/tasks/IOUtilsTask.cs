@@ -1,10 +1,8 @@
 using System;
 using com.pridalin.freedom.common.migration;
 using com.pridalin.freedom.common.migration.framework.api;
-using com.pridalin.freedom.common.migration.framework.api.taskconfig;
 using com.pridalin.freedom.common.migration.apitask;
 using com.pridalin.freedom.common.migration.tasks;
-using ZenleTia.VBUUtils;
 
 namespace com.pridalin.freedom.common.migration.tasks
 {

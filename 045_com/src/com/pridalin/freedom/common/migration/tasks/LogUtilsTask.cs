@@ -1,7 +1,6 @@
 using System;
 using com.pridalin.freedom.common.migration;
 using com.pridalin.freedom.common.migration.framework.api;
-using com.pridalin.freedom.common.migration.framework.api.taskconfig;
 using com.pridalin.freedom.common.migration.apitask;
 
 namespace com.pridalin.freedom.common.migration.tasks

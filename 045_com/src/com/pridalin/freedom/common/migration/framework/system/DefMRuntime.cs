@@ -5,7 +5,6 @@ namespace com.pridalin.freedom.common.migration.framework.system
 	using Task = com.pridalin.freedom.common.migration.apitask.Task;
 	using com.pridalin.freedom.common.migration.framework.io;
 	using System.Collections;
-	using com.pridalin.freedom.common.migration.framework.runtimeconfig;
 	
 	/// <summary>
 	/// Runs configuration elements as tasks and lets a running migration be stopped.

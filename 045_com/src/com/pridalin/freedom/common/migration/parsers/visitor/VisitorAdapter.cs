@@ -64,7 +64,7 @@ namespace com.pridalin.freedom.common.migration.parsers.visitor
 			{
 			}
 		}
-		protected internal virtual void  collectStatistics(com.pridalin.freedom.common.migration.framework.api.IToken token)
+		protected internal virtual void  collectStatistics(com.pridalin.freedom.common.migration.parsers.IToken token)
 		{
 		}
 		private void  InitBlock()
