@@ -9,11 +9,9 @@ using Zenletia.VBUpgrade;
 using System.IO;
 using System.Globalization;
 using System.Threading;
-using VBUMKernel.SolutionManagement;
 using System.Text.RegularExpressions;
 using Zenletia.Resources;
 using Zenletia.Resources.Intefaces;
-using Zenletia.Strings;
 using Zenletia.VBUMShell;
 
 namespace Zenletia.VBUMCommandLine
