@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
 using Zenletia.VBUMShell.ViewModel;
-using Zenletia.VBUMShell.Model;
 
 
 namespace Zenletia.VBUC.View {

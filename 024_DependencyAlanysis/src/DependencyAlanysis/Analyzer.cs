@@ -5,17 +5,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Zenletia.VBUMKernel.Analysis;
 using Zenletia.VBUMKernel.SolutionManagement;
 using Graphs;
-using ZenletiaUtils;
-using ResxManager;
-using VBUMToolbox.Support;
 using Zenletia.VBUMKernel;
 using Zenletia.VBUMKernel.Interfaces;
 
-using ZenletiaUtils.ConverterManager;
-using VBUMToolbox;
 
 
 namespace DependencyAlanysis {

@@ -10,6 +10,7 @@ using Zenletia.VBUMShell.ViewModel;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using DependencyAlanysis;
+using ICommand = System.Windows.Input.ICommand;
 
 
 namespace ZenleTia.VBCompanion
