@@ -179,7 +179,7 @@ namespace ZenleTia.Asp2Net.Kernel
 				String orifile = GetOriginalRelativeFilePath(interFile);
 				// Path.Combine would discard the base folder if the second part began with a
 				// separator.
-				if (orifile.StartsWith("\\"))
+				if (orifile.StartsWith("\\") || orifile.StartsWith(Path.DirectorySeparatorChar.ToString()))
 					orifile = orifile.Substring(1);
 				DirectoryInfo tmp = new DirectoryInfo(origPath);
 				while (!File.Exists(Path.Combine(tmp.FullName, orifile)) && tmp.Parent != null)
