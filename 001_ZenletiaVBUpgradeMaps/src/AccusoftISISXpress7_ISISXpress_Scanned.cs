@@ -27,13 +27,13 @@ namespace Zenletia.VBUpgrade.Maps
 		{
 			Environment newEnv = null;
 			
-			newEnv = MUtils.mmpat((string) xxxx.m926, args, env);
+			newEnv = MUtils.mmpat(xxxx.m926, args, env);
 			return Evaluate(newEnv, globals);
 		}
 
 		public Flowable Evaluate(Environment env, Globals globals)
 		{
-			Sexp exp = env.lookupVariable((string) xxxx.m926).getHead();
+			Sexp exp = env.lookupVariable(xxxx.m926).getHead();
 			Flowable frame = null;
 			Frame cframe = PairFrame.nil;
 			// The first pattern is tried before the second. When both could match, the declaration
@@ -43,29 +43,29 @@ namespace Zenletia.VBUpgrade.Maps
 				env = env.adjoin((Frame) frame.getHead());
 				// Every term is built through the same constructor looked up from the environment.
 				// Each operator is quoted so that it is passed as data, not evaluated.
-				var plainTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1935)).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
-				var eventArgsTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("eventArgs"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
-				var pageNumberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var plainTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1935)).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
+				var eventArgsTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("eventArgs"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var pageNumberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// This builds the member access eventArgs.PageNumber. The handler reads the page
 				// number from its arguments instead of taking it as a parameter.
-				var accessTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m450)).crossCons(eventArgsTerm.crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				var accessTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m450)).crossCons(eventArgsTerm.crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
 				// The local PageNumber is declared and initialised from that access. It is then
 				// wrapped and used as the handler body, so the old body's references to PageNumber
 				// still resolve.
-				var memberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m908)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons(plainTerm.crossCons(accessTerm.crossCons((Flowable) Compound.nil)))), (Flowable) null, globals);
-				var wrappedTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(memberTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
-				var bodyTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m934)).crossCons(wrappedTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var memberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m908)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons(plainTerm.crossCons(accessTerm.crossCons((Flowable) Compound.nil)))), (Flowable) null, globals);
+				var wrappedTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(memberTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var bodyTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m934)).crossCons(wrappedTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// The event name, the argument type and the handler type are given as full
 				// strings. Renaming the event means changing all three together.
-				return env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1933)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanned"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScannedEventArgs"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.IsisXpress.ScannedEventHandler"))).crossCons(bodyTerm.crossCons((Flowable) Compound.nil))))), (Flowable) null, globals);
+				return env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1933)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanned"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScannedEventArgs"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.IsisXpress.ScannedEventHandler"))).crossCons(bodyTerm.crossCons((Flowable) Compound.nil))))), (Flowable) null, globals);
 			}
 			if ((frame = MatchSecondPattern(exp, cframe, env, globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame) frame.getHead());
-				var pageNumberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var pageNumberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// For a raise, the old PageNumber argument is passed to a new ScannedEventArgs.
-				var argsTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1941)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScannedEventArgs"))).crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
-				return env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m940)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanned"))).crossCons(argsTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				var argsTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1941)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScannedEventArgs"))).crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				return env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m940)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanned"))).crossCons(argsTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
 			}
 			// If neither pattern matches, the result is nil rather than the input.
 			return Compound.nil;

@@ -26,13 +26,13 @@ namespace Zenletia.VBUpgrade.Maps
 		{
 			Environment newEnv = null;
 			
-			newEnv = MUtils.mmpat((string) xxxx.m926, args, env);
+			newEnv = MUtils.mmpat(xxxx.m926, args, env);
             return Evaluate(newEnv, globals);
         }
 
 		public Flowable Evaluate(Environment env, Globals globals)
 		{
-			Sexp exp = env.lookupVariable((string) xxxx.m926).getHead();
+			Sexp exp = env.lookupVariable(xxxx.m926).getHead();
 			Flowable frame = null;
 			Frame cframe = PairFrame.nil;
 			// The declaration pattern is tried first, so the raise pattern is used only when it
@@ -40,28 +40,28 @@ namespace Zenletia.VBUpgrade.Maps
 			if ((frame = MatchFirstPattern(exp, cframe, env, globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame) frame.getHead());
-				var plainTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1935)).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
-				var eventArgsTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("eventArgs"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
-				var pageNumberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var plainTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1935)).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
+				var eventArgsTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("eventArgs"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var pageNumberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m452)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// Builds eventArgs.PageNumber, so that handlers get the page from the
 				// ScanningEventArgs.
-				var accessTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m450)).crossCons(eventArgsTerm.crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				var accessTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m450)).crossCons(eventArgsTerm.crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
 				// The local PageNumber, initialised from that access, keeps references in the old
 				// handler body valid.
-				var memberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m908)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons(plainTerm.crossCons(accessTerm.crossCons((Flowable) Compound.nil)))), (Flowable) null, globals);
-				var wrappedTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(memberTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
-				var bodyTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m934)).crossCons(wrappedTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var memberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m908)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons(plainTerm.crossCons(accessTerm.crossCons((Flowable) Compound.nil)))), (Flowable) null, globals);
+				var wrappedTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(memberTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var bodyTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m934)).crossCons(wrappedTerm.crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// The event name, argument type and handler type strings must all agree with each
 				// other.
-				return env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1933)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanning"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScanningEventArgs"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.IsisXpress.ScanningEventHandler"))).crossCons(bodyTerm.crossCons((Flowable) Compound.nil))))), (Flowable) null, globals);
+				return env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1933)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanning"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScanningEventArgs"))).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.IsisXpress.ScanningEventHandler"))).crossCons(bodyTerm.crossCons((Flowable) Compound.nil))))), (Flowable) null, globals);
 			}
 			if ((frame = MatchSecondPattern(exp, cframe, env, globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame) frame.getHead());
-				var pageNumberTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+				var pageNumberTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m424)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("PageNumber"))).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
 				// A raise moves its PageNumber argument into a new ScanningEventArgs.
-				var argsTerm = env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1941)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScanningEventArgs"))).crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
-				return env.lookupVariable((string) xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m940)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanning"))).crossCons(argsTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				var argsTerm = env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.z1941)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Accusoft.ISISXpressSdk.ScanningEventArgs"))).crossCons(pageNumberTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
+				return env.lookupVariable(xxxx.m932).apply(((Sexp) new QuotedAtom((Sexp) xxxx.m940)).crossCons(((Sexp) new QuotedAtom((Sexp) new StringAtom("Scanning"))).crossCons(argsTerm.crossCons((Flowable) Compound.nil))), (Flowable) null, globals);
 			}
 			// Nil is the result when neither pattern applies.
 			return Compound.nil;

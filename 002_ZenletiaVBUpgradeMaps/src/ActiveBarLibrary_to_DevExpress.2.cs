@@ -91,7 +91,7 @@ if ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
 {
 // The argument value exp.car is bound as it stands and is not evaluated here. m552 is cast to
 // Symbol, so it must hold a Symbol or this line throws InvalidCastException.
-sourceFrame = sourceFrame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding((Zenletia.Kablok.Runtime.parser.sexpressions.Symbol)Zenletia.VBUpgrade.Maps.DisplayMoreToolsCache.xxxx.m552, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+sourceFrame = sourceFrame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom)Zenletia.VBUpgrade.Maps.DisplayMoreToolsCache.xxxx.m552, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 return sourceFrame;
 }
 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

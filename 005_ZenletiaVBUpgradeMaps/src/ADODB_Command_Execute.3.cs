@@ -16,7 +16,6 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.Maps
 {
-	[Serializable]
 	public partial class ADODB_Command_Execute : ClosureAtom
 	{
 		/// <summary>
@@ -63,6 +62,7 @@ namespace Zenletia.VBUpgrade.Maps
 			return cframe;
 		}
 
+#if false // second copy of MatchEndOfList: the one built stands in ADODB_Command.maps.cs, with the same body
 		public Flowable MatchEndOfList(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
 			// Succeeds only when the whole list was consumed; leftover items mean the pattern was
@@ -72,6 +72,7 @@ namespace Zenletia.VBUpgrade.Maps
 			else  
 			return KStream.theEmptyStream;
 		}
+#endif
 
 		public Flowable MatchTaggedList(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{

@@ -313,6 +313,7 @@ namespace Zenletia.VBUpgrade.Maps {
             return this.BindSegment(exp, exp, cframe, env, globals);
         }
         
+#if false // second copy of BindSegment: the one built stands in ADODB_Command.maps.cs, with the same body
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // The segment runs from exp to nil, so it captures the whole remaining list, including
@@ -320,6 +321,7 @@ namespace Zenletia.VBUpgrade.Maps {
             // as a single match.
             return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ReservedSymbols.Rest, new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
         }
+#endif
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPrefixFunctor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {

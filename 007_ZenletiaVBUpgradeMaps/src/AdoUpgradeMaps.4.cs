@@ -491,7 +491,7 @@ namespace Zenletia.VBUpgrade.Maps
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Value");
 
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DbTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DbType");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DbTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DbType");
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SizeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Size");
 
@@ -643,7 +643,7 @@ namespace Zenletia.VBUpgrade.Maps
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Mode");
 
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IsolationLevelAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IsolationLevel");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IsolationLevelAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.IsolationLevel");
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExecuteNonQueryAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExecuteNonQuery");
 
@@ -659,7 +659,7 @@ namespace Zenletia.VBUpgrade.Maps
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandTypeEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CommandTypeEnum");
 
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CommandType");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.CommandType");
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SetCommandTransactionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SetCommandTransaction");
 
@@ -937,5 +937,174 @@ namespace Zenletia.VBUpgrade.Maps
         /// This atom holds a zero-length string, and it is shared by every rule that refers to it.
         /// </summary>
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+        // Read by the rules in z-adocommon.cs and declared in no copy: the compound slot starts null, the symbol is spelled from its name.
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CommandStateSegmentArgs = null;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CommandStateSegmentSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("command-state-segment");
+        // Members that stand only in the copy AdoUpgradeMaps.2.cs (kept out of the build).
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrepareAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Prepare"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PreparedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Prepared"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NamedParametersAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NamedParameters"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SetNameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("setName");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UpgradeHelpersDbAdoAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.ADO"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Name"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TempVarAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("tempVar");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbParameterAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.Parameter");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbParametersAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.Parameters");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExecuteAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Execute");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DialectAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Dialect"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdGuidAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adGUID"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SystemGuidAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Guid");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TempParameterAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TempParameter");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandTimeoutAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CommandTimeout");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandStreamAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CommandStream");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbConnectionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.Connection"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CreateConnetionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CreateConnetion");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConnectionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Connection");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbPropertiesAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.Properties");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ClassNotSupportedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CLASSNOTSUPPORTED");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SqlErrorCollectionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.SqlClient.SqlErrorCollection"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NumberAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Number"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SqlStateAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SQLState"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NativeErrorAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NativeError");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MessageAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Message"); public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SqlErrorAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.SqlClient.SqlError");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeUpdatableAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldUpdatable");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeUnspecifiedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldUnspecified");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeUnknownUpdatableAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldUnknownUpdatable");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeRowVersionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldRowVersion");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeRowIdAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldRowID");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeNegativeScaleAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldNegativeScale");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeMayDeferAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldMayDefer");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeMayBeNullAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldMayBeNull");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeLongAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldLong");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeKeyColumnAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldKeyColumn");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeIsRowUrlAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldIsRowURL");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeIsNullableAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldIsNullable");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeIsDefaultStreamAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldIsDefaultStream");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeIsCollectionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldIsCollection");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeIsChapterAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldIsChapter");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeFixedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldFixed");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldAttributeCacheDeferredAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UpgradeHelpers.DB.FieldAttributeEnum.adFldCacheDeferred");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MappedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("mapped");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFldIsNullableAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFldIsNullable");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUserDefinedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUserDefined");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedSmallIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedSmallInt");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBingIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdPropVariantAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdIUnknownAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adIUnknown");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFileTimeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFileTime");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdErrorAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adError");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdEmptyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adEmpty");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdDispatchAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adDispatch");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdDbTimeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adDBTime");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdChapterAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adChapter");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdArrayAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adArray");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdOpenUnspecifiedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adOpenUnspecified");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdOpenStaticAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adOpenStatic");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdOpenKeysetAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adOpenKeyset");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdOpenForwardOnlyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adOpenForwardOnly");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdOpenDynamicAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adOpenDynamic");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CursorTypeEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CursorTypeEnum");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotNextRecordsetAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".NextRecordset");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotSaveAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".Save");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdorPersistXmlAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADOR.PersistFormatEnum.adPersistXML");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotStateAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".State");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GetSourceAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("getSource");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdorAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADOR");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdBookmarkLastAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adBookmarkLast");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdBookmarkFirstAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adBookmarkFirst");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdBookmarkCurrentAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adBookmarkCurrent");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BookmarkEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BookmarkEnum");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEditDeleteAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EditDelete");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEditAddAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EditAdd");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEditInProgressAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EditInProgress");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEditNoneAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EditNone");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EditModeEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EditModeEnum");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowStateDetachedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DataRowState.Detached");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowStateModifiedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DataRowState.Modified");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowStateDeletedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DataRowState.Deleted");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdRecConcurrencyViolationAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adRecConcurrencyViolation");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdRecCantReleaseAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adRecCantRelease");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowStateUnchangedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DataRowState.Unchanged");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowStateAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DataRowState");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotMoveLastAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".MoveLast");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAddAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".Add");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotBofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".BOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotMoveFirstAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".MoveFirst");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UserNameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UserName");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RecordSourceAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RecordSource");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PasswordAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Password");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FactoryNameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FactoryName");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OrientationAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Orientation");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom QueryTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("QueryType");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom QueryTimeoutAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("QueryTimeout");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EofActionEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOFActionEnum");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EofActionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOFAction");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BofActionEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BOFActionEnum");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MsAdodcLibAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MSAdodcLib");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BofActionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BOFAction");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdoDataControlHelperAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODataControlHelper");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdPosUnknownAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adPosUnknown");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdPosEofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adPosEOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdPosBofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adPosBOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnMoveLastAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnMoveLast");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnMovePreviousAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnMovePrevious");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnMoveNextAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnMoveNext");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnMoveFirstAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnMoveFirst");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnFirstChangeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnFirstChange");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnMoveAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnMove");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnCloseAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnClose");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnResynchAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnResynch");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnRequeryAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnRequery");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnUndoDeleteAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnUndoDelete");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnUndoAddNewAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnUndoAddNew");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnUndoUpdateAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnUndoUpdate");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnUpdateAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnUpdate");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnDeleteAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnDelete");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdRsnAddNewAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adRsnAddNew");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusUnwantedEventAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusUnwantedEvent");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusCancelAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusCancel");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusCantDenyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusCantDeny");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusErrorsOccurredAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusErrorsOccurred");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusOkAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusOK");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdAffectAllAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adAffectAll");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdAffectGroupAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adAffectGroup");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdAffectCurrentAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adAffectCurrent");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdUseNoneAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adUseNone");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdUseServerAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adUseServer");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdUseClientAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adUseClient");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotLockUnspecifiedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".LockUnspecified");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotLockBatchOptimisticAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".LockBatchOptimistic");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotLockOptimisticAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".LockOptimistic");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotLockPessimisticAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".LockPessimistic");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotLockReadOnlyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".LockReadOnly");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SetEosAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SetEOS");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EosAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOS");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EncodingUtf7Atom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Text.Encoding.UTF7");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Utf7NameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UTF-7");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EncodingAsciiAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Text.Encoding.ASCII");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AsciiNameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ASCII");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EncodingUtf8Atom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Text.Encoding.UTF8");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Utf8NameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UTF-8");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SystemIsolationLevelAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.IsolationLevel");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DbUtilsAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DBUtils");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GetDbTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GetDBType");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SystemDbTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.DbType");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SystemCommandTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Data.CommandType");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbPersistXmlAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.PersistFormatEnum.adPersistXML");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DomDocumentAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DOMDocument");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IXmlDomDocumentAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IXMLDOMDocument");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BofAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BOF");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdodbAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB");
+        public static  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdoRecordSetHelperAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADORecordSetHelper");
+        // Members that stand only in the copy AdoUpgradeMaps.3.cs (kept out of the build).
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotEOFAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".EOF");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotBOFAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".BOF");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EOFActionEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOFActionEnum");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EOFActionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EOFAction");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BOFActionEnumAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BOFActionEnum");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MSAdodcLibAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MSAdodcLib");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BOFActionAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BOFAction");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ADODataControlHelperAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODataControlHelper");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdPosEOFAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adPosEOF");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdPosBOFAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adPosBOF");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DotAdStatusOKAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(".adStatusOK");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DbTypePropertyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DbType");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IsolationLevelPropertyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IsolationLevel");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CommandTypePropertyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CommandType");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PersistXMLAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ADODB.PersistFormatEnum.adPersistXML");
+        // Members that stand only in the copy AdoUpgradeMaps.5.cs (kept out of the build).
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBigIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdDBTimeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adDBTime");
     }
 }

@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Maps
 {
+	using SymbolTables;
 	/// <summary>
 	/// Maps the Access data object type constant for functions.
 	/// </summary>
@@ -139,6 +140,7 @@ namespace Zenletia.VBUpgrade.Maps.SymbolTables
 }
 namespace Zenletia.VBUpgrade.Maps
 {
+	using AccessConstants;
 	/// <summary>
 	/// Registers the Access close/save constants type.
 	/// </summary>

@@ -18,6 +18,17 @@ namespace Maps1.Tests
         [InlineData("DAO.TableDefs.Name", "023_ZenletiaVBUpgradeMaps")]
         [InlineData("MemoLib.ScrollBarsConstants.HorizontalFixed", "032_ZenletiaVBUpgradeMaps")]
         [InlineData("LpLib.__Library__", "040_ZenletiaVBUpgradeMaps")]
+        [InlineData("AccusoftISISXpress7.ISISXpress.Scanned", "001_ZenletiaVBUpgradeMaps")]
+        [InlineData("ActiveBar2Library.Band.Refresh", "002_ZenletiaVBUpgradeMaps")]
+        // 007 (ADODBCOMMON) is a feature the Standard option leaves off: its maps are not registered.
+        [InlineData("ADODB.Command.State", null)]
+        [InlineData("COMSVCSLib.IObjectConstructString", "014_ZenletiaVBUpgradeMaps")]
+        [InlineData("CRAXDRT.CRPaperOrientation", "015_ZenletiaVBUpgradeMaps")]
+        [InlineData("DAO.Groups.Count", "022_ZenletiaVBUpgradeMaps")]
+        [InlineData("SSDataWidgets_B.SSDBCombo.CloseUp", "025_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSDataListLib.DataCombo.BoundText", "027_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSACAL.__Library__", "039_ZenletiaVBUpgradeMaps")]
+        [InlineData("Vb.Printer.CurrentX", "041_ZenletiaVBUpgradeMaps")]
         [InlineData("NoSuchLib.NoClass.NoMember", null)]
         public void StandardOptionRegistersPackagesAndGetMapFindsTheirClasses(string name, string assembly)
         {

@@ -25,6 +25,7 @@ namespace Maps2.Tests
         [InlineData("MSMQ.MSMQQueue.Reset", "076_ZenletiaVBUpgradeMaps")]
         [InlineData("ValmeRia.ListBox2.Appearance", "077_ZenletiaVBUpgradeMaps")]
         [InlineData("MSXML2.FreeThreadedDOMDocument.baseName", "078_ZenletiaVBUpgradeMaps")]
+        [InlineData("Access.AcCloseSave.acSaveNo", "065_ZenletiaVBUpgradeMaps")]
         [InlineData("MSFlexGridLib.AllowUserResizeSettings.flexResizeBoth", null)]
         [InlineData("NoSuchLib.NoClass.NoMember", null)]
         public void StandardOptionRegistersPackagesAndGetMapFindsTheirClasses(string name, string assembly)

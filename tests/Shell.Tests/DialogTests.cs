@@ -79,6 +79,13 @@ namespace Shell.Tests
             WithModals(() => extra = MessageBoxExtra.Show("info", "caption", "line 1\nline 2", "", null),
                 f => Assert.Equal("line 1\nline 2", Find(f, "txtContent").Text));
             Assert.Equal(MessageBoxExtra.Result.Accept, extra);
+            var plus = MessageBoxPlus.Result.Cancel;
+            WithModals(() => plus = MessageBoxPlus.Show("info", "caption", "line 1\nline 2", "Upgrade?", true, true), f =>
+            {
+                Assert.Equal("line 1\nline 2", Find(f, "txtContent").Text);
+                ((Button)Find(f, "btnNo")).PerformClick();
+            });
+            Assert.Equal(MessageBoxPlus.Result.No, plus);
 
             // The support zip: collected into the file chosen in the save dialog.
             string zip = Path.Combine(src, "support.zip");

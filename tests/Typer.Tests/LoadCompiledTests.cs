@@ -32,6 +32,15 @@ namespace Typer.Tests
         }
 
         [Fact]
+        public void TyperCorrectorDefinesItsManager()
+        {
+            Globals globals;
+            Environment env = Load("TyperCorrector:TyperCorrector", out globals);
+            // Defining &typer-assessment-manager builds the manager, which binds itself as typerassessmentmanager.
+            Assert.IsType<TyperCorrector.SymbolTables.RuleBase>(env.lookupVariable(SymbolTable.getSymbol("typerassessmentmanager")));
+        }
+
+        [Fact]
         public void PreprocessLoads()
         {
             Globals globals;

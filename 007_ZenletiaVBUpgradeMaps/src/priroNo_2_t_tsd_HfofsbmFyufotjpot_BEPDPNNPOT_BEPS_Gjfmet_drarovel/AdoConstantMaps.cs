@@ -120,7 +120,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_B
 			, SkipLine = new StringAtom("SkipLine"), BaseStreamLength = new StringAtom("BaseStream.Length")
 			, SetEos = new StringAtom("SetEOS"), SaveToFile = new StringAtom("SaveToFile")
 			, TempBuf = new StringAtom("TempBuf"), ReadLine = new StringAtom("ReadLine")
-			, MinusTwo = new IntegerAtom(-2L), ReadToEnd = new StringAtom("ReadToEnd")
+			, ReadToEnd = new StringAtom("ReadToEnd")
 			, Read = new StringAtom("Read"), BaseStreamPosition = new StringAtom("BaseStream.Position")
 			, NewLine = new StringAtom("NewLine"), LoadFromFile = new StringAtom("LoadFromFile")
 			, Flush = new StringAtom("Flush"), Eos = new StringAtom("EOS"), EncodingUtf7 = new StringAtom("System.Text.Encoding.UTF7")
@@ -209,9 +209,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_B
 			, Source = new StringAtom("Source"), RecordCount = new StringAtom("RecordCount"), MaxRecords = new StringAtom("MaxRecords")
 			, MarshalOptions = new StringAtom("MarshalOptions"), LockTypeEnumName = new StringAtom("LockTypeEnum")
 			, LockType = new StringAtom("LockType"), GetString = new StringAtom("GetString"), GetRows = new StringAtom("GetRows")
-			, GetRowsOptionEnumName = new StringAtom("ADODB.GetRowsOptionEnum"), MinusOne = new IntegerAtom(-1L), Find = new StringAtom("Find")
+			, GetRowsOptionEnumName = new StringAtom("ADODB.GetRowsOptionEnum"), Find = new StringAtom("Find")
 			, PageSize = new StringAtom("PageSize"), PageCount = new StringAtom("PageCount"), Index = new StringAtom("Index")
-			, Filter = new StringAtom("Filter"), Zero = new IntegerAtom(0L), Fields = new StringAtom("Fields")
+			, Filter = new StringAtom("Filter"), Fields = new StringAtom("Fields")
 			, Eof = new StringAtom("EOF"), EditMode = new StringAtom("EditMode"), DataMember = new StringAtom("DataMember")
 			, DataSource = new StringAtom("DataSource"), CursorType = new StringAtom("CursorType")
 			, CursorLocationEnumName = new StringAtom("CursorLocationEnum"), CursorLocation = new StringAtom("CursorLocation")
@@ -229,5 +229,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_B
 			, Inheritance = new StringAtom("INHERITANCE"), NoMap = new StringAtom("nomap"), ActiveXToIntrinsic = new StringAtom("ACTIVEXTOINTRINSIC")
 			, EmptyString = new StringAtom("")
 		;
+		// Integer atoms that stood in the StringAtom declaration above; their values are unchanged.
+		public static IntegerAtom MinusTwo = new IntegerAtom(-2L), MinusOne = new IntegerAtom(-1L), Zero = new IntegerAtom(0L);
 	}
 }

@@ -1,6 +1,10 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_SfdpseTubuvtFovn_drarovel
 {
 	using System;
+	using Kablok.Runtime.parser;
+	using Kablok.Runtime.parser.sexpressions;
+	using Kablok.Runtime.parser.sexpressions.atoms;
+	using Kablok.Runtime.parser.sexpressions.compounds;
 	
 	/// <summary>
 	/// Marked serializable so the whole table, including any entries later written into the

@@ -2,7 +2,6 @@ using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-using Zenletia.Kablok.Runtime.@interface;
 namespace Zenletia.VBUpgrade.Maps.FormControlMaps {
 	/// <summary>
 	/// All members are static. The Serializable attribute therefore carries none of these atoms or

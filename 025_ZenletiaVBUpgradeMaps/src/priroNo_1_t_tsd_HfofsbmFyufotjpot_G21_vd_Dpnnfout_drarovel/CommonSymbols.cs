@@ -5,7 +5,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Id = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
-using ASTFactory = Zenletia.Kablok.Runtime.MapsFactory;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_G21_vd_Dpnnfout_drarovel
  {
 	#region K-expressions classes	

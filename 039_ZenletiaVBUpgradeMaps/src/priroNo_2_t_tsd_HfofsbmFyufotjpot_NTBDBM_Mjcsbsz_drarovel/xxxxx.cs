@@ -1,6 +1,8 @@
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_NTBDBM_Mjcsbsz_drarovel
 {
 	using System;
+	using Kablok.Runtime.parser.sexpressions.atoms;
+	using Kablok.Runtime.parser.sexpressions.compounds;
 	using VBUpgrade;
 
 	/// <summary>

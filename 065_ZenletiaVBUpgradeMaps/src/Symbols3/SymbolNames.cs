@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.Maps.Symbols3 {
     /// wherever the type is loaded.
     /// </summary>
     [global::System.Serializable()]
-    public class SymbolNames {
+    public partial class SymbolNames {
         
         /// <summary>
         /// The instance constructor does nothing and touches no field. All state here is static, so

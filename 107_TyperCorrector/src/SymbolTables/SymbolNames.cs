@@ -226,5 +226,25 @@ namespace TyperCorrector.SymbolTables
         public static SymbolAtom ParentEnvironment = SymbolTable.getSymbol("parent-environment");
         public static SymbolAtom TyperEnvironment = SymbolTable.getSymbol("typer-environment");
         public static SymbolAtom Segment = SymbolTable.getSymbol("segment");
+        /// <summary>
+        /// The &amp; types the get-type-symbol clauses apply for keywords that had no &amp; form above.
+        /// </summary>
+        public static SymbolAtom BottomRef = SymbolTable.getSymbol("&bottom");
+        public static SymbolAtom RemRef = SymbolTable.getSymbol("&rem");
+        public static SymbolAtom NullRef = SymbolTable.getSymbol("&null");
+        public static SymbolAtom VoidRef = SymbolTable.getSymbol("&void");
+        public static SymbolAtom EmptyRef = SymbolTable.getSymbol("&empty");
+        public static SymbolAtom ZeroRef = SymbolTable.getSymbol("&zero");
+        public static SymbolAtom UInt32Ref = SymbolTable.getSymbol("&uint32");
+        public static SymbolAtom UIntegerRef = SymbolTable.getSymbol("&uinteger");
+        public static SymbolAtom EnumRef = SymbolTable.getSymbol("&enum");
+        public static SymbolAtom ULongRef = SymbolTable.getSymbol("&ulong");
+        public static SymbolAtom NumberRef = SymbolTable.getSymbol("&number");
+        public static SymbolAtom ClassRef = SymbolTable.getSymbol("&class");
+        public static SymbolAtom InstanceRef = SymbolTable.getSymbol("&instance");
+        public static SymbolAtom PlusRef = SymbolTable.getSymbol("&+");
+        public static SymbolAtom ArrowRef = SymbolTable.getSymbol("&-->");
+        public static SymbolAtom BangRef = SymbolTable.getSymbol("&!");
+        public static SymbolAtom RestRef = SymbolTable.getSymbol("&rest");
     }
 }
