@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
 using System;
 using System.Collections.Concurrent;
+using MigrationConstants = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_nbq_tfu_mtq.MigrationConstants;
 
 /// <summary>
 /// This class follows the same shape as SequenceClosure, but variants 3 and 2 log

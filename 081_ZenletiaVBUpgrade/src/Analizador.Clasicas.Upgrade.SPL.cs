@@ -1,3 +1,5 @@
+using AtomTable = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.AtomTable;
+using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.MigrationSymbols;
 /// <summary>
 /// Closure whose closureid selects one of four rules: 0 stores an argument value as IsOutparam, 1
 /// reads IsPtrparam, 2 stores a value as IsPtrparam, 3 returns the empty atom. A copy keeps the id

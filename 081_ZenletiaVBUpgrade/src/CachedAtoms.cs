@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade {
 	/// any rule code can reassign one, and every later match then sees the new value.
 	/// </summary>
 	[Serializable]
-	public class CachedAtoms 
+	public partial class CachedAtoms 
 	{
 
 

@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
     /// All its atoms live in static fields.
     /// </summary>
     [System.Serializable()]
-    public class CachedConstants {
+    public partial class CachedConstants {
         /// <summary>
         /// The class holds only static members. Creating an instance builds nothing, and the shared
         /// atoms are created once, when the type is first initialized.

@@ -13,6 +13,7 @@ using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using PairFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame;
 using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
 using OutOfTheLanguageException = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
+using VbStatementSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_tubufnfout_mtq.VbStatementSymbols;
 
 /// <summary>
 /// Statement closure. closureid picks the case: 1 accepts only an empty argument list, 0 accepts

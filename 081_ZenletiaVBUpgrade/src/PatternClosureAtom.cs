@@ -1,4 +1,5 @@
 using System;
+using LispSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_WbsJoGps_mtq.LispSymbols;
 #region Upgrade Assistant auto-generated code
 [System.Serializable()] 
  public class PatternClosureAtom

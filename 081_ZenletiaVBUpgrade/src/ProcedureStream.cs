@@ -1,4 +1,5 @@
 using System;
+using SymbolNames = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbdspt_mtq.SymbolNames;
 
 [System.Serializable()]
 public class ProcedureStream: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
+using VbNameMappings = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_dpef_jnqspwfnfout_mtq.VbNameMappings;
 [global::System.Serializable]
 public class QueryClosure : global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 	public int closureid = 0;

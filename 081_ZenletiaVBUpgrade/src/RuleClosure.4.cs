@@ -1,4 +1,6 @@
 using System;
+using AtomConstants = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_tlfmfupot_qspdfttjoh3_mtq.AtomConstants;
+using SymbolNames = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_tlfmfupot_qspdfttjoh3_mtq.SymbolNames;
 
 /// <summary>
 /// Rule closure whose behaviour is chosen by closureid in apply. Ids 0 to 4 each pair an argument

@@ -9,6 +9,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 namespace Zenletia.VBUpgrade
 {
 	#region Closures

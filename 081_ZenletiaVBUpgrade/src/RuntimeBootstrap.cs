@@ -13,6 +13,8 @@ using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using PairFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame;
 using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
 using OutOfTheLanguageException = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
+using CachedTerms = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.CachedTerms;
+using ClauseSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.ClauseSymbols;
 
 /// <summary>
 /// Startup object for the engine; initialize must run before any rule closure is looked up, because

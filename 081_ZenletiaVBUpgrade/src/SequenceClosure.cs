@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
 using System;
 using System.Collections.Concurrent;
+using MigrationConstants = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_nbq_tfu_mtq.MigrationConstants;
 
 /// <summary>
 /// Each instance serves one of four rule variants, chosen by closureid (0 to 3); the variants

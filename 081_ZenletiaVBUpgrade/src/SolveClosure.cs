@@ -1,3 +1,5 @@
+using AtomTable = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.AtomTable;
+using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.MigrationSymbols;
 /// <summary>
 /// Closure whose closureid selects: 0 reads IsInparam, 1 stores a one-element argument as
 /// IsInparam, 2 resolves ArgType, 3 reads IsOutparam. Arity mismatches follow the same fallback as

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade
 	/// creating an instance adds nothing, and serializing an instance writes none of these atoms.
 	/// </summary>
 	[Serializable]
-	public class SymbolCatalog
+	public partial class SymbolCatalog
 	{
 		/// <summary>
 		/// The constructor has no work to do. The atoms are set when the type is first used, not

@@ -16,7 +16,7 @@ namespace Zenletia.VBUpgrade
     /// folder, relative and absolute paths, support (helper) project references, state shared
     /// with the translation engine, and small checks used by the command line and the GUI.
     /// </summary>
-    public class Utils
+    public partial class Utils
     {
         /// <summary>Windows forbids these characters in file and solution names.</summary>
         private static readonly char[] invalidNameChars = { '"', '<', '>', '|', ':', '*', '?', '\\', '/' };

@@ -266,7 +266,7 @@ namespace Zenletia.VBUpgrade.ClosureAtoms {
     /// match the names the rules define.
     /// </summary>
     [System.Serializable]
-    public class SymbolNames {
+    public partial class SymbolNames {
         public SymbolNames() {
         }
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CurrentMigrationToNewNetPlatform = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("current-migration-to-new-net-platform?");

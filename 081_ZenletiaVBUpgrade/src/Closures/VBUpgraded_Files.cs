@@ -16,7 +16,7 @@ namespace Zenletia.VBUpgrade.Closures
     /// against the same objects.
     /// </summary>
     [Serializable()]
-    public class BasicKeywords
+    public partial class BasicKeywords
     {
         public BasicKeywords()
         {

@@ -18,7 +18,7 @@ namespace Zenletia.VBUpgrade.Closures13 {
 	/// data.
 	/// </summary>
 	[Serializable()]
-	public class ClosureCache
+	public partial class ClosureCache
 	{
 		/// <summary>
 		/// The constructor does nothing. All values are set by the static field initializers when

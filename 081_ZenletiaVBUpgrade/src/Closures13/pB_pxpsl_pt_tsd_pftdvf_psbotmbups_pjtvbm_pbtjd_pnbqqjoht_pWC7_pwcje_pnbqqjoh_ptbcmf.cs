@@ -9,6 +9,7 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using ClosureSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_ef_nbqqjoht_2_mtq.ClosureSymbols;
 namespace Zenletia.VBUpgrade.Closures13
 {
 	/// <summary>

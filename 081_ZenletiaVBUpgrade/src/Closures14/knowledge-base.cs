@@ -299,7 +299,7 @@ namespace Zenletia.VBUpgrade.Closures14
 		}
 	}
 	[System.Serializable]
-	public class WellKnownSymbols
+	public partial class WellKnownSymbols
 	{
 		public static SymbolAtom LogmErrorBehaviorDifferent = SymbolTable.getSymbol("logm-error-behavior-different");
 		public static SymbolAtom LogEwi = SymbolTable.getSymbol("log-ewi");

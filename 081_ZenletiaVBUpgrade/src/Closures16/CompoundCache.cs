@@ -12,7 +12,7 @@ namespace Zenletia.VBUpgrade.Closures16
 	/// because static fields are not part of an object's serialized state.
 	/// </summary>
 	[Serializable()]
-	public class CompoundCache
+	public partial class CompoundCache
 	{
 		/// <summary>
 		/// The constructor is empty. Creating an instance gives no access beyond what the static

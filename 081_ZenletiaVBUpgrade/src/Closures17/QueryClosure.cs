@@ -416,7 +416,7 @@ namespace Zenletia.VBUpgrade.Closures17
 		/// stream produced by the previous step. Any label and state built elsewhere in this class
 		/// must stay in step with these cases.
 		/// </summary>
-		public override Runtime.evaluator.streams.Flowable Call(int label, object[] state, Runtime.parser.sexpressions.Sexp arg)
+		public override Runtime.evaluator.streams.Flowable call(int label, object[] state, Runtime.parser.sexpressions.Sexp arg)
 		{
 			Runtime.evaluator.streams.Flowable result = null;
 			switch (label)

@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.Closures18 {
 /// Every member is a public static field shared by the whole process, and none of them is readonly,
 /// so a rule that reassigns a field changes the value for every other rule that reads it.
 /// </summary>
-[Serializable()]public class AtomTable
+[Serializable()]public partial class AtomTable
 {
 /// <summary>
 /// The constructor does nothing, since all state is static and is set when the class's fields are

@@ -69,8 +69,8 @@ return KStream.theEmptyStream;
 
 		public Flowable OpenWriter(Environment env, Globals globals) 
 		{
-    ((env.defineVariable(Symbols.EncodingDefaultSymbol,ImportUtils.wrapNetObject(Utils.GetDefaultEncoding())) as Sexp).forceAllSolutions());
-((env.lookupVariable(Symbols.CallWithOutputFileSymbol).apply(env.lookupVariable(Symbols.HyphenFileNameSymbol).crossCons(new OutputPortClosure(2,env,globals).crossCons(Compound.nil)),null,globals) as Flowable).forceAllSolutions());
+    (env.defineVariable(Symbols.EncodingDefaultSymbol,ImportUtils.wrapNetObject(Utils.GetDefaultEncoding())) as Sexp).forceAllSolutions();
+(env.lookupVariable(Symbols.CallWithOutputFileSymbol).apply(env.lookupVariable(Symbols.HyphenFileNameSymbol).crossCons(new OutputPortClosure(2,env,globals).crossCons(Compound.nil)),null,globals) as Flowable).forceAllSolutions();
 // A second writer is opened on the same file in append mode, and this port is returned to the
 // caller.
 return ImportUtils.wrapSexp(new PortAtom((System.IO.StreamWriter)ImportUtils.unWrapAsObject(ImportUtils.wrapNetObject(new System.IO.StreamWriter(ImportUtils.unWrapAsString(env.lookupVariable(Symbols.HyphenFileNameSymbol)),ImportUtils.unWrapAsBoolean(Globals.TRUE),(System.Text.Encoding)ImportUtils.unWrapAsObject(env.lookupVariable(Symbols.EncodingDefaultSymbol)))))));
@@ -132,9 +132,9 @@ return KStream.theEmptyStream;
 
 		public Flowable OpenOutputPort(Environment env, Globals globals) 
 		{
-    ((env.defineVariable(Symbols.EncodingDefaultSymbol,ImportUtils.wrapNetObject(Utils.GetDefaultEncoding())) as Sexp).forceAllSolutions());
-((env.defineVariable(Symbols.PortSymbol,ImportUtils.wrapSexp(new PortAtom((System.IO.StreamWriter)ImportUtils.unWrapAsObject(ImportUtils.wrapNetObject(new System.IO.StreamWriter(ImportUtils.unWrapAsString(env.lookupVariable(Symbols.FileNameSymbol)),ImportUtils.unWrapAsBoolean(Globals.TRUE),(System.Text.Encoding)ImportUtils.unWrapAsObject(env.lookupVariable(Symbols.EncodingDefaultSymbol)))))))) as Sexp).forceAllSolutions());
-((env.lookupVariable(Symbols.FunctSymbol).apply(env.lookupVariable(Symbols.PortSymbol).crossCons(Compound.nil),null,globals) as Flowable).forceAllSolutions());
+    (env.defineVariable(Symbols.EncodingDefaultSymbol,ImportUtils.wrapNetObject(Utils.GetDefaultEncoding())) as Sexp).forceAllSolutions();
+(env.defineVariable(Symbols.PortSymbol,ImportUtils.wrapSexp(new PortAtom((System.IO.StreamWriter)ImportUtils.unWrapAsObject(ImportUtils.wrapNetObject(new System.IO.StreamWriter(ImportUtils.unWrapAsString(env.lookupVariable(Symbols.FileNameSymbol)),ImportUtils.unWrapAsBoolean(Globals.TRUE),(System.Text.Encoding)ImportUtils.unWrapAsObject(env.lookupVariable(Symbols.EncodingDefaultSymbol)))))))) as Sexp).forceAllSolutions();
+(env.lookupVariable(Symbols.FunctSymbol).apply(env.lookupVariable(Symbols.PortSymbol).crossCons(Compound.nil),null,globals) as Flowable).forceAllSolutions();
 // Close runs only after the function has been fully forced, so every write lands before the port
 // is closed. If the function throws, the port is not closed.
 return (env.lookupVariable(Symbols.CloseSymbol).apply(env.lookupVariable(Symbols.PortSymbol).crossCons(Compound.nil),null,globals) as Flowable);

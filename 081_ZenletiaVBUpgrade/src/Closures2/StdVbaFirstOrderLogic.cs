@@ -2,7 +2,7 @@ namespace Zenletia.VBUpgrade.Closures2
 {
 
 	[System.Serializable]
-	public class PatternSymbols
+	public partial class PatternSymbols
 	{
 		public PatternSymbols()
 		{

@@ -270,6 +270,7 @@ namespace Zenletia.VBUpgrade.Closures20
             return _st_arg.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 11, new object[] { exp, _st___cframe_11, env, globals }));
         }
 
+#if DUPLICATE_COPY // MatchCurExtension stands in ConditionalAtom.5.cs too (same check)
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCurExtension(Zenletia.Kablok.Runtime.parser.sexpressions.@Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // The expression must equal CurExtension exactly; the frame is returned unchanged,
@@ -280,7 +281,9 @@ namespace Zenletia.VBUpgrade.Closures20
             }
             return cframe;
         }
+#endif
 
+#if DUPLICATE_COPY // MatchIcoExtension stands in ConditionalAtom.5.cs too (same check)
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIcoExtension(Zenletia.Kablok.Runtime.parser.sexpressions.@Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // Same as the Cur check, but against IcoExtension.
@@ -290,6 +293,7 @@ namespace Zenletia.VBUpgrade.Closures20
             }
             return cframe;
         }
+#endif
 
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallIdExpression(Zenletia.Kablok.Runtime.parser.sexpressions.@Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
@@ -374,7 +378,7 @@ namespace Zenletia.VBUpgrade.Closures20
                 __wfeTemp_6__ = (__polyCheck_exp__ = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, UpgradeSymbols.KeywordDot)) != null;
                 if (__wfeTemp_6__)
                 {
-                    return MatchDotArguments((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.@Compound)__polyCheck_exp__.cdr, cframe, env, globals);
+                    return MatchDotArguments2((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.@Compound)__polyCheck_exp__.cdr, cframe, env, globals);
                 }
                 else
                 {
@@ -384,7 +388,7 @@ namespace Zenletia.VBUpgrade.Closures20
 
         }
 
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.@Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotArguments2(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.@Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {

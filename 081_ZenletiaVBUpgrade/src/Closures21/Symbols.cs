@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.Closures21
     /// class is first used there. Construction does nothing; instances hold no state of their own.
     /// </summary>
     [Serializable()]
-	public class Symbols
+	public partial class Symbols
 	{public Symbols() {}
 
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom VbIdReference = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol ( "vb-id-reference")

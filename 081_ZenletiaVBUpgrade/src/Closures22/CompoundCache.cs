@@ -14,7 +14,7 @@ namespace Zenletia.VBUpgrade.Closures22 {
     /// closures in the process read the same instances instead of building new atoms on each match.
     /// </summary>
     [Serializable]
-    public class CompoundCache {
+    public partial class CompoundCache {
         /// <summary>
         /// An instance holds no state of its own; the constructor is kept only so the type can be
         /// created and serialized.

@@ -10,7 +10,6 @@ namespace Zenletia.VBUpgrade.Closures26
 	using OutOfTheLanguageException = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
 	using DirectoryInfo = System.IO.DirectoryInfo;
 	using Directory = System.IO.Directory;
-	using @string = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.@string;
 	using MException = System.Exception;
 	using RuntimeException = System.Exception;
 	using SymbolAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;

@@ -239,7 +239,7 @@ e.defineVariable(ScopeSymbols.TScopeInfoManager,this);}
         #endregion
     }
     [System.Serializable]
-    public class ScopeSymbols
+    public partial class ScopeSymbols
     {
 
         #region Pattern Variables for Non Defined Constants

@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.Closures8
     /// through the type, so an instance carries nothing.
     /// </summary>
     [Serializable]
-    public class SymbolRegistry
+    public partial class SymbolRegistry
     {
         /// <summary>
         /// The empty public constructor keeps the class instantiable, and serializers and

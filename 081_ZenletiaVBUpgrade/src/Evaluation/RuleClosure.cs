@@ -1152,8 +1152,8 @@ public class RuleClosure:ClosureAtom  {
 	/// and returns FALSE; clause 11 returns TRUE only when its nested pattern matches.
 	/// </summary>
 	public Flowable DefineAndApplyPair (Environment env, Globals globals) {   
-	((env.defineVariable(Symbols.z14107, new RuleClosure(10, env, globals))).forceAllSolutions());
-	((env.defineVariable(Symbols.z14107, new RuleClosure(11, env, globals))).forceAllSolutions());
+	(env.defineVariable(Symbols.z14107, new RuleClosure(10, env, globals))).forceAllSolutions();
+	(env.defineVariable(Symbols.z14107, new RuleClosure(11, env, globals))).forceAllSolutions();
 	return env.lookupVariable (Symbols.z14107).apply (
 				env.lookupVariable (
 					Symbols.z13955).crossCons (

@@ -10,6 +10,7 @@ namespace Zenletia.VBUpgrade.Evaluation5
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+    using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.MigrationSymbols;
     public partial class ClosureAtomOfId : ClosureAtom
     {
         /// <summary>

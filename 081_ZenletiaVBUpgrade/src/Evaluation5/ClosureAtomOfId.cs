@@ -1,6 +1,7 @@
 namespace Zenletia.VBUpgrade.Evaluation5
 {
     using System;
+    using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq.MigrationSymbols;
 
     [Serializable]
     public partial class ClosureAtomOfId : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

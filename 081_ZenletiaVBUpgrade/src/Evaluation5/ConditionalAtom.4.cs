@@ -12,6 +12,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
 	using MUtils = Zenletia.Kablok.Runtime.matcher.MUtils;
 	using GenericPromise = Zenletia.Kablok.Runtime.utils.GenericPromise;
 	using GenericInternalFunction = Zenletia.Kablok.Runtime.utils.GenericInternalFunction;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq.MigrationSymbols;
 
     public partial class ConditionalAtom:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 		

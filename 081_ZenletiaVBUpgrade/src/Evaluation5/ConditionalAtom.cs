@@ -11,6 +11,7 @@ namespace Zenletia.VBUpgrade.Evaluation5
 	using Zenletia.Kablok.Runtime.utils;
 	using System;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq.MigrationSymbols;
 	
 	[Serializable]
 	public partial class ConditionalAtom: ClosureAtom

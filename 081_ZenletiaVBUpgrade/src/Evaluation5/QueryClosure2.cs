@@ -13,6 +13,7 @@ namespace Zenletia.VBUpgrade.Evaluation5
     using System;
     using Zenletia.Kablok.Runtime.exceptions;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+    using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq.MigrationSymbols;
     #endregion
 
     /// <summary>

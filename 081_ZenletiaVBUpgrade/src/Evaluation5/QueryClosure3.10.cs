@@ -1,4 +1,5 @@
 using System;
+using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot4_mtq.MigrationSymbols;
 namespace Zenletia.VBUpgrade.Evaluation5
 {
 	[Serializable]

@@ -12,6 +12,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.utils;
 	using Environment=System.Environment;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq.MigrationSymbols;
 	
 	#pragma warning disable 1591
 	

@@ -6,11 +6,13 @@ namespace Zenletia.VBUpgrade.Evaluation5
 	
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+	using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using  Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.utils;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq.MigrationSymbols;
 
 
 public partial class QueryClosure3:ClosureAtom

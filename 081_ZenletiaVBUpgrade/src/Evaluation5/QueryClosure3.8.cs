@@ -11,6 +11,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
+    using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.MigrationSymbols;
 
     public partial class QueryClosure3 : ClosureAtom {
 public Flowable EvaluateBindForm(Sexp exp, Frame cframe, Environment env, Globals globals) {

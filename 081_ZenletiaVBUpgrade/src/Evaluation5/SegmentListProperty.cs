@@ -11,6 +11,7 @@ using System;
 namespace Zenletia.VBUpgrade.Evaluation5
 {
 	using Env = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq.MigrationSymbols;
 	/// <summary>
 	/// Matcher for a font property form: a VbPropKeyword list holding one element that is a
 	/// NewKeyword form whose arguments are TypeAmpersand forms naming the font type. Registered

@@ -11,6 +11,7 @@ using System;
 namespace Zenletia.VBUpgrade.Evaluation5
 {
 	using Env = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq.MigrationSymbols;
 	/// <summary>
 	/// Matcher for a user-defined type tied to a tab strip, registered under PToTabcontrolType. It
 	/// binds TypeKeyword, then keeps the binding only if a follow-up rule lookup succeeds.

@@ -1,5 +1,6 @@
 #pragma warning disable 109
 using System;
+using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_tubufnfout_mtq.MigrationSymbols;
 
 namespace Zenletia.VBUpgrade.Evaluation5 
 {

@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.FileInitialization
 								/// reference, as apply does with callxoperator.
 								/// </summary>
 								[Serializable]
-								public class RuleSymbols {
+								public partial class RuleSymbols {
 										public RuleSymbols () {}
 										public static SymbolAtom SelectiveRulesManager =
 														Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*selective-rules-manager*");
@@ -80,7 +80,7 @@ namespace Zenletia.VBUpgrade.FileInitialization
 														Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*deff-identation*");
 								}
 								[Serializable]
-								public class RuleStrings {
+								public partial class RuleStrings {
 										public RuleStrings () {}
 																										/// <summary>
 																										/// Literal string atoms shared by the generated rules

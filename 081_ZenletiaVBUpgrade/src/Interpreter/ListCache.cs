@@ -3,6 +3,7 @@ namespace Zenletia.VBUpgrade.Interpreter
 
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
@@ -15,7 +16,7 @@ using Zenletia.Kablok.Runtime.utils;
 /// interpreter modules see the same instances.
 /// </summary>
 [System.Serializable]
-public class ListCache {
+public partial class ListCache {
 
 	public static StringAtom DbNullEqualsName = new StringAtom("System.DBNull.Value.Equals");
 	public static StringAtom SpcName = new StringAtom("Spc");

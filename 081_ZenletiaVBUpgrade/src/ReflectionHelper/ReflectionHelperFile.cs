@@ -1,4 +1,5 @@
 using System;
+using ReflectionHelperSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq.ReflectionHelperSymbols;
 namespace Zenletia.VBUpgrade.ReflectionHelper
 {
     #region Methods

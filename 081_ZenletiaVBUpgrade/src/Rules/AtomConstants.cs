@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.Rules
 	/// own.
 	/// </summary>
 	[Serializable]
-	public class AtomConstants
+	public partial class AtomConstants
 	{
 		public AtomConstants()
 		{

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.Rules
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.matcher;
 	using String=System.String;
+	using RuleSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_SfdpsetfutUpEbubSfbefst_mtq.RuleSymbols;
 
 	[System.Serializable]
 	public class RuleQueryClosure:ClosureAtom

@@ -69,10 +69,10 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 					// and the last store wins.
 					if (CachedLists.CompoundSlot91 != null) arg_V30 = CachedLists.CompoundSlot91;
  else  {
-						(arg_V30 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDblName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+						arg_V30 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDblName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 						(CachedLists.CompoundSlot91) = arg_V30;
 					}
-					(result_V30 = func_V29.apply(argmts_V29.apply(arg_V30, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals));
+					result_V30 = func_V29.apply(argmts_V29.apply(arg_V30, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 				}
 				return result_V30;
 			}
@@ -92,7 +92,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InterleaveSequenceFrame(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_V21 = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable frame_V26 = null;
-			(frame_V26 = ProcessSequenceHeadOperand(exp, cframe, env, globals));
+			frame_V26 = ProcessSequenceHeadOperand(exp, cframe, env, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V2F = frame_V26;
 			ControlFlowClosure closure_V5B = this;
 			int label_V35 = 12;
@@ -278,10 +278,10 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 					Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound arg_V31;
 					if (CachedLists.CompoundSlot92 != null) arg_V31 = CachedLists.CompoundSlot92;
  else  {
-						(arg_V31 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.DateFromOADate, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+						arg_V31 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.DateFromOADate, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 						(CachedLists.CompoundSlot92) = arg_V31;
 					}
-					(result_V31 = func_V2B.apply(argmts_V2B.apply(arg_V31, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceType).apply(env.lookupVariable(SymbolCatalog.AmpDouble).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals));
+					result_V31 = func_V2B.apply(argmts_V2B.apply(arg_V31, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceType).apply(env.lookupVariable(SymbolCatalog.AmpDouble).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 				}
  else  {
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V2C = env.lookupVariable(SymbolCatalog.FuncallKeyword);
@@ -289,10 +289,10 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 					Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound arg_V32;
 					if (CachedLists.CompoundSlot93 != null) arg_V32 = CachedLists.CompoundSlot93;
  else  {
-						(arg_V32 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDateName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+						arg_V32 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDateName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 						(CachedLists.CompoundSlot93) = arg_V32;
 					}
-					(result_V31 = func_V2C.apply(argmts_V2C.apply(arg_V32, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals));
+					result_V31 = func_V2C.apply(argmts_V2C.apply(arg_V32, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 				}
 				return result_V31;
 			}
@@ -328,7 +328,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InterleaveTypeCheck(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_V23 = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable frame_V27 = null;
-			(frame_V27 = CheckTypeMatch(exp, cframe, env, globals));
+			frame_V27 = CheckTypeMatch(exp, cframe, env, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V31 = frame_V27;
 			ControlFlowClosure closure_V5E = this;
 			int label_V36 = 9;
@@ -386,7 +386,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InterleaveChoice(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_V20 = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable frame_V25 = null;
-			(frame_V25 = ProcessChoiceHeadOperand(exp, cframe, env, globals));
+			frame_V25 = ProcessChoiceHeadOperand(exp, cframe, env, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V2F = frame_V25;
 			ControlFlowClosure closure_V65 = this;
 			int label_V30 = 8;
@@ -552,10 +552,10 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 					// shared; see CompoundSlot91.
 					if (CachedLists.CompoundSlot94 != null) arg_V33 = CachedLists.CompoundSlot94;
  else  {
-						(arg_V33 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDecName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+						arg_V33 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CDecName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 						(CachedLists.CompoundSlot94) = arg_V33;
 					}
-					(result_V32 = func_V2E.apply(argmts_V2E.apply(arg_V33, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals));
+					result_V32 = func_V2E.apply(argmts_V2E.apply(arg_V33, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 				}
 				return result_V32;
 			}
@@ -571,7 +571,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InterleaveBinding(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_V26 = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable frame_V1E = null;
-			(frame_V1E = ProcessBindingHeadOperand(exp, cframe, env, globals));
+			frame_V1E = ProcessBindingHeadOperand(exp, cframe, env, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V21 = frame_V1E;
 			ControlFlowClosure closure_V68 = this;
 			int label_V2A = 5;
@@ -736,10 +736,10 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 					// shared; see CompoundSlot91.
 					if (CachedLists.CompoundSlot95 != null) arg_V34 = CachedLists.CompoundSlot95;
  else  {
-						(arg_V34 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CBoolName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+						arg_V34 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.CBoolName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
 						(CachedLists.CompoundSlot95) = arg_V34;
 					}
-					(result_V33 = func_V2F.apply(argmts_V2F.apply(arg_V34, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals));
+					result_V33 = func_V2F.apply(argmts_V2F.apply(arg_V34, null, globals).crossCons(env.lookupVariable(SymbolCatalog.ForceToScalar).apply(env.lookupVariable(SymbolCatalog.Expression).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 				}
 				return result_V33;
 			}
@@ -755,7 +755,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InterleaveGuard(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe_V25 = cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable frame_V1D = null;
-			(frame_V1D = ProcessGuardHeadOperand(exp, cframe, env, globals));
+			frame_V1D = ProcessGuardHeadOperand(exp, cframe, env, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable func_V20 = frame_V1D;
 			ControlFlowClosure closure_V69 = this;
 			int label_V77 = 2;
@@ -963,48 +963,48 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 			bool ifTest_V50;
 			switch (closureid)  {
 			case 3:
-				(frame_V1F = BindSingleArgument(args, env, globals));
-				(ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+				frame_V1F = BindSingleArgument(args, env, globals);
+				ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				if (!ifTest_V50)  {
-					(stream = EvaluateSingleArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals));
+					stream = EvaluateSingleArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals);
 				}
 				break;
 			case 2:
-				(frame_V1F = BindTypedArgument(args, env, globals));
-				(ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+				frame_V1F = BindTypedArgument(args, env, globals);
+				ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				if (!ifTest_V50)  {
-					(stream = EvaluateTypedArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals));
+					stream = EvaluateTypedArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals);
 				}
 				break;
 			case 1:
-				(frame_V1F = BindSecondArgument(args, env, globals));
-				(ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+				frame_V1F = BindSecondArgument(args, env, globals);
+				ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				if (!ifTest_V50)  {
-					(stream = EvaluateSecondArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals));
+					stream = EvaluateSecondArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals);
 				}
 				break;
 			case 0:
-				(frame_V1F = BindFirstArgument(args, env, globals));
-				(ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+				frame_V1F = BindFirstArgument(args, env, globals);
+				ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				if (!ifTest_V50)  {
-					(stream = EvaluateFirstArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals));
+					stream = EvaluateFirstArgument(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) frame_V1F.getHead()), globals);
 				}
 				break;
 			}
-			(ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+			ifTest_V50 = frame_V1F == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			if (ifTest_V50)  {
-				(ifTest_V50 = exp == SymbolCatalog.CallXOperator);
+				ifTest_V50 = exp == SymbolCatalog.CallXOperator;
 				if (!ifTest_V50)  {
-					(ifTest_V50 = exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom);
+					ifTest_V50 = exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
 					if (ifTest_V50)  {
-						(stream = exp);
+						stream = exp;
 					}
  else  {
 						throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
 					}
 				}
  else  {
-					(stream = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
+					stream = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
 			return stream;

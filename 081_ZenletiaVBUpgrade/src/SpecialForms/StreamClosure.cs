@@ -111,7 +111,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Flowable MatchFileDateTimeRestItems (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			Flowable res = null;
 			Frame accum = cframe;
-			for (; exp != Compound.nil; (exp = exp.cdr)) {
+			for (; exp != Compound.nil; exp = exp.cdr) {
 				if ((res = MatchFileDateTimeRestItem (exp.car, accum, env, globals)) != KStream.theEmptyStream) {
 					if (res.isSingletonStream ()) {
 						accum = ((Frame)res.getHead ());
@@ -277,7 +277,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Flowable MatchFileCopyRestItems (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			Flowable res = null;
 			Frame accum = cframe;
-			for (; exp != Compound.nil; (exp = exp.cdr)) {
+			for (; exp != Compound.nil; exp = exp.cdr) {
 				if ((res = MatchFileCopyRestItem (exp.car, accum, env, globals)) != KStream.theEmptyStream) {
 					if (res.isSingletonStream ()) {
 						accum = ((Frame)res.getHead ());
@@ -450,7 +450,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Flowable MatchFileAttrRestItems (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			Flowable res = null;
 			Frame accum = cframe;
-			for (; exp != Compound.nil; (exp = exp.cdr)) {
+			for (; exp != Compound.nil; exp = exp.cdr) {
 				if ((res = MatchFileAttrRestItem (exp.car, accum, env, globals)) != KStream.theEmptyStream) {
 					if (res.isSingletonStream ()) {
 						accum = ((Frame)res.getHead ());
@@ -587,7 +587,7 @@ namespace Zenletia.VBUpgrade.SpecialForms {
 		public Flowable MatchErrorRestItems (Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 			Flowable res = null;
 			Frame accum = cframe;
-			for (; exp != Compound.nil; (exp = exp.cdr)) {
+			for (; exp != Compound.nil; exp = exp.cdr) {
 				if ((res = MatchErrorRestItem (exp.car, accum, env, globals)) != KStream.theEmptyStream) {
 					if (res.isSingletonStream ()) {
 						accum = ((Frame)res.getHead ());

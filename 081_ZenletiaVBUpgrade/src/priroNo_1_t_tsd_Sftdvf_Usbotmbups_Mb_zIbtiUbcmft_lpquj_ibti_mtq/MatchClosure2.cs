@@ -1,6 +1,7 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;using Zenletia.Kablok.Runtime.evaluator;using Zenletia.Kablok.Runtime.evaluator.streams;using Zenletia.Kablok.Runtime.utils;using Zenletia.Kablok.Runtime.evaluator.environments;using Zenletia.Kablok.Runtime.matcher;using Zenletia.Kablok.Runtime.exceptions;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using SexpressionAtoms = Zenletia.VBUpgrade.Sexpressions.SexpressionAtoms;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_lpquj_ibti_mtq
 {
  [Serializable]

@@ -10,6 +10,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_lp
 	using Zenletia.Kablok.Runtime.matcher;
 	using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 	using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
+	using SexpressionAtoms = Zenletia.VBUpgrade.Sexpressions.SexpressionAtoms;
 	[Serializable]
 	public class RuleClosure2 : ClosureAtom
 	{

@@ -9,6 +9,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime;
+using SexpressionAtoms = Zenletia.VBUpgrade.Sexpressions.SexpressionAtoms;
 
 
 

@@ -23,6 +23,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_lp
 	using Zenletia.Kablok.Runtime.exceptions;
 	using System;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+	using SexpressionAtoms = Zenletia.VBUpgrade.Sexpressions.SexpressionAtoms;
 
 	[Serializable()]
 	public class TypeLibInfoClosure : ClosureAtom {

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
     /// Interned rule symbols shared by the matcher and the constructors installed in initialize.
     /// </summary>
     [Serializable]
-    public class ClosureSymbols
+    public partial class ClosureSymbols
     {
         /// <summary>
         /// Name under which RExpressionProperty registers itself in the environment.

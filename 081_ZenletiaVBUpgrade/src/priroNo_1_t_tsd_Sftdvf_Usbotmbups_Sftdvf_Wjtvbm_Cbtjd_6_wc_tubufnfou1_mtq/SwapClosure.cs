@@ -8,6 +8,7 @@ using environments = Zenletia.Kablok.Runtime.evaluator.environments;
 using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using exceptions = Zenletia.Kablok.Runtime.exceptions;
 using System;
+using VbSyntaxSymbols = Zenletia.VBUpgrade.VbRescueTranslator.VbSyntaxSymbols;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbtjd_6_wc_tubufnfou1_mtq
 {
     [Serializable]

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
     using environments = Zenletia.Kablok.Runtime.evaluator.environments;
     using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
+    using VbSyntaxSymbols = Zenletia.VBUpgrade.VbRescueTranslator.VbSyntaxSymbols;
     [Serializable]
     public class FormClosure : ClosureAtom {
         public streams.Flowable MatchDefaultValueFromVb6(compounds.Compound exp, environments.Environment env, Globals globals) {

@@ -9,7 +9,7 @@ using Zenletia.Kablok.Runtime.exceptions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_efdmbsbujpot_mtq
 {
     [System.Serializable()]
-    public class CachedValues
+    public partial class CachedValues
     {
 		/// <summary>
 		/// Shared atoms are created once and reused as method names for getters.

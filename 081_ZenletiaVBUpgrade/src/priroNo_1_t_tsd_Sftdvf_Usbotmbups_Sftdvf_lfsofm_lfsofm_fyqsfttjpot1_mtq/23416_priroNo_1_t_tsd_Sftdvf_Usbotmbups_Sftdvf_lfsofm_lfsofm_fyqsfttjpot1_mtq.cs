@@ -153,15 +153,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			bool __vbup_checkTempValue;
 			__vbup_checkTempValue = !((env).IsInitialized());
 			if (__vbup_checkTempValue) {
-				((env)
+				(env)
 					.defineMethod(ParserSymbols.ExpressionType, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(0, env, globals)));
-				((env)
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(0, env, globals));
+				(env)
 					.defineMethod(ParserSymbols.SqlPrintl, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(1, env, globals)));
-				((env)
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(1, env, globals));
+				(env)
 					.defineMethod(ParserSymbols.ResTo, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(2, env, globals)));
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.ListBuilderClosure(2, env, globals));
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] { exp, iseg, env, globals })));
 				}
 				cf = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)res.getHead();
-				((seg).setEnd(exp));
+				(seg).setEnd(exp);
 			}
 			return ResolveEmptyTail(exp, cframe, env, globals);
 		}
@@ -304,8 +304,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			env = e;
 			globals = g;
 			type = ParserSymbols.RLogicExpression;
-			((e)
-				.defineVariable(ParserSymbols.RLogicExpression, this));
+			(e)
+				.defineVariable(ParserSymbols.RLogicExpression, this);
 		}
 
 	}
@@ -426,15 +426,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			bool __vbup_checkTempValue;
 			__vbup_checkTempValue = !((env).IsInitialized());
 			if (__vbup_checkTempValue) {
-				((env)
+				(env)
 					.defineMethod(ParserSymbols.ExpressionType, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(0, env, globals)));
-				((env)
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(0, env, globals));
+				(env)
 					.defineMethod(ParserSymbols.SqlPrintl, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(1, env, globals)));
-				((env)
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(1, env, globals));
+				(env)
 					.defineMethod(ParserSymbols.ResTo, 
-				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(2, env, globals)));
+				new priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot1_mtq.PairBuilderClosure(2, env, globals));
 			}
 		}
 
@@ -479,7 +479,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] { exp, iseg, env, globals })));
 				}
 				cf = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)res.getHead();
-				((seg).setEnd(exp));
+				(seg).setEnd(exp);
 			}
 			return ResolvePairEmptyTail(exp, cframe, env, globals);
 		}
@@ -556,8 +556,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			env = e;
 			globals = g;
 			type = ParserSymbols.RLogicExpression;
-			((e)
-				.defineVariable(ParserSymbols.RLogicExpression, this));
+			(e)
+				.defineVariable(ParserSymbols.RLogicExpression, this);
 		}
 
 	}

@@ -166,7 +166,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		/// environment with the frame from each stream element and runs the main goal. state[0] is
 		/// expected to hold the Globals placed there by apply.
 		/// </summary>
-		public override Flowable Call(int label, object[] state, Sexp arg)
+		public override Flowable call(int label, object[] state, Sexp arg)
 		{
 			Flowable retval = null;
 			switch (label)

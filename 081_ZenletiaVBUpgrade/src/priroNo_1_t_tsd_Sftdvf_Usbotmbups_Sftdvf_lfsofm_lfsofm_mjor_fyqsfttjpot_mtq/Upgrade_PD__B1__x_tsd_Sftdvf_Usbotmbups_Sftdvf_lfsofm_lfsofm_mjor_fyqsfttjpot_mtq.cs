@@ -97,7 +97,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
   }
   
   [Serializable]
-  public class KeywordSymbols {
+  public partial class KeywordSymbols {
     public static SymbolAtom RLinqExpression = SymbolTable.getSymbol("r-linq-expression");
     public static SymbolAtom CallXOperator = SymbolTable.getSymbol("callxoperator");
     public static SymbolAtom Arrow = SymbolTable.getSymbol(":=>");
@@ -112,7 +112,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
   }
   
   [Serializable]
-  public class ArrowLiterals {
+  public partial class ArrowLiterals {
     public static StringAtom Arrow = new StringAtom("=>");
   }
   

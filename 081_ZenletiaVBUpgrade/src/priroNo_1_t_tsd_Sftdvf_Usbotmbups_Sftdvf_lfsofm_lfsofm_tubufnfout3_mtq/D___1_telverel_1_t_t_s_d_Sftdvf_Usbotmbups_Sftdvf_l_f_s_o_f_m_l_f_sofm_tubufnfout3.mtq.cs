@@ -4,6 +4,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using env = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 
 	using System;
+	using ListTypeConstructor2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq.ListTypeConstructor2;
+	using PairTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout4_mtq.PairTypeConstructor;
+	using TupleTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_efdmbsbujpot_mtq.TupleTypeConstructor;
+	using UnaryTypeConstructor = Zenletia.VBUpgrade.soltaRix.UnaryTypeConstructor;
+	using VectorTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.VectorTypeConstructor;
 
 	/// <summary>
 	/// Registers the report keywords and statement forms into an environment. Each registration is

@@ -18,7 +18,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
     /// string here rebinds the helper under a different name.
     /// </summary>
     [Serializable()]
-    public class RescueSymbols
+    public partial class RescueSymbols
     {
         /// <summary>
         /// Holds only static fields. An instance carries no state of its own.

@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	/// Matcher for the Switch form: a selector expression followed by any number of case elements.
 	/// </summary>
 	[Serializable()]
-	public partial class AssignConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {
+	public class AssignConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {
 		public static Flowable DefineAssignForm(SymbolAtom functor,Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			return env.defineVariable(functor,new AssignConstructor(env,globals));
 		}

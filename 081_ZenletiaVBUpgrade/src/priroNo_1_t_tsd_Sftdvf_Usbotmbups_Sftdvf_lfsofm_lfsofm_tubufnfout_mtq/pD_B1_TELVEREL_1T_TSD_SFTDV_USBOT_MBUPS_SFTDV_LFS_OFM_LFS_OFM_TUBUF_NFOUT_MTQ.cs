@@ -18,10 +18,10 @@ return env.defineVariable(functor, new UnsafeConstructor(env,globals));
 }
 
 /// <summary>
-/// Installs ResTo once per environment; the IsInitialized guard stops a repeated execbody2 from
+/// Installs ResTo once per environment; the IsInitialized guard stops a repeated execbody from
 /// replacing the method.
 /// </summary>
-public override void execbody2(Environment env, Globals globals) {
+public override void execbody(Environment env, Globals globals) {
 if (! env.IsInitialized()) {
 env.defineMethod(ParserSymbols.ResTo, new UnaryProcedure(0, env,globals));
 }
@@ -31,7 +31,7 @@ env.defineMethod(ParserSymbols.ResTo, new UnaryProcedure(0, env,globals));
 /// Matches a list of exactly one element and binds that element to UnsafeCode. An empty list or one
 /// with two or more elements fails.
 /// </summary>
-public override Flowable match2(Compound exp, Environment env, Globals globals) {
+public override Flowable match(Compound exp, Environment env, Globals globals) {
 Frame frame = PairFrame.nil;
 if (!((exp == Compound.nil) || (exp.cdr != Compound.nil)))
 {
@@ -103,12 +103,13 @@ public override ClosureAtom getcopy(Environment env) {
 return new AssignResTo(closureid, env, null);
 }
 }
-public partial class AssignConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {
+[System.Serializable()]
+public class AssignConstructor : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {
 public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable Define(Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom functor, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 return env.defineVariable(functor, new AssignConstructor(env,globals));
 }
 
-public override void execbody2(Environment env, Globals globals) {
+public override void execbody(Environment env, Globals globals) {
 if (! env.IsInitialized()) {
 env.defineMethod(ParserSymbols.ResTo, new AssignResTo(0, env,globals));
 }
@@ -118,7 +119,7 @@ env.defineMethod(ParserSymbols.ResTo, new AssignResTo(0, env,globals));
 /// Needs exactly two elements, an RIdentifier followed by an RExpression, bound to Var and Value.
 /// Either type check failing returns the empty stream.
 /// </summary>
-public override Flowable match2(Compound exp, Environment env, Globals globals) {
+public override Flowable match(Compound exp, Environment env, Globals globals) {
 Frame frame = PairFrame.nil;
 if (exp.Length() == 2)
 {
@@ -203,19 +204,19 @@ public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable Define(Zenletia
 return env.defineVariable(functor, new SeqConstructor(env,globals));
 }
 
-public override void execbody2(Environment env, Globals globals) {
+public override void execbody(Environment env, Globals globals) {
 if (! env.IsInitialized()) {
 env.defineMethod(ParserSymbols.ResTo, new SeqResTo(0, env,globals));
 }
 }
 
-public override Flowable match2(Compound exp, Environment env, Globals globals) {
+public override Flowable match(Compound exp, Environment env, Globals globals) {
 Frame frame = PairFrame.nil;
 return MatchStatements(exp, exp, frame, env, globals);
 }
 /// <summary>
 /// Walks the statement list left to right, growing the Estatutos segment over every element
-/// accepted as an RStatement; the match2 succeeds only if the whole list is consumed.
+/// accepted as an RStatement; the match succeeds only if the whole list is consumed.
 /// </summary>
 public Flowable MatchStatements(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
 Flowable env_p = null;
@@ -259,7 +260,7 @@ return KStream.theEmptyStream;
 }
 /// <summary>
 /// Resumption entry for the flatmap above; the state array order must stay exp, iseg, env, globals
-/// to match2 these casts.
+/// to match these casts.
 /// </summary>
 public override Flowable call(int label, object[] state, Sexp arg) {
 Flowable result = null;
@@ -324,16 +325,16 @@ public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable Define(Zenletia
 return env.defineVariable(functor, new NopConstructor(env,globals));
 }
 
-public override void execbody2(Environment env, Globals globals) {
+public override void execbody(Environment env, Globals globals) {
 if (! env.IsInitialized()) {
 env.defineMethod(ParserSymbols.ResTo, new NopResTo(0, env,globals));
 }
 }
 
 /// <summary>
-/// Only the empty list is a no-op; any element makes the match2 fail.
+/// Only the empty list is a no-op; any element makes the match fail.
 /// </summary>
-public override Flowable match2(Compound exp, Environment env, Globals globals) {
+public override Flowable match(Compound exp, Environment env, Globals globals) {
 Frame frame = PairFrame.nil;
 if (exp == Compound.nil)
 return frame;
@@ -394,7 +395,7 @@ public static Zenletia.Kablok.Runtime.evaluator.streams.Flowable Define(Zenletia
 return env.defineVariable(functor, new UpgradeTodoConstructor(env,globals));
 }
 
-public override void execbody2(Environment env, Globals globals) {
+public override void execbody(Environment env, Globals globals) {
 if (! env.IsInitialized()) {
 env.defineMethod(ParserSymbols.ResTo, new UpgradeTodoResTo(0, env,globals));
 }
@@ -404,7 +405,7 @@ env.defineMethod(ParserSymbols.ResTo, new UpgradeTodoResTo(0, env,globals));
 /// The first element binds to Num and every remaining element to Strings, even when none remain, so
 /// any non-empty list matches.
 /// </summary>
-public override Flowable match2(Compound exp, Environment env, Globals globals) {
+public override Flowable match(Compound exp, Environment env, Globals globals) {
 Frame frame = PairFrame.nil;
 if (exp != Compound.nil)
 {

@@ -193,7 +193,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mt
   /// changes it for every rule that reads it.
   /// </summary>
   [System.Serializable()]
-  public class ClauseSymbols
+  public partial class ClauseSymbols
   {
     #region Attributes: NewElement
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NewElement = 

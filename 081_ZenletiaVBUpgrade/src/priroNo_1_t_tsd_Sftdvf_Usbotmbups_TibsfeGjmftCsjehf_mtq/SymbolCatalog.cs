@@ -6,7 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftCsjehf
 /// fields, so serializing an instance carries none of these symbols.
 /// </summary>
 [System.Serializable]
-public class SymbolCatalog
+public partial class SymbolCatalog
 {
     /// <summary>
     /// Instances carry no state. Creating one neither creates nor refreshes any symbol, because

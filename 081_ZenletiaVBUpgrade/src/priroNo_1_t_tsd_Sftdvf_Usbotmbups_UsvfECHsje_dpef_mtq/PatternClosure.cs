@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using CachedCompounds = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_pofssps_hpup_mtq.CachedCompounds;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_mtq
 {
 	[Serializable]
@@ -224,7 +225,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 		/// (pattern expansion) and label 0 with closureid 1 (simple expansion). state[0] must hold
 		/// the Globals.
 		/// </summary>
-		public override Flowable Call(int label, object[] state, Sexp arg)
+		public override Flowable call(int label, object[] state, Sexp arg)
 		{
 			Flowable result = null;
 			switch (label)
@@ -420,7 +421,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 				}
 			}
 			
-			public override Flowable Call(int label, object[] state, Sexp arg)
+			public override Flowable call(int label, object[] state, Sexp arg)
 			{
 				Flowable output = null;
 				Flowable cond = null;
@@ -564,7 +565,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 				return (cframe = cframe.addBinding(new Binding(SymbolTable2.S2, (Flowable) new SegmentAtom(exp, Compound.nil))));
 			}
 			
-			public override Flowable Call(int label, object[] state, Sexp arg)
+			public override Flowable call(int label, object[] state, Sexp arg)
 			{
 				Flowable output = null;
 				switch (label)

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
     /// instance state only, and this class has none.
     /// </summary>
     [System.Serializable]
-    public class CompoundCache {
+    public partial class CompoundCache {
         
         /// <summary>
         /// These fields are public and not readonly, so any rule can swap an atom for the whole

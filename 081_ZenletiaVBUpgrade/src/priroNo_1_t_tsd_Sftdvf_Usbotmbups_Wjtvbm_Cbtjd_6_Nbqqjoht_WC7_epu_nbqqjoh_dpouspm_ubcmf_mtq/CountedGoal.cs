@@ -1,5 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_dpouspm_ubcmf_mtq {
     using System;
+    using VbControlAtoms = Zenletia.VBUpgrade.ControlMappings.VbControlAtoms;
     /// <summary>
     /// One closure class holds four rewrite rules, and closureid picks the rule that apply runs.
     /// Rule 3 handles CurrentX get and set, rule 2 CausesValidation get and set, rule 1 Cls, and

@@ -1,4 +1,5 @@
 using System;
+using VbControlAtoms = Zenletia.VBUpgrade.ControlMappings.VbControlAtoms;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_dpouspm_ubcmf_mtq { 
   /// <summary>

@@ -16,6 +16,7 @@ using exceptions = Zenletia.Kablok.Runtime.exceptions;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_dpouspm_ubcmf_mtq
 {
     using u=parser.sexpressions.atoms.ClosureAtom;
+    using VbControlAtoms = Zenletia.VBUpgrade.ControlMappings.VbControlAtoms;
     
     [global::System.Serializable]
     public class SpecialFormClosure : u

@@ -1,5 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_gpsn_ubcmf_mtq {
     
+    using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     
     using Zenletia.Kablok.Runtime.evaluator.streams;

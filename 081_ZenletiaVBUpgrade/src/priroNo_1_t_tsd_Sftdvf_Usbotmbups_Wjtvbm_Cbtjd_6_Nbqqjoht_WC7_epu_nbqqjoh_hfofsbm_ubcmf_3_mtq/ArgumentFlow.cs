@@ -79,7 +79,7 @@ new GenericInternalFunction(this,1,new object[] { globals }));
 			// same rule branch.
 			return (new ArgumentFlow(this.closureid,env,null));
 		}
-		public override Flowable Call (int label, object[] state, Sexp arg)
+		public override Flowable call (int label, object[] state, Sexp arg)
 		{
 			Flowable result = null;
 

@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
     /// process gets them again by calling SymbolTable.getSymbol when the type initializes.
     /// </summary>
     [Serializable]
-public class SymbolRegistry
+public partial class SymbolRegistry
 {
     /// <summary>
     /// The string passed to getSymbol is the symbol's exact spelling, and that spelling is what the

@@ -310,7 +310,7 @@ public  Flowable SimplifyQuery ( Environment env, Globals globals )
 		((Sexp)env.defineVariable(KnownSymbols.Result, env.lookupVariable(KnownSymbols.Eval).apply(env.lookupVariable(KnownSymbols.X).crossCons(((Sexp)env.optimize()).crossCons(Compound.nil)),( Flowable ) null,globals))).forceAllSolutions();
 		 return env.lookupVariable(KnownSymbols.Result);
 	}
-public  override Flowable Call ( int label, object[] state, Sexp arg )
+public  override Flowable call ( int label, object[] state, Sexp arg )
 	{	Flowable result = null;
 		// Resumes a step that was suspended in a flatmap. The label picks the method, and the
 		// state array holds that method's saved arguments in the order they were packed. Label 1

@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// reuses the same atom instead of allocating a new one per match.
 	/// </summary>
 	[Serializable]
-	public class CachedConstants
+	public partial class CachedConstants
 	{
 		/// <summary>
 		/// Target helper for ZOrder calls; the VB6 ZOrder constants below pick between the

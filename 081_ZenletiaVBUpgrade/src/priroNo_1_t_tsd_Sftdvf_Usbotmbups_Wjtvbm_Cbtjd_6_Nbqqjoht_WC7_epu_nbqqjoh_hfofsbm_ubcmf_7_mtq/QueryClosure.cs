@@ -838,7 +838,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         /// globals. arg is the frame produced by the stream being flatmapped. Renumbering a label
         /// on one side only would send a frame to the wrong binder. An unknown label returns null.
         /// </summary>
-        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable Dispatch(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
+        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
         {
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
             switch (label)

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// nothing. The static values stay whatever the current process already holds.
 	/// </summary>
 	[Serializable()]
-	public class CachedLists
+	public partial class CachedLists
 	{
 		/// <summary>
 		/// Nothing needs to be constructed to use the table. The static fields are initialized by

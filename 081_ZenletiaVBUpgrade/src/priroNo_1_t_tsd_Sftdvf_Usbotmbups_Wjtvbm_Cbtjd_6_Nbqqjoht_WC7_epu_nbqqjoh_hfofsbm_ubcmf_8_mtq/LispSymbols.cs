@@ -3,9 +3,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.parser;
-using Symbols = Zenletia.Kablok.Runtime.parser.SymbolTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_8_mtq
 {
+	using Symbols = Zenletia.Kablok.Runtime.parser.SymbolTable;
 	/// <summary>
 	/// Every member of this class is static. Static fields are not part of an instance's serialized
 	/// state, so serializing a LispSymbols object writes none of these symbols. The attribute only

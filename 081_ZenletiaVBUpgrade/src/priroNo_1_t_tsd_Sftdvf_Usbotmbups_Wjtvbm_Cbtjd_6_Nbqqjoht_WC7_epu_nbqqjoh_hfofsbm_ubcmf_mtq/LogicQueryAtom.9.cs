@@ -1,4 +1,5 @@
 using System;
+using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 
 
 

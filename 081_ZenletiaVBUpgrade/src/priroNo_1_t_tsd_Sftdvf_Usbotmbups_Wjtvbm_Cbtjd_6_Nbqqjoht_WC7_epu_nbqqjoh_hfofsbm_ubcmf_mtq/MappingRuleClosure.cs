@@ -11,6 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.evaluator;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+	using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 	[System.Serializable]
 	public class MappingRuleClosure:Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{

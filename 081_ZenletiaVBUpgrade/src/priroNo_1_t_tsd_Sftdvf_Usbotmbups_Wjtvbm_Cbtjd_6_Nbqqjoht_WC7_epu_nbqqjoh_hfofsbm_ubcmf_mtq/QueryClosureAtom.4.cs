@@ -1,4 +1,5 @@
 using System;
+using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq {
 	public partial class QueryClosureAtom: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {

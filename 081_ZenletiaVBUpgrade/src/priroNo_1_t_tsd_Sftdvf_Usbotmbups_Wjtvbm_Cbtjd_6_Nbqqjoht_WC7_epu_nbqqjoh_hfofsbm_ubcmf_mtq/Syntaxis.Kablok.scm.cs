@@ -13,6 +13,7 @@ using System;
 using static Zenletia.Kablok.Runtime.evaluator.Globals;
 using static Zenletia.Kablok.Runtime.matcher.WfeHelper;
 using static Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq.SymbolCatalog;
+using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 public partial class QueryClosureAtom : ClosureAtom {
 	public int closureid = 0;
 	/// <summary>

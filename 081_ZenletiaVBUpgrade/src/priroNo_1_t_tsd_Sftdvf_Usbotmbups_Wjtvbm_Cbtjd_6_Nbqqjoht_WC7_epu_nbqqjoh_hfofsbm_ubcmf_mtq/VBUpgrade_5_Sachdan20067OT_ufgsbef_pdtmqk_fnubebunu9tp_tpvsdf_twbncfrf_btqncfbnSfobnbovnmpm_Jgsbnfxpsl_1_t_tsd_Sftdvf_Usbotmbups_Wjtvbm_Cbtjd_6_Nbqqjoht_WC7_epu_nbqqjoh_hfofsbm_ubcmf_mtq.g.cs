@@ -1,5 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq {
     using System;
+    using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
     
     
     [System.SerializableAttribute()]

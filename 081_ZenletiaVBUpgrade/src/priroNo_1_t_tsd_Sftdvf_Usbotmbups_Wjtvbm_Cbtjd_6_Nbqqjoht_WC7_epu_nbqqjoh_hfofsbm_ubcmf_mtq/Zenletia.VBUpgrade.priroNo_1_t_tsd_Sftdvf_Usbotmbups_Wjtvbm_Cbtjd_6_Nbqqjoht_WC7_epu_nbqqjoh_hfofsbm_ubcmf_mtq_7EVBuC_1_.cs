@@ -1,3 +1,4 @@
+using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 #pragma warning disable 109
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq {
     [System.Serializable]

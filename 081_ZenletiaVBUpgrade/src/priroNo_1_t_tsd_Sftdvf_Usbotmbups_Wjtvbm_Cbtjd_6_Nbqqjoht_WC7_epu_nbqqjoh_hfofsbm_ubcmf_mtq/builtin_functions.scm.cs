@@ -12,9 +12,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+	using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 	using Zenletia.Kablok.Runtime.utils;
 	using static Zenletia.Kablok.Runtime.matcher.WfeHelper;
 	using static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
+	using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
 	public partial class QueryClosureAtom : ClosureAtom {
 		/// <summary>
 		/// The first element is bound to X. Exactly one more element must follow, and it is matched

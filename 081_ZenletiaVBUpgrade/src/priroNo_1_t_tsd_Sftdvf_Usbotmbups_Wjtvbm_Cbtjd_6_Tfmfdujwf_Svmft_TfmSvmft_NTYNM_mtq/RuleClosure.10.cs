@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
     using Zenletia.Kablok.Runtime.utils;
 
     [Serializable]
-    public partial class RuleClosure : ClosureAtom
+    public class RuleClosure : ClosureAtom
     {
         public int closureid;
         public RuleClosure(int cid, Environment env, Globals globals) : base(env)

@@ -1,5 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;//atoms
 
@@ -22,7 +23,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         /// be kept in step with the code that builds the promise for it. Some labels take the frame
         /// from arg, some from state, and some from the head of arg.
         /// </summary>
-        public override global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable Call(int label, object[] state, global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
+        public override global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
         {
             global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
             switch (label)
@@ -269,6 +270,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         /// <summary>
         /// Identifies which closure this instance represents. It is set once by the constructor.
         /// </summary>
+        public int closureid = 0;
 
         /// <summary>
         /// The environment passed here is handed to the base class. It is the one the adjoin steps

@@ -95,7 +95,7 @@ public static SymbolAtom z1161279 = SymbolTable.getSymbol("remove-ewi-2064-for-p
 	/// the warning number.
 	/// </summary>
 	[Serializable]
-	public class RuleConstants
+	public partial class RuleConstants
 	{
 public RuleConstants()
 {

@@ -234,7 +234,7 @@ else
     /// will bind to a different symbol.
     /// </summary>
     [System.SerializableAttribute()]
-    public class RuleSymbols : Object
+    public partial class RuleSymbols : Object
     {
         static public SymbolAtom SelectiveRulesManager = SymbolTable.getSymbol(@"*selective-rules-manager*");
         static public SymbolAtom RegisterRule = SymbolTable.getSymbol(@"register-rule");

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// instance state, so marking it serializable copies none of these symbols.
 	/// </summary>
 	[Serializable]
-	public class Keywords {
+	public partial class Keywords {
 
 
 		/// <summary>

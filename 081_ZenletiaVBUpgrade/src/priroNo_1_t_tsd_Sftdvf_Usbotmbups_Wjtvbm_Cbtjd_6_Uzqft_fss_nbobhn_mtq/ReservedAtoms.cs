@@ -1,7 +1,7 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_fss_nbobhn_mtq {
     [System.Serializable()]
     
-    public class ReservedAtoms
+    public partial class ReservedAtoms
     {
 		#region EventAtom
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom 

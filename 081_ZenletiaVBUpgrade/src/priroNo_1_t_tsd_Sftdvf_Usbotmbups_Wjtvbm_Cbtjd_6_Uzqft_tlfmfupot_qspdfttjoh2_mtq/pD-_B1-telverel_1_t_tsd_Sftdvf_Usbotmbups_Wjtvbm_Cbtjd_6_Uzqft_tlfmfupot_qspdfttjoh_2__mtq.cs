@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// reference, so none of them should be changed after load.
     /// </summary>
     [System.Serializable()]
-    public class CachedConstants {
+    public partial class CachedConstants {
         public CachedConstants() { }
         /// <summary>
         /// Integer atoms Zero, One and Two are shared instances; they are compared and passed

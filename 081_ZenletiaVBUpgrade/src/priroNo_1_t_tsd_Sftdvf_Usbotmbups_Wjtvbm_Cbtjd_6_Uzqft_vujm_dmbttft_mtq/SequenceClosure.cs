@@ -260,7 +260,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateSequence( Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Zenletia.Kablok.Runtime.evaluator.Globals globals )
 		{
-			((env.defineVariable( Symbols.z165435 , env.lookupVariable( Symbols.z165227 ) ) ).forceAllSolutions());
+			(env.defineVariable( Symbols.z165435 , env.lookupVariable( Symbols.z165227 ) ) ).forceAllSolutions();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable parameterequalityresult , return1234;
 			// If z165439 holds for (z165437 z165435), return1234 is FALSE and the setVariable
 			// below is skipped. Otherwise z165435 is rebound to m65436 applied to (z165437 m65438

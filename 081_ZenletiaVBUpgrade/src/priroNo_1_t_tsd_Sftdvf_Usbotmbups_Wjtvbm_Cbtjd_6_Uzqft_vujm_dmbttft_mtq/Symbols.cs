@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// process builds its atoms when this type is first initialized.
     /// </summary>
     [System.Serializable]
-    public class Symbols {
+    public partial class Symbols {
         /// <summary>
         /// Has no instance state. All members are static, so an instance is never needed to reach a
         /// symbol.

@@ -1,3 +1,4 @@
+using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq {
 public partial class ClauseClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable DeclareVariable(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {

@@ -11,6 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.matcher;
 	using Zenletia.Kablok.Runtime.exceptions;
+	using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 
 
 	 public partial class ClauseClosure : ClosureAtom

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.evaluator.streams;
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.matcher;
+    using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 
     public partial class ClauseClosure : ClosureAtom {
         /// <summary>

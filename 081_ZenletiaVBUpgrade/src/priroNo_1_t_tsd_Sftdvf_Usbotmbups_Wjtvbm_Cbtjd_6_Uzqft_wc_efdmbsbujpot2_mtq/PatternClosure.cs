@@ -11,6 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.exceptions;
     using Zenletia.Kablok.Runtime.evaluator;
+    using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 
     /// <summary>
     /// One closure type serves four rule bodies; closureid picks the body in apply, and call

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 	using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 	using Compound = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
+	using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 	
 	/// <summary>
 	/// Startup loader for the declaration rules. Every form is forced when it is built, so all

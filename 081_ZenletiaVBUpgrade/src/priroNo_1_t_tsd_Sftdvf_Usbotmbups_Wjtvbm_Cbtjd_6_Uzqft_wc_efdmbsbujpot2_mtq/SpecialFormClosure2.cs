@@ -9,6 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.matcher;
+	using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 	
 	[Serializable]
 	public class SpecialFormClosure2 : ClosureAtom

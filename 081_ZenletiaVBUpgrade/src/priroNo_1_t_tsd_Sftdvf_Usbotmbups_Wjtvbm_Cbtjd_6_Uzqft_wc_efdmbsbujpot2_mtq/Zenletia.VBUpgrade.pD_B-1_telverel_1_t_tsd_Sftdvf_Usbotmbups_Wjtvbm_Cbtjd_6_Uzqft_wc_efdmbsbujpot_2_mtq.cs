@@ -1,3 +1,4 @@
+using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq {
 
 /// <summary>

@@ -19,7 +19,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 /// through its own type initializer.
 /// </summary>
 [Serializable()]
-public class MigrationSymbols {
+public partial class MigrationSymbols {
 
 /// <summary>
 /// The fields below are set by static initializers. These run once per application domain, in the

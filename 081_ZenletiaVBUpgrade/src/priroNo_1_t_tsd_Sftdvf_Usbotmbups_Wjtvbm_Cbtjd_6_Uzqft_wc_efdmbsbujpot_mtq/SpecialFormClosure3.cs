@@ -569,7 +569,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// passed to GenericPromise and GenericInternalFunction above, and the state array order
 		/// must match those constructors.
 		/// </summary>
-		public override Flowable Call(int label, object[] state, Sexp arg)
+		public override Flowable call(int label, object[] state, Sexp arg)
 		{
 			Flowable result = null;
 			

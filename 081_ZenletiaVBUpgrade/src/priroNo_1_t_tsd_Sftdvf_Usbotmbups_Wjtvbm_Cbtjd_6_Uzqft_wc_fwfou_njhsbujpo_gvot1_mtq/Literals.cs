@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 /// readers.
 /// </summary>
 [System.Serializable()]
-public class Literals 
+public partial class Literals 
 {
 /// <summary>
 /// Instances carry no state of their own. Serializing an instance therefore stores none of the

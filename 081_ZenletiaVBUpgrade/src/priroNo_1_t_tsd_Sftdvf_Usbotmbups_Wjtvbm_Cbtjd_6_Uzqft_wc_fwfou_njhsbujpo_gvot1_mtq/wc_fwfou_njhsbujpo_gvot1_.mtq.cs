@@ -578,7 +578,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// GenericInternalFunction is built, and the state array layout must match. Labels 6 and 1
 		/// get { globals }; all other labels get { remaining list or expression, env, globals }.
 		/// </summary>
-		public override Flowable Call(int label, object [] state, Sexp arg)
+		public override Flowable call(int label, object [] state, Sexp arg)
 		{
 			Flowable joinresult = null;
 			switch (label)

@@ -17,7 +17,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// name on every call.
     /// </summary>
     [Serializable]
-    public class PatternSymbols
+    public partial class PatternSymbols
     {
         public static SymbolAtom Comp = SymbolTable.getSymbol("comp");
         public static SymbolAtom Undefined = SymbolTable.getSymbol("undefined");

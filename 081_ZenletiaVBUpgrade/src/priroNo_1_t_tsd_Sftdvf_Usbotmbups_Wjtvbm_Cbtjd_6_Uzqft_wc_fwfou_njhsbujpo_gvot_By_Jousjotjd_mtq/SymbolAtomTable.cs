@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// serializers.
 	/// </summary>
 	[Serializable()]
-	public class SymbolAtomTable
+	public partial class SymbolAtomTable
 	{
 		/// <summary>
 		/// The constructor does nothing. All state lives in the static fields, so creating an

@@ -20,7 +20,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // reassigned so the cast below reads that checked value.
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)RuleSymbols.DotSymbol)) != null)
             {
-                return MatchDotArguments(((Compound)exp).cdr, cframe, env, globals);
+                return MatchDotArguments2(((Compound)exp).cdr, cframe, env, globals);
             }
             else
             {
@@ -28,7 +28,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             }
         }
 
-        public Flowable MatchDotArguments(Object exp, Frame cframe, Environment env, Globals globals)
+        public Flowable MatchDotArguments2(Object exp, Frame cframe, Environment env, Globals globals)
         {
             // A dot with no arguments cannot match.
             if (exp != Object.nil)

@@ -16,7 +16,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// binary serialization writes only instance state and this class has none.
 	/// </summary>
 	[Serializable]
-	public class VbConstantMappings
+	public partial class VbConstantMappings
 	{
         #region Static Methods
         #endregion

@@ -17,6 +17,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Bindings = List<Binding>;
     using BindingSets = List<Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound>;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+    using VbKeywordAtoms = Zenletia.VBUpgrade.TransformationAtoms.VbKeywordAtoms;
 [Serializable]
 public class PatternClosure : ClosureAtom{
  public int closureid = 0;

@@ -8,6 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.utils;
 	using Zenletia.Kablok.Runtime.evaluator;
+	using VbKeywordAtoms = Zenletia.VBUpgrade.TransformationAtoms.VbKeywordAtoms;
 
 	/// <summary>
 	/// Closures taking no arguments; closureid picks the value built when they are called.

@@ -9,6 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.parser;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.exceptions;
+    using VbKeywordAtoms = Zenletia.VBUpgrade.TransformationAtoms.VbKeywordAtoms;
     [System.Serializable()]
     public class RuleClosure : ClosureAtom
     {

@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// marking it serializable does not carry these values along when something is serialized.
     /// </summary>
     [Serializable]
-    public class CachedAtoms {
+    public partial class CachedAtoms {
         /// <summary>
         /// All fields are public, static and not readonly. Reassigning one changes the value for
         /// every rule that reads it, so treat them as constants. They are set in declaration order

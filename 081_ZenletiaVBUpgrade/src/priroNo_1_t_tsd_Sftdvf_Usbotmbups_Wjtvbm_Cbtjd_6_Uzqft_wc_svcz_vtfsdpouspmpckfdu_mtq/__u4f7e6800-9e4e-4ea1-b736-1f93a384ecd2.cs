@@ -13,7 +13,7 @@ using sexpresion=Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svcz_vtfsdpouspmpckfdu_mtq
 {
 	[Serializable()]
-	public class CachedCompounds
+	public partial class CachedCompounds
 	{			
 		public CachedCompounds()
 		{

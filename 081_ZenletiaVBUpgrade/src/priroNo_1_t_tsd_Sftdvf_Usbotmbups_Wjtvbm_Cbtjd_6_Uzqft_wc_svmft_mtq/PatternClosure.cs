@@ -1,6 +1,7 @@
 #pragma warning disable 0108
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq {
     using System;
+    using MetadataAtoms = Zenletia.VBUpgrade.TypeRules.MetadataAtoms;
     
     /// <summary>
     /// Compiled rule set for the rewrite engine. Each closureid value selects one rule in apply.

@@ -1,3 +1,4 @@
+using MetadataAtoms = Zenletia.VBUpgrade.TypeRules.MetadataAtoms;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq
 {
 	[System.Serializable]

@@ -12,6 +12,7 @@ using System;
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using MetadataAtoms = Zenletia.VBUpgrade.TypeRules.MetadataAtoms;
 
 
 

@@ -19,11 +19,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	[Serializable]
 	public class ListTypeConstructor : TypeConstructor
 	{
-		public static Flowable Define2( SymbolAtom functor, Environment env, Globals globals)
+		public static Flowable Define( SymbolAtom functor, Environment env, Globals globals)
 		{
 			return env.defineVariable( functor, new ListTypeConstructor(env, globals));
 		}
-		public override void execbody2( Environment env, Globals globals)
+		public override void execbody( Environment env, Globals globals)
 		{
 			// Methods are registered only on first execution of this environment. The two
 			// variables below are reset on every run, so OriginalType starts as nil each time.
@@ -42,7 +42,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			env.defineVariable( SymbolCatalog.CoerceFunction, UpgradeAtoms.CDateFunctionName);
 			return;
 		}
-		public override Flowable match2( Compound exp, Environment env, Globals globals)
+		public override Flowable match( Compound exp, Environment env, Globals globals)
 		{
 			// The constructor takes no arguments. Only the empty list matches, and it gives an
 			// empty frame. Any other argument list gives the empty stream.
@@ -106,7 +106,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 		public Flowable SetOriginalTypeBody( Environment env, Globals globals)
 		{
-			// This overwrites the OriginalType that execbody2 set to nil. The value set is what the
+			// This overwrites the OriginalType that execbody set to nil. The value set is what the
 			// call returns.
 			return env.setVariable( SymbolCatalog.OriginalType, env.lookupVariable( SymbolCatalog.NewType));
 		}
@@ -121,7 +121,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 			Flowable ret = null;
 			Flowable argsret = null;
-			// The closure id picks one operation. Ids 0 to 3 match2 the order execbody2 registers
+			// The closure id picks one operation. Ids 0 to 3 match the order execbody registers
 			// them in: SetOriginalType, GetStr, Lprint, ToResult.
 			switch( closureid)
 			{
@@ -173,7 +173,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				default:
 					break;
 			}
-			// A failed argument match2 is handled by what was asked for. Through Callxoperator it
+			// A failed argument match is handled by what was asked for. Through Callxoperator it
 			// yields the empty stream so the caller can treat it as no match. A bare symbol is
 			// handed back unevaluated. Anything else throws OutOfTheLanguageException.
 			if (argsret == KStream.theEmptyStream)
@@ -214,11 +214,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	[Serializable]
 	public class RecordTypeConstructor : TypeConstructor
 	{
-		public static Flowable Define2( SymbolAtom functor, Environment env, Globals globals)
+		public static Flowable Define( SymbolAtom functor, Environment env, Globals globals)
 		{
 			return env.defineVariable( functor, new RecordTypeConstructor(env, globals));
 		}
-		public override void execbody2( Environment env, Globals globals)
+		public override void execbody( Environment env, Globals globals)
 		{
 			if (!env.IsInitialized())
 			{
@@ -231,7 +231,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			env.defineVariable( SymbolCatalog.CoerceFunction, UpgradeAtoms.CDblFunctionName);
 			return;
 		}
-		public override Flowable match2( Compound exp, Environment env, Globals globals)
+		public override Flowable match( Compound exp, Environment env, Globals globals)
 		{
 			Frame ans = PairFrame.nil;
 			if (exp == Compound.nil)
@@ -376,11 +376,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	[Serializable]
 	public class VectorTypeConstructor : TypeConstructor
 	{
-		public static Flowable Define2( SymbolAtom functor, Environment env, Globals globals)
+		public static Flowable Define( SymbolAtom functor, Environment env, Globals globals)
 		{
 			return env.defineVariable( functor, new VectorTypeConstructor(env, globals));
 		}
-		public override void execbody2( Environment env, Globals globals)
+		public override void execbody( Environment env, Globals globals)
 		{
 			if (!env.IsInitialized())
 			{
@@ -393,7 +393,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			env.defineVariable( SymbolCatalog.CoerceFunction, UpgradeAtoms.CDblFunctionName);
 			return;
 		}
-		public override Flowable match2( Compound exp, Environment env, Globals globals)
+		public override Flowable match( Compound exp, Environment env, Globals globals)
 		{
 			Frame ans = PairFrame.nil;
 			if (exp == Compound.nil)
@@ -533,17 +533,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 	}
 
+#if DUPLICATE_COPY // a second class named StringTypeConstructor (for AmpSingle); it clashes with the one in VBUpgrade.cs, which is built
 	/// <summary>
 	/// Defines the runtime primitive type whose symbol is AmpSingle. Its operations come from
 	/// VectorOperationClosure and its coerce function is CSng.
 	/// </summary>
-	public partial class StringTypeConstructor : TypeConstructor
+	[Serializable]
+	public class StringTypeConstructor : TypeConstructor
 	{
-		public static Flowable Define2( SymbolAtom functor, Environment env, Globals globals)
+		public static Flowable Define( SymbolAtom functor, Environment env, Globals globals)
 		{
 			return env.defineVariable( functor, new StringTypeConstructor(env, globals));
 		}
-		public override void execbody2( Environment env, Globals globals)
+		public override void execbody( Environment env, Globals globals)
 		{
 			if (!env.IsInitialized())
 			{
@@ -557,7 +559,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			env.defineVariable( SymbolCatalog.CoerceFunction, UpgradeAtoms.CSngFunctionName);
 			return;
 		}
-		public override Flowable match2( Compound exp, Environment env, Globals globals)
+		public override Flowable match( Compound exp, Environment env, Globals globals)
 		{
 			Frame ans = PairFrame.nil;
 			if (exp == Compound.nil)
@@ -575,4 +577,5 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			e.defineVariable( SymbolCatalog.VbPrimitiveType, this);
 		}
 	}
+#endif
 }

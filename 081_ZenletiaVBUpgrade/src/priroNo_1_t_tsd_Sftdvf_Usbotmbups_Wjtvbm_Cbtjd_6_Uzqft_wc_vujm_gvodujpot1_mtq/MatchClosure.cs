@@ -7,6 +7,7 @@ using sca = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using scu = Zenletia.Kablok.Runtime.utils;
 using scx = Zenletia.Kablok.Runtime.matcher;
 using scerr = Zenletia.Kablok.Runtime.exceptions;
+using KnownNameAtoms = Zenletia.VBUpgrade.TypeUtilFunctions.KnownNameAtoms;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot1_mtq
 {

@@ -9,6 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.exceptions;
+    using KnownNameAtoms = Zenletia.VBUpgrade.TypeUtilFunctions.KnownNameAtoms;
     
     
     [Serializable()]

@@ -5,6 +5,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using System;
     using System.Runtime.CompilerServices;
     using Zenletia.Kablok.Runtime.utils;
+    using KnownNameAtoms = Zenletia.VBUpgrade.TypeUtilFunctions.KnownNameAtoms;
 
     /// <summary>
     /// Generated rule closure. Each instance runs exactly one rule, chosen by closureid. Matching

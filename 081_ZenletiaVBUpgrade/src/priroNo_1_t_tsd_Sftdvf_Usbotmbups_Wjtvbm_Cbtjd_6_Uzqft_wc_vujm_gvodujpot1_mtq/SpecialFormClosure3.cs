@@ -12,6 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	using Zenletia.Kablok.Runtime.parser.sexpressions;
 	using Zenletia.Kablok.Runtime.exceptions;
 	using Zenletia.Kablok.Runtime.matcher;
+	using KnownNameAtoms = Zenletia.VBUpgrade.TypeUtilFunctions.KnownNameAtoms;
 	/// <summary>
 	/// Closure whose behaviour is picked by closureid: 0 tests whether a dotted expression's left
 	/// side is a structure, 1 is the fallback that answers false, 2 tests whether a typed function

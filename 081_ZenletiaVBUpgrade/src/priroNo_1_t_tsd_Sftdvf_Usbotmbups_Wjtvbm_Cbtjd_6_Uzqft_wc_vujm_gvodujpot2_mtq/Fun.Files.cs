@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 /// are not part of any instance's serialized data.
 /// </summary>
 [System.Serializable]
-public class Constants {
+public partial class Constants {
     public Constants() { 
     } 
 

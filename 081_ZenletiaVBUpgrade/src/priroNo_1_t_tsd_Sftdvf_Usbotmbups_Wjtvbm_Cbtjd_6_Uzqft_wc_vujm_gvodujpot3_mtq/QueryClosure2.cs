@@ -16,6 +16,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     using InternalFlowable = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
     using ClosureFlowable = Zenletia.Kablok.Runtime.utils.GenericInternalFunction;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+    using VbUpgradeAtoms = Zenletia.VBUpgrade.VbUtilFunctions.VbUpgradeAtoms;
 
     [Serializable]
     public class QueryClosure2 : ClosureAtom

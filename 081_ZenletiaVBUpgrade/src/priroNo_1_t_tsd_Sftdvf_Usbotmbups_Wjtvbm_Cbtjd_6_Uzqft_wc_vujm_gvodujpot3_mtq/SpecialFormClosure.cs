@@ -12,6 +12,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using stream = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 using flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 using environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using VbUpgradeAtoms = Zenletia.VBUpgrade.VbUtilFunctions.VbUpgradeAtoms;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot3_mtq {
 /// <summary>

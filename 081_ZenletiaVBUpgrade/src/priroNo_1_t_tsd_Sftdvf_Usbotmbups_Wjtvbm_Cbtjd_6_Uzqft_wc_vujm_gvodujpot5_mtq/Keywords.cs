@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// Module to store all the atom's expressions
     /// </summary>
     [Serializable()]
-    public class Keywords
+    public partial class Keywords
     {
         public static StringAtom SystemConvertToBoolean = new StringAtom("System.Convert.ToBoolean");
 

@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// carries no symbol with it when an instance is serialized.
     /// </summary>
     [System.Serializable]
-    public class SymbolCatalog
+    public partial class SymbolCatalog
     {
         /// <summary>
         /// The constructor does nothing, and the catalog needs no instance: every member can be

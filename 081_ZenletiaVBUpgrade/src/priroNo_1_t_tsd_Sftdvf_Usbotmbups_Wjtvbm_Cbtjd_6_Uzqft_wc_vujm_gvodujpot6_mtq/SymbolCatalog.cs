@@ -4,7 +4,7 @@ using System;
 
 //-------------------------------------------------------------------------------------------
 [Serializable()]
-public class SymbolCatalog {
+public partial class SymbolCatalog {
   /// <summary>
   /// The constructor does nothing because the class has no instance state; every symbol lives in a
   /// static field. Serializing an instance therefore writes no symbols, since static fields are not

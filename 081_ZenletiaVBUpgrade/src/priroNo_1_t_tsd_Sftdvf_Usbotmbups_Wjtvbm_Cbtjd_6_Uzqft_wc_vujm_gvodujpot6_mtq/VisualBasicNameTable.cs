@@ -6,7 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// carries none of these values.
 	/// </summary>
 	[System.Serializable()]
- 	public class VisualBasicNameTable
+ 	public partial class VisualBasicNameTable
 	{
 		/// <summary>
 		/// The constructor is empty and the class has no instance fields. Creating an instance

@@ -1,5 +1,6 @@
 using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.symbols;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
 using Zenletia.Kablok.Runtime.evaluator;

@@ -285,7 +285,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// tries the next split point, 2 comes after the Epair match, and 3 builds the result per
 		/// frame for CallXOperator. The layout of state depends on the label.
 		/// </summary>
-		public override Flowable Resume(int label, object[] state, Sexp arg)
+		public override Flowable call(int label, object[] state, Sexp arg)
 		{
 			Flowable nres = null;
 			if (label == 3)

@@ -7,7 +7,7 @@ using System;
 /// instance's serialized state, so serializing an instance carries none of these tokens or slots.
 /// </summary>
 [Serializable()]
-public class CachedCompounds {
+public partial class CachedCompounds {
 	/// <summary>
 	/// Each field below is a public static, non-readonly field initialized once when the class is
 	/// first used; any code can reassign it, and the change is then seen by every later caller in

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	/// access to any field in this class throws TypeInitializationException.
 	/// </summary>
 	[System.Serializable()]
-	public class Symbols
+	public partial class Symbols
 	{
 		/// <summary>
 		/// The fields are public and not readonly, so any code can replace one. Rules that compare

@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     /// serialized state, so a serialized copy carries none of these atoms or slots.
     /// </summary>
     [global::System.Serializable()]
-    public class VbSymbolTable {
+    public partial class VbSymbolTable {
         public VbSymbolTable() {
         }
         public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CircleName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Circle");

@@ -12,10 +12,10 @@ using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.utils;
 using AM = Zenletia.Kablok.Runtime.matcher.AMHelper;
 using WFE = Zenletia.Kablok.Runtime.matcher.WfeHelper;
-using MS = Zenletia.Kablok.Runtime.matcher.MUtils;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_svmft_Svmft_Ubshfu_Dpef_Jnqspwfnfout_mtq
 {
+	using MS = Zenletia.Kablok.Runtime.matcher.MUtils;
 	[System.SerializableAttribute()]
 	public class IsPropertyReferenceClosure : ClosureAtom
 	{

@@ -483,7 +483,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         /// literal. Renumbering a label means changing both the DelayedPromise or DelayedFunction
         /// call that creates it and its case here.
         /// </summary>
-        public override Flowable Call(int label, object[] state, Sexp arg) {
+        public override Flowable call(int label, object[] state, Sexp arg) {
             Flowable result = null;
             switch (label) {
             case 36:

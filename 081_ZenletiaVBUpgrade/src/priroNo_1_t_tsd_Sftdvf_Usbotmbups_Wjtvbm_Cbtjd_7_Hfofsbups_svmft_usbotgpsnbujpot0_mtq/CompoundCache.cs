@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     /// A set of shared atoms and compounds.
     /// </summary>
     [Serializable()]
-    public class CompoundCache
+    public partial class CompoundCache
     {
         /// <summary>
         /// Every field here is a public, non-readonly static, so one shared instance serves every

@@ -12,6 +12,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofou
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
+    using ComponentServerConstants = Zenletia.VBUpgrade.ComponentServer.ComponentServerConstants;
 
     [Serializable]
     public class ClauseClosure : ClosureAtom

@@ -9,6 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofou
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using ComponentServerConstants = Zenletia.VBUpgrade.ComponentServer.ComponentServerConstants;
     #endregion
     [System.Serializable]
     public class CoreBindings : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor

@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.VBUpgrade;
+using ComponentServerConstants = Zenletia.VBUpgrade.ComponentServer.ComponentServerConstants;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofout_nbobhfs_mtq
 {
 	#region ClassClosures 

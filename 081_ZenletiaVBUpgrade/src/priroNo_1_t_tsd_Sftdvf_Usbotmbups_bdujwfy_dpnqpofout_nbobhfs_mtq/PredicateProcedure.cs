@@ -1,4 +1,5 @@
 using System;
+using ComponentServerConstants = Zenletia.VBUpgrade.ComponentServer.ComponentServerConstants;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofout_nbobhfs_mtq
 {
 	[Serializable]

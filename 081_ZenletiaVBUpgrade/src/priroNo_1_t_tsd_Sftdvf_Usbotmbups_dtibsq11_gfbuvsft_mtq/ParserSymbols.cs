@@ -6,7 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
     /// static fields, and runtime serialization never writes static fields.
     /// </summary>
     [System.SerializableAttribute()]
-    public class ParserSymbols {
+    public partial class ParserSymbols {
 
         #region Constructor.
         

@@ -13,6 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 	using Zenletia.Kablok.Runtime.utils;
 	using System;
 	using System.Runtime;
+	using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 
 	[Serializable]
 	public class CutNamespacesRuleClosure:ClosureAtom

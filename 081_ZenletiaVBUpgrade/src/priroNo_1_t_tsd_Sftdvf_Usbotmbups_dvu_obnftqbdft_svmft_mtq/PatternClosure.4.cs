@@ -19,6 +19,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 	using DelayedCallInterface = Zenletia.Kablok.Runtime.utils.DelayedCallInterface;
 	using Forzable = Zenletia.Kablok.Runtime.evaluator.streams.Forzable;
 	using InternalFunction = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
+	using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 	
 	public partial class PatternClosure:ClosureAtom
 	{

@@ -17,7 +17,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq
 {
 	[Serializable()]
-	public class ClassSymbols
+	public partial class ClassSymbols
 	{
 	/// <summary>
 	/// Shared atoms are static and mutable references, so every evaluator that uses them sees the

@@ -20,6 +20,7 @@ using _KS_ = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
 using _ASH_=Zenletia.Kablok.Runtime.matcher.AMHelper;
 using _WFE_=Zenletia.Kablok.Runtime.matcher.WfeHelper;
 using _WH_=Zenletia.Kablok.Runtime.matcher.WfeHelper;
+using SymbolNames = Zenletia.VBUpgrade.Mapping.SymbolNames;
  
 
 /// <summary>

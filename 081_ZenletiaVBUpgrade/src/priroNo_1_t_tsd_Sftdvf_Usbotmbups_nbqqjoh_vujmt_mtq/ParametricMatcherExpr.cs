@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.exceptions;
+using SymbolNames = Zenletia.VBUpgrade.Mapping.SymbolNames;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbqqjoh_vujmt_mtq {
 	/// <summary>
 	/// Closure used as a rewrite-rule body by the pattern matcher; closureid picks which of four

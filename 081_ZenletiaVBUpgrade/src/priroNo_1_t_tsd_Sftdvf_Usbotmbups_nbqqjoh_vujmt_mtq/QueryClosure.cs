@@ -5,6 +5,7 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 using Zenletia.Kablok.Runtime.evaluator;
+using SymbolNames = Zenletia.VBUpgrade.Mapping.SymbolNames;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbqqjoh_vujmt_mtq
 {

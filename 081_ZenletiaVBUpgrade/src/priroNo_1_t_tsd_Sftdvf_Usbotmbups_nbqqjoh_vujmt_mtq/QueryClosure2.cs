@@ -1,3 +1,4 @@
+using SymbolNames = Zenletia.VBUpgrade.Mapping.SymbolNames;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbqqjoh_vujmt_mtq {
 
   [System.Serializable]

@@ -10,6 +10,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 using System;
 	using Zenletia.Kablok.Runtime.evaluator;
+	using Constants = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_OfxJoefy_mtq.Constants;
             /// <summary>
             /// One closure type carries several rules; closureid picks which rule apply runs, and
             /// getcopy keeps that id when rebinding to another environment.

@@ -15,6 +15,7 @@ using compounds = Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using atoms = Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using exceptions = Zenletia.Kablok.Runtime.exceptions;
 using matcher = Zenletia.Kablok.Runtime.matcher;
+using ReflectionConstants = Zenletia.VBUpgrade.ReflectionHelper.ReflectionConstants;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq
 {

@@ -8,6 +8,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.utils;
 using cR = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
+using ReflectionConstants = Zenletia.VBUpgrade.ReflectionHelper.ReflectionConstants;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq
 {
     [System.Serializable]

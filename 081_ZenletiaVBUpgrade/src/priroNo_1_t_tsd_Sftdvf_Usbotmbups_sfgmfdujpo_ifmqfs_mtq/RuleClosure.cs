@@ -6,6 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs
     using Zenletia.Kablok.Runtime.evaluator;
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Zenletia.Kablok.Runtime.evaluator.streams;
+    using ReflectionConstants = Zenletia.VBUpgrade.ReflectionHelper.ReflectionConstants;
     [System.Serializable()]
     public class RuleClosure : ClosureAtom {
         /// <summary>

@@ -3,6 +3,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs
     using Zenletia.Kablok.Runtime.utils;
     using Zenletia.Kablok.Runtime.matcher;
     using Zenletia.Kablok.Runtime.evaluator.environments;
+    using ReflectionConstants = Zenletia.VBUpgrade.ReflectionHelper.ReflectionConstants;
     [System.Serializable]
     public class RuleClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
         public int closureid = 0;

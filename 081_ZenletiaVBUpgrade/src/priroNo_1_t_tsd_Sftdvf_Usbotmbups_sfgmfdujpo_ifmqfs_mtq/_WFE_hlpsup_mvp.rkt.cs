@@ -12,6 +12,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
+using ReflectionConstants = Zenletia.VBUpgrade.ReflectionHelper.ReflectionConstants;
 
 [Serializable]
 public class ReflectionInvokeStream : ClosureAtom

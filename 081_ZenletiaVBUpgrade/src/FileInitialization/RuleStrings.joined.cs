@@ -1,0 +1,9 @@
+// Members the rules read from RuleStrings that its other parts lack: joined from the same-named
+// members of the sibling symbol tables (same name in a same-named class, or in another holder).
+namespace Zenletia.VBUpgrade.FileInitialization
+{
+	partial class RuleStrings
+	{
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ConstantValue = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("constant-value");
+	}
+}

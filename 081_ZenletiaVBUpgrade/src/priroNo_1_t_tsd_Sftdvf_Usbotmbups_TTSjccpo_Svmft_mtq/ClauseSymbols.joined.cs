@@ -1,0 +1,9 @@
+// Members the rules read from ClauseSymbols that its other parts lack: joined from the same-named
+// members of the sibling symbol tables (same name in a same-named class, or in another holder).
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq
+{
+	partial class ClauseSymbols
+	{
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RestVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rest-variable");
+	}
+}
