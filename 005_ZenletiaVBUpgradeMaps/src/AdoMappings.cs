@@ -328,5 +328,14 @@ namespace Zenletia.VBUpgrade.Maps {
 		/// EmptyString is kept as a named atom so that callers share one instance.
 		/// </summary>
 		public static StringAtom EmptyString = new StringAtom("");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TempParameterNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ParameterNameMemberNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DbTypeMemberNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DirectionMemberNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SizeMemberNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ValueMemberNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GuidTypeNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CreateParameterMethodNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SqlParameterTypeNameList = null;
 	}
 }

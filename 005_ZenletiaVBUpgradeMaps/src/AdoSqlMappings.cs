@@ -249,5 +249,9 @@ namespace Zenletia.VBUpgrade.Maps {
 		public static StringAtom SqlParameterCollectionTypeName = new StringAtom("System.Data.SqlClient.SqlParameterCollection");
 		public static StringAtom ActiveXToIntrinsicKey = new StringAtom("ACTIVEXTOINTRINSIC");
 		public static StringAtom EmptyString = new StringAtom("");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ActiveXToIntrinsicArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound InheritanceArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TypeMapsArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MessageArgs = null;
 	}
 }

@@ -51,7 +51,7 @@ namespace Zenletia.VBUpgrade.Maps
 				// Passes a quoted list of five items to the z14359 closure: m4360, the event name,
 				// sender type "object", the args type, and m4644.
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.m4360))
@@ -67,7 +67,7 @@ namespace Zenletia.VBUpgrade.Maps
 				// no type strings.
 				env = (Environment)env.adjoin((Frame)retval.getHead()); 
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.z14365))

@@ -44,7 +44,7 @@ namespace Zenletia.VBUpgrade.Maps
 				// Five quoted items: m4360, "ComboCloseUp", "object", the RowColEventArgs type and
 				// z14655.
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.m4360))
@@ -59,7 +59,7 @@ namespace Zenletia.VBUpgrade.Maps
 				// Three-item fallback: z14365, the name and m4658.
 				env = (Environment)env.adjoin((Frame)retval.getHead()); 
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.z14365))

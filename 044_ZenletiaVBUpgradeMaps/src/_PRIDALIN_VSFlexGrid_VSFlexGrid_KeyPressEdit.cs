@@ -44,7 +44,7 @@ namespace Zenletia.VBUpgrade.Maps
 				// Five quoted items: m4360, "KeyPressEdit", the KeyPressEditEventArgs type, the
 				// KeyPressEditEventHandler type and m4666.
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.m4360))
@@ -60,7 +60,7 @@ namespace Zenletia.VBUpgrade.Maps
 				env = (Environment)env.adjoin((Frame)retval.getHead()); 
 				// Three-item fallback: z14365, the name and z14669.
 				return 
-					((Environment)env
+					((Flowable)env
 						.lookupVariable(MapSymbols.z14359))
 						.apply(
 							((Sexp)new QuotedAtom(MapSymbols.z14365))

@@ -384,5 +384,11 @@ namespace Zenletia.VBUpgrade.Maps
 		/// looks the name up with different spelling reaches a different symbol.
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z12327 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("*deff-identation*");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z11765 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z11765");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m1768 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m1768");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m1764 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m1764");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m1770 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m1770");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z11737 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z11737");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z11775 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z11775");
 	}
 }

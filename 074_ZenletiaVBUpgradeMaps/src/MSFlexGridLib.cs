@@ -7,6 +7,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.parser;
 using Environment=Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Applicable = Zenletia.Kablok.Runtime.evaluator.Procedure;
 namespace Zenletia.VBUpgrade.Maps{
 	/// <summary>
 	/// A closure over the environment it was created in. apply binds its single argument and then

@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
@@ -39,9 +40,9 @@ namespace Zenletia.VBUpgrade.Maps
 			// this is the environment where the body will be evaluated and be put as data in the closure
 			env = this.env.adjoin(srcArgValidArgsStream.getHead() as Frame);
 			// new code, this has to be called when the body evaluation is about to take place, each time
-			return env.lookupVariable("apply").
+			return env.lookupVariable(SymbolTable.getSymbol("apply")).
 				apply(((Sexp)xxxxx.m1404).crossAppend(Compound.nil), null, globals).
-				apply(env.lookupVariable("ReturnValue").crossCons(Compound.nil),null, globals);
+				apply(env.lookupVariable(SymbolTable.getSymbol("ReturnValue")).crossCons(Compound.nil),null, globals);
 		}
 
 		/// <summary>This method validates arguments and create bindings between variables to Flowable atoms. For the moment this method is not generic (producing a different method per lisp anonymous function). There is another option, to implement this entirely in Java, passing somehow a locator of params and your casting information and let Java do the work instead of producing this. </summary>
@@ -98,9 +99,9 @@ namespace Zenletia.VBUpgrade.Maps
 			// this is the environment where the body will be evaluated and be put as data in the closure
 			env = this.env.adjoin(srcArgValidArgsStream.getHead() as Frame);
 			// new code, this has to be called when the body evaluation is about to take place, each time
-			return env.lookupVariable("apply").
+			return env.lookupVariable(SymbolTable.getSymbol("apply")).
 				apply(((Sexp)xxxxx.m1408).crossAppend(Compound.nil), null, globals).
-				apply(env.lookupVariable("ReturnValue").crossCons(Compound.nil),null, globals);
+				apply(env.lookupVariable(SymbolTable.getSymbol("ReturnValue")).crossCons(Compound.nil),null, globals);
 		}
 
 		/// <summary>This method validates arguments and create bindings between variables to Flowable atoms. For the moment this method is not generic (producing a different method per lisp anonymous function). There is another option, to implement this entirely in Java, passing somehow a locator of params and your casting information and let Java do the work instead of producing this. </summary>
@@ -154,9 +155,9 @@ namespace Zenletia.VBUpgrade.Maps
 			// this is the environment where the body will be evaluated and be put as data in the closure
 			env = this.env.adjoin(srcArgValidArgsStream.getHead() as Frame);
 			// new code, this has to be called when the body evaluation is about to take place, each time
-			return env.lookupVariable("apply").
+			return env.lookupVariable(SymbolTable.getSymbol("apply")).
 				apply(((Sexp)xxxxx.m1412).crossAppend(Compound.nil), null, globals).
-				apply(env.lookupVariable("ReturnValue").crossCons(Compound.nil),null, globals);
+				apply(env.lookupVariable(SymbolTable.getSymbol("ReturnValue")).crossCons(Compound.nil),null, globals);
 		}
 
 		/// <summary>This method validates arguments and create bindings between variables to Flowable atoms. For the moment this method is not generic (producing a different method per lisp anonymous function). There is another option, to implement this entirely in Java, passing somehow a locator of params and your casting information and let Java do the work instead of producing this. </summary>
@@ -208,7 +209,7 @@ namespace Zenletia.VBUpgrade.Maps
 			// this is the environment where the body will be evaluated and be put as data in the closure
 			env = this.env.adjoin(srcArgValidArgsStream.getHead() as Frame);
 			// new code, this has to be called when the body evaluation is about to take place, each time
-			Flowable outerFunction = env.lookupVariable("VB2Java_Not");
+			Flowable outerFunction = env.lookupVariable(SymbolTable.getSymbol("VB2Java_Not"));
 			// The inner function is looked up in the adjoined environment, so a binding in the
 			// closure's environment decides which function runs.
 			Flowable innerFunction = env.lookupVariable(xxxx.m736);
@@ -229,7 +230,7 @@ namespace Zenletia.VBUpgrade.Maps
 			// matters: the wrapped expression is built first and only then fed the argument.
 			return outerFunction.
 				apply(innerFunction.apply(innerArgs, null, globals).crossAppend(Compound.nil), null, globals)
-				.apply(env.lookupVariable("ReturnValue").crossCons(Compound.nil),null, globals);
+				.apply(env.lookupVariable(SymbolTable.getSymbol("ReturnValue")).crossCons(Compound.nil),null, globals);
 		}
 
 		/// <summary>This method validates arguments and create bindings between variables to Flowable atoms. For the moment this method is not generic (producing a different method per lisp anonymous function). There is another option, to implement this entirely in Java, passing somehow a locator of params and your casting information and let Java do the work instead of producing this. </summary>
@@ -283,7 +284,7 @@ namespace Zenletia.VBUpgrade.Maps
 			// this is the environment where the body will be evaluated and be put as data in the closure
 			env = this.env.adjoin(srcArgValidArgsStream.getHead() as Frame);
 			// new code, this has to be called when the body evaluation is about to take place, each time
-			Flowable outerFunction = env.lookupVariable("VB2Java_MustBeNumber");
+			Flowable outerFunction = env.lookupVariable(SymbolTable.getSymbol("VB2Java_MustBeNumber"));
 			// The inner result is passed to VB2Java_MustBeNumber, and the function that returns is
 			// then applied to the bound argument.
 			Flowable innerFunction = env.lookupVariable(xxxx.m736);
@@ -304,7 +305,7 @@ namespace Zenletia.VBUpgrade.Maps
 			// argument.
 			return outerFunction.
 				apply(innerFunction.apply(innerArgs, null, globals).crossAppend(Compound.nil), null, globals).
-				apply(env.lookupVariable("ReturnValue").crossCons(Compound.nil),null, globals);
+				apply(env.lookupVariable(SymbolTable.getSymbol("ReturnValue")).crossCons(Compound.nil),null, globals);
 		}
 		/// <summary>
 		/// This follows the same rule as the other validators. One argument is bound as ReturnValue

@@ -362,5 +362,11 @@ namespace Zenletia.VBUpgrade.Maps
 		/// The name is looked up exactly as written, so it must be kept as is.
 		/// </summary>
 		public static SymbolAtom z1707 = SymbolTable.getSymbol ("*deff-identation*");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m408 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":id");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m370 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("x");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1397 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("extend");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m398 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("epair");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1401 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&type");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1403 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":constructor");
 	}
 }

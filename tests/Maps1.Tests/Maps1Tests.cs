@@ -29,6 +29,7 @@ namespace Maps1.Tests
         [InlineData("MSDataListLib.DataCombo.BoundText", "027_ZenletiaVBUpgradeMaps")]
         [InlineData("MSACAL.__Library__", "039_ZenletiaVBUpgradeMaps")]
         [InlineData("Vb.Printer.CurrentX", "041_ZenletiaVBUpgradeMaps")]
+        [InlineData("ADODB.Parameters.Append", "005_ZenletiaVBUpgradeMaps")]
         [InlineData("NoSuchLib.NoClass.NoMember", null)]
         public void StandardOptionRegistersPackagesAndGetMapFindsTheirClasses(string name, string assembly)
         {

@@ -26,6 +26,8 @@ namespace Maps2.Tests
         [InlineData("ValmeRia.ListBox2.Appearance", "077_ZenletiaVBUpgradeMaps")]
         [InlineData("MSXML2.FreeThreadedDOMDocument.baseName", "078_ZenletiaVBUpgradeMaps")]
         [InlineData("Access.AcCloseSave.acSaveNo", "065_ZenletiaVBUpgradeMaps")]
+        [InlineData("_PRIDALIN_VSFlexGrid.AppearanceSettings.flexFlat", "044_ZenletiaVBUpgradeMaps")]
+        [InlineData("MSFlexGridLib.AlignmentSettings.flexAlignCenterBottom", "074_ZenletiaVBUpgradeMaps")]
         [InlineData("MSFlexGridLib.AllowUserResizeSettings.flexResizeBoth", null)]
         [InlineData("NoSuchLib.NoClass.NoMember", null)]
         public void StandardOptionRegistersPackagesAndGetMapFindsTheirClasses(string name, string assembly)

@@ -124,5 +124,8 @@ namespace Zenletia.VBUpgrade.Maps.AdodbParameterDirection
 		/// Atom built from an empty string.
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedActiveXDirectionList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedIntrinsicMarkerList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedDirectionTypeList = null;
 	}
 }

@@ -32,6 +32,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTGmfyHsjeMj
 		public static SymbolAtom m304 = SymbolTable.getSymbol("result");
 		public static SymbolAtom z1301 = SymbolTable.getSymbol("eval-depth-first");
 		public static SymbolAtom m300 = SymbolTable.getSymbol("*deff-identation*");
+		public static SymbolAtom RD__unnamed_variable_at_1333 = SymbolTable.getSymbol("RD__unnamed_variable_at_1333");
+		public static SymbolAtom RD__unnamed_variable_at_1337 = SymbolTable.getSymbol("RD__unnamed_variable_at_1337");
+		public static SymbolAtom RD__unnamed_variable_at_1339 = SymbolTable.getSymbol("RD__unnamed_variable_at_1339");
 	}
 
 	/// <summary>
@@ -109,6 +112,12 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTGmfyHsjeMj
 		public static StringAtom m42 = new StringAtom("System.Windows.Forms.BorderStyle");
 		public static StringAtom z141 = new StringAtom("ACTIVEXTOINTRINSIC");
 		public static StringAtom m6 = new StringAtom("");
+		public static StringAtom RD__unnamed_variable_at_1345 = new StringAtom("RD__unnamed_variable_at_1345");
+		public static Compound RD__unnamed_variable_at_1351 = null;
+		public static StringAtom RD__unnamed_variable_at_1355 = new StringAtom("RD__unnamed_variable_at_1355");
+		public static Compound RD__unnamed_variable_at_1361 = null;
+		public static StringAtom RD__unnamed_variable_at_141 = new StringAtom("RD__unnamed_variable_at_141");
+		public static StringAtom RD__unnamed_variable_at_1335 = new StringAtom("RD__unnamed_variable_at_1335");
 	}
 }
 namespace Zenletia.VBUpgrade.Maps {

@@ -119,6 +119,14 @@ namespace Zenletia.VBUpgrade
 			/// match rules that use the existing name.
 			/// </summary>
 			public static SymbolAtom DeffIdentation = SymbolTable.getSymbol("*deff-identation*");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MakeMapSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("MakeMapSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PairSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("PairSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom InheritanceListSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("InheritanceListSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TypeMapListSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("TypeMapListSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ErrorSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ErrorSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MemberSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("MemberSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DescriptionSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("DescriptionSymbol");
+			public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MemberMapSymbol = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("MemberMapSymbol");
 		}
 	}
 }
