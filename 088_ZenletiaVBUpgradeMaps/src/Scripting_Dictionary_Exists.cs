@@ -8,6 +8,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Zenletia.VBUpgrade.Maps.DictionaryTables;
 
 
 namespace Zenletia.VBUpgrade.Maps

@@ -6,8 +6,6 @@ using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.VBUpgrade.Maps;
-using VBUpgradeInitializable = Zenletia.VBUpgrade.MetricsRunTime.ClassModuleInitializable;
-using VBUpgradeAttribute = Zenletia.VBUpgrade.MetricsRunTime.VBUpgradeAttribute;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Maps
 {

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.Maps {
 	/// the atoms or compounds below. All state lives in these shared static fields.
 	/// </summary>
 	[Serializable()]
-	public class xxxxx {
+	public partial class xxxxx {
 		/// <summary>
 		/// Every Compound slot is null when the class is initialized, and nothing here assigns
 		/// them. Code that reads a slot must run after the slots are filled, or check for null.

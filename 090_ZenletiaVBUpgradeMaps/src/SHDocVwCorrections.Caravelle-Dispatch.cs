@@ -4,7 +4,7 @@ namespace Zenletia.VBUpgrade.Maps {
     /// instance carries no state.
     /// </summary>
     [System.Serializable]
-    public class xxxx{
+    public partial class xxxx{
         /// <summary>
         /// Every field is a static initializer. They run in declaration order, all at once, before
         /// this class is first used. If any getSymbol call throws, the type fails to initialize and

@@ -5,7 +5,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
     /// process.
     /// </summary>
     [System.Serializable()]
-    public class SymbolAtoms
+    public partial class SymbolAtoms
     {
 	/// <summary>
 	/// Each field asks SymbolTable.getSymbol for a symbol with this exact text. The prefixes ":"
@@ -63,7 +63,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
     /// The Serializable attribute has no effect on these static fields, as with SymbolAtoms.
     /// </summary>
     [System.Serializable()]
-    public class GridMetadataConstants
+    public partial class GridMetadataConstants
     {
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StylesProperty = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Styles");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameProperty = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Name");

@@ -12,6 +12,7 @@ using Zenletia.VBUpgrade;
 using Binding = Zenletia.Kablok.Runtime.evaluator.environments.Binding;
 using EnvironmentFrame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 using PairFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame;
+using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTMjtuCbs_Dpotubout_QjduvsfCbdlhspvoeTuzmf_drarovel;
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTMjtuCbs_Dpotubout_CpsefsTuzmf_drarovel
 {
 	/// <summary>
