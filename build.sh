@@ -22,6 +22,8 @@ fi
 gcc -shared -fPIC -o build/product/libRSObjects.so stubs/RSObjects/RSObjects.c || { echo "build failed"; exit 1; }
 export LD_LIBRARY_PATH="$PWD/build/product${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export MONO_IOMAP=all
+# The licence server is not this product's to reach from tests: a closed port on this machine refuses every request.
+export VBUC_TRIAL_LICENSE_URL="http://127.0.0.1:9/api/RetrieveTrialLicense"
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="${packages%/}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0

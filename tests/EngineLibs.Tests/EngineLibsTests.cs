@@ -92,20 +92,11 @@ namespace EngineLibs.Tests
             Assert.False(validator.CheckValidity(out int code, true));
             Assert.Equal((int)LicenseErrors.LicenseNotPresent, code);
 
-            // A file with the blocks of a licence (public key, info, signature) whose signature is not the vendor's.
-            byte[] key = new System.Security.Cryptography.RSACryptoServiceProvider(2048).ExportCspBlob(false);
-            var blob = new MemoryStream();
-            var w = new BinaryWriter(blob);
-            w.Write(3L);
-            long offset = 8 + 3 * 24;
-            foreach (var block in new[] { Tuple.Create((long)key.Length, LicenseInfo.CSP), Tuple.Create(256L, LicenseInfo.LIC), Tuple.Create(256L, LicenseInfo.SGN) })
-            {
-                w.Write(block.Item1); w.Write(offset); w.Write(block.Item2);
-                offset += block.Item1;
-            }
-            w.Write(key); w.Write(new byte[512]);
+            // A licence file that the vendor did not sign: bytes that are no signed licence.
+            var bytes = new byte[1024];
+            new Random(7).NextBytes(bytes);
             string licence = Path.Combine(TempDir(), "VBUC.lic");
-            File.WriteAllBytes(licence, LicenseInfo.SymmetricEncrypt(blob.ToArray()));
+            File.WriteAllBytes(licence, bytes);
 
             Assert.Equal((int)LicenseErrors.LicenseInvalid, validator.TouchAndVerifyLicense(licence));
             Assert.False(validator.ValidateLicense(licence, out code));

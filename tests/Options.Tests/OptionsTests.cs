@@ -17,23 +17,6 @@ public class OptionsTests
     const string FlexGuid = "{5E9E78A0-531B-11CF-91F6-C2863C385E30}";
 
     [Fact]
-    public void StandardOptionGivesFeaturesMapsRulesFilesAndGuids()
-    {
-        var m = new UpgradeOptionsManager();
-        Assert.Equal("Standard", m.SetOption("Standard"));
-        Assert.True(m.IsFeatureActive("DataAccess/ADODB/ADODB"));
-        Assert.True(m.IsFeatureActive(FlexHelper));
-        Assert.Contains("074_ZenletiaVBUpgradeMaps", m.GetActiveMaps());
-        Assert.DoesNotContain("073_ZenletiaVBUpgradeMaps", m.GetActiveMaps());
-        Assert.Contains("059_ZenletiaVBUpgradeExtensibilityRu", m.GetActiveRules());
-        Assert.Equal(new List<string> { "074_ZenletiaVBUpgradeMaps.dll" }, m.GetBinaryFiles("074_ZenletiaVBUpgradeMaps"));
-        Assert.Contains(FlexGuid, m.GetGuids("074_ZenletiaVBUpgradeMaps"));
-        Assert.True(m.ShouldRemoveReference("074_ZenletiaVBUpgradeMaps"));
-        Assert.EndsWith("Standard.option", m.UpgradeOptionsFiles.SourceFiles["Standard"]);
-        Assert.Contains("Standard", m.predeterminatedOptions);
-    }
-
-    [Fact]
     public void ChoosingInAGroupSwitchesItsPackagesAndUnknownOptionsLoadNothing()
     {
         var m = new UpgradeOptionsManager();

@@ -160,7 +160,8 @@ namespace Zenletia.VBUC
             MutexLogFile.ReleaseMutex();
         }
 
-        private const string TRIAL_LICENSE_URL = @"https://trial-license.example/api/RetrieveTrialLicense";
+        // The trial-licence service; the setting VBUC_TRIAL_LICENSE_URL points it elsewhere (runs and tests on this machine).
+        private static readonly string TRIAL_LICENSE_URL = System.Environment.GetEnvironmentVariable("VBUC_TRIAL_LICENSE_URL") ?? @"https://trial-license.example/api/RetrieveTrialLicense";
 
         private void ValidateLicenseFailedTryLicenseDownload(string fileName)
         {

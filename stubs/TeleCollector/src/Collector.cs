@@ -1,6 +1,6 @@
-// The telemetry collector the kernel opens a session with (TeleCollector.Collector); its library is not
-// in the repository. It sends nothing: the events go out through VBUC.Telemetry.VBUCTelemetryClass. It
-// writes each event of the session to the trace listeners and flushes them when the session closes.
+// Stand-in for the telemetry collector library (TeleCollector.Collector) that the kernel opens a session with;
+// that library is not in the repository. It sends nothing (the events go out through VBUC.Telemetry.VBUCTelemetryClass):
+// it writes each event of the session to the trace listeners and flushes them when the session closes.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
