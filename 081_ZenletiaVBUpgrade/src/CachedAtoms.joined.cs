@@ -5,7 +5,7 @@ namespace Zenletia.VBUpgrade
 	partial class CachedAtoms
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ConstructorName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("constructor-name");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom MethodNameAtom = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("method-name");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MethodNameAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MethodName");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Type");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypeNameAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TypeName");
 	}

@@ -15,6 +15,8 @@ using KStream = Zenletia.Kablok.Runtime.evaluator.streams.KStream;
 using OutOfTheLanguageException = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
 using CachedTerms = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.CachedTerms;
 using ClauseSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.ClauseSymbols;
+using DefinitionSeeder = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.DefinitionSeeder;
+using IndexedFlowable = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mtq.IndexedFlowable;
 
 /// <summary>
 /// Startup object for the engine; initialize must run before any rule closure is looked up, because

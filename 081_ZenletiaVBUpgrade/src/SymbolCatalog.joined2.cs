@@ -130,7 +130,7 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Elem = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("elem");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ElementSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("element");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ElementsSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("elements");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyKey = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EmptyKey = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("empty-key");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EmptySegmentP = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("empty-segment?");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom End = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("end");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EvHandler = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ev-handler");
@@ -156,7 +156,7 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FindMethod = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("findmethod");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FirstElement = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("first-element");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FixStringKeyword = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":fix-string");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FlagKey = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Flag");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FlagKey = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("flag-key");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ForEachSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%for-each");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ForceToComInterop = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("force-to-com-interop");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FunctorSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("functor");
@@ -197,7 +197,7 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IdentifierSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("identifier");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IdsObject = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ids-object");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Index = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("index");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IndexKey = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("index");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IndexKey = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("index-key");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Indexes = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("indexes");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Info = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("info");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Ini = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("ini");

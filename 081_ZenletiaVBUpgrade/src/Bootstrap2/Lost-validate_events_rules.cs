@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.Bootstrap2
 	/// field instead of looking the name up again on every match.
 	/// </summary>
 	[Serializable()]
-	public class MatchSymbols
+	public partial class MatchSymbols
 	{
 		/// <summary>
 		/// Empty constructor; every member is static, so an instance carries no state.
@@ -169,7 +169,7 @@ namespace Zenletia.VBUpgrade.Bootstrap2
 	/// rule sees the new value; assign them only during setup.
 	/// </summary>
 	[Serializable()]
-	public class MatchKeywords
+	public partial class MatchKeywords
 	{
 		/// <summary>
 		/// Empty constructor; every member is static, so an instance carries no state.

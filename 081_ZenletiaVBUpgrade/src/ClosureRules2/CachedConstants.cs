@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 	/// values serves all rules and all instances of this class.
 	/// </summary>
 	[System.Serializable]
-	public class CachedConstants {
+	public partial class CachedConstants {
 		public CachedConstants()  {
 		}
 		/// <summary>

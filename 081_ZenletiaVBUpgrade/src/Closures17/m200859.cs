@@ -17,7 +17,7 @@ namespace Zenletia.VBUpgrade.Closures17
 	/// are not part of any serialized instance.
 	/// </summary>
 	[Serializable()]
-	public class Symbols {
+	public partial class Symbols {
 		/// <summary>
 		/// Every field is filled once, when the type is first used, through SymbolTable.getSymbol;
 		/// the rule text refers to these symbols by the exact strings given here, so renaming a
@@ -122,7 +122,7 @@ namespace Zenletia.VBUpgrade.Closures17
 	/// and are never rebuilt.
 	/// </summary>
 	[Serializable()]
-	public class CompoundCache {
+	public partial class CompoundCache {
 		/// <summary>
 		/// Both strings are full type names held as literals, so they must match the handler types
 		/// character for character; nothing here checks that those types exist.

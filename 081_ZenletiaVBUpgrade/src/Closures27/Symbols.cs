@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.Closures27 {
 	/// class has none, so serializing an instance writes none of these fields.
 	/// </summary>
 	[Serializable()]
-	public class Symbols {
+	public partial class Symbols {
 		
 		/// <summary>
 		/// Static initializers run once, in textual order, before the first access to any field of

@@ -10,7 +10,7 @@ namespace Zenletia.VBUpgrade.ComponentServer
 	/// carries no token values.
 	/// </summary>
 	[Serializable]
-	public class ComponentServerConstants
+	public partial class ComponentServerConstants
 	{
 		/// <summary>
 		/// Does nothing, and creating an instance is not needed to reach the tokens. The static

@@ -284,7 +284,7 @@ namespace Zenletia.VBUpgrade.Evaluation
 	/// needs the same atom instance that getSymbol returns here.
 	/// </summary>
 	[Serializable]
-	public class Symbols
+	public partial class Symbols
 	{
 		public static SymbolAtom DefPredicate = SymbolTable.getSymbol("def?");
 		public static SymbolAtom SymbolDefinedPredicate = SymbolTable.getSymbol("symbol-defined?");
@@ -334,7 +334,7 @@ namespace Zenletia.VBUpgrade.Evaluation
 		public static SymbolAtom DeffIdentation = SymbolTable.getSymbol("*deff-identation*");
 	}
 	[Serializable]
-	public class Literals
+	public partial class Literals
 	{
 		public static StringAtom Let = new StringAtom("let");
 		public static StringAtom EmptyString = new StringAtom("");

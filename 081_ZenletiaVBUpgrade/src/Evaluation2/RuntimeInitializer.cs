@@ -13,6 +13,7 @@ namespace Zenletia.VBUpgrade.Evaluation2
     using Zenletia.Kablok.Runtime.evaluator.environments;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
     using Zenletia.Kablok.Runtime.evaluator.streams;
+    using ListStream = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_fwfou_njhsbujpo_gvot1_mtq.ListStream;
 
     /// <summary>
     /// The rule set is loaded by initialize. The constructor takes no arguments and does no work.

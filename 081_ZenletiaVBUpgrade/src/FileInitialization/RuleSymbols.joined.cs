@@ -4,6 +4,6 @@ namespace Zenletia.VBUpgrade.FileInitialization
 {
 	partial class RuleSymbols
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RuleName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("On Error To Try Catch Rule");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RuleName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rule-name");
 	}
 }

@@ -4,6 +4,8 @@ namespace Zenletia.VBUpgrade.InterfacesManagement {
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using MigrationSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq.MigrationSymbols;
+	using ControlProcedures = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq.ControlProcedures;
+	using PairProcedures = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhfs_mtq.PairProcedures;
 	[System.Serializable()]
 	public class InterfacesManagerConstructor
 		: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor {

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.Interpreter2 {
 	/// side binds or looks up.
 	/// </summary>
 	[Serializable]
-	public class SymbolTable2{
+	public partial class SymbolTable2{
 		
 		public static SymbolAtom RTypeSymbol = SymbolTable.getSymbol("r-type");
 		public static SymbolAtom ConstructorControlArraySymbol = SymbolTable.getSymbol(":constructor-control-array");

@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.PreprocessingInfo
     /// carries none of these values; they live once per application domain.
     /// </summary>
     [System.Serializable]
-	public class Constants
+	public partial class Constants
 	{
 		/// <summary>
 		/// Every field here is public, static and not readonly, so any code can replace an atom,

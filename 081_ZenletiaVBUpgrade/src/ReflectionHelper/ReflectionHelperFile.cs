@@ -1,5 +1,7 @@
 using System;
 using ReflectionHelperSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq.ReflectionHelperSymbols;
+using ReflectionInvokeStream = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq.ReflectionInvokeStream;
+using ReflectionSetterStream = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs_mtq.ReflectionSetterStream;
 namespace Zenletia.VBUpgrade.ReflectionHelper
 {
     #region Methods

@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.TypeRules
 	/// are not serialized with an instance.
 	/// </summary>
 	[Serializable()]
-	public class MetadataAtoms
+	public partial class MetadataAtoms
 	{
 		/// <summary>
 		/// These fields are public, static and not readonly, so one reassignment changes the value

@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfduj
 	/// these symbols. A deserialized copy still reads the same process-wide atoms through the type.
 	/// </summary>
 	[Serializable]
-	public class UpgradeSymbols
+	public partial class UpgradeSymbols
 	{
 		/// <summary>
 		/// Instances carry no state, so creating one adds nothing beyond what the static fields

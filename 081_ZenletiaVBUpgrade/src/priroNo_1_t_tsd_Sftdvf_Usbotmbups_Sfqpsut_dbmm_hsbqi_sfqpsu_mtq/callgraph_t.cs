@@ -127,7 +127,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 	/// binding.
 	/// </summary>
 	[Serializable()]
-	public class SymbolTable2
+	public partial class SymbolTable2
 	{
 		public SymbolTable2()
 		{

@@ -23,7 +23,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
   /// Shared atoms for element-kind names and single characters. Each field is built once per type
   /// and reused by reference, so nothing here should be reassigned or changed in place.
   /// </summary>
-  [Serializable] public class ConstantTable {
+  [Serializable] public partial class ConstantTable {
     public static StringAtom DotString = new StringAtom(".");
     public static StringAtom SubString = new StringAtom("Sub");
     public static StringAtom PropertyString = new StringAtom("Property");

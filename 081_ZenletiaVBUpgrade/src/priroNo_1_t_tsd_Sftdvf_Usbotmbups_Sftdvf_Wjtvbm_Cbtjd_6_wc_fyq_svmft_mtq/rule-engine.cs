@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
     /// rather than looking the name up again while matching.
     /// </summary>
     [System.Serializable()]
-    public class Symbols {
+    public partial class Symbols {
         /// <summary>
         /// Instances hold no state; all members are static.
         /// </summary>
@@ -204,7 +204,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
         public static SymbolAtom DeffIdentation = SymbolTable.getSymbol("*deff-identation*");
 }
     [System.Serializable()]
-    public class Keywords {
+    public partial class Keywords {
         /// <summary>
         /// Instances hold no state; all members are static.
         /// </summary>

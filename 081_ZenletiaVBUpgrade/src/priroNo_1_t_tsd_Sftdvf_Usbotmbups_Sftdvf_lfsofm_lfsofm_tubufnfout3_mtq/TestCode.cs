@@ -665,6 +665,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using Zenletia.Kablok.Runtime.evaluator.streams;
 	using Zenletia.Kablok.Runtime.evaluator.environments;
 	using Zenletia.Kablok.Runtime.exceptions;
+	using FoldClosure = Zenletia.VBUpgrade.Closures3.FoldClosure;
 	
 	[System.Serializable]
 	public class ListTypeConstructor : TypeConstructor

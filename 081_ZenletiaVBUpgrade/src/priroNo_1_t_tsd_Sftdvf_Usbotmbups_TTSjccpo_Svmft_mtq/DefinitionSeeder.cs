@@ -763,7 +763,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mt
   /// instances instead of allocating new ones.
   /// </summary>
   [System.Serializable()]
-  public class CachedTerms
+  public partial class CachedTerms
   {
     #region Attributes: Zero
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom Zero = 

@@ -5,7 +5,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 /// not written out with an instance and are rebuilt when the class loads.
 /// </summary>
 [System.Serializable]
-public class ClosureSymbols {
+public partial class ClosureSymbols {
 /// <summary>
 /// The constructor does nothing. Every member is static, so instances add no state.
 /// </summary>
@@ -49,7 +49,7 @@ static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DeffI
 /// of the keys or cached lists with it.
 /// </summary>
 [System.Serializable]
-public class CachedLists {
+public partial class CachedLists {
 /// <summary>
 /// The constructor does nothing. All keys and list slots are static and shared by every user of the
 /// class.

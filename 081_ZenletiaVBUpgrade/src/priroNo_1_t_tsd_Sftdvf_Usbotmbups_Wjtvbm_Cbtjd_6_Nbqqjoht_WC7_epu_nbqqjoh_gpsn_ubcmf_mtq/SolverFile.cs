@@ -16,6 +16,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     
     using Zenletia.Kablok.Runtime.utils;
+    using CellSelector = Zenletia.VBUpgrade.Closures12.CellSelector;
     
     
     [System.Serializable()]

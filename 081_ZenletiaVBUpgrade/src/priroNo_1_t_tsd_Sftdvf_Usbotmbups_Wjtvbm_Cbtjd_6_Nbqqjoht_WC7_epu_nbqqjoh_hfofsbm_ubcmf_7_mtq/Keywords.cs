@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	/// compare against these shared atoms instead of looking names up again on every match.
 	/// </summary>
 	[Serializable]
-	public class Keywords
+	public partial class Keywords
 	{
 		/// <summary>
 		/// Names ending in "?" are predicates by the rule language's convention; the text must

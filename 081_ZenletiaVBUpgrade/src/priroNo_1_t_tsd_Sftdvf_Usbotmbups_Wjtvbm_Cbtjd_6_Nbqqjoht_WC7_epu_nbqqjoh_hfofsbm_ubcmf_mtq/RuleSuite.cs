@@ -6,6 +6,7 @@ using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 using KablokEnvironment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;
 using VbRuntimeNames = Zenletia.VBUpgrade.Mappings.VbRuntimeNames;
+using LogicQueryClosure = Zenletia.VBUpgrade.Closures7.LogicQueryClosure;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq
 {

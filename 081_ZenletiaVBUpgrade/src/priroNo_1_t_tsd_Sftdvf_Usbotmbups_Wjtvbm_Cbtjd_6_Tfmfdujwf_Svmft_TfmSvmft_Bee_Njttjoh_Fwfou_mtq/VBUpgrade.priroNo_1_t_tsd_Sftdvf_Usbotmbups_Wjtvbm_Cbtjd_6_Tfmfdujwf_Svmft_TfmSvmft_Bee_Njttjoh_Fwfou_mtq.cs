@@ -3,7 +3,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	using System;
 
 	[Serializable]
-	public class VariableNames
+	public partial class VariableNames
 	{
 		/// <summary>
 		/// Symbols are taken from the shared SymbolTable, so each field here is the same symbol as
@@ -93,7 +93,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	/// spelled as the Windows Forms API spells them.
 	/// </summary>
 	[Serializable]
-	public class SharedAtoms
+	public partial class SharedAtoms
 	{
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom vraddmissingeventstr = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Add-Missing-Event");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom vrunderscore = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_");

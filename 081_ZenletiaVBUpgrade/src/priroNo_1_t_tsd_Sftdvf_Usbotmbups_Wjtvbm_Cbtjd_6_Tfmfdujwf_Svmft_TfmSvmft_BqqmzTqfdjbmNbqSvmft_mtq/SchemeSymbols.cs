@@ -7,7 +7,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 /// field names need not match that text; for example Assign is ":=".
 /// </summary>
 [System.Serializable]
-public class SchemeSymbols {
+public partial class SchemeSymbols {
   public SchemeSymbols() {
   }
   /// <summary>

@@ -12,7 +12,7 @@ using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_DpqzBssbz_mtq
 {
     [Serializable]
-    public class Keywords
+    public partial class Keywords
     {
         #region Tables of symbols and strings.
 
@@ -65,7 +65,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
     }
 
     [Serializable]
-    public class Atoms
+    public partial class Atoms
     {
         /// <summary>
         /// Title under which the rule set is registered with the selective rules manager.

@@ -256,7 +256,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         }
                         }
 	[Serializable()]
-	public class SymbolNames {
+	public partial class SymbolNames {
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ExpressionToString= Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("expressiontostring");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TryToDetermineGuidFromExpression= Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("try-to-determine-guid-from-expression");
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Expr= Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("expr");
@@ -321,7 +321,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DimPlusNewToDimNew= Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("dim+new->dim-new");
 	}
 	[Serializable()]
-	public class ConstantAtoms {
+	public partial class ConstantAtoms {
 	public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnresolvedConstant= new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("unresolved-constant");
 	/// <summary>
 	/// This atom is shared static state. Code that uses it must not modify it.

@@ -12,7 +12,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_HpupUpUszDbudi_mtq {
 // Declaration of Symbols class
-[Serializable] public class QuerySymbols {
+[Serializable] public partial class QuerySymbols {
 	/// <summary>
 	/// Each field is fetched from SymbolTable by name once, when the class is initialized. Code
 	/// that refers to a symbol should use these fields, not a different spelling. The text in
@@ -171,7 +171,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 }
 // End of Symbols Class
 // Declaration of Strings class
-[Serializable] public class Constants {
+[Serializable] public partial class Constants {
 	/// <summary>
 	/// Used as the first element of the list passed to register-rule, so it is the name the rule is
 	/// registered under.

@@ -22,7 +22,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	/// shared symbol table.
 	/// </summary>
 	[Serializable]
-	public class RuleSymbols
+	public partial class RuleSymbols
 	{
 public RuleSymbols()
 {

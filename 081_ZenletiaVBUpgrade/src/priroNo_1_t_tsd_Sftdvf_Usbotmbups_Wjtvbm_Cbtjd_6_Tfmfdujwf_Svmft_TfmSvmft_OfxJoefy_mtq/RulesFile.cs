@@ -514,7 +514,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
     }
 
     [System.Serializable]
-    public class Constants
+    public partial class Constants
     {
         public Constants()
         {

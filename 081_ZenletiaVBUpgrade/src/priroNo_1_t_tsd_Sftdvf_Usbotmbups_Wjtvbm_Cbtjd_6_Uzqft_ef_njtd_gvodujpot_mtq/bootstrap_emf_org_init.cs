@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// initializers, and are compared as the same atoms the evaluator looks up.
     /// </summary>
     [System.Serializable()]
-	public class SymbolDefinitions
+	public partial class SymbolDefinitions
 	{
 		public static SymbolAtom GetCursorTypeEnum = SymbolTable.getSymbol("getcursortypeenum");
 
@@ -61,7 +61,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// atoms -1 through 4 that stand next to them.
 	/// </summary>
 	[System.Serializable()]
-	public class AdoConstantTable
+	public partial class AdoConstantTable
 	{
 		public static StringAtom AdOpenUnspecifiedName = new StringAtom("adOpenUnspecified");
 

@@ -15,7 +15,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// Holds the symbols the map-set rules refer to, resolved once when the class is first used.
 	/// </summary>
 	[Serializable()]
-	public class ClosureSymbols
+	public partial class ClosureSymbols
 	{
 		/// <summary>
 		/// Each symbol is fetched from the global SymbolTable by its exact text, so names must
@@ -57,7 +57,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 	#region internal symbols and dynamic constants
 	[Serializable()]
-	public class MigrationConstants
+	public partial class MigrationConstants
 	{
 		/// <summary>
 		/// One static instance is shared by every use; it is used as a value and never changed

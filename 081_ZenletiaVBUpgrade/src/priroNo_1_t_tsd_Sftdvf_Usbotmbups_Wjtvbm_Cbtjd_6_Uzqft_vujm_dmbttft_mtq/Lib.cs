@@ -15,7 +15,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// that compare or emit these values all point to the same instance.
     /// </summary>
     [Serializable()]
-    public class ConstantSymbols
+    public partial class ConstantSymbols
     {
         public ConstantSymbols()
         {

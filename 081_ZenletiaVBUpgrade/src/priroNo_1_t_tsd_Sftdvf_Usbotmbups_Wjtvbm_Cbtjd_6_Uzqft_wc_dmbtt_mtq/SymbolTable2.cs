@@ -6,7 +6,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// part of any serialized instance; they are rebuilt by the type initializer in each process.
     /// </summary>
     [Serializable()]
-    public class SymbolTable2
+    public partial class SymbolTable2
     {
         /// <summary>
         /// This constructor does nothing. Creating an instance is not needed to use the symbols,

@@ -18,7 +18,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// code will be talking about different symbols.
     /// </summary>
     [Serializable]
-    public class WellKnownSymbols
+    public partial class WellKnownSymbols
     {
         /// <summary>
         /// Variable holding the current indentation text. DefineGlobals binds it to the empty
@@ -102,7 +102,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// every use.
     /// </summary>
     [Serializable]
-    public class Constants
+    public partial class Constants
     {
         /// <summary>
         /// Starting value of the indentation variable, bound in DefineGlobals before any rule runs.

@@ -20,19 +20,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			if(exp.Length() == 4) {
 				// Each element is compared with equalp and the list is walked one cdr at a time,
 				// so the order of these checks is the order the elements must appear in.
-				if(!exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.LetterO)) {
+				if(!exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.LetterO)) {
 					 return KStream.theEmptyStream;
 				}
 				exp = exp.cdr;
-				if(!exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.LetterP)) {
+				if(!exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.LetterP)) {
 					 return KStream.theEmptyStream;
 				}
 				exp = exp.cdr;
-				if(!exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.LetterE)) {
+				if(!exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.LetterE)) {
 					 return KStream.theEmptyStream;
 				}
 				exp = exp.cdr;
-				if(!exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.LetterN)) {
+				if(!exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.LetterN)) {
 					 return KStream.theEmptyStream;
 				}
 				// All four elements matched. The caller's frame is returned as the single solution
@@ -48,7 +48,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSingleKeyword(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if(!expr.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.VirtualOpenFileDialogName)) {
+			if(!expr.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.VirtualOpenFileDialogName)) {
 				 return KStream.theEmptyStream;
 			}
 			return cframe;
@@ -62,7 +62,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RunQuery(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp segment = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SegmentFirst).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsTypeQuery).crossCons(Compound.nil), null, globals).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp segment = env.lookupVariable(UpgradeSymbols.SegmentFirst).apply(env.lookupVariable(UpgradeSymbols.IsTypeQuery).crossCons(Compound.nil), null, globals).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable solutions = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = PairFrame.nil;
 			// The comparison is by reference against the shared empty-stream instance, so a
@@ -71,7 +71,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// Only the head solution is taken here; any further alternatives in the stream are
 				// never forced.
 				env = env.adjoin((Frame)(object)solutions.getHead());
-				return (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.GetCompleteName, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolTableMap)).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolT).crossCons(Compound.nil), null, globals);
+				return (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(UpgradeSymbols.GetCompleteName, env.lookupVariable(UpgradeSymbols.SymbolTableMap)).apply(env.lookupVariable(UpgradeSymbols.SymbolT).crossCons(Compound.nil), null, globals);
 			}
 			return Compound.nil;
 		}
@@ -94,7 +94,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindFrameExpression(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			cframe = cframe.addBinding(new Binding(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolT,exp));
+			cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolT,exp));
 			return cframe;
 		}
 		
@@ -124,7 +124,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckFunctorForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeDotMarker))))) != null) {
+			if(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)UpgradeSymbols.TypeDotMarker))))) != null) {
 				return ProcessTail(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
 			}
 			 return KStream.theEmptyStream;
@@ -141,7 +141,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			return cframe = cframe.addBinding(new Binding(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolS,(SegmentAtom)(new SegmentAtom(exp, Compound.nil))));
+			return cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolS,(SegmentAtom)(new SegmentAtom(exp, Compound.nil))));
 		}
 		
 		/// <summary>
@@ -150,7 +150,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckListForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeMarker))))) != null) {
+			if(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)UpgradeSymbols.TypeMarker))))) != null) {
 				return BindSingleElement(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
 			}
 			 return KStream.theEmptyStream;
@@ -164,7 +164,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSingleElement(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
 			if(!((object)exp == (object)Compound.nil || (object)exp.cdr != (object)Compound.nil)) {
-				 cframe = cframe.addBinding(new Binding(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolX,exp.car));
+				 cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolX,exp.car));
 				return cframe;
 			}
 			return KStream.theEmptyStream;
@@ -178,7 +178,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = PairFrame.nil;
 			if(!((object)exp == (object)Compound.nil || (object)exp.cdr != (object)Compound.nil)) {
-				 cframe = cframe.addBinding(new Binding(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Modifiers,exp.car));
+				 cframe = cframe.addBinding(new Binding(UpgradeSymbols.Modifiers,exp.car));
 				return cframe;
 			}
 			return KStream.theEmptyStream;
@@ -195,72 +195,72 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RunAllClauses(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Init).apply(Compound.nil, null, globals).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TargetName, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ParserRename, Compound.nil)).forceAllSolutions();
+			env.lookupVariable(UpgradeSymbols.Init).apply(Compound.nil, null, globals).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.TargetName, env.lookupVariable(UpgradeSymbols.VarName))).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.ParserRename, Compound.nil)).forceAllSolutions();
 			
 			// renamesEmpty is true when IsEmptySegment of IsRenames returns anything other than
 			// FALSE. InitializeEmptyList then runs only when renames are empty, because
 			// renamesPresent holds the inverse flag.
-			bool renamesEmpty = (object)env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsEmptySegment).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsRenames).crossCons(Compound.nil), null, globals).getHead() != (object)Globals.FALSE;
+			bool renamesEmpty = (object)env.lookupVariable(UpgradeSymbols.IsEmptySegment).apply(env.lookupVariable(UpgradeSymbols.IsRenames).crossCons(Compound.nil), null, globals).getHead() != (object)Globals.FALSE;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable renamesPresent = renamesEmpty ? Globals.FALSE : Globals.TRUE;
 			((object)renamesPresent.getHead() == (object)Globals.FALSE ? Globals.TRUE : InitializeEmptyList(env, globals)).forceAllSolutions();
 			
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable withEventsStep;
 			// The segment query runs only when IsWithEvents and BasicSkeletonsLoaded are both
 			// non-FALSE. If either one is FALSE, the step becomes a no-op TRUE.
-			if((object)env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsWithEvents).getHead() == (object)Globals.FALSE) {
+			if((object)env.lookupVariable(UpgradeSymbols.IsWithEvents).getHead() == (object)Globals.FALSE) {
 				withEventsStep = Globals.TRUE;
-			} else if((object)env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.BasicSkeletonsLoaded).getHead() == (object)Globals.FALSE) {
+			} else if((object)env.lookupVariable(UpgradeSymbols.BasicSkeletonsLoaded).getHead() == (object)Globals.FALSE) {
 				withEventsStep = Globals.TRUE;
 			} else {
 				withEventsStep = RunSegmentQuery(env, globals);
 			}
 			withEventsStep.forceAllSolutions();
 			
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.FinalVarName, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.RenamesToName).apply(Compound.nil, null, globals))).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.FinalVarName, env.lookupVariable(UpgradeSymbols.RenamesToName).apply(Compound.nil, null, globals))).forceAllSolutions();
 			((object)EvaluateHolds(env, globals).getHead() == (object)Globals.FALSE ? Globals.TRUE : AssertSpecialRules(env, globals)).forceAllSolutions();
 			((object)CheckAbsence(env, globals).getHead() == (object)Globals.FALSE ? Globals.TRUE : RunSolverQueries(env, globals)).forceAllSolutions();
-			((object)CheckPresence(env, globals).getHead() == (object)Globals.FALSE ? Globals.TRUE : env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.PpinfoAddControlArray).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName).crossCons(Compound.nil), null, globals)).forceAllSolutions();
+			((object)CheckPresence(env, globals).getHead() == (object)Globals.FALSE ? Globals.TRUE : env.lookupVariable(UpgradeSymbols.PpinfoAddControlArray).apply(env.lookupVariable(UpgradeSymbols.VarName).crossCons(Compound.nil), null, globals)).forceAllSolutions();
 			
 			// Both skeleton hooks receive Self. The second hook also receives Modifiers, so
 			// Modifiers must already be bound in the environment.
-			env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SkeletonEvalExtractedDesignControlDecls).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Self).crossCons(Compound.nil), null, globals).forceAllSolutions();
-			env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.DimSkeletonEvalExtensibilityPoint).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Self).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Modifiers).crossCons(Compound.nil)), null, globals).forceAllSolutions();
+			env.lookupVariable(UpgradeSymbols.SkeletonEvalExtractedDesignControlDecls).apply(env.lookupVariable(UpgradeSymbols.Self).crossCons(Compound.nil), null, globals).forceAllSolutions();
+			env.lookupVariable(UpgradeSymbols.DimSkeletonEvalExtensibilityPoint).apply(env.lookupVariable(UpgradeSymbols.Self).crossCons(env.lookupVariable(UpgradeSymbols.Modifiers).crossCons(Compound.nil)), null, globals).forceAllSolutions();
 			
 			// The key is the module name, a dot and the variable name, for example module "Form1"
 			// and variable "x" give "Form1.x". The same construction is repeated for the renaming
 			// key below, so both tables are indexed alike.
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable propertyKey = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.StringAppend).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.CurrentModuleName).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals);
-			env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.PutPropCharac).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.PropertiesTable).crossCons(propertyKey.crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsAVariable).crossCons(Compound.nil))), null, globals).forceAllSolutions();
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable propertyKey = env.lookupVariable(UpgradeSymbols.StringAppend).apply(env.lookupVariable(UpgradeSymbols.CurrentModuleName).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals);
+			env.lookupVariable(UpgradeSymbols.PutPropCharac).apply(env.lookupVariable(UpgradeSymbols.PropertiesTable).crossCons(propertyKey.crossCons(env.lookupVariable(UpgradeSymbols.IsAVariable).crossCons(Compound.nil))), null, globals).forceAllSolutions();
 			
 			// Registers the variable in the symbol table with its name, type, modifiers and a TRUE
 			// flag.
-			MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.AddGlobalVar, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.SymbolTableMap)).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeSymbol).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Modifiers).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Globals.TRUE).crossCons(Compound.nil)))), null, globals).forceAllSolutions();
+			MUtils.the_sexecuting(UpgradeSymbols.AddGlobalVar, env.lookupVariable(UpgradeSymbols.SymbolTableMap)).apply(env.lookupVariable(UpgradeSymbols.VarName).crossCons(env.lookupVariable(UpgradeSymbols.TypeSymbol).crossCons(env.lookupVariable(UpgradeSymbols.Modifiers).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Globals.TRUE).crossCons(Compound.nil)))), null, globals).forceAllSolutions();
 			
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Context, MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.FieldKeyword, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.RenamingTable)))).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.Context, MUtils.the_sexecuting(UpgradeSymbols.FieldKeyword, env.lookupVariable(UpgradeSymbols.RenamingTable)))).forceAllSolutions();
 			// The key is rebuilt rather than reused from propertyKey. It is then stored in Key,
 			// which AddRenaming reads.
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable renamingKey = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.StringAppend).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.CurrentModuleName).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals);
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Key, renamingKey)).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ExtensibilityRename, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ExtensibilityRemaining).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Context).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.VarName).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Modifiers).crossCons(Compound.nil))), null, globals))).forceAllSolutions();
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable renamingKey = env.lookupVariable(UpgradeSymbols.StringAppend).apply(env.lookupVariable(UpgradeSymbols.CurrentModuleName).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals);
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.Key, renamingKey)).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(UpgradeSymbols.ExtensibilityRename, env.lookupVariable(UpgradeSymbols.ExtensibilityRemaining).apply(env.lookupVariable(UpgradeSymbols.Context).crossCons(env.lookupVariable(UpgradeSymbols.VarName).crossCons(env.lookupVariable(UpgradeSymbols.Modifiers).crossCons(Compound.nil))), null, globals))).forceAllSolutions();
 			// The arguments are positional: context, key, final name, parser rename and
 			// extensibility rename. Their order must match what AddRenaming expects.
-			MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.AddRenaming, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.RenamingTable)).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Context).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Key).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.FinalVarName).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ParserRename).crossCons(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ExtensibilityRename).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+			MUtils.the_sexecuting(UpgradeSymbols.AddRenaming, env.lookupVariable(UpgradeSymbols.RenamingTable)).apply(env.lookupVariable(UpgradeSymbols.Context).crossCons(env.lookupVariable(UpgradeSymbols.Key).crossCons(env.lookupVariable(UpgradeSymbols.FinalVarName).crossCons(env.lookupVariable(UpgradeSymbols.ParserRename).crossCons(env.lookupVariable(UpgradeSymbols.ExtensibilityRename).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
 			
 			// A non-global variable stops here with TRUE. Only global variables are registered
 			// with the ActiveX components manager.
-			if((object)MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.IsGlobalVar, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ActivexComponentsManager)).apply(env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Modifiers).crossCons(Compound.nil), null, globals).getHead() == (object)Globals.FALSE) {
+			if((object)MUtils.the_sexecuting(UpgradeSymbols.IsGlobalVar, env.lookupVariable(UpgradeSymbols.ActivexComponentsManager)).apply(env.lookupVariable(UpgradeSymbols.Modifiers).crossCons(Compound.nil), null, globals).getHead() == (object)Globals.FALSE) {
 				return Globals.TRUE;
 			}
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable addGlobalVar = MUtils.the_sexecuting(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.AddGlobalVar, env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.ActivexComponentsManager));
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable getNameAndType = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.GetNameAndType);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable addGlobalVar = MUtils.the_sexecuting(UpgradeSymbols.AddGlobalVar, env.lookupVariable(UpgradeSymbols.ActivexComponentsManager));
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable getNameAndType = env.lookupVariable(UpgradeSymbols.GetNameAndType);
 			// Builds the one-element argument list holding EmptyString on first use and caches it
 			// in a static. Later calls reuse the same instance. The check is not synchronized.
-			if(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.NullCompound05 == null) {
-				Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.NullCompound05 = new Compound(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.EmptyString, Compound.nil);
+			if(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.NullCompound05 == null) {
+				global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.NullCompound05 = new Compound(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.EmptyString, Compound.nil);
 			}
-			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound emptyArguments = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.NullCompound05;
+			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound emptyArguments = global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.NullCompound05;
 			return addGlobalVar.apply(getNameAndType.apply(emptyArguments, null, globals).crossCons(Compound.nil), null, globals);
 		}
 		
@@ -271,7 +271,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckPresence(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp typeSymbol = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeSymbol).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp typeSymbol = env.lookupVariable(UpgradeSymbols.TypeSymbol).getHead();
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = PairFrame.nil;
 			if((object)MatchCheckedForm(typeSymbol, frame, env, globals) != KStream.theEmptyStream) {
 				return Globals.TRUE;
@@ -281,7 +281,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCheckedForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeMarker))) != null) {
+			if((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)UpgradeSymbols.TypeMarker))) != null) {
 				return ProcessSegmentTail(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
 			}
 			return KStream.theEmptyStream;
@@ -293,7 +293,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ProcessSegmentTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if((object)exp == (object)Compound.nil || !exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.ControlArrayName)) {
+			if((object)exp == (object)Compound.nil || !exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.ControlArrayName)) {
 				return KStream.theEmptyStream;
 			}
 			exp = exp.cdr;
@@ -305,7 +305,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			return cframe = cframe.addBinding(new Binding(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.Rest, new SegmentAtom(exp, Compound.nil)));
+			return cframe = cframe.addBinding(new Binding(UpgradeSymbols.Rest, new SegmentAtom(exp, Compound.nil)));
 		}
 		
 		/// <summary>
@@ -314,7 +314,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckAbsence(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp typeSymbol = env.lookupVariable(VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeSymbol).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp typeSymbol = env.lookupVariable(UpgradeSymbols.TypeSymbol).getHead();
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = PairFrame.nil;
 			if((object)MatchUncheckedForm(typeSymbol, frame, env, globals) != KStream.theEmptyStream) {
 				return Globals.TRUE;
@@ -324,7 +324,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchUncheckedForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.UpgradeSymbols.TypeMarker))) != null) {
+			if((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)UpgradeSymbols.TypeMarker))) != null) {
 				return ProcessCheckedTail(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
 			}
 			return KStream.theEmptyStream;
@@ -332,7 +332,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ProcessCheckedTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			
-			if((object)exp == (object)Compound.nil || !exp.car.equalp(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq.VbLiteralAtoms.ControlArrayName)) {
+			if((object)exp == (object)Compound.nil || !exp.car.equalp(global::Zenletia.VBUpgrade.Declarations.VbLiteralAtoms.ControlArrayName)) {
 				return KStream.theEmptyStream;
 			}
 			exp = exp.cdr;

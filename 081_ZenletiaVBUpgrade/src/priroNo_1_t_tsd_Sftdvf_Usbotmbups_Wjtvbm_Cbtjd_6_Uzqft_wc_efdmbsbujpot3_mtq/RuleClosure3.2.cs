@@ -17,7 +17,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable Evaluate( Zenletia.Kablok.Runtime.evaluator.environments.Environment env , Zenletia.Kablok.Runtime.evaluator.Globals globals )
     {
-      ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83352, env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182279).apply(
+      ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolCatalog.m83352, env.lookupVariable(SymbolCatalog.z182279).apply(
 ((KnownSymbols.CompoundSlot23)==null?(KnownSymbols.CompoundSlot23=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.ResultName),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot23),
@@ -25,37 +25,37 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 globals))).forceAllSolutions();
       // Runs z183353 with the value just stored in m83352 and a one-element list holding TRUE. The
       // result is forced only for its effect and then dropped.
-      Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183353, env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83352)).apply(
+      Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(SymbolCatalog.z183353, env.lookupVariable(SymbolCatalog.m83352)).apply(
 ((KnownSymbols.CompoundSlot14)==null?(KnownSymbols.CompoundSlot14=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot14),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).forceAllSolutions();
-      env.setVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183303, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
-      ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183355, env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-((env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183089).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182831).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83356).apply(
+      env.setVariable(SymbolCatalog.z183303, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
+      ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolCatalog.z183355, env.lookupVariable(SymbolCatalog.ResultKey).apply(
+((env.lookupVariable(SymbolCatalog.z183089).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolCatalog.z182831).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.m83356).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183357).apply(
+env.lookupVariable(SymbolCatalog.z183357).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82876).apply(
+env.lookupVariable(SymbolCatalog.m82876).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.InitStructName)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182877).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.z182877).apply(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183359).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82892).crossCons(
+env.lookupVariable(SymbolCatalog.z183359).apply(
+env.lookupVariable(SymbolCatalog.m82892).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -63,9 +63,9 @@ globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182877).apply(
+env.lookupVariable(SymbolCatalog.z182877).apply(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83360).apply(
+env.lookupVariable(SymbolCatalog.m83360).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -76,28 +76,28 @@ globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82778).apply(
-((env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182397).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183021).crossCons(
+env.lookupVariable(SymbolCatalog.m82778).apply(
+((env.lookupVariable(SymbolCatalog.z182397).apply(
+env.lookupVariable(SymbolCatalog.z183021).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+globals).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals):env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83362).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182279).apply(
+globals):env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.m83362).apply(
+env.lookupVariable(SymbolCatalog.z182279).apply(
 ((KnownSymbols.CompoundSlot13)==null?(KnownSymbols.CompoundSlot13=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.InitKeyword),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot13),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82778).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183021).crossAppend(
+env.lookupVariable(SymbolCatalog.m82778).apply(
+env.lookupVariable(SymbolCatalog.z183021).crossAppend(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -107,11 +107,11 @@ globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals)).crossAppend(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83364).apply(
+env.lookupVariable(SymbolCatalog.m83364).apply(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.ResultName)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82774).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182775).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183019).crossAppend(
+env.lookupVariable(SymbolCatalog.m82774).apply(
+env.lookupVariable(SymbolCatalog.z182775).apply(
+env.lookupVariable(SymbolCatalog.z183019).crossAppend(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -126,43 +126,43 @@ globals).crossAppend(
 globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals):env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
+globals):env.lookupVariable(SymbolCatalog.ResultKey).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals)).crossAppend(
-((env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83124).apply(
+((env.lookupVariable(SymbolCatalog.m83124).apply(
 ((KnownSymbols.CompoundSlot20)==null?(KnownSymbols.CompoundSlot20=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.Net7Marker),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot20),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183367).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82892).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83368).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82876).apply(
+globals).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolCatalog.z183367).apply(
+env.lookupVariable(SymbolCatalog.m82892).crossCons(
+env.lookupVariable(SymbolCatalog.m83368).apply(
+env.lookupVariable(SymbolCatalog.m82876).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183369).apply(
+env.lookupVariable(SymbolCatalog.z183369).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossAppend(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82774).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182775).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183019).crossAppend(
+env.lookupVariable(SymbolCatalog.m82774).apply(
+env.lookupVariable(SymbolCatalog.z182775).apply(
+env.lookupVariable(SymbolCatalog.z183019).crossAppend(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182825).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.z182825).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -171,50 +171,50 @@ globals).crossCons(
 globals).crossAppend(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals):env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182831).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182825).apply(
+globals):env.lookupVariable(SymbolCatalog.z182831).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.z182825).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183357).apply(
+env.lookupVariable(SymbolCatalog.z183357).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183359).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82892).crossCons(
+env.lookupVariable(SymbolCatalog.z183359).apply(
+env.lookupVariable(SymbolCatalog.m82892).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.CreateInstanceName)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82778).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183365).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.m82778).apply(
+env.lookupVariable(SymbolCatalog.z183365).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183275).apply(
+env.lookupVariable(SymbolCatalog.ResultKey).apply(
+env.lookupVariable(SymbolCatalog.z183275).apply(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.ResultName)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183359).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82892).crossCons(
+env.lookupVariable(SymbolCatalog.z183359).apply(
+env.lookupVariable(SymbolCatalog.m82892).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182835).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183359).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82892).crossCons(
+env.lookupVariable(SymbolCatalog.z182835).apply(
+env.lookupVariable(SymbolCatalog.z183359).apply(
+env.lookupVariable(SymbolCatalog.m82892).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -230,22 +230,22 @@ globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-((env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183089).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82282).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182279).apply(
+((env.lookupVariable(SymbolCatalog.z183089).getHead()!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolCatalog.m82282).apply(
+env.lookupVariable(SymbolCatalog.z182279).apply(
 ((KnownSymbols.CompoundSlot12)==null?(KnownSymbols.CompoundSlot12=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.InitStructName),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot12),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83352).crossCons(
+env.lookupVariable(SymbolCatalog.m83352).crossCons(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE)).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
-globals):env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83364).apply(
+globals):env.lookupVariable(SymbolCatalog.m83364).apply(
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.ResultName)).crossCons(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82774).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182775).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183019).crossAppend(
+env.lookupVariable(SymbolCatalog.m82774).apply(
+env.lookupVariable(SymbolCatalog.z182775).apply(
+env.lookupVariable(SymbolCatalog.z183019).crossAppend(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals).crossCons(
@@ -255,8 +255,8 @@ globals).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),
 (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null),
 globals)).crossAppend(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82834).apply(
-env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z182279).apply(
+env.lookupVariable(SymbolCatalog.m82834).apply(
+env.lookupVariable(SymbolCatalog.z182279).apply(
 ((KnownSymbols.CompoundSlot23)==null?(KnownSymbols.CompoundSlot23=new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(KnownSymbols.ResultName),
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )):KnownSymbols.CompoundSlot23),
@@ -276,10 +276,10 @@ globals)).crossAppend(
 globals))).forceAllSolutions();
       // Clears z183303 again after the build, so the flag is FALSE on return whatever the build
       // set it to.
-      env.setVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183303, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
+      env.setVariable(SymbolCatalog.z183303, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
       // Returns the binding set up above. The caller gets the generated code, not the stream from
       // the define call.
-      return env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183355);
+      return env.lookupVariable(SymbolCatalog.z183355);
     }
 
     /// <summary>
@@ -299,7 +299,7 @@ globals))).forceAllSolutions();
       {
         // addBinding returns the extended frame, so its result must be assigned back to cframe.
         // The frame starts from PairFrame.nil, so z183321 is the only binding.
-        cframe=cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183321, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car)));
+        cframe=cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.z183321, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car)));
         // The frame itself is returned as the match result, so an empty return means the arguments
         // did not fit.
         return cframe;
@@ -329,7 +329,7 @@ globals))).forceAllSolutions();
     {
       // The argument bound to z183321 is read through getHead, so only the first value of that
       // binding is matched.
-      Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp=env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183321).getHead();
+      Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp=env.lookupVariable(SymbolCatalog.z183321).getHead();
       // temp stays null only until the match call inside the condition assigns it.
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp=null;
       // Matching starts from an empty frame, so no bindings from the caller's frames take part in
@@ -366,11 +366,11 @@ globals))).forceAllSolutions();
       // crossAppend with a one-element list adds at the tail rather than the head, so list order
       // follows the order in which rules fire. The value is passed through ResultKey before it is
       // stored.
-      env.setVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183019, env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183019).crossAppend(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83322).crossCons(
+      env.setVariable(SymbolCatalog.z183019, env.lookupVariable(SymbolCatalog.ResultKey).apply(env.lookupVariable(SymbolCatalog.z183019).crossAppend(env.lookupVariable(SymbolCatalog.m83322).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null), globals)).forceAllSolutions();
       // The result of this second assignment is returned without forceAllSolutions, so any forcing
       // is left to the caller.
-      return env.setVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83020, env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.ResultKey).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m83020).crossAppend(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.z183323).crossCons(
+      return env.setVariable(SymbolCatalog.m83020, env.lookupVariable(SymbolCatalog.ResultKey).apply(env.lookupVariable(SymbolCatalog.m83020).crossAppend(env.lookupVariable(SymbolCatalog.z183323).crossCons(
 (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null), globals));
     }
 
@@ -382,7 +382,7 @@ globals))).forceAllSolutions();
     {
       // wfeFunctorCheckExpression returns null when the functor does not match. Its non-null
       // result replaces exp, and the cast to Compound below relies on that result.
-      if((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SymbolCatalog.m82466))!=null)
+      if((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.m82466))!=null)
       {
         // Only the arguments after the functor, the cdr, are passed on. For example, for a
         // compound made of m82466 followed by a and b, ExtendWithPair receives the list of a and

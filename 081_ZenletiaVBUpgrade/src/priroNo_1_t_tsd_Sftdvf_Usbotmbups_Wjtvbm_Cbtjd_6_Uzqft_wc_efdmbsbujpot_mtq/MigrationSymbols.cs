@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// so serializing an instance writes nothing: .NET serialization never includes static fields.
 	/// </summary>
 	[Serializable]
-	public class MigrationSymbols
+	public partial class MigrationSymbols
 	{
 		/// <summary>
 		/// Nothing is set up here. Every symbol is resolved by the static field initializers, which

@@ -116,7 +116,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// mean every rule sees the same instance.
     /// </summary>
     [Serializable]
-    public class SyntaxConstants
+    public partial class SyntaxConstants
     {
         /// <summary>
         /// The three quoted lists are declared without an initializer, so they stay null unless

@@ -18,7 +18,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
  *
  **/
 
-[Serializable] public class MigrationSymbols{
+[Serializable] public partial class MigrationSymbols{
 /// <summary>
 /// Each field holds the atom for the spelling passed to getSymbol in the static constructor. The
 /// field name and the spelling differ in places, so match a rule against the string in the

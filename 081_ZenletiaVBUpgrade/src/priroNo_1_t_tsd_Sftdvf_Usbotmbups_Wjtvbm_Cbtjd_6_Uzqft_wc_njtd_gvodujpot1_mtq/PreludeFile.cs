@@ -1,5 +1,6 @@
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq {
   using System;
+  using SelectorFlow = Zenletia.VBUpgrade.Closures7.SelectorFlow;
   /// <summary>
   /// Marked serializable so that a PreludeFile instance can be serialized along with other FileBase
   /// objects. The class declares no fields of its own; env and globals are only passed in as

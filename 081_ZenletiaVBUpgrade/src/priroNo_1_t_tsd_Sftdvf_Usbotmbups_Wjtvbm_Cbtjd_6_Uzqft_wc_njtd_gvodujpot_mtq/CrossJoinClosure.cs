@@ -29,7 +29,7 @@ public class CrossJoinClosure
         if ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
         {
             cframe = cframe.addBinding
-            (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.X  , (Flowable)exp.car)
+            (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolAtoms.X  , (Flowable)exp.car)
             );
             return cframe;
             
@@ -40,7 +40,7 @@ public class CrossJoinClosure
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
     {	
         return env.lookupVariable
-            (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.X  );
+            (SymbolAtoms.X  );
     }
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  ProcessFirstArgument(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env,
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
@@ -104,7 +104,7 @@ public class CrossJoinClosure
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
         // The segment starts empty, with start and end both at exp.
         Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom sa = new  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-        cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.S1  , (Flowable)sa));
+        cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolAtoms.S1  , (Flowable)sa));
         
         while (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
         {
@@ -183,7 +183,7 @@ public class CrossJoinClosure
 						exp =
                             Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression
 							(exp ,
-							Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.AmpDefaultValue  
+							SymbolAtoms.AmpDefaultValue  
 							)
 					) != null 
                 )
@@ -218,9 +218,9 @@ public class CrossJoinClosure
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
     {	
         return env.lookupVariable
-            (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.RemoveLastDefaultValues  )
+            (SymbolAtoms.RemoveLastDefaultValues  )
 			.apply
-			(env.lookupVariable(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.S1  )
+			(env.lookupVariable(SymbolAtoms.S1  )
 			.crossCons   
             (Compound.nil )  , null ,globals);
     }
@@ -235,7 +235,7 @@ public class CrossJoinClosure
         if ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
         {
             cframe = cframe.addBinding
-            (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.Rest  , (Flowable)exp.car)
+            (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolAtoms.Rest  , (Flowable)exp.car)
             );
             return cframe;
             
@@ -246,7 +246,7 @@ public class CrossJoinClosure
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
     {	
         return env.lookupVariable
-            (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.Rest  );
+            (SymbolAtoms.Rest  );
     }
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  ProcessSecondArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env,
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
@@ -291,7 +291,7 @@ public class CrossJoinClosure
 						exp =
                             Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression
 							(exp ,
-							Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.AmpDefaultValue  
+							SymbolAtoms.AmpDefaultValue  
 							)
 					) != null 
                 )
@@ -319,7 +319,7 @@ public class CrossJoinClosure
     Zenletia.Kablok.Runtime.evaluator.Globals globals)
     {	
         return env.lookupVariable
-            (Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.S1  );
+            (SymbolAtoms.S1  );
     }
 
     /// <summary>
@@ -397,7 +397,7 @@ public class CrossJoinClosure
         Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe1 = cframe;
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
         Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom sa = new  Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-        cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.S1  , (Flowable)sa));
+        cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolAtoms.S1  , (Flowable)sa));
         
         while (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
         {
@@ -477,7 +477,7 @@ Kablok.Runtime.evaluator.Globals globals)
 				{
 					// An ordinary call uses only the first matching frame. Only the CallXOperator
 					// marker turns every match into a lazy stream through flatmap.
-					if(exp != Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.CallXOperator  )
+					if(exp != SymbolAtoms.CallXOperator  )
 					{
 						result = ApplyCrossJoin(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)resultantFrames.getHead()),globals);
 					}
@@ -511,7 +511,7 @@ Kablok.Runtime.evaluator.Globals globals)
 				{
 					// The same first-frame versus lazy-stream choice as case 2, using labels 1 and
 					// 0.
-					if(exp != Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.CallXOperator  )
+					if(exp != SymbolAtoms.CallXOperator  )
 					{
 						result = LookupIterationSource(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)resultantFrames.getHead()),globals);
 					}
@@ -533,7 +533,7 @@ Kablok.Runtime.evaluator.Globals globals)
         // that matched but left result null is not covered here.
         if (resultantFrames == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) 
 		{
-            if(exp == Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq.SymbolAtoms.CallXOperator  )             
+            if(exp == SymbolAtoms.CallXOperator  )             
             {
                 result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
             }

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// every rule that reads it afterward.
 	/// </summary>
 	[Serializable()]
-	public class CachedCompounds
+	public partial class CachedCompounds
 	{
 		public CachedCompounds()
 		{

@@ -9,7 +9,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// matching.
 	/// </summary>
 	[Serializable()]
-	public class Symbols
+	public partial class Symbols
 	{
 		/// <summary>
 		/// The class carries only static fields, so an instance holds no state of its own. The

@@ -31,13 +31,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             // The keyword atom for the Seek statement is returned unchanged, so every call yields
             // the same atom.
-            return priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq.VbKeywordAtoms.SeekStatement;
+            return global::Zenletia.VBUpgrade.TransformationAtoms.VbKeywordAtoms.SeekStatement;
         }
 
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable GetStrBody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             // Always yields the shared empty-string atom, whatever the environment holds.
-            return priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qsfe_tubut_mtq.VbKeywordAtoms.EmptyString;
+            return global::Zenletia.VBUpgrade.TransformationAtoms.VbKeywordAtoms.EmptyString;
         }
         #endregion Source code
         public int closureid = 0;

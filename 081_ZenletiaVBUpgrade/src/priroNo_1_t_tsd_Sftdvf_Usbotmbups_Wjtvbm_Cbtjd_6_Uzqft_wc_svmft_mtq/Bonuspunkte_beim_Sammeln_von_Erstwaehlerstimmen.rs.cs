@@ -277,10 +277,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound it;
             // The TRUE argument list is built on first use and cached in a static field. Callers
             // on other threads may each build one, and all of them are equivalent.
-            if ((object)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq.MetadataAtoms.TrueArguments == (object)null) {
-                it = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq.MetadataAtoms.TrueArguments = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE)), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
+            if ((object)global::Zenletia.VBUpgrade.TypeRules.MetadataAtoms.TrueArguments == (object)null) {
+                it = global::Zenletia.VBUpgrade.TypeRules.MetadataAtoms.TrueArguments = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE)), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
             } else {
-                it = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_svmft_mtq.MetadataAtoms.TrueArguments;
+                it = global::Zenletia.VBUpgrade.TypeRules.MetadataAtoms.TrueArguments;
             }
             rt.apply(it, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null)), globals).forceAllSolutions();
             return env.lookupVariable(SymbolCatalog.V);

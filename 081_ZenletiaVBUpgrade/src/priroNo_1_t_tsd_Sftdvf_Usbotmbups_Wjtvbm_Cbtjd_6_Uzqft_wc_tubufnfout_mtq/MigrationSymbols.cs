@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     /// type is initialized in the reading process.
     /// </summary>
     [Serializable()]
-    public class MigrationSymbols {
+    public partial class MigrationSymbols {
         /// <summary>
         /// The constructor does nothing because every member is static. Rules read the symbols
         /// through the class, so an instance carries no data.

@@ -44,7 +44,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 			// The checked expression replaces exp, and on success it is treated as a compound
 			// whose cdr is the argument list.
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.FixStringKeyword))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.FixStringKeyword))!=null))
 			{
 
 				return MatchCompoundTail(((Compound)( exp)).cdr,cframe,env,globals);
@@ -65,12 +65,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 			// The whole argument list after the functor is bound to SizeOpt as one segment, so any
 			// argument count, including none, matches here.
-			return cframe = cframe.addBinding(new Binding(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.SizeOpt,(Flowable) new SegmentAtom(exp,Compound.nil)));
+			return cframe = cframe.addBinding(new Binding(SymbolCatalog.SizeOpt,(Flowable) new SegmentAtom(exp,Compound.nil)));
 		}
 		
 		public  Flowable MatchLeadingFunctor( Sexp exp,  Frame cframe,  Environment env,  Globals globals)
 		{
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.StringKeyword))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.StringKeyword))!=null))
 			{
 
 				return MatchSingleElement(((Compound)( exp)).cdr,cframe,env,globals);
@@ -189,7 +189,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public  Flowable MatchPlusTail( Sexp exp,  Frame cframe,  Environment env,  Globals globals)
 		{
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.AmpFixString))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.AmpFixString))!=null))
 			{
 
 				return MatchPlusCompound(((Compound)( exp)).cdr,cframe,env,globals);
@@ -210,12 +210,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 			// Binds every argument after the functor to SizeOpt as a single segment; the iseg
 			// parameter is not read.
-			return cframe = cframe.addBinding(new Binding(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.SizeOpt,(Flowable) new SegmentAtom(exp,Compound.nil)));
+			return cframe = cframe.addBinding(new Binding(SymbolCatalog.SizeOpt,(Flowable) new SegmentAtom(exp,Compound.nil)));
 		}
 		
 		public  Flowable MatchPlusFunctor( Sexp exp,  Frame cframe,  Environment env,  Globals globals)
 		{
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.AmpString))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.AmpString))!=null))
 			{
 
 				return MatchPlusElement(((Compound)( exp)).cdr,cframe,env,globals);
@@ -309,7 +309,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public  Flowable MatchEmptyArguments( Sexp exp,  Frame cframe,  Environment env,  Globals globals)
 		{
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.AmpDate))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.AmpDate))!=null))
 			{
 
 				return MatchEmptyTail(((Compound)( exp)).cdr,cframe,env,globals);
@@ -342,8 +342,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 			this.env = e;
 			this.globals = g;
-			this.type = priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.VbDateType;
-			this.env.defineVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.VbDateType,(Flowable) this);
+			this.type = SymbolCatalog.VbDateType;
+			this.env.defineVariable(SymbolCatalog.VbDateType,(Flowable) this);
 		}
 		
 		public  override Flowable smatch(Sexp exp,Environment env, Globals globals)
@@ -361,7 +361,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public  Flowable MatchNullaryArguments( Sexp exp,  Frame cframe,  Environment env,  Globals globals)
 		{
-			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.AmpBoolean))!=null))
+			if ( (( exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolCatalog.AmpBoolean))!=null))
 			{
 
 				return MatchNullaryTail(((Compound)( exp)).cdr,cframe,env,globals);
@@ -394,8 +394,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 			this.env = e;
 			this.globals = g;
-			this.type = priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.VbBooleanType;
-			this.env.defineVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.SymbolCatalog.VbBooleanType,(Flowable) this);
+			this.type = SymbolCatalog.VbBooleanType;
+			this.env.defineVariable(SymbolCatalog.VbBooleanType,(Flowable) this);
 		}
 		
 		public  override Flowable smatch(Sexp exp,Environment env, Globals globals)

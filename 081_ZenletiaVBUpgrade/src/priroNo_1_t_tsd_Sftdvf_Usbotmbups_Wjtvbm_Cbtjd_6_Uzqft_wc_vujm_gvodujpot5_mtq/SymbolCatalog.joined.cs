@@ -46,7 +46,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SourceSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("s");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SymbolFunctor = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("<functor>");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TargetType = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("target-type");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypedAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Typed");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TypedAtom = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("typed-atom");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ValueSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("value");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ValueVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("eval-depth-first");
 	}

@@ -7,6 +7,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ArgName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("arg-name");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EmptyMarker = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&empty");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FunctorKeyword = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("functor");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Value");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ValueName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("value-name");
 	}
 }

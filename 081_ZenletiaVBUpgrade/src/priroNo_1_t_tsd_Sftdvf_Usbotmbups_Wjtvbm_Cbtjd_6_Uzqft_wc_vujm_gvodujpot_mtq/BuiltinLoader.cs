@@ -7,6 +7,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
+using AliasClosure = Zenletia.VBUpgrade.Closures18.AliasClosure;
 
 /// <summary>
 /// Class that loads the whole rule library into a logic environment in one pass. It declares no

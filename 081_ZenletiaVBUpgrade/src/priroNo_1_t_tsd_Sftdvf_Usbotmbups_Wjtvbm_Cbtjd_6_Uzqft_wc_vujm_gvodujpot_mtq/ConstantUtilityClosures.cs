@@ -24,7 +24,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchExpressionArgument(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil?true:exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Expression), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Expression), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				return cframe;
 			}
 			else {
@@ -38,11 +38,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateConstantExpression(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable value;
-			if((object)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConst)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
-				value = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.GetConstValue)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+			if((object)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConst)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
+				value = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetConstValue)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 			}
-			else if((object)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsEnumElement)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
-				value = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.GetValueFromEnumMember)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+			else if((object)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsEnumElement)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
+				value = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetValueFromEnumMember)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Expression)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 			}
 			else if((object)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
 				Zenletia.Kablok.Runtime.evaluator.streams.Flowable cframe = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
@@ -60,7 +60,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFunctorArgument(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil?true:exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Functor), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Functor), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				return cframe;
 			}
 			else {
@@ -79,7 +79,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// result. Any other functor yields the empty list.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MapOperatorSymbolCases(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp vname = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Functor)).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp vname = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Functor)).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			bool noMatch = ((object) (matchresult = (MatchPlusOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
@@ -87,25 +87,25 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// The operator matchers bind nothing, so adjoining their frame leaves the lookup
 				// below resolving Plus in the enclosing environment.
 				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Plus)));
+				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Plus)));
 			}
 			else {
 				noMatch = ((object) (matchresult = (MatchMultiplyOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 				if(!noMatch) {
 					env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-					return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.StarSymbol)));
+					return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.StarSymbol)));
 				}
 				else {
 					noMatch = ((object) (matchresult = (MatchDivideOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 					if(!noMatch) {
 						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SlashSymbol)));
+						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SlashSymbol)));
 					}
 					else {
 						noMatch = ((object) (matchresult = (MatchMinusOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 						if(!noMatch) {
 							env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-							return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.MinusSymbol)));
+							return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.MinusSymbol)));
 						}
 						else {
 							// No operator matched. The caller receives the empty list rather than
@@ -121,7 +121,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// The test is inverted. Any expression that is not the operator gives the empty
 			// stream, meaning no match. A match returns cframe unchanged with no new bindings.
 			// Both a bare symbol and a typed expression wrapping the symbol count as a match.
-			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.MinusOperatorSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.MinusOperatorSymbol)))) {
+			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.MinusOperatorSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.MinusOperatorSymbol)))) {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else {
@@ -129,7 +129,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDivideOperator(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DivideSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DivideSymbol)))) {
+			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DivideSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DivideSymbol)))) {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else {
@@ -137,7 +137,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMultiplyOperator(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.MultiplySymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.MultiplySymbol)))) {
+			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.MultiplySymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.MultiplySymbol)))) {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else {
@@ -145,7 +145,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPlusOperator(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp expr, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.PlusSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.PlusSymbol)))) {
+			if(!(expr.equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.PlusSymbol))?true:expr.typedExpressionp()&&expr.getExpression().equalp(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.PlusSymbol)))) {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else {
@@ -210,18 +210,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// plain variable.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable IsInVbaConstantsModule(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Equal)).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.GetModule), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SymbolTable))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.VbaConstantsNamespace).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+			return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Equal)).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetModule), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SymbolTable))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.VbaConstantsNamespace).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 		}
 		/// <summary>
 		/// Only a VbIdentifier is accepted. It is bound to Id in cframe, and the returned frame is
 		/// what FilterVbaConstantMatch later adjoins.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchVbIdentifier(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if(!Zenletia.Kablok.Runtime.matcher.AMHelper.isType(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.VbIdentifier), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) {
+			if(!Zenletia.Kablok.Runtime.matcher.AMHelper.isType(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.VbIdentifier), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp));
 				return cframe;
 			}
 		}
@@ -239,8 +239,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdArgument(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil?true:exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-				if(Zenletia.Kablok.Runtime.matcher.AMHelper.isType(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.VbIdentifier), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) {
-					cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				if(Zenletia.Kablok.Runtime.matcher.AMHelper.isType(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.VbIdentifier), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) {
+					cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 					return cframe;
 				}
 				else {
@@ -256,32 +256,32 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// forceAllSolutions makes the define run now, before GetSearchResult reads Result.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable IsConstIdBody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Result), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConstDeclaration)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConstId), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) GetSearchResult(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Result), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConstDeclaration)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals))).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConstId), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) GetSearchResult(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))).forceAllSolutions();
 			// A FALSE search result triggers one retry with the module-qualified name. Any other
 			// search result returns TRUE, not the search result itself.
-			return ((object) env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConstId)).getHead() == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) ? ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) RetryWithQualifiedId(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) : ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE);
+			return ((object) env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConstId)).getHead() == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) ? ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) RetryWithQualifiedId(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals))) : ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE);
 		}
 		/// <summary>
 		/// Rebinds Result and IsConstId in place, so after this call both reflect the qualified
 		/// lookup. The return value is what setVariable gives back, not the search result directly.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RetryWithQualifiedId(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.NewId), QualifyIdentifier(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))).forceAllSolutions();
-			env.setVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Result), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConstDeclaration)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.NewId)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals)).forceAllSolutions();
-			return env.setVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IsConstId), GetRetrySearchResult(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)));
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.NewId), QualifyIdentifier(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))).forceAllSolutions();
+			env.setVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Result), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConstDeclaration)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.NewId)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals)).forceAllSolutions();
+			return env.setVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IsConstId), GetRetrySearchResult(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)));
 		}
 		/// <summary>
 		/// Expects Result to be an Epair of exactly two items. Any other shape throws
 		/// OutOfTheLanguageException with MatchCaseMarker instead of returning no match.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable GetRetrySearchResult(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Result)).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Result)).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchRetryEpair(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
 				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SearchResult)));
+				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult)));
 			}
 			else {
 				throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.MatchCaseMarker));
@@ -292,7 +292,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// or the retry would throw where the first lookup did not.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRetryEpair(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Epair)))) != null) {
+			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.Epair)))) != null) {
 				return MatchRetryEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
@@ -306,9 +306,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRetryEpairArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			// Length() counts the arguments after the functor, since the caller passes cdr.
 			if(exp.Length() == 2) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SearchResult), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Value), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Value), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
 				return cframe;
 			}
@@ -324,12 +324,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// returned unchanged.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable QualifyIdentifier(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id)).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchIdSymbol(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
 				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-				return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.CurrentModuleName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IdName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+				return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.CurrentModuleName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 			}
 			else {
 				if(!((object) (matchresult = (MatchDot(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
@@ -338,21 +338,21 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					// therefore means the member part, not the whole dotted name. The string
 					// pieces are CurrentModuleName, then DotString, then that member's formatted
 					// text.
-					return Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.CompleteNameToDot), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SymbolTable))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.StringAppend)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.CurrentModuleName)).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.DotString).crossCons(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.GetExpr), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.FormatExpression))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+					return Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.CompleteNameToDot), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SymbolTable))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.StringAppend)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.CurrentModuleName)).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.DotString).crossCons(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetExpr), env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.FormatExpression))).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 				}
 				else {
 					if(!((object) (matchresult = (MatchDotWith(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
 						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
 						// The with-stack is read at evaluation time. The result depends on which
 						// With block is innermost when this runs.
-						return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.WithJokerSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.GetFirstElementFromWithExpressionStack)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Ident)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
+						return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.WithJokerSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetFirstElementFromWithExpressionStack)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Ident)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 					}
 					else {
 						// The fallback adjoins an empty frame, so Id below is the caller's
 						// original identifier.
 						Zenletia.Kablok.Runtime.evaluator.streams.Flowable nullstreams = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil);
 						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) nullstreams).getHead()))));
-						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id)));
+						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)));
 					}
 				}
 			}
@@ -361,7 +361,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// Matches only a DotWithSymbol compound. Any other shape gives the empty stream.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotWith(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DotWithSymbol)))) != null) {
+			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DotWithSymbol)))) != null) {
 				return MatchDotWithArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
@@ -373,7 +373,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotWithArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil?true:exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Ident, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Ident, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				return cframe;
 			}
 			else {
@@ -384,7 +384,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// Matches only a DotSymbol compound. Any other shape gives the empty stream.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDot(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.DotSymbol)))) != null) {
+			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DotSymbol)))) != null) {
 				return MatchDotArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
@@ -399,9 +399,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// Length() counts only the Dot arguments, since the functor was stripped by the
 			// caller.
 			if(exp.Length() == 2) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Item), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Item), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
 				return cframe;
 			}
@@ -413,7 +413,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// Matches only an IdSymbol compound. Any other shape gives the empty stream.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdSymbol(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IdSymbol)))) != null) {
+			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.IdSymbol)))) != null) {
 				return MatchIdSymbolArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
@@ -425,7 +425,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdSymbolArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if(!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil?true:exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.IdName), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdName), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				return cframe;
 			}
 			else {
@@ -437,12 +437,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// a two-item Epair throws.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable GetSearchResult(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Result)).getHead();
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp argst = env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Result)).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchEpair(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
 				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
-				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SearchResult)));
+				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult)));
 			}
 			else {
 				throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.UpgradeSymbols.MatchCaseMarker));
@@ -453,7 +453,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// shape, which becomes the empty stream.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEpair(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Epair)))) != null) {
+			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.Epair)))) != null) {
 				return MatchEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
@@ -466,9 +466,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEpairArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if(exp.Length() == 2) {
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.SearchResult), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.Value), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
+				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Value), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
 				exp = exp.cdr;
 				return cframe;
 			}
@@ -548,7 +548,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				if(!condition) {
 					// CallXOperator means the caller wants a stream of solutions. The other path
 					// returns one TRUE, even when the match stream holds several frames.
-					condition = ((object)exp == (object)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.CallXOperator);
+					condition = ((object)exp == (object)Symbols.CallXOperator);
 					if(!condition) {
 						result = ReturnTrue(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 					}
@@ -576,7 +576,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// OutOfTheLanguageException carrying exp.
 			condition = ((object)matchresult == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 			if(condition) {
-				condition = ((object)exp == (object)Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq.Symbols.CallXOperator);
+				condition = ((object)exp == (object)Symbols.CallXOperator);
 				if(condition) {
 					result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}

@@ -215,7 +215,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
   }
   
   [System.Serializable()]
-  public class GlobalNames {
+  public partial class GlobalNames {
     /// <summary>
     /// Symbols are interned through SymbolTable, so the reference comparisons in apply rely on
     /// getSymbol returning the same atom for the same name.
@@ -240,7 +240,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
   }
   
   [System.Serializable()]
-  public class ListConstants {
+  public partial class ListConstants {
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ChgDirString = new StringAtom(@"chgDir");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RbbxString = new StringAtom(@"RBBX");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyString = new StringAtom(@"");

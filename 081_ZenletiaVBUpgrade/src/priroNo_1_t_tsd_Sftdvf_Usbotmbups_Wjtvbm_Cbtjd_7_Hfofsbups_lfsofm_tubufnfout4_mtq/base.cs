@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     /// initialisation, from the symbol table.
     /// </summary>
     [System.Serializable]
-    public class SymbolNames {
+    public partial class SymbolNames {
         public SymbolNames() {
         }
         
@@ -128,7 +128,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
     /// exception type and numeric constants.
     /// </summary>
     [System.Serializable]
-    public class AtomConstants {
+    public partial class AtomConstants {
         public AtomConstants() {
         }
         

@@ -10,7 +10,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_wcgvo_hfofsbm_mtq {
  [Serializable]
- public class SymbolAtoms {
+ public partial class SymbolAtoms {
   public SymbolAtoms() {
   }
   /// <summary>
@@ -72,7 +72,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
   public static SymbolAtom DeffIdentation = SymbolTable.getSymbol("*deff-identation*");
  }
  [Serializable]
- public class StringConstants {
+ public partial class StringConstants {
   public StringConstants() {
   }
   /// <summary>

@@ -7,6 +7,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 
 namespace  Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujpo_svmft_mtq
 {

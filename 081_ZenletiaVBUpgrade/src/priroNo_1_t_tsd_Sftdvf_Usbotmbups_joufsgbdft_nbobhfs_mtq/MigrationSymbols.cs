@@ -16,7 +16,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
 	/// </summary>
 	[Serializable()]
 	
-	public class MigrationSymbols
+	public partial class MigrationSymbols
 	{
 		
 		/// <summary>

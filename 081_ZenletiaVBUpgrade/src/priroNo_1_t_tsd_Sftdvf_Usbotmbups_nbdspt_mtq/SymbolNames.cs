@@ -17,7 +17,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_nbdspt_mtq
     /// Interned symbols used as binding names and operator markers by the rules in this namespace.
     /// </summary>
     [Serializable]
-    public class SymbolNames
+    public partial class SymbolNames
     {
         public static SymbolAtom SegmentSymbol;
         public static SymbolAtom CallXOperatorSymbol;

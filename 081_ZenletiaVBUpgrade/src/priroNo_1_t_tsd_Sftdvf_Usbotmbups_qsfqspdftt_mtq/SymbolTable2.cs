@@ -8,7 +8,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsfqspdftt_mtq
 	/// SymbolTable2. They are rebuilt from their names by the static initializer in each process.
 	/// </summary>
 	[Serializable()]
-	public class SymbolTable2
+	public partial class SymbolTable2
 	{
 		
 		/// <summary>

@@ -57,6 +57,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+    using CoreLibraryLoader = Zenletia.VBUpgrade.Closures4.CoreLibraryLoader;
     
     [Serializable]
     public class EnvironmentInitializer : FileBase

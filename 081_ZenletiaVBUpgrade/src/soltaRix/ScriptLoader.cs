@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 
 using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
+using EvalDepthFirstClosure = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Bep_Dpnnpo_BepDpnnpoSvmft_mtq.EvalDepthFirstClosure;
 
 namespace Zenletia.VBUpgrade.soltaRix
  {

@@ -1,0 +1,106 @@
+// Slots the rules read from Symbols that no part of it declares, declared as its neighbours are:
+// a member another table declares under the same name takes that value; other symbols and string
+// atoms take their own names, Compound caches start null.
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_pofssps_hpup_mtq
+{
+	partial class Symbols
+	{
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91358 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91358");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91376 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91376");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91382 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91382");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91388 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91388");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91390 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91390");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91394 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91394");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91400 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91400");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91414 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91414");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91418 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91418");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91434 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91434");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91440 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91440");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91448 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91448");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91462 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91462");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91474 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91474");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91478 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91478");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91480 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91480");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91482 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91482");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91484 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91484");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91494 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91494");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91500 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91500");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91510 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91510");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91512 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91512");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91522 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91522");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91524 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91524");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91536 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91536");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91538 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91538");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91562 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91562");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91568 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91568");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91570 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91570");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91582 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91582");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91584 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91584");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91586 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91586");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91592 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91592");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91600 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91600");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91632 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91632");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91638 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91638");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91644 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91644");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91650 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91650");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91660 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91660");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91670 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91670");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91674 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91674");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91680 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91680");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91682 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91682");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91696 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91696");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91698 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91698");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91704 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91704");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91710 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91710");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91726 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91726");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91744 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91744");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91746 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91746");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91758 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91758");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91764 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91764");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91768 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91768");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m91770 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m91770");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191353 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191353");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191375 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191375");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191385 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191385");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191393 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191393");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191397 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191397");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191421 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191421");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191431 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191431");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191459 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191459");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191471 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191471");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191481 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191481");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191483 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191483");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191499 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191499");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191501 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191501");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191517 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191517");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191551 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191551");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191553 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191553");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191563 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191563");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191583 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191583");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191587 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191587");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191591 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191591");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191593 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191593");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191601 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191601");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191609 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191609");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191621 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191621");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191623 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191623");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191633 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191633");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191643 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191643");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191647 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191647");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191653 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191653");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191659 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191659");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191661 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191661");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191667 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191667");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191669 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191669");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191675 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191675");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191691 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191691");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191705 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191705");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191707 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191707");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191709 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191709");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191723 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191723");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191733 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191733");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191741 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191741");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191767 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191767");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z191769 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z191769");
+	}
+}
