@@ -5,9 +5,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
-using static Zenletia.Kablok.Runtime.console.CUI;
 using static Zenletia.Kablok.Runtime.evaluator.streams.KStream;
-using static Zenletia.Kablok.Runtime.ObjectManager;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Maps
 {

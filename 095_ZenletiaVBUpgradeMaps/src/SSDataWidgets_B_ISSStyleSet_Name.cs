@@ -7,8 +7,8 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
-using WellKnownSymbols = Zenletia.VBUpgrade.Maps.ControlUpgrade.LispRuntimeSymbols.WellKnownSymbols;
-using CachedForms = Zenletia.VBUpgrade.Maps.ControlUpgrade.LispRuntimeSymbols.CachedForms;
+using WellKnownSymbols = Zenletia.VBUpgrade.Maps.ControlUpgrade.WellKnownSymbols;
+using CachedForms = Zenletia.VBUpgrade.Maps.ControlUpgrade.CachedForms;
 
 namespace Zenletia.VBUpgrade.Maps {
 /// <summary>

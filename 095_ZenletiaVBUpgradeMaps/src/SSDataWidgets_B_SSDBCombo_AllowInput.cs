@@ -9,8 +9,6 @@ namespace Zenletia.VBUpgrade.Maps
 	using CompBase = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
 	using Sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-	using SymbolAtoms = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECDpncp_drarovel.SymbolAtoms;
-	using CompoundCache = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECDpncp_drarovel.CompoundCache;
 	[Serializable]
 	public class SSDataWidgets_B_SSDBCombo_AllowInput : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 	{

@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Maps
 {
 	using System;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Rule object for the grid's move-to-first-row call. It matches the call shape and rewrites a
 	/// match into a chained call; anything else gives an empty result.

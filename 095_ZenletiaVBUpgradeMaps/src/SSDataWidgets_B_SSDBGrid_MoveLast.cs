@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.Maps
 {
 	using System;
+	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	/// <summary>
 	/// Rule object for the grid's move-to-last-row call. It mirrors the MoveFirst rule and differs
 	/// only in the final marker.

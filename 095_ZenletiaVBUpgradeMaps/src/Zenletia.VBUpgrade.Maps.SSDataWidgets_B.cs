@@ -9,7 +9,6 @@ namespace Zenletia.VBUpgrade.Maps
 	using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 	using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 	using Zenletia.Kablok.Runtime.matcher;
-	using SymbolAtomCatalog = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECPquTfu_drarovel.SymbolAtomCatalog;
 
 	/// <summary>
 	/// Conversion rule for the button's key-release event. It rewrites a declaration into a KeyUp

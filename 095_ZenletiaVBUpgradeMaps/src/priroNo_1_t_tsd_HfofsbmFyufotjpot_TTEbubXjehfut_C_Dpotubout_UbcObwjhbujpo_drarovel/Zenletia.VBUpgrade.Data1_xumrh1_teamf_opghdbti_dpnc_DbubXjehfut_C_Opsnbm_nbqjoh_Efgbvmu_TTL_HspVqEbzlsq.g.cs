@@ -285,5 +285,11 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
         public static StringAtom ActiveXToIntrinsicName = new StringAtom("ACTIVEXTOINTRINSIC");
         
         public static StringAtom EmptyName = new StringAtom("");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1666 = null;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z11671 = null;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1656 = null;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1658 = null;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m46 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m46;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m1660 = null;
     }
 }

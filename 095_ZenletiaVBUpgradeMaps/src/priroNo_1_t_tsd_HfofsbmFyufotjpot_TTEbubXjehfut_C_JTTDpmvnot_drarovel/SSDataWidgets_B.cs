@@ -14,7 +14,6 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using environments = Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
-using type = Zenletia.Kablok.Runtime.parser.meta.type;
 using Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_JTTDpmvnot_drarovel;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_JTTDpmvnot_drarovel
@@ -75,6 +74,30 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
 		public KeywordSymbols()
 		{
 		}
+		public static SymbolAtom z1167 = SymbolTable.getSymbol("z1167");
+		public static SymbolAtom m194 = SymbolTable.getSymbol("m194");
+		public static SymbolAtom z1195 = SymbolTable.getSymbol("z1195");
+		public static SymbolAtom m198 = SymbolTable.getSymbol("m198");
+		public static SymbolAtom m200 = SymbolTable.getSymbol("m200");
+		public static SymbolAtom m222 = SymbolTable.getSymbol("m222");
+		public static SymbolAtom z1219 = SymbolTable.getSymbol("z1219");
+		public static SymbolAtom z1217 = SymbolTable.getSymbol("z1217");
+		public static SymbolAtom m214 = SymbolTable.getSymbol("m214");
+		public static SymbolAtom m212 = SymbolTable.getSymbol("m212");
+		public static SymbolAtom z1209 = SymbolTable.getSymbol("z1209");
+		public static SymbolAtom z1205 = SymbolTable.getSymbol("z1205");
+		public static SymbolAtom z1253 = SymbolTable.getSymbol("z1253");
+		public static SymbolAtom m224 = SymbolTable.getSymbol("m224");
+		public static SymbolAtom m254 = SymbolTable.getSymbol("m254");
+		public static SymbolAtom z1255 = SymbolTable.getSymbol("z1255");
+		public static SymbolAtom m256 = SymbolTable.getSymbol("m256");
+		public static SymbolAtom z1257 = SymbolTable.getSymbol("z1257");
+		public static SymbolAtom z1223 = SymbolTable.getSymbol("z1223");
+		public static SymbolAtom m258 = SymbolTable.getSymbol("m258");
+		public static SymbolAtom z1261 = SymbolTable.getSymbol("z1261");
+		public static SymbolAtom m264 = SymbolTable.getSymbol("m264");
+		public static SymbolAtom z1267 = SymbolTable.getSymbol("z1267");
+		public static SymbolAtom m268 = SymbolTable.getSymbol("m268");
 	}
 }
 
@@ -145,6 +168,21 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
 		public MappingCache()
 		{
 		}
+		public static Compound z1197 = null;
+		public static StringAtom z141 = Zenletia.VBUpgrade.Maps.UpgradeMappings.z141;
+		public static StringAtom m196 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m196;
+		public static StringAtom m44 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m44;
+		public static Compound z1199 = null;
+		public static StringAtom m46 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m46;
+		public static StringAtom m48 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m48;
+		public static Compound z1201 = null;
+		public static Compound m260 = null;
+		public static StringAtom z1259 = Zenletia.VBUpgrade.Maps.UpgradeMappings.z1259;
+		public static Compound z1263 = null;
+		public static StringAtom m262 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m262;
+		public static Compound m266 = null;
+		public static StringAtom z1265 = Zenletia.VBUpgrade.Maps.UpgradeMappings.z1265;
+		public static StringAtom m6 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m6;
 	}
 }
 

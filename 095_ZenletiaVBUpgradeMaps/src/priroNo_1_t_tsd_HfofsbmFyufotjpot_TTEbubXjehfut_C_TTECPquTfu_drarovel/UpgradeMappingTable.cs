@@ -654,5 +654,35 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
     /// reads it, its position has no effect.
     /// </summary>
     public static StringAtom EmptyAtom = new StringAtom("");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14021 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4020 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4020");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4026 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14025 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14025");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14031 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4030 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4030");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4036 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14035 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14035");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14041 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4040 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4040");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4046 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14045 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14045");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14051 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4050 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4050");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom m502 = Zenletia.VBUpgrade.Maps.UpgradeMappings.m502;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m3814 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m3814");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m3936 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z13935 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z13935");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1858 = Zenletia.VBUpgrade.Maps.DataWidgetsGrid.GridMappingTable.m1858;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z13857 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z13857");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4056 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14055 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14055");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14061 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4060 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4060");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4066 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14065 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14065");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14071 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4070 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4070");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4076 = null;
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14075 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14075");
   }
 }

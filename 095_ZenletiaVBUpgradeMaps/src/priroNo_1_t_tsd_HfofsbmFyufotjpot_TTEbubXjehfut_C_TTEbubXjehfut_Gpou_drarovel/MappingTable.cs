@@ -716,5 +716,11 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfu
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(@"");
 		public MappingTable() {
 		}
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseValueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ItalicValueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ItalicValue = Zenletia.VBUpgrade.Maps.ControlUpgrade.WellKnownSymbols.ItalicValue;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueValueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueValue");
 	}
 }

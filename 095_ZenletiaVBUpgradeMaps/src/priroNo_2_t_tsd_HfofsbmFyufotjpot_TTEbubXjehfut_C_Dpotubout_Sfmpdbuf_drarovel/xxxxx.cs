@@ -1,6 +1,5 @@
 #pragma warning disable 0219, 0162, 114
 using System;
-using VBUpgrade;
 
 namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_Dpotubout_Sfmpdbuf_drarovel
 {
