@@ -9,6 +9,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
 using Reflection=System.Reflection;
+using ISexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 namespace Zenletia.VBUpgrade
 {
  #region Closures 

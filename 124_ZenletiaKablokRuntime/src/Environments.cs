@@ -42,6 +42,11 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             throw new UnknownErrorException("Not a frame: " + f);
         }
 
+        public Environment adjoin(Flowable f)
+        {
+            return adjoin((Sexp)f);
+        }
+
         internal Binding find(SymbolAtom name)
         {
             for (Environment e = this; e != null; e = e.parent)
@@ -71,6 +76,12 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             return lookupVariable((SymbolAtom)name);
         }
 
+        /// <summary>The same lookup for a name passed as a stream or untyped value.</summary>
+        public Flowable lookupVariable(object name)
+        {
+            return lookupVariable((Sexp)name);
+        }
+
         /// <summary>
         /// Binds name in this environment's own scope and returns the name. A procedure defined
         /// under a name that already holds a rule procedure here is added as a further clause,
@@ -84,6 +95,12 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             else
                 bindings[name] = new Binding(name, value);
             return name;
+        }
+
+        /// <summary>defineVariable for a name given as a string or an untyped value, and an untyped value.</summary>
+        public Flowable defineVariable(object name, object value)
+        {
+            return defineVariable(name is string ? SymbolTable.getSymbol((string)name) : (SymbolAtom)name, (Flowable)value);
         }
 
         /// <summary>Registers closure as a further clause of the method name, in registration order.</summary>
@@ -215,6 +232,8 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         }
 
         public Binding(string name, Flowable value) : this(SymbolTable.getSymbol(name), value) { }
+
+        public Binding(object name, Flowable value) : this(name is string ? SymbolTable.getSymbol((string)name) : (SymbolAtom)name, value) { }
 
         /// <summary>The first solution of the bound value.</summary>
         public new Sexp firstValue() { return value == null ? null : value.getHead(); }

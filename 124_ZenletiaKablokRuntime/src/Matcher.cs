@@ -83,6 +83,11 @@ namespace Zenletia.Kablok.Runtime.matcher
             throw new UnknownErrorException("Not an object: " + o + " (method " + name + ")");
         }
 
+        public static Flowable the_sexecuting(Flowable name, object obj)
+        {
+            return name is SymbolAtom ? the_sexecuting((SymbolAtom)name, (Flowable)obj) : the_sexecuting(name, (Flowable)obj);
+        }
+
         public static Flowable the_sexecuting(Flowable name, Flowable obj)
         {
             return the_sexecuting((SymbolAtom)name.getHead(), obj);
@@ -117,6 +122,11 @@ namespace Zenletia.Kablok.Runtime.matcher
         }
 
         public static bool isType(Sexp type, object exp, Environment env, Globals globals)
+        {
+            return isType((SymbolAtom)type, (Sexp)exp, env, globals);
+        }
+
+        public static bool isType(Flowable type, object exp, Environment env, Globals globals)
         {
             return isType((SymbolAtom)type, (Sexp)exp, env, globals);
         }

@@ -33,6 +33,18 @@ namespace Zenletia.Kablok.Runtime.evaluator.streams
             return apply(StreamUtils.toList(args), exp, globals);
         }
 
+        /// <summary>Applies with no expression and no globals.</summary>
+        public virtual Flowable apply(Flowable args)
+        {
+            return apply(args, null, null);
+        }
+
+        /// <summary>Applies with no expression.</summary>
+        public virtual Flowable apply(Flowable args, Globals globals)
+        {
+            return apply(args, null, globals);
+        }
+
         /// <summary>Conses the first solution onto the list x.</summary>
         public virtual Compound crossCons(Flowable x)
         {
@@ -177,13 +189,23 @@ namespace Zenletia.Kablok.Runtime.evaluator.streams
     /// storage that generated code writes before use.
     /// </summary>
     [Serializable]
-    public abstract class InternalFunction
+    public class InternalFunction
     {
         public static Environment addjoinresult;
         public static Flowable temp1value;
 
+        private readonly InternalFunction inner;
+
+        protected InternalFunction() { }
+
+        /// <summary>A step that applies inner to each solution.</summary>
+        public InternalFunction(InternalFunction inner) { this.inner = inner; }
+
         /// <summary>Applies this step to one solution.</summary>
-        public abstract Flowable apply(Sexp arg);
+        public virtual Flowable apply(Sexp arg)
+        {
+            return inner.apply(arg);
+        }
 
         public virtual Flowable apply(Compound args, Flowable exp, Globals globals)
         {

@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime;
+using Cons = Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound;
 namespace Zenletia.VBUpgrade.Closures18
 {
 	public partial class ClauseClosure:ClosureAtom

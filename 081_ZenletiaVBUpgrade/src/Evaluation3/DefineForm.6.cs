@@ -65,7 +65,7 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
             if (exp != (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) {
                 // The first element must be an AmpId operand. Each resulting frame is passed with
                 // the rest of the list to continuation 9.
-                return EvaluateOperandForm((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car, (Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe, env, globals).flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 9, new object[] { (Zenletia.Kablok.Runtime.utils.Slottable)exp.cdr, env, globals }));
+                return EvaluateOperandForm((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car, (Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe, env, globals).flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 9, new object[] { (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.cdr, env, globals }));
             }
             return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         }
@@ -128,7 +128,7 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
             solutions = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)MatchSymbolC((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp, (Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe, env, globals);
             // The second alternative is wrapped in promise 8 with the original frame. interleave
             // can therefore alternate it with the MatchSymbolC solutions without forcing it early.
-            return solutions.interleave((Zenletia.Kablok.Runtime.evaluator.streams.Forzable)new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 8, new object[] { (Zenletia.Kablok.Runtime.utils.Slottable)exp, (Zenletia.Kablok.Runtime.utils.Slottable)initialFrame, env, globals }));
+            return solutions.interleave((Zenletia.Kablok.Runtime.evaluator.streams.Forzable)new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 8, new object[] { (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)initialFrame, env, globals }));
         }
 
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSymbolA(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
@@ -303,7 +303,7 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
             headSolutions = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)EvaluateRuleHead((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp, (Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe, env, globals);
             // Each solution of the rule head is passed with the original expression to
             // continuation 5.
-            return headSolutions.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { (Zenletia.Kablok.Runtime.utils.Slottable)exp, env, globals }));
+            return headSolutions.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp, env, globals }));
         }
 
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindExpression(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {

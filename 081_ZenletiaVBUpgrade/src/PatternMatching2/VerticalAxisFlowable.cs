@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using System;
+using MutableFrame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;
 
 namespace Zenletia.VBUpgrade.PatternMatching2
 {

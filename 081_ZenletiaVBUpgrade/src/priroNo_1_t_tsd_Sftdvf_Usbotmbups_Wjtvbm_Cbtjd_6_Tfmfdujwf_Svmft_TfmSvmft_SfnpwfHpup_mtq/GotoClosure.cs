@@ -16,8 +16,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
             Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
             // The match succeeds only when the list is non-empty and its cdr is nil, that is,
             // exactly one element.
-            if (!(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.LispList)exp) == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.LispList)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.LispList)exp).cdr) == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))) {
-                frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.FirstArgumentSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.LispList)exp).car))));
+            if (!(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp) == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr) == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))) {
+                frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.FirstArgumentSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).car))));
                 return frame;
             }
             else {

@@ -10,6 +10,8 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using VbLiteralAtoms = Zenletia.VBUpgrade.Declarations.VbLiteralAtoms;
+using IMCode = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom;
+using ISexecutor = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot2_mtq {
     [System.Serializable]
     public partial class ClauseClosure: ClosureAtom {

@@ -42,7 +42,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// arguments return theEmptyStream.
 				if(!((exp==Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)||(!(exp.cdr==Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
 		{
-		frame=((frame).addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.Decl,((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.SExpression)(exp.car)) as SExpression)))));
+		frame=((frame).addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.Decl,((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(exp.car)) as SExpression)))));
 				return frame;
 		}
 				else
@@ -64,7 +64,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// NewValue.
 				if(!((exp==Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)||(!(exp.cdr==Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
 		{
-		frame=((frame).addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.NewValue,((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.SExpression)(exp.car)) as SExpression)))));
+		frame=((frame).addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.NewValue,((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(exp.car)) as SExpression)))));
 				return frame;
 		}
 				else

@@ -32,7 +32,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			// The sole element is bound as Comment so that ToRes can read it back by that name.
-			subs = subs.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(VbSymbols.Comment, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexpression) exp.car));
+			subs = subs.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(VbSymbols.Comment, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) exp.car));
 			return subs ;
         }
 		
@@ -42,7 +42,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     		globals = g;
     		// All three constructors in this file use VbCommentStatement as their type and
     		// register under it.
-    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeAtom) VbSymbols.VbCommentStatement;
+    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom) VbSymbols.VbCommentStatement;
     		// The constructor registers itself in the environment it is given, so constructing it
     		// also defines it.
     		e.defineVariable(VbSymbols.VbCommentStatement, this);
@@ -185,7 +185,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			// The binding name must stay Comment; ToResBody looks it up under that name.
-			subs = subs.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(VbSymbols.Comment, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexpression) exp.car));
+			subs = subs.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(VbSymbols.Comment, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) exp.car));
 			return subs ;
         }
 		
@@ -193,7 +193,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     	{ 
     		env = e;
     		globals = g;
-    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeAtom) VbSymbols.VbCommentStatement;
+    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom) VbSymbols.VbCommentStatement;
     		// This registers under the same VbCommentStatement name as the other two constructors
     		// in this file.
     		e.defineVariable(VbSymbols.VbCommentStatement, this);
@@ -334,7 +334,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     	{ 
     		env = e;
     		globals = g;
-    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeAtom) VbSymbols.VbCommentStatement;
+    		type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom) VbSymbols.VbCommentStatement;
     		// This uses the same VbCommentStatement registration as the comment forms.
     		e.defineVariable(VbSymbols.VbCommentStatement, this);
     	}

@@ -11,6 +11,9 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_fyqsfttjpot1_mtq
 {
+    // Extensions.ReferenceEquals below is the identity test every class inherits from object;
+    // here the name Extensions would otherwise mean the namespace Zenletia.VBUpgrade.Extensions.
+    using Extensions = System.Object;
     /// <summary>
     /// Rules for greater-or-equal, not-equal, constant expressions and character constants. Each
     /// rule is a match step that binds names in a frame and a build step that applies a marker

@@ -29,8 +29,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			// env.optimize(). Quoting passes the symbol itself rather than its current value. Any
 			// head other than FALSE counts as already defined, so the missing flag is inverted: it
 			// becomes FALSE when the symbol is defined and TRUE when it is not.
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DotOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DotOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				dotMissing = result;
@@ -54,8 +54,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable postIncrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PostIncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PostIncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				postIncrementMissing = result;
@@ -73,8 +73,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(postIncrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable postDecrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PostDecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PostDecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				postDecrementMissing = result;
@@ -92,8 +92,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(postDecrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bangMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BangOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BangOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bangMissing = result;
@@ -111,8 +111,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bangDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable incrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.IncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.IncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				incrementMissing = result;
@@ -130,8 +130,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(incrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable decrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				decrementMissing = result;
@@ -149,8 +149,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(decrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable preIncrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PreIncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PreIncrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				preIncrementMissing = result;
@@ -168,8 +168,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(preIncrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable preDecrementMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PreDecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.PreDecrementOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				preDecrementMissing = result;
@@ -187,8 +187,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(preDecrementDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitNotMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitNotOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitNotOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitNotMissing = result;
@@ -206,8 +206,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitNotDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable castMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.CastOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.CastOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				castMissing = result;
@@ -226,8 +226,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable castAsMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.CastAsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.CastAsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				castAsMissing = result;
@@ -245,8 +245,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(castAsDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable multiplyMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.MultiplyOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.MultiplyOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				multiplyMissing = result;
@@ -265,8 +265,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			// DivideOperator is self-defined here only if it is missing. It is bound again to
 			// OperatorBuiltin(3) at the end of this method.
 			Flowable divideMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DivideOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DivideOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				divideMissing = result;
@@ -284,8 +284,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(divideDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable moduloMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ModuloOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ModuloOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				moduloMissing = result;
@@ -304,8 +304,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable escapedSubtractMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.EscapedSubtractOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.EscapedSubtractOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				escapedSubtractMissing = result;
@@ -323,8 +323,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(escapedSubtractDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable addMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AddOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AddOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				addMissing = result;
@@ -343,8 +343,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			// SubtractOperator is self-defined here only if it is missing. It is bound again to
 			// PatternClosure7(1) at the end of this method.
 			Flowable subtractMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.SubtractOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.SubtractOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				subtractMissing = result;
@@ -362,8 +362,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(subtractDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable shiftLeftMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftLeftOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftLeftOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				shiftLeftMissing = result;
@@ -381,8 +381,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(shiftLeftDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable shiftRightMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftRightOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftRightOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				shiftRightMissing = result;
@@ -400,8 +400,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(shiftRightDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable lessMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.LessOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.LessOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				lessMissing = result;
@@ -419,8 +419,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(lessDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable greaterMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.GreaterOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.GreaterOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				greaterMissing = result;
@@ -438,8 +438,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(greaterDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable lessOrEqualMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.LessOrEqualOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.LessOrEqualOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				lessOrEqualMissing = result;
@@ -457,8 +457,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(lessOrEqualDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable greaterOrEqualMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.GreaterOrEqualOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.GreaterOrEqualOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				greaterOrEqualMissing = result;
@@ -476,8 +476,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(greaterOrEqualDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable isMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.IsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.IsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				isMissing = result;
@@ -495,8 +495,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(isDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable typeOfIsMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.TypeOfIsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.TypeOfIsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				typeOfIsMissing = result;
@@ -514,8 +514,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(typeOfIsDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable equalsMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.EqualsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.EqualsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				equalsMissing = result;
@@ -533,8 +533,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(equalsDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable notEqualsMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.NotEqualsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.NotEqualsOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				notEqualsMissing = result;
@@ -552,8 +552,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(notEqualsDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitAndMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitAndOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitAndOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitAndMissing = result;
@@ -571,8 +571,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitAndDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitXorMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitXorOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitXorOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitXorMissing = result;
@@ -590,8 +590,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitXorDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitOrMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitOrOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitOrOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitOrMissing = result;
@@ -609,8 +609,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitOrDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable andMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AndOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AndOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				andMissing = result;
@@ -628,8 +628,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(andDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable andAlsoMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AndAlsoOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AndAlsoOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				andAlsoMissing = result;
@@ -647,8 +647,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(andAlsoDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable orMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.OrOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.OrOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				orMissing = result;
@@ -666,8 +666,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(orDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable orElseMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.OrElseOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.OrElseOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				orElseMissing = result;
@@ -685,8 +685,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(orElseDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable conditionalMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ConditionalOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ConditionalOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				conditionalMissing = result;
@@ -704,8 +704,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(conditionalDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable assignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				assignMissing = result;
@@ -723,8 +723,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(assignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable multiplyAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.MultiplyAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.MultiplyAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				multiplyAssignMissing = result;
@@ -742,8 +742,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(multiplyAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable divideAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DivideAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.DivideAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				divideAssignMissing = result;
@@ -761,8 +761,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(divideAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable addAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AddAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.AddAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				addAssignMissing = result;
@@ -780,8 +780,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(addAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable subtractAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.SubtractAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.SubtractAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				subtractAssignMissing = result;
@@ -799,8 +799,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(subtractAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable shiftLeftAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftLeftAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftLeftAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				shiftLeftAssignMissing = result;
@@ -818,8 +818,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(shiftLeftAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable shiftRightAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftRightAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.ShiftRightAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				shiftRightAssignMissing = result;
@@ -837,8 +837,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(shiftRightAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitAndAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitAndAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitAndAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitAndAssignMissing = result;
@@ -856,8 +856,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitAndAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitXorAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitXorAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitXorAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitXorAssignMissing = result;
@@ -875,8 +875,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitXorAssignDefinition).forceAllSolutions();
 			// Same check-then-define pattern as the dot operator block above.
 			Flowable bitOrAssignMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitOrAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.BitOrAssignOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				bitOrAssignMissing = result;
@@ -894,8 +894,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			(bitOrAssignDefinition).forceAllSolutions();
 			// This is the last operator symbol checked before the registration steps begin.
 			Flowable xorMissing;
-			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.XorOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-						, null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if (((env.lookupVariable(Symbols.IsDefined).apply((new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.QuotedAtom(Symbols.XorOperator)).crossCons((env.optimize()).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+						, null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				result = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 				xorMissing = result;
