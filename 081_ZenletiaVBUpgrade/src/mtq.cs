@@ -53,10 +53,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			ListRuleConstructor.RegisterIn(FormSymbols.FormFldHint, env, globals).forceAllSolutions();
 			AppendRuleConstructor.RegisterIn(FormSymbols.FormFldLeftJustify, env, globals).forceAllSolutions();
 			ConsRuleConstructor.RegisterIn(FormSymbols.FormFldRightJustify, env, globals).forceAllSolutions();
-			MaskRuleConstructor.Define(FormSymbols.FormFldMask, env, globals).forceAllSolutions();
-			MaxLengthRuleConstructor.Define(FormSymbols.FormFldMaxLength, env, globals).forceAllSolutions();
-			NotNullRuleConstructor.Define(FormSymbols.FormFldNotNull, env, globals).forceAllSolutions();
-			UpshiftRuleConstructor.Define(FormSymbols.FormFldUpshift, env, globals).forceAllSolutions();
 			TailTypeConstructor.DefineTailConstructor(FormSymbols.FormFldValidData, env, globals).forceAllSolutions();
 			SegmentTypeConstructor.DefineSegmentConstructor(FormSymbols.ValueRangeKey, env, globals).forceAllSolutions();
 			HeadTypeConstructor2.DefineCarConstructor(FormSymbols.FormFldValueType, env, globals).forceAllSolutions();
@@ -71,17 +67,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			PairArgConstructor.DefinePairConstructor(FormSymbols.I4glFrmFldAutonext, env, globals).forceAllSolutions();
 			TailArgConstructor.DefineTailConstructor(FormSymbols.I4glFrmFldRequired, env, globals).forceAllSolutions();
 			SingleArgConstructor.DefineConstructor(FormSymbols.I4glFrmFldReverseColor, env, globals).forceAllSolutions();
-			VerifyRuleConstructor.Define(FormSymbols.I4glFrmFldVerify, env, globals).forceAllSolutions();
-			WithoutNullInputRuleConstructor.Define(FormSymbols.I4glFrmWithoutNullInput, env, globals).forceAllSolutions();
 			new SegmentProperty(env, globals).forceAllSolutions();
-			DatabaseRuleConstructor.Define(FormSymbols.FormDatabase, env, globals).forceAllSolutions();
 			PairConstructor2.Define(FormSymbols.FormFormTable, env, globals).forceAllSolutions();
 			SegmentConstructor.Define(FormSymbols.FormFldLabel, env, globals).forceAllSolutions();
 			PatternMatchConstructor.Install(FormSymbols.FormFldTextBox, env, globals).forceAllSolutions();
-			GridRuleConstructor.Define(FormSymbols.FormFldGrid, env, globals).forceAllSolutions();
-			ScreenRecordRuleConstructor.Define(FormSymbols.FormFldScreenRecord, env, globals).forceAllSolutions();
-			ScreenArrayRuleConstructor.Define(FormSymbols.FormFldScreenArray, env, globals).forceAllSolutions();
-			GridColumnsRuleConstructor.Define(FormSymbols.GridColumnsKey, env, globals).forceAllSolutions();
 			TypeDefinitionRule.DefineType(FormSymbols.FormFldGridColumn, env, globals).forceAllSolutions();
 			// The return value is a fixed 1 and does not reflect whether any registration produced
 			// solutions.

@@ -15,13 +15,13 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
     {
     }
 
-    /// <summary>An interned symbol; made only through SymbolTable.getSymbol and compared by identity.</summary>
+    /// <summary>An interned symbol; made only through SymbolTable.getSymbol and compared by identity. A symbol is a string atom of its name.</summary>
     [Serializable]
-    public class SymbolAtom : Atom
+    public class SymbolAtom : StringAtom
     {
         private readonly string name;
 
-        internal SymbolAtom(string name) { this.name = name; }
+        internal SymbolAtom(string name) : base(name) { this.name = name; }
 
         public string getName() { return name; }
 
@@ -51,7 +51,7 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
             return r;
         }
 
-        public override bool equalp(Sexp o) { return o is StringAtom && ((StringAtom)o).value == value; }
+        public override bool equalp(Sexp o) { return o is StringAtom && !(o is SymbolAtom) && ((StringAtom)o).value == value; }
         public override int GetHashCode() { return value.GetHashCode(); }
         public override bool Equals(object obj) { return obj is StringAtom && equalp((StringAtom)obj); }
         public override string toUnquotedString() { return value; }
@@ -162,6 +162,8 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
             this.start = start ?? Compound.nil;
             this.end = end ?? Compound.nil;
         }
+
+        public SegmentAtom(Sexp start, Sexp end) : this((Compound)start, (Compound)end) { }
 
         public void setEnd(Compound end) { this.end = end ?? Compound.nil; }
 

@@ -212,7 +212,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 foreach (Sexp x in a) sb.Append(x.toUnquotedString());
                 return new StringAtom(sb.ToString());
             });
-            def("string?", 1, 0, a => truth(a[0] is StringAtom));
+            def("string?", 1, 0, a => truth(a[0] is StringAtom && !(a[0] is SymbolAtom)));
             def("string=?", 2, 0, a => truth(text(a[0]) == text(a[1])));
             def("string<?", 2, 0, a => truth(string.CompareOrdinal(text(a[0]), text(a[1])) < 0));
             def("string-ci=?", 2, 0, a => truth(string.Equals(text(a[0]), text(a[1]), StringComparison.OrdinalIgnoreCase)));

@@ -87,7 +87,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         /// under a name that already holds a rule procedure here is added as a further clause,
         /// tried after the earlier ones; any other value replaces the old one.
         /// </summary>
-        public Flowable defineVariable(SymbolAtom name, Flowable value)
+        public Sexp defineVariable(SymbolAtom name, Flowable value)
         {
             Binding b;
             if (bindings.TryGetValue(name, out b) && MethodAtom.isClause(b.value) && MethodAtom.isClause(value))
@@ -98,7 +98,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         }
 
         /// <summary>defineVariable for a name given as a string or an untyped value, and an untyped value.</summary>
-        public Flowable defineVariable(object name, object value)
+        public Sexp defineVariable(object name, object value)
         {
             return defineVariable(name is string ? SymbolTable.getSymbol((string)name) : (SymbolAtom)name, (Flowable)value);
         }
@@ -124,6 +124,9 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             return value;
         }
 
+        /// <summary>The same update for a name passed as a stream or string atom.</summary>
+        public Flowable setVariable(Flowable name, Flowable value) { return setVariable((SymbolAtom)name.getHead(), value); }
+
         public void addBinding(Binding b)
         {
             bindings[b.name] = b;
@@ -148,12 +151,14 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
 
     /// <summary>
     /// A persistent set of bindings. addBinding returns the extended frame and leaves this one as
-    /// it was. A frame is a Sexp, and so a one-element stream of itself.
+    /// it was. A frame is an atom (not a list), and so a one-element stream of itself.
     /// </summary>
     [Serializable]
-    public abstract class Frame : Sexp
+    public abstract class Frame : Atom
     {
-        public abstract Frame addBinding(Binding b);
+        public Frame addBinding(Binding b) { return extend(b); }
+
+        internal abstract Frame extend(Binding b);
 
         /// <summary>The binding of name in this frame, or null.</summary>
         public abstract Binding getBinding(SymbolAtom name);
@@ -188,10 +193,12 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             this.next = next;
         }
 
-        public override Frame addBinding(Binding b)
+        public new PairFrame addBinding(Binding b)
         {
             return new PairFrame(b, this);
         }
+
+        internal override Frame extend(Binding b) { return addBinding(b); }
 
         public override Binding getBinding(SymbolAtom name)
         {
@@ -251,6 +258,10 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         public readonly SymbolAtom name;
 
         public VariableRef(SymbolAtom name) { this.name = name; }
+
+        public static explicit operator VariableRef(SymbolAtom a) { return a == null ? null : new VariableRef(a); }
+
+        public static implicit operator SymbolAtom(VariableRef r) { return r == null ? null : r.name; }
 
         public Flowable getValue(Environment env) { return env.lookupVariable(name); }
     }

@@ -45,7 +45,7 @@ namespace Zenletia.Kablok.Runtime.kni
             Sexp s = f == null ? null : f.getHead();
             if (s is NativeTypedExpression) return ((NativeTypedExpression)s).getNativeInstance();
             if (s is ObjectAtom) return ((ObjectAtom)s).objectEnv;
-            if (s is StringAtom) return ((StringAtom)s).getValue();
+            if (s is StringAtom && !(s is SymbolAtom)) return ((StringAtom)s).getValue();
             if (s is IntegerAtom) return ((IntegerAtom)s).getValue();
             if (s is FloatAtom) return ((FloatAtom)s).getValue();
             if (s is CharacterAtom) return ((CharacterAtom)s).getValue();

@@ -15,22 +15,22 @@ namespace Zenletia.Kablok.Runtime.matcher
     public static class WfeHelper
     {
         /// <summary>exp when it is a form headed by functor, else null.</summary>
-        public static Sexp wfeFunctorCheckExpression(Sexp exp, Sexp functor)
+        public static Compound wfeFunctorCheckExpression(Sexp exp, Sexp functor)
         {
             if (exp is TypedExpression)
                 exp = exp.getExpression();
             if (exp is Compound && exp != Compound.nil && Equality.equalp(((Compound)exp).car, functor))
-                return exp;
+                return (Compound)exp;
             return null;
         }
 
         /// <summary>exp when it is a form (a non-empty list), else null.</summary>
-        public static Sexp wfeCheckExpression(Sexp exp)
+        public static Compound wfeCheckExpression(Sexp exp)
         {
             if (exp is TypedExpression)
                 exp = exp.getExpression();
             if (exp is Compound && exp != Compound.nil)
-                return exp;
+                return (Compound)exp;
             return null;
         }
     }
@@ -132,6 +132,41 @@ namespace Zenletia.Kablok.Runtime.matcher
         }
     }
 
+    /// <summary>A "the" form inside a Scheme-style pattern: the part must be the value of a slot of an object.</summary>
+    public static class SchTheMHelper
+    {
+        /// <summary>
+        /// The frames in which pattern fits the value reached from obj through the first n names of
+        /// slotPath, each a slot of the object before it: cframe when the value (or one of its
+        /// solutions) equals pattern, the empty stream when it does not or a slot is missing.
+        /// </summary>
+        public static Flowable matchingSchThe(Compound slotPath, int n, Flowable obj, Sexp pattern, Frame cframe, Environment env)
+        {
+            Flowable value = obj;
+            for (Compound p = slotPath; n > 0 && p != Compound.nil && value != null; p = p.cdr, n--)
+                value = slot(value.getHead(), (SymbolAtom)p.car);
+            for (Flowable s = value; s != null && s != KStream.theEmptyStream; s = s.tail())
+                if (s.getHead() != null && Equality.equalp(pattern.getExpression(), s.getHead().getExpression()))
+                    return cframe;
+            return KStream.theEmptyStream;
+        }
+
+        /// <summary>The slot name of o (an object, a typed expression or a frame), or null.</summary>
+        private static Flowable slot(Sexp o, SymbolAtom name)
+        {
+            Binding b = null;
+            if (o is ObjectAtom)
+                b = ((ObjectAtom)o).objectEnv.find(name);
+            else if (o is NativeTypedExpression && ((NativeTypedExpression)o).getNativeInstance() is Environment)
+                b = ((Environment)((NativeTypedExpression)o).getNativeInstance()).find(name);
+            else if (o is TypedExpression)
+                b = ((TypedExpression)o).getSlots().getBinding(name);
+            else if (o is Frame)
+                b = ((Frame)o).getBinding(name);
+            return b == null ? null : b.value;
+        }
+    }
+
     /// <summary>One step of a Scheme-style pattern: match gives the frames in which exp fits.</summary>
     [Serializable]
     public class SchMatcherFunc : DelayedCallInterface
@@ -155,7 +190,7 @@ namespace Zenletia.Kablok.Runtime.matcher
         public readonly SchMatcherFunc head;
         public readonly SchMatcherFuncList tail;
 
-        public SchMatcherFuncList(SchMatcherFunc head, SchMatcherFuncList tail)
+        public SchMatcherFuncList(SchMatcherFunc head, SchMatcherFuncList tail = null)
         {
             this.head = head;
             this.tail = tail;

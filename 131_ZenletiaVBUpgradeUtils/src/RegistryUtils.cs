@@ -13,5 +13,28 @@ namespace Zenletia.VBUpgrade
                 return key == null ? "" : (key.GetValue("") as string ?? "");
             }
         }
+
+        /// <summary>
+        /// The type name a COM ProgID is registered with: the Class value of its CLSID's
+        /// InprocServer32 key; empty when the ProgID is not registered or names no type.
+        /// </summary>
+        public static string GetTypeNameFromProgId(string progId)
+        {
+            if (string.IsNullOrEmpty(progId))
+                return "";
+            using (RegistryKey key = PridalinReg.OpenRead(Registry.ClassesRoot, progId + @"\CLSID"))
+            {
+                string clsid = key == null ? null : key.GetValue("") as string;
+                if (string.IsNullOrEmpty(clsid))
+                    return "";
+                using (RegistryKey server = PridalinReg.OpenRead(Registry.ClassesRoot, @"CLSID\" + clsid + @"\InprocServer32"))
+                {
+                    string type = server == null ? null : server.GetValue("Class") as string;
+                    if (!string.IsNullOrEmpty(type))
+                        return type;
+                }
+            }
+            return "";
+        }
     }
 }

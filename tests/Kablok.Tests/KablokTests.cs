@@ -65,6 +65,16 @@ namespace Kablok.Tests
         }
     }
 
+    /// <summary>An Id type: its one argument is the IdName slot of the object.</summary>
+    class IdType : TypeConstructor
+    {
+        public IdType() : base(SymbolTable.getSymbol("Id")) { env = new Environment(); }
+        public override Flowable match(Compound args, Environment env, Globals globals)
+        {
+            return PairFrame.nil.addBinding(new Binding(SymbolTable.getSymbol("IdName"), args.car));
+        }
+    }
+
     public class KablokTests
     {
         static SymbolAtom S(string n) { return SymbolTable.getSymbol(n); }
@@ -156,6 +166,17 @@ namespace Kablok.Tests
             Assert.Equal("2", matched.lookupVariable(S("b")).ToString());
             Assert.Same(KStream.theEmptyStream, new MatchSchArgs().apply(fs, Compound.list(S("other"), new IntegerAtom(1)), PairFrame.nil, env, null));
             Assert.Null(WfeHelper.wfeCheckExpression(S("atom")));
+        }
+
+        [Fact]
+        public void SchThePartMustEqualTheSlotOfTheObject()
+        {
+            Flowable id = new IdType().apply(new StringAtom("Form1").crossCons(Compound.nil), null, null);
+            Frame f = PairFrame.nil.addBinding(new Binding(S("UserTypes"), Compound.nil));
+            Compound path = S("IdName").crossCons(Compound.nil);
+            Assert.Same(f, SchTheMHelper.matchingSchThe(path, 1, id, new StringAtom("Form1"), f, null));
+            Assert.Same(KStream.theEmptyStream, SchTheMHelper.matchingSchThe(path, 1, id, new StringAtom("Form2"), f, null));
+            Assert.Same(KStream.theEmptyStream, SchTheMHelper.matchingSchThe(S("NoSlot").crossCons(Compound.nil), 1, id, new StringAtom("Form1"), f, null));
         }
 
         [Fact]

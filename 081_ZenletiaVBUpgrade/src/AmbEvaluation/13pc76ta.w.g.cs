@@ -78,13 +78,10 @@ public class ProjectBootstrap : Zenletia.Kablok.Runtime.utils.FileBase {
 public int initialize(Environment env, Globals globals) {
  	LoadDefinitions(env,globals).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.OuterVerifyRightSideCase,new RelationClosure(3,env,globals))).forceAllSolutions();
-   	((Sexp) new StartupSequence(env, globals)).forceAllSolutions();
- 	ModuleLoader.Load(UpgradeSymbols.RescueExpression, env,globals).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.AreEquivalentDots,new SlotFlowable(0,env,globals))).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.AreEquivalentDots,new SlotFlowable(1,env,globals))).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.AreEquivalentDots,new SlotFlowable(2,env,globals))).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.AreEquivalentDots,new SlotFlowable(3,env,globals))).forceAllSolutions();
-	 	ControlLoader.Load(UpgradeSymbols.DotMarker, env,globals).forceAllSolutions();
 	((Sexp) env.defineVariable(UpgradeSymbols.DotSetIdName,new ConditionClosure(0,env,globals))).forceAllSolutions();
     return 1;
 }

@@ -20,14 +20,6 @@ namespace Zenletia.VBUpgrade.Bootstrap2
             ();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.z1255123, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RelationClosure(3, env, globals))).forceAllSolutions
             ();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.z1255123, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new z1255125(0, env, globals))).forceAllSolutions
-            ();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.m255174, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new z1255125(1, env, globals))).forceAllSolutions
-            ();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.m255174, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new z1255125(2, env, globals))).forceAllSolutions
-            ();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.m255300, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new z1255125(3, env, globals))).forceAllSolutions
-            ();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(MatchSymbols.m255300, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new PatternClosure(0, env, globals))).forceAllSolutions
             ();
             // This runs last, after every symbol above has been defined. It looks up

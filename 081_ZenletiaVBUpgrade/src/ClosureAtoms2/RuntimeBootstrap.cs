@@ -47,12 +47,9 @@ namespace Zenletia.VBUpgrade.ClosureAtoms2 {
             // The default font name, the unsupported-font macro and the closure chain are set up
             // after all the font-check rules are registered, and before the pretranslated template
             // is registered.
-            ExpressionLoader.LoadExpression(SymbolCatalog.DefaultFontNameSymbol, env, globals).forceAllSolutions();
-            MacroDefiner.DefineMacro(SymbolCatalog.UnsupportedFontSymbol, env, globals).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) new ClosureChain(env, globals)).forceAllSolutions();
             // The template for PretranslatedExpSymbol is registered before the procedure closure
             // is defined under the same symbol.
-            TemplateRegistrar.RegisterTemplate(SymbolCatalog.PretranslatedExpSymbol, env, globals).forceAllSolutions();
+            TemplateRegistrar.Define(SymbolCatalog.PretranslatedExpSymbol, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) env.defineVariable(SymbolCatalog.PretranslatedExpSymbol,new ProcedureClosure(0, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) env.defineVariable(SymbolCatalog.ProcessFontPropsSymbol,new ProcedureClosure(1, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) env.defineVariable(SymbolCatalog.DivideForm2Symbol,new ProcedureClosure(2, env, globals))).forceAllSolutions();

@@ -110,18 +110,9 @@ namespace Zenletia.VBUpgrade.Closures
             PairSegmentConstructor.DefinePairSegment(VbSymbolRegistry.VbLineInp, env, globals).forceAllSolutions();
             SegmentAppendConstructor2.DefineSegmentAppend(VbSymbolRegistry.VbWrite, env, globals).forceAllSolutions();
             SegmentPrependConstructor.DefineSegmentPrepend(VbSymbolRegistry.VbWriteLine, env, globals).forceAllSolutions();
-            TuplePattern.InstallTuplePattern(VbSymbolRegistry.VbPrint, env, globals).forceAllSolutions();
-            PairPattern.InstallPairPattern(VbSymbolRegistry.VbPrintLine, env, globals).forceAllSolutions();
             // Comma and SemiColon get their own pattern rules because they separate items in Print
             // and Write statements.
-            NilPattern.InstallNilPattern(VbSymbolRegistry.Comma, env, globals).forceAllSolutions();
             ((Sexp) new FunctorFormMatcher(env, globals)).forceAllSolutions();
-            EmptyPattern.InstallEmptyPattern(VbSymbolRegistry.SemiColon, env, globals).forceAllSolutions();
-            HeadSegmentPattern.InstallSegmentPattern(VbSymbolRegistry.VbInput, env, globals).forceAllSolutions();
-            WidthStatementForm.InstallWidthForm(VbSymbolRegistry.VbWidth, env, globals).forceAllSolutions();
-            LockStatementForm.InstallLockForm(VbSymbolRegistry.VbLock, env, globals).forceAllSolutions();
-            UnlockStatementForm.InstallUnlockForm(VbSymbolRegistry.VbUnlock, env, globals).forceAllSolutions();
-            NameStatementForm.InstallNameForm(VbSymbolRegistry.VbName, env, globals).forceAllSolutions();
             ((Sexp) new KeywordSequenceMatcher(env, globals)).forceAllSolutions();
             ProcedureConstructor.DefineInEnvironment(VbSymbolRegistry.VbPoint, env, globals).forceAllSolutions();
             // VbPoint and Vb6Point are separate symbols, each with its own constructor.

@@ -48,7 +48,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = ResToBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -62,7 +62,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = LPrintBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -197,7 +197,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = ResToBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -211,7 +211,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = LPrintBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -342,7 +342,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = ResToBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -356,7 +356,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = LPrintBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -485,7 +485,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = ResToBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -499,7 +499,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = LPrintBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -632,7 +632,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = ResToBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);
@@ -646,7 +646,7 @@ namespace Zenletia.VBUpgrade.Closures {
                         newargs = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
                         result = LPrintBody(
                                     env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)
-                                                            (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)
+                                                            (object)
                                                         newargs.getHead()
                                         ),
                                     globals);

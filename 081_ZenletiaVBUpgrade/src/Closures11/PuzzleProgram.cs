@@ -38,12 +38,8 @@ namespace Zenletia.VBUpgrade.Closures11
 			env.lookupVariable(KeywordSymbols.IncludeValuesInTable).apply(env.lookupVariable(KeywordSymbols.MapsTable).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIMEStatusFunctionName).crossCons((env.lookupVariable(KeywordSymbols.LogFunNotSupportedInWfcFunc).apply((VisualBasicAliasTable.IMEStatusCompound = (VisualBasicAliasTable.IMEStatusCompound==null?new Compound(VisualBasicAliasTable.IMEStatusName, Compound.nil):VisualBasicAliasTable.IMEStatusCompound)), null, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaHiddenInputName).crossCons((new QueryClosure(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaHiddenInputDollarName).crossCons((new ClosureFormEvaluator(0, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaHiddenInputBName).crossCons((env.lookupVariable(KeywordSymbols.LogFunNotSupportedInWfcFunc).apply((VisualBasicAliasTable.InputBCompound = (VisualBasicAliasTable.InputBCompound==null?new Compound(VisualBasicAliasTable.InputBShortName, Compound.nil):VisualBasicAliasTable.InputBCompound)), null, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaHiddenInputBDollarName).crossCons((env.lookupVariable(KeywordSymbols.LogFunNotSupportedInWfcFunc).apply((VisualBasicAliasTable.IifCompound = (VisualBasicAliasTable.IifCompound==null?new Compound(VisualBasicAliasTable.InputBDollarName, Compound.nil):VisualBasicAliasTable.IifCompound)), null, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIifFunctionName).crossCons((new ClosureFormEvaluator(1, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaInputBoxFunctionName).crossCons((new ClosureFormEvaluator(2, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaInStrFunctionName).crossCons((new ClosureFormEvaluator(3, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaInStrBFunctionName).crossCons((new RuleClosure(0, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaInStrRevFunctionName).crossCons((new RuleClosure(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaConversionIntName).crossCons((new RuleClosure(2, env, globals)).crossCons(Compound.nil)), null, globals)).
@@ -52,31 +48,15 @@ namespace Zenletia.VBUpgrade.Closures11
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsArrayFunctionName).crossCons((new StreamClosure2(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsEmptyFunctionName).crossCons((new StreamClosure2(2, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsErrorFunctionName).crossCons((new StreamClosure2(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsMissingFunctionName).crossCons((new MatchClosure(0, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsNullFunctionName).crossCons((new MatchClosure(1, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsNumericFunctionName).crossCons((new MatchClosure(2, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaIsObjectFunctionName).crossCons((new MatchClosure(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaJoinFunctionName).crossCons((new AmbClosure(0, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaKillFunctionName).crossCons((new AmbClosure(1, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VirtualGlobalLBoundName).crossCons((new AmbClosure(2, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLCaseFunctionName).crossCons((new AmbClosure(3, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLCaseDollarName).crossCons((new QueryClosure2(0, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLeftFunctionName).crossCons((new QueryClosure2(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLeftBFunctionName).crossCons((new QueryClosure2(2, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLeftBDollarName).crossCons((env.lookupVariable(KeywordSymbols.LogFunNotSupportedInWfcFunc).apply((VisualBasicAliasTable.ControlArrayCompound = (VisualBasicAliasTable.ControlArrayCompound==null?new Compound(VisualBasicAliasTable.LeftBDollarName, Compound.nil):VisualBasicAliasTable.ControlArrayCompound)), null, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalLoadFunctionName).crossCons((new QueryClosure2(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalLoadPictureName).crossCons((new BlockAllDifferent(0, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalLoadResDataName).crossCons((new BlockAllDifferent(1, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalLoadResPictureName).crossCons((new BlockAllDifferent(2, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalLoadResStringName).crossCons((new BlockAllDifferent(4, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalPrintersName).crossCons((new QueryClosure3(0, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbGlobalClipboardName).crossCons((new QueryClosure3(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLofFunctionName).crossCons((new QueryClosure3(2, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLocFunctionName).crossCons((new QueryClosure3(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLTrimFunctionName).crossCons((new BindingForm(0, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaLTrimDollarName).crossCons((new BindingForm(1, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMidFunctionName).crossCons((new BindingForm(2, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMidBFunctionName).crossCons((new BindingForm(3, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMinuteFunctionName).crossCons((new ContinuationClosure(0, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMirrFunctionName).crossCons((new ContinuationClosure(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMkDirFunctionName).crossCons((new ContinuationClosure(2, env, globals)).crossCons(Compound.nil)), null, globals)).
@@ -85,7 +65,7 @@ namespace Zenletia.VBUpgrade.Closures11
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaMsgBoxFunctionName).crossCons((new StreamClosure(1, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.NameKey).crossCons((new StreamClosure(2, env, globals)).crossCons(Compound.nil)), null, globals)).
 			crossCons((env.lookupVariable(KeywordSymbols.ListStar).apply((VisualBasicAliasTable.VbaDateTimeNowName).crossCons((new StreamClosure(3, env, globals)).crossCons(Compound.nil)), null, globals)).
-			crossCons(BuildCenterRules(env, globals))))))))))))))))))))))))))))))))))))))))))))))))))), null, globals).forceAllSolutions();
+			crossCons(BuildCenterRules(env, globals))))))))))))))))))))))))))))))), null, globals).forceAllSolutions();
 			// Reached only after the table insertion has been forced; a failure in the runtime
 			// throws before this line.
 			return 1;

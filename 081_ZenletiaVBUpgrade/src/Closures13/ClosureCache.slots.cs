@@ -47,6 +47,7 @@ namespace Zenletia.VBUpgrade.Closures13
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadExpression1 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadExpression1");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadExpression2 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadExpression2");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadExpression3 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadExpression3");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound RestArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RestArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RestArgument");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SecondArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondArgument");

@@ -7,6 +7,7 @@ namespace Zenletia.VBUpgrade.Closures13
     using Zenletia.Kablok.Runtime.parser.sexpressions;
     using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+    using ClosureSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_ef_nbqqjoht_2_mtq.ClosureSymbols;
     
     /// <summary>
     /// Closure whose behaviour is picked by closureid (0 to 3). Each id pairs one BindArgumentN

@@ -6,6 +6,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.exceptions;
+using ClosureSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_ef_nbqqjoht_2_mtq.ClosureSymbols;
 
 namespace Zenletia.VBUpgrade.Closures13
 {
@@ -22,7 +23,7 @@ namespace Zenletia.VBUpgrade.Closures13
 				{
 				       // Binds the single argument under ArgumentVariable in a fresh frame built
 				       // on PairFrame.nil, so no binding from an earlier call can leak in.
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -34,7 +35,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// The procedure is looked up by name in the environment that apply adjoined with the
 			// new frame, so a binding in that frame under the same name would take precedence over
 			// an outer one.
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// The argument list is built on first use and then shared through ClosureCache by
 			// every instance and every call. It holds HeadArgument alone and never the bound
 			// argument, so the bound argument reaches the procedure only through the environment.
@@ -51,7 +52,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// theEmptyStream.
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -60,7 +61,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyTailArgs(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds TailArgument only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.TailArgs == null)
 			    global::Zenletia.VBUpgrade.Closures13.ClosureCache.TailArgs = new global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Closures13.ClosureCache.TailArgument, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil );
@@ -73,7 +74,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// Same single-argument rule: only a one-element list produces a frame.
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -82,7 +83,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyRestArgs(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds RestArgument only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.RestArgs == null)
 			    global::Zenletia.VBUpgrade.Closures13.ClosureCache.RestArgs = new global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Closures13.ClosureCache.RestArgument, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil );
@@ -95,7 +96,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// Same single-argument rule: only a one-element list produces a frame.
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -104,7 +105,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplySecondArgs(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds SecondArgument only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.SecondArgs == null)
 			    global::Zenletia.VBUpgrade.Closures13.ClosureCache.SecondArgs = new global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Closures13.ClosureCache.SecondArgument, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil );
@@ -169,7 +170,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			    {
 				// Reference comparison, so only the shared marker instance counts, not an
 				// equal-looking copy.
-				if (exp == global::ClosureSymbols.EmptyMarker)
+				if (exp == ClosureSymbols.EmptyMarker)
 				    {
 				    result = global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				    }
@@ -204,7 +205,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// theEmptyStream, which apply treats as no match.
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -213,7 +214,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyDispatchHead(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built on first use, then reused by all DispatchClosure instances. It holds
 			// DispatchHeadArgument and never the caller's argument.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchHeadArgs == null)
@@ -226,7 +227,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -235,7 +236,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyDispatchTail(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds DispatchTailArgument only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchTailArgs == null)
 			    global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchTailArgs = new global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchTailArgument, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil );
@@ -247,7 +248,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -256,7 +257,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyDispatchRest(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds DispatchRestArgument only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchRestArgs == null)
 			    global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchRestArgs = new global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchRestArgument, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil );
@@ -268,7 +269,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if (! ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || (exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
 				{
-				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
+				       frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(ClosureSymbols.ArgumentVariable, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
 				       return frame;
 				}
 			    else
@@ -277,7 +278,7 @@ namespace Zenletia.VBUpgrade.Closures13
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyDispatchSecond(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals )
 			{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(global::ClosureSymbols.TargetProcedure);
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable procedure = env.lookupVariable(ClosureSymbols.TargetProcedure);
 			// Built once and shared through ClosureCache, and it holds DispatchSecondArgument
 			// only.
 			if ((object)global::Zenletia.VBUpgrade.Closures13.ClosureCache.DispatchSecondArgs == null)
@@ -334,7 +335,7 @@ namespace Zenletia.VBUpgrade.Closures13
 			// OutOfTheLanguageException.
 			if (ret_value_f_aux_eval_closure == global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			    {
-				if (exp == global::ClosureSymbols.EmptyMarker)
+				if (exp == ClosureSymbols.EmptyMarker)
 				    {
 				    result = global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				    }

@@ -27,17 +27,9 @@ namespace Zenletia.VBUpgrade.Closures15
    // an environment that already holds DeffIndentation and both EvalDepthFirstSymbol entries.
    this.RegisterCoreDefinitions(env, globals).forceAllSolutions();
    ((Sexp)env.defineVariable(RuleSymbols.IsReferenceModified, (Flowable)new RuleClosure(3, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.IsReferenceModified, (Flowable)new IndexedStream(0, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.IsReferenceModified, (Flowable)new IndexedStream(1, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.ProcessDir, (Flowable)new IndexedStream(2, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.ProcessDir, (Flowable)new IndexedStream(3, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.ProcessDir, (Flowable)new ClosureMatchers(0, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.ProcessDir, (Flowable)new ClosureMatchers(1, env, globals))).forceAllSolutions();
-   ((Sexp)env.defineVariable(RuleSymbols.ProcessDir, (Flowable)new ClosureMatchers(2, env, globals))).forceAllSolutions();
    // Registration with the selective rules manager runs last, after every ProcessDir definition is
    // in place. It passes the one-element list (ClosureMatchers 3) tagged with the ProcessDir
    // label.
-   MUtils.the_sexecuting(RuleSymbols.RegisterRuleSymbol, env.lookupVariable(RuleSymbols.SelectiveRulesManager)).apply(((Sexp)FileRuleLiterals.ProcessDirLabel).crossCons(((Sexp)new ClosureMatchers(3, env, globals)).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).forceAllSolutions();
    // This always returns 1, so the return value never signals a failure.
    return 1;
   }

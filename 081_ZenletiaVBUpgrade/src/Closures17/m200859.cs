@@ -199,7 +199,6 @@ namespace Zenletia.VBUpgrade.Closures17
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(Symbols.SpreadEventButtonClickedCorrection, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new DispatchClosure( 1, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(Symbols.SpreadEventTextTipFetchParameterCorrection, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new DispatchClosure( 2, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(Symbols.SpreadEventTextTipFetchCorrection, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new DispatchClosure( 3, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(Symbols.GetEventAssignment, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new z1259829( 0, env, globals))).forceAllSolutions();
 			// Always returns 1, whatever the bindings did; a failure in defineVariable or
 			// forceAllSolutions shows up as an exception, not as a different return value.
 			return 1;

@@ -43,9 +43,6 @@ namespace Zenletia.VBUpgrade.Closures2
 			// The integer passed to each closure picks which branch of its apply runs, so the same
 			// class with different ids binds different behaviour.
 			env.defineVariable(Symbols.FormatToWindowSymbol, new MapSegmentClosure(3, env, globals)).forceAllSolutions();
-			env.defineVariable(Symbols.CallWithAppendFileSymbol, new OutputPortClosure(0, env, globals)).forceAllSolutions();
-			env.defineVariable(Symbols.CreateFilePortSymbol, new OutputPortClosure(1, env, globals)).forceAllSolutions();
-			env.defineVariable(Symbols.ClosePortSymbol, new OutputPortClosure(3, env, globals)).forceAllSolutions();
 			env.defineVariable(Symbols.AppendPortSymbol, new CrossJoinClosure(0, env, globals)).forceAllSolutions();
 			// This symbol is defined twice in a row; whichever definition the environment keeps
 			// decides whether id 1 or id 2 is reachable through it.

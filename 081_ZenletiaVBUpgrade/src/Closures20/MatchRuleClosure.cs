@@ -187,7 +187,7 @@ namespace Zenletia.VBUpgrade.Closures20
               Frame cframe=PairFrame.nil;
               // Succeeds if at least one matcher solution exists; the solution frames are
               // discarded and only TRUE or FALSE is returned.
-              if((matchresult=(((new MatchSchArgs().apply(new SchMatcherFuncList((new TemplateMatcher(env)),null),head,cframe,env,globals))).flatmap(new SchMatcherInternalFunction(UpgradeSymbols.Sch,new SchMatcherFuncList((new TemplateMatcher(env)),null),head,env)))!=KStream.theEmptyStream))
+              if((matchresult=(((new MatchSchArgs().apply(new SchMatcherFuncList((new TemplateMatcher(env)),null),head,cframe,env,globals))).flatmap(new SchMatcherInternalFunction(UpgradeSymbols.Sch,new SchMatcherFuncList((new TemplateMatcher(env)),null),head,env))))!=KStream.theEmptyStream)
               {
               return Globals.TRUE;}{
               // This assignment has no effect on the result, which is always FALSE at this point.

@@ -733,7 +733,7 @@ Compound.nil
 			Globals globals)
 		{
 			if(
-				!(exp==Compound.nil || !cframe.getBinding(UpgradeSymbols.Type).firstValue().equalp((Flowable)exp.car))
+				!(exp==Compound.nil || !cframe.getBinding(UpgradeSymbols.Type).firstValue().equalp((Sexp)(Flowable)exp.car))
 			){
 				exp = exp.cdr;
 

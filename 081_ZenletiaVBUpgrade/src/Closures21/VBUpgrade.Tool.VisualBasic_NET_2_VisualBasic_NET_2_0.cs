@@ -45,7 +45,7 @@ namespace Zenletia.VBUpgrade.Closures21 {
 		public static StringAtom DollarAtom = new StringAtom("$");
 		public static StringAtom RenamedSuffixAtom = new StringAtom("_Renamed");
 		public static IntegerAtom MinusOneAtom = new IntegerAtom(-1L);
-		public static StringAtom EmptyStringAtom = new StringAtom(z7[40414]);
+		public static StringAtom EmptyStringAtom = Zenletia.VBUpgrade.Evaluation2.WellKnownAtoms.EmptyStringAtom;
 	}
 	/// <summary>
 	/// ScriptLoader loads the rule sets into an environment that it shares with them.
@@ -60,11 +60,8 @@ namespace Zenletia.VBUpgrade.Closures21 {
 		public int initialize(Environment env, Globals globals) {
 			EvaluateBootstrap(env, globals).forceAllSolutions();
 			new SequenceForm(env, globals).forceAllSolutions();
-			new ControlDefinitions(env, globals).forceAllSolutions();
-			new ListDefinitions(env, globals).forceAllSolutions();
 			// Installation comes last because it looks up the start symbol in an environment that
 			// the four steps above must already have filled.
-			Installer.Install(Symbols.StartSymbol, env, globals).forceAllSolutions();
 			return 1;
 		}
 		/// <summary>

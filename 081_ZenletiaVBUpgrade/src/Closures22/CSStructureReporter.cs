@@ -19,8 +19,6 @@ namespace Zenletia.VBUpgrade.Closures22
             {
                 // These slots hold global::ListClosure2, not the closures in this file. Ids 0 and
                 // 1 pick GetStr and ToRes inside that type.
-                env.defineMethod(VbSymbolCatalog.GetStr, new global::ListClosure2(0, env, globals));
-                env.defineMethod(VbSymbolCatalog.ToRes, new global::ListClosure2(1, env, globals));
             }
             // TypeSymbol is rebound on every run to the value of Variant applied to no arguments.
             // This needs Variant to be bound by now, or the lookup fails.

@@ -24,21 +24,13 @@ namespace Zenletia.VBUpgrade.Closures22 {
             // Base symbols go in first, because later closures capture env and may refer to
             // EvalDepthFirst or DeffIdentation.
             DefineBaseSymbols( env, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.ColorTranslator,new CatalogClosure( 3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolCatalog.TypeMatchWithColor,new RuleClosure( 0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolCatalog.MatchWithColor,new RuleClosure( 1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolCatalog.GenerateGetPrimitiveValueIfVariant,new RuleClosure( 2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolCatalog.EquivalentOperator,new RuleClosure( 3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.IsVbTypeWithoutDotnetDefprop,new ComparisonClosure( 0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.IsVbTypeWithoutDotnetDefprop,new ComparisonClosure( 1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.IsComparisonToEqual,new ComparisonClosure( 2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.TransformComparisonObjects,new ComparisonClosure( 3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.TranslateComparations,new CondAtom( 0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.TranslateComparations,new CondAtom( 2, env, globals))).forceAllSolutions();
             // This point marks the switch from variable bindings to type constructors. The
             // operator and null-like symbols are defined only after the rules that refer to them
             // are bound.
-            new TypePredicateProperty(env,globals).forceAllSolutions();
             // Each comparison operator is given its own constructor kind. Swapping a constructor
             // between operators changes the shape of what is built for that operator.
             SetTypeConstructor.DefineTypeConstructor(VbSymbolCatalog.LessOp, env, globals).forceAllSolutions();
@@ -49,16 +41,8 @@ namespace Zenletia.VBUpgrade.Closures22 {
             RuleTypeConstructor.DefineType(VbSymbolCatalog.EqualsOp, env, globals).forceAllSolutions();
             RuleTypeConstructor2.DefineRule(VbSymbolCatalog.Null, env, globals).forceAllSolutions();
             InstanceTypeConstructor.DefineInstance(VbSymbolCatalog.NullString, env, globals).forceAllSolutions();
-            PairTypeConstructor.DefinePair(VbSymbolCatalog.Empty, env, globals).forceAllSolutions();
-            ListTypeConstructor2.DefineList(VbSymbolCatalog.Nothing, env, globals).forceAllSolutions();
-            OptParamConstructor.DefineOptParam(VbSymbolCatalog.OptParam, env, globals).forceAllSolutions();
             ClosureTypeConstructor.DefineType(VbSymbolCatalog.ParamByval, env, globals).forceAllSolutions();
-            DefaultValueConstructor.DefineDefaultValue(VbSymbolCatalog.DefaultValue, env, globals).forceAllSolutions();
-            ParamListConstructor.DefineParamList(VbSymbolCatalog.ParamList, env, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.EnumMigrateToIsComparison,new CondAtom( 3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.IsCommonDialogOrientationComparison,new OrientationComparisonClosure( 0, env, globals))).forceAllSolutions();
             // ObjectMark is defined last, after every rule and type that might be listed with it.
-            ObjectMarkConstructor.DefineConstructor(VbSymbolCatalog.ObjectMark, env, globals).forceAllSolutions();
             return 1;
         }
         /// <summary>
@@ -114,8 +98,6 @@ namespace Zenletia.VBUpgrade.Closures22 {
             ((Sexp)Compound.nil).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolCatalog.DeffIdentation,CompoundCache.EmptyString)).forceAllSolutions();
             ((Sexp)Compound.nil).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.EvalDepthFirst,new CatalogClosure( 0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(VbSymbolCatalog.EvalDepthFirst,new CatalogClosure( 1, env, globals))).forceAllSolutions();
             ((Sexp)Compound.nil).forceAllSolutions();
             ((Sexp)Compound.nil).forceAllSolutions();
             ((Sexp)Compound.nil).forceAllSolutions();

@@ -40,10 +40,9 @@ namespace Zenletia.VBUpgrade.Closures25
 			// PropertyMarker, which may refer to them.
 			SegmentMatcher.DefineInstance( SymbolRegistry.PropGetMarker, env, globals).forceAllSolutions();
 			PatternMatchConstructor.DefineConstructor( SymbolRegistry.PropSetMarker, env, globals).forceAllSolutions();
-			ColorBinder.DefineBinding( SymbolRegistry.PropLetMarker, env, globals).forceAllSolutions();
+			ColorBinder.Define( SymbolRegistry.PropLetMarker, env, globals).forceAllSolutions();
 			SegmentMatcherType.DefineInEnvironment( SymbolRegistry.VbInterfacePropMarker, env, globals).forceAllSolutions();
 			(new ItemAccessorBinder (env, globals) as Sexp).forceAllSolutions();
-			RelationConstructor.DefineRelation( SymbolRegistry.PropertyMarker, env, globals).forceAllSolutions();
 			(env.defineVariable( SymbolRegistry.GenerateOleColorMapping, new RuleClosure( 0, env, globals))).forceAllSolutions();
 			(env.defineVariable( SymbolRegistry.MappingOleColor1, new RuleClosure( 1, env, globals))).forceAllSolutions();
 			(env.defineVariable( SymbolRegistry.MappingOleColor2, new RuleClosure( 3, env, globals))).forceAllSolutions();

@@ -292,11 +292,11 @@ namespace Zenletia.VBUpgrade.Closures26
                 case 2:
                     // arg is a stream, so its head frame is merged with the closure's environment
                     // before the body runs.
-                    InternalFunction.addjoinresult = (Frame)env.adjoin((Frame)arg.getHead());
+                    InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
                     retval = ApplyExecuting(InternalFunction.addjoinresult, (Globals)state[0]);
                     break;
                 case 1:
-                    InternalFunction.addjoinresult = (Frame)env.adjoin((Frame)arg.getHead());
+                    InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
                     retval = ApplyToList(InternalFunction.addjoinresult, (Globals)state[0]);
                     break;
                 case 0:

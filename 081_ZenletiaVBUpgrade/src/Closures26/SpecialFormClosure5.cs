@@ -128,7 +128,7 @@ namespace Zenletia.VBUpgrade.Closures26 {
         public Flowable GenerateHelpContextIdCall(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             // Marks the project as needing help support before the call is built; forcing all
             // solutions makes the side effect run now rather than whenever the stream is read.
-            env.lookupVariable(WellKnownSymbols.AddHelpSupportSymbol).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null))), globals)).forceAllSolutions();
+            env.lookupVariable(WellKnownSymbols.AddHelpSupportSymbol).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(null)))), globals).forceAllSolutions();
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable CHECK;
             // A help context value equal to the zero value emits a call to the help navigator
             // setter with the index navigator value instead of a help context id call. Any other

@@ -145,28 +145,19 @@ namespace Zenletia.VBUpgrade.Closures27
             // This constructor is registered under Symbols.z1124605, not the shared z1124443
             // symbol used by the surrounding setup calls.
             RecordConstructor.DefineConstructor(Symbols.z1124605, env, globals).forceAllSolutions();
-            MenuSetup.m124612(Symbols.z1124443, env, globals).forceAllSolutions();
-            AutoSizeSetup.m124642(Symbols.z1124443, env, globals).forceAllSolutions();
-            SegmentForm.m124662(Symbols.z1124443, env, globals).forceAllSolutions();
-            SequenceForm.m124680(Symbols.z1124443, env, globals).forceAllSolutions();
-            DefineTypeForm.z1124701(Symbols.z1124443, env, globals).forceAllSolutions();
+            MenuSetup.Define(Symbols.z1124443, env, globals).forceAllSolutions();
+            AutoSizeSetup.Define(Symbols.z1124443, env, globals).forceAllSolutions();
+            DefineTypeForm.Define(Symbols.z1124443, env, globals).forceAllSolutions();
             PairType.DefineInEnvironment(Symbols.z1124443, env, globals).forceAllSolutions();
             ((Sexp) env.defineVariable(Symbols.z1124747, (Flowable) new ValueFlowable(2, env, globals))).forceAllSolutions();
             ((Sexp) env.defineVariable(Symbols.z1124747, (Flowable) new ValueFlowable(3, env, globals))).forceAllSolutions();
             RecordConstructor2.DefineConstructor(Symbols.z1124443, env, globals).forceAllSolutions();
-            BindingForm.DefineBinding(Symbols.z1124443, env, globals).forceAllSolutions();
-            LambdaForm.DefineLambda(Symbols.z1124443, env, globals).forceAllSolutions();
             // From here on the property setups for client size, border, font, size and location
             // are registered one after another under the same symbol, so their relative order is
             // the order in which they are added to env.
-            ClientSizeAltSetup.z1124861(Symbols.z1124443, env, globals).forceAllSolutions();
-            ControlSetupBorder.m124880(Symbols.z1124443, env, globals).forceAllSolutions();
-            ControlSetupFont.m124898(Symbols.z1124443, env, globals).forceAllSolutions();
-            ControlSetupSize.m124914(Symbols.z1124443, env, globals).forceAllSolutions();
-            ControlSetupLocation.m124930(Symbols.z1124443, env, globals).forceAllSolutions();
             // Unlike its neighbours this setup is registered under Symbols.z1124967.
-            ControlSetupTypes.z1124957(Symbols.z1124967, env, globals).forceAllSolutions();
-            ControlSetupItems.m124974(Symbols.z1124443, env, globals).forceAllSolutions();
+            ControlSetupTypes.Define(Symbols.z1124967, env, globals).forceAllSolutions();
+            ControlSetupItems.Define(Symbols.z1124443, env, globals).forceAllSolutions();
             // These two steps are constructed and forced directly rather than through a static
             // registration helper, but they still run at this point in the sequence.
             new ControlAddRange(env, globals).forceAllSolutions();
@@ -175,7 +166,6 @@ namespace Zenletia.VBUpgrade.Closures27
             SegmentTypeConstructor.Define(Symbols.z1125081, env, globals).forceAllSolutions();
             new ControlSetupItemData(env, globals).forceAllSolutions();
             RecordConstructor3.DefineTypeConstructor(Symbols.z1125081, env, globals).forceAllSolutions();
-            ControlSetupArray.m125140(Symbols.z1125081, env, globals).forceAllSolutions();
             new SexpMatchProperty(env, globals).forceAllSolutions();
             ((Sexp) env.defineVariable(Symbols.z1125081, (Flowable) new PatternMatchClosure(0, env, globals))).forceAllSolutions();
             // The return value is a constant and does not report whether any registration step

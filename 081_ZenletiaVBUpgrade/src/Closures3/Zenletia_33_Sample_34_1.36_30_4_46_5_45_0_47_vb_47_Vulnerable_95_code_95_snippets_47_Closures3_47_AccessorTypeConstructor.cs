@@ -72,7 +72,7 @@ namespace Zenletia.VBUpgrade.Closures3
 		{
 			env = e;
 			globals = g;
-			type = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)SymbolCatalog.VbTypeInfo;
+			type = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom)(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)SymbolCatalog.VbTypeInfo;
 			e.defineVariable((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)SymbolCatalog.VbTypeInfo, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this);
 		}
 

@@ -46,7 +46,7 @@ public class CoreLibraryLoader : Zenletia.Kablok.Runtime.utils.FileBase {
 	/// </summary>
 	public int initialize(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ScopeSymbols.StreamFunction, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new StreamClosure(0, env, globals))).forceAllSolutions();
-		ScopeInfoManager.DefineConstructor(ScopeSymbols.ScopeInfoManagerType, env, globals).forceAllSolutions();
+		ScopeInfoManager.Define(ScopeSymbols.ScopeInfoManagerType, env, globals).forceAllSolutions();
 		((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ScopeSymbols.ScopeInfoManagerInstance, env.lookupVariable(ScopeSymbols.ScopeInfoManagerType).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals))).forceAllSolutions();
 		DefinitionConstructor.DefineConstructor(ScopeSymbols.DefinitionType, env, globals).forceAllSolutions();
 		// Returns 1 to signal the load finished; every forceAllSolutions call above runs first, so

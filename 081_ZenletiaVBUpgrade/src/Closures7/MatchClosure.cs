@@ -94,7 +94,7 @@ namespace Zenletia.VBUpgrade.Closures7
       // Evaluated from the inside out: Id over the cached list, wrapped as a one-element list
       // under Sch, then as a one-element list under Caret, and finally passed to
       // RestoreTwipsToPixelsX.
-      return  ( out0.apply(out1.apply(out2.crossCons(out3.apply( out4 , ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals ) .crossCons( ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil )), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals ) .crossCons( ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil )), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals );
+      return  ( out0.apply(out1.apply(out2.crossCons(out3.apply( out4 , ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals ) .crossCons( ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil )), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals ) .crossCons( ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals ));
     }
     
     

@@ -219,12 +219,10 @@ namespace Zenletia.VBUpgrade.Evaluation2
             // Unlike the closure definitions, this relation comes from a helper. It is placed
             // after ArgumentsInfoGlobal and before GetInternalRep, and its result is forced in the
             // same way.
-            TypeRelation.DefineRelation(SymbolCatalog.ToSymbolTable, env, globals).forceAllSolutions();
             ((Sexp)(env.defineVariable(SymbolCatalog.GetInternalRep, new PatternClosure2(2, env, globals)))).forceAllSolutions();
             ((Sexp)(env.defineVariable(SymbolCatalog.GetMultiHashMemberType, new PatternClosure2(3, env, globals)))).forceAllSolutions();
             // The loader for ToUsageTable and the PairVal constructor are defined here, before
             // GetTypeDefinitionSegment and the library-type rules that follow.
-            ListLoader.DefineLoader(SymbolCatalog.ToUsageTable, env, globals).forceAllSolutions();
             RecordTypeConstructor.DefineConstructor(SymbolCatalog.PairVal, env, globals).forceAllSolutions();
             ((Sexp)(env.defineVariable(SymbolCatalog.GetTypeDefinitionSegment, new AssertStream(0, env, globals)))).forceAllSolutions();
             ((Sexp)(env.defineVariable(SymbolCatalog.GetTypeDefinitionSegment, new AssertStream(1, env, globals)))).forceAllSolutions();

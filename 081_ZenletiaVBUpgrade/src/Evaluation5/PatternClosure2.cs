@@ -159,7 +159,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
             // The key is ObjType, then DotText, then PropName, joined by StringAppend and looked
             // up with GetHash in PropertiesTable. The guard returns FALSE when IsNull reports the
             // lookup empty, so only properties that have an entry in the table pass.
-            if ((((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(env.lookupVariable(MigrationSymbols.IsNull).apply(env.lookupVariable(MigrationSymbols.GetHash).apply(env.lookupVariable(MigrationSymbols.StringAppend).apply(env.lookupVariable(MigrationSymbols.ObjType).crossCons(SExpressionAtoms.DotText.crossCons(env.lookupVariable(MigrationSymbols.PropName).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(MigrationSymbols.PropertiesTable).crossCons(Compound.nil))), null, globals).crossCons(Compound.nil), null, globals).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
+            if ((((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(env.lookupVariable(MigrationSymbols.IsNull).apply(env.lookupVariable(MigrationSymbols.GetHash).apply(env.lookupVariable(MigrationSymbols.StringAppend).apply(env.lookupVariable(MigrationSymbols.ObjType).crossCons(SExpressionAtoms.DotText.crossCons(env.lookupVariable(MigrationSymbols.PropName).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(MigrationSymbols.PropertiesTable).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals)).getHead()) != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
                 return Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
             } else {
                 return Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;

@@ -33,19 +33,6 @@ namespace Zenletia.VBUpgrade.Interpreter
 		AlternativeForm.DefineAlternativeForm(LispSymbols.HexValue, env, globals).forceAllSolutions();
 		ConditionalForm2.DefineConditionalForm(LispSymbols.OctValue, env, globals).forceAllSolutions();
 		SegmentPatternForm.DefineSegmentPattern(LispSymbols.LngValue, env, globals).forceAllSolutions();
-		DecValueForm.Define(LispSymbols.DecValue, env, globals).forceAllSolutions();
-		SngValueForm.Define(LispSymbols.SngValue, env, globals).forceAllSolutions();
-		DblValueForm.Define(LispSymbols.DblValue, env, globals).forceAllSolutions();
-		OptionalParamForm.Define(LispSymbols.VbOptionalParam, env, globals).forceAllSolutions();
-		EmptyValueForm.Define(LispSymbols.Empty, env, globals).forceAllSolutions();
-		NothingValueForm.Define(LispSymbols.Nothing, env, globals).forceAllSolutions();
-		TabForm.Define(LispSymbols.Tab, env, globals).forceAllSolutions();
-		SpcForm.Define(LispSymbols.Spc, env, globals).forceAllSolutions();
-		DotWithForm.Define(LispSymbols.DotWith, env, globals).forceAllSolutions();
-		WithJokerForm.Define(LispSymbols.WithJoker, env, globals).forceAllSolutions();
-		JokerDotForm.Define(LispSymbols.JokerDot, env, globals).forceAllSolutions();
-		BangForm.Define(LispSymbols.Bang, env, globals).forceAllSolutions();
-		BangWithForm.Define(LispSymbols.BangWith, env, globals).forceAllSolutions();
 		// Each of these calls registers a form for a fixed number of arguments; the helper used
 		// decides how many arguments the symbol's form accepts.
 		SingleArgumentAliasForm.RegisterSingleArgumentAliasForm(LispSymbols.DoWhile, env, globals).forceAllSolutions();
@@ -64,10 +51,6 @@ namespace Zenletia.VBUpgrade.Interpreter
 		ThirdAppendConstructor.DefineThirdAppend(LispSymbols.StrcompLessEqual, env, globals).forceAllSolutions();
 		SecondAppendConstructor.DefineSecondAppend(LispSymbols.StrcompGreater, env, globals).forceAllSolutions();
 		AppendConstructor.DefineAppend(LispSymbols.StrcompGreaterEqual, env, globals).forceAllSolutions();
-		StrcompNotEqualForm.Define(LispSymbols.StrcompNotEqual, env, globals).forceAllSolutions();
-		StrcompEqualForm.Define(LispSymbols.StrcompEqual, env, globals).forceAllSolutions();
-		VarcompLessForm.Define(LispSymbols.VarcompLess, env, globals).forceAllSolutions();
-		VarcompLessEqualForm.Define(LispSymbols.VarcompLessEqual, env, globals).forceAllSolutions();
 		// The variant comparisons from here on are built with pattern types rather than
 		// constructors, and each symbol is paired with a different pattern kind.
 		ItemPatternType.DefineItemPattern(LispSymbols.VarcompGreater, env, globals).forceAllSolutions();
@@ -84,9 +67,6 @@ namespace Zenletia.VBUpgrade.Interpreter
 		// The type checks and the To, Like and date forms are registered last, after the operator
 		// patterns.
 		ConditionalForm.DefineInstance(LispSymbols.VbIs, env, globals).forceAllSolutions();
-		ListTailForm.Define(LispSymbols.VbIsObject, env, globals).forceAllSolutions();
-		ListHeadForm.Define(LispSymbols.VbIsNumeric, env, globals).forceAllSolutions();
-		PairRightForm.Define(LispSymbols.VbIsNothing, env, globals).forceAllSolutions();
 		PairLeftForm.DefineInstance(LispSymbols.VbTo, env, globals).forceAllSolutions();
 		BinaryArgConstructor.DefineBinary(LispSymbols.VbLike, env, globals).forceAllSolutions();
 		SingleArgConstructor2.DefineConstructor(LispSymbols.DateValue, env, globals).forceAllSolutions();

@@ -136,10 +136,6 @@ namespace Zenletia.VBUpgrade.ReflectionHelper
             LoadRules(env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ReflectionHelperName, ReflectionConstants.ReflectionHelperName)).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScGetMemberFromReflection, new RuleClosure2(3, env, globals))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScGetMemberFromReflection, new RelationalClosure(0, env, globals))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RelationalClosure(1, env, globals))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RelationalClosure(2, env, globals))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RelationalClosure(3, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RuleClosure(0, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ScSetMemberFromReflection, new RuleClosure(2, env, globals))).forceAllSolutions();
@@ -159,7 +155,6 @@ namespace Zenletia.VBUpgrade.ReflectionHelper
             Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(ReflectionHelperSymbols.RegisterRule, env.lookupVariable(ReflectionHelperSymbols.SelectiveRulesManagerGlobal)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)ReflectionConstants.CastingRulesMessage).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)new ReflectionSetterStream(2, env, globals)).crossCons((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).forceAllSolutions();
             // Defines the append function for the renamings table. This must happen before the
             // next statement looks that function up.
-            ReflectionSetup.Define(ReflectionHelperSymbols.ReflectionHelperRenamingsTableAppend, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(ReflectionHelperSymbols.ReflectionHelperRenamingsTableGlobal, env.lookupVariable(ReflectionHelperSymbols.ReflectionHelperRenamingsTableAppend).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals))).forceAllSolutions();
             // The return value does not depend on what was loaded.
             return 1;

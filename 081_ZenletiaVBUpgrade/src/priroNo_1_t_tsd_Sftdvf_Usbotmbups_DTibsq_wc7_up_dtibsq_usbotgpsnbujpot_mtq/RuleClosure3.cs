@@ -774,7 +774,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 					// the rest of the walk to label 1 for each answer.
 					if (ts.isSingletonStream())
 					{
-						cframeObject = ts.getHead();
+						cframeObject = (Frame)ts.getHead();
 					}
 					else
 					{

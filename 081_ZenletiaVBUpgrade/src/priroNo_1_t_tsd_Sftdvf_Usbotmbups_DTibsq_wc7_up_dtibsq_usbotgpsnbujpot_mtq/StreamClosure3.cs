@@ -260,7 +260,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 
 		// optimize is called after NewRest is defined, so the binding it captures includes
 		// NewRest.
-		Atom optcore=env.optimize();
+		Atom optcore=(Atom)env.optimize();
 
 		env.defineVariable(TransformationSymbols.Result, env.lookupVariable(TransformationSymbols.Eval).
 		apply(env.lookupVariable(TransformationSymbols.Functor).crossCons(optcore.crossCons(Compound.nil)), null, globals)

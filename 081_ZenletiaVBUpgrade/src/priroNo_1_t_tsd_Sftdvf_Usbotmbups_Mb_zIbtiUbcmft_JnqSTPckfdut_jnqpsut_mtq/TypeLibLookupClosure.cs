@@ -9,6 +9,7 @@ using Zenletia.VBUpgrade;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 	/// <summary>
 	/// Closure whose closureid picks one of four procedures: 0 parameter info for a non-null
 	/// instance, 1 object by full name, 2 type info by full name, 3 bitwise AND of two integers.

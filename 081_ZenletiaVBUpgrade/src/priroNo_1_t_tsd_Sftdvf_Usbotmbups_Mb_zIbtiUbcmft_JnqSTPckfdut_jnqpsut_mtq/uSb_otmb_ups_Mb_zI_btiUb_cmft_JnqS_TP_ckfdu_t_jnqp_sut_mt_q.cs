@@ -136,21 +136,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
             ((Sexp)env.defineVariable(SymbolNames.NewVbsldCobject, new VarInfoClosure (2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolNames.WrapVbsldCobject, new VarInfoClosure (3, env, globals))).forceAllSolutions();
             // Follows VarInfoClosure 2 and 3.
-            ObjectKindType.DefineObjectKindType(SymbolNames.VbsldCobject, env, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.WrapVbsldCmethodparaminfo, new TypeLibLookupClosure (0, env, globals))).forceAllSolutions();
             // Follows TypeLibLookupClosure 0. The lookup helpers and hash helpers below are plain
             // bindings with no type registration.
-            ParamInfoType.DefineParamInfoType(SymbolNames.VbsldCmethodparaminfo, env, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetObjectFromCompleteName, new TypeLibLookupClosure (1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetTypeinfoFromCompleteName, new TypeLibLookupClosure (2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.BitwiseAnd, new TypeLibLookupClosure (3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetTypeLibManager, new TypeLibInfoClosure (0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetMethodInfoClass, new TypeLibInfoClosure (1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetVarInfoClass, new TypeLibInfoClosure (2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.GetTypeInfoClass, new TypeLibInfoClosure (3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolNames.CreateOptiHash, new SolverClosure (0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolNames.Typeinfohash, new SolverClosure (4, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.Typelibhash, new ApplyAllClosure (0, env, globals))).forceAllSolutions();
             // Always returns 1 once every binding has been forced.
             return (1);
         }

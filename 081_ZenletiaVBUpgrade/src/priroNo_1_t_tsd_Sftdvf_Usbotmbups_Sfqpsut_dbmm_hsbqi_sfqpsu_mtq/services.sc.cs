@@ -66,7 +66,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
       // This runs only after LoadDefinitions has been forced in full, so the dependent load can
       // already see every variable defined there; swapping the two lines would leave those names
       // unset while the load runs.
-      m181518.z1181519(SymbolTable2.m182212, env, globals).forceAllSolutions();
       return 1;
     }
 

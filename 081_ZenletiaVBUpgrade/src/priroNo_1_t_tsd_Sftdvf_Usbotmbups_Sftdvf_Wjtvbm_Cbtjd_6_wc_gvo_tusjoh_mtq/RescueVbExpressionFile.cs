@@ -29,10 +29,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
             ((Sexp)new RExpressionProperty(env, globals)).forceAllSolutions();
             // Each VB function gets a different constructor kind (binary, unary, pair, list-pair,
             // head, segment). Changing a kind changes the argument shape its rules expect.
-            BinaryTransformConstructor.DefineBinaryTransform(ClosureSymbols.VbLeft, env, globals).forceAllSolutions();
-            UnaryTransformConstructor.DefineUnaryTransform(ClosureSymbols.VbLen, env, globals).forceAllSolutions();
-            BinaryOperatorConstructor.DefineBinary(ClosureSymbols.VbRight, env, globals).forceAllSolutions();
-            UnaryOperatorConstructor.DefineUnary(ClosureSymbols.VbSpace, env, globals).forceAllSolutions();
             PairConstructor.DefinePairConstructor(ClosureSymbols.VbStrConv, env, globals).forceAllSolutions();
             ListPairConstructor.DefineListPairConstructor(ClosureSymbols.VbStringDollar, env, globals).forceAllSolutions();
             HeadConstructor.DefineHeadConstructor(ClosureSymbols.VbCStr, env, globals).forceAllSolutions();

@@ -101,7 +101,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
 			PairForm.Define(VbSyntaxSymbols.VbArgParamArray,env,globals).forceAllSolutions();
 			DefineForm.Define(VbSyntaxSymbols.VbArg,env,globals).forceAllSolutions();
 			PatternConstructor.DefineConstructor(VbSyntaxSymbols.VbArgOptional,env,globals).forceAllSolutions();
-			PatternMatchType.InstallPatternType(VbSyntaxSymbols.VbSubDecl,env,globals).forceAllSolutions();
 			SyntaxPatternMatcher.DefineMatcher(VbSyntaxSymbols.VbEventDecl,env,globals).forceAllSolutions();
 			QuadrupleConstructor.Define(VbSyntaxSymbols.VbDelegateDecl,env,globals).forceAllSolutions();
 			ExecutionConstructor.Define(VbSyntaxSymbols.RaiseEvent,env,globals).forceAllSolutions();

@@ -348,7 +348,7 @@ public  Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyResult(Zenletia.
 		// OriginalType fourth, followed by OptionalArgInfo, which has no default-value slot.
 		// VbArgArrow must expect this order.
 		return 
-			env.lookupVariable(VbSyntaxSymbols.VbArgArrow).apply((env.lookupVariable(VbSyntaxSymbols.NewByRefQuery).crossCons(env.lookupVariable(VbSyntaxSymbols.TypeName).crossCons(env.lookupVariable(VbSyntaxSymbols.Name).crossCons(env.lookupVariable(VbSyntaxSymbols.OriginalType).crossCons(env.lookupVariable(VbSyntaxSymbols.OptionalArgInfo).crossCons(env.lookupVariable(VbSyntaxSymbols.IsOutArgQuery).crossCons(env.lookupVariable(VbSyntaxSymbols.DefaultValueFromVb6Query).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))))), null, globals));
+			env.lookupVariable(VbSyntaxSymbols.VbArgArrow).apply((env.lookupVariable(VbSyntaxSymbols.NewByRefQuery).crossCons(env.lookupVariable(VbSyntaxSymbols.TypeName).crossCons(env.lookupVariable(VbSyntaxSymbols.Name).crossCons(env.lookupVariable(VbSyntaxSymbols.OriginalType).crossCons(env.lookupVariable(VbSyntaxSymbols.OptionalArgInfo).crossCons(env.lookupVariable(VbSyntaxSymbols.IsOutArgQuery).crossCons(env.lookupVariable(VbSyntaxSymbols.DefaultValueFromVb6Query).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))))), null, globals);
 	}
 public  Zenletia.Kablok.Runtime.evaluator.streams.Flowable GetSharedEmptyValue(Zenletia.Kablok.Runtime.evaluator.environments.Environment 
 																env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {

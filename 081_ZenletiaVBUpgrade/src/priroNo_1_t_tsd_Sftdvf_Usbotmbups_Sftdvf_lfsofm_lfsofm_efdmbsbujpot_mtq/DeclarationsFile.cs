@@ -7,7 +7,6 @@ using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.exceptions;
-using ListTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.ListTypeConstructor;
 using NilTypeConstructor2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_gmpx_dpouspm_tubut_mtq.NilTypeConstructor2;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_efdmbsbujpot_mtq
@@ -20,7 +19,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             // before the next one starts, so every registration is complete before a later rule
             // can depend on it.
             LoadDeclarations(env, globals).forceAllSolutions();
-            new DeclarationRule(env, globals).forceAllSolutions();
             new NullRule(env, globals).forceAllSolutions();
             new CrossProductRule(env, globals).forceAllSolutions();
             SegmentPatternConstructor.RegisterSegmentPattern(ParserSymbols.ModuleKeyword, env, globals).forceAllSolutions();
@@ -33,9 +31,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             new PairedSegmentRule(env, globals).forceAllSolutions();
             new SegmentRule(env, globals).forceAllSolutions();
             PairTypeConstructor2.InstallPair(ParserSymbols.DefList, env, globals).forceAllSolutions();
-            DefListConstructor.DefineDefList(ParserSymbols.DefList, env, globals).forceAllSolutions();
-            DeclareConstructor.DefineDeclare(ParserSymbols.Declare, env, globals).forceAllSolutions();
-            DefConstructor.DefineDef(ParserSymbols.Def, env, globals).forceAllSolutions();
+            DefListConstructor.Define(ParserSymbols.DefList, env, globals).forceAllSolutions();
+            DeclareConstructor.Define(ParserSymbols.Declare, env, globals).forceAllSolutions();
+            DefConstructor.Define(ParserSymbols.Def, env, globals).forceAllSolutions();
             SingleItemMatcher.DefineSingle(ParserSymbols.WithEvents, env, globals).forceAllSolutions();
             new PairSegmentRule(env, globals).forceAllSolutions();
             PairSegmentMatcher.Define(ParserSymbols.Def, env, globals).forceAllSolutions();
@@ -46,25 +44,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             ThunkConstructor.DefineThunk(ParserSymbols.NullableBoolean, env, globals).forceAllSolutions();
             StreamTailConstructor.DefineStreamTail(ParserSymbols.BooleanKeyword, env, globals).forceAllSolutions();
             StreamPairConstructor.DefineStreamPair(ParserSymbols.CharKeyword, env, globals).forceAllSolutions();
-            TrueTypeConstructor.DefineInstance(ParserSymbols.NullableInteger, env, globals).forceAllSolutions();
-            PairTypeConstructor3.DefineInstance(ParserSymbols.IntegerKeyword, env, globals).forceAllSolutions();
-            NilTypeConstructor.DefineInstance(ParserSymbols.UInt32, env, globals).forceAllSolutions();
-            EmptyTypeConstructor.DefineInstance(ParserSymbols.UInteger, env, globals).forceAllSolutions();
-            ListTypeConstructor.DefineListFunctor(ParserSymbols.DoubleKeyword, env, globals).forceAllSolutions();
-            CountTypeConstructor.DefineCountFunctor(ParserSymbols.DoubleValue, env, globals).forceAllSolutions();
-            NilTypeConstructor2.DefineNilFunctor(ParserSymbols.SmallInt, env, globals).forceAllSolutions();
             ToggleConstructor.DefineToggle(ParserSymbols.LongKeyword, env, globals).forceAllSolutions();
             SetConstructor.DefineSet(ParserSymbols.NullableLong, env, globals).forceAllSolutions();
             BindingConstructor.DefineSequence(ParserSymbols.ULong, env, globals).forceAllSolutions();
             SegmentSequenceConstructor.DefineSegment(ParserSymbols.StringKeyword, env, globals).forceAllSolutions();
             NilMatchConstructor.DefineNil(ParserSymbols.VoidKeyword, env, globals).forceAllSolutions();
             EmptyMatchConstructor.DefineEmpty(ParserSymbols.VoidAt, env, globals).forceAllSolutions();
-            SegmentMatchConstructor.DefineForm(ParserSymbols.ArrayKeyword, env, globals).forceAllSolutions();
             // ArrayKeyword is registered by three constructors in a row (form, bounds, element),
             // and all three registrations are made under the same symbol.
-            ArrayBoundsConstructor.DefineArrayBounds(ParserSymbols.ArrayKeyword, env, globals).forceAllSolutions();
-            ArrayElementConstructor.DefineArrayElement(ParserSymbols.ArrayKeyword, env, globals).forceAllSolutions();
-            DimensionsConstructor.DefineDimensions(ParserSymbols.Dimensions, env, globals).forceAllSolutions();
+            DimensionsConstructor.Define(ParserSymbols.Dimensions, env, globals).forceAllSolutions();
             ConsTypeConstructor.RegisterConsType(ParserSymbols.Range, env, globals).forceAllSolutions();
             NilTypeConstructor3.RegisterNilType(ParserSymbols.EmptyRange, env, globals).forceAllSolutions();
             new ExpressionRule(env, globals).forceAllSolutions();
@@ -83,9 +71,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             new SymbolMatchProperty(env, globals).forceAllSolutions();
             SegmentRelationConstructor.DefineSegmentRelation(ParserSymbols.CcConst, env, globals).forceAllSolutions();
             UnaryRelationConstructor.DefineUnaryRelation(ParserSymbols.CcIf, env, globals).forceAllSolutions();
-            SingleArgTypeConstructor.DefineInstance(ParserSymbols.CcElseIf, env, globals).forceAllSolutions();
-            SecondNullaryTypeConstructor.DefineInstance(ParserSymbols.CcEndIf, env, globals).forceAllSolutions();
-            NullaryTypeConstructor.DefineInstance(ParserSymbols.CcElse, env, globals).forceAllSolutions();
+            SecondNullaryTypeConstructor.Define(ParserSymbols.CcEndIf, env, globals).forceAllSolutions();
             // Always returns 1. Any failure shows up as an exception thrown by one of the forced
             // registrations.
             return 1;

@@ -66,7 +66,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		{
 			(EvaluateNilSequence(env, globals)).forceAllSolutions();
 			(new TypeGuardMatcher(env, globals)).forceAllSolutions();
-			(ApplyForm.DefineApplyForm(ExpressionSymbols.CsStringKeyword, env, globals)).forceAllSolutions();
 			(new InterleavingMatcher(env, globals)).forceAllSolutions();
 			(new TypedEmptyMatcher(env, globals)).forceAllSolutions();
 			(new EmptyListMatcher(env, globals)).forceAllSolutions();
@@ -92,7 +91,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			(new CaptureMatcher(env, globals)).forceAllSolutions();
 			(new TypePattern(env, globals)).forceAllSolutions();
 			(new SequencePattern(env, globals)).forceAllSolutions();
-			(NumberPrimitives.DefineNumberPrimitives(ExpressionSymbols.MainKeyword, env, globals)).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DigitsWithBaseToDecimal, (Flowable)(new QueryClosure(3, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DigitsWithBaseToDecimal, (Flowable)(new QueryClosure2(0, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.StringNumberWithBaseToDecimal, (Flowable)(new QueryClosure2(1, env, globals)))).forceAllSolutions();
@@ -101,16 +99,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(1, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(2, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(3, env, globals)))).forceAllSolutions();
-			(CharPrimitives.DefineCharPrimitives(ExpressionSymbols.GlobalKeyword, env, globals)).forceAllSolutions();
 			(SegmentPatternType.DefineSegmentType(ExpressionSymbols.GenericIdKeyword, env, globals)).forceAllSolutions();
 			(SingleVariableType.DefineInstance(ExpressionSymbols.IdKeyword, env, globals)).forceAllSolutions();
 			(TypeDefinition.RegisterDefinition(ExpressionSymbols.DotKeyword, env, globals)).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DotDoubleArrowKeyword, (Flowable)(new ArityFlowable(0, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DotKeyword, (Flowable)(new ArityFlowable(1, env, globals)))).forceAllSolutions();
-			(ControlPrimitives.DefineControlPrimitives(ExpressionSymbols.ValInArrayKeyword, env, globals)).forceAllSolutions();
 			(ListSyntaxConstructor.DefineListSyntax(ExpressionSymbols.CastKeyword, env, globals)).forceAllSolutions();
 			(EllipsisSyntaxConstructor.DefineEllipsisSyntax(ExpressionSymbols.CastExplicitKeyword, env, globals)).forceAllSolutions();
-			(TypeDefinition2.RegisterDefinition(ExpressionSymbols.CastAsKeyword, env, globals)).forceAllSolutions();
+			(TypeDefinition2.Define(ExpressionSymbols.CastAsKeyword, env, globals)).forceAllSolutions();
 			// A failure in any step surfaces from its forceAllSolutions call, so this line is
 			// reached only after all definitions are loaded.
 			return 1;

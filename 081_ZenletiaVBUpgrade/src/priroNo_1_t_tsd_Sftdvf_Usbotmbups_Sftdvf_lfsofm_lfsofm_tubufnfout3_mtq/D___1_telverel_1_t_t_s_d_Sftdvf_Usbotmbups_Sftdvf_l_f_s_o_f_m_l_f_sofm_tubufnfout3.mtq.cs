@@ -8,7 +8,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	using PairTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout4_mtq.PairTypeConstructor;
 	using TupleTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_efdmbsbujpot_mtq.TupleTypeConstructor;
 	using UnaryTypeConstructor = Zenletia.VBUpgrade.soltaRix.UnaryTypeConstructor;
-	using VectorTypeConstructor = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq.VectorTypeConstructor;
 
 	/// <summary>
 	/// Registers the report keywords and statement forms into an environment. Each registration is
@@ -29,17 +28,7 @@ EmptyStreamConstructor.DefineEmpty(ReportSymbols.ReportObjectKeyword, env, globa
 ConsStreamConstructor.DefineCons(ReportSymbols.ReportKeyword, env, globals).forceAllSolutions();
 CarStreamConstructor.DefineCar(ReportSymbols.RptInitialize, env, globals).forceAllSolutions();
 NullaryStreamConstructor.DefineNullary(ReportSymbols.ScreenKeyword, env, globals).forceAllSolutions();
-ListTypeConstructor.DefineListForm(ReportSymbols.FileKeyword, env, globals).forceAllSolutions();
-NilTypeConstructor.DefineNilForm(ReportSymbols.PrinterKeyword, env, globals).forceAllSolutions();
-ThunkTypeConstructor.DefineThunkForm(ReportSymbols.PipeKeyword, env, globals).forceAllSolutions();
-FirstArgTypeConstructor.DefineFirstArgForm(ReportSymbols.RptReportUniqueId, env, globals).forceAllSolutions();
-SecondArgTypeConstructor.DefineSecondArgForm(ReportSymbols.RptOutput, env, globals).forceAllSolutions();
-OneArgTypeConstructor.DefineOneArgForm(ReportSymbols.RptLeftMargin, env, globals).forceAllSolutions();
-VectorTypeConstructor.DefineVector(ReportSymbols.RptTopMargin, env, globals).forceAllSolutions();
-TupleTypeConstructor.DefineTuple(ReportSymbols.RptBottomMargin, env, globals).forceAllSolutions();
-ListTypeConstructor2.DefineList(ReportSymbols.RptRightMargin, env, globals).forceAllSolutions();
 PairTypeConstructor.DefinePair(ReportSymbols.RptPageLength, env, globals).forceAllSolutions();
-UnaryTypeConstructor.DefineUnary(ReportSymbols.RptPrintDefault, env, globals).forceAllSolutions();
 FifthTypeConstructor.DefineFifthInEnvironment(ReportSymbols.FirstHeaderLines, env, globals).forceAllSolutions();
 FourthTypeConstructor.DefineFourthInEnvironment(ReportSymbols.HeaderLines, env, globals).forceAllSolutions();
 ThirdTypeConstructor.DefineThirdInEnvironment(ReportSymbols.TrailerLines, env, globals).forceAllSolutions();
@@ -53,14 +42,6 @@ NullaryConstructor.DefineNullary(ReportSymbols.RptOrderGroup, env, globals).forc
 UnwrapConstructor.DefineUnwrap(ReportSymbols.RptOrderGroupsUsed, env, globals).forceAllSolutions();
 MapConstructor.DefineMap(ReportSymbols.RptOnEveryRow, env, globals).forceAllSolutions();
 FlatMapConstructor.DefineFunctor(ReportSymbols.RptOnFirstHeader, env, globals).forceAllSolutions();
-AfterGroupChangeFormConstructor.DefineAfterGroupChangeForm(ReportSymbols.RptOnAfterGroupChange, env, globals).forceAllSolutions();
-BeforeGroupChangeFormConstructor.DefineBeforeGroupChangeForm(ReportSymbols.RptOnBeforeGroupChange, env, globals).forceAllSolutions();
-LastRowFormConstructor.DefineLastRowForm(ReportSymbols.RptOnLastRow, env, globals).forceAllSolutions();
-PageHeaderFormConstructor.DefinePageHeaderForm(ReportSymbols.RptOnPageHeader, env, globals).forceAllSolutions();
-PageTrailerFormConstructor.DefinePageTrailerForm(ReportSymbols.RptOnPageTrailer, env, globals).forceAllSolutions();
-SetOutputFormConstructor.DefineSetOutputForm(ReportSymbols.RptSetOutput, env, globals).forceAllSolutions();
-ExecuteFormConstructor.DefineExecuteForm(ReportSymbols.RptExecute, env, globals).forceAllSolutions();
-FormFeedFormConstructor.DefineFormFeedForm(ReportSymbols.RptFormFeed, env, globals).forceAllSolutions();
 SecondArgFormConstructor.InstallSecondArgForm(ReportSymbols.RptPause, env, globals).forceAllSolutions();
 PairFormConstructor.InstallPairForm(ReportSymbols.RptPrintFile, env, globals).forceAllSolutions();
 SingleArgFormConstructor.InstallSingleArgForm(ReportSymbols.RptTerminate, env, globals).forceAllSolutions();

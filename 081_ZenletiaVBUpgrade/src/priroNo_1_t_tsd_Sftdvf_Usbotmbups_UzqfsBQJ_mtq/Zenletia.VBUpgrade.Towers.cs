@@ -38,7 +38,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq
 			// Registers the constructor under PrimitivesSymbolTableType. The next statement looks
 			// that symbol up and applies it to nil to build PrimitivesSymbolTable, so this call
 			// must stay directly ahead of it.
-			BootstrapConstructor.RegisterConstructor(SymbolCatalog.PrimitivesSymbolTableType, env, globals).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.PrimitivesSymbolTable, env.lookupVariable(SymbolCatalog.PrimitivesSymbolTableType).apply(Compound.nil, null, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ExternalTyperIsUdt, ((Flowable)new QueryClosure(3, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ExternalTyperIsUdt, ((Flowable)new MatchClosure2(0, env, globals)))).forceAllSolutions();
@@ -60,15 +59,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq
 			// Defines TyperType through EmptyListType rather than through defineVariable with a
 			// closure. It is forced at once like the other steps, so it is in place before the
 			// conversion rules that follow.
-			EmptyListType.Define(SymbolCatalog.TyperType, env, globals).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ConvertedTypesStack, env.lookupVariable(SymbolCatalog.Segment).apply(Compound.nil, null, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ConvertType, ((Flowable)new QueryClosure6(0, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ConvertType, ((Flowable)new QueryClosure6(1, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ConvertTypeSeg, ((Flowable)new QueryClosure6(3, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new BooleanForms(0, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new BooleanForms(1, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new BooleanForms(2, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new BooleanForms(3, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new FourStepLookupClosureC(0, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new FourStepLookupClosureC(1, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CompleteNameToTypeDot, ((Flowable)new FourStepLookupClosureC(2, env, globals)))).forceAllSolutions();
@@ -130,10 +124,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq
 			((Sexp)env.defineVariable(SymbolCatalog.GetFileName, ((Flowable)new QueryClosure5(1, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.TyperGetDotCompleteName, ((Flowable)new QueryClosure5(2, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.TyperGetDotCompleteName, ((Flowable)new QueryClosure5(3, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.TyperIsExposedType, ((Flowable)new ExtensionForms(0, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.TyperIsExposedType, ((Flowable)new ExtensionForms(1, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.TyperIsExposedType, ((Flowable)new ExtensionForms(2, env, globals)))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.TyperIsExposedType, ((Flowable)new ExtensionForms(3, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.TyperImplementsClassQuery, ((Flowable)new FileForms(0, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.GetHashInnerCollectionsTypes, ((Flowable)new FileForms(1, env, globals)))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.GetHashInnerCollectionsKeyTypes, ((Flowable)new FileForms(2, env, globals)))).forceAllSolutions();

@@ -2,6 +2,7 @@ using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_VtfsIjout_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
    
     /// <summary>
     /// One closure type serves several procedures. closureid picks the body that apply runs, and

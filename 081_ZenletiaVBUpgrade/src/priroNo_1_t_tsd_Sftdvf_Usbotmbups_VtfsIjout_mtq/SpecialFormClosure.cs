@@ -12,6 +12,7 @@ using Zenletia.Kablok.Runtime.utils;
 using Zenletia.Kablok.Runtime.matcher;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_VtfsIjout_mtq {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 [Serializable]
 public class SpecialFormClosure : ClosureAtom {
 public Flowable ParseThreeArgumentFrame(Compound exp,Environment env,Globals globals) {

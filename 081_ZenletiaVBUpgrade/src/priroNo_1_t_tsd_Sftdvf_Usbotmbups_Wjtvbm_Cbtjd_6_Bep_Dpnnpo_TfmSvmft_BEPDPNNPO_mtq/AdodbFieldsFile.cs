@@ -25,10 +25,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
             // so the sequence is kept as written.
             this.PrepareFlowables(env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(env.defineVariable(RuleSymbols.SelectiveRuleAdodbFieldValueTransformation2, new RuleClosure(3, env, globals)))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(env.defineVariable(RuleSymbols.SelectiveRuleAdodbFieldValueTransformation2, new SyntaxClosure(0, env, globals)))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(env.defineVariable(RuleSymbols.SelectiveRuleAdodbFieldValueTransformation2, new SyntaxClosure(1, env, globals)))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(env.defineVariable(RuleSymbols.SelectiveRuleAdodbFieldValueTransformation2, new SyntaxClosure(2, env, globals)))).forceAllSolutions();
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(env.defineVariable(RuleSymbols.SelectiveRuleAdodbFieldValueTransformation, new SyntaxClosure(3, env, globals)))).forceAllSolutions();
             // Builds the two-element list ("ADODB.Field.Value" addStatementsClosure) and passes it
             // to the manager's RegisterRule member. The closure is created against the fully
             // prepared env.

@@ -22,9 +22,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Cb
     {
         public int initialize(Environment env, Globals globals)
         {
-            ((Sexp)env.defineVariable(LispSymbols.IncludeValuesInTable, new DefineStreamClosure(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(LispSymbols.IncludeValuesInTableDeclLevel, new DefineStreamClosure(2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(LispSymbols.MergeValuesInTable, new DefineStreamClosure(4, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(LispSymbols.MyLoadCompiledSkeleton, new RuleClosure(0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(LispSymbols.AddBasicInheritanceTable, new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(LispSymbols.BasicInheritanceTable, new RuleClosure(4, env, globals))).forceAllSolutions();

@@ -37,7 +37,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Flowable table = env.lookupVariable(Keywords.TableOperator);
 			Flowable head = env.lookupVariable(Keywords.TableHead);
 
-			Flowable entry01 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey01, new DigitSource(3, env, globals), globals);
 			Flowable entry02 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey02, new QueryClosure(0, env, globals), globals);
 			Flowable entry03 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey03, new QueryClosure(1, env, globals), globals);
 			Flowable entry04 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey04, env.lookupVariable(Keywords.LookupOperator), ref CachedConstants.CachedArguments04, CachedConstants.Argument04, globals);
@@ -47,13 +46,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Flowable entry08 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey08, env.lookupVariable(Keywords.LookupOperator), ref CachedConstants.CachedArguments08, CachedConstants.Argument08, globals);
 			Flowable entry09 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey09, env.lookupVariable(Keywords.ReferenceOperator), ref CachedConstants.CachedArguments09, CachedConstants.Argument09, globals);
 			Flowable entry10 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey10, env.lookupVariable(Keywords.LookupOperator), ref CachedConstants.CachedArguments10, CachedConstants.Argument10, globals);
-			Flowable entry11 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey11, new FindAllAtom(0, env, globals), globals);
-			Flowable entry12 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey12, new FindAllAtom(1, env, globals), globals);
 			Flowable entry13 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey13, env.lookupVariable(Keywords.LookupOperator), ref CachedConstants.CachedArguments13, CachedConstants.Argument13, globals);
 			Flowable entry14 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey14, env.lookupVariable(Keywords.ReferenceOperator), ref CachedConstants.CachedArguments14, CachedConstants.Argument14, globals);
 			Flowable entry15 = DefineComputedEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey15, env.lookupVariable(Keywords.ReferenceOperator), ref CachedConstants.CachedArguments15, CachedConstants.Argument15, globals);
-			Flowable entry16 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey16, new FindAllAtom(2, env, globals), globals);
-			Flowable entry17 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey17, new FindAllAtom(3, env, globals), globals);
 			Flowable entry18 = DefineEntry(env.lookupVariable(Keywords.EntryOperator), CachedConstants.EntryKey18, new RuleClosure(0, env, globals), globals);
 
 			Flowable entryOperator19 = env.lookupVariable(Keywords.EntryOperator);
@@ -70,9 +65,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 			Flowable[] entries =
 			{
-				entry01, entry02, entry03, entry04, entry05, entry06, entry07,
-				entry08, entry09, entry10, entry11, entry12, entry13, entry14,
-				entry15, entry16, entry17, entry18, entry19, entry20, entry21
+				entry02, entry03, entry04, entry05, entry06, entry07,
+				entry08, entry09, entry10, entry13, entry14,
+				entry15, entry18, entry19, entry20, entry21
 			};
 
 			Compound entryList = Nil;
@@ -97,8 +92,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			ForceEmptyForms(LeadingEmptyForms);
 			((Sexp)env.defineVariable(Keywords.ConstantName, CachedConstants.ConstantValue)).forceAllSolutions();
 			ForceEmptyForms(1);
-			((Sexp)env.defineVariable(Keywords.DigitSourceName, new DigitSource(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(Keywords.DigitSourceName, new DigitSource(1, env, globals))).forceAllSolutions();
 			ForceEmptyForms(TrailingEmptyForms);
 			// The start operator is applied to an empty list; the caller forces the result.
 			return Invoke(env.lookupVariable(Keywords.StartOperator), Nil, globals);

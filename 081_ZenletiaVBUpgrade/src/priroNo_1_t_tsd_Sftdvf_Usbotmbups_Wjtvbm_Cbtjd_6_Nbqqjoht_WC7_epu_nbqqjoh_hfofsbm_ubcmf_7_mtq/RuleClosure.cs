@@ -441,7 +441,7 @@ if (((env.lookupVariable(Keywords.m232400)).getHead()) != Kablok.Runtime.evaluat
             Kablok.Runtime.evaluator.environments.Frame frame = cframe;
             Kablok.Runtime.evaluator.streams.Flowable matches = null;
             matches = MatchCase3ConstantItem(exp, cframe, env, globals);
-            return matches.interleave(new Kablok.Runtime.evaluator.streams.Forzable(new Kablok.Runtime.utils.GenericPromise(this, 12, new object[] {exp, frame, env, globals})));
+            return matches.interleave((Kablok.Runtime.evaluator.streams.Forzable)(new Kablok.Runtime.utils.GenericPromise(this, 12, new object[] {exp, frame, env, globals})));
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ if ((matchresult == Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
             Kablok.Runtime.evaluator.environments.Frame frame = cframe;
             Kablok.Runtime.evaluator.streams.Flowable matches = null;
             matches = MatchCase2ConstantItem(exp, cframe, env, globals);
-            return matches.interleave(new Kablok.Runtime.evaluator.streams.Forzable(new Kablok.Runtime.utils.GenericPromise(this, 6, new object[] {exp, frame, env, globals})));
+            return matches.interleave((Kablok.Runtime.evaluator.streams.Forzable)(new Kablok.Runtime.utils.GenericPromise(this, 6, new object[] {exp, frame, env, globals})));
         }
 
         public Kablok.Runtime.evaluator.streams.Flowable MatchCase2GuardedItem(Kablok.Runtime.parser.sexpressions.Sexp exp, Kablok.Runtime.evaluator.environments.Frame cframe, Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)

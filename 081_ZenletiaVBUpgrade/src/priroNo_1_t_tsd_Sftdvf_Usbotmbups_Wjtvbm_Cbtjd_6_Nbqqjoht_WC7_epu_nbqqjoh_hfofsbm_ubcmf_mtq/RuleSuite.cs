@@ -33,10 +33,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
              MappingEntry(env, globals, VbRuntimeNames.VbClipboardGetFormat, (Sexp)new SelectorGoal(1, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.VbClipboardGetText, (Sexp)new SelectorGoal(2, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.VbClipboardSetData, (Sexp)new SelectorGoal(3, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbClipboardSetText, (Sexp)new LogicQueryAtom(0, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbClipboardClear, (Sexp)new LogicQueryAtom(1, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbaCollectionAdd, (Sexp)new LogicQueryAtom(2, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbaCollectionCount, (Sexp)new LogicQueryAtom(3, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.VbaCollectionRemove, (Sexp)new MappingRuleClosure(0, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.VbaCollectionItem, (Sexp)new MappingRuleClosure(1, env, globals)),
              OptionEntry(env, globals, VbRuntimeNames.VbaCollectionNewEnum, env.lookupVariable(SymbolCatalog.StandardFunOptions),
@@ -81,10 +77,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
                  VbRuntimeNames.PendingCompound68 ?? (VbRuntimeNames.PendingCompound68 = Single((Sexp)VbRuntimeNames.Refresh))),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontEventsFontChanged, (Sexp)new QueryClosure(2, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontEventsDispFontChanged, (Sexp)new QueryClosure(4, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontBold, (Sexp)new QueryClosureAtom(0, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontCharset, (Sexp)new QueryClosureAtom(1, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontItalic, (Sexp)new QueryClosureAtom(2, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFont, (Sexp)new QueryClosureAtom(3, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontName, (Sexp)new PatternClosureAtom(0, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontSize, (Sexp)new PatternClosureAtom(1, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontStrikethrough, (Sexp)new PatternClosureAtom(2, env, globals)),
@@ -119,10 +111,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
          // SelectedControlsItem.
          Flowable[] entries = new Flowable[]
          {
-             MappingEntry(env, globals, VbRuntimeNames.VirtualFormsItem, (Sexp)new ModeGoal(0, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbHScrollBarLargeChange, (Sexp)new ModeGoal(1, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbVScrollBarLargeChange, (Sexp)new ModeGoal(2, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.VbHScrollBarMax, (Sexp)new ModeGoal(3, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.VbHScrollBarMin, (Sexp)new LogicQueryClosure(0, env, globals)),
              OptionEntry(env, globals, VbRuntimeNames.VbHScrollBarSmallChange, env.lookupVariable(SymbolCatalog.StandardFieldOptions),
                  VbRuntimeNames.PendingCompound46 ?? (VbRuntimeNames.PendingCompound46 = Single((Sexp)VbRuntimeNames.SmallChange))),

@@ -22,9 +22,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 /// </summary>
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BuildScript(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 {
-return env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.ImageListQualifiedKey.crossCons(new ArgumentReader(2, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
-.crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.MousePointerQualifiedKey.crossCons(new ArgumentReader(3, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
-.crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.ObjectQualifiedKey.crossCons(new ScopedFormClosure(0, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
+return env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.ObjectQualifiedKey.crossCons(new ScopedFormClosure(0, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.ParentQualifiedKey.crossCons(env.lookupVariable(PreludeNames.ResolveMember).apply(SstabConstantMappings.PendingCompound078 !=null ? (Compound)SstabConstantMappings.PendingCompound078: SstabConstantMappings.PendingCompound078 = new Compound(SstabConstantMappings.ParentKey, Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.PictureQualifiedKey.crossCons(new ScopedFormClosure(1, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.RowsQualifiedKey.crossCons(env.lookupVariable(PreludeNames.ResolveMember).apply(SstabConstantMappings.PendingCompound076 !=null ? (Compound)SstabConstantMappings.PendingCompound076: SstabConstantMappings.PendingCompound076 = new Compound(SstabConstantMappings.RowCountKey, Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
@@ -72,7 +70,7 @@ return env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.Im
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.SizeNeswQualifiedKey.crossCons(new TupleReader(3, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.SizeNsQualifiedKey.crossCons(new ListReader(0, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
 .crossCons(env.lookupVariable(PreludeNames.MapSymbol).apply(SstabConstantMappings.SizeNwseQualifiedKey.crossCons(new ListReader(1, env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)
-.crossCons(Evaluate(env, globals)))))))))))))))))))))))))))))))))))))))))))))))))))
+.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))))))))))))))))))))))))))))))))))))))))))))))
 ;}
 }
 }

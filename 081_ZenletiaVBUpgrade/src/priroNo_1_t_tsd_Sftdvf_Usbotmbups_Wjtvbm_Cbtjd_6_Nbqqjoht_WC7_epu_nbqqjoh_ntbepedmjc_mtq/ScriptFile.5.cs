@@ -29,85 +29,85 @@ public partial class ScriptFile : Zenletia.Kablok.Runtime.utils.FileBase
 		// groups of four that alternate between the m and z prefixes, and each handler name's
 		// numeric suffix does not follow the label order.
 		case 39:
-			ret = z1236711 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchOne (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 38:
-			ret = m236712 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfOne (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 37:
-			ret = m236704 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchTwo (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 36:
-			ret = z1236705 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfTwo (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 35:
-			ret = z1236697 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchThree (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 34:
-			ret = m236698 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfThree (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 33:
-			ret = m236690 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchFour (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 32:
-			ret = z1236691 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfFour (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 31:
-			ret = z1236683 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchFive (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 30:
-			ret = m236684 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfFive (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 29:
-			ret = m236676 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchSix (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 28:
-			ret = z1236677 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfSix (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 27:
-			ret = z1236457 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchSeven (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 26:
-			ret = m236458 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfSeven (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 25:
-			ret = m236450 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchEight (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 24:
-			ret = z1236451 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfEight (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 23:
-			ret = z1236443 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchNine (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 22:
-			ret = m236444 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfNine (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 21:
-			ret = m236436 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchTen (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 20:
-			ret = z1236437 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfTen (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 19:
-			ret = z1236429 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchEleven (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 18:
-			ret = m236430 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfEleven (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 17:
-			ret = m236422 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchTwelve (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 16:
-			ret = z1236423 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfTwelve (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 15:
-			ret = z1236415 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchThirteen (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 14:
-			ret = m236416 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = ConstantFalseOrSelfThirteen (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 13:
-			ret = m236408 (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
+			ret = DeferredFalseBranchFourteen (arg ,  (Zenletia.Kablok.Runtime.evaluator.environments.Environment )state[0] ,  (Zenletia.Kablok.Runtime.evaluator.Globals )state[1] );
 			break;
 		case 12:
 			// Labels 0 through 12 follow a pattern: even labels go to the constant-condition

@@ -84,8 +84,6 @@ public partial class ScriptFile :  Zenletia.Kablok.Runtime.utils.FileBase
 		items.Add(DefineClosure(globals, env.lookupVariable(PreludeNames.DefineSymbol), SstabConstantMappings.VbUsePropertyAttributesQualifiedKey, (Sexp)new SlotLiteral(2, env, globals)));
 		items.Add(DefineClosure(globals, env.lookupVariable(PreludeNames.DefineSymbol), SstabConstantMappings.VbUpdateWhenRowChangesQualifiedKey, (Sexp)new SlotLiteral(3, env, globals)));
 		// The image stream and tab keys are bound to ArgumentReader closures, indexed 0 and 1.
-		items.Add(DefineClosure(globals, env.lookupVariable(PreludeNames.DefineSymbol), SstabConstantMappings.VirtualImageStreamKey, (Sexp)new ArgumentReader(0, env, globals)));
-		items.Add(DefineClosure(globals, env.lookupVariable(PreludeNames.DefineSymbol), SstabConstantMappings.UnderscoreTabQualifiedKey, (Sexp)new ArgumentReader(1, env, globals)));
 		items.Add(DefineReference(globals, env.lookupVariable(PreludeNames.DefineSymbol), SstabConstantMappings.DragModeQualifiedKey, env.lookupVariable(PreludeNames.SimpleReferenceSymbol), ref SstabConstantMappings.PendingCompound082, SstabConstantMappings.DragModeKey));
 		// The script is built back to front so it runs in list order. The last item is consed onto
 		// the BuildScript result, and each earlier item is then consed in front. For items a, b, c

@@ -183,13 +183,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VariableNames.vrgeteventhandlerfor, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new PatternRuleClosure(0,env,globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VariableNames.vraddeventbindingfor, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new PatternRuleClosure(1,env,globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VariableNames.vraddmissingevent, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new PatternRuleClosure(3,env,globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VariableNames.vraddmissingevent, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new AddMissingEventClosure(0,env,globals))).forceAllSolutions();
 			// Registers this module with the selective-rules manager. The list passed is
 			// ("Add-Missing-Event" closure), built by crossCons onto nil, so the name comes first
 			// and the rule body second. It runs last, after every definition above, so the rules
 			// exist in the environment by the time the manager can call them. forceAllSolutions
 			// drains the call so the registration takes effect before initialize returns.
-			Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(VariableNames.vrr, env.lookupVariable(VariableNames.vrsm)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SharedAtoms.vraddmissingeventstr).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)new AddMissingEventClosure(1,env,globals)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 			// Returns 1 once every definition and the registration have been forced. No path here
 			// returns any other value.
 			return 1;

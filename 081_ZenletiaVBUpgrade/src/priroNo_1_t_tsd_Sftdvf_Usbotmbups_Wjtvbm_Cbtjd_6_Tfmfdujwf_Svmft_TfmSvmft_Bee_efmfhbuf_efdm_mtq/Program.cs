@@ -63,7 +63,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         /// </summary>
         public Kablok.Runtime.evaluator.streams.Flowable ExpandSegmentTemplate(Kablok.Runtime.evaluator.environments.Environment env, Kablok.Runtime.evaluator.Globals globals)
         {
-            return env.lookupVariable(SelectiveRuleSymbols.Caret).apply(env.lookupVariable(SelectiveRuleSymbols.SchemeTag).crossCons(env.lookupVariable(SelectiveRuleSymbols.ClassKeyword).apply(env.lookupVariable(SelectiveRuleSymbols.Segment1).crossAppend(env.lookupVariable(SelectiveRuleSymbols.DelegateDecl).crossCons(env.lookupVariable(SelectiveRuleSymbols.FirstDecl).crossCons(env.lookupVariable(SelectiveRuleSymbols.Segment2).crossAppend(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))), null, globals).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
+            return env.lookupVariable(SelectiveRuleSymbols.Caret).apply(env.lookupVariable(SelectiveRuleSymbols.SchemeTag).crossCons(env.lookupVariable(SelectiveRuleSymbols.ClassKeyword).apply(env.lookupVariable(SelectiveRuleSymbols.Segment1).crossAppend(env.lookupVariable(SelectiveRuleSymbols.DelegateDecl).crossCons(env.lookupVariable(SelectiveRuleSymbols.FirstDecl).crossCons(env.lookupVariable(SelectiveRuleSymbols.Segment2).crossAppend(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
         }
 
         /// <summary>

@@ -57,7 +57,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
       // The setup body runs first and is forced to completion, so the definitions it makes exist
       // before any closure registered below is created or applied.
       EvaluateListBoxSetup(env, globals).forceAllSolutions();
-      ((Sexp) env.defineVariable(SchemeSymbols.z1193703, (Flowable) new m193668(3, env, globals))).forceAllSolutions();
       ((Sexp) env.defineVariable(SchemeSymbols.z1193703, (Flowable) new PatternClosureAtom(0, env, globals))).forceAllSolutions();
       ((Sexp) env.defineVariable(SchemeSymbols.z1193703, (Flowable) new PatternClosureAtom(1, env, globals))).forceAllSolutions();
       // Registered by calling a procedure looked up from the environment, not through
@@ -126,8 +125,6 @@ ListBoxSymbols.InStrSpecialMapAtom).crossCons(((Sexp) new PatternClosureAtom(2, 
       ((Sexp) Compound.nil).forceAllSolutions();
       ((Sexp) env.defineVariable(SchemeSymbols.m193672, (Flowable) ListBoxSymbols.EmptyStringAtom)).forceAllSolutions();
       ((Sexp) Compound.nil).forceAllSolutions();
-      ((Sexp) env.defineVariable(SchemeSymbols.m193674, (Flowable) new m193668(0, env, globals))).forceAllSolutions();
-      ((Sexp) env.defineVariable(SchemeSymbols.m193674, (Flowable) new m193668(1, env, globals))).forceAllSolutions();
       ((Sexp) Compound.nil).forceAllSolutions();
       ((Sexp) Compound.nil).forceAllSolutions();
       ((Sexp) Compound.nil).forceAllSolutions();

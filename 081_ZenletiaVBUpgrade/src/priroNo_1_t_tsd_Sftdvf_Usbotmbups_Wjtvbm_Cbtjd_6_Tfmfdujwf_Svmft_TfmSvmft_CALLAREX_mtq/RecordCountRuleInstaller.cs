@@ -21,10 +21,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		/// resolve them. Returns 1 on completion.
 		/// </summary>
 		public int initialize(Environment env,Globals globals){
-			((Sexp)env.defineVariable(RuleSymbols.RemoveRecordCountStatsSymbol,(Flowable)new RecordCountFlowable(0,env,globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(RuleSymbols.RemoveRecordCountStatsSymbol,(Flowable)new RecordCountFlowable(1,env,globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(RuleSymbols.RecordCountRuleSymbol,(Flowable)new RecordCountFlowable(2,env,globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(RuleSymbols.RecordCountRuleSymbol,(Flowable)new RecordCountFlowable(3,env,globals))).forceAllSolutions();
 			// Calls register-rule on the manager with a two-element list, the program id and a
 			// stream closure; forceAllSolutions makes the lazy call run now instead of being
 			// dropped.

@@ -40,14 +40,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
             ((Sexp)env.defineVariable(RuleSymbols.InitializedWithNew, new PatternRuleClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.InitializedWithNew, new PatternRuleClosure(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.InitializedWithNew, new PatternRuleClosure(3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedToAssign, new ObjectFlowable(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedToAssign, new ObjectFlowable(1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedToAssign, new ObjectFlowable(2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedToAssign, new ObjectFlowable(3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedToAssign, new AssignFlowable(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedAsParameterInCurrentSub, new AssignFlowable(1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.IsUsedAsParameterInCurrentSub, new AssignFlowable(2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.StoredElsewhere, new AssignFlowable(3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.StoredElsewhere, new MatchFormClosure(0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.StoredElsewhere, new MatchFormClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.StoredElsewhere, new MatchFormClosure(2, env, globals))).forceAllSolutions();
@@ -64,22 +56,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
             ((Sexp)env.defineVariable(RuleSymbols.SimplifyFreeComObjVarAssignments, new PatternClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.SimplifyFreeComObjVarAssignments, new PatternClosure(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.SimplifyFreeComObjVarAssignments, new PatternClosure(3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.GetFreeComObjectsCall, new EndFlowable(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.ComObjIsAlreadyReleased, new EndFlowable(1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.ComObjIsAlreadyReleased, new EndFlowable(2, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.ChecksActiveXNotStructNorEnum, new EndFlowable(3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.IsLotalteFenssigned, new FinalFlowable(0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.IsLotalteFenssigned, new FinalFlowable(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.IsLotalteFenssigned, new FinalFlowable(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(RuleSymbols.IsLotalteFenssigned, new FinalFlowable(3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(RuleSymbols.TryMarker, new PatternRuleClosure2(0, env, globals))).forceAllSolutions();
 
             // Registers the local variable, class variable and assignment simplification rules
             // under their display names from CleanupAtoms; each rule is a new closure instance,
             // separate from those bound above.
-            RegisterSelectiveRule(env, globals, (Sexp)CleanupAtoms.FreeComObjLotalteFentom, (Sexp)new PatternRuleClosure2(1, env, globals));
-            RegisterSelectiveRule(env, globals, (Sexp)CleanupAtoms.FreeComObjClassVarAtom, (Sexp)new PatternRuleClosure2(2, env, globals));
-            RegisterSelectiveRule(env, globals, (Sexp)CleanupAtoms.SymplifyFreeComObjAssignmentsAtom, (Sexp)new PatternRuleClosure2(3, env, globals));
             return 1;
         }
 

@@ -230,13 +230,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	public int initialize(Environment env, Globals globals) {
 		((Sexp)new SequenceForm(env, globals)).forceAllSolutions();
 		((Sexp)new InterleavedSequenceForm(env, globals)).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.GetErrorGotoBlock, (Flowable)new ErrorBlockClosure(0, env, globals))).forceAllSolutions();
 		// Only GetErrorGotoBlock is xectorized, and only after its own definition. The other
 		// symbols defined below get no such step.
-		QuerySymbols.GetErrorGotoBlock.xectorize(env).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.RemoveErrorBlocks, (Flowable)new ErrorBlockClosure(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.RemoveErrorBlocks, (Flowable)new ErrorBlockClosure(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.RemoveErrorBlocks, (Flowable)new ErrorBlockClosure(3, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.RemoveErrorBlocks, (Flowable)new SyntaxRuleClosure(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.RemoveErrorBlocks, (Flowable)new SyntaxRuleClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.RemoveGotoToFinally, (Flowable)new SyntaxRuleClosure(2, env, globals))).forceAllSolutions();
@@ -249,14 +244,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		((Sexp)env.defineVariable(QuerySymbols.TransformIfToElse, (Flowable)new SyntaxRuleClosure2(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.TransformIfToElse, (Flowable)new SyntaxRuleClosure2(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.SimplifyErrorHandling, (Flowable)new SyntaxRuleClosure2(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.SimplifyErrorHandling, (Flowable)new FinallyClosure(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.FixBranchingOnFinally, (Flowable)new FinallyClosure(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.FixBranchingOnFinally, (Flowable)new FinallyClosure(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.RemoveFinallyLabel, (Flowable)new FinallyClosure(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.RemoveFinallyLabel, (Flowable)new FinallyBlockClosure(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.CreateFinallyBlock, (Flowable)new FinallyBlockClosure(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.CreateFinallyBlock, (Flowable)new FinallyBlockClosure(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new FinallyBlockClosure(3, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(3, env, globals))).forceAllSolutions();

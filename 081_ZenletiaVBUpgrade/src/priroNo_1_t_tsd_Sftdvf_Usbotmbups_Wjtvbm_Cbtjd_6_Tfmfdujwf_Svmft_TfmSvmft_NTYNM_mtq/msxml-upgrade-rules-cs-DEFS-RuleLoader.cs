@@ -158,10 +158,6 @@ public RuleConstants()
 			// Each of the four clauses is bound under this same symbol, one after another. They
 			// are meant to add alternatives for the name, so no line may overwrite the ones before
 			// it. Keep the indices 0 to 3 in step with the cases the class handles.
-			env.defineVariable(RuleSymbols.z1161279, new m161276(0, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.z1161279, new m161276(1, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.z1161279, new m161276(2, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.z1161279, new m161276(3, env, globals)).forceAllSolutions();
 			// The query symbol gets two clauses, with indices 0 and 1. The rule symbol reuses
 			// QueryClosure indices 2 and 3, so the indices are shared across symbols. They have to
 			// match the cases defined inside QueryClosure.

@@ -47,10 +47,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			((Sexp)env.defineVariable( RuleSymbols.RemoveErrClear, new  SelectStream(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.RemoveErrClear, new  SelectStream(2, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.RemoveGotosToLabel, new  SelectStream(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.RemoveGotosToLabel, new  FirstStream(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  FirstStream(1, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  FirstStream(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  FirstStream(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  SpecialFormClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  SpecialFormClosure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.IsConflictiveTryBlock, new  SpecialFormClosure(2, env, globals))).forceAllSolutions();
@@ -69,14 +65,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			((Sexp)env.defineVariable( RuleSymbols.Seq, new  ChainStream(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.OnErrorToTryCatch, new  SpecialFormClosure2(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.OnErrorToTryCatch, new  SpecialFormClosure2(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.OnErrorToTryCatch, new  MatchRuleClosure(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.OnErrorToTryCatch, new  MatchRuleClosure(1, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.ReplaceGotoExits, new  MatchRuleClosure(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.ReplaceGotoExits, new  MatchRuleClosure(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.CodeContainsExitOrReturn, new  ZipStream(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.CodeContainsExitOrReturn, new  ZipStream(1, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.CodeContainsExitOrReturn, new  ZipStream(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable( RuleSymbols.OnErrorToTryCatch, new  ZipStream(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.ReplaceResumeWithRetryFlag, new  RuleClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.ReplaceResumeWithRetryFlag, new  RuleClosure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable( RuleSymbols.ExtractVariableDeclarationsFromInitCode, new  RuleClosure(2, env, globals))).forceAllSolutions();

@@ -63,10 +63,6 @@ env.defineVariable(RuleSymbols.m166590, new RuleClosure(1,env,globals)).forceAll
 // This continues the m166590 series with RuleClosure indexes 2 and 3. It must stay after
 // RuleClosure(1) to keep the index order under that symbol.
 DefineRuleVariables(env,globals).forceAllSolutions();
-env.defineVariable(RuleSymbols.z1166691, new LoopStream(0,env,globals)).forceAllSolutions();
-env.defineVariable(RuleSymbols.z1166691, new LoopStream(1,env,globals)).forceAllSolutions();
-env.defineVariable(RuleSymbols.m166604, new LoopStream(2,env,globals)).forceAllSolutions();
-env.defineVariable(RuleSymbols.m166604, new LoopStream(3,env,globals)).forceAllSolutions();
 env.defineVariable(RuleSymbols.m166604, new RuleClosure2(0,env,globals)).forceAllSolutions();
 env.defineVariable(RuleSymbols.m166604, new RuleClosure2(1,env,globals)).forceAllSolutions();
 // Each rule is registered by applying the looked-up registrar to a two-element list: the rule's

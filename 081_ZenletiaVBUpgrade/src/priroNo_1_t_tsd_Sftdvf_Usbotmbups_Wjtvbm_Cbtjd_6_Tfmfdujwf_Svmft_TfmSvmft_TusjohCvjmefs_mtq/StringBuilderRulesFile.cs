@@ -64,8 +64,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			((Sexp)(env.defineVariable(RuleSymbols.StringBuilderChangeDotsSymbol, new RuleClosure(1, env, globals)))).forceAllSolutions();
 			((Sexp)(env.defineVariable(RuleSymbols.UseStringBuilderSymbol, new RuleClosure(2, env, globals)))).forceAllSolutions();
 			((Sexp)(env.defineVariable(RuleSymbols.UseStringBuilderSymbol, new RuleClosure(3, env, globals)))).forceAllSolutions();
-			((Sexp)(env.defineVariable(RuleSymbols.UseStringBuilderSymbol, new UseStringBuilderClosure(0, env, globals)))).forceAllSolutions();
-			((Sexp)(env.defineVariable(RuleSymbols.ResultArrowSymbol, new UseStringBuilderClosure(1, env, globals)))).forceAllSolutions();
 			
 			
 			// Registration comes last: the closure handed to the manager captures env, which by
@@ -73,9 +71,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			// crossCons onto Compound.nil, giving the two-element list of the rule's display text
 			// followed by the UseStringBuilderClosure with index 2. The call passes null in its
 			// second slot.
-			MUtils.the_sexecuting(RuleSymbols.RegisterRuleSymbol, env.lookupVariable(RuleSymbols.SelectiveRulesManagerSymbol)).
-			apply(((Sexp)LiteralConstants.UseStringBuilderText).crossCons(((Sexp)(new UseStringBuilderClosure(2, env, globals))).crossCons(Compound.nil)), null, globals)
-			.forceAllSolutions();
 			// The method always returns 1 once every step has been forced; it has no other return
 			// path.
 			return 1;

@@ -35,10 +35,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			((Sexp)env.defineVariable(LispSymbols.FindIdSymbol,((Flowable)(new PatternClosure2(1, env, globals))))).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.FindComparationIdSymbol,((Flowable)(new PatternClosure2(2, env, globals))))).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.FindComparationIdSymbol,((Flowable)(new PatternClosure2(3, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.FindComparationIdSymbol,((Flowable)(new ForChangeClosure(0, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.ChangeForSymbol,((Flowable)(new ForChangeClosure(1, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.ChangeForSymbol,((Flowable)(new ForChangeClosure(2, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.SelectiveRuleVarInForSymbol,((Flowable)(new ForChangeClosure(3, env, globals))))).forceAllSolutions();
 			// This call must stay between the ForChangeClosure definition of SelectiveRuleVarInFor
 			// above and the registration below. It adds two more definitions to that symbol, and
 			// those must exist before the rule is registered.
@@ -48,10 +44,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			// SegmentMatchClosure, so it is a two-element list ending in nil.
 			MUtils.the_sexecuting(LispSymbols.RegisterRuleSymbol, env.lookupVariable(LispSymbols.SelectiveRulesManagerSymbol)).apply(((Sexp)LiteralAtoms.VarInForString).crossCons(((Sexp)new SegmentMatchClosure(2, env, globals)).crossCons(Compound.nil)), null, globals).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.RemoveForEachSymbol,((Flowable)(new SegmentMatchClosure(3, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.RemoveForEachSymbol,((Flowable)(new ForEachRemovalClosure(0, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.RemoveForEachSymbol,((Flowable)(new ForEachRemovalClosure(1, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.ExtractForEachContentSymbol,((Flowable)(new ForEachRemovalClosure(2, env, globals))))).forceAllSolutions();
-			((Sexp)env.defineVariable(LispSymbols.ExtractForEachContentSymbol,((Flowable)(new ForEachRemovalClosure(3, env, globals))))).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.ExtractForEachContentSymbol,((Flowable)(new PatternClosureAtom(0, env, globals))))).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.VarModifiedInCodeSymbol,((Flowable)(new PatternClosureAtom(1, env, globals))))).forceAllSolutions();
 			((Sexp)env.defineVariable(LispSymbols.VarModifiedInCodeSymbol,((Flowable)(new PatternClosureAtom(2, env, globals))))).forceAllSolutions();

@@ -423,7 +423,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
                     if (res.isSingletonStream())
                     {
-                        nextframe = res.getHead();
+                        nextframe = (Frame)res.getHead();
                     }
                     else
                     {

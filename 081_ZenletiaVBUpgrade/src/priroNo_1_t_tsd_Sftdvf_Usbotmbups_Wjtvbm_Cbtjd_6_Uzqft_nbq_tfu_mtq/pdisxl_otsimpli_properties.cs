@@ -78,7 +78,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// Definitions are loaded and forced before the type constructor is installed, so the
 			// variables defined there exist when the constructor for the type symbol is defined.
 			LoadDefinitions(env, globals).forceAllSolutions();
-			DefaultTypeConstructor.DefineTypeConstructor(ClosureSymbols.MapSetType, env, globals).forceAllSolutions();
 			// Always returns 1 once both steps complete; failures surface only as exceptions from
 			// the forced evaluations.
 			return 1;

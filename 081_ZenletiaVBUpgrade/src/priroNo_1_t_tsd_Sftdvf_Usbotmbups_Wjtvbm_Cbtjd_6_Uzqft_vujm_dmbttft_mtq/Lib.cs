@@ -137,7 +137,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             env.defineVariable(Symbols.z165837, new UnaryBindingClosure(2, env, globals)).forceAllSolutions();
             env.defineVariable(Symbols.z165841, new UnaryBindingClosure(3, env, globals)).forceAllSolutions();
             env.defineVariable(Symbols.m65848, new WfeRuleClosure(0, env, globals)).forceAllSolutions();
-            TypeDefinition.DefineType(Symbols.m66344, env, globals).forceAllSolutions();
             // This lookup runs only after DefineType for m66344 on the line above, so it reads the
             // binding just created. The value is applied with an empty argument list and a null
             // second argument, and the result is stored under z165441.

@@ -51,7 +51,7 @@ Sexp __dummpy__,__res__;
 __res__ = Sexp.nil;
 // forceAllSolutions runs the lazy stream so CompleteName is defined before the lookups below read
 // it.
-__dummpy__ = ((env.defineVariable(VbSymbols.CompleteName,(MUtils.the_sexecuting(VbSymbols.GetCompleteName, env.lookupVariable(VbSymbols.SymbolTableVar))).apply(env.lookupVariable(VbSymbols.Ref).crossCons(((Flowable)Compound.nil)), null, globals)))).forceAllSolutions();
+__dummpy__ = (Sexp)((env.defineVariable(VbSymbols.CompleteName,(MUtils.the_sexecuting(VbSymbols.GetCompleteName, env.lookupVariable(VbSymbols.SymbolTableVar))).apply(env.lookupVariable(VbSymbols.Ref).crossCons(((Flowable)Compound.nil)), null, globals)))).forceAllSolutions();
 } 
 
 Flowable condition;
@@ -286,14 +286,14 @@ Sexp __dummpy__,__res__;
 __res__ = Sexp.nil;
 // Each argument in Rest is evaluated depth first by an id 2 closure before the functor is applied.
 // For a call (f a b), NewRest holds the evaluated a and b in order.
-__dummpy__ = ((env.defineVariable(VbSymbols.NewRest,(env.lookupVariable(VbSymbols.MapSegment)).apply(new EvalClosure(2, env, globals).crossCons(((Flowable)(env.lookupVariable(VbSymbols.Rest).crossCons(((Flowable)Compound.nil))))), null, globals)))).forceAllSolutions();
+__dummpy__ = (Sexp)((env.defineVariable(VbSymbols.NewRest,(env.lookupVariable(VbSymbols.MapSegment)).apply(new EvalClosure(2, env, globals).crossCons(((Flowable)(env.lookupVariable(VbSymbols.Rest).crossCons(((Flowable)Compound.nil))))), null, globals)))).forceAllSolutions();
 } 
 {
 Sexp __dummpy__,__res__;
 __res__ = Sexp.nil;
 // The functor is evaluated in the optimized environment, and the value it yields is then applied
 // to the evaluated arguments.
-__dummpy__ = ((env.defineVariable(VbSymbols.Result,(env.lookupVariable(VbSymbols.Eval)).apply((env.lookupVariable(VbSymbols.Functor).crossCons((((Sexp)env.optimize()).crossCons(((Flowable)Compound.nil))))), null, globals).apply((env.lookupVariable(VbSymbols.NewRest).crossAppend(((Flowable)Compound.nil))), null, globals)))).forceAllSolutions();
+__dummpy__ = (Sexp)((env.defineVariable(VbSymbols.Result,(env.lookupVariable(VbSymbols.Eval)).apply((env.lookupVariable(VbSymbols.Functor).crossCons((((Sexp)env.optimize()).crossCons(((Flowable)Compound.nil))))), null, globals).apply((env.lookupVariable(VbSymbols.NewRest).crossAppend(((Flowable)Compound.nil))), null, globals)))).forceAllSolutions();
 } 
 return env.lookupVariable(VbSymbols.Result);
 } 
@@ -336,7 +336,7 @@ public Flowable EvalArg(Environment env, Globals globals)
 {
 Sexp __dummpy__,__res__;
 __res__ = Sexp.nil;
-__dummpy__ = ((env.defineVariable(VbSymbols.Result,(env.lookupVariable(VbSymbols.Eval)).apply((env.lookupVariable(VbSymbols.XVariable).crossCons((((Sexp)env.optimize()).crossCons(((Flowable)Compound.nil))))), null, globals)))).forceAllSolutions();
+__dummpy__ = (Sexp)((env.defineVariable(VbSymbols.Result,(env.lookupVariable(VbSymbols.Eval)).apply((env.lookupVariable(VbSymbols.XVariable).crossCons((((Sexp)env.optimize()).crossCons(((Flowable)Compound.nil))))), null, globals)))).forceAllSolutions();
 } 
 return env.lookupVariable(VbSymbols.Result);
 }

@@ -33,7 +33,7 @@ InitializeEnvironment(env, globals).forceAllSolutions();
 }
     // Only a type of the form (TypeMarker ...) marks the declaration as created with New.
     if (TryMatchHead(env, globals).getHead()!=Globals.FALSE) {
-MUtils.the_sexecuting(UpgradeSymbols.SetTyperDeclaredWithNew, env.lookupVariable(UpgradeSymbols.TypeSymbol)).apply(VbLiteralAtoms.NullCompound11 ==null? VbLiteralAtoms.NullCompound11 = new Compound((Flowable)Globals.TRUE, (Compound)Compound.nil): VbLiteralAtoms.NullCompound11, null, globals).forceAllSolutions();
+MUtils.the_sexecuting(UpgradeSymbols.SetTyperDeclaredWithNew, env.lookupVariable(UpgradeSymbols.TypeSymbol)).apply(VbLiteralAtoms.NullCompound11 ==null? VbLiteralAtoms.NullCompound11 = new Compound((Sexp)(Flowable)Globals.TRUE, (Compound)Compound.nil): VbLiteralAtoms.NullCompound11, null, globals).forceAllSolutions();
 }
     (env.lookupVariable(UpgradeSymbols.PutPropCharac)).apply((env.lookupVariable(UpgradeSymbols.PropertiesTable)).crossCons(((env.lookupVariable(UpgradeSymbols.StringAppend)).apply((env.lookupVariable(UpgradeSymbols.CurrentModuleName)).crossCons((VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals).crossCons((env.lookupVariable(UpgradeSymbols.IsAVariable)).crossCons(Compound.nil)))), null, globals).forceAllSolutions();
     (env.lookupVariable(UpgradeSymbols.PutPropCharac)).apply((env.lookupVariable(UpgradeSymbols.PropertiesTable)).crossCons(((env.lookupVariable(UpgradeSymbols.StringAppend)).apply((env.lookupVariable(UpgradeSymbols.CurrentModuleName)).crossCons((VbLiteralAtoms.DotAtom).crossCons(env.lookupVariable(UpgradeSymbols.VarName).crossCons(Compound.nil))), null, globals).crossCons((env.lookupVariable(UpgradeSymbols.IsFieldWithAsNew)).crossCons(Compound.nil)))), null, globals).forceAllSolutions();
@@ -52,7 +52,7 @@ MUtils.the_sexecuting(UpgradeSymbols.SetTyperDeclaredWithNew, env.lookupVariable
     // step simply succeeds.
     if (MUtils.the_sexecuting(UpgradeSymbols.IsGlobalVar, env.lookupVariable(UpgradeSymbols.ActivexComponentsManager)).apply(env.lookupVariable(UpgradeSymbols.Modifiers).crossCons(Compound.nil), null, globals).getHead()!=Globals.FALSE) {
 // The name and type are fetched with an empty string argument.
-return MUtils.the_sexecuting(UpgradeSymbols.AddGlobalVar, env.lookupVariable(UpgradeSymbols.ActivexComponentsManager)).apply(env.lookupVariable(UpgradeSymbols.GetNameAndType).apply(VbLiteralAtoms.NullCompound05 ==null? VbLiteralAtoms.NullCompound05 = new Compound((Flowable)VbLiteralAtoms.EmptyString, (Compound)Compound.nil): VbLiteralAtoms.NullCompound05, null, globals).crossCons(Compound.nil), null, globals);
+return MUtils.the_sexecuting(UpgradeSymbols.AddGlobalVar, env.lookupVariable(UpgradeSymbols.ActivexComponentsManager)).apply(env.lookupVariable(UpgradeSymbols.GetNameAndType).apply(VbLiteralAtoms.NullCompound05 ==null? VbLiteralAtoms.NullCompound05 = new Compound((Sexp)(Flowable)VbLiteralAtoms.EmptyString, (Compound)Compound.nil): VbLiteralAtoms.NullCompound05, null, globals).crossCons(Compound.nil), null, globals);
 } else {
 return Globals.TRUE;
 }

@@ -52,8 +52,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			((Sexp) env.defineVariable(UpgradeSymbols.GetExtractedDesignControlPropertyValues, new RuleStream(3, env, globals))).forceAllSolutions();
 			// These three helpers return streams. Each one is forced right away, so its definition
 			// is in env before initialize returns.
-			MatchConstructor.DefineConstructor(UpgradeSymbols.DimMarker, env, globals).forceAllSolutions();
-			ExtraRules.DefineRule(UpgradeSymbols.DimArray, env, globals).forceAllSolutions();
 			EllipsisPattern.CreateAndDefine(UpgradeSymbols.DimNew, env, globals).forceAllSolutions();
 			// Always returns 1, whatever the forced streams yield.
 			return 1;

@@ -30,7 +30,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             env.defineVariable(SymbolCatalog.CounterKey, new QueryClosure(3, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.CounterKey, new RelationClosure(0, env, globals)).forceAllSolutions();
             PairTypeConstructor.DefineTypeConstructor(SymbolCatalog.ListKey, env, globals).forceAllSolutions();
-            ParseRules.Register(SymbolCatalog.ListRuleKey, env, globals).forceAllSolutions();
             env.defineVariable(SymbolCatalog.ValueKey, new RelationClosure(1, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.ValueKey, new RelationClosure(2, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.FlagKey, new RelationClosure(3, env, globals)).forceAllSolutions();
@@ -39,18 +38,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             env.defineVariable(SymbolCatalog.SwitchKey, new RuleClosure2(2, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.SwitchKey, new RuleClosure2(3, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.ConstantKey, new BindingFormClosure(0, env, globals)).forceAllSolutions();
-            ListRules.Register(SymbolCatalog.ArithmeticKey, env, globals).forceAllSolutions();
             SegmentPatternMatcher.Register(SymbolCatalog.OutputKey, env, globals).forceAllSolutions();
             // The segment pattern instance is defined before the SegmentPattern, SequenceMatcher,
             // SegmentMatcher and VariableMatcher objects that follow it.
-            SegmentPatternConstructor.DefineInstance(SymbolCatalog.ParseKey, env, globals).forceAllSolutions();
             new SegmentPattern(env, globals).forceAllSolutions();
             new SequenceMatcher(env, globals).forceAllSolutions();
             new SegmentMatcher(env, globals).forceAllSolutions();
             new VariableMatcher(env, globals).forceAllSolutions();
             new FormTypeProperty(env, globals).forceAllSolutions();
             new SymbolTypeProperty(env, globals).forceAllSolutions();
-            RuleTypeConstructor.DefineTypeConstructor(SymbolCatalog.LookupKey, env, globals).forceAllSolutions();
             new ArgumentTypeProperty(env, globals).forceAllSolutions();
             // The return value is always 1 and carries no status; a failing step is expected to
             // throw rather than be reported here.

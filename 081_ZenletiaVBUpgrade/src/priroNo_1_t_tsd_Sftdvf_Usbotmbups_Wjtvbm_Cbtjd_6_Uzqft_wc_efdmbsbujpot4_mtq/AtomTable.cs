@@ -6,7 +6,6 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator;
-using SegmentPatternMatcher = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq.SegmentPatternMatcher;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq
 {
 
@@ -110,13 +109,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			)).forceAllSolutions();
 			// The matcher for EventDeclType is created and forced before a closure is bound to the
 			// same symbol just below. Keep these two steps in this order.
-			SegmentPatternMatcher.Create(
-			MigrationSymbols.EventDeclType
-			,
-			env
-			,
-			globals
-			).forceAllSolutions();
 			((Sexp)env.defineVariable(
 			MigrationSymbols.EventDeclType
 			,
@@ -139,13 +131,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			).forceAllSolutions();
 			// ConstDeclType is registered as a segment pattern after the event declaration rules
 			// and before the form and control setups.
-			SegmentPatternType.DefineSegmentPattern(
-			MigrationSymbols.ConstDeclType
-			,
-			env
-			,
-			globals
-			).forceAllSolutions();
 			((Sexp)env.defineVariable(
 			MigrationSymbols.VbArgumentKeepInternalProperties
 			,
@@ -178,7 +163,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			).forceAllSolutions();
 			// PropertyBindings and SegmentPatternConstructor both install on ArgMarker. They run
 			// in this order, one right after the other.
-			PropertyBindings.Install(
+			PropertyBindings.Define(
 			MigrationSymbols.ArgMarker
 			,
 			env

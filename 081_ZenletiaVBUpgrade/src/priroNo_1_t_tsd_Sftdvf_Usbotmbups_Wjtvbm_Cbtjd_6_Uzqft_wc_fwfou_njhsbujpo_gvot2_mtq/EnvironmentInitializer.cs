@@ -63,9 +63,6 @@ public class EnvironmentInitializer: Zenletia.Kablok.Runtime.utils.FileBase
 		((Sexp)env.defineVariable(Symbols.RubyCallEventScrollEventMigration, new SolverClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyCallEventChangeEventMigration, new SolverClosure(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.DefaultActiveXCallEventMigration, new SolverClosure(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyCallEventFunNoMigrateToWfc, new AmbOperator(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyCallEventFunNoMigrateToStub, new AmbOperator(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyCallEventFunWithMsgCorrection, new AmbOperator(4, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventValidateCorrection, new StackFlow(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventValidateActionSaveCorrection, new StackFlow(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventMigrationListViewItemCheck, new StackFlow(2, env, globals))).forceAllSolutions();
@@ -86,9 +83,6 @@ public class EnvironmentInitializer: Zenletia.Kablok.Runtime.utils.FileBase
 		((Sexp)env.defineVariable(Symbols.AndScrollChange, new SpecialFormClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.CheckScrollAndChangeEvents, new SpecialFormClosure(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.SetScrollChangeEventFlags, new SpecialFormClosure(4, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.SetScrollChangeEventFlags, new SpanFlow(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ModifyScrollReferences, new SpanFlow(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyEventChangeEventMigration, new SpanFlow(8, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventScrollEventMigration, new MatchFlow(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventClickToSelectedIndexChangedMigration, new MatchFlow(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyCallEventComboBoxClickCorrection, new MatchFlow(6, env, globals))).forceAllSolutions();
@@ -99,10 +93,6 @@ public class EnvironmentInitializer: Zenletia.Kablok.Runtime.utils.FileBase
 		((Sexp)env.defineVariable(Symbols.RubyHandlersCorrectionToIncludeContainedObjects, new ClosureEvaluator(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventMouseUpDownMoveCorrection, new ClosureEvaluator(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventKeyUpDownParameterCorrection, new ClosureEvaluator(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyUpDownBodyTransformation, new BufferFlow(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyUpDownBodyTransformation, new BufferFlow(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyUpDownBodyTransformation, new BufferFlow(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyEventKeyUpDownCorrection, new BufferFlow(3, env, globals))).forceAllSolutions();
 		// The key-ascii parameter name is reset to the shared empty text with setVariable, which
 		// requires an existing binding; placing it before the key-press parameter rules means they
 		// start from the empty value each time initialize runs.
@@ -116,10 +106,6 @@ public class EnvironmentInitializer: Zenletia.Kablok.Runtime.utils.FileBase
 		((Sexp)env.defineVariable(Symbols.RubyEventCorrectionAddStatements, new LabelFlow(3, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyCallEventAssignParamsAsProperties, new DispatchClosure(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventKeyPressAssign, new DispatchClosure(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyPressBodyTransformation, new ReaderFlow(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyPressBodyTransformation, new ReaderFlow(1, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyPressBodyTransformation, new ReaderFlow(2, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.ApplyKeyPressBodyTransformation, new ReaderFlow(3, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.EventKeyPressCompleteExitSubCorrection, new SchemeMatchClosure(0, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.EventKeyPressCompleteExitSubCorrection, new SchemeMatchClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.EventKeyPressCompleteExitSubCorrection, new SchemeMatchClosure(2, env, globals))).forceAllSolutions();
@@ -136,8 +122,6 @@ public class EnvironmentInitializer: Zenletia.Kablok.Runtime.utils.FileBase
 		((Sexp)env.defineVariable(Symbols.RubyCallCwGraphCursorChangeCorrection, new ClauseClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyCallEventDragEventCorrection, new ClauseClosure(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(Symbols.RubyEventDragEventHandlerParameterCorrection, new ClauseClosure(3, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyEventDragEventHandlerCorrection, new RuleClosure6(0, env, globals))).forceAllSolutions();
-		((Sexp)env.defineVariable(Symbols.RubyEventSsdbGridAfterScrollEventCorrection, new RuleClosure6(2, env, globals))).forceAllSolutions();
 		return 1;
 	}
 	/// <summary>

@@ -176,7 +176,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // four rule functions below are defined in the same environment. Each definition is
             // forced at once, so its side effects on env happen here rather than being deferred.
             DefineTopLevel(env, globals).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.ChangeCallEventName, new m137744(3, env, globals))).forceAllSolutions();
             ((Sexp) env.defineVariable(PatternSymbols.ChangeCallEventParams, new RuleClosure(0, env, globals))).forceAllSolutions();
             ((Sexp) env.defineVariable(PatternSymbols.RegisterCallEventWithNewName, new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Sexp) env.defineVariable(PatternSymbols.FixEventName, new RuleClosure(2, env, globals))).forceAllSolutions();
@@ -239,8 +238,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             ((Sexp) Compound.nil).forceAllSolutions();
             ((Sexp) env.defineVariable(PatternSymbols.DeffIdentation, SyntaxConstants.EmptyText)).forceAllSolutions();
             ((Sexp) Compound.nil).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.EvalDepthFirst, new m137744(0, env, globals))).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.EvalDepthFirst, new m137744(1, env, globals))).forceAllSolutions();
             ((Sexp) Compound.nil).forceAllSolutions();
             ((Sexp) Compound.nil).forceAllSolutions();
             ((Sexp) Compound.nil).forceAllSolutions();

@@ -36,8 +36,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					int label = (int) (4);
 					object[] state = (object[] )new object[3];
 					state[0] = (object) (Sexp) exp.cdr;
-					state[1] = (object) (Sexp) env;
-					state[2] = (object) (Sexp) globals;
+					state[1] = (object) env;
+					state[2] = (object) globals;
 					return (Flowable) matched.flatmap((InternalFunction)new GenericInternalFunction(closure, label, state) );
 				}
 			}
@@ -276,8 +276,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				object[] state = (object[] )new object[4];
 				state[0] = (object) (Sexp) exp;
 				state[1] = (object) (Sexp) ncframe;
-				state[2] = (object) (Sexp) env;
-				state[3] = (object) (Sexp) globals;
+				state[2] = (object) env;
+				state[3] = (object) globals;
 				return (Flowable) stream.interleave((Forzable)new GenericPromise(closure, label, state) );
 			}
 		}
@@ -293,8 +293,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				int label = (int) (1);
 				object[] state = (object[] )new object[3];
 				state[0] = (object) (Sexp) exp;
-				state[1] = (object) (Sexp) env;
-				state[2] = (object) (Sexp) globals;
+				state[1] = (object) env;
+				state[2] = (object) globals;
 				return (Flowable) stream.flatmap((InternalFunction)new GenericInternalFunction(closure, label, state) );
 			}
 		}
@@ -332,8 +332,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				int label = (int) (0);
 				object[] state = (object[] )new object[3];
 				state[0] = (object) (Sexp) exp;
-				state[1] = (object) (Sexp) env;
-				state[2] = (object) (Sexp) globals;
+				state[1] = (object) env;
+				state[2] = (object) globals;
 				return (Flowable) stream.flatmap((InternalFunction)new GenericInternalFunction(closure, label, state) );
 			}
 		}
@@ -403,7 +403,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							EventMigrationClosures closure = this;
 							int label = (int) (5);
 							object[] state = (object[] )new object[1];
-							state[0] = (object) (Sexp) globals;
+							state[0] = (object) globals;
 							result = (Flowable) stream.flatmap((InternalFunction)new GenericInternalFunction(closure, label, state) );
 						}
 					}
@@ -427,7 +427,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							EventMigrationClosures closure = this;
 							int label = (int) (3);
 							object[] state = (object[] )new object[1];
-							state[0] = (object) (Sexp) globals;
+							state[0] = (object) globals;
 							result = (Flowable) stream.flatmap((InternalFunction)new GenericInternalFunction(closure, label, state) );
 						}
 					}

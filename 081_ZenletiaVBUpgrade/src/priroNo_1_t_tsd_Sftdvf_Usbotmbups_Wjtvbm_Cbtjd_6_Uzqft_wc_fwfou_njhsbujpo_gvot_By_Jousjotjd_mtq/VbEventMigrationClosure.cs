@@ -229,7 +229,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		    Zenletia.Kablok.Runtime.evaluator.streams.Flowable res;
 		    if (expr is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
 		    {
-		        if ((res = MatchSingleParam(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
+		        if ((res = MatchSingleParam((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
 		                                     ((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) expr).segmentValue()),
 		                                    cframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 		        {
@@ -643,7 +643,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 		    if (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
 		    {
-		        return MatchSingleArg(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
+		        return MatchSingleArg((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
 				((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) exp).segmentValue()), cframe, env, globals);
 		    }
 		    else
@@ -962,7 +962,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		    Zenletia.Kablok.Runtime.evaluator.streams.Flowable res;
 		    if (expr is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
 		    {
-		        if ((res = MatchTwoParams(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
+		        if ((res = MatchTwoParams((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)
 		                                   ((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) expr).segmentValue()),
 		                                  cframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 		        {

@@ -51,7 +51,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             PairConstructor.DefineFunctor(VbSymbolAtoms.WhileMarker, env, globals).forceAllSolutions();
             // UsingMarker is grouped with the loop markers and must be bound before the For rules
             // that follow.
-            TableProcedure.Define(VbSymbolAtoms.UsingMarker, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.CreateForControl, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(0, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.ConvertForCondition, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.ConvertForUpdate, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(2, env, globals))).forceAllSolutions();
@@ -63,14 +62,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // ListTypeConstructor. Both run after the For helper closures (CreateForControl,
             // ConvertForCondition, ConvertForUpdate, AddDimToTempVar, ExtractBasicForValue) are
             // bound.
-            ErrorProcedure.Define(VbSymbolAtoms.ForMarker, env, globals).forceAllSolutions();
             // Second registration for ForMarker; it depends on the one above having been forced.
             ListTypeConstructor.Create(VbSymbolAtoms.ForMarker, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.CurrentForeachGroupTypeName, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)).forceAllSolutions();
             // ForEachMarker is defined between the two For Each state variables.
             // CurrentForeachGroupTypeName starts as nil and ConvertingForeachId starts as FALSE,
             // so rules always see these initial values until something rebinds them.
-            RecordType.DefineRecordType(VbSymbolAtoms.ForEachMarker, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.ConvertingForeachId, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.IsCurrentForeachElement, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure8(3, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.IsCurrentForeachElement, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new QueryClosure2(0, env, globals))).forceAllSolutions();
@@ -122,9 +119,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             NilConstructor.Define(VbSymbolAtoms.ResumeNextMarker, env, globals).forceAllSolutions();
             // CondMarker is binary and IfMarker is a record constructor. Both are bound before the
             // Select Case section, whose conversions produce If and ElseIf forms.
-            BinaryConstructor.Define(VbSymbolAtoms.CondMarker, env, globals).forceAllSolutions();
             // IfMarker is registered before the switch rules that emit If forms.
-            RecordConstructor.DefineConstructor(VbSymbolAtoms.IfMarker, env, globals).forceAllSolutions();
             // SwitchTypeGlobal and SwitchExpr are assigned with setVariable, not defineVariable,
             // unlike the rule bindings around them. Each gets the result of its own SegmentSymbol
             // application to an empty argument list, so the two variables do not share a single
@@ -137,16 +132,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // CaseMarker as both a segment pattern and a single-item pattern type. SwitchMarker is
             // also registered twice, as a pattern type and a constructor. All of these must be
             // bound before DetermineSwitchType and the switch-to-If conversions below.
-            ArgPairPattern.DefineTwoArgPattern(VbSymbolAtoms.CaseIsMarker, env, globals).forceAllSolutions();
             // CaseToMarker is registered as a binary pattern.
-            BinaryPattern.DefineBinaryPattern(VbSymbolAtoms.CaseToMarker, env, globals).forceAllSolutions();
             // The segment pattern for CaseMarker is registered first, then the single-item type on
             // the next line.
-            SegmentPattern.DefineSegmentPattern(VbSymbolAtoms.CaseMarker, env, globals).forceAllSolutions();
             // Second registration for CaseMarker.
-            SingleItemPatternType.Define(VbSymbolAtoms.CaseMarker, env, globals).forceAllSolutions();
             // SwitchMarker gets the pattern type here and its constructor on the next line.
-            SegmentPatternType.Define(VbSymbolAtoms.SwitchMarker, env, globals).forceAllSolutions();
             // Second registration for SwitchMarker, after its pattern type.
             SegmentPatternConstructor.DefineConstructor(VbSymbolAtoms.SwitchMarker, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.DetermineSwitchType, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new QueryClosure2(3, env, globals))).forceAllSolutions();

@@ -2,6 +2,7 @@ using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot2_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 	using Flowable = Zenletia.Kablok.Runtime.evaluator.streams.Flowable;
 	using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 	using Frame = Zenletia.Kablok.Runtime.evaluator.environments.Frame;

@@ -9,6 +9,7 @@ using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot_mtq {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     [Serializable]
     public class LogicClosure : ClosureAtom 
     {

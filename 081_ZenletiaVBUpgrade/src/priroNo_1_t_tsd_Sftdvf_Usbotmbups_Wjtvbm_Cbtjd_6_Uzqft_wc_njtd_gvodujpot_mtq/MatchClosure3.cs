@@ -747,7 +747,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public override Flowable apply(Compound args, Flowable exp, Globals globals) {
             Flowable ret = null;
-            Frame rframe = null;
+            Flowable rframe = null;
             switch (this.closureid) {
                 case 3:
                     rframe = BindPair(args, env, globals);

@@ -13,6 +13,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_obujwf_nbqqjoht_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     [Serializable]   public class RuleClosure4 : ClosureAtom
     {
         public int closureid=0;

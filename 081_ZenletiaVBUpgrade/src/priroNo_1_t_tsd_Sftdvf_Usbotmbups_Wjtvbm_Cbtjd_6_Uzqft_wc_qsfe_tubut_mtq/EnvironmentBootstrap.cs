@@ -27,7 +27,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // AmpClose is registered twice, first as an empty pattern and then as a segment
             // pattern. Keep this order.
             SegmentPatternType.Define(VbSymbols.AmpClose, env, globals).forceAllSolutions();
-            EmptyListConstructor.Define(VbSymbols.AmpEnd, env, globals).forceAllSolutions();
             InterleaveForm.DefineInterleave(VbSymbols.AmpGet, env, globals).forceAllSolutions();
             PairTypeConstructor2.DefinePairForm(VbSymbols.AmpLineInp, env, globals).forceAllSolutions();
             FormTypeConstructor.DefineForm(VbSymbols.AmpPrintItem, env, globals).forceAllSolutions();
@@ -47,7 +46,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             SegmentTypeConstructor.Install(VbSymbols.AmpAssert, env, globals).forceAllSolutions();
             RestFormConstructor.Install(VbSymbols.AmpInput, env, globals).forceAllSolutions();
             SegmentFormConstructor.Install(VbSymbols.AmpWidth, env, globals).forceAllSolutions();
-            PairFormConstructor.Install(VbSymbols.AmpLock, env, globals).forceAllSolutions();
             // AmpLock gets four registrations in a row, and each one is forced before the next
             // starts.
             OrDefinitions.Define(VbSymbols.AmpLock, env, globals).forceAllSolutions();
@@ -138,13 +136,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             TailSegmentConstructor.Create(VbSymbols.AmpBlockRem, env, globals).forceAllSolutions();
             SegmentPatternConstructor.Create(VbSymbols.AmpTodo, env, globals).forceAllSolutions();
             ListPatternConstructor.Create(VbSymbols.AmpUpgradeTodo, env, globals).forceAllSolutions();
-            PairTypeConstructor4.Create(VbSymbols.AmpSet, env, globals).forceAllSolutions();
             PairTypeConstructor5.Define(VbSymbols.AmpSeek, env, globals).forceAllSolutions();
             ClauseTypeConstructor.RegisterConstructor(VbSymbols.AmpPut, env, globals).forceAllSolutions();
             // AmpPut is registered twice, first as a clause type constructor and then through
             // NumberFormatDefinitions.
-            NumberFormatDefinitions.Define(VbSymbols.AmpPut, env, globals).forceAllSolutions();
-            EnvironmentDefinitions.Define(VbSymbols.AmpWith, env, globals).forceAllSolutions();
             SegmentPatternConstructor2.DefineInEnvironment(VbSymbols.AmpDebugPrint, env, globals).forceAllSolutions();
             ObjectType.DefineConstructor(VbSymbols.AmpDebugAssert, env, globals).forceAllSolutions();
             return 1;

@@ -114,7 +114,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
                     break;
                 case 0:
-                    Frame xa1 = env.adjoin((Frame)arg.getHead());
+                    Environment xa1 = env.adjoin((Frame)arg.getHead());
                     r = AssignArguments(xa1, (Globals)state[0]);
 
                     break;

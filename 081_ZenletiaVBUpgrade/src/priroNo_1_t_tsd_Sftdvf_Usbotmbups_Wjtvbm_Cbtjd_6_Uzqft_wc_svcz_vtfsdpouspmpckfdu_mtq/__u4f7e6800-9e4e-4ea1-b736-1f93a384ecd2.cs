@@ -145,11 +145,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             ((Sexp)env.defineVariable(SymbolRegistry.AddDesignerOnlyPropertyToCurrentClassSymbol,new QueryClosure(3,env,globals))).forceAllSolutions();
             // Registers the constructor for the user-control object pattern before the closures
             // below, so that rules built on that pattern find it already defined in env.
-            SegmentPatternConstructor.DefineConstructor(SymbolRegistry.UserControlObjectSymbol,env,globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolRegistry.UserControlAsDimSymbol,new UserControlDimClosure(0,env,globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolRegistry.UserControlAsDimSymbol,new UserControlDimClosure(1,env,globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolRegistry.UserControlAsDimSymbol,new UserControlDimClosure(2,env,globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolRegistry.UserControlAsDimSymbol,new UserControlDimClosure(3,env,globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolRegistry.UserControlAsDimSymbol,new SpecialFormClosure(0,env,globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolRegistry.CheckForUserControlUsedAsVariableNameSymbol,new SpecialFormClosure(1,env,globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolRegistry.CheckForUserControlUsedAsVariableNameSymbol,new SpecialFormClosure(2,env,globals))).forceAllSolutions();

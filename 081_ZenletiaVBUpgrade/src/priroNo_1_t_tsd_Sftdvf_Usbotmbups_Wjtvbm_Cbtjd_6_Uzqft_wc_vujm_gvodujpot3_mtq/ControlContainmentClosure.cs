@@ -236,7 +236,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				// FormName is the current module when the parent is Me. Otherwise it is the right
 				// side of the parent's formatted expression.
-				env.setVariable(SymbolNames.FormName, (((env.lookupVariable(SymbolNames.EqualPredicate)).apply((env.lookupVariable(SymbolNames.Parent)).crossCons((env.lookupVariable(SymbolNames.MeMarker)).apply(((Compound)Compound.nil),null,globals).crossCons(Compound.nil)),null,globals).getHead()) == Globals.FALSE ? (env.lookupVariable(SymbolNames.GetRightSide)).apply((MUtils.the_sexecuting(SymbolNames.GetExpr, (env.lookupVariable(SymbolNames.FormatExpression))).apply((env.lookupVariable(SymbolNames.Parent)).crossCons(Compound.nil),null,globals).crossCons(Compound.nil),null,globals)) : (env.lookupVariable(SymbolNames.CurrentModuleName)))).forceAllSolutions();
+				env.setVariable(SymbolNames.FormName, (((env.lookupVariable(SymbolNames.EqualPredicate)).apply((env.lookupVariable(SymbolNames.Parent)).crossCons((env.lookupVariable(SymbolNames.MeMarker)).apply(((Compound)Compound.nil),null,globals).crossCons(Compound.nil)),null,globals).getHead()) == Globals.FALSE ? (env.lookupVariable(SymbolNames.GetRightSide)).apply((MUtils.the_sexecuting(SymbolNames.GetExpr, (env.lookupVariable(SymbolNames.FormatExpression)))).apply((env.lookupVariable(SymbolNames.Parent)).crossCons(Compound.nil),null,globals).crossCons(Compound.nil),null,globals) : (env.lookupVariable(SymbolNames.CurrentModuleName)))).forceAllSolutions();
 				return env.setVariable(SymbolNames.ObjName, MUtils.the_sexecuting(SymbolNames.IdName, (env.lookupVariable(SymbolNames.Obj))));
 			}
 			public Flowable MatchDotForNames(Sexp exp, Frame cframe, Environment env, Globals globals)

@@ -126,7 +126,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// result as the dims variable, then picks the starting index from it.
         /// </summary>
         public  Flowable  EvaluateCondition(Environment  env, Globals  globals) {
-            ((Sexp)env.defineVariable(SymbolRegistry.DimsSymbol, env.lookupVariable(SymbolRegistry.GetHashSymbol) .apply(env.lookupVariable(SymbolRegistry.StringAppendSymbol) .apply(env.lookupVariable(SymbolRegistry.ProjectNameSymbol) .crossCons( ((Sexp)UpgradeAtomTable.DotSeparator) .crossCons( env.lookupVariable( SymbolRegistry.ArrayNameSymbol) .crossCons( Compound.nil) ) ), null, globals) .crossCons( env.lookupVariable(SymbolRegistry.ArrayDimensionUsageSymbol) .crossCons( Compound.nil) ) ), null, globals) ).forceAllSolutions();
+            ((Sexp)env.defineVariable(SymbolRegistry.DimsSymbol, env.lookupVariable(SymbolRegistry.GetHashSymbol) .apply(env.lookupVariable(SymbolRegistry.StringAppendSymbol) .apply(env.lookupVariable(SymbolRegistry.ProjectNameSymbol) .crossCons( ((Sexp)UpgradeAtomTable.DotSeparator) .crossCons( env.lookupVariable( SymbolRegistry.ArrayNameSymbol) .crossCons( Compound.nil) ) ), null, globals) .crossCons( env.lookupVariable(SymbolRegistry.ArrayDimensionUsageSymbol) .crossCons( Compound.nil) ), null, globals) ) ).forceAllSolutions();
             Flowable tmp;
             // A null lookup ends the rule with nil; a length greater than one also gives nil, so
             // only a single-entry result reaches the initial-index call.

@@ -13,6 +13,7 @@ using Zenletia.Kablok.Runtime.utils;
 using UpgradeAtomTable = Zenletia.VBUpgrade.TranslatorTypes.UpgradeAtomTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot4_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     /// <summary>
     /// Compiled rule closure. closureid picks which of four rules apply runs, and call resumes
     /// deferred steps by the label stored in each GenericInternalFunction or GenericPromise.

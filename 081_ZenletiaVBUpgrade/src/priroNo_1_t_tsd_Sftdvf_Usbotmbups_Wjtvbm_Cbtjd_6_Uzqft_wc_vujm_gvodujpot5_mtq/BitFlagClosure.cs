@@ -1,6 +1,7 @@
 using System;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 /// <summary>
 /// Four rules picked by closureid: 0 defines segment variables, 1 applies with nil, 2 runs a
 /// segment and pauses, 3 tests a bit flag.

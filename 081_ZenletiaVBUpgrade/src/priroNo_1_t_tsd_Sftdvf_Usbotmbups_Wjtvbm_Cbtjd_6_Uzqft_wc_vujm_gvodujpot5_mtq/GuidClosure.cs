@@ -1,6 +1,7 @@
 using System;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 /// <summary>
 /// Each instance serves one of four rules picked by closureid, so a copy must keep the same id to
 /// behave the same.

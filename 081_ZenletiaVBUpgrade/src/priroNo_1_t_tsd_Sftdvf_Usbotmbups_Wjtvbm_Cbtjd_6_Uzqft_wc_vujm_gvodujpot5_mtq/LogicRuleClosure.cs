@@ -855,7 +855,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				Compound tmpConstCompound1296_12930 = ( Keywords.z152263 == null ? (( Keywords.z152263 = new Compound(Keywords.m52262, Compound.nil)) ) : ( Keywords.z152263 ) );
 				// The m49928 result for m52276 is inserted before the z152087 value, which is the
 				// extra item rule B's marker output lacks.
-				return (f46.apply((g46.apply((h46.crossCons(((i46.apply(tmpConstCompound1296_12930, null, globals)).crossCons(Compound.nil))), null, globals)).crossCons(((env.lookupVariable(SymbolCatalog.m49928)).apply((env.lookupVariable(SymbolCatalog.m52276)).crossCons(Compound.nil), null, globals)).crossCons(((env.lookupVariable(SymbolCatalog.m49928)).apply((env.lookupVariable(SymbolCatalog.z152087)).crossCons(Compound.nil), null, globals)).crossCons(Compound.nil)))), null, globals));
+				return (f46.apply((g46.apply((h46.crossCons(((i46.apply(tmpConstCompound1296_12930, null, globals)).crossCons(Compound.nil)))), null, globals).crossCons(((env.lookupVariable(SymbolCatalog.m49928)).apply((env.lookupVariable(SymbolCatalog.m52276)).crossCons(Compound.nil), null, globals)).crossCons(((env.lookupVariable(SymbolCatalog.m49928)).apply((env.lookupVariable(SymbolCatalog.z152087)).crossCons(Compound.nil), null, globals)).crossCons(Compound.nil)))), null, globals));
 			}
 			else
 			{

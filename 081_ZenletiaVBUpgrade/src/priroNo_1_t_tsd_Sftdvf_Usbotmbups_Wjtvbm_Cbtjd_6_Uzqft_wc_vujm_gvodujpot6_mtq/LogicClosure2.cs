@@ -18,6 +18,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot6_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 	#region LogicClosure2
 
 	[Serializable()]

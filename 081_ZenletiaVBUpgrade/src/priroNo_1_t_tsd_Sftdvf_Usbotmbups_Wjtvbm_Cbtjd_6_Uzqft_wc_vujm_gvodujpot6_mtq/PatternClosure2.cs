@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Runtime;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot6_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     /// <summary>
     /// This is a pattern-matching closure whose closureid selects one of four clause sets. Id 3
     /// turns a type expression into a type node. Id 2 resolves a declared variable type with

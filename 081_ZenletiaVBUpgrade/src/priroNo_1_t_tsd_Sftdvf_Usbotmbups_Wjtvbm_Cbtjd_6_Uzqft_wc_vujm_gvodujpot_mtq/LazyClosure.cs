@@ -1264,7 +1264,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             // Succeeds only for a one-element list. Both the empty list and lists with two or more
             // elements yield no match.
-            if (!(((object) exp) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !(((object) exp.cdr) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))
+            if (!(((object) exp) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) ? true : !(((object) exp.cdr) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
             {
                 cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Value, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car)));
                 return cframe;
@@ -1291,7 +1291,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             // Same one-element rule as BindSingleSymbol, applied to the body of an Id form. (Id)
             // and (Id a b) both fail.
-            if (!(((object) exp) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ? true : !(((object) exp.cdr) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))
+            if (!(((object) exp) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) ? true : !(((object) exp.cdr) == ((object) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
             {
                 cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Name, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car)));
                 return cframe;

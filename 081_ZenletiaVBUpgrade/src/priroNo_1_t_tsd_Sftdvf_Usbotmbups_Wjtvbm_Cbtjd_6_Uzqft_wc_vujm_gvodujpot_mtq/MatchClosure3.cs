@@ -13,6 +13,7 @@ using Zenletia.Kablok.Runtime;
 using Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 	[System.Serializable]
 	public class MatchClosure3 : ClosureAtom
 	{

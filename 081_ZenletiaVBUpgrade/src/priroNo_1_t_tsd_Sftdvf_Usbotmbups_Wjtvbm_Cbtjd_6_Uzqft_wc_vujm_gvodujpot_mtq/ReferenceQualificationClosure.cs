@@ -1247,7 +1247,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                 {
                     exp = exp.cdr;
                     if (cclosureenv.isSingletonStream())
-                        bframe = cclosureenv.getHead();
+                        bframe = (Frame)cclosureenv.getHead();
                     else
                         return cclosureenv.flatmap((InternalFunction)new GenericInternalFunction(this, 1, exp, iseg, env, globals));
                 }

@@ -25,8 +25,6 @@ public class do_project_u57_0_vbu_lisp_defs_migration_defs : FileBase {
   env.defineVariable(KernelSymbols.DeffIdentationFlag, Literals.DefaultIdentationAtom).forceAllSolutions();
   // The same symbol is bound twice in a row; after both calls the lookup sees the closure with
   // index 1, assuming a later definition replaces an earlier one.
-  env.defineVariable(KernelSymbols.EvalDepthFirstSymbol, new EvalClosure(0, env, globals)).forceAllSolutions();
-  env.defineVariable(KernelSymbols.EvalDepthFirstSymbol, new EvalClosure(1, env, globals)).forceAllSolutions();
   // The segment routine is looked up at run time rather than bound here, so it must already be
   // defined in env before this method runs; it is applied to the empty list with no extra
   // argument.
@@ -44,14 +42,11 @@ public class do_project_u57_0_vbu_lisp_defs_migration_defs : FileBase {
   BuildMigrationFlow(env, globals).forceAllSolutions();
   // Each closure is built from a numeric index plus env and globals, so two entries with the same
   // class and index give the same routine.
-  env.defineVariable(KernelSymbols.DefaultWbcEventDeclaration, new EvalClosure(3, env, globals)).forceAllSolutions();
   env.defineVariable(KernelSymbols.WbcDeclarationCorrectionUnsupported, new AmbClosure(0, env, globals)).forceAllSolutions();
   env.defineVariable(KernelSymbols.WbcDeclarationDefaultCorrection, new AmbClosure(2, env, globals)).forceAllSolutions();
   env.defineVariable(KernelSymbols.DefaultWbcEventCallSymbol, new AmbClosure(3, env, globals)).forceAllSolutions();
   // The unsupported and default routines for calls use indexes 0 and 2, matching the pattern used
   // for declarations.
-  env.defineVariable(KernelSymbols.WbcCallEventCorrectionUnsupported, new CallEventClosure(0, env, globals)).forceAllSolutions();
-  env.defineVariable(KernelSymbols.WbcCallEventCorrection, new CallEventClosure(2, env, globals)).forceAllSolutions();
   // Always returns 1; any failure inside the definitions surfaces as an exception rather than
   // through this value.
   return 1;

@@ -26,7 +26,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
             // forceAllSolutions drives the returned Flowable to completion, so the definitions
             // exist before the next line runs.
             DefineEnvironment(env, globals).forceAllSolutions();
-            TypeDefinitionForm.DefineTypeConstructor(AssessmentSymbols.CodeStats, env, globals).forceAllSolutions();
             return 1;
         }
         

@@ -126,7 +126,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
         // BuildEnvironment must run before the CodeStatsWriter type is defined, so that the
         // variables it binds already exist in env when that definition is forced.
         this.BuildEnvironment(env, globals).forceAllSolutions();
-        PrimitiveTypeConstructor.DefineInEnvironment(KablokSymbols.CodeStatsWriter, env, globals).forceAllSolutions();
         return 1;
       }
 

@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.evaluator;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_fyqsfttjpot_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 
     [System.Serializable]
     public class SegmentClosure : ClosureAtom

@@ -218,8 +218,8 @@ return KStream.theEmptyStream;} //eval
  public Flowable EvaluateFunctorExpression( Sexp exp, Frame cframe, Environment env, Globals globals) { 
 Sexp matchResult = null;
 if( ( matchResult = WfeHelper.wfeFunctorCheckExpression(
-wfeExpression: exp,
-Functor: Symbols.VariantTargetSymbol)) != null) {
+exp: exp,
+functor: Symbols.VariantTargetSymbol)) != null) {
 return EmptyArgsFrame((( Compound)matchResult).cdr, cframe, env, globals);}
 return KStream.theEmptyStream;} //matchPatterns
  /// <summary>
@@ -268,8 +268,8 @@ return KStream.theEmptyStream;} //eval
  public Flowable EvaluateFunctorPair( Sexp exp, Frame cframe, Environment env, Globals globals) { 
 Sexp matchResult = null;
 if( ( matchResult = WfeHelper.wfeFunctorCheckExpression(
-wfeExpression: exp,
-Functor: Symbols.ObjectTargetSymbol)) != null) {
+exp: exp,
+functor: Symbols.ObjectTargetSymbol)) != null) {
 return EmptyPairFrame((( Compound)matchResult).cdr, cframe, env, globals);}
 return KStream.theEmptyStream;} //matchPatterns
  public Flowable EmptyPairFrame( Compound exp, Frame cframe, Environment env, Globals globals) { 
@@ -307,8 +307,8 @@ return KStream.theEmptyStream;} //eval
  public Flowable EvaluateFunctorLeading( Sexp exp, Frame cframe, Environment env, Globals globals) { 
 Sexp matchResult = null;
 if( ( matchResult = WfeHelper.wfeFunctorCheckExpression(
-wfeExpression: exp,
-Functor: Symbols.ParenTargetSymbol)) != null) {
+exp: exp,
+functor: Symbols.ParenTargetSymbol)) != null) {
 return BindSingleArgument((( Compound)matchResult).cdr, cframe, env, globals);}
 return KStream.theEmptyStream;} //matchPatterns
  public Flowable BindSingleArgument( Compound exp, Frame cframe, Environment env, Globals globals) { 
@@ -358,8 +358,8 @@ return KStream.theEmptyStream;} //eval
  public Flowable EvaluateFunctorTriple( Sexp exp, Frame cframe, Environment env, Globals globals) { 
 Sexp matchResult = null;
 if( ( matchResult = WfeHelper.wfeFunctorCheckExpression(
-wfeExpression: exp,
-Functor: Symbols.AnyTargetSymbol)) != null) {
+exp: exp,
+functor: Symbols.AnyTargetSymbol)) != null) {
 return EmptyTripleFrame((( Compound)matchResult).cdr, cframe, env, globals);}
 return KStream.theEmptyStream;} //matchPatterns
  public Flowable EmptyTripleFrame( Compound exp, Frame cframe, Environment env, Globals globals) { 

@@ -37,12 +37,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
             ((Sexp)(env.defineVariable(Symbols.z110579, (Flowable)(new PatternMatchClosure(1, env, globals))))).forceAllSolutions();
             ((Sexp)(env.defineVariable(Symbols.z110657, (Flowable)(new PatternMatchClosure(2, env, globals))))).forceAllSolutions();
             ((Sexp)(env.defineVariable(Symbols.m10696, (Flowable)(new PatternMatchClosure(3, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10754, (Flowable)(new PredicateFlowable(0, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10842, (Flowable)(new PredicateFlowable(5, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10860, (Flowable)(new ComparisonFlowable(0, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10880, (Flowable)(new ComparisonFlowable(1, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10880, (Flowable)(new ComparisonFlowable(2, env, globals))))).forceAllSolutions();
-            ((Sexp)(env.defineVariable(Symbols.m10880, (Flowable)(new ComparisonFlowable(3, env, globals))))).forceAllSolutions();
             ((Sexp)(env.defineVariable(Symbols.z110903, (Flowable)(new RuleClosure(0, env, globals))))).forceAllSolutions();
             ((Sexp)(env.defineVariable(Symbols.z110953, (Flowable)(new RuleClosure(1, env, globals))))).forceAllSolutions();
             ((Sexp)(env.defineVariable(Symbols.z110975, (Flowable)(new RuleClosure(2, env, globals))))).forceAllSolutions();

@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_vujm_gvodujpot_mtq {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 	[Serializable]
 	public class ConfigClosure : ClosureAtom
 	{

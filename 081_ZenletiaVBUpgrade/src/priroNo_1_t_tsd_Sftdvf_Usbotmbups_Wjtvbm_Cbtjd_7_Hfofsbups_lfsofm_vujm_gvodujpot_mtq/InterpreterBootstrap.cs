@@ -27,12 +27,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.ExtractOptions, new ClosureProcedure(0, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.PutOptionsVb7, new ClosureProcedure(2, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.IsDisposableObj, new ClosureProcedure(3, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.GetDisposableObjects, new ListOpsFlowable(0, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.GetMigratorRootDir, new ListOpsFlowable(2, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.GetAllocatedMemory, new ListOpsFlowable(3, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.MathFunctionTransformation, new PairOpsFlowable(0, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.MathFunctionTransformation, new PairOpsFlowable(2, env, globals))).forceAllSolutions();
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.ApplyMathFunctionTransformation, new PairOpsFlowable(4, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.InitSpecificConfig, new ConfigClosure(0, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.GetSpecificConfigValueCollection, new ConfigClosure(1, env, globals))).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(WellKnownSymbols.GetSpecificConfigValue, new ConfigClosure(2, env, globals))).forceAllSolutions();

@@ -135,7 +135,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
   env.defineVariable(SymbolAtoms.TabArrow, new RuleClosure(3, env, globals)).forceAllSolutions();
   // The spacer rule alone uses SpacerFlowable; the integer passed to each closure type picks which
   // rule body it runs, so the same number under different closure types means different rules.
-  env.defineVariable(SymbolAtoms.SpcArrow, new SpacerFlowable(0, env, globals)).forceAllSolutions();
   return 1;
 }
 /// <summary>

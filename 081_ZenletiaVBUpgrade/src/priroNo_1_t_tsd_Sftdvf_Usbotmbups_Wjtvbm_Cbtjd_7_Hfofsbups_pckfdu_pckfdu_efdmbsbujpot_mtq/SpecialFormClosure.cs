@@ -27,7 +27,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			if (!(exp     ==Compound.nil || exp     .cdr!=Compound.nil))
 			{
 				Sexp car        = exp     .car;
-				string name22     = SymbolRegistry.TypeSymbol;
+				string name22     = SymbolRegistry.TypeSymbol.getName();
 				Flowable @value22     = (Flowable)car;
 				frame18     = frame18    .addBinding(new Binding(name22    , value22    ));
 				return frame18    ;
@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public Flowable AddFrameBinding
 			(Sexp exp     , Frame cframe     , Environment env     , Globals globals     )	 
 		{
-			string name30     = SymbolRegistry.OriginalStructureSymbol;
+			string name30     = SymbolRegistry.OriginalStructureSymbol.getName();
 			Flowable @value30     = (Flowable)exp    ;
 			cframe = cframe.addBinding(new Binding(name30, value30    ));
 			return cframe    ;
@@ -104,7 +104,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 				// The head is bound as the functor, and the tail becomes the segment bound to
 				// RestSymbol in BindSegment. For (f a b), f becomes the functor and (a b) the
 				// rest.
-				string name33     = SymbolRegistry.FunctorSymbol;
+				string name33     = SymbolRegistry.FunctorSymbol.getName();
 				Flowable @value33     = (Flowable)exp     .car;
 				cframe    = cframe    .addBinding(new Binding(name33, value33    ));
 				exp     = exp     .cdr;
@@ -120,20 +120,20 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public Flowable BindSegment
 			(Compound exp     , Compound iseg     , Frame cframe     , Environment env     , Globals globals     )	 
 		{
-			string name41     = SymbolRegistry.RestSymbol;
+			string name41     = SymbolRegistry.RestSymbol.getName();
 			Flowable @value41     = new SegmentAtom(exp     , Compound.nil);
 			return cframe = cframe    .addBinding(new Binding(name41, value41    ));
 		}
 		public Flowable DefineSolutions
 			(Environment env     , Globals globals     )	 
 		{
-			string name47     = SymbolRegistry.NewRestSymbol;
+			string name47     = SymbolRegistry.NewRestSymbol.getName();
 			// Each rest element is mapped through an id 2 closure, which evaluates it depth-first.
 			// Forcing all solutions here means the definition is fully evaluated before
 			// ResultSymbol reads NewRestSymbol.
 			Flowable @value47     = env.lookupVariable(SymbolRegistry.MapSegmentSymbol).apply(new SpecialFormClosure(2, env, globals     ).crossCons(env.lookupVariable(SymbolRegistry.RestSymbol).crossCons(Compound.nil)), null, globals     );
 			((Sexp)env.defineVariable(name47, @value47    )).forceAllSolutions();
-			string name53     = SymbolRegistry.ResultSymbol;
+			string name53     = SymbolRegistry.ResultSymbol.getName();
 			// The functor is evaluated in the optimized environment, and the result is then
 			// applied to the mapped rest as its arguments.
 			Flowable @value53     = env.lookupVariable(SymbolRegistry.EvalSymbol)
@@ -148,7 +148,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			Frame frame55    = PairFrame.nil    ;
 			if (!(exp     ==Compound.nil || exp     .cdr!=Compound.nil))
 			{
-				string name59     = SymbolRegistry.XSymbol;
+				string name59     = SymbolRegistry.XSymbol.getName();
 				Flowable @value59     = (Flowable)exp     .car;
 				frame55     = frame55     .addBinding(new Binding(name59    , value59    ));
 				return frame55     ;
@@ -169,7 +169,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			Frame frame63    = PairFrame.nil    ;
 			if (!(exp     ==Compound.nil || exp     .cdr!=Compound.nil))
 			{
-				string name67     = SymbolRegistry.XSymbol;
+				string name67     = SymbolRegistry.XSymbol.getName();
 				Flowable @value67     = (Flowable)exp     .car;
 				frame63     = frame63     .addBinding(new Binding(name67    , value67    ));
 				return frame63     ;
@@ -182,7 +182,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public Flowable DefineOperand
 			(Environment env     , Globals globals     )	 
 		{
-			string name69     = SymbolRegistry.ResultSymbol;
+			string name69     = SymbolRegistry.ResultSymbol.getName();
 			// The bound operand is evaluated in the optimized environment. Its solutions are
 			// forced before ResultSymbol is read back.
 			Flowable @value69     = env.lookupVariable(SymbolRegistry.EvalSymbol).apply(env.lookupVariable(SymbolRegistry.XSymbol).crossCons(((Sexp)env.optimize()).crossCons(Compound.nil)), null, globals     );

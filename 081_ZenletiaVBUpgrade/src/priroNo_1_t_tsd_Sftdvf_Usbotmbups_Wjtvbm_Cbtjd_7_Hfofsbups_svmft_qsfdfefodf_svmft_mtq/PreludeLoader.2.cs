@@ -182,22 +182,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		}
 		
 		public Flowable RegisterStep31(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.BitAndOperator, new PatternMatchClosure3(0, env, globals))).forceAllSolutions();
 			return this.RegisterStep32(env, globals);
 		}
 		
 		public Flowable RegisterStep32(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.EqualsOperator, new PatternMatchClosure3(1, env, globals))).forceAllSolutions();
 			return this.RegisterStep33(env, globals);
 		}
 		
 		public Flowable RegisterStep33(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.NotEqualsOperator, new PatternMatchClosure3(2, env, globals))).forceAllSolutions();
 			return this.RegisterStep34(env, globals);
 		}
 		
 		public Flowable RegisterStep34(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.LessOperator, new PatternMatchClosure3(3, env, globals))).forceAllSolutions();
 			return this.RegisterStep35(env, globals);
 		}
 		
@@ -291,22 +287,18 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		}
 		
 		public Flowable RegisterStep51(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.PreDecrementOperator, new CrossProductClosure4(0, env, globals))).forceAllSolutions();
 			return this.RegisterStep52(env, globals);
 		}
 		
 		public Flowable RegisterStep52(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.CastOperator, new CrossProductClosure4(1, env, globals))).forceAllSolutions();
 			return this.RegisterStep53(env, globals);
 		}
 		
 		public Flowable RegisterStep53(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.CastAsOperator, new CrossProductClosure4(2, env, globals))).forceAllSolutions();
 			return this.RegisterStep54(env, globals);
 		}
 		
 		public Flowable RegisterStep54(Environment env, Globals globals) {
-			((Sexp)env.defineVariable(Symbols.BitNotOperator, new CrossProductClosure4(3, env, globals))).forceAllSolutions();
 			return this.RegisterStep55(env, globals);
 		}
 		

@@ -915,25 +915,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			// next begins. They run after every operator symbol has been ensured, so any step may
 			// rely on those symbols being bound.
 			RegisterStep23(env, globals).forceAllSolutions();
-			m184066(env, globals).forceAllSolutions();
-			m184818(env, globals).forceAllSolutions();
-			z1185729(env, globals).forceAllSolutions();
 
 			// The remaining steps keep the same rule: each one is forced before the next is
 			// called.
-			m186584(env, globals).forceAllSolutions();
-			m187206(env, globals).forceAllSolutions();
-			m187828(env, globals).forceAllSolutions();
-			z1188597(env, globals).forceAllSolutions();
-			m189154(env, globals).forceAllSolutions();
-			z1189895(env, globals).forceAllSolutions();
-			m190478(env, globals).forceAllSolutions();
-			z1190933(env, globals).forceAllSolutions();
-			z1191317(env, globals).forceAllSolutions();
-			m191574(env, globals).forceAllSolutions();
-			m191838(env, globals).forceAllSolutions();
-			z1191935(env, globals).forceAllSolutions();
-			m191990(env, globals).forceAllSolutions();
 
 			(env.defineVariable(Symbols.ValInArrayOperator, new IndexedBuiltin(0, env, globals))).forceAllSolutions();
 			(env.defineVariable(Symbols.ValInArrayOperator, new IndexedBuiltin(1, env, globals))).forceAllSolutions();

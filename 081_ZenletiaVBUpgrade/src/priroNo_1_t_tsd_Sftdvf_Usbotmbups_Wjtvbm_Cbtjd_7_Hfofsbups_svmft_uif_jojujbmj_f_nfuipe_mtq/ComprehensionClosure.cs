@@ -169,7 +169,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			}
 			
 			// Emits a ResumeLayout call on this, with false as its single argument.
-			return env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.RubyContainersResumeLayout).crossAppend(env.lookupVariable(SymbolCatalog.CallMarker).apply(env.lookupVariable(SymbolCatalog.Dot).apply(env.lookupVariable(SymbolCatalog.This).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Id).apply(TokenTable.CompoundCache04, null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Param).apply(env.lookupVariable(SymbolCatalog.False).apply(Compound.nil, null, globals).crossCons(((Flowable) Compound.nil)), null, globals).crossCons(((Flowable) Compound.nil)))), null, globals).crossCons(((Flowable) Compound.nil)), null, globals);
+			return env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.RubyContainersResumeLayout).crossAppend(env.lookupVariable(SymbolCatalog.CallMarker).apply(env.lookupVariable(SymbolCatalog.Dot).apply(env.lookupVariable(SymbolCatalog.This).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Id).apply(TokenTable.CompoundCache04, null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Param).apply(env.lookupVariable(SymbolCatalog.False).apply(Compound.nil, null, globals).crossCons(((Flowable) Compound.nil)), null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(((Flowable) Compound.nil))), null, globals);
 		}
 		
 		
@@ -181,7 +181,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			}
 			
 			// Emits a SuspendLayout call on this, with no arguments.
-			return env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.RubyContainersSuspendLayout).crossAppend(env.lookupVariable(SymbolCatalog.CallMarker).apply(env.lookupVariable(SymbolCatalog.Dot).apply(env.lookupVariable(SymbolCatalog.This).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Id).apply(TokenTable.CompoundCache05, null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Param).apply(Compound.nil, null, globals).crossCons(((Flowable) Compound.nil)))), null, globals).crossCons(((Flowable) Compound.nil)), null, globals);
+			return env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.RubyContainersSuspendLayout).crossAppend(env.lookupVariable(SymbolCatalog.CallMarker).apply(env.lookupVariable(SymbolCatalog.Dot).apply(env.lookupVariable(SymbolCatalog.This).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.Id).apply(TokenTable.CompoundCache05, null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Param).apply(Compound.nil, null, globals).crossCons(((Flowable) Compound.nil))), null, globals).crossCons(((Flowable) Compound.nil))), null, globals);
 		}
 		
 		

@@ -85,7 +85,7 @@ public class LogicOperatorClosure : ClosureAtom {
         // Only emits anything when the project comes from a component server. When
         // IsPrjFromCompServer gives FALSE, an empty Segment is returned and MainAlreadyAdded is
         // left untouched.
-        return (Object)(((Flowable)((env.lookupVariable(LispSymbols.IsPrjFromCompServer).apply(Compound.nil, null, globals)).getHead())) == (Object)(Globals.FALSE) ? ((Flowable)(env.lookupVariable(LispSymbols.Segment).apply(Compound.nil, null, globals))) : CommitAndEvaluate(env, globals));
+        return (Object)(((Flowable)((env.lookupVariable(LispSymbols.IsPrjFromCompServer).apply(Compound.nil, null, globals)).getHead()))) == (Object)(Globals.FALSE) ? ((Flowable)(env.lookupVariable(LispSymbols.Segment).apply(Compound.nil, null, globals))) : CommitAndEvaluate(env, globals);
     }
 
     public Flowable CommitAndEvaluate(Environment env, Globals globals) {

@@ -75,7 +75,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujp
 				env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp) SerializableMarker.z1244597).crossCons(((Sexp) new SecondRuleClosure(1, env, globals)).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).crossCons(
 				env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp) SerializableMarker.z1244603).crossCons(((Sexp) new SecondRuleClosure(2, env, globals)).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).crossCons(
 				env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp) SerializableMarker.z1244609).crossCons(((Sexp) new SecondRuleClosure(3, env, globals)).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).crossCons(
-				z1244617(env, globals)
+				CreateClosureBindings(env, globals)
 				))))))))))
 				))))))))))
 				))))))))))

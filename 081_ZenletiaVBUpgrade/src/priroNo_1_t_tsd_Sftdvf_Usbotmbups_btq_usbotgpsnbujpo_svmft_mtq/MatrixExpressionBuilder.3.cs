@@ -78,7 +78,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujp
 
 			// The remaining bindings are built first because they form the tail that every rule
 			// binding is consed in front of.
-			Flowable result = CreateRemainingBindings(env, globals);
+			Flowable result = BuildStartupCalls(env, globals);
 			// Walking backwards while consing onto the front keeps the final list in array order:
 			// bindings[0] ends up first, and the remaining bindings follow the last entry. Walking
 			// forwards would reverse the rule bindings.

@@ -35,7 +35,7 @@ private Flowable ConsRuleCalls(Zenletia.Kablok.Runtime.evaluator.environments.En
 // The rest of the rule sequence from Build forms the tail, so all fifty rule calls come before it.
 if (index == symbols.Length)
 {
-return Build(env, globals);
+return BuildForms(env, globals);
 }
 // Each entry is the list-star function applied to the two-element argument list (symbol closure);
 // it is looked up in env on every step rather than bound in C#.

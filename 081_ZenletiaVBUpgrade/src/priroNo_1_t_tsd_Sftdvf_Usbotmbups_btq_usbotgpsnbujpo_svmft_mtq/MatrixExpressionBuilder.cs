@@ -25,10 +25,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujp
 			InstallGlobals(env, globals).forceAllSolutions();
 
 			((Sexp)env.defineVariable(SymbolCatalog.VbClassMarker, (Flowable)new QueryClosure2(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.BetweenIncludesRule, (Flowable)new ArgumentSelector(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.BetweenIncludesRule, (Flowable)new ArgumentSelector(1, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.ChangeReferences2Rule, (Flowable)new ArgumentSelector(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.ChangeReferences2Rule, (Flowable)new ArgumentSelector(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ChangeReferencesRule, (Flowable)new PredicateProcedure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ChangeDotReferencesRule, (Flowable)new PredicateProcedure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ChangeDotReferencesRule, (Flowable)new PredicateProcedure(2, env, globals))).forceAllSolutions();
@@ -90,7 +86,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_btq_usbotgpsnbujp
 					.crossCons(env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp)SerializableMarker.QueryOneName1).crossCons(((Sexp)new QueryClosureOne(1, env, globals)).crossCons((Flowable)Compound.nil)), (Flowable)null, globals)
 					.crossCons(env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp)SerializableMarker.QueryOneName2).crossCons(((Sexp)new QueryClosureOne(2, env, globals)).crossCons((Flowable)Compound.nil)), (Flowable)null, globals)
 					.crossCons(env.lookupVariable(SymbolCatalog.ListStarSymbol).apply(((Sexp)SerializableMarker.QueryOneName3).crossCons(((Sexp)new QueryClosureOne(3, env, globals)).crossCons((Flowable)Compound.nil)), (Flowable)null, globals)
-					.crossCons(BuildRemainingEntries(env, globals))
+					.crossCons(BuildRuleList(env, globals))
 					))))))))))))))))))))))))))))))))))))))))))))))))),
 					(Flowable)null, globals)).forceAllSolutions();
 			// The method always returns 1 once it reaches this line, whichever way the marker

@@ -14,7 +14,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dpn_wjtjcmf_mtq {
 			// Runs the warm-up definitions before any other rule, then forces every solution of
 			// the stream it returns so that evaluation finishes here.
 			WarmUpStream(env, globals).forceAllSolutions();
-			((Sexp)env.defineVariable(ClassSymbols.AppendAdditionalComAttrSymbol, new SegmentMatcherClosure(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(ClassSymbols.AddAdditionalComInfoSymbol, new ArgumentStream(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(ClassSymbols.AddAdditionalComInfoSymbol, new ArgumentStream(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(ClassSymbols.CheckComVisibleSymbol, new ArgumentStream(2, env, globals))).forceAllSolutions();
@@ -68,8 +67,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dpn_wjtjcmf_mtq {
 			ForceEmpty(46);
 			((Sexp)env.defineVariable(ClassSymbols.DeffIdentationSymbol, (Flowable)ComAttributeAtoms.EmptyString)).forceAllSolutions();
 			ForceEmpty(1);
-			((Sexp)env.defineVariable(ClassSymbols.EvalDepthFirstSymbol, new SegmentMatcherClosure(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(ClassSymbols.EvalDepthFirstSymbol, new SegmentMatcherClosure(1, env, globals))).forceAllSolutions();
 			ForceEmpty(6);
 			// Applies the segment variable to an empty argument list.
 			return env.lookupVariable(ClassSymbols.SegmentSymbol).apply(Compound.nil, null, globals);

@@ -5,6 +5,7 @@ using sexp = Zenletia.Kablok.Runtime.parser.sexpressions.Sexp;
 using expressionAtom = Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Atom;
 using DelayedEvaluation = Zenletia.Kablok.Runtime.utils.GenericInternalFunction;
 using DelayedResolution = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
+using InternalFunction = Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction;
 using DelayedCallInterface = Zenletia.Kablok.Runtime.utils.DelayedCallInterface;
 using OutOfTheLanguageException = Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException;
 using Globals = Zenletia.Kablok.Runtime.evaluator.Globals;

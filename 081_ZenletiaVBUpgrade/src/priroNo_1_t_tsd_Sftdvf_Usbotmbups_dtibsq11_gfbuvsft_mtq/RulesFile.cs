@@ -53,14 +53,6 @@ public class RulesFile : Zenletia.Kablok.Runtime.utils.FileBase {
         env.defineVariable(ParserSymbols.DiscardVariables, new MatchClosure(1, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.IsValidInitValue, new MatchClosure(2, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.DiscardVariables, new MatchClosure(3, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new RuleClosure4(0, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new RuleClosure4(1, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new RuleClosure4(2, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new RuleClosure4(3, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new AmbClosure(0, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new AmbClosure(1, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new AmbClosure(2, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new AmbClosure(3, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(0, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(1, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(2, env, globals)).forceAllSolutions();

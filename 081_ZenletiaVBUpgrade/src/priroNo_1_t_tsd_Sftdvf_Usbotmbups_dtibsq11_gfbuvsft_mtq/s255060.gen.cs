@@ -209,7 +209,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
             Zenletia.Kablok.Runtime.evaluator.environments.Frame dummyframe6 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
             // A new frame and new PatternMatcher instances are created for each check, so no
             // bindings carry over between calls.
-            if (!((stream5 = (new Zenletia.Kablok.Runtime.matcher.MatchSchArgs()).apply(new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new RuleClosure.PatternMatcher(env), null), exp, dummyframe6, env, globals).flatmap(new Zenletia.Kablok.Runtime.matcher.SchMatcherInternalFunction(ParserSymbols.Sch, new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new RuleClosure.PatternMatcher(env), null), exp, env)) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))) {
+            if (!(((stream5 = (new Zenletia.Kablok.Runtime.matcher.MatchSchArgs()).apply(new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new RuleClosure.PatternMatcher(env), null), exp, dummyframe6, env, globals).flatmap(new Zenletia.Kablok.Runtime.matcher.SchMatcherInternalFunction(ParserSymbols.Sch, new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new RuleClosure.PatternMatcher(env), null), exp, env))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))) {
                 return Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
             }
             else {

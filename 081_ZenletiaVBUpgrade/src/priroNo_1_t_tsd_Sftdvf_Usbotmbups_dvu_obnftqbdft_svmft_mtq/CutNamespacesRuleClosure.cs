@@ -252,7 +252,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 
 			// The type is first looked up with a FALSE flag. A match with the unresolved type
 			// gives FALSE, which sends the check on to CheckImplementTypeAlternative.
-			if ((env.lookupVariable(SymbolCatalog.EqualSymbol).apply(MUtils.the_sexecuting(SymbolCatalog.GetDotTypeSymbol, env.lookupVariable(SymbolCatalog.SymbolTableSymbol)).apply(env.lookupVariable(SymbolCatalog.CurrentImplementTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.AmpIdSymbol).apply(env.lookupVariable(SymbolCatalog.MemberNameSymbol).crossCons(Compound.nil), null, globals).crossCons(Globals.FALSE.crossCons(Compound.nil)))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.AmpUnresolvedTypeSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).getHead() != Globals.FALSE)
+			if ((env.lookupVariable(SymbolCatalog.EqualSymbol).apply(MUtils.the_sexecuting(SymbolCatalog.GetDotTypeSymbol, env.lookupVariable(SymbolCatalog.SymbolTableSymbol)).apply(env.lookupVariable(SymbolCatalog.CurrentImplementTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.AmpIdSymbol).apply(env.lookupVariable(SymbolCatalog.MemberNameSymbol).crossCons(Compound.nil), null, globals).crossCons(Globals.FALSE.crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.AmpUnresolvedTypeSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals)).getHead() != Globals.FALSE)
 			{
 				temp = Globals.FALSE;
 				temp2 = temp;
@@ -290,7 +290,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 			{
 				Flowable temp, temp2;
 
-				if ((env.lookupVariable(SymbolCatalog.EqualSymbol).apply(MUtils.the_sexecuting(SymbolCatalog.GetDotTypeSymbol, env.lookupVariable(SymbolCatalog.SymbolTableSymbol)).apply(env.lookupVariable(SymbolCatalog.CurrentImplementTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.AmpIdSymbol).apply(env.lookupVariable(SymbolCatalog.MemberNameSymbol).crossCons(Compound.nil), null, globals).crossCons(Globals.TRUE.crossCons(Compound.nil)))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.AmpUnresolvedTypeSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).getHead() != Globals.FALSE)
+				if ((env.lookupVariable(SymbolCatalog.EqualSymbol).apply(MUtils.the_sexecuting(SymbolCatalog.GetDotTypeSymbol, env.lookupVariable(SymbolCatalog.SymbolTableSymbol)).apply(env.lookupVariable(SymbolCatalog.CurrentImplementTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.AmpIdSymbol).apply(env.lookupVariable(SymbolCatalog.MemberNameSymbol).crossCons(Compound.nil), null, globals).crossCons(Globals.TRUE.crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(SymbolCatalog.AmpUnresolvedTypeSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals)).getHead() != Globals.FALSE)
 				{
 					temp = Globals.FALSE;
 					temp2 = temp;

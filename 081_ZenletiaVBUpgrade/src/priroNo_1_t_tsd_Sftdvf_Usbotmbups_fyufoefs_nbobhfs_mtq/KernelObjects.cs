@@ -32,9 +32,6 @@ env.defineMethod(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_fyufoefs_n
 env.defineMethod(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_fyufoefs_nbobhfs_mtq.Symbols.AddExtraInitCode, new RelationalClosure(3, env, globals));
 // Indices here advance by two, not one, so they must be kept in step with the closure class's own
 // numbering rather than renumbered consecutively.
-env.defineMethod(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_fyufoefs_nbobhfs_mtq.Symbols.InsertExtraInitCode, new ExtenderPropertyMethod(0, env, globals));
-env.defineMethod(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_fyufoefs_nbobhfs_mtq.Symbols.InsertExtendersVars, new ExtenderPropertyMethod(2, env, globals));
-env.defineMethod(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_fyufoefs_nbobhfs_mtq.Symbols.InsertExtendersInit, new ExtenderPropertyMethod(4, env, globals));
 // The closure kind and index pair selects which compiled body a symbol dispatches to, so each
 // index must stay matched to its symbol; swapping two indices silently routes one operation to
 // another's body.

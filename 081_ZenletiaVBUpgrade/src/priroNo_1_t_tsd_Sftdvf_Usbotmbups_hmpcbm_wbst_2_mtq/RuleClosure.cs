@@ -2,6 +2,7 @@ using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_2_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
 
 	using streams = Zenletia.Kablok.Runtime.evaluator.streams;
 

@@ -48,8 +48,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_mtq
          // The iteration, do-while and member-access primitives are wrapped with
          // ImportUtils.wrapSexp before binding. Each is obtained through its own accessor, such as
          // TheIterSegmentPrimitive, rather than being constructed here.
-         env.defineVariable(m402.z1417, ImportUtils.wrapSexp(IterSegmentPrimitive.TheIterSegmentPrimitive())).forceAllSolutions();
-         env.defineVariable(m402.m418, ImportUtils.wrapSexp(IterNPrimitive.TheIterNPrimitive())).forceAllSolutions();
          env.defineVariable(m402.z1419, ImportUtils.wrapSexp(DoWhilePrimitive.TheDoWhilePrimitive())).forceAllSolutions();
          env.defineVariable(m402.m420, ImportUtils.wrapSexp(GetMember.TheGetMember())).forceAllSolutions();
          env.defineVariable(m402.z1421, env.lookupVariable(m402.m422).apply(Compound.nil, null, globals)).forceAllSolutions();

@@ -75,7 +75,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
 			// before the interfaces manager setter is defined, since the setter is later looked up
 			// by name in the same environment.
 			this.defineAndCheckNodes(env,globals).forceAllSolutions();
-			InterfacesManagerDefinitions.defineSetter(MigrationSymbols.InterfacesManagerSetter, env, globals).forceAllSolutions();
 			// The setter is looked up by name rather than using the result of defineSetter, so
 			// this line depends on defineSetter having bound it in env first; it is applied to an
 			// empty argument list with no continuation, and its result becomes the value of the

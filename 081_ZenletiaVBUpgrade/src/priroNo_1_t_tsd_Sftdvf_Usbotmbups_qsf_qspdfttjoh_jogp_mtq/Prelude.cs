@@ -107,10 +107,7 @@ public int initialize(Environment env , Globals globals ) {
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoExistsType, (Flowable)(new QueryClosure3(1,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoAddDimensionsForArray, (Flowable)(new QueryClosure3(2,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoAddDimensionsForArray, (Flowable)(new QueryClosure3(3,env,globals)))).forceAllSolutions();
-((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoAddDimensionsForArray, (Flowable)(new ClauseClosure(0,env,globals)))).forceAllSolutions();
-((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoAddDimensionsForArray, (Flowable)(new ClauseClosure(1,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoEnumsQualificationTable, (Flowable)(env.lookupVariable((SymbolAtom)Symbols.MakehashEqual)).apply((Compound)(Compound.nil),null,globals))).forceAllSolutions();
-((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoAddEnumClassName, (Flowable)(new ClauseClosure(3,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoGetTargetEnumClassName, (Flowable)(new ProcessProcedure(0,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoGetEnumClassName, (Flowable)(new ProcessProcedure(1,env,globals)))).forceAllSolutions();
 ((Sexp)env.defineVariable((SymbolAtom)Symbols.PpinfoGetEnumAccessModifier, (Flowable)(new ProcessProcedure(2,env,globals)))).forceAllSolutions();

@@ -7,6 +7,7 @@ using Constants = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cb
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jogp_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     /// <summary>
     /// Closure whose body is picked by closureid. Id 3 takes no arguments and runs the profile-path
     /// query. Id 0 maps id 1 over a segment and flattens the result. Id 1 rewrites one list item

@@ -14,7 +14,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_tvqqpsu_dmbtt_nbo
         /// </summary>
         public int initialize( Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals )
         {
-            HelperClassBinder.z1205729( CompilerSymbols.BindHelperClassManagerSymbol, env, globals ).forceAllSolutions();
+            HelperClassBinder.Define( CompilerSymbols.BindHelperClassManagerSymbol, env, globals ).forceAllSolutions();
             ( ( Zenletia.Kablok.Runtime.parser.sexpressions.Sexp )env.defineVariable( CompilerSymbols.HelpersSymbol, env.lookupVariable( CompilerSymbols.BindHelperClassManagerSymbol ).apply( ( Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound )Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals ) ) ).forceAllSolutions();
             ( ( Zenletia.Kablok.Runtime.parser.sexpressions.Sexp )env.defineVariable( CompilerSymbols.ScGetClassRefSymbol, ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable )new SpecialFormClosure( 0, env, globals ) ) ).forceAllSolutions();
             ( ( Zenletia.Kablok.Runtime.parser.sexpressions.Sexp )env.defineVariable( CompilerSymbols.PrintFormSymbol, ( Zenletia.Kablok.Runtime.evaluator.streams.Flowable )new SpecialFormClosure( 1, env, globals ) ) ).forceAllSolutions();

@@ -3,6 +3,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.evaluator.environments;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_tvqqpsu_dmbtt_nbobhfs_mtq
 {
+	using Utils = global::Zenletia.VBUpgrade.Utils.StandardModule;
     /// <summary>
     /// Rule closure whose behavior is picked by closureid: 0 adds support code, 1 resolves a class
     /// reference, 2 resolves a class reference and adds its import, and 3 rewrites a call into

@@ -57,7 +57,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
     using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
     using Zenletia.Kablok.Runtime.utils;
     using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
-    using CoreLibraryLoader = Zenletia.VBUpgrade.Closures4.CoreLibraryLoader;
     
     [Serializable]
     public class EnvironmentInitializer : FileBase
@@ -73,7 +72,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
             // loader and the pattern property are built against the environment these bindings
             // populate.
             ApplyCoreBindings(env, globals).forceAllSolutions();
-            new CoreLibraryLoader(env, globals).forceAllSolutions();
             new PatternProperty(env, globals).forceAllSolutions();
             // Each binding is defined and then forced at once with forceAllSolutions, so every
             // rule closure is bound before the next line runs. Later definitions for the same
@@ -107,10 +105,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
             env.defineVariable(SymbolCatalog.UserctrlChangeToThis, new ListPatternClosure(1, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.UserctrlChangeToMybase, new ListPatternClosure(2, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolCatalog.UserctrlChangeToMybase, new ListPatternClosure(3, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolCatalog.CheckCollection, new FlatmapClosureAtom(0, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolCatalog.CheckCollection, new FlatmapClosureAtom(1, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolCatalog.AmpSubDecl, new FlatmapClosureAtom(2, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolCatalog.AmpSeq, new FlatmapClosureAtom(3, env, globals)).forceAllSolutions();
             // AmpSeq receives a FlatmapClosureAtom on the line above and a ClassFlowable here.
             // Keeping this pair adjacent and in this order preserves which binding is defined last
             // for AmpSeq.

@@ -30,11 +30,6 @@ namespace Zenletia.VBUpgrade.soltaRix
 			// This must stay first, because the form definitions below are added on top of the
 			// environment it prepares.
 			CreateBaseEnvironment(env,globals).forceAllSolutions();
-			AdjustWindowToFormDefinition.Define(SymbolCatalog.FormAdjustWindowToForm,  env,  globals).forceAllSolutions();
-			AddEventDefinition.Define(SymbolCatalog.FormAddEvent, env, globals).forceAllSolutions();
-			AddFieldDefinition.Define(SymbolCatalog.FormAddField, env, globals).forceAllSolutions();
-			ClearEventsDefinition.Define(SymbolCatalog.FormClearEvents, env, globals).forceAllSolutions();
-			ClearFieldDefinition.Define(SymbolCatalog.FormClearField, env, globals).forceAllSolutions();
 			// From here on the helper class names do not match the catalog symbols they bind. Go
 			// by the SymbolCatalog argument to see which operation each line registers.
 			ConsTypeConstructor.DefineConsConstructor(SymbolCatalog.FormClearFields, env, globals).forceAllSolutions();
@@ -60,45 +55,6 @@ namespace Zenletia.VBUpgrade.soltaRix
 			FirstArgumentFormType.RegisterFirstArgumentForm(SymbolCatalog.FormHideAllMenuOptions, env, globals).forceAllSolutions();
 			TwoArgumentFormType.RegisterTwoArgumentForm(SymbolCatalog.FormHideMenuOption, env, globals).forceAllSolutions();
 			SingleArgumentAliasType.RegisterAliasForm(SymbolCatalog.FormMoveNextField, env, globals).forceAllSolutions();
-			SingleArgumentFormType.RegisterFormVariable(SymbolCatalog.FormMovePreviousField, env, globals).forceAllSolutions();
-			AtomConstructor.DefineAtom(SymbolCatalog.FormMoveToField, env, globals).forceAllSolutions();
-			BinaryConstructor.DefineBinary(SymbolCatalog.FormNextMenuOption, env, globals).forceAllSolutions();
-			PairConstructor2.DefinePair(SymbolCatalog.FormOpenForm, env, globals).forceAllSolutions();
-			SingleArgConstructor.DefineSingleArg(SymbolCatalog.FormOpenWindow, env, globals).forceAllSolutions();
-			RestoreDisplayColorDefinition.Define(SymbolCatalog.FormRestoreDisplayColor, env, globals).forceAllSolutions();
-			RestoreDisplayFontDefinition.Define(SymbolCatalog.FormRestoreDisplayFont, env, globals).forceAllSolutions();
-			RestoreInputColorDefinition.Define(SymbolCatalog.FormRestoreInputColor, env, globals).forceAllSolutions();
-			RestoreInputFontDefinition.Define(SymbolCatalog.FormRestoreInputFont, env, globals).forceAllSolutions();
-			SaveDisplayColorDefinition.Define(SymbolCatalog.FormSaveDisplayColor, env, globals).forceAllSolutions();
-			ConsConstructor.Define(SymbolCatalog.FormSaveDisplayFont, env, globals).forceAllSolutions();
-			CrossConstructor.Define(SymbolCatalog.FormSaveInputColor, env, globals).forceAllSolutions();
-			SaveInputFontDefinition.Define(SymbolCatalog.FormSaveInputFont, env, globals).forceAllSolutions();
-			ScrollGridDownDefinition.Define(SymbolCatalog.FormScrollGridDown, env, globals).forceAllSolutions();
-			ScrollGridUpDefinition.Define(SymbolCatalog.FormScrollGridUp, env, globals).forceAllSolutions();
-			SetCurrentFormDefinition.Define(SymbolCatalog.FormSetCurrentForm, env, globals).forceAllSolutions();
-			SetCurrentWindowDefinition.Define(SymbolCatalog.FormSetCurrentWindow, env, globals).forceAllSolutions();
-			SingleArgumentSpecialForm.DefineSingleArgumentSpecialForm(SymbolCatalog.FormSetDefaultValue, env, globals).forceAllSolutions();
-			SegmentSpecialForm.DefineSegmentSpecialForm(SymbolCatalog.FormSetFieldValue, env, globals).forceAllSolutions();
-			OperandPairSpecialForm.DefineOperandPairSpecialForm(SymbolCatalog.FormSetFontStyle, env, globals).forceAllSolutions();
-			BindingPairSpecialForm.DefineBindingPairSpecialForm(SymbolCatalog.FormSetGridIndexJ, env, globals).forceAllSolutions();
-			SymbolPairSpecialForm.DefineSymbolPairSpecialForm(SymbolCatalog.FormSetGridMaxSize, env, globals).forceAllSolutions();
-			PairSpecialForm.DefineSpecialForm(SymbolCatalog.FormSetGridRowDefaultValues, env, globals).forceAllSolutions();
-			SetIjValueDefinition.Define(SymbolCatalog.FormSetIjValue, env, globals).forceAllSolutions();
-			SetXDefinition.Define(SymbolCatalog.FormSetX, env, globals).forceAllSolutions();
-			SetYDefinition.Define(SymbolCatalog.FormSetY, env, globals).forceAllSolutions();
-			SetXyDefinition.Define(SymbolCatalog.FormSetXy, env, globals).forceAllSolutions();
-			ShowAllMenuOptionsDefinition.Define(SymbolCatalog.FormShowAllMenuOptions, env, globals).forceAllSolutions();
-			ShowMenuOptionDefinition.Define(SymbolCatalog.FormShowMenuOption, env, globals).forceAllSolutions();
-			ReverseDisplayColorDefinition.Define(SymbolCatalog.FormReverseDisplayColor, env, globals).forceAllSolutions();
-			FldReverseColorDefinition.Define(SymbolCatalog.FormFldReverseColor, env, globals).forceAllSolutions();
-			ReverseInputColorDefinition.Define(SymbolCatalog.FormReverseInputColor, env, globals).forceAllSolutions();
-			SetBorderTypeDefinition.Define(SymbolCatalog.FormSetBorderType, env, globals).forceAllSolutions();
-			SetContextHelpIdDefinition.Define(SymbolCatalog.FormSetContextHelpId, env, globals).forceAllSolutions();
-			SetDisplayColorDefinition.Define(SymbolCatalog.FormSetDisplayColor, env, globals).forceAllSolutions();
-			SetDisplayFontDefinition.Define(SymbolCatalog.FormSetDisplayFont, env, globals).forceAllSolutions();
-			SetForeDisplayColorDefinition.Define(SymbolCatalog.FormSetForeDisplayColor, env, globals).forceAllSolutions();
-			SetInputColorDefinition.Define(SymbolCatalog.FormSetInputColor, env, globals).forceAllSolutions();
-			SetInputFontDefinition.Define(SymbolCatalog.FormSetInputFont, env, globals).forceAllSolutions();
 			// The field, grid and menu query operations are registered from here on.
 			HeadConstructor.Install(SymbolCatalog.FormFieldTouched, env, globals).forceAllSolutions();
 			SingleItemConstructor.Install(SymbolCatalog.FormGetCurrentGrid, env, globals).forceAllSolutions();
@@ -115,10 +71,6 @@ namespace Zenletia.VBUpgrade.soltaRix
 			SingleOperandConstructor.DefineSingleOperandForm(SymbolCatalog.FormIsCurrentField, env, globals).forceAllSolutions();
 			// From here on the event hooks, menu descriptors, window, colour, font and key queries
 			// are registered.
-			PairSegmentConstructor.Define(SymbolCatalog.EventKey, env, globals).forceAllSolutions();
-			ListConstructor.Define(SymbolCatalog.FormFocusEvent, env, globals).forceAllSolutions();
-			HeadSegmentConstructor.Define(SymbolCatalog.FormAfterField, env, globals).forceAllSolutions();
-			PairConstructor.Define(SymbolCatalog.FormAfterInput, env, globals).forceAllSolutions();
 			HeadSegmentConstructor2.DefineHeadSegment(SymbolCatalog.FormBeforeField, env, globals).forceAllSolutions();
 			PairPatternConstructor.DefinePair(SymbolCatalog.FormBeforeInput, env, globals).forceAllSolutions();
 			SingleHeadConstructor.DefineSingleHead(SymbolCatalog.FormOnKey, env, globals).forceAllSolutions();
@@ -141,10 +93,6 @@ namespace Zenletia.VBUpgrade.soltaRix
 			FilterConstructor.Define(SymbolCatalog.FormBackInputColor, env, globals).forceAllSolutions();
 			MergeConstructor.Define(SymbolCatalog.FormDisplayFont, env, globals).forceAllSolutions();
 			ExpandConstructor.Define(SymbolCatalog.FormForeDisplayColor, env, globals).forceAllSolutions();
-			BackDisplayColorDefinition.Define(SymbolCatalog.FormBackDisplayColor, env, globals).forceAllSolutions();
-			BorderTypeDefinition.Define(SymbolCatalog.FormBorderType, env, globals).forceAllSolutions();
-			GetKeycodeDefinition.Define(SymbolCatalog.FormGetKeycode, env, globals).forceAllSolutions();
-			GetLastKeyDefinition.Define(SymbolCatalog.FormGetLastKey, env, globals).forceAllSolutions();
 			// A fixed value; this method never reports failure through its return value.
 			return 1;
 		}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.kni;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.VBUpgrade;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+
+namespace Engine.Tests
+{
+    /// <summary>One Engine for the class, booted as the native host does: the upgrade option chosen, then new Engine().</summary>
+    public class BootedEngine
+    {
+        public readonly Zenletia.VBUpgrade.Engine Engine;
+
+        public BootedEngine()
+        {
+            UpgradeOptionsWrapper.Instance().SetOption("Standard");
+            Engine = new Zenletia.VBUpgrade.Engine();
+        }
+    }
+
+    public class EngineTests : IClassFixture<BootedEngine>
+    {
+        const string FlexGuid = "{5e9e78a0-531b-11cf-91f6-c2863c385e30}";
+        readonly _Engine engine;
+
+        public EngineTests(BootedEngine booted) { engine = booted.Engine; }
+
+        static SymbolAtom S(string name) { return SymbolTable.getSymbol(name); }
+
+        // A variable of the environment the engine evaluates in (081's mainclass, joined through SetMain).
+        static Flowable Value(string name) { return MapManager.GetMain().env.lookupVariable(S(name)); }
+
+        static Compound List(params Sexp[] items)
+        {
+            Compound list = Compound.nil;
+            for (int i = items.Length - 1; i >= 0; i--)
+                list = new Compound(items[i], list);
+            return list;
+        }
+
+        [Fact]
+        public void BootLoadsTheTranslatorTyperCorrectorAndPreprocess()
+        {
+            Assert.IsType<mainclass>(MapManager.GetMain());
+            Assert.NotNull(((Environment)ImportUtils.unWrapAsObject(Value("typerenv"))).lookupVariable(S("&public")));
+            Assert.NotNull(((Environment)ImportUtils.unWrapAsObject(Value("typerenvresult"))).lookupVariable(S("typerassessmentmanager")));
+            Assert.NotNull(Value("*stage1-pre-env*"));
+            Assert.Equal("<no data>", engine.GetFatalErrorString());
+        }
+
+        [Fact]
+        public void EvalDefinesAndCalls()
+        {
+            engine.Eval("(define (engine-twice x) (* 2 x))");
+            engine.Eval("(define engine-r (engine-twice 21))");
+            Assert.Equal("42", Value("engine-r").ToString());
+        }
+
+        // A failure is kept for the host: out of the language gives code 1, any other error the default code 4.
+        [Theory]
+        [InlineData("(error \"Out of the language: GoSub\")", 1, "Out of the language: GoSub")]
+        [InlineData("(engine-no-such-procedure 1)", 4, "Unbound variable: engine-no-such-procedure")]
+        public void EvalOfAFailingTextKeepsItsErrorCodeAndMessage(string text, int code, string message)
+        {
+            Assert.ThrowsAny<Exception>(() => engine.Eval(text));
+            Assert.Equal(code, engine.GetFatalErrorCode());
+            Assert.Equal(message, engine.GetFatalErrorString());
+            Assert.Equal("", engine.GetFileName());   // no VB6 file was being translated
+        }
+
+        // J4, apply half: one map of each maps issue (maps-1 032, maps-2 066, maps-3 085), fetched through
+        // MapManager after the boot, applied to a member reference in the engine's environment.
+        [Theory]
+        [InlineData("MemoLib.ScrollBarsConstants.HorizontalFixed", "System.Windows.Forms.ScrollBars.Horizontal")]
+        [InlineData("MSComCtl2.DayConstants.mvwWednesday", "System.Windows.Forms.Day.Wednesday")]
+        [InlineData("VBRUN.DrawStyleConstants.vbInvisible", "System.Drawing.Drawing2D.DashStyle.Custom")]
+        public void MapAppliedToAMemberReferenceGivesItsMapping(string name, string mapping)
+        {
+            var reference = new List<Sexp> { S("&dot") };
+            foreach (string part in name.Split('.'))
+                reference.Add(List(S("&id"), new StringAtom(part)));
+
+            Flowable result = MapManager.GetMap(name).apply(List(List(reference.ToArray())), null, MapManager.GetMain().getGlobals());
+
+            // 081 binds :id to its r-identifier type (SingleVariableType); the object it builds holds the name as x.
+            object made = result.getHead();
+            var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
+            Assert.Contains(mapping, (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
+        }
+
+        [Fact]
+        public void AxGuidsOfTheOptionAreIteratedOnceAndAnsweredAsMapped()
+        {
+            var guids = new List<string>();
+            while (engine.IsThereAxGUIDsToNative())
+                guids.Add(engine.GetCurrentAxGUIDToNative());
+
+            Assert.Equal(MapManager.GetGUIDs(), guids);
+            Assert.Contains(FlexGuid, guids);
+            Assert.True(engine.IsGuidBeingMapped(FlexGuid.ToUpperInvariant()));
+            Assert.False(engine.IsGuidBeingMapped("{11111111-2222-3333-4444-555555555555}"));
+        }
+
+        // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
+        // does (081 ProgramClosure.MigrateProject), and the text the host sends then calls their definitions.
+        [Fact]
+        public void RulesPackageDefinitionIsBoundAfterTheBoot()
+        {
+            Assert.Throws<UnknownErrorException>(() => Value("get-gosub-function-name"));
+            ExtensibilityRulesLoader.LoadExtensibilityRules();
+
+            engine.Eval("(define engine-gosub (get-gosub-function-name \"Retry\"))");
+
+            Assert.Equal("_GoSub_Retry", Value("engine-gosub").getHead().toUnquotedString());
+        }
+    }
+}
