@@ -15,6 +15,15 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
     {
     }
 
+    /// <summary>
+    /// SymbolTable.getSymbol reached where a field named SymbolTable (a symbol) hides the class; an extension, so
+    /// it also answers while that field is still null during its class's static initialization.
+    /// </summary>
+    public static class SymbolAtomExtensions
+    {
+        public static SymbolAtom getSymbol(this SymbolAtom symbolTable, string name) { return Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(name); }
+    }
+
     /// <summary>An interned symbol; made only through SymbolTable.getSymbol and compared by identity. A symbol is a string atom of its name.</summary>
     [Serializable]
     public class SymbolAtom : StringAtom
@@ -24,9 +33,6 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
         internal SymbolAtom(string name) : base(name) { this.name = name; }
 
         public string getName() { return name; }
-
-        /// <summary>The interned symbol of that name (reached where a field named SymbolTable hides the class).</summary>
-        public SymbolAtom getSymbol(string name) { return Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(name); }
 
         public override bool equalp(Sexp o) { return ReferenceEquals(this, o) || (o is TypedExpression && equalp(o.getExpression())); }
         public override int GetHashCode() { return name.GetHashCode(); }

@@ -253,7 +253,9 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("cdr", 1, 0, a => list(a[0]).cdr);
             def("list*", 1, -1, a =>
             {
-                Compound r = list(a[a.Length - 1]);
+                Sexp last = a[a.Length - 1];
+                // A last argument that is not a list ends the list as its final element.
+                Compound r = last is Compound || last is SegmentAtom || last is ListAtom || last is KStream ? list(last) : new Compound(last, Compound.nil);
                 for (int i = a.Length - 2; i >= 0; i--) r = new Compound(a[i], r);
                 return r;
             });
@@ -266,7 +268,12 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("symbol?", 1, 0, a => truth(a[0] is SymbolAtom));
             def("typed?", 1, 0, a => truth(a[0].typedExpressionp()));
             def("segment?", 1, 0, a => truth(a[0] is SegmentAtom));
-            def("defined?", 1, 0, a => truth(a[0] is SymbolAtom && env.isBound((SymbolAtom)a[0])));
+            def("defined?", 1, 1, a =>
+            {
+                Sexp name = a[0] is QuotedAtom ? ((QuotedAtom)a[0]).getDatum() : a[0];
+                return truth(name is SymbolAtom && (a.Length > 1 ? environment(a[1]) : env).isBound((SymbolAtom)name));
+            });
+            def("null?", 1, 0, a => truth(a[0] == Compound.nil || (a[0] is SegmentAtom && ((SegmentAtom)a[0]).isEmpty())));
 
             // Hash tables.
             def("makehash", 0, 1, a => new Khash(Khash.EQ));
@@ -274,9 +281,11 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("gethash", 2, 1, a =>
             {
                 Sexp v = hash(a[1]).get(a[0]);
-                return v != null ? v : a.Length > 2 ? a[2] : Globals.FALSE;
+                return v != null ? v : a.Length > 2 ? a[2] : Compound.nil;
             });
-            def("puthash", 3, 0, a => { hash(a[2]).put(a[0], a[1]); return a[1]; });
+            def("hash-table", 0, -1, a => hashTable(Khash.EQ, a));
+            def("hash-table-equal", 0, -1, a => hashTable(Khash.EQUAL, a));
+            def("puthash", 3, 0, a => { hash(a[1]).put(a[0], a[2]); return a[2]; });
             def("remhash", 2, 0, a => truth(hash(a[1]).remove(a[0])));
             def("clrhash", 1, 0, a => { hash(a[0]).clear(); return a[0]; });
             def("maphash", 2, 0, a =>
@@ -344,6 +353,11 @@ namespace Zenletia.Kablok.Runtime.evaluator
 
             // IO.
             def("probe-file", 1, 0, a => truth(File.Exists(text(a[0])) || Directory.Exists(text(a[0]))));
+            def("kablok-make-file?", 2, 0, a =>
+            {
+                string source = text(a[0]), target = text(a[1]);
+                return truth(!File.Exists(target) || File.GetLastWriteTimeUtc(source) > File.GetLastWriteTimeUtc(target));
+            });
             def("jprint", 0, -1, a =>
             {
                 foreach (Sexp x in a) Console.Out.Write(x.toUnquotedString());
@@ -358,6 +372,18 @@ namespace Zenletia.Kablok.Runtime.evaluator
             Environment e = ImportUtils.unWrapAsObject(x) as Environment;
             if (e == null) throw new UnknownErrorException("Environment expected: " + x);
             return e;
+        }
+
+        /// <summary>A table holding each entry (key value) of entries, keys compared as compID says.</summary>
+        private static Khash hashTable(int compID, Sexp[] entries)
+        {
+            Khash h = new Khash(compID);
+            foreach (Sexp e in entries)
+            {
+                Compound entry = list(e);
+                h.put(entry.car, entry.cdr == Compound.nil ? (Sexp)Compound.nil : entry.cdr.car);
+            }
+            return h;
         }
 
         private static void flatten(Compound c, List<Sexp> into)

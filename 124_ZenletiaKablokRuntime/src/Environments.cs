@@ -114,12 +114,21 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             return name;
         }
 
-        /// <summary>Updates the nearest existing binding of name.</summary>
+        /// <summary>
+        /// Updates the nearest existing binding of name. A name bound nowhere becomes a global:
+        /// it is bound in the outermost environment (the rules set globals they never define).
+        /// </summary>
         public Flowable setVariable(SymbolAtom name, Flowable value)
         {
             Binding b = find(name);
             if (b == null)
-                throw new UnknownErrorException("Cannot set unbound variable: " + name);
+            {
+                Environment global = this;
+                while (global.parent != null)
+                    global = global.parent;
+                global.bindings[name] = new Binding(name, value);
+                return value;
+            }
             b.value = value;
             return value;
         }

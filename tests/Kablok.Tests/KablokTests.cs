@@ -120,7 +120,8 @@ namespace Kablok.Tests
             Assert.Equal("1", outer.lookupVariable(S("x")).ToString());
             inner.setVariable(S("y"), new IntegerAtom(3));                   // set updates the nearest binding
             Assert.Equal("3", outer.lookupVariable(S("y")).ToString());
-            Assert.Throws<UnknownErrorException>(() => inner.setVariable(S("unbound-z"), Globals.TRUE));
+            inner.setVariable(S("unbound-g"), Globals.TRUE);                  // set of a name bound nowhere makes a global
+            Assert.Same(Globals.TRUE, outer.lookupVariable(S("unbound-g")));
             inner.defineVariable(S("unbound-z"), Globals.TRUE);              // define binds in the inner scope only
             Assert.Same(Globals.TRUE, inner.lookupVariable(S("unbound-z")));
             Assert.Throws<UnknownErrorException>(() => outer.lookupVariable(S("unbound-z")));
@@ -207,6 +208,23 @@ namespace Kablok.Tests
             Assert.Contains("Syntax error", e.Message);
             Assert.Throws<UnknownErrorException>(() => p.env.lookupVariable(S("t")));   // nothing of a malformed text runs
             Assert.Throws<UnknownErrorException>(() => p.evaluate("(twice 1 2)"));
+        }
+
+        [Fact]
+        public void HashTableAndListBuiltinsTakeTheArgumentsOfTheRules()
+        {
+            TextProgram p = new TextProgram();
+            p.initialize();
+            p.evaluate("(define h (hash-table-equal (list* \"a\" 1) (list* \"b\" (cons 2 '()))))\n(puthash \"c\" h 3)\n" +
+                "(define r (cons (gethash \"a\" h) (cons (gethash \"b\" h) (cons (gethash \"c\" h) '()))))\n" +
+                "(define missing (null? (gethash \"zz\" h)))\n(define present (null? (gethash \"a\" h)))");
+            Assert.Equal("(1 2 3)", p.env.lookupVariable(S("r")).ToString());   // entries (key value); puthash takes key, table, value
+            Assert.Same(Globals.TRUE, p.env.lookupVariable(S("missing")));    // gethash gives nil for a missing key
+            Assert.Same(Globals.FALSE, p.env.lookupVariable(S("present")));
+            Flowable isDefined = p.env.lookupVariable(S("defined?"));
+            Environment inner = p.env.adjoin(PairFrame.nil.addBinding(new Binding(S("only-inner"), Globals.TRUE)));
+            Assert.Same(Globals.TRUE, isDefined.apply(Compound.list(new QuotedAtom(S("only-inner")), (Sexp)inner.optimize()), null, p.globals));
+            Assert.Same(Globals.FALSE, isDefined.apply(Compound.list(new QuotedAtom(S("only-inner")), (Sexp)p.env.optimize()), null, p.globals));
         }
 
         [Fact]
