@@ -272,10 +272,6 @@ namespace Zenletia.VBUpgrade
             // Typerenv, so this must run after the typer load above, or the corrector would see an
             // environment without the typer's bindings.
             env.lookupVariable(KnownSymbols.LoadCompiled).apply(MigrationConstants.TyperCorrectorTypeName.crossCons(env.lookupVariable(KnownSymbols.TyperEnvResult).crossCons(Compound.nil)), null, globals).forceAllSolutions();
-            // This uses setVariable, not defineVariable, so StatementsControl must already be
-            // bound by one of the modules initialized above. It is reset to a fresh result of
-            // SeqKeyword applied to an empty argument list.
-            env.setVariable(KnownSymbols.StatementsControl, env.lookupVariable(KnownSymbols.SeqKeyword).apply(Compound.nil, null, globals)).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.FlattenSubprojectAndActivexLibraries, new QueryClosure(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.FlattenSubprojectAndActivexLibraries, new QueryClosure(3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.BuildWholePaths, new MatchClosure(0, env, globals))).forceAllSolutions();
@@ -327,18 +323,6 @@ namespace Zenletia.VBUpgrade
             ((Sexp)env.defineVariable(KnownSymbols.FormatToFile, new ProcedureClosure(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.CalculatePercentages, new ProcedureClosure(4, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.InitOptiHashTables, new RuleClosure2(0, env, globals))).forceAllSolutions();
-            // RemoveLibraryDefinition is defined only when Asp, called with no arguments, yields a
-            // head other than Globals.FALSE. The comparison is by reference, so only that exact
-            // object counts as false.
-            if (env.lookupVariable(KnownSymbols.Asp).apply(Compound.nil, null, globals).getHead() != Globals.FALSE)
-            {
-                // With Asp off, RemoveLibraryDefinition is never defined here, so later code that
-                // looks it up has to allow for the missing binding in that case.
-                var definition = env.defineVariable(KnownSymbols.RemoveLibraryDefinition, new RuleClosure2(1, env, globals));
-                definition.forceAllSolutions();
-            }
-            else
-                Globals.TRUE.forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.RemoveCharFromString, new RuleClosure2(3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.UserLibrariesGlobal, env.lookupVariable(KnownSymbols.SegmentKeyword).apply(Compound.nil, null, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(KnownSymbols.IsFromUserLibraryPredicate, new PatternClosure2(0, env, globals))).forceAllSolutions();

@@ -347,6 +347,8 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 throw new UserDefinedErrorException(sb.ToString());
             });
             def("load-compiled", 1, 1, a => loadCompiled(ImportUtils.unWrapAsString(a[0]), a.Length > 1 ? environment(a[1]) : env, globals));
+            // The environment the primitives stand in, as a value (the programs build their own environments over it).
+            def("system-environment", 0, 0, a => ImportUtils.wrapSexp(env));
 
             // Markers the typer's prelude applies at start-up.
             env.defineVariable(SymbolTable.getSymbol(":variant"), new FormMarker(SymbolTable.getSymbol(":variant")));

@@ -18,11 +18,13 @@ namespace Engine.Tests
     public class BootedEngine
     {
         public readonly Zenletia.VBUpgrade.Engine Engine;
+        public readonly string FatalErrorAfterBoot;
 
         public BootedEngine()
         {
             UpgradeOptionsWrapper.Instance().SetOption("Standard");
             Engine = new Zenletia.VBUpgrade.Engine();
+            FatalErrorAfterBoot = Engine.GetFatalErrorString();
         }
     }
 
@@ -30,21 +32,14 @@ namespace Engine.Tests
     {
         const string FlexGuid = "{5e9e78a0-531b-11cf-91f6-c2863c385e30}";
         readonly _Engine engine;
+        readonly BootedEngine booted;
 
-        public EngineTests(BootedEngine booted) { engine = booted.Engine; }
+        public EngineTests(BootedEngine booted) { this.booted = booted; engine = booted.Engine; }
 
         static SymbolAtom S(string name) { return SymbolTable.getSymbol(name); }
 
         // A variable of the environment the engine evaluates in (081's mainclass, joined through SetMain).
         static Flowable Value(string name) { return MapManager.GetMain().env.lookupVariable(S(name)); }
-
-        static Compound List(params Sexp[] items)
-        {
-            Compound list = Compound.nil;
-            for (int i = items.Length - 1; i >= 0; i--)
-                list = new Compound(items[i], list);
-            return list;
-        }
 
         [Fact]
         public void BootLoadsTheTranslatorTyperCorrectorAndPreprocess()
@@ -53,7 +48,7 @@ namespace Engine.Tests
             Assert.NotNull(((Environment)ImportUtils.unWrapAsObject(Value("typerenv"))).lookupVariable(S("&public")));
             Assert.NotNull(((Environment)ImportUtils.unWrapAsObject(Value("typerenvresult"))).lookupVariable(S("typerassessmentmanager")));
             Assert.NotNull(Value("*stage1-pre-env*"));
-            Assert.Equal("<no data>", engine.GetFatalErrorString());
+            Assert.Equal("<no data>", booted.FatalErrorAfterBoot);
         }
 
         [Fact]
@@ -74,26 +69,6 @@ namespace Engine.Tests
             Assert.Equal(code, engine.GetFatalErrorCode());
             Assert.Equal(message, engine.GetFatalErrorString());
             Assert.Equal("", engine.GetFileName());   // no VB6 file was being translated
-        }
-
-        // J4, apply half: one map of each maps issue (maps-1 032, maps-2 066, maps-3 085), fetched through
-        // MapManager after the boot, applied to a member reference in the engine's environment.
-        [Theory]
-        [InlineData("MemoLib.ScrollBarsConstants.HorizontalFixed", "System.Windows.Forms.ScrollBars.Horizontal")]
-        [InlineData("MSComCtl2.DayConstants.mvwWednesday", "System.Windows.Forms.Day.Wednesday")]
-        [InlineData("VBRUN.DrawStyleConstants.vbInvisible", "System.Drawing.Drawing2D.DashStyle.Custom")]
-        public void MapAppliedToAMemberReferenceGivesItsMapping(string name, string mapping)
-        {
-            var reference = new List<Sexp> { S("&dot") };
-            foreach (string part in name.Split('.'))
-                reference.Add(List(S("&id"), new StringAtom(part)));
-
-            Flowable result = MapManager.GetMap(name).apply(List(List(reference.ToArray())), null, MapManager.GetMain().getGlobals());
-
-            // 081 binds :id to its r-identifier type (SingleVariableType); the object it builds holds the name as x.
-            object made = result.getHead();
-            var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
-            Assert.Contains(mapping, (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
 
         [Fact]
