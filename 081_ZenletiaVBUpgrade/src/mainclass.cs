@@ -124,6 +124,7 @@ using Vb7RulesInitializeMethod = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbot
 using SelRulesGraphicsDisposal = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_HsbqijdtEjtqptbm_mtq;
 using RegionCodeSection = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq;
 using Csharp11Features = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft_mtq;
+using CutNamespacesRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq;
 
 namespace Zenletia.VBUpgrade
 {
@@ -243,6 +244,7 @@ namespace Zenletia.VBUpgrade
             new Vb7RulesInitializeMethod.EnvironmentBootstrap().initialize(env, globals);
             new CustomMapsFixedCache.FixedCacheLoader().initialize(env, globals);
             new ExtenderManager.ExtenderInitializer().initialize(env, globals);
+            new CutNamespacesRules.Module().initialize(env, globals);
             new SelRulesComponentServerRules.ComponentServerRulesLoader().initialize(env, globals);
             new SelRulesDefaultPropertyRules.ScriptLoader().initialize(env, globals);
             new AdoCommonSelRules.AdodbFieldsFile().initialize(env, globals);

@@ -41,6 +41,14 @@ namespace Engine.Tests
         // A variable of the environment the engine evaluates in (081's mainclass, joined through SetMain).
         static Flowable Value(string name) { return MapManager.GetMain().env.lookupVariable(S(name)); }
 
+        static Compound List(params Sexp[] items)
+        {
+            Compound list = Compound.nil;
+            for (int i = items.Length - 1; i >= 0; i--)
+                list = new Compound(items[i], list);
+            return list;
+        }
+
         [Fact]
         public void BootLoadsTheTranslatorTyperCorrectorAndPreprocess()
         {
@@ -69,6 +77,26 @@ namespace Engine.Tests
             Assert.Equal(code, engine.GetFatalErrorCode());
             Assert.Equal(message, engine.GetFatalErrorString());
             Assert.Equal("", engine.GetFileName());   // no VB6 file was being translated
+        }
+
+        // J4, apply half: one map of each maps issue (maps-1 032, maps-2 066, maps-3 085), fetched through
+        // MapManager after the boot, applied to a member reference in the engine's environment.
+        [Theory]
+        [InlineData("MemoLib.ScrollBarsConstants.HorizontalFixed", "System.Windows.Forms.ScrollBars.Horizontal")]
+        [InlineData("MSComCtl2.DayConstants.mvwWednesday", "System.Windows.Forms.Day.Wednesday")]
+        [InlineData("VBRUN.DrawStyleConstants.vbInvisible", "System.Drawing.Drawing2D.DashStyle.Custom")]
+        public void MapAppliedToAMemberReferenceGivesItsMapping(string name, string mapping)
+        {
+            var reference = new List<Sexp> { S("&dot") };
+            foreach (string part in name.Split('.'))
+                reference.Add(List(S("&id"), new StringAtom(part)));
+
+            Flowable result = MapManager.GetMap(name).apply(List(List(reference.ToArray())), null, MapManager.GetMain().getGlobals());
+
+            // 081 binds :id to its r-identifier type (SingleVariableType); the object it builds holds the name as x.
+            object made = result.getHead();
+            var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
+            Assert.Contains(mapping, (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
 
         [Fact]

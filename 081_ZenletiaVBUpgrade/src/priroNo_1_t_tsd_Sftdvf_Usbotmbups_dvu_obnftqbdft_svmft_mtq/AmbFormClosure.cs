@@ -2,6 +2,7 @@ using System;
 using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq
 {
+	using SymbolCatalog = global::SymbolCatalog;
 	[Serializable]
 	public class AmbFormClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom	
 	{

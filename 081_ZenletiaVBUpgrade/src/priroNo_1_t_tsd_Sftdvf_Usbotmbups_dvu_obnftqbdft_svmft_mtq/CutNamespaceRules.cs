@@ -12,6 +12,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq
 {
+	using SymbolCatalog = global::SymbolCatalog;
 	/// <summary>
 	/// One closure class hosts four rules, chosen by closureid in apply: 3 cuts a namespace prefix,
 	/// 2 matches type/namespace args, 1 resets the first-time flag, 0 checks whether a class symbol

@@ -1,5 +1,6 @@
 using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq {
+	using SymbolCatalog = global::SymbolCatalog;
     /// <summary>
     /// Compiled rule closure. One class serves several rule bodies, chosen by closureid in apply;
     /// the GenericInternalFunction labels are handled in call.

@@ -10,6 +10,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
 using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq {
+	using SymbolCatalog = global::SymbolCatalog;
 
 
 	[System.Serializable]

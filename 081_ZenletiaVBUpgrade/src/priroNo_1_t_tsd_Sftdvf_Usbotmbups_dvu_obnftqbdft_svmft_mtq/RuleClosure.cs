@@ -2,6 +2,7 @@ using System;
 using UpgradeSymbolTable = Zenletia.VBUpgrade.Namespaces.UpgradeSymbolTable;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_svmft_mtq
 {
+	using SymbolCatalog = global::SymbolCatalog;
 	/// <summary>
 	/// A rule object whose closureid picks which of four rewrite rules apply() runs: 0 imports a
 	/// namespace and returns a class name, 1 handles the SqlClient namespace, 2 handles
