@@ -146,11 +146,6 @@ namespace Zenletia.VBUpgrade
                 return Encoding.Default.WebName;
             }
 
-            public static int BitWiseAnd(int a, int b)
-            {
-                return a & b;
-            }
-
             /// <summary>True when every bit of the flag is set in the value (VB: (value And flag) = flag).</summary>
             public static bool IsBitFlagOn(int value, int flag)
             {
