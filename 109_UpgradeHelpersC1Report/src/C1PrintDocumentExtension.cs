@@ -486,7 +486,8 @@ namespace UpgradeHelpers.C1Report
 
         private Unit _PenWidth = new Unit(2, UnitTypeEnum.Point), _spaceBefore = new Unit(0, UnitTypeEnum.Inch), _tableBorderWidth = new Unit(1, UnitTypeEnum.Cm);
         private bool _currentYSetted = false, _docStarted = false, disable_currentY = false, eventActivated = false, _FontBold = false, _FontItalic = false, _HdrFontBold = false, _HdrFontItalic = false, IsDocumentEnded = false;
-        private string _calcTable, _DocumentName = "Document", _ExportFile = "", _footer = "", _FontName = "Arial", _HdrFontName = "Courier New", _header = "", _tableText = "", LastFooter = "";
+        private string _calcTable, _DocumentName = "Document", _ExportFile = "", _footer = "", _FontName = "Arial", _HdrFontName = "Courier New", _header = "", _tableText = "";
+        internal string LastFooter = "";
         private string _paragraph = "", _bodyText = "";
 
         private char _tableSep = ';';
@@ -706,7 +707,7 @@ namespace UpgradeHelpers.C1Report
 
         private void CreateEllipse()
         {
-            C1.C1Preview.RenderEllipse ellipse = new C1.C1Preview.RenderEllipse(X1 + "pt", Y1 + "pt", (X2 - X1) + "pt", (Y2 - Y1) + "pt");
+            C1.C1Preview.RenderEllipse ellipse = new C1.C1Preview.RenderEllipse(X1, Y1, X2 - X1, Y2 - Y1);
             RenderBlock(ellipse);
         }
 
@@ -814,7 +815,7 @@ namespace UpgradeHelpers.C1Report
                 // go there.
                 PageLayouts.LastPage = new PageLayout();
                 PageLayouts.LastPage.PageSettings = PageLayout.PageSettings.Clone();
-                if (LastFooter != null)
+                if (!String.IsNullOrEmpty(LastFooter))
                 {
                     CreateFooter(true);
                 }

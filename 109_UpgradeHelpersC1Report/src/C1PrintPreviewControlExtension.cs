@@ -715,6 +715,7 @@ namespace UpgradeHelpers.C1Report
             document.setFont(lastDocument.returnFont());
             document.Header = lastDocument.Header;
             document.Footer = lastDocument.Footer;
+            document.LastFooter = lastDocument.LastFooter;
             document.Styles = lastDocument.Styles;
             document.ExportFile = lastDocument.ExportFile;
             document.SpaceBefore = lastDocument.SpaceBefore;

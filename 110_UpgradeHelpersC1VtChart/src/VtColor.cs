@@ -54,6 +54,9 @@ namespace UpgradeHelpers.C1VtChart
 
         public void Set(int Red, int Green, int Blue)
         { 
+            _red = Red;
+            _green = Green;
+            _blue = Blue;
         }
 
     }

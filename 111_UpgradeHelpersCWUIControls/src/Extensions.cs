@@ -23,9 +23,9 @@ namespace UpgradeHelpers.CWUIControls
             {
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
-            // The owner is cast to ScatterGraph whatever the plot type, so this call needs a plot
-            // owned by a ScatterGraph.
-            CWGraph.ScatterPlotXY((ScatterGraph)plot.Owner, xData, yData, PlotNr);
+            // Whatever the plot type, the call goes to the scatter graph of the plot's CWGraph, at
+            // the same index (plots are added in pairs).
+            CWGraph.ScatterPlotXY(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).ScatterGraph, xData, yData, PlotNr);
         }
         public static void PlotXYAppend(this XYPlot plot, Object xData, Object yData)
         {
@@ -38,8 +38,8 @@ namespace UpgradeHelpers.CWUIControls
             {
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
-            // Appends rather than replaces; the owner must be a ScatterGraph, as in PlotXY.
-            CWGraph.ScatterPlotXYAppend((ScatterGraph)plot.Owner, xData, yData, PlotNr);
+            // Appends rather than replaces, on the scatter graph as in PlotXY.
+            CWGraph.ScatterPlotXYAppend(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).ScatterGraph, xData, yData, PlotNr);
         }
         public static void PlotY(this XYPlot plot, Object yData)
         {
@@ -52,8 +52,8 @@ namespace UpgradeHelpers.CWUIControls
             {
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
-            // Y-only data goes through the waveform path, so the owner is cast to WaveformGraph.
-            CWGraph.WaveFormPlotY((WaveformGraph)plot.Owner, yData, PlotNr);
+            // Y-only data goes through the waveform graph of the plot's CWGraph.
+            CWGraph.WaveFormPlotY(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).WafeFormGraph, yData, PlotNr);
         }
         public static void PlotYAppend(this XYPlot plot, Object yData)
         {
@@ -66,7 +66,7 @@ namespace UpgradeHelpers.CWUIControls
             {
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
-            CWGraph.WaveFormPlotYAppend((WaveformGraph)plot.Owner, yData, PlotNr);
+            CWGraph.WaveFormPlotYAppend(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).WafeFormGraph, yData, PlotNr);
         }
         /// <summary>
         /// Start and increment default to -1 and are passed on unchanged to CWGraph.WaveFormPlotX.
@@ -83,9 +83,8 @@ namespace UpgradeHelpers.CWUIControls
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
         
-            // The owner is cast to WaveformGraph, so this call needs a plot owned by a
-            // WaveformGraph.
-            CWGraph.WaveFormPlotX((WaveformGraph)plot.Owner, xData, start,increment, PlotNr);
+            // X-only data goes through the waveform graph of the plot's CWGraph, as in PlotY.
+            CWGraph.WaveFormPlotX(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).WafeFormGraph, xData, start,increment, PlotNr);
         }
         public static void PlotXAppend(this XYPlot plot, Object xData)
         {
@@ -98,7 +97,7 @@ namespace UpgradeHelpers.CWUIControls
             {
                 PlotNr = ((ScatterGraph)plot.Owner).Plots.IndexOf(plot as ScatterPlot);
             }
-            CWGraph.WaveFormPlotXAppend((WaveformGraph)plot.Owner, xData, PlotNr);
+            CWGraph.WaveFormPlotXAppend(((CWGraph)((System.Windows.Forms.Control)plot.Owner).Parent).WafeFormGraph, xData, PlotNr);
         }
     }
 }

@@ -82,21 +82,21 @@ namespace UpgradeHelpers.SyteNix
 
         public int CaretPosition()
         {
-            return 0;
+            return MaskedTextBox.SelectionStart;
         }
 
         public long CurrentTime()
         {
-            long tempTime = 0;
+            long tempTime = time;
             return tempTime;
         }
 
         public long CurrentDate()
         {
             long tempDate = 0;
-            // Convert.ToInt64 rounds the OA date to the nearest whole day, so after midday this
-            // yields the next day's serial. The assignment to Date also redraws the box.
-            Date = tempDate = Convert.ToInt64(System.DateTime.Now.ToOADate()); ;
+            // Today's serial, taken at midnight so that the time of day does not round it. The
+            // assignment to Date also redraws the box.
+            Date = tempDate = Convert.ToInt64(System.DateTime.Today.ToOADate()); ;
             return tempDate;
         }
 
@@ -425,10 +425,10 @@ namespace UpgradeHelpers.SyteNix
                     if (FormatType != FormatTypeEnum.Format_HHMMSS)
                     {
                         // Parsing follows the current culture and throws FormatException on text
-                        // it cannot read. Because the serial is rounded, an afternoon time such as
-                        // 45000.75 becomes day 45001.
+                        // it cannot read. The time of day is dropped, so an afternoon time such as
+                        // 45000.75 stays day 45000.
                         DateTime tempDate = Convert.ToDateTime(value);
-                        tempValue = Convert.ToInt64(tempDate.ToOADate());
+                        tempValue = Convert.ToInt64(tempDate.Date.ToOADate());
                         date = tempValue;
                         minutes = Convert.ToInt32(tempValue) / 60;
                         time = tempValue;

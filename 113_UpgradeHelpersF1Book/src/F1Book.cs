@@ -89,12 +89,13 @@ namespace UpgradeHelpers.F1Book
         private string _numberFormatValues = "";
 
         /// <summary>
-        /// Writes the format to the given book rather than storing it on this object. The
-        /// parameterless overload reads only the private field.
+        /// Writes the format to the given book and keeps it on this object, where the
+        /// parameterless overload reads it.
         /// </summary>
         public void NumberFormat(F1BookHelper book, string v2)
         {
             book.NumberFormat = v2;
+            _numberFormatValues = v2;
         }
         public string NumberFormat()
         {
@@ -212,32 +213,32 @@ namespace UpgradeHelpers.F1Book
             List<Color> totalF1Border = new List<Color>();
             F1BorderConstants f1Border = F1BorderConstants.F1VInsideBorder & F1BorderConstants.NoBorder;
 
-            if (this.ColorF1HInsideBorder != null)
+            if (this.ColorF1HInsideBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1HInsideBorder;
                 totalF1Border.Add(this.ColorF1HInsideBorder);
             }
-            if (this.ColorF1BottomBorder != null)
+            if (this.ColorF1BottomBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1BottomBorder;
                 totalF1Border.Add(this.ColorF1BottomBorder);
             }
-            if (this.ColorF1LeftBorder != null)
+            if (this.ColorF1LeftBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1LeftBorder;
                 totalF1Border.Add(this.ColorF1LeftBorder);
             }
-            if (this.ColorF1RightBorder != null)
+            if (this.ColorF1RightBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1RightBorder;
                 totalF1Border.Add(this.ColorF1RightBorder);
             }
-            if (this.ColorF1TopBorder != null)
+            if (this.ColorF1TopBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1TopBorder;
                 totalF1Border.Add(this.ColorF1TopBorder);
             }
-            if (this.ColorF1VInsideBorder != null)
+            if (this.ColorF1VInsideBorder != Color.Empty)
             {
                 f1Border = f1Border | F1BorderConstants.F1VInsideBorder;
                 totalF1Border.Add(this.ColorF1VInsideBorder);

@@ -9,6 +9,7 @@ using C1.Win.C1Input;
 using NationalInstruments.UI;
 using UpgradeHelpers.C1AeCommandBox;
 using UpgradeHelpers.C1Report;
+using UpgradeHelpers.C1VtChart;
 using UpgradeHelpers.CWUIControls;
 using UpgradeHelpers.F1Book;
 using UpgradeHelpers.Helpers;
@@ -203,6 +204,80 @@ namespace Helpers.Tests
             Trace.Listeners.Remove(listener);
             listener.Flush();
             Assert.Contains("TTF160.F1Book.FindNext", log.ToString());
+        }
+
+        [Fact]
+        public void VtColorReadsBackTheColourSet()
+        {
+            var color = new VtColor();
+            color.Set(255, 128, 0);
+            Assert.Equal(new[] { 255, 128, 0 }, new[] { color.Red, color.Green, color.Blue });
+        }
+
+        [Fact]
+        public void VSPrinterKeepsTheFooterOnTheLastPageAndDrawsEllipsesInInches()
+        {
+            var printer = new C1PrintPreviewControlExtension();
+            Func<string> lastPageFooter = () => ((C1.C1Preview.RenderTable)(printer.Document.PageLayouts.LastPage.PageFooter ?? printer.Document.PageLayout.PageFooter)).Cells[0, 0].Text;
+            printer.Footer = "Page %d";
+            printer.StartDoc();
+            printer.X1 = 1440;
+            printer.Y1 = 1440;
+            printer.X2 = 4320;
+            printer.Y2 = 2880;
+            printer.Draw = C1PrintDocumentExtension.DrawSettings.doEllipse;
+            printer.EndDoc();
+            var ellipse = printer.Document.Body.Children.OfType<C1.C1Preview.RenderEllipse>().Single();
+            Assert.Equal(2.0, ellipse.Location.Width, 4);
+            Assert.Equal(1.0, ellipse.Location.Height, 4);
+            Assert.Equal("Page [PageNo]", lastPageFooter());
+
+            printer.Footer = "Total";
+            printer.Footer = "End";
+            printer.StartDoc();
+            printer.Paragraph = "Hello";
+            printer.EndDoc();
+            Assert.Equal("End", lastPageFooter());
+        }
+
+        [Fact]
+        public void CWGraphPlotsOfEitherGraphPlotXYAndPlotY()
+        {
+            var graph = new CWGraph();
+            graph.AddPlot();
+            graph.Plots[0].PlotXY(new[] { 1.0, 2.0 }, new[] { 3.0, 4.0 });
+            Assert.Equal(new[] { 3.0, 4.0 }, graph.PlotsScatter[0].GetYData());
+            graph.Plots[0].PlotY(new[] { 5.0, 6.0 });
+            Assert.Equal(new[] { 5.0, 6.0 }, graph.PlotsWaveForm[0].GetYData());
+        }
+
+        [Fact]
+        public void CtdEditHelperReadsBackItsTimeCaretAndTodaysDate()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            var edit = new CtdEditHelper();
+            edit.FormatType = CtdEditHelper.FormatTypeEnum.Format_DDMMYY;
+            edit.Text = "2023-07-04 18:00";
+            Assert.Equal(45111, edit.Date);
+            Assert.Equal(DateTime.Today, DateTime.FromOADate(edit.CurrentDate()));
+
+            edit.FormatType = CtdEditHelper.FormatTypeEnum.Format_HHMMSS;
+            edit.Text = "13:45";
+            Assert.Equal(49500, edit.CurrentTime());
+            ((MaskedTextBox)edit.Controls[0]).SelectionStart = 3;
+            Assert.Equal(3, edit.CaretPosition());
+        }
+
+        [Fact]
+        public void F1CellFormatReadsBackItsNumberFormatAndTheOneBorderColourSet()
+        {
+            var format = new F1CellFormat();
+            format.NumberFormat(new F1BookHelper(), "0.00%");
+            Assert.Equal("0.00%", format.NumberFormat());
+            format.BorderColor(F1BorderConstants.F1TopBorder, System.Drawing.Color.Red);
+            var colors = format.BorderColor();
+            Assert.Equal(F1BorderConstants.F1TopBorder, colors.Item1);
+            Assert.Equal(new[] { System.Drawing.Color.Red }, colors.Item2);
         }
     }
 }
