@@ -50,6 +50,8 @@ namespace VBUC.Telemetry
 		private VBUCTelemetryClass(string telemetryApiUrl)
 		{
 			telemetryClient = new TelemetryClient(Guid.NewGuid(), new TelemetryConfiguration(ProductName, string.Empty, telemetryApiUrl));
+			// A session still open when the process ends is closed then, so its queued events are still sent.
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => TelemetriaCloseSession();
 		}
 
 		public void ReportEvent(string eventName, Dictionary<string, string> attributes)

@@ -75,5 +75,25 @@ namespace Telemetry.Tests
             using (var reader = new EncryptedStreamReader(file, key))
                 Assert.Equal("first secretsecond secret" + Environment.NewLine, reader.ReadAll().Result);
         }
+
+        [Fact]
+        public void LinesWrittenWithWriteLineReadBack()
+        {
+            string file = Path.Combine(TempDir(), "lines.enc");
+            var key = new AesEncryptionService().AesKey;
+            using (var writer = new EncryptedStreamWriter(file, key))
+            {
+                writer.WriteLine("first line");
+                writer.WriteLine("second line");
+            }
+            using (var reader = new EncryptedStreamReader(file, key))
+                Assert.Equal("first line" + Environment.NewLine + "second line" + Environment.NewLine, reader.ReadAll().Result);
+
+            var text = new EncryptedStringWriter(key);
+            text.WriteLine("in memory");
+            File.WriteAllText(file, text.ToString());
+            using (var reader = new EncryptedStreamReader(file, key))
+                Assert.Equal("in memory" + Environment.NewLine, reader.ReadAll().Result);
+        }
     }
 }

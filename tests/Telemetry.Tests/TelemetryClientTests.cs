@@ -1,5 +1,7 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -73,6 +75,58 @@ namespace Telemetry.Tests
                 Assert.Contains("\"Name\":\"" + name + "\"", received.Last());
             Assert.Contains("Parsing errors found in the original software system.", received.Last());
             Assert.DoesNotContain(received, r => r.Contains("Solution Open"));
+        }
+
+        [Fact]
+        public void AProcessReportingAnEventExitsAfterItsWorkAndTheEventIsSent()
+        {
+            // A program that reports one event through the kernel, as vbucCmd's upgrade does, and returns.
+            string dir = Path.Combine(Path.GetTempPath(), "vbuc-telemetry-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string bin = Path.GetDirectoryName(typeof(TelemetriaProxy).Assembly.Location);
+            var options = new CompilerParameters(new[] { typeof(TelemetriaProxy).Assembly.Location }, Path.Combine(dir, "Report.exe")) { GenerateExecutable = true };
+            CompilerResults compiled = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options,
+                "class Report { static void Main() { Zenletia.VBUMKernel.SolutionManagement.TelemetriaProxy.Instance.ReportEvent(\"Migration Started\", null); } }");
+            Assert.Empty(compiled.Errors);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            var received = new List<string>();
+            Task serving = Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = http.GetContext();
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            lock (received) received.Add(reader.ReadToEnd());
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            });
+
+            var info = new ProcessStartInfo("mono", "\"" + options.OutputAssembly + "\"") { UseShellExecute = false };
+            info.EnvironmentVariables["MONO_PATH"] = bin;
+            info.EnvironmentVariables["ALLUSERSPROFILE"] = Path.Combine(dir, "all");
+            info.EnvironmentVariables["APPDATA"] = Path.Combine(dir, "user");
+            info.EnvironmentVariables[VBUCTelemetryClass.TelemetryApiUrlVariable] = "http://127.0.0.1:" + port + "/";
+            using (var process = Process.Start(info))
+            {
+                bool exited = process.WaitForExit(30000);
+                if (!exited) process.Kill();
+                http.Close();
+                serving.Wait(2000);
+                Assert.True(exited);
+                Assert.Equal(0, process.ExitCode);
+            }
+            lock (received) Assert.Contains(received, r => r.Contains("\"Name\":\"Migration Started\""));
         }
     }
 }

@@ -44,6 +44,8 @@ public sealed class BackgroundThread : IAsyncDisposable
             }
             catch (OperationCanceledException) { }
         });
+        // A background thread, so that it does not keep the process alive once its work is done.
+        actualThread.IsBackground = true;
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ public class EncryptedStreamWriter : StreamWriter
     /// Encrypts a new block of text and writes it to the file.
     /// </summary>
     public override void WriteLine(string? value) =>
-        base.WriteLine(Encrypt(value));
+        base.Write(Encrypt(value) + NewLine);
 
     /// <summary>
     /// Encrypts a new block of text and writes it to the file.

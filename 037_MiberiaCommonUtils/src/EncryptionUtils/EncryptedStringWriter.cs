@@ -34,7 +34,7 @@ public class EncryptedStringWriter : StringWriter
         base.Write(Encrypt(value));
 
     public override void WriteLine(string? value) =>
-        base.WriteLine(Encrypt(value));
+        base.Write(Encrypt(value) + NewLine);
 
     public override void Write(char value) =>
         base.Write(Encrypt(value.ToString()));
