@@ -66,6 +66,7 @@ namespace Shell.Tests
                 { new AssessmentWindow(), f => f.Icon != null },
                 { new frmLicenseActivator(), f => Find(f, "btnActivateLicense").Text == Zenletia.StringResources.Default.VBUCActivateLicense },
                 { new frmBeginAssessmentTutorial(), f => f.Text == Zenletia.StringResources.Default.VBUCAssessmentTutorialTitle },
+                { new frmAbout(), f => Find(f, "lblVersion").Text == "11.0.3.0" },
             };
             foreach (var form in forms)
             {
@@ -109,6 +110,17 @@ namespace Shell.Tests
             Assert.NotEqual(DialogResult.OK, newSolution.result);
             Assert.True(newSolution.Visible);
             newSolution.Close();
+        }
+
+        [Fact]
+        public void LicencePopUpShowsTheReasonText()
+        {
+            var shown = new List<string>();
+            foreach (var reason in new[] { LicenseWizardReason.LicenseFileWillExpireSoon, LicenseWizardReason.LicenseNotAsp, LicenseWizardReason.LicenseEarlyDate })
+                WithModals(() => LicenseDetails.Instance.ShowLicenseWarningMessage(reason), f => shown.Add(Find(f, "lblMessage").Text));
+            Assert.StartsWith(Zenletia.StringResources.CmdLineStrings.TheLicenseWillExpire.Split('{')[0], shown[0]);
+            Assert.Equal(Zenletia.StringResources.Warnings.LicenseNotAspWarningMessage, shown[1]);
+            Assert.StartsWith(Zenletia.StringResources.CmdLineStrings.TheLicenseIsNotValidYetItWillBeValidIn.Split('{')[0], shown[2]);
         }
     }
 }

@@ -42,6 +42,9 @@ namespace Zenletia.VBUMShell.ViewModel.WindowsDialogServices.LegacyForms
                 case LicenseWizardReason.LicenseTrial: return Default.LicPopMessageTriel;
                 case LicenseWizardReason.LicenseCSharp: return Default.LicenseVBOnly;
                 case LicenseWizardReason.LicenseFingerPrintMismatch: return CmdLineStrings.SoftwareSystemIdentityDoesntMatch;
+                case LicenseWizardReason.LicenseFileWillExpireSoon: return string.Format(CmdLineStrings.TheLicenseWillExpire, LicenseDetails.Instance.NotifyDaysBefore);
+                case LicenseWizardReason.LicenseNotAsp: return Warnings.LicenseNotAspWarningMessage;
+                case LicenseWizardReason.LicenseEarlyDate: return string.Format(CmdLineStrings.TheLicenseIsNotValidYetItWillBeValidIn, Convert.ToInt32(Math.Ceiling((LicenseDetails.Instance.StartDate - DateTime.Now).TotalDays)));
                 default: return reason.ToString();
             }
         }
