@@ -18,6 +18,7 @@ namespace Zenletia.VBUC.View
         public FeatureDescriptionView()
         {
             InitializeComponent();
+            DataContext = ViewModelLocator.MainStatic.UpgradeOptionsVM.FeatureDescriptionVM;
         }
 
         /// <summary>

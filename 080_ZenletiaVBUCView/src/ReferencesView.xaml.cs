@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using Zenletia.VBUMShell.ViewModel;
 
 
 namespace Zenletia.VBUC.View {
@@ -12,6 +13,7 @@ namespace Zenletia.VBUC.View {
         /// </summary>
         public ReferencesView() {
             InitializeComponent();
+            DataContext = ViewModelLocator.MainStatic.ReferencesVM;
         }
     }
 }

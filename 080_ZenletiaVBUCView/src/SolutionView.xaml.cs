@@ -11,6 +11,7 @@ namespace Zenletia.VBUC.View {
     public partial class SolutionView : UserControl {
         public SolutionView() {
             InitializeComponent();
+            DataContext = ViewModelLocator.MainStatic.SolutionVM;
             // Registers this instance with the view model; ViewManager reuses one instance, so
             // this runs once per cached view.
             ViewModelLocator.MainStatic.SolutionVM.View = this;

@@ -69,6 +69,8 @@ namespace Zenletia.VBUC.View
                     {
                         this.Activated += WorkspaceWindow_NormalActivated;
                         _main = ViewModelLocator.MainStatic;
+                        // The window's bindings (the recent solutions, the ribbon's commands) read the main view model.
+                        this.DataContext = _main;
                         _main.RequestClose += new Action(this.Close);
                         _main.PhaseChanged += n => ViewManager.Instance.PhaseChanged(n);
                         _main.TogglePhasesView += () => ViewManager.Instance.TogglePhases();
