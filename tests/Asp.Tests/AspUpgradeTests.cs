@@ -59,11 +59,14 @@ namespace Asp.Tests
         /// licence check (loadConfiguration, DefMSystem.init, the execution element), then doMigration.
         /// </summary>
         [Fact]
-        public void ATwoPageSiteIsMigratedThroughThePipeline()
+        public void ASiteWithSubfoldersIsMigratedThroughThePipeline()
         {
             string dir = TempDir(), site = Directory.CreateDirectory(Path.Combine(dir, "site")).FullName, outDir = Path.Combine(dir, "out");
-            File.WriteAllText(Path.Combine(site, "default.asp"), "<%@ Language=VBScript %>\r\n<!--#include file=\"util.asp\"-->\r\n<html><body>\r\n<%\r\nDim msg\r\nmsg = Greet(\"World\")\r\n%>\r\n<p><%= msg %></p>\r\n</body></html>\r\n");
-            File.WriteAllText(Path.Combine(site, "util.asp"), "<%\r\nFunction Greet(name)\r\n  Greet = \"Hello \" & name\r\nEnd Function\r\n%>\r\n");
+            File.WriteAllText(Path.Combine(site, "default.asp"), "<%@ Language=VBScript %>\r\n<!--#include file=\"inc/util.asp\"-->\r\n<html><body>\r\n<%\r\nDim msg\r\nmsg = Greet(\"World\")\r\n%>\r\n<p><%= msg %></p><a href=\"admin/report.asp\">Report</a>\r\n</body></html>\r\n");
+            Directory.CreateDirectory(Path.Combine(site, "admin"));
+            File.WriteAllText(Path.Combine(site, "admin", "report.asp"), "<%@ Language=VBScript %>\r\n<!--#include file=\"../inc/util.asp\"-->\r\n<p><%= Greet(\"Admin\") %></p><a href=\"../default.asp\">Home</a>\r\n");
+            Directory.CreateDirectory(Path.Combine(site, "inc"));
+            File.WriteAllText(Path.Combine(site, "inc", "util.asp"), "<%\r\nFunction Greet(name)\r\n  Greet = \"Hello \" & name\r\nEnd Function\r\n%>\r\n");
 
             BindingFlags any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
             AppArgManager argManager = new AppArgManager();
@@ -83,10 +86,15 @@ namespace Asp.Tests
             // The VBScript reaches the pages as the preprocessor leaves it: no task here runs the VB6 upgrade engine.
             string page = File.ReadAllText(Path.Combine(outDir, "default.aspx"));
             Assert.Contains("<%@ Page Language=\"VB\" %>", page);
-            Assert.Contains("<!-- #INCLUDE FILE=\"util.aspx\" -->", page);
+            Assert.Contains("<!-- #INCLUDE FILE=\"inc/util.aspx\" -->", page);
             Assert.Contains("msg = Greet(\"World\")", page);
             Assert.Contains("<p><%=", page);
-            Assert.Contains("Function Greet(name)", File.ReadAllText(Path.Combine(outDir, "util.aspx")));
+            Assert.Contains("href=\"admin/report.aspx\"", page);
+            string report = File.ReadAllText(Path.Combine(outDir, "admin", "report.aspx"));
+            Assert.Contains("<!-- #INCLUDE FILE=\"../inc/util.aspx\" -->", report);
+            Assert.Contains("href=\"../default.aspx\"", report);
+            Assert.DoesNotContain("@Html#Mark", page + report);
+            Assert.Contains("Function Greet(name)", File.ReadAllText(Path.Combine(outDir, "inc", "util.aspx")));
             Assert.Contains("<compilation defaultLanguage=\"vb\"", File.ReadAllText(Path.Combine(outDir, "web.config")));
             Assert.True(File.Exists(Path.Combine(outDir, "_ConversionReport.htm")) && File.Exists(Path.Combine(outDir, "Site.log")));
             Directory.Delete(dir, true);
