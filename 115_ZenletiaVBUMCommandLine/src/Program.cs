@@ -363,7 +363,7 @@ namespace Zenletia.VBUMCommandLine
             }
             else if (string.IsNullOrEmpty(this.gVBUpgradeSolution.OutputPath))
             {
-                this.gVBUpgradeSolution.OutputPath = Path.Combine(this.gVBUpgradeSolution.SourcePath, "UpgradeOutput");
+                this.gVBUpgradeSolution.OutputPath = Path.Combine(this.gVBUpgradeSolution.SourcePath, "UpgradeOutput") + Path.DirectorySeparatorChar;
             }
 
             if (!String.IsNullOrEmpty(this.optionTarget))

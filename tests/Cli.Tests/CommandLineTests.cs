@@ -1,10 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 using Zenletia.StringResources;
+using Zenletia.UpgradeOptions;
 using Zenletia.VBUMKernel.Enums;
 using Zenletia.VBUMKernel.SolutionManagement;
 using Zenletia.VBUMShell.Events;
@@ -100,8 +103,15 @@ namespace Cli.Tests
             Assert.True(p.ParseAndCreate(src, "Sln", "/phase", "assessment"));
             // Assessment passes CanStartMigration and ProcessProject's licence gate; Execute runs the full
             // assessment on its thread when vbucCmd is the entry assembly (here the test runner is).
-            var command = ProcessCommand(p);
-            p.Capture(() => typeof(UpgradeCommand).GetMethod("AssessmentFull", Flags).Invoke(command, null));
+            string cwd = Directory.GetCurrentDirectory(), here = Directory.CreateDirectory(Path.Combine(src, "cwd")).FullName;
+            Directory.SetCurrentDirectory(here);
+            try
+            {
+                var command = ProcessCommand(p);
+                p.Capture(() => typeof(UpgradeCommand).GetMethod("AssessmentFull", Flags).Invoke(command, null));
+            }
+            finally { Directory.SetCurrentDirectory(cwd); }
+            Assert.Empty(Directory.GetFileSystemEntries(here));
 
             string output = p.Output.ToString(), dir = Path.Combine(src, "UpgradeOutput", "Assessment");
             Assert.Contains(CmdLineStrings.ENDOFASSESSMENT, output);
@@ -114,17 +124,27 @@ namespace Cli.Tests
         public void UpgradeIsRefusedWithoutALicenceAndTheStepsAfterAnUpgradeWriteTheProjects()
         {
             string src = Prompt.TwoProjects();
+            // The Standard option with shared projects and global interfaces; no /out.
+            string option = Path.Combine(src, "Shared.option");
+            File.WriteAllText(option, File.ReadAllText(Path.Combine(UpgradeOptionsManager.ProductOptionsFolder, "Standard.option"))
+                .Replace("</UpgradeOption>", "<Feature ID=\"SharedProjects\" /><Feature ID=\"CodeConversion/GlobalInterfaces/GlobalInterfacesOn\" /></UpgradeOption>"));
             var p = new Prompt();
-            Assert.True(p.ParseAndCreate(src, "Sln", "/phase", "upgrade"));
+            Assert.True(p.ParseAndCreate(src, "Sln", "/phase", "upgrade", "/upgradeoption", option, "/vsversion", "2022", "/netframework", "net8"));
             var command = ProcessCommand(p);
             var solution = p.Field<VBUpgradeSolution>("gVBUpgradeSolution");
-            string upgraded = Path.Combine(solution.OutputPath, "Upgraded");
+            string upgraded = Path.Combine(src, "UpgradeOutput", "Upgraded");
             Assert.False(File.Exists(Path.Combine(upgraded, "P1", "P1" + solution.TargetLanguage)));
 
             // Behind the gates: what ProcessProject does for each project after LicenseValid (the
             // engine, then the status file), then the feedback handler at the end of the upgrade.
-            // A file of the solution-wide support code, where the engine leaves it.
+            // Files of the solution-wide support code and of the global interfaces, and each project's
+            // copy of the shared module, where the engine leaves them.
             File.WriteAllText(Path.Combine(solution.CreateSolutionTmpDir(), "Support.bas"), "Attribute VB_Name = \"Support\"\r\n");
+            File.WriteAllText(Path.Combine(solution.CreateGlobalInterfacesTmpDir(), "I.pv"), "");
+            string shared = Path.Combine(upgraded, Path.GetFileNameWithoutExtension(solution.SharedFilesProjects.Single().ProjectName), "Common.cs");
+            Directory.CreateDirectory(Path.GetDirectoryName(shared));
+            File.WriteAllLines(shared + ".P1", new[] { "class Common {", "int a = 1;", "}" });
+            File.WriteAllLines(shared + ".P2", new[] { "class Common {", "int a = 2;", "}" });
             foreach (var project in solution.Projects)
             {
                 Assert.True(p.Capture(() => (bool)typeof(UpgradeCommand).GetMethod("ExecuteInternal", Flags).Invoke(command, new object[] { project, null })));
@@ -133,6 +153,9 @@ namespace Cli.Tests
                     false, solution.VsVersion.ToVersionStandard(), solution.GenerateCS ? TargetLanguage.CSharp : TargetLanguage.VisualBasic);
             }
             p.Call("converter_UpgradeFeedbackHandler", command, new UpgradeFeedbackEventArgs("", VBUCLoggingLevel.Information, "", UpgradeFeedbackEventTypes.Exit, 0, UpgradeStep.Upgrade));
+            // What UpgradeByProject does after the handler.
+            solution.GenerateMainSlnFile(-1, solution.Name);
+            solution.ExecutePostMigrationSteps();
 
             string output = p.Output.ToString();
             Assert.Contains(Default.GeneratingSLN, output);
@@ -140,6 +163,29 @@ namespace Cli.Tests
             Assert.Contains("SlnSupport", File.ReadAllText(Path.Combine(upgraded, "P2", "P2.sln")));
             Assert.True(File.Exists(Path.Combine(upgraded, "SlnSupport", "SlnSupport" + solution.TargetLanguage)));
             Assert.True(File.Exists(Path.Combine(solution.OutputPath, "App.config")));
+            Assert.Contains("#if P1", File.ReadAllLines(shared));
+            Assert.Single(Directory.GetFiles(src, "Factory.cs", SearchOption.AllDirectories), f => f.StartsWith(upgraded));
+            foreach (string sln in Directory.GetFiles(upgraded, "*.sln", SearchOption.AllDirectories))
+                foreach (Match m in Regex.Matches(File.ReadAllText(sln), "\"([^\"]*proj)\""))
+                    Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(sln), m.Groups[1].Value)), sln + ": " + m.Groups[1].Value);
+            // ProjectFiles_Updater (for .NET 8) turned the engine's project file into an SDK-style one.
+            Assert.Contains("Sdk=", File.ReadAllText(Path.Combine(upgraded, "P1", "P1" + solution.TargetLanguage)));
+        }
+
+        [Fact]
+        public void AProjectTheEngineFailsOnGivesTheEnginesMessage()
+        {
+            string src = Path.Combine(Path.GetTempPath(), "clitests_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "P3.vbp"), "Type=Exe\r\nModule=Gone; Gone.bas\r\nName=\"P3\"\r\n");
+            var p = new Prompt();
+            Assert.True(p.ParseAndCreate(src, "Sln", "/phase", "upgrade"));
+            var command = ProcessCommand(p);
+            var solution = p.Field<VBUpgradeSolution>("gVBUpgradeSolution");
+
+            Assert.False(p.Capture(() => (bool)typeof(UpgradeCommand).GetMethod("ExecuteInternal", Flags).Invoke(command, new object[] { solution.Projects[0], null })));
+            Assert.Contains(VBUMShell.E_VBU_ERROR_READING_FILE, p.Output.ToString());
+            Assert.Single(solution.ErrorManager.Errors);
         }
 
         [Fact]

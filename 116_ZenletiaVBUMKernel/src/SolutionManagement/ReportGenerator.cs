@@ -1414,7 +1414,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		public bool GenerateReferenceReport()
         {
             String htmlReportPath = Path.Combine(outputAssessmentPath, HtmlDirectoryName, "References.html");
-            String xmllocReportPath = Path.Combine(outputAssessmentPath, ReferencesName);
+            String xmllocReportPath = Path.Combine(outputAssessmentPath, ReferencesName + ".xml");
 
             StringBuilder internalProjects = new StringBuilder("InternalProject\n");
             StringBuilder externalProjects = new StringBuilder("ExternalRef\n");

@@ -3605,9 +3605,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 // The mapped name then loses its extension.
                 if ( exeName.Length > 0 )
                 {
-                    if ( exeName.IndexOf('\\') > 0 )
+                    if ( exeName.IndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) > 0 )
                     {
-                        exeName = exeName.Substring(exeName.LastIndexOf('\\') + 1);
+                        exeName = exeName.Substring(exeName.LastIndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) + 1);
                     }
 
                     string tempName = Utils.GetAssemblyExeName32Map(exeName);

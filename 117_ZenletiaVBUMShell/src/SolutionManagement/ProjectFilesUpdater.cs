@@ -76,7 +76,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
 
                 var projectFileUpdaterExecution = new ProcessStartInfo();
-                localExecPath = Path.Combine(Path.GetDirectoryName(thepPath), string.Format(@"Tools\{0}\{0}.exe", projectFiles_UpdaterName));
+                localExecPath = Path.Combine(Path.GetDirectoryName(thepPath), "Tools", projectFiles_UpdaterName, projectFiles_UpdaterName + ".exe");
                 if (File.Exists(localExecPath) && File.Exists(solutionPath))
                 {
                     projectFileUpdaterExecution.FileName = localExecPath;

@@ -254,7 +254,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
                     string factoryFileName = @".\Factory.cs";
                     // TrimStart removes the leading separator from the project's output path;
                     // otherwise Path.Combine would treat it as rooted and drop OutputPath.
-                    string factoryFilePath = Path.Combine(OutputPath, prj.OutputPath.TrimStart(Path.DirectorySeparatorChar), factoryFileName);
+                    string factoryFilePath = Path.Combine(OutputPath, prj.OutputPath.TrimStart('\\', Path.DirectorySeparatorChar), factoryFileName);
                     WriteGlobalInterfacesFactoryFile(factoryFilePath);
                     prj.SharedFiles.Add(new VBUMKernel.SolutionManagement.VBSharedFile(factoryFileName));
 
@@ -858,7 +858,9 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
             Logger.Instance.AddEntry(VBUCLoggingLevel.VBUC_ERROR, "[CRASH] " + message);
 
-            Zenletia.VBUMShell.ViewModel.ProgressViewModel.Instrumentation_Crash(message);
+            // Only where WPF is: the command line under Mono can't load the view models.
+            if (Type.GetType("System.Windows.Application, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") != null)
+                InstrumentationCrash(message);
 
             if (!string.IsNullOrEmpty(crashFilename))
             {
@@ -872,6 +874,15 @@ namespace Zenletia.VBUMShell.SolutionManagement
             }
             // The method always returns true.
             return true;
+        }
+
+        /// <summary>
+        /// Reports the crash to the GUI's telemetry. In its own method: the view models hold WPF types, which
+        /// load only when this is called.
+        /// </summary>
+        private static void InstrumentationCrash(string message)
+        {
+            Zenletia.VBUMShell.ViewModel.ProgressViewModel.Instrumentation_Crash(message);
         }
 
         public bool ShowCrashInformation(bool isConsole)
@@ -918,9 +929,9 @@ namespace Zenletia.VBUMShell.SolutionManagement
             {
                 // Keeps only the file name of an ExeName that includes a folder. A backslash at
                 // position 0 is not treated as a folder separator.
-                if (exeName.IndexOf('\\') > 0)
+                if (exeName.IndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) > 0)
                 {
-                    exeName = exeName.Substring(exeName.LastIndexOf('\\') + 1);
+                    exeName = exeName.Substring(exeName.LastIndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) + 1);
                 }
                 string exeNameMap = Utils.GetAssemblyExeName32Map(exeName);
                 if (exeName != exeNameMap)

@@ -66,7 +66,7 @@ namespace VBUpgradeEngineLib
                         status.UpdateTotalProgress(100f);
                     string outName = string.IsNullOrEmpty(outProject) ? Path.GetFileNameWithoutExtension(vbpProject) : outProject;
                     string outProjectFile = Path.Combine(outPath ?? "", outName + (IsTrue(ReadOption(options, "GenerateCS")) ? ".csproj" : ".vbproj"));
-                    if (IsTrue(ReadOption(options, "GenerateProject")))
+                    if (IsTrue(ReadOption(options, "GenerateProject")) && !IsTrue(ReadOption(options, "AssessmentActive")))
                         WriteProjectFile(outProjectFile, outName);
                     log.WriteLine("Done: {0} files", files.Count);
                     status.UpgradeComplete("", outProjectFile);
