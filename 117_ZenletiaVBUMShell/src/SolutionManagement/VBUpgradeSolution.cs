@@ -929,9 +929,9 @@ namespace Zenletia.VBUMShell.SolutionManagement
             {
                 // Keeps only the file name of an ExeName that includes a folder. A backslash at
                 // position 0 is not treated as a folder separator.
-                if (exeName.IndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) > 0)
+                if (exeName.IndexOf('\\') > 0)
                 {
-                    exeName = exeName.Substring(exeName.LastIndexOfAny(new[] { '\\', Path.DirectorySeparatorChar }) + 1);
+                    exeName = exeName.Substring(exeName.LastIndexOf('\\') + 1);
                 }
                 string exeNameMap = Utils.GetAssemblyExeName32Map(exeName);
                 if (exeName != exeNameMap)
