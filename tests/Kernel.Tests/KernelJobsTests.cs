@@ -121,7 +121,7 @@ namespace Kernel.Tests
                 s.GenerateLineCounterReports(null);
                 string assessment = Path.Combine(output, ReportGenerator.AssessmentDirectoryName);
                 var files = Directory.GetFiles(assessment, "*", SearchOption.AllDirectories).Select(f => f.Substring(assessment.Length + 1)).ToList();
-                Assert.Empty(new[] { "References", "External_References", "VBFiles.xml", "VBProjects.xml", "ASPFiles.xml", "APISignatures.xml",
+                Assert.Empty(new[] { "References.xml", "External_References", "VBFiles.xml", "VBProjects.xml", "ASPFiles.xml", "APISignatures.xml",
                     "DesignControls.xml", "Dependency_Report", "PotentialDuplicatedFileGroupReport", "Summary", "vbuc.fgp",
                     "HTMLReports/Summary.html", "HTMLReports/VBFiles.html", "HTMLReports/References.html" }
                     .Where(name => !files.Contains(name.Replace('/', Path.DirectorySeparatorChar))));
