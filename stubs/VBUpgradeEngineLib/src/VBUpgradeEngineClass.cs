@@ -2,8 +2,8 @@
 // VBUpgradeEngineLib). It is not that engine and translates nothing: it reads the .vbp it is given,
 // lists the project's source files, asks the status callback's LicenseAllowToMigrateThisFile for each
 // one, reports each file (NotifyFileProgress), the total progress and UpgradeComplete, writes the output
-// project file (without sources) when asked to generate a project, and writes its log. A project it
-// cannot read fails with the engine's HRESULT, as a COMException.
+// project file (without sources) when asked to generate a project outside an assessment, and writes its
+// log. A project it cannot read fails with the engine's HRESULT, as a COMException.
 using System;
 using System.Collections.Generic;
 using System.IO;
