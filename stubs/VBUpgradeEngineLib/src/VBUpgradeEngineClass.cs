@@ -2,8 +2,8 @@
 // VBUpgradeEngineLib). It is not that engine and translates nothing: it reads the .vbp it is given,
 // lists the project's source files, asks the status callback's LicenseAllowToMigrateThisFile for each
 // one, reports each file (NotifyFileProgress), the total progress and UpgradeComplete, writes the output
-// project file (without sources) when asked to generate a project, and writes its log. A project it
-// cannot read fails with the engine's HRESULT, as a COMException.
+// project file (without sources) when asked to generate a project outside an assessment, and writes its
+// log. A project it cannot read fails with the engine's HRESULT, as a COMException.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -66,7 +66,7 @@ namespace VBUpgradeEngineLib
                         status.UpdateTotalProgress(100f);
                     string outName = string.IsNullOrEmpty(outProject) ? Path.GetFileNameWithoutExtension(vbpProject) : outProject;
                     string outProjectFile = Path.Combine(outPath ?? "", outName + (IsTrue(ReadOption(options, "GenerateCS")) ? ".csproj" : ".vbproj"));
-                    if (IsTrue(ReadOption(options, "GenerateProject")))
+                    if (IsTrue(ReadOption(options, "GenerateProject")) && !IsTrue(ReadOption(options, "AssessmentActive")))
                         WriteProjectFile(outProjectFile, outName);
                     log.WriteLine("Done: {0} files", files.Count);
                     status.UpgradeComplete("", outProjectFile);
