@@ -251,6 +251,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("cons", 2, 0, a => new Compound(a[0], list(a[1])));
             def("car", 1, 0, a => list(a[0]).car);
             def("cdr", 1, 0, a => list(a[0]).cdr);
+            def("list", 0, -1, a => Compound.list(a));
             def("list*", 1, -1, a =>
             {
                 Sexp last = a[a.Length - 1];

@@ -99,6 +99,16 @@ namespace Engine.Tests
             Assert.Contains(mapping, (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
 
+        // An event map whose result is built with the runtime's list (044's VSFlexGrid AfterSort, given the event
+        // declaration it maps) gives that list, not "Unbound variable: list".
+        [Fact]
+        public void EventMapBuiltWithListGivesItsMapping()
+        {
+            Flowable result = MapManager.GetMap("_PRIDALIN_VSFlexGrid.VSFlexGrid.AfterSort").apply(List(S(">>apply-event-decl")), null, MapManager.GetMain().getGlobals());
+
+            Assert.Equal("('default-rubyeventmigrationfun '\"AfterSort\" '\"C1.Win.C1FlexGrid.SortColEventArgs\" '\"C1.Win.C1FlexGrid.SortColEventHandler\" 'rubyeventvsflexaftersort-correction)", result.ToString());
+        }
+
         [Fact]
         public void AxGuidsOfTheOptionAreIteratedOnceAndAnsweredAsMapped()
         {

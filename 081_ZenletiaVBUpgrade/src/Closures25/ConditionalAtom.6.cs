@@ -113,7 +113,7 @@ env = env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(sres.ge
 // The declaration is rebuilt in this order: RenamesQuery, Modifiers, TypeName, GetName, and then
 // the Rest elements. The list pieces are spliced in with crossAppend and the single values are
 // added with crossCons.
-return env.setVariable(SymbolRegistry.GetDecl,env.lookupVariable(SymbolRegistry.PropGetMarker).apply(env.lookupVariable(SymbolRegistry.RenamesQuery).crossAppend(env.lookupVariable(SymbolRegistry.Modifiers).crossAppend(env.lookupVariable(SymbolRegistry.TypeName).crossCons(env.lookupVariable(SymbolRegistry.GetName).crossCons(env.lookupVariable(SymbolRegistry.Rest).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))),null,globals); 
+return env.setVariable(SymbolRegistry.GetDecl,env.lookupVariable(SymbolRegistry.PropGetMarker).apply(env.lookupVariable(SymbolRegistry.RenamesQuery).crossAppend(env.lookupVariable(SymbolRegistry.Modifiers).crossAppend(env.lookupVariable(SymbolRegistry.TypeName).crossCons(env.lookupVariable(SymbolRegistry.GetName).crossCons(env.lookupVariable(SymbolRegistry.Rest).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))),null,globals)); 
 }
 else {
 // When there is no match, nil is returned and GetDecl is left unchanged.

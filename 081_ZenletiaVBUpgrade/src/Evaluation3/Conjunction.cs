@@ -81,7 +81,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 			Flowable stream = null;
 			Frame cframe = PairFrame.nil;
 			// Only success or failure matters here; the frames of the match are discarded.
-			return (stream = MatchFunctionRefExpression(exp, cframe, env, globals)) != KStream.theEmptyStream?Globals.TRUE:(stream = PairFrame.nil, Globals.FALSE);
+			return (stream = MatchFunctionRefExpression(exp, cframe, env, globals)) != KStream.theEmptyStream?Globals.TRUE:Globals.FALSE;
 		}
 		
 		public Flowable MatchFunctionRefExpression(Sexp exp, Frame cframe, Environment env, Globals globals)

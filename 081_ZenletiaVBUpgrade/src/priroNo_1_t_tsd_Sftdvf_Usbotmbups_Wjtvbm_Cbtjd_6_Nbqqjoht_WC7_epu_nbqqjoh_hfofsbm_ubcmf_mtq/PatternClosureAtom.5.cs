@@ -26,17 +26,17 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
             // footer font, and the first match decides the kind. The test is reference equality
             // against the shared empty stream, so a matcher signals failure only by returning that
             // exact instance.
-            if ((object)((result = MatchFont(expr, PairFrame.nil, env, globals)) 
+            if (((result = MatchFont(expr, PairFrame.nil, env, globals)) 
             !=  Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
             {
                 return VbRuntimeNames.Style;
             }
-            else if ((object)((result = MatchHeadFont(expr, PairFrame.nil, env, globals))
+            else if (((result = MatchHeadFont(expr, PairFrame.nil, env, globals))
              !=  Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
             {
                 return VbRuntimeNames.HeadingStyle;
             }
-            else if ((object)((result = MatchFooterFont(expr, PairFrame.nil, env, globals))
+            else if (((result = MatchFooterFont(expr, PairFrame.nil, env, globals))
              !=  Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
             {
                 return VbRuntimeNames.FooterStyle;
@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         {
             // The functor check returns null when the expression is not headed by the marker;
             // otherwise its cdr holds the arguments to match.
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpersandEqualsMarker)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpersandEqualsMarker)) 
             !=  null))
             {
                 return MatchAmpersandEqualsArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -147,7 +147,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchDotForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
             !=  null))
             {
                 // The functor is stripped away, so only the argument list is passed on; the cast
@@ -190,7 +190,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchIdForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.IdType)) 
             !=  null))
             {
                 return MatchIdNameArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -217,7 +217,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchNestedDotForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
             !=  null))
             {
                 return MatchNestedDotArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -259,7 +259,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchCallForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) 
             !=  null))
             {
                 return MatchCallArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -300,7 +300,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchCallDotForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
             !=  null))
             {
                 return MatchCallDotArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -342,7 +342,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchInnerCallForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.CallType)) 
             !=  null))
             {
                 return MatchInnerCallArgs(((Compound)exp).cdr, cframe, env, globals);
@@ -382,7 +382,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchInnerDotForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
             !=  null))
             {
                 return BindInnerDotPair(((Compound)exp).cdr, cframe, env, globals);
@@ -416,7 +416,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
         public Flowable MatchOuterDotForm(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((object)((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
+            if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.DotType)) 
             !=  null))
             {
                 return MatchOuterDotArgs(((Compound)exp).cdr, cframe, env, globals);

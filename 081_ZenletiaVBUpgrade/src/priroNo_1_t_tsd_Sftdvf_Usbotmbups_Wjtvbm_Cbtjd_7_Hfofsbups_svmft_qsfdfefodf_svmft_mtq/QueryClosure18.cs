@@ -270,7 +270,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
             // an error.
             if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
             {
-                return EvaluateHeadedExpression(((Compound)(Atom)(exp)), cframe, env, globals);
+                return EvaluateHeadedExpression(((Compound)(exp)), cframe, env, globals);
             }
             else
             {
@@ -371,7 +371,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         {
             if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
             {
-                return EvaluatePlainHeadedExpression(((Compound)(Atom)(exp)), cframe, env, globals);
+                return EvaluatePlainHeadedExpression(((Compound)(exp)), cframe, env, globals);
             }
             else
             {
@@ -469,7 +469,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         {
             if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
             {
-                return EvaluateFilteredHead(((Compound)(Atom)(exp)), cframe, env, globals);
+                return EvaluateFilteredHead(((Compound)(exp)), cframe, env, globals);
             }
             else
             {
@@ -562,7 +562,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         {
             if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
             {
-                return EvaluateOrderedHead(((Compound)(Atom)(exp)), cframe, env, globals);
+                return EvaluateOrderedHead(((Compound)(exp)), cframe, env, globals);
             }
             else
             {
