@@ -122,6 +122,14 @@ namespace Engine.Tests
             Assert.False(engine.IsGuidBeingMapped("{11111111-2222-3333-4444-555555555555}"));
         }
 
+        // A module run at boot registers no closure whose class is a lost piece under another class of the same name:
+        // TypesVbMiscFunctions1's own StreamClosure stays out, so the root StreamClosure's case 0 is not bound here.
+        [Fact]
+        public void RegistrationOfALostClassIsDroppedNotBoundToAnother()
+        {
+            Assert.Throws<UnknownErrorException>(() => Value("get-mscomctllibcolumnheaderalignment"));
+        }
+
         // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
         // does (081 ProgramClosure.MigrateProject), and the text the host sends then calls their definitions.
         [Fact]

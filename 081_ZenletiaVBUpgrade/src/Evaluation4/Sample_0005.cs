@@ -151,9 +151,6 @@ namespace Zenletia.VBUpgrade.Evaluation4
             ((Sexp)env.defineVariable(GeneratorSymbols.AddDataBindingsInfoSymbol, new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol, new RuleClosure(2, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol, new RuleClosure(3, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol, new RuleClosure2(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(GeneratorSymbols.GetDataBindingsInfo1Symbol, new RuleClosure2(1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(GeneratorSymbols.GetDataBindingsInfoSymbol, new RuleClosure2(5, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(GeneratorSymbols.InitBindingCollectionSymbol, new EvaluationClosure(0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(GeneratorSymbols.UpdateBindingControlsSymbol, new EvaluationClosure(3, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(GeneratorSymbols.RemoveDataBindingsSymbol, new RewriteClosure(0, env, globals))).forceAllSolutions();

@@ -26,13 +26,9 @@ namespace Zenletia.VBUpgrade.PatternMatching2
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseDownCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(1, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventOnGetLegendPosCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(2, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartOnGetLegendPosParameterCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(3, env, globals)))).forceAllSolutions();
-            ((Sexp)env.defineVariable(CommonSymbols.RubyEventTeeChartMapToMappingEntryArgsSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternClosure(0, env, globals)))).forceAllSolutions();
-            ((Sexp)env.defineVariable(CommonSymbols.ChartVerticalAxisCustomMappingSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternClosure(1, env, globals)))).forceAllSolutions();
             // A rule is registered as a two-element list of its name atom and a closure, built by
             // consing onto nil. The closure passed here is a new PatternClosure(2), not the
             // PatternClosure(1) just bound to the vertical axis symbol.
-            MUtils.the_sexecuting(CommonSymbols.RegisterRuleSymbol, env.lookupVariable(CommonSymbols.SelectiveRulesManagerSymbol)).apply((TeeChartMappingNames.VerticalAxisCustomMappingName.crossCons((new PatternClosure(2, env, globals)).crossCons(Compound.nil))), null, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(CommonSymbols.ChartHandleDcMappingSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternClosure(3, env, globals)))).forceAllSolutions();
             // The HandleDC rule is registered with HandleDcFlowable case 0, while the symbol bound
             // just before it holds PatternClosure case 3. So the symbol and the registered rule
             // run different cases.

@@ -138,8 +138,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
             // Follows VarInfoClosure 2 and 3.
             // Follows TypeLibLookupClosure 0. The lookup helpers and hash helpers below are plain
             // bindings with no type registration.
-            ((Sexp)env.defineVariable(SymbolNames.CreateOptiHash, new SolverClosure (0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(SymbolNames.Typeinfohash, new SolverClosure (4, env, globals))).forceAllSolutions();
             // Always returns 1 once every binding has been forced.
             return (1);
         }

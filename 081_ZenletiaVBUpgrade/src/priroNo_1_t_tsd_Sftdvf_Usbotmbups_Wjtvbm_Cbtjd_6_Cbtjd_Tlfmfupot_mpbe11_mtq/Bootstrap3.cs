@@ -22,9 +22,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Cb
     {
         public int initialize(Environment env, Globals globals)
         {
-            ((Sexp)env.defineVariable(LispSymbols.MyLoadCompiledSkeleton, new RuleClosure(0, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(LispSymbols.AddBasicInheritanceTable, new RuleClosure(1, env, globals))).forceAllSolutions();
-            ((Sexp)env.defineVariable(LispSymbols.BasicInheritanceTable, new RuleClosure(4, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(LispSymbols.AddBasicDefaultProperties, new FlowClosure(0, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(LispSymbols.BasicDefaultProperties, new FlowClosure(2, env, globals))).forceAllSolutions();
             // Copies the current library globals and types into the basic-language variables;

@@ -77,10 +77,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
                  VbRuntimeNames.PendingCompound68 ?? (VbRuntimeNames.PendingCompound68 = Single((Sexp)VbRuntimeNames.Refresh))),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontEventsFontChanged, (Sexp)new QueryClosure(2, env, globals)),
              MappingEntry(env, globals, VbRuntimeNames.StdoleFontEventsDispFontChanged, (Sexp)new QueryClosure(4, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontName, (Sexp)new PatternClosureAtom(0, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontSize, (Sexp)new PatternClosureAtom(1, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontStrikethrough, (Sexp)new PatternClosureAtom(2, env, globals)),
-             MappingEntry(env, globals, VbRuntimeNames.StdoleFontUnderline, (Sexp)new PatternClosureAtom(3, env, globals)),
              OptionEntry(env, globals, VbRuntimeNames.StdoleFontWeight, env.lookupVariable(SymbolCatalog.LogWasNotUpgradedFunc),
                  VbRuntimeNames.PendingCompound53 ?? (VbRuntimeNames.PendingCompound53 = Single((Sexp)VbRuntimeNames.StdoleFontWeightLabel)))
          };

@@ -168,10 +168,6 @@ public RuleConstants()
 			// Six closures end up bound to the trycatchforload symbol: two query clauses and four
 			// rule clauses. A change to any index here must be matched by the case in the closure
 			// class it selects.
-			env.defineVariable(RuleSymbols.m161350, new RuleClosure(0, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.m161350, new RuleClosure(1, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.m161350, new RuleClosure(2, env, globals)).forceAllSolutions();
-			env.defineVariable(RuleSymbols.m161350, new RuleClosure(3, env, globals)).forceAllSolutions();
 			// This looks up the value of *selective-rules-manager* in env and calls its
 			// register-rule. The call passes a two-element list made of the rule name string and a
 			// ConditionalClosure. The lookup only succeeds if that variable was defined in env

@@ -176,9 +176,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // four rule functions below are defined in the same environment. Each definition is
             // forced at once, so its side effects on env happen here rather than being deferred.
             DefineTopLevel(env, globals).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.ChangeCallEventParams, new RuleClosure(0, env, globals))).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.RegisterCallEventWithNewName, new RuleClosure(1, env, globals))).forceAllSolutions();
-            ((Sexp) env.defineVariable(PatternSymbols.FixEventName, new RuleClosure(2, env, globals))).forceAllSolutions();
             // Returns 1 on every path; no failure value is produced here.
             return 1;
         }

@@ -53,10 +53,6 @@ public class RulesFile : Zenletia.Kablok.Runtime.utils.FileBase {
         env.defineVariable(ParserSymbols.DiscardVariables, new MatchClosure(1, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.IsValidInitValue, new MatchClosure(2, env, globals)).forceAllSolutions();
         env.defineVariable(ParserSymbols.DiscardVariables, new MatchClosure(3, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(0, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(1, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(2, env, globals)).forceAllSolutions();
-        env.defineVariable(ParserSymbols.DiscardVariables, new StreamClosure(3, env, globals)).forceAllSolutions();
         // Three NumberStream bodies (0 to 2) go to SelectCase. Body 3 is used for
         // GlobalUsingsEnabled further down.
         env.defineVariable(ParserSymbols.SelectCase, new NumberStream(0, env, globals)).forceAllSolutions();

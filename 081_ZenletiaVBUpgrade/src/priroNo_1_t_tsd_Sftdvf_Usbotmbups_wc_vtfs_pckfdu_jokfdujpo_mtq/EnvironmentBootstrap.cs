@@ -45,12 +45,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             env.defineVariable(SymbolTableAtoms.SymbolCompareVbObjectInjection, new QueryClosure( 1, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolTableAtoms.SymbolCompareVbObjectInjection, new QueryClosure( 2, env, globals)).forceAllSolutions();
             env.defineVariable(SymbolTableAtoms.SymbolFindVbUserObjectInjections, new QueryClosure( 3, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolTableAtoms.SymbolVbObjectForm, new MatchClosure( 0, env, globals)).forceAllSolutions();
-            env.defineVariable(SymbolTableAtoms.SymbolVbObjectUserControl, new MatchClosure( 1, env, globals)).forceAllSolutions();
             // The symbol is first bound to itself and then rebound to a closure on the next line;
             // moving either line changes what is bound during that window.
             env.defineVariable(SymbolTableAtoms.SymbolSkeleton, SymbolTableAtoms.SymbolSkeleton).forceAllSolutions();
-            env.defineVariable(SymbolTableAtoms.SymbolSkeleton, new MatchClosure( 2, env, globals)).forceAllSolutions();
             return 1;
         }
         /// <summary>
