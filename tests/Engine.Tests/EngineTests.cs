@@ -99,6 +99,16 @@ namespace Engine.Tests
             Assert.Contains(mapping, (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
 
+        // An event map whose result is built with the runtime's list (044's VSFlexGrid AfterSort, given the event
+        // declaration it maps) gives that list, not "Unbound variable: list".
+        [Fact]
+        public void EventMapBuiltWithListGivesItsMapping()
+        {
+            Flowable result = MapManager.GetMap("_PRIDALIN_VSFlexGrid.VSFlexGrid.AfterSort").apply(List(S(">>apply-event-decl")), null, MapManager.GetMain().getGlobals());
+
+            Assert.Equal("('default-rubyeventmigrationfun '\"AfterSort\" '\"C1.Win.C1FlexGrid.SortColEventArgs\" '\"C1.Win.C1FlexGrid.SortColEventHandler\" 'rubyeventvsflexaftersort-correction)", result.ToString());
+        }
+
         [Fact]
         public void AxGuidsOfTheOptionAreIteratedOnceAndAnsweredAsMapped()
         {
@@ -110,6 +120,14 @@ namespace Engine.Tests
             Assert.Contains(FlexGuid, guids);
             Assert.True(engine.IsGuidBeingMapped(FlexGuid.ToUpperInvariant()));
             Assert.False(engine.IsGuidBeingMapped("{11111111-2222-3333-4444-555555555555}"));
+        }
+
+        // A module run at boot registers no closure whose class is a lost piece under another class of the same name:
+        // TypesVbMiscFunctions1's own StreamClosure stays out, so the root StreamClosure's case 0 is not bound here.
+        [Fact]
+        public void RegistrationOfALostClassIsDroppedNotBoundToAnother()
+        {
+            Assert.Throws<UnknownErrorException>(() => Value("get-mscomctllibcolumnheaderalignment"));
         }
 
         // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
