@@ -36,5 +36,25 @@ namespace Zenletia.VBUpgrade
             }
             return "";
         }
+
+        /// <summary>
+        /// The file a COM ProgID's class is served from (an OCX or DLL path: the default value of its
+        /// CLSID's InprocServer32 key); empty when the ProgID is not registered.
+        /// </summary>
+        public static string GetServerPathFromProgId(string progId)
+        {
+            if (string.IsNullOrEmpty(progId))
+                return "";
+            using (RegistryKey key = PridalinReg.OpenRead(Registry.ClassesRoot, progId + @"\CLSID"))
+            {
+                string clsid = key == null ? null : key.GetValue("") as string;
+                if (string.IsNullOrEmpty(clsid))
+                    return "";
+                using (RegistryKey server = PridalinReg.OpenRead(Registry.ClassesRoot, @"CLSID\" + clsid + @"\InprocServer32"))
+                {
+                    return server == null ? "" : (server.GetValue("") as string ?? "");
+                }
+            }
+        }
     }
 }

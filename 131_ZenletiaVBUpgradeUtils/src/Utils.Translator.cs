@@ -24,8 +24,18 @@ namespace Zenletia.VBUpgrade
         private static int ppInfoIndex;
 
         /// <summary>Controls whose OCX state properties were saved since the last reset of the generation.</summary>
-        private static List<KeyValuePair<string, Dictionary<string, string>>> ocxStateElements = new List<KeyValuePair<string, Dictionary<string, string>>>();
-        private static Dictionary<string, string> ocxStateProps;
+        private static List<OcxStateElement> ocxStateElements = new List<OcxStateElement>();
+        private static OcxStateElement currentOcxStateElement;
+
+        /// <summary>One control for the OCX state generator: its form file, name, ProgID type, OCX and properties.</summary>
+        private class OcxStateElement
+        {
+            public string File;
+            public string Name;
+            public string Type;
+            public string Dll;
+            public Dictionary<string, string> Props = new Dictionary<string, string>();
+        }
 
         /// <summary>The folder of the upgrade solution file, ending in a separator; empty when it does not exist.</summary>
         public static string GetUpgradeSolutionPath(string solutionName, string projectPath, string projectName)
@@ -99,29 +109,51 @@ namespace Zenletia.VBUpgrade
         /// <summary>Forgets the OCX state properties collected for the previous upgrade.</summary>
         public static void ResetOcxStateGeneration()
         {
-            ocxStateElements = new List<KeyValuePair<string, Dictionary<string, string>>>();
-            ocxStateProps = null;
+            ocxStateElements = new List<OcxStateElement>();
+            currentOcxStateElement = null;
         }
 
         /// <summary>Starts the properties of the next control of the file being translated.</summary>
         public static void ResetOcxStateProps()
         {
-            ocxStateProps = null;
+            currentOcxStateElement = null;
         }
 
         /// <summary>Saves one OCX state property of the current control (a repeated key keeps the last value).</summary>
         public static void SaveOcxStateProp(string key, string value)
         {
-            if (ocxStateProps == null)
+            if (currentOcxStateElement == null)
             {
-                ocxStateProps = new Dictionary<string, string>();
-                ocxStateElements.Add(new KeyValuePair<string, Dictionary<string, string>>(getCurrentFileName(), ocxStateProps));
+                currentOcxStateElement = new OcxStateElement { File = getCurrentFileName() };
+                ocxStateElements.Add(currentOcxStateElement);
             }
-            ocxStateProps[key] = value ?? "";
+            currentOcxStateElement.Props[key] = value ?? "";
         }
 
         /// <summary>
-        /// Writes the collected controls as props.xml (root/ax file=.../prop name value, the
+        /// Completes the current control (the one whose properties were saved last) with its name, its
+        /// ProgID type, the OCX that type is registered in and its form file (the name the file path
+        /// table gives the current file; the current file's name when empty), and starts the next
+        /// control. False, and the control is dropped, when the type is registered in no OCX.
+        /// </summary>
+        public static bool SaveOcxStateData(string name, string type, string sourceProjectDirectory, string fileName)
+        {
+            OcxStateElement element = currentOcxStateElement ?? new OcxStateElement { File = getCurrentFileName() };
+            currentOcxStateElement = null;
+            ocxStateElements.Remove(element);
+            element.Dll = RegistryUtils.GetServerPathFromProgId(type);
+            if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(element.Dll))
+                return false;
+            element.Name = name;
+            element.Type = type;
+            if (!string.IsNullOrEmpty(fileName))
+                element.File = fileName;
+            ocxStateElements.Add(element);
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the collected controls as props.xml (root/ax name type dll file/prop name value, the
         /// layout the OCX state generator reads) in the OCX state work folder; false when there
         /// was nothing to write or it could not be written.
         /// </summary>
@@ -135,11 +167,16 @@ namespace Zenletia.VBUpgrade
                 XmlDocument doc = new XmlDocument();
                 XmlElement root = doc.CreateElement("root");
                 doc.AppendChild(root);
-                foreach (KeyValuePair<string, Dictionary<string, string>> element in ocxStateElements)
+                foreach (OcxStateElement element in ocxStateElements)
                 {
+                    if (element.Name == null)
+                        continue;
                     XmlElement ax = doc.CreateElement("ax");
-                    ax.SetAttribute("file", Path.GetFileNameWithoutExtension(element.Key ?? ""));
-                    foreach (KeyValuePair<string, string> prop in element.Value)
+                    ax.SetAttribute("name", element.Name);
+                    ax.SetAttribute("type", element.Type);
+                    ax.SetAttribute("dll", element.Dll);
+                    ax.SetAttribute("file", Path.GetFileNameWithoutExtension(element.File ?? ""));
+                    foreach (KeyValuePair<string, string> prop in element.Props)
                     {
                         XmlElement p = doc.CreateElement("prop");
                         p.SetAttribute("name", prop.Key);

@@ -9,7 +9,9 @@ using ExtractedDesignInfoFeeder;
 using Miberia.VBUC.DLLExtractor;
 using Miberia.VBUC.DLLFinder;
 using Microsoft.CSharp;
+using Microsoft.Win32;
 using Xunit;
+using Zenletia.VBUpgrade;
 
 namespace Tools.Tests
 {
@@ -105,6 +107,45 @@ namespace Tools.Tests
             // Mono's AxHost cannot create an ActiveX control, so the state is reported as not generated.
             Assert.Contains("[ERROR] There was an error processing ProgressBar1", output);
             Assert.Contains("<data name=\"Title\"", File.ReadAllText(resx));
+        }
+
+        [Fact]
+        public void OcxStateGeneratorReadsThePropsTheTranslatorWrites()
+        {
+            // The translator records a control with its ProgID type and the OCX that type is registered in.
+            string clsid = Guid.NewGuid().ToString("B");
+            using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"MSComctlLib.ProgressBar\CLSID"))
+                key.SetValue("", clsid);
+            using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"CLSID\" + clsid + @"\InprocServer32"))
+                key.SetValue("", @"C:\Windows\MSCOMCTL.OCX");
+            try
+            {
+                Utils.ResetOcxStateGeneration();
+                Utils.ResetOcxStateProps();
+                Utils.SaveOcxStateProp("Max", "50");
+                Assert.True(Utils.SaveOcxStateData("ProgressBar1", "MSComctlLib.ProgressBar", TempDir(), "Form1"));
+                Assert.True(Utils.GenerateOcxStates());
+            }
+            finally
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree("MSComctlLib.ProgressBar", false);
+                Registry.ClassesRoot.DeleteSubKeyTree(@"CLSID\" + clsid, false);
+            }
+
+            string dir = TempDir();
+            string outDir = Path.Combine(dir, "out");
+            Directory.CreateDirectory(outDir);
+            string wrapper = new Uri(typeof(AxMSComctlLib.AxProgressBar).Assembly.CodeBase).LocalPath;
+            File.Copy(wrapper, Path.Combine(dir, Path.GetFileName(wrapper)));
+            File.Copy(Path.Combine(Utils.OcxStatesPath, "props.xml"), Path.Combine(dir, "props.xml"));
+            string resx = Path.Combine(outDir, "Form1.resx");
+            using (var writer = new System.Resources.ResXResourceWriter(resx))
+                writer.AddResource("Title", "Hello");
+
+            string output;
+            Run("OcxStateGenerator/083_OcxStateGenerator.exe", "\"" + outDir + "\"", dir, out output);
+            Assert.DoesNotContain("unexpected error", output);
+            Assert.Contains("ProgressBar1 (" + resx + ")...", output);
         }
 
         [Fact]
