@@ -23,7 +23,7 @@ namespace Zenletia.VBUpgrade
         private static XmlNodeList ppInfoProjects;
         private static int ppInfoIndex;
 
-        /// <summary>Controls whose OCX state properties were saved since the last reset of the generation.</summary>
+        /// <summary>Controls recorded for the OCX state generator since the last reset of the generation.</summary>
         private static List<OcxStateElement> ocxStateElements = new List<OcxStateElement>();
         private static OcxStateElement currentOcxStateElement;
 
@@ -125,7 +125,6 @@ namespace Zenletia.VBUpgrade
             if (currentOcxStateElement == null)
             {
                 currentOcxStateElement = new OcxStateElement { File = getCurrentFileName() };
-                ocxStateElements.Add(currentOcxStateElement);
             }
             currentOcxStateElement.Props[key] = value ?? "";
         }
@@ -134,13 +133,13 @@ namespace Zenletia.VBUpgrade
         /// Completes the current control (the one whose properties were saved last) with its name, its
         /// ProgID type, the OCX that type is registered in and its form file (the name the file path
         /// table gives the current file; the current file's name when empty), and starts the next
-        /// control. False, and the control is dropped, when the type is registered in no OCX.
+        /// control. False, and the control is dropped, when the type is registered in no OCX. The source
+        /// project directory is not needed for this.
         /// </summary>
         public static bool SaveOcxStateData(string name, string type, string sourceProjectDirectory, string fileName)
         {
             OcxStateElement element = currentOcxStateElement ?? new OcxStateElement { File = getCurrentFileName() };
             currentOcxStateElement = null;
-            ocxStateElements.Remove(element);
             element.Dll = RegistryUtils.GetServerPathFromProgId(type);
             if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(element.Dll))
                 return false;
@@ -169,8 +168,6 @@ namespace Zenletia.VBUpgrade
                 doc.AppendChild(root);
                 foreach (OcxStateElement element in ocxStateElements)
                 {
-                    if (element.Name == null)
-                        continue;
                     XmlElement ax = doc.CreateElement("ax");
                     ax.SetAttribute("name", element.Name);
                     ax.SetAttribute("type", element.Type);
