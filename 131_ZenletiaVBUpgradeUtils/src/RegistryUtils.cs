@@ -20,21 +20,7 @@ namespace Zenletia.VBUpgrade
         /// </summary>
         public static string GetTypeNameFromProgId(string progId)
         {
-            if (string.IsNullOrEmpty(progId))
-                return "";
-            using (RegistryKey key = PridalinReg.OpenRead(Registry.ClassesRoot, progId + @"\CLSID"))
-            {
-                string clsid = key == null ? null : key.GetValue("") as string;
-                if (string.IsNullOrEmpty(clsid))
-                    return "";
-                using (RegistryKey server = PridalinReg.OpenRead(Registry.ClassesRoot, @"CLSID\" + clsid + @"\InprocServer32"))
-                {
-                    string type = server == null ? null : server.GetValue("Class") as string;
-                    if (!string.IsNullOrEmpty(type))
-                        return type;
-                }
-            }
-            return "";
+            return InprocServerValue(progId, "Class");
         }
 
         /// <summary>
@@ -42,6 +28,12 @@ namespace Zenletia.VBUpgrade
         /// CLSID's InprocServer32 key); empty when the ProgID is not registered.
         /// </summary>
         public static string GetServerPathFromProgId(string progId)
+        {
+            return InprocServerValue(progId, "");
+        }
+
+        /// <summary>A value of the InprocServer32 key of a ProgID's CLSID; empty when there is none.</summary>
+        private static string InprocServerValue(string progId, string valueName)
         {
             if (string.IsNullOrEmpty(progId))
                 return "";
@@ -52,7 +44,7 @@ namespace Zenletia.VBUpgrade
                     return "";
                 using (RegistryKey server = PridalinReg.OpenRead(Registry.ClassesRoot, @"CLSID\" + clsid + @"\InprocServer32"))
                 {
-                    return server == null ? "" : (server.GetValue("") as string ?? "");
+                    return server == null ? "" : (server.GetValue(valueName) as string ?? "");
                 }
             }
         }
