@@ -324,6 +324,13 @@ namespace Zenletia.VBUC.View
             // Releases mouse capture after a gallery selection, so the next click reaches other
             // controls instead of the gallery.
             Mouse.Capture(null);
+            // The gallery's Tag holds the command of its list (WorkspaceWindow.xaml): the chosen item
+            // is its parameter. A cleared selection (the list reloaded) runs nothing.
+            var command = ((FrameworkElement)sender).Tag as ICommand;
+            if (command != null && e.NewValue != null && command.CanExecute(e.NewValue))
+            {
+                command.Execute(e.NewValue);
+            }
         }
     }
 }

@@ -976,6 +976,11 @@ namespace Zenletia.VBUMShell.ViewModel
                 });
             }
 
+            if (ActivateHelpCommand == null)
+            {
+                ActivateHelpCommand = new RelayCommand(() => NavigateUrlCommand.Execute(LinksConstants.VBUC_GETTING_STARTED));
+            }
+
             if (DisplayAboutCommand == null)
             {
                 DisplayAboutCommand = new RelayCommand(
