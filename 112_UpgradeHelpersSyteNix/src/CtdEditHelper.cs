@@ -87,7 +87,10 @@ namespace UpgradeHelpers.SyteNix
 
         public long CurrentTime()
         {
-            long tempTime = time;
+            long tempTime = 0;
+            // The time of day in seconds since midnight, the unit the Time, Minutes and Text
+            // setters keep, without the fraction of a second. Unlike Date, Time does not redraw.
+            Time = tempTime = (long)System.DateTime.Now.TimeOfDay.TotalSeconds;
             return tempTime;
         }
 

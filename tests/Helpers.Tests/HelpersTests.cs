@@ -252,7 +252,7 @@ namespace Helpers.Tests
         }
 
         [Fact]
-        public void CtdEditHelperReadsBackItsTimeCaretAndTodaysDate()
+        public void CtdEditHelperGivesTodaysDateTheTimeOfDayAndItsCaret()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             var edit = new CtdEditHelper();
@@ -261,9 +261,9 @@ namespace Helpers.Tests
             Assert.Equal(45111, edit.Date);
             Assert.Equal(DateTime.Today, DateTime.FromOADate(edit.CurrentDate()));
 
-            edit.FormatType = CtdEditHelper.FormatTypeEnum.Format_HHMMSS;
-            edit.Text = "13:45";
-            Assert.Equal(49500, edit.CurrentTime());
+            long time = edit.CurrentTime();
+            Assert.InRange(DateTime.Now.TimeOfDay.TotalSeconds - time, 0, 60);
+            Assert.Equal(time / 60, edit.Minutes);
             ((MaskedTextBox)edit.Controls[0]).SelectionStart = 3;
             Assert.Equal(3, edit.CaretPosition());
         }
