@@ -89,7 +89,7 @@ namespace UpgradeHelpers.SyteNix
         {
             long tempTime = 0;
             // The time of day in seconds since midnight, the unit the Time, Minutes and Text
-            // setters keep, without the fraction of a second. Unlike Date, Time does not redraw.
+            // setters keep, without the fraction of a second.
             Time = tempTime = (long)System.DateTime.Now.TimeOfDay.TotalSeconds;
             return tempTime;
         }

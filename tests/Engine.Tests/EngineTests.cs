@@ -41,14 +41,6 @@ namespace Engine.Tests
         // A variable of the environment the engine evaluates in (081's mainclass, joined through SetMain).
         static Flowable Value(string name) { return MapManager.GetMain().env.lookupVariable(S(name)); }
 
-        static Compound List(params Sexp[] items)
-        {
-            Compound list = Compound.nil;
-            for (int i = items.Length - 1; i >= 0; i--)
-                list = new Compound(items[i], list);
-            return list;
-        }
-
         [Fact]
         public void BootLoadsTheTranslatorTyperCorrectorAndPreprocess()
         {
@@ -89,9 +81,9 @@ namespace Engine.Tests
         {
             var reference = new List<Sexp> { S("&dot") };
             foreach (string part in name.Split('.'))
-                reference.Add(List(S("&id"), new StringAtom(part)));
+                reference.Add(Compound.list(S("&id"), new StringAtom(part)));
 
-            Flowable result = MapManager.GetMap(name).apply(List(List(reference.ToArray())), null, MapManager.GetMain().getGlobals());
+            Flowable result = MapManager.GetMap(name).apply(Compound.list(Compound.list(reference.ToArray())), null, MapManager.GetMain().getGlobals());
 
             // 081 binds :id to its r-identifier type (SingleVariableType); the object it builds holds the name as x.
             object made = result.getHead();
@@ -104,7 +96,7 @@ namespace Engine.Tests
         [Fact]
         public void EventMapBuiltWithListGivesItsMapping()
         {
-            Flowable result = MapManager.GetMap("_PRIDALIN_VSFlexGrid.VSFlexGrid.AfterSort").apply(List(S(">>apply-event-decl")), null, MapManager.GetMain().getGlobals());
+            Flowable result = MapManager.GetMap("_PRIDALIN_VSFlexGrid.VSFlexGrid.AfterSort").apply(Compound.list(S(">>apply-event-decl")), null, MapManager.GetMain().getGlobals());
 
             Assert.Equal("('default-rubyeventmigrationfun '\"AfterSort\" '\"C1.Win.C1FlexGrid.SortColEventArgs\" '\"C1.Win.C1FlexGrid.SortColEventHandler\" 'rubyeventvsflexaftersort-correction)", result.ToString());
         }

@@ -160,7 +160,7 @@ namespace Helpers.Tests
             edit.Date = 45000;
             Assert.Equal("15 03 2023", edit.Text);
             edit.MonthFormat = CtdEditHelper.MonthFormatEnum.Long;
-            edit.Text = "2023-07-04";
+            edit.Text = "2023-07-04 18:00";
             Assert.Equal("04 July 2023", edit.Text);
             Assert.Equal(45111, edit.Date);
             Assert.Throws<FormatException>(() => edit.Text = "2023-02-30");
@@ -180,6 +180,7 @@ namespace Helpers.Tests
             var format = new F1CellFormat();
             format.NumberFormat(book, "#,##0.00");
             Assert.Equal("1,234.50", book.get_TextRC(1, 1));
+            Assert.Equal("#,##0.00", format.NumberFormat());
 
             var view = new F1BookView();
             view.AttachToSS(book);
@@ -196,6 +197,10 @@ namespace Helpers.Tests
             var borders = format.BorderStyle();
             Assert.Equal(F1BorderConstants.F1LeftBorder | F1BorderConstants.F1TopBorder, borders.Item1);
             Assert.Equal(new[] { F1BorderStyleConstants.F1BorderThin, F1BorderStyleConstants.F1BorderThick }, borders.Item2);
+            format.BorderColor(F1BorderConstants.F1TopBorder, System.Drawing.Color.Red);
+            var colors = format.BorderColor();
+            Assert.Equal(F1BorderConstants.F1TopBorder, colors.Item1);
+            Assert.Equal(new[] { System.Drawing.Color.Red }, colors.Item2);
 
             var log = new StringWriter();
             var listener = new TextWriterTraceListener(log);
@@ -254,11 +259,7 @@ namespace Helpers.Tests
         [Fact]
         public void CtdEditHelperGivesTodaysDateTheTimeOfDayAndItsCaret()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             var edit = new CtdEditHelper();
-            edit.FormatType = CtdEditHelper.FormatTypeEnum.Format_DDMMYY;
-            edit.Text = "2023-07-04 18:00";
-            Assert.Equal(45111, edit.Date);
             Assert.Equal(DateTime.Today, DateTime.FromOADate(edit.CurrentDate()));
 
             long time = edit.CurrentTime();
@@ -266,18 +267,6 @@ namespace Helpers.Tests
             Assert.Equal(time / 60, edit.Minutes);
             ((MaskedTextBox)edit.Controls[0]).SelectionStart = 3;
             Assert.Equal(3, edit.CaretPosition());
-        }
-
-        [Fact]
-        public void F1CellFormatReadsBackItsNumberFormatAndTheOneBorderColourSet()
-        {
-            var format = new F1CellFormat();
-            format.NumberFormat(new F1BookHelper(), "0.00%");
-            Assert.Equal("0.00%", format.NumberFormat());
-            format.BorderColor(F1BorderConstants.F1TopBorder, System.Drawing.Color.Red);
-            var colors = format.BorderColor();
-            Assert.Equal(F1BorderConstants.F1TopBorder, colors.Item1);
-            Assert.Equal(new[] { System.Drawing.Color.Red }, colors.Item2);
         }
     }
 }

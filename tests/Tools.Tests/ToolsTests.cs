@@ -91,27 +91,6 @@ namespace Tools.Tests
         [Fact]
         public void OcxStateGeneratorLoadsTheAxWrapperAndKeepsTheFormResources()
         {
-            string dir = TempDir();
-            string outDir = Path.Combine(dir, "out");
-            Directory.CreateDirectory(outDir);
-            string wrapper = new Uri(typeof(AxMSComctlLib.AxProgressBar).Assembly.CodeBase).LocalPath;
-            File.Copy(wrapper, Path.Combine(dir, Path.GetFileName(wrapper)));
-            File.WriteAllText(Path.Combine(dir, "props.xml"), "<root><ax name=\"ProgressBar1\" type=\"MSComctlLib.ProgressBar\" dll=\"C:\\Windows\\MSCOMCTL.OCX\" file=\"Form1\"><prop name=\"Max\" value=\"50\"/></ax></root>");
-            string resx = Path.Combine(outDir, "Form1.resx");
-            using (var writer = new System.Resources.ResXResourceWriter(resx))
-                writer.AddResource("Title", "Hello");
-
-            string output;
-            Assert.Equal(0, Run("OcxStateGenerator/083_OcxStateGenerator.exe", "\"" + outDir + "\"", dir, out output));
-            Assert.Contains("ProgressBar1 (" + resx + ")...", output);
-            // Mono's AxHost cannot create an ActiveX control, so the state is reported as not generated.
-            Assert.Contains("[ERROR] There was an error processing ProgressBar1", output);
-            Assert.Contains("<data name=\"Title\"", File.ReadAllText(resx));
-        }
-
-        [Fact]
-        public void OcxStateGeneratorReadsThePropsTheTranslatorWrites()
-        {
             // The translator records a control with its ProgID type and the OCX that type is registered in.
             string clsid = Guid.NewGuid().ToString("B");
             using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"MSComctlLib.ProgressBar\CLSID"))
@@ -143,9 +122,12 @@ namespace Tools.Tests
                 writer.AddResource("Title", "Hello");
 
             string output;
-            Run("OcxStateGenerator/083_OcxStateGenerator.exe", "\"" + outDir + "\"", dir, out output);
+            Assert.Equal(0, Run("OcxStateGenerator/083_OcxStateGenerator.exe", "\"" + outDir + "\"", dir, out output));
             Assert.DoesNotContain("unexpected error", output);
             Assert.Contains("ProgressBar1 (" + resx + ")...", output);
+            // Mono's AxHost cannot create an ActiveX control, so the state is reported as not generated.
+            Assert.Contains("[ERROR] There was an error processing ProgressBar1", output);
+            Assert.Contains("<data name=\"Title\"", File.ReadAllText(resx));
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace Zenletia.VBUpgrade.Closures14 {
             // forceAllSolutions drives the prelude to completion here. The bindings must exist
             // before the lookups below, and a prelude that is not forced may not have produced
             // them yet.
+            EvaluatePrelude(env, globals).forceAllSolutions();
             // The register function is fetched once and applied only at the very end, to the
             // complete list. It therefore sees the whole table in a single call, never a table
             // that is partly built.

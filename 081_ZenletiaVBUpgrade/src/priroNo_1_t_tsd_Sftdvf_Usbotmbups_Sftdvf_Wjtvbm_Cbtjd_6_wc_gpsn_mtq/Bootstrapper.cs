@@ -12,6 +12,15 @@ public class Bootstrapper:Zenletia.Kablok.Runtime.utils.FileBase
           // can look up symbols that earlier ones defined in the same environment. Returns 1 once
           // every step has run.
           SetUpEnvironment(env, globals).forceAllSolutions();
+          FormObjectConstructor.DefineInEnvironment(SymbolNames.FormObjectKeyword, env, globals).forceAllSolutions();
+          ListProcedures.Define(SymbolNames.FormObjectActiveXKeyword, env, globals).forceAllSolutions();
+          StringProcedures.Define(SymbolNames.FormBinderKeyword, env, globals).forceAllSolutions();
+          PredicateProcedures.Define(SymbolNames.BindingKeyword, env, globals).forceAllSolutions();
+          TypeProcedures.Define(SymbolNames.FormControlArrayKeyword, env, globals).forceAllSolutions();
+          SegmentPattern.Define(SymbolNames.UserControlKeyword, env, globals).forceAllSolutions();
+          SequencePattern.Define(SymbolNames.PropertyPageKeyword, env, globals).forceAllSolutions();
+          EmptyTypeConstructor.DefineEmptyType(SymbolNames.MulticastModifierKeyword, env, globals).forceAllSolutions();
+          NilTypeConstructor.DefineUnitType(SymbolNames.DelegateModifierKeyword, env, globals).forceAllSolutions();
             return 1;
 			#endregion
           }
