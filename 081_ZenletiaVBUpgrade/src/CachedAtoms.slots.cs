@@ -5,29 +5,17 @@ namespace Zenletia.VBUpgrade
 {
 	partial class CachedAtoms
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ConstructorNameArgs = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound EwiArgumentsList = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EwiMessageAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EwiMessage");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstIdArgs = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstIdName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstId");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MappedAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Mapped");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MethodNameString = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MethodName");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MethodTargetString = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MethodTarget");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ReceiverAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Receiver");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SecondIdArgs = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondIdName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondId");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TypeArgumentsList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TypeNameArgs = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnmatchedCaseMessage = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UnmatchedCaseMessage");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231368 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231368");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231406 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231406");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m231410 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m231416 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231420 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231420");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m231424 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231498 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231498");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m231526 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231536 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231536");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231716 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231716");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231732 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231732");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m231760 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m231760");
@@ -41,18 +29,12 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1231421 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1231423 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1231423");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1231525 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1231525");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1231535 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1231535");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1231733 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1231777 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1231777");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1231783 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1231811 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CallHelperName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CallHelper");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstructorArg = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConstructorArg");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ConstructorArgList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstIdArgList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HelperTarget = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HelperTarget");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdMarkerValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdMarkerValue");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrintHelperName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrintHelper");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SecondIdArgList = null;
 	}
 }

@@ -113,7 +113,6 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HeadIdentifierArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IndexValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IndexValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InnerMemberName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("InnerMember");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeyIdentifier = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeyIdentifier");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LocalRefConstant0 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LocalRefConstant0");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound LocalRefConstant0Call = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LocalRefConstant1 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LocalRefConstant1");

@@ -126,7 +126,6 @@ namespace Zenletia.VBUpgrade
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DoNotExtractAsMethod = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("%do-not-extract-as-method");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Dot = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("dot");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DoubleKeyword = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":double");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DoubleValueKeyword = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol(":double-value");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Elem = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("elem");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ElementSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("element");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ElementsSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("elements");

@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.Closures
 	partial class BasicKeywords
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConsConstant = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConsConstant");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyRepresentation = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EmptyRepresentation");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EvaluatedConstant = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EvaluatedConstant");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ForcedConstant = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ForcedConstant");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GetStatementBody = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GetStatementBody");
@@ -18,8 +17,6 @@ namespace Zenletia.VBUpgrade.Closures
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModeSeqOut = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ModeSeqOut");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NilResult = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NilResult");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OpenKeyword = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Open");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrintLineRepresentation = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrintLineRepresentation");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrintRepresentation = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrintRepresentation");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PutStatementBody = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PutStatementBody");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom QuoteConstant = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("QuoteConstant");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SeekStatementBody = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SeekStatementBody");

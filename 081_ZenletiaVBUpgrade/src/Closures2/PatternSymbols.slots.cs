@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.Closures2
 	partial class PatternSymbols
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstantResult = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConstantResult");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PortFormatPattern = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PortFormatPattern");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SegmentLengthConstant = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SegmentLengthConstant");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m3796 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m3796");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m3798 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m3798");

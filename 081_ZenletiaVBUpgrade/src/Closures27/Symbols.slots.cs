@@ -84,7 +84,6 @@ namespace Zenletia.VBUpgrade.Closures27
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124806 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124806");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124810 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124810");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124814 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124814");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124826 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124826");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124900 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124900");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124980 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124980");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m124992 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m124992");
@@ -161,7 +160,6 @@ namespace Zenletia.VBUpgrade.Closures27
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124805 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124805");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124813 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124813");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124833 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124833");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124863 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124863");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124967 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124967");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124979 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124979");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1124983 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1124983");

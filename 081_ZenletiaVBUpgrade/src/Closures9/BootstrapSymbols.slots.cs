@@ -5,8 +5,6 @@ namespace Zenletia.VBUpgrade.Closures9
 {
 	public partial class BootstrapSymbols
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EmptyPlaceholderSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("empty-placeholder-symbol");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EntrySymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("e");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom LoaderClosureSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("loader-closure-symbol");
 	}
 }

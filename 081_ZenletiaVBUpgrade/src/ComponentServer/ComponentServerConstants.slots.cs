@@ -115,14 +115,6 @@ namespace Zenletia.VBUpgrade.ComponentServer
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueParamName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueParam");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ValueParamNameArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VarNameSeparator = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VarNameSeparator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251572 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251572");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251574 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251574");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251576 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251576");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251578 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251578");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251580 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251580");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251582 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251582");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251584 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251584");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m251590 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m251590");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m252108 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m252108");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m252238 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m252238");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m252310 = null;

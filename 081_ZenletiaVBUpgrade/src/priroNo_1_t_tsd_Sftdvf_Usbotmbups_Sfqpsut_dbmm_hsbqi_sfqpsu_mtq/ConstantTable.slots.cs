@@ -16,7 +16,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m181818 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m181818");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m181948 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m181948");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m181956 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m181956");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m181964 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m181964");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m182124 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m182124");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m182180 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m182180");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1181483 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1181483");

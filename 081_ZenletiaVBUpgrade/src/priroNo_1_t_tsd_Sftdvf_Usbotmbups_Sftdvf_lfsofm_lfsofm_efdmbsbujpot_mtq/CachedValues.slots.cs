@@ -10,7 +10,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CharDefaultValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CharDefaultValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DefaultResult = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DefaultResult");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameSeparator = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameSeparator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Sentinel = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Sentinel");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueArgumentList = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueArguments = null;
 	}

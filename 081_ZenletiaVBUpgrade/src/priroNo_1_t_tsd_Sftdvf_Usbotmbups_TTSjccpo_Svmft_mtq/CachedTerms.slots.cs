@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mt
 	partial class CachedTerms
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstantResult = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConstantResult");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GlobalTerms = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GlobalTerms");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Marker = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Marker");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m262246 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m262246");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m262252 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m262252");

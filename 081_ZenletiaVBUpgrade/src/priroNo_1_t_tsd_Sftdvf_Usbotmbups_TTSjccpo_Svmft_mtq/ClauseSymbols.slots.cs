@@ -7,25 +7,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mt
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom AppendFunction = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("append-function");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ArgumentVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("argument-variable");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CachedTermsSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("cached-terms-symbol");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CrossFunction = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("cross-function");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom HeadVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("head-variable");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IndexedLookupSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("indexed-lookup-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IndexedStepSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("indexed-step-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom IndexedSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("indexed-symbol");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom JoinSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("join-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PatternHelperSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("pattern-helper-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PatternSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("pattern-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PatternTailSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("pattern-tail-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom QuerySymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("query-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RuleHelperSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rule-helper-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RuleSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rule-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RuleTailSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rule-tail-symbol");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SegmentVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("segment-variable");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SpecialFormHelperSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("special-form-helper-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SpecialFormSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("special-form-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SpecialFormTailSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("special-form-tail-symbol");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StartupSymbol = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("startup-symbol");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StreamMarker = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("stream-marker");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom TailVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("tail-variable");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m262202 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m262202");

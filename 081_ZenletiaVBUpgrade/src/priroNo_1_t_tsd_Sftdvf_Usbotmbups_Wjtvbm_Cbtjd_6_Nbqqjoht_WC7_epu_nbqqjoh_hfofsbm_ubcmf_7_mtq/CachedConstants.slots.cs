@@ -24,7 +24,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedArguments14 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedArguments15 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedArguments20 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey01 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey01");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey02 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey02");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey03 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey03");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey04 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey04");
@@ -34,13 +33,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey08 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey08");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey09 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey09");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey10 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey10");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey11 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey11");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey12 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey12");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey13 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey13");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey14 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey14");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey15 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey15");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey16 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey16");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey17 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey17");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey18 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey18");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey19 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey19");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EntryKey20 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EntryKey20");

@@ -7,7 +7,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ConstantName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("constant-name");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CurrentValueOperator = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("current-value-operator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DigitSourceName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("digit-source-name");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom EntryOperator = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("entry-operator");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ExpressionVariable = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("expression-variable");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom FirstFunctor = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("first-functor");

@@ -6,7 +6,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 	partial class SchemeSymbols
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m193672 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m193672");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m193674 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m193674");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m193684 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m193684");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m193702 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m193702");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m193712 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m193712");

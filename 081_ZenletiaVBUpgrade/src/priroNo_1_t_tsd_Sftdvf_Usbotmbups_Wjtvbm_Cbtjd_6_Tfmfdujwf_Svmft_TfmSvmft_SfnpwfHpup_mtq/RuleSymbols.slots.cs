@@ -79,7 +79,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1166619 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1166619");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1166629 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1166629");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1166631 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1166631");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1166691 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1166691");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1167035 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1167035");
 	}
 }

@@ -64,13 +64,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148188 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148188");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148194 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148194");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148212 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148212");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148380 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148380");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148418 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148418");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148470 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148470");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148474 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148474");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148478 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148478");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148486 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148486");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148490 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148490");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148516 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148516");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148518 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148518");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m148696 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m148696");
@@ -159,13 +156,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148233 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148233");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148239 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148239");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148255 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148255");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148279 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148279");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148295 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148295");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148299 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148299");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148339 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148339");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148353 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148353");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148363 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148363");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148425 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148425");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148427 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148427");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148447 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148447");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148471 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148471");
@@ -175,8 +169,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148487 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148487");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148517 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148517");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148527 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148527");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148547 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148547");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148569 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148569");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148573 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148573");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148589 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148589");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1148683 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1148683");

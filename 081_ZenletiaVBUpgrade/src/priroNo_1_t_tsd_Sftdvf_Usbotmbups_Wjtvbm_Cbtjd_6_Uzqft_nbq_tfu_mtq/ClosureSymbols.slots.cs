@@ -10,14 +10,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110028 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110028");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110032 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110032");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110040 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110040");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110046 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110046");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110054 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110054");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110060 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110060");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110068 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110068");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110078 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110078");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110082 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110082");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110086 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110086");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m110124 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m110124");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110021 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110021");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110023 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110023");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110027 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110027");
@@ -26,9 +22,5 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110055 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110055");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110065 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110065");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110071 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110071");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110105 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110105");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110109 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110109");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110113 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110113");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1110123 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1110123");
 	}
 }

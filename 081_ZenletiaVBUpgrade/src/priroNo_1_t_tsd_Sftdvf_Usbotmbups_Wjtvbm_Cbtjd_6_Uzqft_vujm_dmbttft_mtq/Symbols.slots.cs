@@ -79,23 +79,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65832 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65832");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65834 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65834");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65848 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65848");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65860 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65860");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65862 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65862");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65864 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65864");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65866 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65866");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65868 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65868");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65870 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65870");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65872 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65872");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65874 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65874");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65876 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65876");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65878 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65878");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65880 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65880");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65882 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65882");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65884 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65884");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65886 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65886");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65888 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65888");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65890 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65890");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65896 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65896");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65904 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65904");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m65908 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m65908");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66042 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66042");
@@ -116,19 +103,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66164 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66164");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66166 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66166");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66168 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66168");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66172 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66172");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66196 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66196");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66206 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66206");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66210 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66210");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66214 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66214");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66224 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66224");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66230 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66230");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66232 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66232");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66238 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66238");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66250 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66250");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66276 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66276");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66280 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66280");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66282 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66282");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66344 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66344");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66350 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66350");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m66352 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m66352");
@@ -197,16 +180,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165841 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165841");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165845 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165845");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165859 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165859");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165861 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165861");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165889 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165889");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165901 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165901");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z165915 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z165915");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166055 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166055");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166081 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166081");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166085 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166085");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166091 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166091");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166093 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166093");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166107 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166107");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166113 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166113");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166127 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166127");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166131 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166131");
@@ -231,6 +211,5 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166361 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166361");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166367 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166367");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166383 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166383");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z166387 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z166387");
 	}
 }

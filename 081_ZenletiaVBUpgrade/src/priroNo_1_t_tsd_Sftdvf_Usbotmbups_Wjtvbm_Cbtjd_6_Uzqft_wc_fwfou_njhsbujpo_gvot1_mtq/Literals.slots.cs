@@ -5,11 +5,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
 	partial class Literals
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ArrayIndexArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ArrayIndexArgument");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ArrayIndexLiteral = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ArrayIndex");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BaseTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BaseType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BaseTypeNameArgs = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BindingMarker = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BindingMarker");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ButtonMemberAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ButtonMember");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ButtonMemberList = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ButtonTypeNameAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ButtonTypeName");
@@ -19,10 +17,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CancelMemberArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CastTypeAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CastType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CastTypeList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConditionalFailure = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConditionalFailure");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ControlTypeNameAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ControlTypeName");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ControlTypeNameList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DashArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DashArgument");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DefaultArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DragDropEwiArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DragDropEwiAtom = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DragDropEwi");
@@ -36,7 +32,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EventArgsSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EventArgsSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound EventArgsTypeNameList = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EventNameSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EventNameSuffix");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EventTypeLiteral = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EventType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExtraArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExtraArgument");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FifthKeyword = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Fifth");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FourthKeyword = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Fourth");
@@ -70,7 +65,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Marker = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Marker");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MarkerChar = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MarkerChar");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameSeparator = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameSeparator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NoSolution = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NoSolution");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PatternChar1 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PatternChar1");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PatternChar2 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PatternChar2");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PatternChar4 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PatternChar4");
@@ -104,8 +98,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132052 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132052");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132130 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132130");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132134 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132134");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132168 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132168");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132170 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132170");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132232 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132232");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132604 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132604");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132664 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132664");
@@ -115,16 +107,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132746 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132746");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132748 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132748");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132752 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132752");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m132790 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m132790");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133320 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133320");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133346 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133346");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133354 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133354");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133370 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133370");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133406 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133406");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133410 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133410");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133418 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133418");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133420 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133420");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133428 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133428");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133868 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133868");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133894 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133894");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m133896 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m133896");
@@ -158,16 +143,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1132729 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1132747 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1132747");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1132749 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1132749");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1132991 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1132991");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133001 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133001");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1133105 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133305 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133305");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133321 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133321");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133345 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133345");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133369 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133369");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1133407 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133419 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133419");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133693 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133693");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133881 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133881");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133883 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133883");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1133895 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1133895");

@@ -5,7 +5,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	partial class PatternSymbols
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ArgumentName = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("argname");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Bindings = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("bindings");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom Values = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("values");
 	}
 }

@@ -5,42 +5,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 {
 	partial class PatternSymbols
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom BreakPoint = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("break-point");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom CallFunctor = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("call-functor");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DelimitedString = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("delimited-string");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DelimiterPrefixSegment = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("delimiter-prefix-segment");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom DelimiterRunSegment = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("delimiter-run-segment");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom NamedArgumentFunctor = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("named-argument-functor");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PrefixSegment = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("prefix-segment");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom RestSegment = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("rest-segment");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom SeparatorRunSegment = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("separator-run-segment");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom StringFunctor = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("string-functor");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_assert = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_assert");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_binding_list = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_binding_list");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_bt = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_bt");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_cons = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_cons");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_context = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_context");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_euy = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_euy");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_eval = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_eval");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_execute_eval = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_execute_eval");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_execute_list_to_string = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_execute_list_to_string");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_execute_parse_all = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_execute_parse_all");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_execute_tail = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_execute_tail");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_exp = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_exp");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_list_to_string = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_list_to_string");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_mf = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_mf");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_mypattern = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_mypattern");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_mystring = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_mystring");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_myx = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_myx");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_parse = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_parse");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_patterniterator = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_patterniterator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_query_list = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_query_list");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_res1 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_res1");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_res2 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_res2");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_rule_list = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_rule_list");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_stringiterator = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_stringiterator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_x = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_x");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom _lit_y = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("_lit_y");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137750 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137750");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137754 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137754");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137760 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137760");
@@ -56,21 +22,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137890 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137890");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137966 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137966");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m137974 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m137974");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138010 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138010");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138060 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138060");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138070 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138070");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138102 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138102");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138104 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138104");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138110 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138110");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138114 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138114");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138138 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138138");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138354 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138354");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138356 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138356");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138358 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138358");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138362 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138362");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138520 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138520");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138540 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138540");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m138544 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m138544");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137753 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137753");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137755 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137755");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137759 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137759");
@@ -90,15 +41,5 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137899 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137899");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137969 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137969");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1137975 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1137975");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138041 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138041");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138049 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138049");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138103 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138103");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138349 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138349");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138353 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138353");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138355 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138355");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138357 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138357");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138363 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138363");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138367 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138367");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1138469 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1138469");
 	}
 }

@@ -6,6 +6,5 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	partial class VbConstantMappings
 	{
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RootNamespace = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RootNamespace");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z159001 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z159001");
 	}
 }

@@ -16,9 +16,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BeforeUpdateEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BeforeUpdateEventArgsType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BookmarkName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Bookmark");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BookmarkSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BookmarkSuffix");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedDesigntimeFlagCompound = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedIdCompound = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CachedRuntimeFlagCompound = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CancelEditName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CancelEdit");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CancelEventArgName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CancelEventArg");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CancelName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Cancel");
@@ -56,7 +53,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataRowChangeEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataRowChangeEventArgsType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataSourceName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataSource");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataTableTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataTableType");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DesigntimeFlagValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DesigntimeFlagValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ErrorNumberName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ErrorNumber");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EventArgsName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("eventArgs");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound EventCompoundSlot01 = null;
@@ -107,17 +103,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExceptionTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Exception");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdArgument");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound IdArguments = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdSymbolValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdSymbolValue");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InstanceNameValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("InstanceNameValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeySeparator = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeySeparator");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeywordHead = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeywordHead");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LogPrefixValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LogPrefixValue");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LogSuffixValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LogSuffixValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom MinusOneValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(-1L);
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModuleSeparatorValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ModuleSeparatorValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MouseButtonsNoneName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MouseButtonsNone");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MouseEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.MouseEventArgs");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NamespaceCallHead = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NamespaceCallHead");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NewLocationName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NewLocation");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NewLocationSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NewLocationSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NewRowBookmarkName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NewRowBookmark");
@@ -127,11 +116,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OffSetSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OffSetSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OffsetName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Offset");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OnAddNewEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OnAddNewEventArgsType");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OptionBaseOneValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OptionBaseOneValue");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OptionBaseZeroValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OptionBaseZeroValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ParameterNameArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ReadPriorName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReadPrior");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ReservedNameValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReservedNameValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ResponseName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Response");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowBufferName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowBuffer");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowCorrectionName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowCorrection");
@@ -140,7 +126,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowIndexName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowIndex");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowsName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Rows");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowsRemovedEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowsRemovedEventArgsType");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RuntimeFlagValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RuntimeFlagValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StartLocationName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("StartLocation");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StartLocationSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("StartLocationSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SubstringArgument = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SubstringArgument");
@@ -153,12 +138,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnboundReadDataExName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UnboundReadDataEx");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UndefinedCellValueCancelEventArgsName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UndefinedCellValueCancelEventArgs");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom UnderscoreChar = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom('_');
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UniqueKeyword = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Unique");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnmatchedQueryExpression = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UnmatchedQueryExpression");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Value");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VarNamePrefix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VarNamePrefix");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VbPropHeadValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VbPropHeadValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom WinFormsDataRowChangeEventArgsTypeName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("WinFormsDataRowChangeEventArgsType");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom WriteLocationName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("WriteLocation");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m206644 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m206644");
@@ -170,7 +152,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m207274 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m207274");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m207356 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m207356");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1206469 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1206469");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1206547 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1206547");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1206551 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1206847 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1206847");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1206849 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z1206849");

@@ -22,8 +22,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExceptionsLogFileName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExceptionsLogFile");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ExpressionTransformArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExpressionTransformTag = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExpressionTransformTag");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FallbackIdList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FallbackIdName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FallbackId");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdentityDivisor = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdentityDivisor");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ImplicitImplicationTag = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ImplicitImplicationTag");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IncrementStep = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IncrementStep");
@@ -45,7 +43,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound PositionMemberNameList = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PositionSourceName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionSource");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound PositionSourceNameList = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom QuoteMarker = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("QuoteMarker");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ReportFooterArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ReportFooterText = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ReportFooter");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SeparatorChar = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SeparatorChar");

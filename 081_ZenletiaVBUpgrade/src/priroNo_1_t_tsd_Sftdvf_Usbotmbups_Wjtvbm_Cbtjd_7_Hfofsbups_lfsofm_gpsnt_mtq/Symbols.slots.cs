@@ -86,10 +86,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10712 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10712");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10744 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10744");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10748 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10748");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10754 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10754");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10770 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10770");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10842 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10842");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10860 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10860");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10870 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10870");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10880 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10880");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m10906 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m10906");

@@ -5,7 +5,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 {
 	partial class CompoundCache
 	{
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AlternateCallee = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AlternateCallee");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AtomLiteral = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Atom");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BlankLineArgs = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BlankLineValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BlankLineValue");
@@ -27,7 +26,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MainClassSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MainClassSuffix");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NilResult = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NilResult");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PairIdSymbol = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PairId");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PrimaryCallee = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PrimaryCallee");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondInverseName = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondInverse");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SpecialCharValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SpecialCharValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SymbolLiteral = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Symbol");
@@ -36,15 +34,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound UserTypeArguments = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m14806 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m14806");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m14934 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m14934");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15400 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15400");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15478 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15478");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m15482 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15484 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15484");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15608 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15608");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m15736 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m15738 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m15740 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m15742 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15750 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15750");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m15948 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m15948");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m16844 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m16844");
@@ -77,16 +66,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m18564 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m18564");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m18586 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m18586");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z114935 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115227 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115227");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z115401 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115475 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115475");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z115479 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z115485 = null;
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115735 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115735");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115737 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115737");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115739 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115739");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115741 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115741");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z115743 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z115743");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z115971 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z116575 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z116575");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z116843 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z116843");

@@ -24,7 +24,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_mtq
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m412 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m412");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m414 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m414");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m416 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m416");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m418 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m418");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m420 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m420");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m422 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m422");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom m424 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("m424");
@@ -229,7 +228,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_hmpcbm_wbst_mtq
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1411 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1411");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1413 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1413");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1415 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1415");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1417 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1417");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1419 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1419");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1421 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1421");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom z1423 = global::Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("z1423");
