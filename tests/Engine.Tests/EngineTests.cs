@@ -122,6 +122,16 @@ namespace Engine.Tests
             Assert.Throws<UnknownErrorException>(() => Value("get-mscomctllibcolumnheaderalignment"));
         }
 
+        // A registration line of a booted module whose class is built binds its form: the expression forms' VbIsObject
+        // (ListTailForm, held under DefineInstance) and the form kernel's FormAfterInput (PairConstructor, under Register).
+        [Fact]
+        public void RegistrationOfABuiltClassIsBoundAfterTheBoot()
+        {
+            Environment env = MapManager.GetMain().env;
+            Assert.IsType<Zenletia.VBUpgrade.Interpreter.ListTailForm>(env.lookupVariable(Zenletia.VBUpgrade.Interpreter.LispSymbols.VbIsObject));
+            Assert.IsType<Zenletia.VBUpgrade.soltaRix.PairConstructor>(env.lookupVariable(Zenletia.VBUpgrade.soltaRix.SymbolCatalog.FormAfterInput));
+        }
+
         // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
         // does (081 ProgramClosure.MigrateProject), and the text the host sends then calls their definitions.
         [Fact]

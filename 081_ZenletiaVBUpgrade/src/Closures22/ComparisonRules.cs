@@ -41,6 +41,8 @@ namespace Zenletia.VBUpgrade.Closures22 {
             RuleTypeConstructor.DefineType(VbSymbolCatalog.EqualsOp, env, globals).forceAllSolutions();
             RuleTypeConstructor2.DefineRule(VbSymbolCatalog.Null, env, globals).forceAllSolutions();
             InstanceTypeConstructor.DefineInstance(VbSymbolCatalog.NullString, env, globals).forceAllSolutions();
+            PairTypeConstructor.Define(VbSymbolCatalog.Empty, env, globals).forceAllSolutions();
+            ListTypeConstructor2.Define(VbSymbolCatalog.Nothing, env, globals).forceAllSolutions();
             ClosureTypeConstructor.DefineType(VbSymbolCatalog.ParamByval, env, globals).forceAllSolutions();
             // ObjectMark is defined last, after every rule and type that might be listed with it.
             return 1;

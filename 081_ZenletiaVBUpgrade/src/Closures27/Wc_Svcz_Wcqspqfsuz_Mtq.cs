@@ -147,6 +147,8 @@ namespace Zenletia.VBUpgrade.Closures27
             RecordConstructor.DefineConstructor(Symbols.z1124605, env, globals).forceAllSolutions();
             MenuSetup.Define(Symbols.z1124443, env, globals).forceAllSolutions();
             AutoSizeSetup.Define(Symbols.z1124443, env, globals).forceAllSolutions();
+            SegmentForm.Define(Symbols.z1124443, env, globals).forceAllSolutions();
+            SequenceForm.Define(Symbols.z1124443, env, globals).forceAllSolutions();
             DefineTypeForm.Define(Symbols.z1124443, env, globals).forceAllSolutions();
             PairType.DefineInEnvironment(Symbols.z1124443, env, globals).forceAllSolutions();
             ((Sexp) env.defineVariable(Symbols.z1124747, (Flowable) new ValueFlowable(2, env, globals))).forceAllSolutions();

@@ -67,6 +67,9 @@ namespace Zenletia.VBUpgrade.Interpreter
 		// The type checks and the To, Like and date forms are registered last, after the operator
 		// patterns.
 		ConditionalForm.DefineInstance(LispSymbols.VbIs, env, globals).forceAllSolutions();
+		ListTailForm.DefineInstance(LispSymbols.VbIsObject, env, globals).forceAllSolutions();
+		ListHeadForm.DefineInstance(LispSymbols.VbIsNumeric, env, globals).forceAllSolutions();
+		PairRightForm.DefineInstance(LispSymbols.VbIsNothing, env, globals).forceAllSolutions();
 		PairLeftForm.DefineInstance(LispSymbols.VbTo, env, globals).forceAllSolutions();
 		BinaryArgConstructor.DefineBinary(LispSymbols.VbLike, env, globals).forceAllSolutions();
 		SingleArgConstructor2.DefineConstructor(LispSymbols.DateValue, env, globals).forceAllSolutions();

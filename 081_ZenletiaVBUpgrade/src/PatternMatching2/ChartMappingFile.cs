@@ -22,6 +22,10 @@ namespace Zenletia.VBUpgrade.PatternMatching2
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventPaintChartCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new QueryClosure(1, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventSeriesChartCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new QueryClosure(2, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartOnClickSeriesParameterCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new QueryClosure(3, env, globals)))).forceAllSolutions();
+            ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseUpParameterCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new VerticalAxisFlowable(0, env, globals)))).forceAllSolutions();
+            ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseUpCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new VerticalAxisFlowable(1, env, globals)))).forceAllSolutions();
+            ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseMoveParameterCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new VerticalAxisFlowable(2, env, globals)))).forceAllSolutions();
+            ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseMoveCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new VerticalAxisFlowable(3, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseDownParameterCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(0, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventMouseDownCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(1, env, globals)))).forceAllSolutions();
             ((Sexp)env.defineVariable(CommonSymbols.TeeChartEventOnGetLegendPosCorrectionSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new PatternRuleClosure(2, env, globals)))).forceAllSolutions();

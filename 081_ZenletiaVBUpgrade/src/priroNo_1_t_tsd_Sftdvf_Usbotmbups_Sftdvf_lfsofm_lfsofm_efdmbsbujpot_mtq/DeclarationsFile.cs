@@ -44,6 +44,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             ThunkConstructor.DefineThunk(ParserSymbols.NullableBoolean, env, globals).forceAllSolutions();
             StreamTailConstructor.DefineStreamTail(ParserSymbols.BooleanKeyword, env, globals).forceAllSolutions();
             StreamPairConstructor.DefineStreamPair(ParserSymbols.CharKeyword, env, globals).forceAllSolutions();
+            NilTypeConstructor2.DefineNilType(ParserSymbols.SmallInt, env, globals).forceAllSolutions();
             ToggleConstructor.DefineToggle(ParserSymbols.LongKeyword, env, globals).forceAllSolutions();
             SetConstructor.DefineSet(ParserSymbols.NullableLong, env, globals).forceAllSolutions();
             BindingConstructor.DefineSequence(ParserSymbols.ULong, env, globals).forceAllSolutions();
@@ -71,7 +72,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             new SymbolMatchProperty(env, globals).forceAllSolutions();
             SegmentRelationConstructor.DefineSegmentRelation(ParserSymbols.CcConst, env, globals).forceAllSolutions();
             UnaryRelationConstructor.DefineUnaryRelation(ParserSymbols.CcIf, env, globals).forceAllSolutions();
+            SingleArgTypeConstructor.Define(ParserSymbols.CcElseIf, env, globals).forceAllSolutions();
             SecondNullaryTypeConstructor.Define(ParserSymbols.CcEndIf, env, globals).forceAllSolutions();
+            NullaryTypeConstructor.Define(ParserSymbols.CcElse, env, globals).forceAllSolutions();
             // Always returns 1. Any failure shows up as an exception thrown by one of the forced
             // registrations.
             return 1;

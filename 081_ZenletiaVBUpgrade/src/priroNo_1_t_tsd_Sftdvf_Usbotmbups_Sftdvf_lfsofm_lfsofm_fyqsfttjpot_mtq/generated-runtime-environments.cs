@@ -66,6 +66,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		{
 			(EvaluateNilSequence(env, globals)).forceAllSolutions();
 			(new TypeGuardMatcher(env, globals)).forceAllSolutions();
+			(ApplyForm.Define(ExpressionSymbols.CsStringKeyword, env, globals)).forceAllSolutions();
 			(new InterleavingMatcher(env, globals)).forceAllSolutions();
 			(new TypedEmptyMatcher(env, globals)).forceAllSolutions();
 			(new EmptyListMatcher(env, globals)).forceAllSolutions();
@@ -91,6 +92,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			(new CaptureMatcher(env, globals)).forceAllSolutions();
 			(new TypePattern(env, globals)).forceAllSolutions();
 			(new SequencePattern(env, globals)).forceAllSolutions();
+			(NumberPrimitives.Define(ExpressionSymbols.MainKeyword, env, globals)).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DigitsWithBaseToDecimal, (Flowable)(new QueryClosure(3, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DigitsWithBaseToDecimal, (Flowable)(new QueryClosure2(0, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.StringNumberWithBaseToDecimal, (Flowable)(new QueryClosure2(1, env, globals)))).forceAllSolutions();
@@ -99,11 +101,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(1, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(2, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.SpecialNumberToNumber, (Flowable)(new StreamClosure(3, env, globals)))).forceAllSolutions();
+			(CharPrimitives.Define(ExpressionSymbols.GlobalKeyword, env, globals)).forceAllSolutions();
 			(SegmentPatternType.DefineSegmentType(ExpressionSymbols.GenericIdKeyword, env, globals)).forceAllSolutions();
 			(SingleVariableType.DefineInstance(ExpressionSymbols.IdKeyword, env, globals)).forceAllSolutions();
 			(TypeDefinition.RegisterDefinition(ExpressionSymbols.DotKeyword, env, globals)).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DotDoubleArrowKeyword, (Flowable)(new ArityFlowable(0, env, globals)))).forceAllSolutions();
 			(env.defineVariable(ExpressionSymbols.DotKeyword, (Flowable)(new ArityFlowable(1, env, globals)))).forceAllSolutions();
+			(ControlPrimitives.Create(ExpressionSymbols.ValInArrayKeyword, env, globals)).forceAllSolutions();
 			(ListSyntaxConstructor.DefineListSyntax(ExpressionSymbols.CastKeyword, env, globals)).forceAllSolutions();
 			(EllipsisSyntaxConstructor.DefineEllipsisSyntax(ExpressionSymbols.CastExplicitKeyword, env, globals)).forceAllSolutions();
 			(TypeDefinition2.Define(ExpressionSymbols.CastAsKeyword, env, globals)).forceAllSolutions();

@@ -28,7 +28,10 @@ EmptyStreamConstructor.DefineEmpty(ReportSymbols.ReportObjectKeyword, env, globa
 ConsStreamConstructor.DefineCons(ReportSymbols.ReportKeyword, env, globals).forceAllSolutions();
 CarStreamConstructor.DefineCar(ReportSymbols.RptInitialize, env, globals).forceAllSolutions();
 NullaryStreamConstructor.DefineNullary(ReportSymbols.ScreenKeyword, env, globals).forceAllSolutions();
+TupleTypeConstructor.RegisterTupleType(ReportSymbols.RptBottomMargin, env, globals).forceAllSolutions();
+ListTypeConstructor2.DefineListInstance(ReportSymbols.RptRightMargin, env, globals).forceAllSolutions();
 PairTypeConstructor.DefinePair(ReportSymbols.RptPageLength, env, globals).forceAllSolutions();
+UnaryTypeConstructor.RegisterUnaryConstructor(ReportSymbols.RptPrintDefault, env, globals).forceAllSolutions();
 FifthTypeConstructor.DefineFifthInEnvironment(ReportSymbols.FirstHeaderLines, env, globals).forceAllSolutions();
 FourthTypeConstructor.DefineFourthInEnvironment(ReportSymbols.HeaderLines, env, globals).forceAllSolutions();
 ThirdTypeConstructor.DefineThirdInEnvironment(ReportSymbols.TrailerLines, env, globals).forceAllSolutions();

@@ -29,7 +29,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_pckfdu_pck
 BuildPrelude(env, globals).forceAllSolutions();
 SequencePattern.DefineInEnvironment(ParserSymbols.ClassSymbol, env, globals).forceAllSolutions();
 StringPrimitives.Define(ParserSymbols.Extends, env, globals).forceAllSolutions();
+NumericPrimitives.Define(ParserSymbols.ClassConstructor, env, globals).forceAllSolutions();
+SegmentTypeConstructor2.Create(ParserSymbols.Handles, env, globals).forceAllSolutions();
 (new PropertyPattern(env, globals)).forceAllSolutions();
+PairTypeConstructor.DefineType(ParserSymbols.Recordset, env, globals).forceAllSolutions();
+NilTypeConstructor.InstallNilConstructor(ParserSymbols.AwtColor, env, globals).forceAllSolutions();
 DelayTypeConstructor.RegisterDelayType(ParserSymbols.AwtFont, env, globals).forceAllSolutions();
 ConstantTypeConstructor.RegisterConstantType(ParserSymbols.ObjectType, env, globals).forceAllSolutions();
 ForceTypeConstructor.RegisterForceType(ParserSymbols.ListType, env, globals).forceAllSolutions();
@@ -48,11 +52,19 @@ ThunkLookupConstructor.Install(ParserSymbols.SharedModifier, env, globals).force
 SuspendedLookupConstructor.Install(ParserSymbols.FriendModifier, env, globals).forceAllSolutions();
 PromisedLookupConstructor.Install(ParserSymbols.FinalModifier, env, globals).forceAllSolutions();
 DelayedLookupConstructor.Install(ParserSymbols.GlobalModifier, env, globals).forceAllSolutions();
+IfPrimitives.define(ParserSymbols.NativeModifier, env, globals).forceAllSolutions();
+AndPrimitives.define(ParserSymbols.OverridesModifier, env, globals).forceAllSolutions();
+OrPrimitives.define(ParserSymbols.ShadowsModifier, env, globals).forceAllSolutions();
+DoPrimitives.define(ParserSymbols.OverridableModifier, env, globals).forceAllSolutions();
+MacroPrimitives.define(ParserSymbols.OverloadsModifier, env, globals).forceAllSolutions();
+ValuePrimitives.define(ParserSymbols.VbFixedString, env, globals).forceAllSolutions();
 ListBindingConstructor.DefineListBinding(ParserSymbols.VbFixedArray, env, globals).forceAllSolutions();
 ForceThirdEmptyConstructor.DefineForceThirdEmpty(ParserSymbols.GenericConstraintNew, env, globals).forceAllSolutions();
 ForceAltEmptyConstructor.DefineForceAltEmpty(ParserSymbols.GenericConstraintClass, env, globals).forceAllSolutions();
 ForceEmptyConstructor.DefineForceEmpty(ParserSymbols.GenericConstraintStruct, env, globals).forceAllSolutions();
 ForceNilConstructor.DefineForceNil(ParserSymbols.GenericConstraintType, env, globals).forceAllSolutions();
+SegmentTypeConstructor.Define(ParserSymbols.GenericConstraintWhere, env, globals).forceAllSolutions();
+BinaryTypeConstructor.Define(ParserSymbols.IsType, env, globals).forceAllSolutions();
 // Always returns 1; a failure in any registration surfaces as an exception from the forcing call,
 // not as a return code.
 return 1;

@@ -47,6 +47,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             new VariableMatcher(env, globals).forceAllSolutions();
             new FormTypeProperty(env, globals).forceAllSolutions();
             new SymbolTypeProperty(env, globals).forceAllSolutions();
+            RuleTypeConstructor.Define(SymbolCatalog.LookupKey, env, globals).forceAllSolutions();
             new ArgumentTypeProperty(env, globals).forceAllSolutions();
             // The return value is always 1 and carries no status; a failing step is expected to
             // throw rather than be reported here.

@@ -51,6 +51,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             PairConstructor.DefineFunctor(VbSymbolAtoms.WhileMarker, env, globals).forceAllSolutions();
             // UsingMarker is grouped with the loop markers and must be bound before the For rules
             // that follow.
+            TableProcedure.Create(VbSymbolAtoms.UsingMarker, env, globals).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.CreateForControl, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(0, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.ConvertForCondition, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(1, env, globals))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(VbSymbolAtoms.ConvertForUpdate, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new RuleClosure(2, env, globals))).forceAllSolutions();
@@ -135,6 +136,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // CaseToMarker is registered as a binary pattern.
             // The segment pattern for CaseMarker is registered first, then the single-item type on
             // the next line.
+            SegmentPattern.DefineInstance(VbSymbolAtoms.CaseMarker, env, globals).forceAllSolutions();
             // Second registration for CaseMarker.
             // SwitchMarker gets the pattern type here and its constructor on the next line.
             // Second registration for SwitchMarker, after its pattern type.

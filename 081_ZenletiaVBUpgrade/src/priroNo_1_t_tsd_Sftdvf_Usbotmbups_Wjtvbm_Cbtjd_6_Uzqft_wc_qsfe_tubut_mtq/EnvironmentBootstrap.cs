@@ -27,6 +27,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // AmpClose is registered twice, first as an empty pattern and then as a segment
             // pattern. Keep this order.
             SegmentPatternType.Define(VbSymbols.AmpClose, env, globals).forceAllSolutions();
+            EmptyListConstructor.DefineEmptyList(VbSymbols.AmpEnd, env, globals).forceAllSolutions();
             InterleaveForm.DefineInterleave(VbSymbols.AmpGet, env, globals).forceAllSolutions();
             PairTypeConstructor2.DefinePairForm(VbSymbols.AmpLineInp, env, globals).forceAllSolutions();
             FormTypeConstructor.DefineForm(VbSymbols.AmpPrintItem, env, globals).forceAllSolutions();
@@ -140,6 +141,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             ClauseTypeConstructor.RegisterConstructor(VbSymbols.AmpPut, env, globals).forceAllSolutions();
             // AmpPut is registered twice, first as a clause type constructor and then through
             // NumberFormatDefinitions.
+            NumberFormatDefinitions.createtype(VbSymbols.AmpPut, env, globals).forceAllSolutions();
+            EnvironmentDefinitions.createtype(VbSymbols.AmpWith, env, globals).forceAllSolutions();
             SegmentPatternConstructor2.DefineInEnvironment(VbSymbols.AmpDebugPrint, env, globals).forceAllSolutions();
             ObjectType.DefineConstructor(VbSymbols.AmpDebugAssert, env, globals).forceAllSolutions();
             return 1;

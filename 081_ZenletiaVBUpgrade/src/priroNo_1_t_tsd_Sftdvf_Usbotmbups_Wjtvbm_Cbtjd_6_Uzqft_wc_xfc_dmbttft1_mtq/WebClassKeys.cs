@@ -107,6 +107,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// The AmpWebClass module is loaded partway through. Definitions made before this line
 			// exist in env while it loads; AddInitialize, ProcessInitializeComponentCode and
 			// ProcessProperties are defined only after it.
+			ModuleLoader.Define(WebClassKeywords.AmpWebClass, env, globals).forceAllSolutions();
 			env.defineVariable(WebClassKeywords.AddInitialize, new QueryClosure2(2, env, globals)).forceAllSolutions();
 			env.defineVariable(WebClassKeywords.AddInitialize, new QueryClosure2(3, env, globals)).forceAllSolutions();
 			env.defineVariable(WebClassKeywords.ProcessInitializeComponentCode, new RuleClosure(0, env, globals)).forceAllSolutions();

@@ -71,6 +71,10 @@ namespace Zenletia.VBUpgrade.soltaRix
 			SingleOperandConstructor.DefineSingleOperandForm(SymbolCatalog.FormIsCurrentField, env, globals).forceAllSolutions();
 			// From here on the event hooks, menu descriptors, window, colour, font and key queries
 			// are registered.
+			PairSegmentConstructor.Register(SymbolCatalog.EventKey, env, globals).forceAllSolutions();
+			ListConstructor.Register(SymbolCatalog.FormFocusEvent, env, globals).forceAllSolutions();
+			HeadSegmentConstructor.Register(SymbolCatalog.FormAfterField, env, globals).forceAllSolutions();
+			PairConstructor.Register(SymbolCatalog.FormAfterInput, env, globals).forceAllSolutions();
 			HeadSegmentConstructor2.DefineHeadSegment(SymbolCatalog.FormBeforeField, env, globals).forceAllSolutions();
 			PairPatternConstructor.DefinePair(SymbolCatalog.FormBeforeInput, env, globals).forceAllSolutions();
 			SingleHeadConstructor.DefineSingleHead(SymbolCatalog.FormOnKey, env, globals).forceAllSolutions();
