@@ -49,6 +49,11 @@ namespace Engine.Tests
             Assert.NotNull(((Environment)ImportUtils.unWrapAsObject(Value("typerenvresult"))).lookupVariable(S("typerassessmentmanager")));
             Assert.NotNull(Value("*stage1-pre-env*"));
             Assert.Equal("<no data>", booted.FatalErrorAfterBoot);
+            // Registration lines of booted modules whose class is built bind their forms: the expression forms'
+            // VbIsObject (ListTailForm, held under DefineInstance), the form kernel's FormAfterInput (PairConstructor, under Register).
+            Environment env = MapManager.GetMain().env;
+            Assert.IsType<Zenletia.VBUpgrade.Interpreter.ListTailForm>(env.lookupVariable(Zenletia.VBUpgrade.Interpreter.LispSymbols.VbIsObject));
+            Assert.IsType<Zenletia.VBUpgrade.soltaRix.PairConstructor>(env.lookupVariable(Zenletia.VBUpgrade.soltaRix.SymbolCatalog.FormAfterInput));
         }
 
         [Fact]
@@ -120,16 +125,6 @@ namespace Engine.Tests
         public void RegistrationOfALostClassIsDroppedNotBoundToAnother()
         {
             Assert.Throws<UnknownErrorException>(() => Value("get-mscomctllibcolumnheaderalignment"));
-        }
-
-        // A registration line of a booted module whose class is built binds its form: the expression forms' VbIsObject
-        // (ListTailForm, held under DefineInstance) and the form kernel's FormAfterInput (PairConstructor, under Register).
-        [Fact]
-        public void RegistrationOfABuiltClassIsBoundAfterTheBoot()
-        {
-            Environment env = MapManager.GetMain().env;
-            Assert.IsType<Zenletia.VBUpgrade.Interpreter.ListTailForm>(env.lookupVariable(Zenletia.VBUpgrade.Interpreter.LispSymbols.VbIsObject));
-            Assert.IsType<Zenletia.VBUpgrade.soltaRix.PairConstructor>(env.lookupVariable(Zenletia.VBUpgrade.soltaRix.SymbolCatalog.FormAfterInput));
         }
 
         // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
