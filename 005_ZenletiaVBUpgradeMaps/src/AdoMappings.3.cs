@@ -42,8 +42,8 @@ namespace Zenletia.VBUpgrade.Maps
         public static StringAtom ForeignKeysSchemaName = new StringAtom("ForeignKeys");
         /// <summary>
         /// Each schema id is paired with the schema name next to it, and the two must change
-        /// together. The ids here are 27 for ForeignKeys, 23 for Views, 20 for Procedures, 16 for
-        /// Indexes, 12 for Columns and 4 for Tables.
+        /// together. The ids here are 27 for ForeignKeys, 23 for Views, 16 for Procedures, 12 for
+        /// Indexes, 4 for Columns and 20 for Tables.
         /// </summary>
         public static IntegerAtom ForeignKeysSchemaId = new IntegerAtom(27L);
         public static StringAtom ViewsSchemaName = new StringAtom("Views");
@@ -53,16 +53,16 @@ namespace Zenletia.VBUpgrade.Maps
         /// Indexes and Columns. Static initializers run in textual order, but none of these fields
         /// reads another, so the order has no effect.
         /// </summary>
-        public static IntegerAtom ProceduresSchemaId = new IntegerAtom(20L);
+        public static IntegerAtom ProceduresSchemaId = new IntegerAtom(16L);
         public static StringAtom ProceduresSchemaName = new StringAtom("Procedures");
-        public static IntegerAtom IndexesSchemaId = new IntegerAtom(16L);
+        public static IntegerAtom IndexesSchemaId = new IntegerAtom(12L);
         public static StringAtom IndexesSchemaName = new StringAtom("Indexes");
-        public static IntegerAtom ColumnsSchemaId = new IntegerAtom(12L);
+        public static IntegerAtom ColumnsSchemaId = new IntegerAtom(4L);
         public static StringAtom ColumnsSchemaName = new StringAtom("Columns");
         /// <summary>
         /// Tables has an id but no name field of its own in this table.
         /// </summary>
-        public static IntegerAtom TablesSchemaId = new IntegerAtom(4L);
+        public static IntegerAtom TablesSchemaId = new IntegerAtom(20L);
         public static StringAtom GetSchemaCall = new StringAtom("GetSchema");
         public static StringAtom OpenSchemaMethodName = new StringAtom("OpenSchema");
         public static StringAtom ConnectionMemberName = new StringAtom("Connection");
