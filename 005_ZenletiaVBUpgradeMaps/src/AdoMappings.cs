@@ -157,13 +157,13 @@ namespace Zenletia.VBUpgrade.Maps {
 		public static IntegerAtom ForeignKeysSchemaId = new IntegerAtom(27);
 		public static StringAtom ViewsSchemaName = new StringAtom("Views");
 		public static IntegerAtom ViewsSchemaId = new IntegerAtom(23);
-		public static IntegerAtom ProceduresSchemaId = new IntegerAtom(20);
+		public static IntegerAtom ProceduresSchemaId = new IntegerAtom(16);
 		public static StringAtom ProceduresSchemaName = new StringAtom("Procedures");
-		public static IntegerAtom IndexesSchemaId = new IntegerAtom(16);
+		public static IntegerAtom IndexesSchemaId = new IntegerAtom(12);
 		public static StringAtom IndexesSchemaName = new StringAtom("Indexes");
-		public static IntegerAtom ColumnsSchemaId = new IntegerAtom(12);
+		public static IntegerAtom ColumnsSchemaId = new IntegerAtom(4);
 		public static StringAtom ColumnsSchemaName = new StringAtom("Columns");
-		public static IntegerAtom TablesSchemaId = new IntegerAtom(4);
+		public static IntegerAtom TablesSchemaId = new IntegerAtom(20);
 		/// <summary>
 		/// GetSchema is the modern method that OpenSchemaCall and OpenSchemaMethodName are paired
 		/// against. The schema name atoms above are the kind of values passed to it.
