@@ -200,13 +200,13 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_CALLAREX_Fss
 		/// numbers are kept exactly as given, so changing one breaks the pairing for whatever reads
 		/// it.
 		/// </summary>
-		public static IntegerAtom @TablesSchemaId = new IntegerAtom(4L);
+		public static IntegerAtom @TablesSchemaId = new IntegerAtom(20L);
 		public static StringAtom @ColumnsSchemaName = new StringAtom("Columns");
-		public static IntegerAtom @ColumnsSchemaId = new IntegerAtom(12L);
+		public static IntegerAtom @ColumnsSchemaId = new IntegerAtom(4L);
 		public static StringAtom @IndexesSchemaName = new StringAtom("Indexes");
-		public static IntegerAtom @IndexesSchemaId = new IntegerAtom(16L);
+		public static IntegerAtom @IndexesSchemaId = new IntegerAtom(12L);
 		public static StringAtom @ProceduresSchemaName = new StringAtom("Procedures");
-		public static IntegerAtom @ProceduresSchemaId = new IntegerAtom(20L);
+		public static IntegerAtom @ProceduresSchemaId = new IntegerAtom(16L);
 		/// <summary>
 		/// Here the id is declared before its name, unlike the pairs above. Each initializer is
 		/// independent of the others, so declaration order does not affect the values.
