@@ -73,23 +73,23 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_CALLAREX_Gjf
 		static public StringAtom ForeignKeysAtom	=	new StringAtom("ForeignKeys");
 		/// <summary>
 		/// Each schema atom is a name paired with an IntegerAtom id. The ids used here are 27 for
-		/// ForeignKeys, 23 for Views, 20 for Procedures, 16 for Indexes, 12 for Columns and 4 for
+		/// ForeignKeys, 23 for Views, 16 for Procedures, 12 for Indexes, 4 for Columns and 20 for
 		/// Tables. A pair's name and number have to be edited together.
 		/// </summary>
 		static public IntegerAtom ForeignKeysSchemaIdAtom	=	new IntegerAtom((long)27);
 		static public StringAtom ViewsAtom	=	new StringAtom("Views");
 		static public IntegerAtom ViewsSchemaIdAtom	=	new IntegerAtom((long)23);
-		static public IntegerAtom ProceduresSchemaIdAtom	=	new IntegerAtom((long)20);
+		static public IntegerAtom ProceduresSchemaIdAtom	=	new IntegerAtom((long)16);
 		static public StringAtom ProceduresAtom	=	new StringAtom("Procedures");
-		static public IntegerAtom IndexesSchemaIdAtom	=	new IntegerAtom((long)16);
+		static public IntegerAtom IndexesSchemaIdAtom	=	new IntegerAtom((long)12);
 		static public StringAtom IndexesAtom	=	new StringAtom("Indexes");
-		static public IntegerAtom ColumnsSchemaIdAtom	=	new IntegerAtom((long)12);
+		static public IntegerAtom ColumnsSchemaIdAtom	=	new IntegerAtom((long)4);
 		static public StringAtom ColumnsAtom	=	new StringAtom("Columns");
 		/// <summary>
 		/// TablesSchemaIdAtom has no "Tables" atom next to it. The string TablesAtom further down
 		/// holds that same text.
 		/// </summary>
-		static public IntegerAtom TablesSchemaIdAtom	=	new IntegerAtom((long)4);
+		static public IntegerAtom TablesSchemaIdAtom	=	new IntegerAtom((long)20);
 		static public StringAtom GetSchemaAtom	=	new StringAtom("GetSchema");
 		static public StringAtom OpenSchemaAtom	=	new StringAtom("OpenSchema");
 		static public StringAtom ConnectionAtom	=	new StringAtom("Connection");
