@@ -147,17 +147,17 @@ namespace Zenletia.VBUpgrade.Maps {
         public static IntegerAtom ForeignKeysSchemaId = new IntegerAtom(27L);
         public static StringAtom ViewsSchemaName = new StringAtom("Views");
         public static IntegerAtom ViewsSchemaId = new IntegerAtom(23L);
-        public static IntegerAtom ProceduresSchemaId = new IntegerAtom(20L);
+        public static IntegerAtom ProceduresSchemaId = new IntegerAtom(16L);
         public static StringAtom ProceduresSchemaName = new StringAtom("Procedures");
-        public static IntegerAtom IndexesSchemaId = new IntegerAtom(16L);
+        public static IntegerAtom IndexesSchemaId = new IntegerAtom(12L);
         public static StringAtom IndexesSchemaName = new StringAtom("Indexes");
-        public static IntegerAtom ColumnsSchemaId = new IntegerAtom(12L);
+        public static IntegerAtom ColumnsSchemaId = new IntegerAtom(4L);
         public static StringAtom ColumnsSchemaName = new StringAtom("Columns");
         /// <summary>
         /// A schema id is kept for tables, but no matching tables name string appears among these
         /// entries.
         /// </summary>
-        public static IntegerAtom TablesSchemaId = new IntegerAtom(4L);
+        public static IntegerAtom TablesSchemaId = new IntegerAtom(20L);
         public static StringAtom GetSchemaCall = new StringAtom("GetSchema");
         public static StringAtom OpenSchemaMethodName = new StringAtom("OpenSchema");
         public static StringAtom ConnectionMemberName = new StringAtom("Connection");
