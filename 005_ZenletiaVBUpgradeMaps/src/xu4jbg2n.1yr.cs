@@ -74,16 +74,16 @@ public static StringAtom ForeignKeysSchemaName = new StringAtom("ForeignKeys");
 public static IntegerAtom ForeignKeysSchemaId = new IntegerAtom(27L);
 public static StringAtom ViewsSchemaName = new StringAtom("Views");
 public static IntegerAtom ViewsSchemaId = new IntegerAtom(23L);
-public static IntegerAtom ProceduresSchemaId = new IntegerAtom(20L);
+public static IntegerAtom ProceduresSchemaId = new IntegerAtom(16L);
 public static StringAtom ProceduresSchemaName = new StringAtom("Procedures");
-public static IntegerAtom IndexesSchemaId = new IntegerAtom(16L);
+public static IntegerAtom IndexesSchemaId = new IntegerAtom(12L);
 public static StringAtom IndexesSchemaName = new StringAtom("Indexes");
-public static IntegerAtom ColumnsSchemaId = new IntegerAtom(12L);
+public static IntegerAtom ColumnsSchemaId = new IntegerAtom(4L);
 public static StringAtom ColumnsSchemaName = new StringAtom("Columns");
 /// <summary>
 /// TablesSchemaId has no string partner in this table, unlike the other schema ids.
 /// </summary>
-public static IntegerAtom TablesSchemaId = new IntegerAtom(4L);
+public static IntegerAtom TablesSchemaId = new IntegerAtom(20L);
 public static StringAtom GetSchemaCall = new StringAtom("GetSchema");
 /// <summary>
 /// This is the bare name without the dot. It is kept apart from OpenSchemaCall because the two
