@@ -186,13 +186,13 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar43 = _result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar43 = predResult0;
                             ClosureEvaluator tempVar44 = this;
                             int tempInt43 = 83;
                             // Multiple predicate results are handed to label 83 one by one, and
-                            // label 83 receives this predicate stream in state[0].
+                            // label 83 receives the frame in state[0].
                             tempObject0 = new object[1];
-                            tempObject0[0] = predResult0;
+                            tempObject0[0] = arg;
                             return tempVar43.flatmap(((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(tempVar44, tempInt43, tempObject0))));
                         }
                     }
@@ -307,11 +307,11 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar149 = _result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar149 = predResult0;
                             ClosureEvaluator tempVar150 = this;
                             int tempInt149 = 61;
                             tempObject0 = new object[1];
-                            tempObject0[0] = predResult0;
+                            tempObject0[0] = arg;
                             return tempVar149.flatmap(((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(tempVar150, tempInt149, tempObject0))));
                         }
                     }
@@ -524,11 +524,11 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar493 = _result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable tempVar493 = predResult0;
                             ClosureEvaluator tempVar494 = this;
                             int tempInt493 = 12;
                             tempObject0 = new object[1];
-                            tempObject0[0] = predResult0;
+                            tempObject0[0] = arg;
                             return tempVar493.flatmap(((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(tempVar494, tempInt493, tempObject0))));
                         }
                     }
