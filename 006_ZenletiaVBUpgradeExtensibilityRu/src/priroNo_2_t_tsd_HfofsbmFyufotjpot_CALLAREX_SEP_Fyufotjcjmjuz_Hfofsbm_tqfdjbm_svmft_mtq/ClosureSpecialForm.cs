@@ -69,7 +69,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 						       Result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ; 
 						    }
 						} else	{
-							return Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 162, partial3) )  ; 
+							return partial3.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 162, arg) )  ; 
 					 }   }
 break;					
 				}
@@ -378,7 +378,7 @@ break;
 						       Result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ; 
 						    }
 						} else	{
-							return Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 102, partial71) )  ; 
+							return partial71.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 102, arg) )  ; 
 					 }   }
 break;					
 				}
@@ -589,7 +589,7 @@ break;
 						       Result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ; 
 						    }
 						} else	{
-							return Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 58, partial135) )  ; 
+							return partial135.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 58, arg) )  ; 
 					 }   }
 break;					
 				}
@@ -776,7 +776,7 @@ break;
 						       Result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ; 
 						    }
 						} else	{
-							return Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 19, partial191) )  ; 
+							return partial191.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 19, arg) )  ; 
 					 }   }
 break;					
 				}
