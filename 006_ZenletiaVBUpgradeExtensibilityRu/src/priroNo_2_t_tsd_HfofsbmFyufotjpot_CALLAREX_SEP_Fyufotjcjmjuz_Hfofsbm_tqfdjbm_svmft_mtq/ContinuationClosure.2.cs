@@ -181,9 +181,9 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                             }
                             else {
                                 // A result with several values is handed to label 116, which
-                                // decides per value. The outcome stream is saved as state[0] for
+                                // decides per value. The candidate frame is saved as state[0] for
                                 // that step.
-                                return pending.flatmap(new GenericInternalFunction(this, 116, new Object[]{outcome}));
+                                return outcome.flatmap(new GenericInternalFunction(this, 116, new Object[]{arg}));
                             }
                         }
                         else {
@@ -198,7 +198,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                             return KStream.theEmptyStream;
                         }
                         else {
-                            // Any non-false value returns the outcome stream that label 117
+                            // Any non-false value returns the candidate frame that label 117
                             // captured, not arg itself.
                             return (Flowable)state[0];
                         }
@@ -305,7 +305,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                                 }
                             }
                             else {
-                                return pending.flatmap(new GenericInternalFunction(this, 95, new Object[]{outcome}));
+                                return outcome.flatmap(new GenericInternalFunction(this, 95, new Object[]{arg}));
                             }
                         }
                         else {
@@ -313,7 +313,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                         }
                     }
                 // Continuation of the label 96 filter. It has the same false check as label 116
-                // and returns the saved outcome otherwise.
+                // and returns the saved candidate frame otherwise.
                 case 95:
                     {
                         if (!(arg!=Globals.FALSE)) {
@@ -355,7 +355,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                                 }
                             }
                             else {
-                                return pending.flatmap(new GenericInternalFunction(this, 90, new Object[]{outcome}));
+                                return outcome.flatmap(new GenericInternalFunction(this, 90, new Object[]{arg}));
                             }
                         }
                         else {
@@ -581,7 +581,7 @@ using Zenletia.Kablok.Runtime.evaluator.streams;
                                 }
                             }
                             else {
-                                return pending.flatmap(new GenericInternalFunction(this, 43, new Object[]{outcome}));
+                                return outcome.flatmap(new GenericInternalFunction(this, 43, new Object[]{arg}));
                             }
                         }
                         else {
