@@ -75,13 +75,12 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 						else if (stream1.isSingletonStream())
 							if (stream1 != Globals.FALSE) return arg;
 							else returnValue = KStream.theEmptyStream;
-						else return returnValue.flatmap(new GenericInternalFunction(this, 174, new Object[] {stream1}));
+						else return stream1.flatmap(new GenericInternalFunction(this, 174, new Object[] {arg}));
 						break;
 
 					// Reached from the flatmap built in case 175. Arg is one element of the test
-					// result, and state[0] is the whole result stream captured there. A non-FALSE
-					// element yields that captured stream, and a FALSE element yields the empty
-					// stream.
+					// result, and state[0] is the incoming frame captured there. A non-FALSE
+					// element yields that frame, and a FALSE element yields the empty stream.
 					case 174 :
 						if (arg != Globals.FALSE) returnValue = (Flowable) state[0];
 						else return KStream.theEmptyStream;
@@ -373,11 +372,11 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 						else if (stream1.isSingletonStream())
 							if (stream1 != Globals.FALSE) return arg;
 							else returnValue = KStream.theEmptyStream;
-						else return returnValue.flatmap(new GenericInternalFunction(this, 111, new Object[] {stream1}));
+						else return stream1.flatmap(new GenericInternalFunction(this, 111, new Object[] {arg}));
 						break;
 
 					// Counterpart of case 174 for the third rule. A non-FALSE element yields the
-					// captured stream from state[0].
+					// captured frame from state[0].
 					case 111:
 						if (arg != Globals.FALSE) returnValue = (Flowable) state[0];
 						else return KStream.theEmptyStream;
@@ -585,7 +584,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 						else if (stream1.isSingletonStream())
 							if (stream1 != Globals.FALSE) return arg;
 							else returnValue = KStream.theEmptyStream;
-						else return returnValue.flatmap(new GenericInternalFunction(this, 64, new Object[] {stream1}));
+						else return stream1.flatmap(new GenericInternalFunction(this, 64, new Object[] {arg}));
 						break;
 
 					// Counterpart of case 174 for the second rule.
@@ -774,7 +773,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 						else if (stream1.isSingletonStream())
 							if (stream1 != Globals.FALSE) return arg;
 							else returnValue = KStream.theEmptyStream;
-						else return returnValue.flatmap(new GenericInternalFunction(this, 22, new Object[] {stream1}));
+						else return stream1.flatmap(new GenericInternalFunction(this, 22, new Object[] {arg}));
 						break;
 
 					// Counterpart of case 174 for the first rule.
