@@ -162,8 +162,8 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		}
 		}
 		else  {
-		return value.flatmap(
-		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 86, internalReturnValue_87)
+		return internalReturnValue_87.flatmap(
+		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 86, arg)
 		);
 		}
 		}
@@ -172,8 +172,8 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		}
 		break;
         		case 86  :
-		// Tail of a filter. arg is one element of the test stream, and state[0] is the stream
-		// saved by label 87. A non-FALSE element passes on that saved stream. A FALSE element
+		// Tail of a filter. arg is one element of the test stream, and state[0] is the frame
+		// saved by label 87. A non-FALSE element passes on that saved frame. A FALSE element
 		// contributes nothing, because the empty stream acts as a no-result in a flatmap.
 		if (!(arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
 		value = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) state[0];
@@ -291,8 +291,8 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		}
 		}
 		else  {
-		return value.flatmap(
-		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 59, internalReturnValue_60)
+		return internalReturnValue_60.flatmap(
+		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 59, arg)
 		);
 		}
 		}
@@ -302,7 +302,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		break;
         		case 59  :
 		// Filter tail like label 86. A FALSE element yields the empty stream, and anything else
-		// passes on the stream saved in state[0].
+		// passes on the frame saved in state[0].
 		if (!(arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
 		value = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) state[0];
 		}
@@ -429,8 +429,8 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		}
 		}
 		else  {
-		return value.flatmap(
-		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 28, internalReturnValue_29)
+		return internalReturnValue_29.flatmap(
+		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 28, arg)
 		);
 		}
 		}
@@ -553,8 +553,8 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
 		}
 		}
 		else  {
-		return value.flatmap(
-		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, internalReturnValue_2)
+		return internalReturnValue_2.flatmap(
+		new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, arg)
 		);
 		}
 		}
