@@ -94,19 +94,19 @@ if(!condition){condition=(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)r
 // the same object it passed in.
 if(!condition){return arg;
 }@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target75=@return;
+}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target75=result75;
 ResumableClosure2 self75=this;
 // Label 74 must stay the step that tests each element against Globals.FALSE. Renumbering cases
 // without updating this value would resume the wrong clause.
 int resumeLabel75=74;
 closureState=new object[1];
-// The whole result stream is captured by reference, so label 74 hands back this same stream for
+// The incoming frame is captured by reference, so label 74 hands back this same frame for
 // every element that is not FALSE.
-closureState[0]=result75;
+closureState[0]=arg;
 return target75.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)self75,resumeLabel75,closureState));
 }}
 // Each element of a multi-element result arrives here as arg. A FALSE element contributes nothing,
-// and any other element yields the saved stream from state[0].
+// and any other element yields the saved frame from state[0].
 break;case 74:condition=((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)arg)==(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
 // The state array for this step has exactly one slot, filled by label 75. Callers that build a
 // different layout would break this cast.
@@ -167,15 +167,15 @@ if(!condition){@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmpt
 if(!condition){condition=(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)result49)==((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Bool)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)));
 if(!condition){return arg;
 }@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target49=@return;
+}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target49=result49;
 ResumableClosure2 self49=this;
 // This label must match the case that tests each element, which is label 48.
 int resumeLabel49=48;
 closureState=new object[1];
-closureState[0]=result49;
+closureState[0]=arg;
 return target49.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)self49,resumeLabel49,closureState));
 }}
-// An element that is not FALSE yields the whole saved stream from state[0].
+// An element that is not FALSE yields the saved frame from state[0].
 break;case 48:condition=((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)arg)==(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
 if(!condition){@return=(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
 }else{return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -227,15 +227,15 @@ if(!condition){@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmpt
 if(!condition){condition=(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)result28)==((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Bool)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)));
 if(!condition){return arg;
 }@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target28=@return;
+}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target28=result28;
 ResumableClosure2 self28=this;
 // This label must match the case that tests each element, which is label 27.
 int resumeLabel28=27;
 closureState=new object[1];
-closureState[0]=result28;
+closureState[0]=arg;
 return target28.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)self28,resumeLabel28,closureState));
 }}
-// An element that is not FALSE yields the saved stream, and a FALSE element yields the empty
+// An element that is not FALSE yields the saved frame, and a FALSE element yields the empty
 // stream.
 break;case 27:condition=((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)arg)==(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
 if(!condition){@return=(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
@@ -275,15 +275,15 @@ if(!condition){@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmpt
 if(!condition){condition=(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)result6)==((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Bool)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)));
 if(!condition){return arg;
 }@return=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target6=@return;
+}else{Zenletia.Kablok.Runtime.evaluator.streams.Flowable target6=result6;
 ResumableClosure2 self6=this;
 // This label must match the case that tests each element, which is label 5.
 int resumeLabel6=5;
 closureState=new object[1];
-closureState[0]=result6;
+closureState[0]=arg;
 return target6.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)self6,resumeLabel6,closureState));
 }}
-// An element that is not FALSE yields the saved stream from state[0].
+// An element that is not FALSE yields the saved frame from state[0].
 break;case 5:condition=((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)arg)==(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
 if(!condition){@return=(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
 }else{return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
