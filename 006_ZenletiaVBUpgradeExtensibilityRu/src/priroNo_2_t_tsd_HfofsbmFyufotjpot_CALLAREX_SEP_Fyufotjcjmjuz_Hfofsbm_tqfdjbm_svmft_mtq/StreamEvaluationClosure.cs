@@ -30,7 +30,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     // frame at the head of arg. Here arg is a list, unlike the other cases, which
                     // cast arg to a frame directly.
                     InternalFunction.addjoinresult = env.adjoin((Frame) arg.getHead());
-                    // Per-element check for label 29. state[0] is the result stream, as at label
+                    // Per-element check for label 29. state[0] is the frame, as at label
                     // 86.
                     t = m5508(InternalFunction.addjoinresult, (Globals) state[0]);
                     // Same filter as label 87, with its per-element check at label 28.
@@ -71,7 +71,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                                           (Environment) state[3],
                                           (Globals) state[4]);
                     break;
-                // Per-element check for label 60. state[0] is the result stream, as at label 86.
+                // Per-element check for label 60. state[0] is the frame, as at label 86.
                 case 109:
                     // Same filter as label 87, with its per-element check at label 59.
                     t =
@@ -240,18 +240,18 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     }
                     else
                     {
-                        // With several results, each element is sent to label 86, with r carried
-                        // as that step's only state entry.
-                        return (t).flatmap(new GenericInternalFunction(this, 86, r));
+                        // With several results, each element is sent to label 86, with the frame
+                        // carried as that step's only state entry.
+                        return (r).flatmap(new GenericInternalFunction(this, 86, arg));
                     }
                     break;
-                // Per-element check for label 87. state[0] is the whole result stream r, not the
+                // Per-element check for label 87. state[0] is the frame tested there, not the
                 // element in arg.
                 case 86:
                     if (arg != Globals.FALSE)
                     {
-                        // A non-FALSE element yields the stored stream r, so the output is r again
-                        // rather than the frame.
+                        // A non-FALSE element yields the stored frame, so the output is that frame
+                        // rather than the test value.
                         t = (Flowable) state[0];
                     }
                     else
@@ -426,7 +426,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     }
                     else
                     {
-                        return (t).flatmap(new GenericInternalFunction(this, 59, r));
+                        return (r).flatmap(new GenericInternalFunction(this, 59, arg));
                     }
                     break;
                 case 59:
@@ -627,7 +627,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     }
                     else
                     {
-                        return (t).flatmap(new GenericInternalFunction(this, 28, r));
+                        return (r).flatmap(new GenericInternalFunction(this, 28, arg));
                     }
                     break;
                 case 28:
@@ -806,7 +806,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     }
                     else
                     {
-                        return (t).flatmap(new GenericInternalFunction(this, 1, r));
+                        return (r).flatmap(new GenericInternalFunction(this, 1, arg));
                     }
                     break;
                 case 1:
