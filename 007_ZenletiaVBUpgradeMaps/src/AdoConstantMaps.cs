@@ -460,10 +460,9 @@ static public Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m55
 static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUserDefined = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUserDefined");
 static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedSmallInt = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedSmallInt");
 /// <summary>
-/// The field name and the literal differ, so a rule that uses this atom matches or emits the
-/// literal's text, not the field name.
+/// A rule that uses this atom matches or emits the literal's text, not the field name.
 /// </summary>
-static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBigInt = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBigInt = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBigInt");
 static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdPropVariant = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
 static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdIUnknown = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adIUnknown");
 static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFileTime = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFileTime");
