@@ -68,7 +68,7 @@ namespace Zenletia.VBUpgrade.Maps {
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsignedSmallIntName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedSmallInt");
 
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsignedBigIntName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsignedBigIntName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBigInt");
 
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PropVariantName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
 
