@@ -17,7 +17,7 @@ public class AdoMappingTable {
     public static Compound Expression5435 = null;
     public static StringAtom AdUserDefinedAtom = new StringAtom("adUserDefined");
     public static StringAtom AdUnsignedSmallIntAtom = new StringAtom("adUnsignedSmallInt");
-    public static StringAtom AdUnsignedBigIntAtom = new StringAtom("adUnsignedBingInt");
+    public static StringAtom AdUnsignedBigIntAtom = new StringAtom("adUnsignedBigInt");
     public static Compound Expression5429 = null;
     public static StringAtom AdPropVariantAtom = new StringAtom("adPropVariant");
     public static StringAtom AdIUnknownAtom = new StringAtom("adIUnknown");
