@@ -29,7 +29,7 @@ namespace Zenletia.VBUpgrade.Maps.AdoSexpressionMaps
 		/// This atom matches only the exact text inside the quotes. A rule built on it matches or
 		/// emits that text exactly.
 		/// </summary>
-		public static StringAtom UnsignedBigIntFlag = new StringAtom("adUnsignedBingInt");
+		public static StringAtom UnsignedBigIntFlag = new StringAtom("adUnsignedBigInt");
 		public static StringAtom PropVariantFlag = new StringAtom("adPropVariant");
 		public static StringAtom IUnknownFlag = new StringAtom("adIUnknown");
 		public static StringAtom FileTimeFlag = new StringAtom("adFileTime");
