@@ -255,7 +255,7 @@ namespace Zenletia.VBUpgrade.Maps
 				if ( ! _kaOmegaRes ) {
 					result =  KStream.theEmptyStream;
 				} else {
-					_kaOmegaRes = !(exp is SymbolAtom);
+					_kaOmegaRes = exp is SymbolAtom;
 					if ( ! _kaOmegaRes ) {
 						result = exp;
 					} else {
