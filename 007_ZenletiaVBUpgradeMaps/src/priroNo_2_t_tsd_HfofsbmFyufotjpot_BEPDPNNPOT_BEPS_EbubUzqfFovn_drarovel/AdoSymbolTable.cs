@@ -25,7 +25,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_B
 		/// Keep this text exactly as it stands. Any map that matches or emits this atom relies on
 		/// this exact spelling, so changing it changes which source text is matched.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBigIntName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBigIntName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBigInt");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdPropVariantName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdIUnknownName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adIUnknown");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFileTimeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFileTime");
