@@ -840,7 +840,7 @@ namespace Zenletia.VBUpgrade.Maps
         /// The dotted path holds exactly the characters in the initializer. Nothing checks that it
         /// names a real member.
         /// </summary>
-        public static StringAtom z1673 = new StringAtom("System.Date.FromOADate");
+        public static StringAtom z1673 = new StringAtom("System.DateTime.FromOADate");
         public static StringAtom z1671 = new StringAtom("CDate");
         public static StringAtom m646 = new StringAtom("CByte");
         public static StringAtom z1621 = new StringAtom("CBool");
