@@ -968,8 +968,8 @@ namespace Zenletia.VBUpgrade.Maps
         }
 	
         /// <summary>
-        /// Loop over the elements that follow the inner call. m2796 accepts any element, so this
-        /// loop never fails partway through.
+        /// Loop over the elements that follow the inner call. m2796 accepts only zero-argument
+        /// m1380 forms, so any other element makes the match fail.
         /// </summary>
         public Flowable z12799(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
         { Flowable tmp96 = null;
@@ -1005,10 +1005,10 @@ namespace Zenletia.VBUpgrade.Maps
         }
 	
         /// <summary>
-        /// Accepts any expression and adds no binding.
+        /// Accepts only an m1380 form with no arguments and adds no binding.
         /// </summary>
         public Flowable m2796(Sexp exp, Frame cframe, Environment env, Globals globals)
-        {return (Flowable) cframe;
+        {return (Flowable) m2790(exp, cframe, env, globals);
         }
 	
         public Flowable z12797(Compound exp, Frame cframe, Environment env, Globals globals)
