@@ -143,9 +143,16 @@ namespace DependencyAlanysis
 
         private void showTablesButton_Click(object sender, EventArgs e)
         {
-            // This opens the table with the program Windows associates with .csv files. It throws
-            // if the table does not exist yet in the chosen folder.
-            System.Diagnostics.Process.Start(TableFileName);
+            // This opens the table with the program Windows associates with .csv files. It reports
+            // an error if the table does not exist yet in the chosen folder.
+            try
+            {
+                System.Diagnostics.Process.Start(TableFileName);
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show("Exception while attempting to open tables: " + exp.Message);
+            }
         }
 
 
