@@ -445,7 +445,7 @@ namespace Zenletia.VBUpgrade.Maps
 		/// This is the upper-case key text for the VB6 ActiveX-to-intrinsic section.
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom Vb6ActiveXToIntrinsic = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(@"VB6ACTIVEXTOINTRINSIC");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyString = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(@"VB6ACTIVEXTOINTRINSIC");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyString = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(@"");
 		// Members of the second copy of this class (VbControlMaps.2.cs, kept out of the build).
         /// <summary>
         /// This slot and the 91 after it start as null, and nothing in this class assigns them. Any
