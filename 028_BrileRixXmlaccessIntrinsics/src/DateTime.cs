@@ -12,7 +12,7 @@ namespace BrileRix.Xmlaccess.Intrinsics
 	public class DateTime
 	{
 		private const int DecimalDigitNumber = 8;
-		private const int DayOfWeekField = 6;
+		private const int DayOfWeekField = 7;
 
 		internal static JDateFormat Df;
 		private static readonly char[] Digits = {
