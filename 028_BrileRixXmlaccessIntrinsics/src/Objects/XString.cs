@@ -34,7 +34,7 @@ namespace BrileRix.Xmlaccess.Intrinsics.Objects
 		{
 			try
 			{
-				return double.Parse(value);
+				return double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch (System.Exception)
 			{
