@@ -43,9 +43,8 @@ namespace BrileRix.Xmlaccess.Intrinsics
 						return new Objects.XNumber((double)result);
 					if (result.GetType() == typeof(string))
 						return new Objects.XString((string)result);
-					// Exact type match, so a subclass of XPathNodeIterator does not match here and
-					// ends in the exception.
-					if (result.GetType() == typeof(XPathNodeIterator))
+					// Type test, so any subclass of XPathNodeIterator matches here.
+					if (result is XPathNodeIterator)
 						return new Objects.XNodeSet((XPathNodeIterator)result);
 					break;
 			}
