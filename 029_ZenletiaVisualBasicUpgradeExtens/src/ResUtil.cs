@@ -257,7 +257,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
                 Form form = new Form();
                 form.AutoScaleMode = AutoScaleMode.Font;
                 form.Font = fnt;
-                SizeF size = form.AutoScaleDimensions;
+                SizeF size = form.CurrentAutoScaleDimensions;
                 w = size.Width;
                 h = size.Height;
             }
@@ -1486,18 +1486,24 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
             // The mutex is named and therefore machine-wide, so several processes appending to the
             // same temp log file take turns.
             MutexLog.WaitOne(); // To protect log file against different processes
-            int fnum = FileSystem.FreeFile();
-            // The log file sits in the user's temp folder and is appended to and never truncated.
-            FileSystem.FileOpen(fnum, System.IO.Path.GetTempPath() + FileName, OpenMode.Append, OpenAccess.Write, OpenShare.Default, -1);
-            // A blank line marks the first log entry of each instance.
-            if (m_fLogStarted == false)
+            try
             {
-                m_fLogStarted = true;
-                FileSystem.PrintLine(fnum);
+                int fnum = FileSystem.FreeFile();
+                // The log file sits in the user's temp folder and is appended to and never truncated.
+                FileSystem.FileOpen(fnum, System.IO.Path.GetTempPath() + FileName, OpenMode.Append, OpenAccess.Write, OpenShare.Default, -1);
+                // A blank line marks the first log entry of each instance.
+                if (m_fLogStarted == false)
+                {
+                    m_fLogStarted = true;
+                    FileSystem.PrintLine(fnum);
+                }
+                FileSystem.PrintLine(fnum, DateAndTime.Now, str);
+                FileSystem.FileClose(fnum);
             }
-            FileSystem.PrintLine(fnum, DateAndTime.Now, str);
-            FileSystem.FileClose(fnum);
-            MutexLog.ReleaseMutex();
+            finally
+            {
+                MutexLog.ReleaseMutex();
+            }
         }
 
         public void UpgradeIsComplete(string SourceProjectPath, string UpgradedProjectPath, bool IsWebProject, string VSNETVersion)
@@ -1736,7 +1742,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
                                     // other nodes
                                     XmlNode subnode;
                                     subnode = projDoc.CreateNode(XmlNodeType.Element, "Generator", projDoc.ChildNodes[1].NamespaceURI);
-                                    subnode.InnerText = "VbMyResourcesResXFileCodeGenerator";
+                                    subnode.InnerText = m_targetLanguage == "CS" ? "ResXFileCodeGenerator" : "VbMyResourcesResXFileCodeGenerator";
                                     projSubChild.AppendChild(subnode);
 
                                     subnode = projDoc.CreateNode(XmlNodeType.Element, "LastGenOutput", projDoc.ChildNodes[1].NamespaceURI);
