@@ -177,7 +177,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 								// When the output path does not end with the project folder, the
 								// pre-process path is stripped instead; ASP projects skip this and
 								// keep the configured solution path.
-								if (prjOutPath.Contains(prjPreProcessPath))
+								if (!string.IsNullOrEmpty(prjPreProcessPath) && prjOutPath.Contains(prjPreProcessPath))
 								{
 									solutionOutPath = prjOutPath.Replace(prjPreProcessPath, "");
 								}
