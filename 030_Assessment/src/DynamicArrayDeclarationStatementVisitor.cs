@@ -140,13 +140,13 @@ namespace Assessment
 
             // The type "Lib.Class" splits at the first dot into library "Lib" and class "Class"; a
             // leading dot or no dot skips it.
-            if (this.variableType.IndexOf(".") > 0)
+            if (project != null && this.variableType.IndexOf(".") > 0)
             {
                 string variableLibrary = this.variableType.Substring(0, this.variableType.IndexOf(".", 0));
                 string variableClass = this.variableType.Substring(this.variableType.IndexOf(".") + 1);
             
-                // This block runs even when the project lookup returned null, so project must
-                // exist by this point.
+                // This block runs only when the project lookup returned a project, so project
+                // exists by this point.
                 Assessment.Report.LibraryData library = project.Libraries[variableLibrary] as Assessment.Report.LibraryData;
                 if (library == null)
                 {
