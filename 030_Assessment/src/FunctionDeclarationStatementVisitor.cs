@@ -72,12 +72,12 @@ namespace Assessment
                 
                 // A return type like "Lib.Class" splits at the first dot into library "Lib" and
                 // class "Class"; a leading dot or no dot skips it.
-                if (type.IndexOf(".") > 0)
+                if (project != null && type.IndexOf(".") > 0)
                 {
                     string functionLibrary = type.Substring(0, type.IndexOf(".", 0));
                     string functionClass = type.Substring(type.IndexOf(".") + 1);
 
-                    // This runs even when the project lookup returned null, so project must exist
+                    // This runs only when the project lookup found a project, so project exists
                     // by this point.
                     LibraryData library = project.Libraries[functionLibrary] as Assessment.Report.LibraryData;
                     if (library == null)
