@@ -126,10 +126,14 @@ namespace Assessment
 							{
 								if (file is SupportedFileData)
 								{
-									// The variable keeps its previous value when a file is not a
+									// The variable is cleared when a file is not a
 									// SupportedFileData, so only module entries are acted on
 									// below.
 									supportedFileData = file as SupportedFileData;
+								}
+								else
+								{
+									supportedFileData = null;
 								}
 								if (supportedFileData != null)
 								{
