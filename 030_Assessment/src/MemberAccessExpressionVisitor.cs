@@ -45,15 +45,16 @@ namespace Assessment
 							if (codeMember != null)
 							{
 								// For "a.b.c" only "c" is looked up among parameters and locals.
+								string localName = instance;
 								if (instance.IndexOf(".") > 0)
 								{
-									instance = instance.Substring(instance.LastIndexOf(".") + 1);
+									localName = instance.Substring(instance.LastIndexOf(".") + 1);
 								}
 								// Parameters shadow local variables of the same name.
-								ParameterData    parameter    = (ParameterData)codeMember.Parameters[instance];
+								ParameterData    parameter    = (ParameterData)codeMember.Parameters[localName];
 								if (parameter == null)
 								{
-									VariableData variable = codeMember.Variables[instance];
+									VariableData variable = codeMember.Variables[localName];
 									if (variable != null)
 									{
 										type = variable.Type;
@@ -223,8 +224,8 @@ namespace Assessment
 
 					// Both the resolved type and the raw instance name are checked, so an
 					// unresolved instance can still mark I/O.
-					if (Utilities.IsIOFunction(type + "." + member)
-						| Utilities.IsIOFunction(instance + "." + member))
+					if (supportedFileData != null && (Utilities.IsIOFunction(type + "." + member)
+						| Utilities.IsIOFunction(instance + "." + member)))
 					{
 						MemberData currentMember = supportedFileData.Members[AssessmentReport.Instance.CurrentMemberName];
 						if (currentMember != null)
