@@ -146,7 +146,7 @@ namespace Assessment
 					}
 					FileData fileData = projectData.Members[AssessmentReport.Instance.CurrentModuleName] as FileData;
 					SupportedFileData supportedFileData = fileData as SupportedFileData;
-                    MemberData memberData = supportedFileData.Members[AssessmentReport.Instance.CurrentMemberName];
+                    MemberData memberData = supportedFileData != null ? supportedFileData.Members[AssessmentReport.Instance.CurrentMemberName] : null;
 				}
 			}
 		}
