@@ -104,7 +104,7 @@ namespace Assessment
 			// Determine if for an external library
 			// 1) Does Library exist in ProjectData
 			// 2) Does Member exist in LibraryData.Members
-			if(type.IndexOf(".") > 0)
+			if(projectData != null && type.IndexOf(".") > 0)
 			{
 				string libName = type.Substring(0, type.IndexOf(".", 0));
 				string itemName = type.Substring(type.IndexOf(".") + 1);
