@@ -21,7 +21,7 @@ namespace Assessment.Report
         {
             this.propertyValue = string.Empty;
             this.controlPropertyType = type;
-            // A null argument is stored as given and makes the Value getter throw.
+            // A null argument is stored as given and is returned as null by the Value getter.
             this.propertyValue = value;
         }
 
@@ -43,8 +43,8 @@ namespace Assessment.Report
         {
             get
             {
-                // Throws NullReferenceException when the stored value is null.
-                return this.propertyValue.ToString();
+                // Returns null when the stored value is null.
+                return this.propertyValue;
             }
             set
             {
