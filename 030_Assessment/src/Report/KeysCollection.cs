@@ -61,8 +61,8 @@ namespace Assessment.Report
                 throw new ArgumentNullException("array");
             }
 
-            // Enumerates this collection's enumerator, which walks the parent's values, not its
-            // keys, so what is copied is whatever that enumerator yields.
+            // Enumerates this collection's enumerator, which walks the parent's keys, so what is
+            // copied is whatever that enumerator yields.
             foreach (object item in this)
             {
                 // Elements are written from index on; the array needs Count free slots after
@@ -106,8 +106,11 @@ namespace Assessment.Report
 		/// </returns>
         public IEnumerator GetEnumerator() 
         {
-            // Returns an enumerator over the parent collection's values.
-            return new DataCollectionValuesEnumerator(this.collection);
+            // Returns an enumerator over the parent collection's keys.
+            for (int i = 0; i < this.Count; i++)
+            {
+                yield return this.GetKey(i);
+            }
         }
 		
 		/// <summary>
