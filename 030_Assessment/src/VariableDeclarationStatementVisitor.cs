@@ -174,7 +174,7 @@ namespace Assessment
 			// Determine if for an external library
 			// 1) Does Library exist in ProjectData
 			// 2) Does Member exist in LibraryData.Members
-			if(type.IndexOf(".") > 0)
+			if(projectData != null && type.IndexOf(".") > 0)
 			{
 				// Splits on the first dot: "VBA.Collection" gives library "VBA" and item
 				// "Collection".
