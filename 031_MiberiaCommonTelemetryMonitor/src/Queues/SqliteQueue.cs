@@ -655,7 +655,10 @@ namespace Miberia.Common.TelemetryMonitor.Queues
 			if (disposedValue) { return; }
 			disposedValue = true;
 
-			// The logger and uploader are disposed first, so a job still running can fail its log
+			// Items still buffered in memory are written to the table before the jobs stop.
+			await DrainInternalQueue(internalQueueConnection);
+
+			// The logger and uploader are disposed before the jobs stop, so a job still running can fail its log
 			// or upload calls. Those failures are caught by the jobs' own handlers.
 			logger.Dispose();
 			await uploader.DisposeAsync();
