@@ -43,6 +43,7 @@ public sealed class BackgroundThread : IAsyncDisposable
                 PerformAction().Wait(cancellationToken);
             }
             catch (OperationCanceledException) { }
+            catch (AggregateException) { }
         });
         // A background thread, so that it does not keep the process alive once its work is done.
         actualThread.IsBackground = true;
