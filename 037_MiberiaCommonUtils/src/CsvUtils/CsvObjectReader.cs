@@ -66,6 +66,12 @@ public sealed class CsvObjectReader<T> : IDisposable where T : class
 
     public IEnumerable<T> ReadToEnd()
     {
+        if (!headerSkipped && converter.UseHeader && !csvReader.EOF)
+        {
+            csvReader.ReadRow();
+            headerSkipped = true;
+        }
+
         while (!csvReader.EOF)
         {
             yield return ReadRow();
