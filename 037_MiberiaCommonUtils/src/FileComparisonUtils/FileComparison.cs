@@ -29,9 +29,10 @@ namespace Miberia.Common.Utils.FileComparisonUtils
 
                 if (!exclusionsList.Contains(fileName))
                 {
-                    // The first expected path containing the file name anywhere is used. No hit
+                    // The expected file at the same path relative to its root is used. No hit
                     // yields null, which counts as a mismatch.
-                    string expectedFile = expectedFiles.Find(x => x.Contains(fileName));
+                    string relativePath = file.Substring(outputFilesDirectory.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+                    string expectedFile = expectedFiles.Find(x => x.Substring(expectedFilesDirectory.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) == relativePath);
 
                     if (!CompareFiles(file, expectedFile))
                     {
