@@ -191,7 +191,7 @@ namespace Miberia.Common.Utils.FileSystemUtils
 
         public TextWriter CreateText(string filePath)
         {
-            return new StreamWriter(File.OpenWrite(filePath));
+            return new StreamWriter(new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None));
         }
 
         /// <summary>
