@@ -47,8 +47,14 @@ namespace Miberia.Common.Utils.FileSystemUtils
             {
                 return false;
             }
+            catch (PathTooLongException)
+            {
+                // The probe name added to a long but valid path can pass MAX_PATH; that says
+                // nothing about the path itself.
+            }
             catch (Exception)
             {
+                return false;
             }
 
             return true;
