@@ -104,11 +104,18 @@ namespace Miberia.Common.Utils.LoggerUtils
             {
                 // The writer is closed first so the file is complete and released before copying.
                 // The copy keeps the log's file name inside the target folder.
+                bool autoFlush = this.writer.AutoFlush;
                 this.writer.Dispose();
-                string fileName = Path.GetFileName(this.LogFilePath);
-                File.Copy(this.LogFilePath, Path.Combine(path, fileName));
-                // Reopened in append mode so entries written before the copy are kept.
-                this.writer = new StreamWriter(this.LogFilePath, true);
+                try
+                {
+                    string fileName = Path.GetFileName(this.LogFilePath);
+                    File.Copy(this.LogFilePath, Path.Combine(path, fileName));
+                }
+                finally
+                {
+                    // Reopened in append mode so entries written before the copy are kept.
+                    this.writer = new StreamWriter(this.LogFilePath, true) { AutoFlush = autoFlush };
+                }
             }
         }
 
