@@ -1141,7 +1141,7 @@ namespace Zenletia.VBUpgrade.Maps {
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11689=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.No");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1684=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.WaitCursor");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11679=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.UpArrow");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1674=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeEW");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1674=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeWE");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11669=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1664=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeNS");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11659=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeNESW");

@@ -251,7 +251,7 @@ namespace Zenletia.VBUpgrade.Maps.FlexGridEnumerations
         /// </summary>
         public static StringAtom CursorWait = new StringAtom("System.Windows.Forms.Cursors.WaitCursor");
         public static StringAtom CursorUpArrow = new StringAtom("System.Windows.Forms.Cursors.UpArrow");
-        public static StringAtom CursorSizeEW = new StringAtom("System.Windows.Forms.Cursors.SizeEW");
+        public static StringAtom CursorSizeEW = new StringAtom("System.Windows.Forms.Cursors.SizeWE");
         public static StringAtom CursorSizeNWSE = new StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
         public static StringAtom CursorSizeNS = new StringAtom("System.Windows.Forms.Cursors.SizeNS");
         public static StringAtom CursorSizeNESW = new StringAtom("System.Windows.Forms.Cursors.SizeNESW");

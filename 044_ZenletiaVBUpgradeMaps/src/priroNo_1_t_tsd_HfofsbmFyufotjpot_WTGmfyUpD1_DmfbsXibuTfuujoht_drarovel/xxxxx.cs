@@ -483,7 +483,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_D
         
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11679 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.UpArrow");
         
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1674 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeEW");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1674 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeWE");
         
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11669 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
         

@@ -329,7 +329,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_S
 		public static StringAtom z11689 = new StringAtom("System.Windows.Forms.Cursors.No");
 		public static StringAtom m1684 = new StringAtom("System.Windows.Forms.Cursors.WaitCursor");
 		public static StringAtom z11679 = new StringAtom("System.Windows.Forms.Cursors.UpArrow");
-		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeEW");
+		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeWE");
 		public static StringAtom z11669 = new StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
 		public static StringAtom m1664 = new StringAtom("System.Windows.Forms.Cursors.SizeNS");
 		public static StringAtom z11659 = new StringAtom("System.Windows.Forms.Cursors.SizeNESW");

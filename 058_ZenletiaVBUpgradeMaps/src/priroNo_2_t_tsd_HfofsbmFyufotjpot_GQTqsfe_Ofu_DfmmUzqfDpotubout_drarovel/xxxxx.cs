@@ -445,7 +445,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
         z1587 = new StringAtom("TypeCheckTypeConstants"),
         m582 = new StringAtom("PositionUpperRight"),
         z1577 = new StringAtom("PositionUpperLeft"),
-        m572 = new StringAtom("PositionUpper"),
+        m572 = new StringAtom("PositionUpperCenter"),
         z1567 = new StringAtom("PositionCenterRight"),
         m562 = new StringAtom("PositionCenterLeft"),
         z1557 = new StringAtom("PositionCenter"),

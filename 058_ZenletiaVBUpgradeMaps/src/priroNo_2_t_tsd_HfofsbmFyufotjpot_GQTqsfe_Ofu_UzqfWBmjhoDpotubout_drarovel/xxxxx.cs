@@ -596,7 +596,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
 		public static StringAtom z1587 = new StringAtom("TypeCheckTypeConstants");
 		public static StringAtom m582 = new StringAtom("PositionUpperRight");
 		public static StringAtom z1577 = new StringAtom("PositionUpperLeft");
-		public static StringAtom m572 = new StringAtom("PositionUpper");
+		public static StringAtom m572 = new StringAtom("PositionUpperCenter");
 		public static StringAtom z1567 = new StringAtom("PositionCenterRight");
 		public static StringAtom m562 = new StringAtom("PositionCenterLeft");
 		public static StringAtom z1557 = new StringAtom("PositionCenter");
