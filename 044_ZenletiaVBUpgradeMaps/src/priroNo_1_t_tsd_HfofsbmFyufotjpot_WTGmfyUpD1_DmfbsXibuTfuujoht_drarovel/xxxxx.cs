@@ -471,7 +471,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_D
         
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1766 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1FlexGrid.SortFlags");
         
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Cursors.Default");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Default");
         
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1702 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Hand");
         
