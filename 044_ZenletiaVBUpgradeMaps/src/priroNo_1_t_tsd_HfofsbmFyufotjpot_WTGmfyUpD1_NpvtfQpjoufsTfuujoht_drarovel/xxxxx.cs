@@ -230,7 +230,7 @@ namespace  Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z143 = null ;
 
 		// Atoms
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Cursors.Default");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Default");
 		/// <summary>
 		/// The string atoms below hold fully qualified target names such as enum members, types and
 		/// type names, written exactly as they should appear in converted output. Each is created
@@ -251,9 +251,9 @@ namespace  Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1644 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Cross");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11639 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Arrow");
 		/// <summary>
-		/// The Cursors group holds one entry under System.Windows.Forms.Cursors.Default and a
-		/// separate one under System.Windows.Cursors.Default. These are two different namespaces,
-		/// so they are not duplicates of each other. Merging them would change the emitted type.
+		/// The Cursors group holds two separate atoms for System.Windows.Forms.Cursors.Default.
+		/// They are distinct objects, each used for its own setting. Merging them would make
+		/// those settings share one atom.
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1634 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Default");
 		/// <summary>
