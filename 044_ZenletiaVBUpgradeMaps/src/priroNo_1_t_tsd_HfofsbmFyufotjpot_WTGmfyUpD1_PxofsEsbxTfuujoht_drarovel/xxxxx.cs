@@ -344,7 +344,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_P
 		public static StringAtom z11781 = new StringAtom("C1.Win.C1FlexGrid.SortFlags.UseColSort");
 		public static StringAtom m1776 = new StringAtom("C1.Win.C1FlexGrid.SortFlags.None");
 		public static StringAtom m1766 = new StringAtom("C1.Win.C1FlexGrid.SortFlags");
-		public static StringAtom z11709 = new StringAtom("System.Windows.Cursors.Default");
+		public static StringAtom z11709 = new StringAtom("System.Windows.Forms.Cursors.Default");
 		/// <summary>
 		/// The cursor members are emitted as static property paths on the Cursors class, not as
 		/// enum values.
