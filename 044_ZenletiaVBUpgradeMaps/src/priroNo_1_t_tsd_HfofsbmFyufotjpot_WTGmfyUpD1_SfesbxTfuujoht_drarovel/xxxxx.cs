@@ -320,10 +320,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_S
 		public static StringAtom m1776 = new StringAtom("C1.Win.C1FlexGrid.SortFlags.None");
 		public static StringAtom m1766 = new StringAtom("C1.Win.C1FlexGrid.SortFlags");
 		/// <summary>
-		/// This entry names System.Windows.Cursors, while every other cursor entry names
-		/// System.Windows.Forms.Cursors.
+		/// This entry names System.Windows.Forms.Cursors, as every other cursor entry does.
 		/// </summary>
-		public static StringAtom z11709 = new StringAtom("System.Windows.Cursors.Default");
+		public static StringAtom z11709 = new StringAtom("System.Windows.Forms.Cursors.Default");
 		public static StringAtom m1702 = new StringAtom("System.Windows.Forms.Cursors.Hand");
 		public static StringAtom m1694 = new StringAtom("System.Windows.Forms.Cursors.Help");
 		public static StringAtom z11689 = new StringAtom("System.Windows.Forms.Cursors.No");
