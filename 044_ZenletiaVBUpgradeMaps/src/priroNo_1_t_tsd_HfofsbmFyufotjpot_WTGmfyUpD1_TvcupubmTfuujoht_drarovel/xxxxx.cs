@@ -303,11 +303,11 @@ public class xxxxx {
     public static StringAtom m1776 = new StringAtom(@"C1.Win.C1FlexGrid.SortFlags.None");
     public static StringAtom m1766 = new StringAtom(@"C1.Win.C1FlexGrid.SortFlags");
     /// <summary>
-    /// This one name is in the System.Windows namespace, not System.Windows.Forms like the other
-    /// cursor atoms nearby. Rules pick this atom by its field name, so it has to stay distinct from
-    /// the Forms Default cursor two lines below.
+    /// This name is in the System.Windows.Forms namespace like the other cursor atoms nearby.
+    /// Rules pick this atom by its field name, so it stays a separate field from the Forms
+    /// Default cursor further below.
     /// </summary>
-    public static StringAtom z11709 = new StringAtom(@"System.Windows.Cursors.Default");
+    public static StringAtom z11709 = new StringAtom(@"System.Windows.Forms.Cursors.Default");
     public static StringAtom m1702 = new StringAtom(@"System.Windows.Forms.Cursors.Hand");
     public static StringAtom m1694 = new StringAtom(@"System.Windows.Forms.Cursors.Help");
     public static StringAtom z11689 = new StringAtom(@"System.Windows.Forms.Cursors.No");
