@@ -1132,10 +1132,10 @@ namespace Zenletia.VBUpgrade.Maps {
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1776=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1FlexGrid.SortFlags.None");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1766=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1FlexGrid.SortFlags");
 		/// <summary>
-		/// This cursor entry uses the System.Windows namespace, while its neighbours use
-		/// System.Windows.Forms. The two strings name different types.
+		/// This cursor entry uses the System.Windows.Forms namespace, as its neighbours do.
+		/// It names the same type as the other default cursor entry.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Cursors.Default");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11709=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Default");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1702=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Hand");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1694=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.Help");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11689=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.Cursors.No");
