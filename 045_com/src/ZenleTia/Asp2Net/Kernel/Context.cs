@@ -356,9 +356,10 @@ namespace ZenleTia.Asp2Net.Kernel
                 // do not become "Public Public const".
                 code = System.Text.RegularExpressions.Regex.Replace(code, "(?<!public\\s*)const ", "Public const ", RegexOptions.IgnoreCase);
                 code = System.Text.RegularExpressions.Regex.Replace(code, "dim\t", "Public\t", RegexOptions.IgnoreCase);
-                // This has no lookbehind, so a tab after a "Public const" that is already there
-                // gets Public added again.
-                code = System.Text.RegularExpressions.Regex.Replace(code, "const\t", "Public const\t", RegexOptions.IgnoreCase);
+                // Private consts followed by a tab become Public, and the lookbehind skips those
+                // already Public, so none gets Public added again.
+                code = System.Text.RegularExpressions.Regex.Replace(code, "private\\s+const\t", "Public const\t", RegexOptions.IgnoreCase);
+                code = System.Text.RegularExpressions.Regex.Replace(code, "(?<!public\\s*)const\t", "Public const\t", RegexOptions.IgnoreCase);
                 globalDimCode += code + "\n";
             }
             return globalDimCode;
