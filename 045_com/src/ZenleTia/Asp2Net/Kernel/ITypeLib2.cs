@@ -29,9 +29,9 @@ namespace ZenleTia.Asp2Net.Kernel
 
 		void GetCustData(ref Guid g, ref object o);
 
-		void GetLibStatistics(int cUniqueNames, int chUniqueNames);
+		void GetLibStatistics(out int cUniqueNames, out int chUniqueNames);
 
-		void GetDocumentation2(int index, int lcid, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpString, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpStringDll);
+		void GetDocumentation2(int index, int lcid, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpString, out int dwHelpStringContext, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpStringDll);
 
 		void GetAllCustData(IntPtr pCustData);
 	}
