@@ -2081,6 +2081,7 @@ namespace ZenleTia.Asp2Net.Kernel
 			}
 			catch (System.Exception)
 			{
+				throw;
 			}
 		}
 
