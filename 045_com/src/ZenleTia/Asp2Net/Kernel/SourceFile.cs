@@ -161,9 +161,8 @@ namespace ZenleTia.Asp2Net.Kernel
 
         override public int GetHashCode()
         {
-            // This hash is identity based while Equals is path based, so two equal files usually
-            // hash differently and Hashtable lookups by an equal instance will miss.
-            return base.GetHashCode();
+            // This hash is based on the lower-cased path, matching Equals, so equal files hash alike.
+            return (localPath == null) ? 0 : localPath.ToLower().GetHashCode();
         }
     }
 
