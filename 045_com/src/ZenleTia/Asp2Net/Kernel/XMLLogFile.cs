@@ -212,11 +212,11 @@ namespace ZenleTia.Asp2Net.Kernel
 			{
 				XmlNode Setting  = (XmlNode) e.Current;
 				XmlAttribute attName = (XmlAttribute)Setting.Attributes.GetNamedItem("Name");
-				// This assigns the new value to the Name attribute, not Value, so the setting is
-				// renamed.
+				// This assigns the new value to the Value attribute, so the setting keeps its
+				// name.
 				if (attName.Value == strName)
 				{
-					attName.Value = strValue;
+					((XmlAttribute)Setting.Attributes.GetNamedItem("Value")).Value = strValue;
 					changed = true;
 				}
 			}
