@@ -27,7 +27,7 @@ namespace ZenleTia.Asp2Net.Tasks
 		
 		private string PreProcessComments(string expression)
 		{
-			System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("<%(?<code1>[^%]*)<!--(?<comment>.*)-->(?<code2>[^%]*)%>", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.Compiled);
+			System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("<%(?<code1>[^%]*)<!--(?<comment>.*?)-->(?<code2>[^%]*)%>", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.Compiled);
 			
 			string returnString = expression;
 			
@@ -587,7 +587,7 @@ namespace ZenleTia.Asp2Net.Tasks
 			string runAtServerDetectorPatron = "<\\s*SCRIPT\\s[\\d\\D]*?(runat\\s*=\\s*(\"\\s*server\\s*\"|'\\s*server\\s*'|server))(>|\\s[\\d\\D]*?>)[\\d\\D]*?$";
 			System.Text.RegularExpressions.Regex runAtServerDetectorPatronRE = new System.Text.RegularExpressions.Regex(runAtServerDetectorPatron, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Multiline);
 			
-			string srcExpression = "src\\s*=\\s*(\"[\\d\\D]+?\"|'[\\d\\D]+?'|[\\d\\D]+?)";
+			string srcExpression = "src\\s*=\\s*(\"[\\d\\D]+?\"|'[\\d\\D]+?'|[^\\s>]+)";
 			System.Text.RegularExpressions.Regex regExp = new System.Text.RegularExpressions.Regex(srcExpression, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Multiline);
 			
 			string srcFile;
