@@ -748,7 +748,7 @@ namespace ZenleTia.Asp2Net.Tasks
                 length++;
             }
             prop.Value = unquote(value.Substring(0, length).Trim());
-            prop.Lenght = indexEq + 1 + length;
+            prop.Lenght = props.Length - props.Substring(indexEq + 1).TrimStart().Length + length;
 
             return prop;
         }
