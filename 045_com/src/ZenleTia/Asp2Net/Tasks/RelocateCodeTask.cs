@@ -198,6 +198,9 @@ namespace ZenleTia.Asp2Net.Tasks{
                     if (this.isInsideInclude())
                     {
                         includesStack.Pop();
+                        includedSource = this.isInsideInclude()
+                            ? Context.Instance().GetSourceFileObject((string)includesStack.Peek())
+                            : null;
                     }
                     relocateLine(line, true);
                 }
