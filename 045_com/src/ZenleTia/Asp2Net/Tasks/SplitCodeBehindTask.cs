@@ -30,8 +30,8 @@ namespace ZenleTia.Asp2Net.Tasks
         }
         public override void doTask(MigrationSystem mSystem, TaskResources tResources)
         {
-            // The whole task is skipped unless the code-behind feature option is on.
-            if (!Zenletia.VBUpgrade.UpgradeOptionsWrapper.Instance().IsFeatureEnabled(
+            // The whole task is skipped unless the code-behind feature option is on and C# is generated.
+            if (!generatingCS || !Zenletia.VBUpgrade.UpgradeOptionsWrapper.Instance().IsFeatureEnabled(
                 "ASP/ASPCodeBehind/ASPCodeBehindOn"))
                 return;
             System.Collections.ArrayList allFiles = new System.Collections.ArrayList();
@@ -40,7 +40,7 @@ namespace ZenleTia.Asp2Net.Tasks
             foreach (Uri uri in allFiles)
             {
                 // process this file
-                string[] lines = System.IO.File.ReadAllLines(uri.AbsolutePath);
+                string[] lines = System.IO.File.ReadAllLines(uri.LocalPath);
                 int scriptStart = -1;
                 int scriptEnd = -1;
                 for(int i=0; i<lines.Length; i++)
@@ -61,9 +61,9 @@ namespace ZenleTia.Asp2Net.Tasks
                 if (scriptStart >= 0 && scriptEnd > scriptStart)
                 {
                     // create the files
-                    string newCodeBehind = uri.AbsolutePath + ".cs";
+                    string newCodeBehind = uri.LocalPath + ".cs";
                     StringBuilder newCode = new StringBuilder();
-                    string className = new FileInfo(uri.AbsolutePath).Name;
+                    string className = new FileInfo(uri.LocalPath).Name;
                     // Removes the last five characters, assumed to be ".aspx", and capitalises the
                     // first letter. "home.aspx" gives "_Home". Names under six characters make
                     // Substring throw.
@@ -92,7 +92,7 @@ namespace ZenleTia.Asp2Net.Tasks
                     {
                         newCode.AppendLine(lines[i]);
                     }
-                    File.WriteAllText(uri.AbsolutePath, newCode.ToString());
+                    File.WriteAllText(uri.LocalPath, newCode.ToString());
                 }
             }
         }
