@@ -85,7 +85,7 @@ namespace ZenleTia.Asp2Net.Tasks
 			while (enumLogIssues.MoveNext())
 			{
 				UpgradeIssue es = (UpgradeIssue)enumLogIssues.Current;
-				if (this.renamedEWIs.Contains(es.Number)) 
+				if (this.renamedEWIs.Contains(Int32.Parse(es.Number))) 
 				{
 					// Int32.Parse throws on a non-numeric issue number here and in the file-level
 					// loop. Only the section loop guards against this.
@@ -139,7 +139,7 @@ namespace ZenleTia.Asp2Net.Tasks
 				while (enum2LogIssues.MoveNext())
 				{
 					UpgradeIssue es = (UpgradeIssue)enum2LogIssues.Current;
-					if (this.renamedEWIs.Contains(es.Number)) 
+					if (this.renamedEWIs.Contains(Int32.Parse(es.Number))) 
 					{
 						EWIMsg ewimsg = Context.Instance().GetEWI(Int32.Parse(es.Number));
 						Context.Instance().Log.Log(ewimsg, getMappedNameFromDescriptionString(es.Description));
@@ -169,12 +169,12 @@ namespace ZenleTia.Asp2Net.Tasks
 					while (enumSecLog.MoveNext())
 					{
 						UpgradeIssue es = (UpgradeIssue)enumSecLog.Current;
-						if (this.renamedEWIs.Contains(es.Number)) 
+						if (this.renamedEWIs.Contains(parseEWINumber(es.Number))) 
 						{
 							EWIMsg ewimsg = Context.Instance().GetEWI(Int32.Parse(es.Number));
 							Context.Instance().Log.Log(ewimsg, getMappedNameFromDescriptionString(es.Description));
 						}
-						else if (!this.ignoredEWIs.Contains(es.Number))
+						else if (!this.ignoredEWIs.Contains(parseEWINumber(es.Number)))
 						{
 							// -1 marks a number that failed to parse. Such issues are skipped
 							// instead of stopping the merge.
@@ -190,6 +190,18 @@ namespace ZenleTia.Asp2Net.Tasks
 						}
 					}
 				}
+			}
+		}
+
+		private static int parseEWINumber(string number)
+		{
+			try
+			{
+				return Int32.Parse(number);
+			}
+			catch (Exception)
+			{
+				return -1;
 			}
 		}
 
