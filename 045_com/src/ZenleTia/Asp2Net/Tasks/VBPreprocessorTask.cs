@@ -134,7 +134,7 @@ namespace ZenleTia.Asp2Net.Tasks
                 if (type._namespace.Length > 0 && !file.ImportList.Contains(type._namespace))
                     file.ImportList.Add(type._namespace);
 
-                if (type.model.Length > 0)
+                if (type.model != null && type.model.Length > 0)
                     file.ASPCompat = file.ASPCompat || IsSingleThreadedApartment(type.model);
             }
         }
@@ -586,8 +586,8 @@ namespace ZenleTia.Asp2Net.Tasks
                 if (Char.IsWhiteSpace(charArrayToString[i]))
                 {
                     // Positions are taken before the current character is appended, so
-                    // lastWhiteSpace points to the character just before the whitespace.
-                    lastWhiteSpace = sbAux.Length - 1;
+                    // lastWhiteSpace is the index the whitespace will take.
+                    lastWhiteSpace = sbAux.Length;
                     /* This should be counted as 4 because is our tabulations length */
                     if (charArrayToString[i].Equals('\t'))
                     {
