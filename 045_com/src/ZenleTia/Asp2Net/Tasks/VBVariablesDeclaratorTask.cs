@@ -191,6 +191,7 @@ public class VBVariablesDeclaratorTask
         string code = DeclareVariables(docReader);
         //close the docReader
         docReader.Close();
+        code = CommentDuplicatedFunctions(code);
 		// Classes are cut out only after declarations are rewritten, so each class file receives
 		// the typed declarations; ProcessOptionExplicit then scans the code with class bodies
 		// already replaced by a marker comment.
@@ -574,7 +575,7 @@ public class VBVariablesDeclaratorTask
     /// <returns>The source code with the duplicated functions commented</returns>
     private string CommentDuplicatedFunctions(string code)
     {
-        // Not called from doTask, but when used it needs the positions adjusted by
+        // Called from doTask right after DeclareVariables; it needs the positions adjusted by
         // UpdateFunctionsToCommentPosition to match this code. Sorting lets one cursor walk the
         // lines once; after the last entry lineToComment is -1, which no line number equals.
         if(functionsToComment.Count > 0)
