@@ -47,7 +47,7 @@ namespace ZenleTia.Asp2Net
     /// Every option accepted after the source folder; help and question are left out because they
     /// are registered separately.
     /// </summary>
-    private static readonly com.pridalin.freedom.util.argumentshelper.AppArgument[] ARGUMENTS = new com.pridalin.freedom.util.argumentshelper.AppArgument[] { ARG_TARGET, ARG_NO_LOG, ARG_LOGFILE, ARG_NO_LOGO, ARG_VERBOSE, ARG_PROJECT_NAME, ARG_FORCE_OVERWRITE, ARG_URIFILE, ARG_GENERATECS, ARG_NOTYPER, ARG_SOLUTIONFILE, ARG_UPGRADEOPTION, ARG_INCLUDES_TO_MODULE };
+    private static readonly com.pridalin.freedom.util.argumentshelper.AppArgument[] ARGUMENTS = new com.pridalin.freedom.util.argumentshelper.AppArgument[] { ARG_TARGET, ARG_NO_LOG, ARG_LOGFILE, ARG_NO_LOGO, ARG_VERBOSE, ARG_PROJECT_NAME, ARG_FORCE_OVERWRITE, ARG_URIFILE, ARG_GENERATECS, ARG_NOTYPER, ARG_SOLUTIONFILE, ARG_UPGRADEOPTION, ARG_INCLUDES_TO_MODULE, ARG_DEBUG, ARG_CONFIG };
     private static IResourceManager asp2NetResources = null;
     /// <summary>
     /// Loaded on first use in the UI culture taken from the user settings; the first access is not
