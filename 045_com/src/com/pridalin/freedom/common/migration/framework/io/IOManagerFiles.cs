@@ -59,13 +59,11 @@ namespace com.pridalin.freedom.common.migration.framework.io
 			{
 				Uri inputUrl = null;
 
-				// getInputFiles runs twice here, listing directories and logging twice; keep that
-				// in mind if it gets slower.
-				if (hasInput(taskIOConfig) && getInputFiles(parentTaskIO, taskIOConfig) != null)
+				Uri[] inputFiles = hasInput(taskIOConfig) ? getInputFiles(parentTaskIO, taskIOConfig) : null;
+				if (inputFiles != null && inputFiles.Length > 0)
 				{
-					// Only the first input file is used; an empty array would throw
-					// IndexOutOfRangeException here.
-					inputUrl = getInputFiles(parentTaskIO, taskIOConfig)[0];
+					// Only the first input file is used.
+					inputUrl = inputFiles[0];
 				}
 
 				DefaultTaskIO defaultTaskIO = new DefaultTaskIO();
@@ -130,9 +128,8 @@ namespace com.pridalin.freedom.common.migration.framework.io
 		{
 			XMLElement xmlOutput = taskIOConfig.getChildByAttrRequired(XMLStandardNames.XML_NAME, xmlName);
             var myOutput = xmlOutput.getAttribute(XMLStandardNames.XML_EXTENSION, default(string));
-			// Unlike the overload above, this uses ToString rather than LocalPath and does not
-			// check inputURL for null.
-			FileInfo file = new FileInfo(inputURL.ToString());
+			// Unlike the overload above, this does not check inputURL for null.
+			FileInfo file = new FileInfo(inputURL.LocalPath);
 
             bool removeExt = xmlOutput.getAttribute("remove-extension", true);
 			return new Uri(getTargetFile(inputURL, xmlOutput, createName(file.Name, myOutput, count, removeExt)).FullName);
@@ -250,7 +247,10 @@ namespace com.pridalin.freedom.common.migration.framework.io
 
 					if (outputDir != null)
 					{
-                        outputDir = applyCmd(inputURL, outputDir, removeExt);
+                        if (inputURL != null)
+                        {
+                            outputDir = applyCmd(inputURL, outputDir, removeExt);
+                        }
 						url = new FileInfo(url + '\\' + outputDir).FullName;
 					}
 
@@ -608,13 +608,13 @@ namespace com.pridalin.freedom.common.migration.framework.io
 
 		private void copy(Uri source, Uri target, bool append)
 		{
-            var destinationFile = new FileInfo(target.AbsolutePath);
+            var destinationFile = new FileInfo(target.LocalPath);
 
             // When the target is an existing directory, the file is copied into it under its own
             // name.
             if (Directory.Exists(destinationFile.FullName))
             {
-                target = new Uri(new FileInfo(destinationFile.FullName + @"\" + new FileInfo(source.AbsolutePath).Name).FullName);
+                target = new Uri(new FileInfo(destinationFile.FullName + @"\" + new FileInfo(source.LocalPath).Name).FullName);
             }
 
 			Stream inputStream = getInputStream(source);
@@ -626,13 +626,13 @@ namespace com.pridalin.freedom.common.migration.framework.io
 
 		public virtual bool exists(Uri url)
 		{
-			if (System.IO.File.Exists(new FileInfo(url.AbsolutePath).FullName))
+			if (System.IO.File.Exists(new FileInfo(url.LocalPath).FullName))
 			{
 				return true;
 			}
 			else
 			{
-				return Directory.Exists(new FileInfo(url.AbsolutePath).FullName);
+				return Directory.Exists(new FileInfo(url.LocalPath).FullName);
 			}
 		}
 
