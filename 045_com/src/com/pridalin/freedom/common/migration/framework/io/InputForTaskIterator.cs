@@ -33,9 +33,8 @@ namespace com.pridalin.freedom.common.migration.framework.io
                 }
                 catch (IOException e)
                 {
-                    // The exception is returned as the element instead of being thrown, so callers
-                    // receive a NestedRuntimeException in place of a TaskIO.
-                    return new NestedRuntimeException(e);
+                    // The I/O failure is wrapped in a NestedRuntimeException and thrown to the caller.
+                    throw new NestedRuntimeException(e);
                 }
             }
         }
