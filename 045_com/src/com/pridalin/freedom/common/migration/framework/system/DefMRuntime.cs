@@ -74,9 +74,9 @@ namespace com.pridalin.freedom.common.migration.framework.system
 			if (!isStopping)
 			{
 				isStopping = true;
-				// Assumes a task has already started; stopping before any task runs would find
-				// curretTask null.
-				curretTask.stop();
+				// A stop before any task has started only sets the flag.
+				if (curretTask != null)
+					curretTask.stop();
 			}
 		}
 		
