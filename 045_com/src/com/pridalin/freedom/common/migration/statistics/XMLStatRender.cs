@@ -44,6 +44,7 @@ namespace com.pridalin.freedom.common.migration.statistics
 		public XMLStatRender(StatisticsManager manager)
 		{
 			this.manager = manager;
+			xmlMapNames = new com.pridalin.xml.XMLElement();
 		}
 		
 		public XMLStatRender(StatisticsManager manager, com.pridalin.xml.XMLElement statsConfig)
