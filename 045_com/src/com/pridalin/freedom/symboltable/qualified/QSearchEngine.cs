@@ -264,7 +264,7 @@ namespace com.pridalin.freedom.symboltable.qualified
 			{
 				params_Renamed = new int[]{};
 			}
-			QElement[] resp = getSymbolId(parentScope, functionPath, 0, MATCH_SYMBOL);
+			QElement[] resp = getSymbolId(parentScope, functionPath, 0, MATCH_ANY);
 			QElement[] result = matchSymbol(parentScope, resp, params_Renamed, MATCH_FUNCTION);
 			if (result.Length != 0)
 			{
@@ -287,11 +287,12 @@ namespace com.pridalin.freedom.symboltable.qualified
 				if (parentType != null)
 				{
 					QElement[] tempResp = parentScope.lookupSymbol(parentType.Name);
-					// Follows type aliases: it keeps resolving the first hit's name until that hit
+					// Follows type aliases: it keeps resolving the first hit's type until that hit
 					// is a scope. A chain of aliases that loops back on itself never ends.
 					while (tempResp.Length != 0 && !(tempResp[0] is QScope))
 					{
-						tempResp = parentScope.lookupSymbol(tempResp[0].Name);
+						QElement aliasType = (QElement) parentScope.SymbolTable.getElement(tempResp[0].TypeId);
+						tempResp = aliasType != null ? parentScope.lookupSymbol(aliasType.Name) : QConstants_Fields.EMPTY_ARRAY_QELEMENT;
 					}
 					if (tempResp.Length != 0)
 					{
