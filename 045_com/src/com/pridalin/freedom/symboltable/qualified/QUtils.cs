@@ -245,7 +245,7 @@ namespace com.pridalin.freedom.symboltable.qualified
 
 		/// <summary>
 		/// Starts from the first parent's children and removes any name that a later parent has
-		/// with a different shape. Names missing from a later parent are still kept.
+		/// with a different shape. Names missing from a later parent are removed as well.
 		/// </summary>
 		public static IList getCommonElements(QElement[] parents)
 		{
@@ -256,6 +256,13 @@ namespace com.pridalin.freedom.symboltable.qualified
 				for (int j = 0; j < children.Length; j++)
 				{
 					QUtils.matchCommonElement(commonElements, true, children[j], false);
+				}
+				for (int k = commonElements.Count - 1; k >= 0; k--)
+				{
+					if (parents[i].getChildren(((QElement) commonElements[k]).Name).Length == 0)
+					{
+						commonElements.RemoveAt(k);
+					}
 				}
 			}
 			return commonElements;
@@ -320,8 +327,8 @@ namespace com.pridalin.freedom.symboltable.qualified
 		}
 
 		/// <summary>
-		/// Same kind, and either both are childless or one child of element1 has a same-named,
-		/// equal child in element2. One matching child is enough.
+		/// Same kind, and either both are childless or both have as many children and every child
+		/// of element1 has a same-named, equal child in element2.
 		/// </summary>
 		public static bool equals(QElement element1, QElement element2)
 		{
@@ -339,17 +346,28 @@ namespace com.pridalin.freedom.symboltable.qualified
 				}
 				else
 				{
+					if (childrens.Length != element2.getChildren().Length)
+					{
+						return false;
+					}
 					for (int i = 0; i < childrens.Length; i++)
 					{
 						QElement[] tempResp = element2.getChildren(childrens[i].Name);
+						bool found = false;
 						for (int j = 0; j < tempResp.Length; j++)
 						{
 							if (QUtils.equals(childrens[i], tempResp[j]))
 							{
-								return true;
+								found = true;
+								break;
 							}
 						}
+						if (!found)
+						{
+							return false;
+						}
 					}
+					return true;
 				}
 			}
 			return false;
