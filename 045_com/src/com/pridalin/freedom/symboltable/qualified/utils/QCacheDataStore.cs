@@ -18,6 +18,7 @@ namespace com.pridalin.freedom.symboltable.qualified.utils
 		
 		private Query[] queryCache;
 		private int flipOffset;
+		private const sbyte ELEMENT_KIND = sbyte.MinValue;
 
 		private void  InitBlock()
 		{
@@ -61,20 +62,22 @@ namespace com.pridalin.freedom.symboltable.qualified.utils
 		public virtual void  storeQElement(QElement element)
 		{
 			dataStore.storeQElement(element);
+			init();
 		}
 		
 		public virtual void  delete(QualifiedSymbolTable symbolTable, int parentId, bool onlyChildren)
 		{
 			dataStore.delete(symbolTable, parentId, onlyChildren);
+			init();
 		}
 		
 		public virtual QElement getElement(QualifiedSymbolTable symbolTable, int elementId)
 		{
-			QElement[] result = getResult(symbolTable, elementId, null, - 1);
+			QElement[] result = getResult(symbolTable, elementId, null, ELEMENT_KIND);
 			if (result == null)
 			{
 				result = new QElement[]{dataStore.getElement(symbolTable, elementId)};
-				addResult(symbolTable, elementId, null, - 1, result);
+				addResult(symbolTable, elementId, null, ELEMENT_KIND, result);
 			}
 			return result[0];
 		}
