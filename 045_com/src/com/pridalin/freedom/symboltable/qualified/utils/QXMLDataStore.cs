@@ -73,7 +73,7 @@ namespace com.pridalin.freedom.symboltable.qualified.utils
 
         public virtual void  close()
         {
-            if (symbols != null && !readOnly)
+            if (symbols != null && !readOnly && getRoot(null) != null)
             {
                 
                 XMLElement xmlDS = new XMLElement("qxml-datastore");
