@@ -15,6 +15,7 @@ namespace com.pridalin.freedom.util
         {
             set
             {
+                printWriter.Flush();
                 printWriter = new StreamWriter(value);
             }
 
