@@ -114,8 +114,8 @@ namespace com.pridalin.freedom.util
 				try
 				{					
 					running = true;
-					// Only this branch redirects the child's streams; the plain Start(command)
-					// call leaves StandardError unredirected, so reading it below throws.
+					// Both branches redirect the child's output and error streams, so the
+					// readers below can copy them.
 					if (WorkingDirectory != null)
 					{						
 						System.Diagnostics.ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -124,17 +124,23 @@ namespace com.pridalin.freedom.util
 						startInfo.WorkingDirectory = WorkingDirectory;
 						startInfo.UseShellExecute = false;
 						startInfo.RedirectStandardError = true;
-						startInfo.RedirectStandardInput = true;
+						startInfo.RedirectStandardOutput = true;
 						process = System.Diagnostics.Process.Start(startInfo);                        
 					}
 					else
 					{
-						process = System.Diagnostics.Process.Start(command);                        
+						System.Diagnostics.ProcessStartInfo startInfo = new ProcessStartInfo(command);
+						startInfo.UseShellExecute = false;
+						startInfo.RedirectStandardError = true;
+						startInfo.RedirectStandardOutput = true;
+						process = System.Diagnostics.Process.Start(startInfo);
 					}
 					// Each Reader starts its own thread, so copying goes on while this thread
 					// waits for the exit.
-					new Reader(this, process.StandardInput.BaseStream);
-					new Reader(this, process.StandardError.BaseStream);					
+					Reader outputReader = new Reader(this, process.StandardOutput.BaseStream);
+					Reader errorReader = new Reader(this, process.StandardError.BaseStream);
+					outputReader.done.WaitOne();
+					errorReader.done.WaitOne();
 				    process.WaitForExit();                    
                     if (process.ExitCode != 0)
                     {
@@ -176,6 +182,7 @@ namespace com.pridalin.freedom.util
 				
 			}
 			private System.IO.Stream input;
+			internal System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
 			private void  InitBlock(RuntimeExec enclosingInstance)
 			{
                 this.enclosingInstance = enclosingInstance;
@@ -223,6 +230,10 @@ namespace com.pridalin.freedom.util
 				catch (System.Exception ee)
 				{
 					SupportClass.WriteStackTrace(ee, Console.Error);
+				}
+				finally
+				{
+					done.Set();
 				}
 			}
 		}
