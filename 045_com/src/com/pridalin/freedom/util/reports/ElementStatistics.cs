@@ -350,14 +350,14 @@ namespace com.pridalin.freedom.util.reports
 		}
 		
 		/// <summary>
-		/// Assumes every description is already present here; an entry missing from this table
-		/// makes the cast null and the add throws.
+		/// Adds each entry to the one with the same description here; a description missing from
+		/// this table starts from a zero-valued entry.
 		/// </summary>
 		public virtual void  calcAndSetAverage2(ElementStatistics element)
 		{
 			Statistic[] stats = element.Statistics; int length = stats.Length;
 			for (int pos = 0; pos < length; pos++)
-				((Statistic) statistics[stats[pos].Description]).add(stats[pos]);
+				getStatistic(stats[pos].Description).add(stats[pos]);
 		}
 		
 		private Statistic getStatistic(System.String description)
