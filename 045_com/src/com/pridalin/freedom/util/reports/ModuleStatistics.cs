@@ -163,6 +163,7 @@ namespace com.pridalin.freedom.util.reports
 				if (isdefined)
 				{
 					ElementStatistics function = (ElementStatistics) functions[desc];
+					currentElement = function;
 					if (!function.Defined)
 					{
 						function.Defined = true;
@@ -242,13 +243,13 @@ namespace com.pridalin.freedom.util.reports
 			
 			for (int pos = 0; pos < functionsSize; pos++)
 			{
-				// A function seen for the first time is added empty, and its first module's values
-				// are not merged in.
+				// A function seen for the first time is added with its first module's values.
 				ElementStatistics func = (ElementStatistics) this.functions[functions[pos].getDescription()];
 				if (func == null)
 				{
 					func = new ElementStatistics(functions[pos].getDescription());
 					SupportClass.PutElement(this.functions, func.getDescription(), func);
+					func.initializeValues(functions[pos]);
 				}
 				else
 				{
@@ -263,8 +264,10 @@ namespace com.pridalin.freedom.util.reports
 				FunctionCalls call = (FunctionCalls) this.functionCalls[calls[pos].Name];
 				if (call == null)
 				{
-					// As with functions, the first sighting of a call is added with a zero count.
-					SupportClass.PutElement(this.functionCalls, calls[pos].Name, new FunctionCalls(calls[pos].Name, calls[pos].ParentModule));
+					// As with functions, the first sighting of a call takes its first module's values.
+					call = new FunctionCalls(calls[pos].Name, calls[pos].ParentModule);
+					call.initializeValues(calls[pos]);
+					SupportClass.PutElement(this.functionCalls, call.Name, call);
 				}
 				else
 				{
