@@ -61,6 +61,10 @@ namespace com.pridalin.freedom.util.reports
             {
                 // Suffixes are tried in order from most to least specific, ending with the bare
                 // name; for example, culture es-AR yields "_es_AR", "_es" and "".
+                if (Locale.IsNeutralCulture || Locale.Name.Length == 0)
+                {
+                    return new string[] { "_" + Locale.TwoLetterISOLanguageName, "" };
+                }
                 return new string[] { "_" + Locale.TwoLetterISOLanguageName + "_" + new RegionInfo(Locale.LCID).TwoLetterISORegionName, "_" + Locale.TwoLetterISOLanguageName, "" };
             }
         }
@@ -168,7 +172,12 @@ namespace com.pridalin.freedom.util.reports
 					// The first lookup goes to the last resource that gave a result, and the
 					// others are searched only on a MissingManifestResourceException. When no
 					// resource is registered yet, the method throws at once.
-					return lastUsedLanguage.GetString(string_Renamed);
+					result = lastUsedLanguage.GetString(string_Renamed);
+					if (result != null)
+					{
+						return result;
+					}
+					throw new System.Resources.MissingManifestResourceException();
 				}
 				catch (System.Resources.MissingManifestResourceException)
 				{
@@ -179,6 +188,10 @@ namespace com.pridalin.freedom.util.reports
 						try
 						{
 							result = (temp_language = (System.Resources.ResourceManager) nmhandle_e_lang.Current).GetString(string_Renamed);
+							if (result == null)
+							{
+								continue;
+							}
 							// The resource that matched is remembered, so the next lookup tries it
 							// first.
 							lastUsedLanguage = temp_language;
@@ -287,7 +300,7 @@ namespace com.pridalin.freedom.util.reports
 				return ;
 			}
 
-			System.Resources.ResourceManager resource = loadLanguageResource(name);
+			System.Resources.ResourceManager resource = intLoadLanguageResource(name);
 			registerLanguageResource(resource);
 			// The name is recorded only after a load that succeeds, so a failed name is tried
 			// again on the next call.
