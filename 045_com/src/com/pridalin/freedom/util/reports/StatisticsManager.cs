@@ -23,7 +23,7 @@ namespace com.pridalin.freedom.util.reports
 			get
 			{
 				// Returns null until setMainModuleName has put the main module into the table.
-				return (com.pridalin.freedom.util.reports.ModuleStatistics) modules[getMainModuleName()];
+				return getMainModuleName() == null ? null : (com.pridalin.freedom.util.reports.ModuleStatistics) modules[getMainModuleName()];
 			}
 			
 		}
@@ -33,7 +33,8 @@ namespace com.pridalin.freedom.util.reports
 			{
 				// Works on a copy, so removing the main module leaves the table itself as it was.
 				System.Collections.Hashtable temp_modules = (System.Collections.Hashtable) modules.Clone();
-				SupportClass.HashtableRemove(temp_modules, getMainModuleName());
+				if (getMainModuleName() != null)
+					SupportClass.HashtableRemove(temp_modules, getMainModuleName());
                 com.pridalin.freedom.util.reports.ModuleStatistics[] statArray = new com.pridalin.freedom.util.reports.ModuleStatistics[temp_modules.Count];
                 Utils.copyInto(temp_modules.Values.GetEnumerator(), statArray);
                 
