@@ -195,9 +195,8 @@ namespace com.pridalin.xml {
 					else {
 						out_Renamed.writeln(">");
 					}
-					// Element text is written without escaping, so text containing '<' or '&'
-					// produces output that will not load again.
-					out_Renamed.write(elem.Value);
+					// Element text is escaped so that '<' or '&' in it still gives loadable output.
+					out_Renamed.write(elem.Value == null ? elem.Value : scape(elem.Value));
 					if (elem.ChildrenCount > 0) {
 						System.Collections.IEnumerator e = elem.ChildrenIterator;
 						out_Renamed.doIndent();
@@ -271,12 +270,12 @@ namespace com.pridalin.xml {
 		}
 		//used by loadInvaladXML
 		private void  changeValues(int index, System.String invalidData, System.Text.StringBuilder validData) {
-			// A "<value " match is tried before "<value>", so a later "<value " can be handled
-			// before an earlier "<value>".
+			// Both "<value " and "<value>" are searched, and whichever comes first is handled.
 			int begin = invalidData.IndexOf("<value ", index);
-			if (begin == - 1) {
+			int plainBegin = invalidData.IndexOf("<value>", index);
+			if (begin == - 1 || (plainBegin >= 0 && plainBegin < begin)) {
 				// search for <value>
-				begin = invalidData.IndexOf("<value>", index);
+				begin = plainBegin;
 			}
 			if (begin >= 0) {
 				// Skips past the end of the opening tag so the tag and its attributes are copied
