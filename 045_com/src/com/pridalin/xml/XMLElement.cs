@@ -248,8 +248,12 @@ namespace com.pridalin.xml {
 		/// <summary> Return the attribute value or default value <br>If the attribute isn't defined or is not integer the defaultVlaue will be used.</summary>
 		public virtual int getIntAtribute(System.String attr, System.String defaultValue) {
 			System.String result = getAttribute(attr, defaultValue);
-			// The default is parsed as well, so a non-numeric attribute or default throws.
-			return System.Int32.Parse(result);
+			// A non-numeric attribute falls back to the default, which is parsed as well, so a
+			// non-numeric default throws.
+			int parsed;
+			if (System.Int32.TryParse(result, out parsed))
+				return parsed;
+			return System.Int32.Parse(defaultValue);
 		}
 		
 		/// <summary> Retrieve a child by his name and path.<br>
