@@ -228,7 +228,7 @@ namespace com.pridalin.xml
         /// Repeats the passes until one changes nothing, so values may refer to other variables in
         /// any order. Example: a="${b}x" and b="y" turn "${a}" into "${b}x" and then "yx". Values
         /// that reintroduce their own token, directly or through others, change the text on every
-        /// pass.
+        /// pass, so the passes stop after one more than there are variables.
         /// </summary>
         private static System.String replaceVariables(System.String str, System.String[][] varNameValues)
         {
@@ -243,9 +243,32 @@ namespace com.pridalin.xml
             
             if (!temp.Equals(str))
             {
-                temp = replaceVariables(temp, varNameValues);
+                temp = replaceVariables(temp, varNameValues, varNameValues.Length);
             }
 
+            return temp;
+        }
+
+        private static System.String replaceVariables(System.String str, System.String[][] varNameValues, int passesLeft)
+        {
+            System.String temp = str;
+            while (passesLeft > 0)
+            {
+                System.String next = temp;
+                for (int i = 0; i < varNameValues.Length; i++)
+                {
+                    if (next.IndexOf(varNameValues[i][0]) >= 0)
+                    {
+                        next = Utils.replaceString(next, varNameValues[i][0], varNameValues[i][1]);
+                    }
+                }
+                if (next.Equals(temp))
+                {
+                    break;
+                }
+                temp = next;
+                passesLeft--;
+            }
             return temp;
         }
 
@@ -308,7 +331,7 @@ namespace com.pridalin.xml
                     obs = root.getChildren(select);
                     Utils.copyInto(obs, retValue);
                 }
-                else
+                else if (select.IndexOf("/") >= 0)
                 {
                     // For "a/b/child::c1", "a" is selected first, then "b/child::c1" is applied to
                     // each match.
