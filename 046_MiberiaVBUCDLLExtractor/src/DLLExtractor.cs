@@ -155,10 +155,10 @@ namespace Miberia.VBUC.DLLExtractor
             }
             else
             {
-                if (pProperty.GetGetMethod().ReturnParameter.ParameterType.IsArray)
+                if (pProperty.PropertyType.IsArray)
                 {
                     vElementType.Name = "VT_ARRAY";
-                    vElementType.ArrayItemType = newParameterArrayType(pProperty.GetGetMethod().ReturnParameter);
+                    vElementType.ArrayItemType = newParameterArrayType(pProperty.GetGetMethod() != null ? pProperty.GetGetMethod().ReturnParameter : pProperty.GetSetMethod().GetParameters()[pProperty.GetSetMethod().GetParameters().Length - 1]);
                 }
                 else
                 {
@@ -182,9 +182,8 @@ namespace Miberia.VBUC.DLLExtractor
             {
             }
 
-            // GetGetMethod returns null for a property without a public getter, so a set-only
-            // property throws here; the same call is made again in newPropertyType.
-            if (pProperty.GetGetMethod().ReturnParameter.ParameterType.IsArray)
+            // Array properties count as "vartype", whether or not they have a public getter.
+            if (pProperty.PropertyType.IsArray)
                 return "vartype";
 
 
@@ -226,7 +225,7 @@ namespace Miberia.VBUC.DLLExtractor
 
             // Both branches return "record"; any field type not in the table or an array ends up
             // as a record with a library name.
-            if (pProperty.FieldType.BaseType.FullName == "System.Object")
+            if (pProperty.FieldType.BaseType != null && pProperty.FieldType.BaseType.FullName == "System.Object")
                 return "record";
             return "record";
         }
@@ -331,10 +330,8 @@ namespace Miberia.VBUC.DLLExtractor
                     return "record";
                 else
                 {
-                    // This test compares the parameter type's own full name with System.Enum, so
-                    // it matches only a parameter typed exactly as System.Enum, not a specific
-                    // enumeration.
-                    if (pParameter.ParameterType.UnderlyingSystemType.FullName == "System.Enum")
+                    // An enumeration parameter is recognised by its base type System.Enum.
+                    if (pParameter.ParameterType.BaseType.FullName == "System.Enum")
                         return "enum";
 
                     return "record";
@@ -397,11 +394,11 @@ namespace Miberia.VBUC.DLLExtractor
             ElementEnum vElementEnum = new ElementEnum();
             vElementEnum.Name = pType.Name;
 
-            // Each enum value is unboxed to int, so an enumeration with another underlying type,
-            // such as byte or long, throws an InvalidCastException here.
-            foreach (int num in pType.GetEnumValues())
+            // Each enum value is converted to the enumeration's underlying type, so its numeric
+            // value is written whatever that underlying type is.
+            foreach (object num in pType.GetEnumValues())
             {
-                vElementEnum.Fields.Add(newElementEnumField(pType.GetEnumName((Object)num), num.ToString()));
+                vElementEnum.Fields.Add(newElementEnumField(pType.GetEnumName(num), Convert.ChangeType(num, Enum.GetUnderlyingType(pType)).ToString()));
             }
 
             return vElementEnum;
@@ -470,7 +467,7 @@ namespace Miberia.VBUC.DLLExtractor
               ,{"System.string", "VT_BSTR"}
               ,{"Decimal", "VT_DECIMAL"}
               ,{"SByte", "VT_UI1"}
-              ,{"Int16", "VT_R4"}
+              ,{"Int16", "VT_I2"}
               ,{"Int32", "VT_INT"}
               ,{"Int64", "VT_I4"}
               ,{"Byte", "VT_UI1"}
