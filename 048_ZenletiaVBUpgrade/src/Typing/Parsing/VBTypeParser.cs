@@ -134,7 +134,7 @@ namespace Zenletia.VBUpgrade.Typing.Parsing
 						if (toks.Count > 0 && ((VBTypeToken) toks.Peek()).Kind == VBTypeTokenKind.OPEN_PAREN_TOK)
 							toks.Pop();
 						else
-							throw new VBInvalidTypeException("Token '" + toks.Peek() + "' not expected");
+							throw new VBInvalidTypeException(toks.Count > 0 ? "Token '" + toks.Peek() + "' not expected" : "Token '(' Expected");
 						// The element type must itself be a variable type; a routine type inside
 						// Array( ) throws.
 						VBTypeExp aux = ParseType(toks);
