@@ -286,8 +286,8 @@ namespace Zenletia.VBUpgrade.Maps
                         env = env.adjoin((Frame)result_.getHead());
                         // The second branch passes only three quoted values, led by xxxx.z14339,
                         // instead of the sender and argument types. Here the event name given is
-                        // "Change".
-                        return env.lookupVariable(xxxx.z14333).apply((((Sexp)new QuotedAtom((Sexp)xxxx.z14339)).crossCons(((Sexp)new QuotedAtom((Sexp)new StringAtom("Change"))).crossCons(((Sexp)new QuotedAtom((Sexp)xxxx.m4340)).crossCons((Flowable)Compound.nil)))), null, globals);
+                        // "ColumnWidthChanged".
+                        return env.lookupVariable(xxxx.z14333).apply((((Sexp)new QuotedAtom((Sexp)xxxx.z14339)).crossCons(((Sexp)new QuotedAtom((Sexp)new StringAtom("ColumnWidthChanged"))).crossCons(((Sexp)new QuotedAtom((Sexp)xxxx.m4340)).crossCons((Flowable)Compound.nil)))), null, globals);
                     }
                     else
                     {
