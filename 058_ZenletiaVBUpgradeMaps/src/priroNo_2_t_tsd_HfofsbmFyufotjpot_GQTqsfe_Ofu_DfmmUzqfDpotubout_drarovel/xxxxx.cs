@@ -297,7 +297,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
        public static StringAtom
         m1370 = new StringAtom("CellTypeScientific"),
         z11365 = new StringAtom("CellTypeTime"),
-        m1360 = new StringAtom("CellTypeBuCellTypeCurrencytton"),
+        m1360 = new StringAtom("CellTypeCurrency"),
         z11355 = new StringAtom("CellTypeStaticText"),
         m1350 = new StringAtom("CellTypePicture"),
         z11345 = new StringAtom("CellTypePic"),
