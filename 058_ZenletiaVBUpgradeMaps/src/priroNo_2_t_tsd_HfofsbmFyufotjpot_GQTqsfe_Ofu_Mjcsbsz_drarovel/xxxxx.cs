@@ -349,7 +349,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
         /// This text is matched exactly as written. Any edit to it changes which input it
         /// corresponds to.
         /// </summary>
-        public static StringAtom m1360 = new StringAtom("CellTypeBuCellTypeCurrencytton");
+        public static StringAtom m1360 = new StringAtom("CellTypeCurrency");
         public static StringAtom z11355 = new StringAtom("CellTypeStaticText");
         public static StringAtom m1350 = new StringAtom("CellTypePicture");
         public static StringAtom z11345 = new StringAtom("CellTypePic");
