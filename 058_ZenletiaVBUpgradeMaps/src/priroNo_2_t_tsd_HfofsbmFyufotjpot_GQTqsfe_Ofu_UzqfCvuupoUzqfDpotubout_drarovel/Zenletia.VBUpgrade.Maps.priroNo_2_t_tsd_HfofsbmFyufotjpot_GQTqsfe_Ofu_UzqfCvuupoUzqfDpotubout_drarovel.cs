@@ -198,7 +198,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1557 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenter");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m562 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenterLeft");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1567 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenterRight");
-		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpper");
+		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperCenter");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1577 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperLeft");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m582 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperRight");
 		    /// <summary>
@@ -462,7 +462,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
 		    /// This text is kept exactly as written. A lookup that relies on it matches these
 		    /// characters and nothing else.
 		    /// </summary>
-		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeBuCellTypeCurrencytton");
+		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeCurrency");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11365 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeTime");
 		    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1370 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeScientific");
 		    /// <summary>
