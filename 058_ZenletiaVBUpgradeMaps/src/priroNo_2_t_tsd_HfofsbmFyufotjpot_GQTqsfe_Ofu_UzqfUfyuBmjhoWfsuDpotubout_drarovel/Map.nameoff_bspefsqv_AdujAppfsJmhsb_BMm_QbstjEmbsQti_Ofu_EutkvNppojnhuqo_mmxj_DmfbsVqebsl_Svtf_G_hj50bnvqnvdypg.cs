@@ -319,7 +319,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1370 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeScientific");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11365 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeTime");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeBuCellTypeCurrencytton");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeCurrency");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11355 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypeStaticText");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1350 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypePicture");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11345 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellTypePic");
@@ -546,7 +546,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1587 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TypeCheckTypeConstants");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m582 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperRight");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1577 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperLeft");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpper");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperCenter");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1567 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenterRight");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m562 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenterLeft");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1557 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenter");
