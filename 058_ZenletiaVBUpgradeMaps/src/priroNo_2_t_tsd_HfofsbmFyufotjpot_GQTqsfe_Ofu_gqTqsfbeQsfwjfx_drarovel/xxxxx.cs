@@ -404,10 +404,10 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
         public static StringAtom m1370 = new StringAtom("CellTypeScientific");
         public static StringAtom z11365 = new StringAtom("CellTypeTime");
         /// <summary>
-        /// This text is kept exactly as written. It is a distinct value from "CellTypeButton"
+        /// This is the currency cell type. It is a distinct value from "CellTypeButton"
         /// further down, and changing it changes which name is matched.
         /// </summary>
-        public static StringAtom m1360 = new StringAtom("CellTypeBuCellTypeCurrencytton");
+        public static StringAtom m1360 = new StringAtom("CellTypeCurrency");
         public static StringAtom z11355 = new StringAtom("CellTypeStaticText");
         public static StringAtom m1350 = new StringAtom("CellTypePicture");
         public static StringAtom z11345 = new StringAtom("CellTypePic");
