@@ -234,9 +234,9 @@ namespace Miberia.Mapping.Utils {
                 description = this.GetDefaultMapForMemberFromMappedIntrinsicClass(originalKey);
             }
 
-            if (description == null) {
-                // This method never returns null for a non-null key. Unresolved elements become
-                // NotIncluded with no targets.
+            if (description == null && object.ReferenceEquals(originalKey, currentKey)) {
+                // The outermost call never returns null for a non-null key. Unresolved elements become
+                // NotIncluded with no targets; nested calls return null so the next fallback is tried.
                 description = new MapDescription(originalKey, 0, MapClassification.NotIncluded, new List<string>());
             }
 
