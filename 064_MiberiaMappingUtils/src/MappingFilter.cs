@@ -9,8 +9,8 @@ namespace Miberia.Mapping.Utils
         private static Dictionary<string, string> filterRulesField;
 
         /// <summary>
-        /// Rules are tried in insertion order and only the first matching rule applies, so more
-        /// specific patterns must precede broader ones.
+        /// Rules are tried in insertion order and each matching rule applies to the output of the
+        /// rules before it, so more specific patterns must precede broader ones.
         /// </summary>
         static MappingFilter()
         {
@@ -65,9 +65,8 @@ namespace Miberia.Mapping.Utils
                         {
                             // replace
                             elementName = Regex.Replace(elementName, pattern, replacement, RegexOptions.IgnoreCase);
-                            // Stops after one rule, so a replaced name is not fed through the
-                            // remaining rules.
-                            break;
+                            // Goes on, so a replaced name is fed through the remaining rules.
+                            continue;
                         }
                     }
                 }
