@@ -43,11 +43,11 @@ public class MSComctlLib_StatusBar_PanelClick : global::Zenletia.Kablok.Runtime.
             if ((_founded_ = MatchPrimaryForm(_new_exp_, _aframe_, env, globals)) != KStream.theEmptyStream)
             {
                 env = env.adjoin((Frame)_founded_.getHead());
-                // The event arguments become StatusBarPanelClickEventArgs but the handler stays
-                // System.EventHandler, and one panel-click correction is attached.
+                // The event arguments become StatusBarPanelClickEventArgs and the handler becomes
+                // StatusBarPanelClickEventHandler, and one panel-click correction is attached.
                 return env.lookupVariable(LanguageSymbols.ListSymbol).apply((Compound)(new QuotedAtom(LanguageSymbols.DefaultRubyEventMigrationFun).crossCons((new QuotedAtom(new StringAtom("PanelClick")))
  .crossCons((new QuotedAtom(new StringAtom("System.Windows.Forms.StatusBarPanelClickEventArgs")))
- .crossCons((new QuotedAtom(new StringAtom("System.EventHandler")))
+ .crossCons((new QuotedAtom(new StringAtom("System.Windows.Forms.StatusBarPanelClickEventHandler")))
  .crossCons((new QuotedAtom(LanguageSymbols.RubyEventStatusBarPanelClickCorrection))
  .crossCons((Flowable)(Compound.nil))))))), null, globals);
             }
