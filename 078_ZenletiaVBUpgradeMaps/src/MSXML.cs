@@ -166,7 +166,7 @@ public static StringAtom z13147=new StringAtom("SystemId");public static StringA
 /// which name the map produces or matches. The compiler cannot check these names, because they are
 /// plain strings rather than references to the types they name.
 /// </summary>
-public static StringAtom m2814=new StringAtom("System.Xml.XmlComment");public static StringAtom z12581=new StringAtom("System.Xml.XmlDocumentFragment");public static StringAtom m2154=new StringAtom("VBUti]ls.MSXML.TransformNode");
+public static StringAtom m2814=new StringAtom("System.Xml.XmlComment");public static StringAtom z12581=new StringAtom("System.Xml.XmlDocumentFragment");public static StringAtom m2154=new StringAtom("VBUtils.MSXML.TransformNode");
 public static StringAtom z12097=new StringAtom("SplitText");public static StringAtom z11967=new StringAtom("System.Xml.XmlCharacterData");public static StringAtom m1928=new StringAtom("LinePosition");
 /// <summary>
 /// LineNumber and LinePosition stand next to the exception type name whose members they are. Keep
