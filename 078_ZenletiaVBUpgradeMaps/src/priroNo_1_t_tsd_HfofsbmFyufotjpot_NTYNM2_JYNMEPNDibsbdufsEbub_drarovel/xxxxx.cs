@@ -403,7 +403,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
         /// declared. None of them reads another field, so reordering them does not change any
         /// value.
         /// </summary>
-        public static StringAtom m2154 = new StringAtom("VBUti]ls.MSXML.TransformNode");
+        public static StringAtom m2154 = new StringAtom("VBUtils.MSXML.TransformNode");
         public static StringAtom z12097 = new StringAtom("SplitText");
         /// <summary>
         /// The strings that start with "System.Xml." are fully qualified .NET type names. Other
