@@ -489,7 +489,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2814=new StringAtom("System.Xml.XmlComment");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z12581=new StringAtom("System.Xml.XmlDocumentFragment");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154=new StringAtom("VBUti]ls.MSXML.TransformNode");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154=new StringAtom("VBUtils.MSXML.TransformNode");
 		/// <summary>
 		/// Both "SplitText" and "splitText" appear in this class. They are separate atoms, so a
 		/// comparison that matches one of them will not also match the other unless the comparison
