@@ -717,7 +717,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
         public static StringAtom z13075 = new StringAtom("System.Xml.XmlEntity");
         public static StringAtom m2814 = new StringAtom("System.Xml.XmlComment");
         public static StringAtom z12581 = new StringAtom("System.Xml.XmlDocumentFragment");
-        public static StringAtom m2154 = new StringAtom("VBUti]ls.MSXML.TransformNode");
+        public static StringAtom m2154 = new StringAtom("VBUtils.MSXML.TransformNode");
         /// <summary>
         /// This PascalCase "SplitText" sits beside a separate lowercase "splitText" atom. They are
         /// two distinct strings, so a case-sensitive comparison treats them as different values.
