@@ -597,7 +597,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
 		/// This atom's text is used exactly as written. Any caller that matches or emits it depends
 		/// on those exact characters, so editing it changes the output.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUti]ls.MSXML.TransformNode");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUtils.MSXML.TransformNode");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z12097 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SplitText");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11967 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Xml.XmlCharacterData");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1928 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LinePosition");
