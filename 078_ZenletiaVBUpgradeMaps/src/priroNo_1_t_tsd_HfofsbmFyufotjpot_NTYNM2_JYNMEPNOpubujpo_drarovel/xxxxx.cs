@@ -658,7 +658,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
         /// This text is copied into the atom unchanged, including every character between the
         /// quotes. Any code that compares against it must use the same exact text.
         /// </summary>
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUti]ls.MSXML.TransformNode") ;
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUtils.MSXML.TransformNode") ;
         /// <summary>
         /// The two casings of the same word are kept in separate slots. z12097 holds "SplitText"
         /// and z1585 holds "splitText". Ordinal comparison treats them as different strings.
