@@ -354,7 +354,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
 		/// This dotted name is stored exactly as written, including every character. Any text
 		/// compared against it must match it character for character.
 		/// </summary>
-		public static StringAtom m2154 = new StringAtom("VBUti]ls.MSXML.TransformNode");
+		public static StringAtom m2154 = new StringAtom("VBUtils.MSXML.TransformNode");
 
 		public static StringAtom z12581 = new StringAtom("System.Xml.XmlDocumentFragment");
 
