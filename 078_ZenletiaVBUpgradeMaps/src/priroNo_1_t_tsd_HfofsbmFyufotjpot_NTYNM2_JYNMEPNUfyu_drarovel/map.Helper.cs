@@ -360,7 +360,7 @@ namespace  Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNM
 		/// exactly as written. Editing one changes every rule that refers to it, so each atom's
 		/// text must stay as it is unless every such rule is meant to change too.
 		/// </summary>
-		public static StringAtom m2154 = new StringAtom( "VBUti]ls.MSXML.TransformNode" );
+		public static StringAtom m2154 = new StringAtom( "VBUtils.MSXML.TransformNode" );
 		/// <summary>
 		/// This atom and the one holding the same name with a lower-case first letter are kept as
 		/// two separate atoms. Which casing a rule uses is therefore decided by which field it
