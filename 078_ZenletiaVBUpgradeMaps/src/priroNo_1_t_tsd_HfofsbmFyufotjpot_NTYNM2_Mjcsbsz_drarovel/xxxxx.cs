@@ -790,7 +790,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_Mjcsb
 		public static StringAtom z13075 = new StringAtom("System.Xml.XmlEntity");
 		public static StringAtom m2814 = new StringAtom("System.Xml.XmlComment");
 		public static StringAtom z12581 = new StringAtom("System.Xml.XmlDocumentFragment");
-		public static StringAtom m2154 = new StringAtom("VBUti]ls.MSXML.TransformNode");
+		public static StringAtom m2154 = new StringAtom("VBUtils.MSXML.TransformNode");
 		public static StringAtom z12097 = new StringAtom("SplitText");
 		public static StringAtom z11967 = new StringAtom("System.Xml.XmlCharacterData");
 		public static StringAtom m1928 = new StringAtom("LinePosition");
