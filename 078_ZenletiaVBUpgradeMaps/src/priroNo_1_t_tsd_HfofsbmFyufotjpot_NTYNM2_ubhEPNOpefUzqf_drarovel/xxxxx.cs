@@ -21,7 +21,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_ubhEP
         /// This atom is kept exactly as written. Lookups match text literally, so changing even one
         /// character changes what it matches.
         /// </summary>
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUti]ls.MSXML.TransformNode");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUtils.MSXML.TransformNode");
         /// <summary>
         /// Every Compound field starts as null and stays null until code outside this class assigns
         /// it. Reading a slot before it is filled gives null, not an empty compound.
