@@ -887,7 +887,7 @@ namespace Zenletia.VBUpgrade.Maps
         public static atoms.StringAtom z13075 = new atoms.StringAtom(@"System.Xml.XmlEntity");
         public static atoms.StringAtom m2814 = new atoms.StringAtom(@"System.Xml.XmlComment");
         public static atoms.StringAtom z12581 = new atoms.StringAtom(@"System.Xml.XmlDocumentFragment");
-        public static atoms.StringAtom m2154 = new atoms.StringAtom(@"VBUti]ls.MSXML.TransformNode");
+        public static atoms.StringAtom m2154 = new atoms.StringAtom(@"VBUtils.MSXML.TransformNode");
         /// <summary>
         /// SplitText is the System.Xml.XmlText method name. "splitText" further down differs from
         /// it only in case and is a separate value.
