@@ -151,8 +151,9 @@ namespace ProjectFiles_Updater
             catch (Exception ex)
             {
                 Console.WriteLine("An error ocurred: {0}{1}", ex.Message, Environment.NewLine);
+                Environment.Exit(1);
             }
-            // This message is printed even after an exception has been caught and reported.
+            // This message is printed only when no exception has been caught.
             Console.WriteLine("ProjectFiles_Updater tool finished correctly");
         }
     }
