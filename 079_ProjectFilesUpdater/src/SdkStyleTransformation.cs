@@ -198,8 +198,13 @@ namespace ProjectFiles_Updater
                         if (!String.IsNullOrEmpty(newtReferenceNugetName))
                         {
                             // If no framework key includes the target, the version key is null and
-                            // the indexer on the next line throws.
+                            // the reference is kept as it is.
                             var newNugetVersion = assemblyToNugetMappings[newtReferenceNugetName].Keys.SingleOrDefault(assemblyNuget => assemblyNuget.Split('|').Contains(targetFramework));
+                            if (newNugetVersion == null)
+                            {
+                                references.Add(reference);
+                                continue;
+                            }
                             PackageReference newPackageReference = assemblyToNugetMappings[newtReferenceNugetName][newNugetVersion];
                             packageReferences.Add(newPackageReference);
                             if (reference.DefinitionElement != null)
