@@ -177,8 +177,12 @@ namespace Zenletia.VBUC.View
                                 _animation = new Int32Animation(0, totalFrames - 1, new System.Windows.Duration(new TimeSpan(0, 0, 0, totalFrames / 10, (int)(((totalFrames / 10d) - (totalFrames / 10)) * 1000))));
                                 _animation.RepeatBehavior = RepeatBehavior.Forever;
                                 _currentFormat = AnimationFormat.PNG;
-                                AutoStart = true;
                                 _isInitialized = true;
+                                if (AutoStart)
+                                {
+                                    StartAnimation();
+                                }
+                                AutoStart = true;
                                 return;
                             }
                             catch (Exception)
@@ -217,8 +221,12 @@ namespace Zenletia.VBUC.View
             _animation = new Int32Animation(0, _gifDecoder.Frames.Count - 1, new System.Windows.Duration(new TimeSpan(0, 0, 0, _gifDecoder.Frames.Count / 10, (int)(((_gifDecoder.Frames.Count / 10d) - (_gifDecoder.Frames.Count / 10)) * 1000))));
             _animation.RepeatBehavior = RepeatBehavior.Forever;
             _currentFormat = AnimationFormat.GIF;
-            AutoStart = true;
             _isInitialized = true;
+            if (AutoStart)
+            {
+                StartAnimation();
+            }
+            AutoStart = true;
         }
 
         public void Show()
