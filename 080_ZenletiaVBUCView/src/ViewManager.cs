@@ -191,6 +191,8 @@ namespace Zenletia.VBUC.View {
             // cached.
             if( !_activeViews.TryGetValue( view, out next ) || next == null ) {
                 switch( view ) {
+                    case Views.Startup: next = new StartupView();
+                        break;
                     case Views.Solution: next = new SolutionView();
                         // TabIndex is set only at creation. SelectedIndex below is set on every
                         // call.
