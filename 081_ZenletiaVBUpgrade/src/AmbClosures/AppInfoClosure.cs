@@ -339,7 +339,7 @@ namespace Zenletia.VBUpgrade.AmbClosures {
                 env = env.adjoin((Frame)result.getHead());
                 // The logged key is the one passed here, and the rewrite comes from the closure
                 // with the Major assignment id.
-                return LogAssignmentNotUpgraded((Sexp)AppSettingAtoms.LegalTrademarksKey, new AppInfoClosure(MajorAssignClosureId, env, globals), env, globals);
+                return LogAssignmentNotUpgraded((Sexp)AppSettingAtoms.MajorKey, new AppInfoClosure(MajorAssignClosureId, env, globals), env, globals);
             }
             return Compound.nil;
         }
