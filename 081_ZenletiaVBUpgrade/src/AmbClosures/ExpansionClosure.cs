@@ -192,7 +192,7 @@ namespace Zenletia.VBUpgrade.AmbClosures
 				// logger.
 				Flowable logPathId = Invoke(extended.lookupVariable(LispSymbols.IdMarker), CachedList(ref AppSettingAtoms.UnusedCompound11, AppSettingAtoms.LogPathKey), globals);
 				Flowable pattern = Invoke(extended.lookupVariable(LispSymbols.DotMarker), ListOf(extended.lookupVariable(LispSymbols.XVariable), logPathId), globals);
-				return LogNotUpgraded(extended, globals, AppSettingAtoms.LegalTrademarksKey, pattern, LogPathAccessClosure);
+				return LogNotUpgraded(extended, globals, AppSettingAtoms.LogPathKey, pattern, LogPathAccessClosure);
 			}
 
 			bindings = MatchLogPathAssignment(expression, noBindings, env, globals);
