@@ -147,9 +147,9 @@ namespace Zenletia.VBUpgrade.AmbEvaluation
 				cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolX, exp.car));
 				exp = exp.cdr;
 				// CheckBoundValue returns the frame on success, so a non-empty result means equal.
-				// Returning empty in that case makes the match succeed only when the two differ,
-				// which is the reverse of the described intent.
-				if (CheckBoundValue(exp.car, cframe, env, globals) != KStream.theEmptyStream)
+				// An empty result means the two differ, so the match fails in that case,
+				// as the described intent requires.
+				if (CheckBoundValue(exp.car, cframe, env, globals) == KStream.theEmptyStream)
 				{
 					return KStream.theEmptyStream;
 				}
