@@ -110,8 +110,8 @@ namespace Zenletia.VBUpgrade.AmbEvaluation
                     else
                     {
                         // Several results are filtered lazily through label 22, which captures the
-                        // goal stream as its state. result is still null when this line runs.
-                        return result.flatmap(new GenericInternalFunction(this, 22, new object[] { goalResult }));
+                        // frame as its state.
+                        return goalResult.flatmap(new GenericInternalFunction(this, 22, new object[] { arg }));
                     }
                     break;
                 case 22:
@@ -173,8 +173,8 @@ namespace Zenletia.VBUpgrade.AmbEvaluation
                     }
                     else
                     {
-                        // result is still null when this line runs, as in label 23.
-                        return result.flatmap(new GenericInternalFunction(this, 10, new object[] { goalResult }));
+                        // The goal stream is filtered lazily, as in label 23.
+                        return goalResult.flatmap(new GenericInternalFunction(this, 10, new object[] { arg }));
                     }
                     break;
                 case 10:
