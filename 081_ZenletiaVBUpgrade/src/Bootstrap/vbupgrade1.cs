@@ -13,7 +13,7 @@ using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 namespace Zenletia.VBUpgrade.Bootstrap
 {
     /// <summary>
-    /// Rewrite rule for the one-argument lower-bound call: it binds the array operand and exposes
+    /// Rewrite rule for the lower-bound call: it binds the array operand and exposes
     /// expression-type and res-to methods through LBoundClosure.
     /// </summary>
     [Serializable]
@@ -44,12 +44,13 @@ namespace Zenletia.VBUpgrade.Bootstrap
         {
             /* no lleva segmento */
             Frame cframe = PairFrame.nil;
-            // Matches only a call with exactly one argument: a non-empty list whose tail is empty.
-            // Any other shape yields the empty stream, which callers read as "no match", not as an
-            // error.
-            if (!((object)(exp) == (object)(Compound.nil)) && (object)(exp.cdr) == (object)(Compound.nil))
+            // Matches a call with one or two arguments: the array and an optional dimension, bound
+            // as a segment that may be empty. Any other shape yields the empty stream, which
+            // callers read as "no match", not as an error.
+            if (!((object)(exp) == (object)(Compound.nil)) && ((object)(exp.cdr) == (object)(Compound.nil) || (object)(exp.cdr.cdr) == (object)(Compound.nil)))
             {
                 cframe = cframe.addBinding(new Binding(KnownSymbols.ArraySymbol, exp.car));
+                cframe = cframe.addBinding(new Binding(KnownSymbols.DimensionSymbol, new SegmentAtom(exp.cdr, Compound.nil)));
                 return cframe;
             }
             return KStream.theEmptyStream;
@@ -74,8 +75,7 @@ namespace Zenletia.VBUpgrade.Bootstrap
         public Flowable ComputeLBound(Environment env, Globals globals)
         {
             // Rebuilds the call as the ":vb+lbound->" rewrite applied to (array . dimension).
-            // Dimension is looked up, but LBoundConstructor.match never binds it, so this step
-            // assumes the name resolves in an enclosing environment.
+            // Dimension is bound by LBoundConstructor.match and may be an empty segment.
             return env.lookupVariable(KnownSymbols.VbLBoundArrowSymbol).apply(env.lookupVariable(KnownSymbols.ArraySymbol).crossCons(env.lookupVariable(KnownSymbols.DimensionSymbol).crossAppend(Compound.nil)), null, globals);
         }
 
