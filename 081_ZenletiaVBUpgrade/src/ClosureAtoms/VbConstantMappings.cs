@@ -491,7 +491,7 @@ namespace Zenletia.VBUpgrade.ClosureAtoms
 		/// The date entries below use a lower-case "vba" prefix. They cover the Now, Date$ and Date
 		/// properties, as well as the Calendar and DateTime module names.
 		/// </summary>
-		public static StringAtom SystemDateNow = new StringAtom("System.Date.Now");
+		public static StringAtom SystemDateNow = new StringAtom("System.DateTime.Now");
 		public static StringAtom VbDatetimeNow = new StringAtom("vba.Datetime.Now");
 		/// <summary>
 		/// This is a format pattern string, not a member name. Keep it with the ToString name that
