@@ -57,7 +57,7 @@ namespace Zenletia.VBUpgrade.Closures
         public static StringAtom ModeRandom = new StringAtom((""+"Mode Random"));
         public static StringAtom ModeBinary = new StringAtom((""+"Mode Binary"));
         public static StringAtom ModeAppend = new StringAtom((""+"Mode Append"));
-        public static StringAtom ModeOutput = new StringAtom((""+":Mode Output"));
+        public static StringAtom ModeOutput = new StringAtom((""+"Mode Output"));
         public static StringAtom ModeInput = new StringAtom((""+"Mode Input"));
         public static StringAtom FileLen = new StringAtom((""+"FileLen"));
         public static StringAtom Exist = new StringAtom((""+"Exist"));
