@@ -103,7 +103,7 @@ namespace Zenletia.VBUpgrade.Closures11
 						}
 						else
 						{
-							result = result.flatmap(new GenericInternalFunction(this, 29, new System.Object[]{lv_stream}));
+							result = lv_stream.flatmap(new GenericInternalFunction(this, 29, new System.Object[]{arg}));
 						}
 					}
 					break;
@@ -202,7 +202,7 @@ namespace Zenletia.VBUpgrade.Closures11
 						}
 						else
 						{
-							result = result.flatmap(new GenericInternalFunction(this, 15, new System.Object[]{lv_stream}));
+							result = lv_stream.flatmap(new GenericInternalFunction(this, 15, new System.Object[]{arg}));
 						}
 					}
 					break;
@@ -249,7 +249,7 @@ namespace Zenletia.VBUpgrade.Closures11
 						}
 						else
 						{
-							result = result.flatmap(new GenericInternalFunction(this, 9, new System.Object[]{lv_stream}));
+							result = lv_stream.flatmap(new GenericInternalFunction(this, 9, new System.Object[]{arg}));
 						}
 					}
 					break;
