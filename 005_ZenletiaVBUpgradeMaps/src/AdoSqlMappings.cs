@@ -62,16 +62,16 @@ namespace Zenletia.VBUpgrade.Maps {
 		/// The procedures pair puts the id before the name; the pairing rule is the same as for
 		/// foreign keys and views.
 		/// </summary>
-		public static IntegerAtom ProceduresSchemaId = new IntegerAtom(20L);
+		public static IntegerAtom ProceduresSchemaId = new IntegerAtom(16L);
 		public static StringAtom ProceduresSchemaName = new StringAtom("Procedures");
-		public static IntegerAtom IndexesSchemaId = new IntegerAtom(16L);
+		public static IntegerAtom IndexesSchemaId = new IntegerAtom(12L);
 		public static StringAtom IndexesSchemaName = new StringAtom("Indexes");
-		public static IntegerAtom ColumnsSchemaId = new IntegerAtom(12L);
+		public static IntegerAtom ColumnsSchemaId = new IntegerAtom(4L);
 		public static StringAtom ColumnsSchemaName = new StringAtom("Columns");
 		/// <summary>
 		/// The tables id has no name token in this class, unlike the other schema ids.
 		/// </summary>
-		public static IntegerAtom TablesSchemaId = new IntegerAtom(4L);
+		public static IntegerAtom TablesSchemaId = new IntegerAtom(20L);
 		public static StringAtom GetSchemaCall = new StringAtom("GetSchema");
 		public static StringAtom OpenSchemaMethodName = new StringAtom("OpenSchema");
 		public static StringAtom ConnectionMemberName = new StringAtom("Connection");

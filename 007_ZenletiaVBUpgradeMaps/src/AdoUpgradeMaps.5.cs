@@ -25,7 +25,7 @@ namespace Zenletia.VBUpgrade.Maps
         /// </summary>
         public static StringAtom AdUserDefinedAtom = new StringAtom("adUserDefined");
         public static StringAtom AdUnsignedSmallIntAtom = new StringAtom("adUnsignedSmallInt");
-        public static StringAtom AdUnsignedBigIntAtom = new StringAtom("adUnsignedBingInt");
+        public static StringAtom AdUnsignedBigIntAtom = new StringAtom("adUnsignedBigInt");
         public static StringAtom AdPropVariantAtom = new StringAtom("adPropVariant");
         public static StringAtom AdIUnknownAtom = new StringAtom("adIUnknown");
         public static StringAtom AdFileTimeAtom = new StringAtom("adFileTime");

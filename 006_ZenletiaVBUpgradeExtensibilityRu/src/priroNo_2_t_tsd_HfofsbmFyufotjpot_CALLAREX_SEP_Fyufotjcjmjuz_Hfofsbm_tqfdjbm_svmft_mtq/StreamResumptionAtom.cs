@@ -130,7 +130,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                     }
                     {
                         // A result with more than one element is not judged here. Each element is
-                        // passed on through label 68, with the whole result stream saved as
+                        // passed on through label 68, with the incoming frame saved as
                         // state[0].
                         Boolean fcond = retVal.isSingletonStream();
                         if (!fcond)
@@ -138,7 +138,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                             Flowable retVal1 = retVal;
                             // Returns straight away instead of breaking, so the flatmapped stream
                             // is the final value and the shared return at the end is skipped.
-                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 68, new object[] {(Flowable)retVal}));
+                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 68, new object[] {arg}));
                         }
                     }
                     {
@@ -154,7 +154,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         break;
                     }
                 // Continuation used by the filter's flatmap. Each element that is not
-                // Globals.FALSE is replaced by the stream saved in state[0]; a FALSE element gives
+                // Globals.FALSE is replaced by the frame saved in state[0]; a FALSE element gives
                 // the empty stream.
                 case 68:
                     {
@@ -252,7 +252,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         if (!fcond)
                         {
                             Flowable retVal1 = retVal;
-                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 46, new object[] {(Flowable)retVal}));
+                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 46, new object[] {arg}));
                         }
                     }
                     {
@@ -316,7 +316,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         if (!fcond)
                         {
                             Flowable retVal1 = retVal;
-                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 36, new object[] {(Flowable)retVal}));
+                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 36, new object[] {arg}));
                         }
                     }
                     {
@@ -440,7 +440,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules.priroNo_2_t_tsd_HfofsbmFyufotjpo
                         if (!fcond)
                         {
                             Flowable retVal1 = retVal;
-                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 6, new object[] {(Flowable)retVal}));
+                            return retVal1.flatmap((InternalFunction)new GenericInternalFunction(this, 6, new object[] {arg}));
                         }
                     }
                     {

@@ -565,7 +565,7 @@ namespace Zenletia.VBUpgrade.Maps.AdoMappings
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFldIsNullableAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFldIsNullable");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUserDefinedAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUserDefined");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedSmallIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedSmallInt");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBingIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdUnsignedBingIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBigInt");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdPropVariantAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdIUnknownAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adIUnknown");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AdFileTimeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFileTime");

@@ -22,7 +22,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_BEPDPNNPOT_D
 		/// Rules compare against this exact text. Changing the spelling changes which source names
 		/// match.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsignedBigIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBingInt");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsignedBigIntAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adUnsignedBigInt");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PropVariantAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adPropVariant");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IUnknownAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adIUnknown");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FileTimeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("adFileTime");

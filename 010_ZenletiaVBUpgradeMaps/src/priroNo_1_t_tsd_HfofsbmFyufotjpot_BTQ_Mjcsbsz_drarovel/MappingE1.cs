@@ -561,7 +561,7 @@ public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m714 
 /// The text is kept exactly as written. It is matched and emitted as literal text and is never
 /// resolved or checked here.
 /// </summary>
-public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1673 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Date.FromOADate");
+public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1673 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.DateTime.FromOADate");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1671 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CDate");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m646 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CByte");
 public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1621 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CBool");

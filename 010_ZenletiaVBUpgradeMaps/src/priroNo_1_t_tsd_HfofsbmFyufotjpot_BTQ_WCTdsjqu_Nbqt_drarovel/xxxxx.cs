@@ -565,7 +565,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu
 		public static StringAtom z1763 = new StringAtom("CStr");
 		public static StringAtom m738 = new StringAtom("CSng");
 		public static StringAtom m714 = new StringAtom("CDbl");
-		public static StringAtom z1673 = new StringAtom("System.Date.FromOADate");
+		public static StringAtom z1673 = new StringAtom("System.DateTime.FromOADate");
 		public static StringAtom z1671 = new StringAtom("CDate");
 		public static StringAtom m646 = new StringAtom("CByte");
 		public static StringAtom z1621 = new StringAtom("CBool");
