@@ -173,15 +173,15 @@ namespace Assessment
 
             // IndexOf greater than zero means a dot that is not first, so a type like "Lib.Class"
             // gives library "Lib" and class "Class"; a leading dot or no dot skips this step.
-            if (this.variableType.IndexOf(".") > 0)
+            if (project != null && this.variableType.IndexOf(".") > 0)
             {
                 // Library and class split at the first dot, so "A.B.C" gives library "A" and class
                 // "B.C".
                 string variableLibrary = this.variableType.Substring(0, this.variableType.IndexOf(".", 0));
                 string variableClass = this.variableType.Substring(this.variableType.IndexOf(".") + 1);
             
-                // This block runs even when the project lookup returned null, so project must
-                // exist by this point.
+                // This block runs only when the project lookup found a project, so project
+                // exists by this point.
                 Assessment.Report.LibraryData library = project.Libraries[variableLibrary] as Assessment.Report.LibraryData;
                 if (library == null)
                 {
