@@ -434,7 +434,7 @@ using System;using System.Collections;using System.Collections.Generic;using Zen
     public static Compound compound1665;
     public static StringAtom System_Windows_Forms_Cursors_SizeNWSE = new StringAtom(@"System.Windows.Forms.Cursors.SizeNWSE");
     public static Compound compound1670;
-    public static StringAtom System_Windows_Forms_Cursors_SizeEW = new StringAtom(@"System.Windows.Forms.Cursors.SizeEW");
+    public static StringAtom System_Windows_Forms_Cursors_SizeEW = new StringAtom(@"System.Windows.Forms.Cursors.SizeWE");
     public static Compound compound1675;
     public static StringAtom System_Windows_Forms_Cursors_UpArrow = new StringAtom(@"System.Windows.Forms.Cursors.UpArrow");
     public static Compound compound1680;

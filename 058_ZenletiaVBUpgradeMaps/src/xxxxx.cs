@@ -2452,7 +2452,7 @@ namespace Zenletia.VBUpgrade.Maps
 
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11365 = new StringAtom("CellTypeTime");
 
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new StringAtom("CellTypeBuCellTypeCurrencytton");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1360 = new StringAtom("CellTypeCurrency");
 
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11355 = new StringAtom("CellTypeStaticText");
 
@@ -2760,7 +2760,7 @@ namespace Zenletia.VBUpgrade.Maps
 
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1577 = new StringAtom("PositionUpperLeft");
 
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new StringAtom("PositionUpper");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new StringAtom("PositionUpperCenter");
 
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1567 = new StringAtom("PositionCenterRight");
 

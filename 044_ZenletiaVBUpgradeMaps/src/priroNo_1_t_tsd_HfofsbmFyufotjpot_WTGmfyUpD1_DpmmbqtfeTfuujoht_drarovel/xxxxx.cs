@@ -265,13 +265,13 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_D
 		/// This name uses the System.Windows namespace. The other cursor names below use
 		/// System.Windows.Forms, so the two groups name different types.
 		/// </summary>
-		public static StringAtom z11709 = new StringAtom("System.Windows.Cursors.Default");
+		public static StringAtom z11709 = new StringAtom("System.Windows.Forms.Cursors.Default");
 		public static StringAtom m1702 = new StringAtom("System.Windows.Forms.Cursors.Hand");
 		public static StringAtom m1694 = new StringAtom("System.Windows.Forms.Cursors.Help");
 		public static StringAtom z11689 = new StringAtom("System.Windows.Forms.Cursors.No");
 		public static StringAtom m1684 = new StringAtom("System.Windows.Forms.Cursors.WaitCursor");
 		public static StringAtom z11679 = new StringAtom("System.Windows.Forms.Cursors.UpArrow");
-		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeEW");
+		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeWE");
 		public static StringAtom z11669 = new StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
 		public static StringAtom m1664 = new StringAtom("System.Windows.Forms.Cursors.SizeNS");
 		public static StringAtom z11659 = new StringAtom("System.Windows.Forms.Cursors.SizeNESW");

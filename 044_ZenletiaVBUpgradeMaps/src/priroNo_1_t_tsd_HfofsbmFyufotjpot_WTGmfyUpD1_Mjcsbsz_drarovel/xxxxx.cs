@@ -320,13 +320,13 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_M
 		/// uses System.Windows.Forms. The two strings differ, and no text comparison treats them as
 		/// the same.
 		/// </summary>
-		static public atoms.StringAtom z11709 = new atoms.StringAtom("System.Windows.Cursors.Default");
+		static public atoms.StringAtom z11709 = new atoms.StringAtom("System.Windows.Forms.Cursors.Default");
 		static public atoms.StringAtom m1702 = new atoms.StringAtom("System.Windows.Forms.Cursors.Hand");
 		static public atoms.StringAtom m1694 = new atoms.StringAtom("System.Windows.Forms.Cursors.Help");
 		static public atoms.StringAtom z11689 = new atoms.StringAtom("System.Windows.Forms.Cursors.No");
 		static public atoms.StringAtom m1684 = new atoms.StringAtom("System.Windows.Forms.Cursors.WaitCursor");
 		static public atoms.StringAtom z11679 = new atoms.StringAtom("System.Windows.Forms.Cursors.UpArrow");
-		static public atoms.StringAtom m1674 = new atoms.StringAtom("System.Windows.Forms.Cursors.SizeEW");
+		static public atoms.StringAtom m1674 = new atoms.StringAtom("System.Windows.Forms.Cursors.SizeWE");
 		static public atoms.StringAtom z11669 = new atoms.StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
 		static public atoms.StringAtom m1664 = new atoms.StringAtom("System.Windows.Forms.Cursors.SizeNS");
 		static public atoms.StringAtom z11659 = new atoms.StringAtom("System.Windows.Forms.Cursors.SizeNESW");

@@ -332,7 +332,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_S
 		/// string from the Default entry further down, and the two are not interchangeable when
 		/// compared as text.
 		/// </summary>
-		public static StringAtom z11709 = new StringAtom("System.Windows.Cursors.Default");
+		public static StringAtom z11709 = new StringAtom("System.Windows.Forms.Cursors.Default");
 		/// <summary>
 		/// These are standard Windows Forms cursor members, each given as a fully qualified static
 		/// property name.
@@ -342,7 +342,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_WTGmfyUpD1_S
 		public static StringAtom z11689 = new StringAtom("System.Windows.Forms.Cursors.No");
 		public static StringAtom m1684 = new StringAtom("System.Windows.Forms.Cursors.WaitCursor");
 		public static StringAtom z11679 = new StringAtom("System.Windows.Forms.Cursors.UpArrow");
-		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeEW");
+		public static StringAtom m1674 = new StringAtom("System.Windows.Forms.Cursors.SizeWE");
 		public static StringAtom z11669 = new StringAtom("System.Windows.Forms.Cursors.SizeNWSE");
 		public static StringAtom m1664 = new StringAtom("System.Windows.Forms.Cursors.SizeNS");
 		public static StringAtom z11659 = new StringAtom("System.Windows.Forms.Cursors.SizeNESW");

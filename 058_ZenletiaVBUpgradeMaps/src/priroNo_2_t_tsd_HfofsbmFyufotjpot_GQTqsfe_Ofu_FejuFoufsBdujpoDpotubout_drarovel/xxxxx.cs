@@ -458,7 +458,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
         public static StringAtom z11409 = new StringAtom("FarPoint.Win.Spread.CellVerticalAlignment"); 
         public static StringAtom m1370 = new StringAtom("CellTypeScientific"); 
         public static StringAtom z11365 = new StringAtom("CellTypeTime"); 
-        public static StringAtom m1360 = new StringAtom("CellTypeBuCellTypeCurrencytton"); 
+        public static StringAtom m1360 = new StringAtom("CellTypeCurrency"); 
         public static StringAtom z11355 = new StringAtom("CellTypeStaticText"); 
         public static StringAtom m1350 = new StringAtom("CellTypePicture"); 
         public static StringAtom z11345 = new StringAtom("CellTypePic"); 
@@ -707,7 +707,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
         public static StringAtom z1587 = new StringAtom("TypeCheckTypeConstants"); 
         public static StringAtom m582 = new StringAtom("PositionUpperRight"); 
         public static StringAtom z1577 = new StringAtom("PositionUpperLeft"); 
-        public static StringAtom m572 = new StringAtom("PositionUpper"); 
+        public static StringAtom m572 = new StringAtom("PositionUpperCenter"); 
         public static StringAtom z1567 = new StringAtom("PositionCenterRight"); 
         public static StringAtom m562 = new StringAtom("PositionCenterLeft"); 
         public static StringAtom z1557 = new StringAtom("PositionCenter"); 

@@ -872,7 +872,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_2_t_tsd_HfofsbmFyufotjpot_GQTqsfe_Ofu_
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1577 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperLeft");
     
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpper");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m572 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionUpperCenter");
     
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1567 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionCenterRight");
     

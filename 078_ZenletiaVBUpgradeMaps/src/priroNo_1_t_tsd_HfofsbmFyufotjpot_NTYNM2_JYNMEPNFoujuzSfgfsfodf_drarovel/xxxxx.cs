@@ -592,7 +592,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_NTYNM2_JYNME
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z13075 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Xml.XmlEntity");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2814 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Xml.XmlComment");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z12581 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Xml.XmlDocumentFragment");
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUti]ls.MSXML.TransformNode");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m2154 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VBUtils.MSXML.TransformNode");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z12097 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SplitText");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z11967 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Xml.XmlCharacterData");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m1928 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LinePosition");
