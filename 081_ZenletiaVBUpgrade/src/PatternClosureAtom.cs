@@ -573,17 +573,17 @@ using LispSymbols = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_
 								return arg;
 							}
 						}else{
-							result=result.flatmap( 
+							result=cond.flatmap( 
 								new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(
 								 this ,3,
 							new Object[]{
-									cond}));
+									arg}));
 						}
 					}
 				}
 				break;
 				case 3:
-					// Label 3 keeps the stored condition only for a non-FALSE argument. A FALSE
+					// Label 3 keeps the stored frame only for a non-FALSE argument. A FALSE
 					// argument ends this branch with the empty stream.
 					if(arg!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE){
 						result=(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];

@@ -343,7 +343,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
                     }
                     else
                     {
-                        return result174.flatmap(new GenericInternalFunction(this, 4, new object[]{pass176}));
+                        return pass176.flatmap(new GenericInternalFunction(this, 4, new object[]{arg}));
                     }
                     break;
                 case 6:

@@ -824,7 +824,7 @@ namespace Zenletia.VBUpgrade
 							}
 							else
 							{
-								return result.flatmap(new GenericInternalFunction(this, 9, new object[] { condition }));
+								return condition.flatmap(new GenericInternalFunction(this, 9, new object[] { arg }));
 							}
 						}
 						break;

@@ -114,7 +114,7 @@ namespace Zenletia.VBUpgrade.AmbEvaluation {
 							}
 							result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 						} else {
-							return result.flatmap(new GenericInternalFunction(this, 4, new object[] { guard }));
+							return guard.flatmap(new GenericInternalFunction(this, 4, new object[] { arg }));
 						}
 					}
 					break;

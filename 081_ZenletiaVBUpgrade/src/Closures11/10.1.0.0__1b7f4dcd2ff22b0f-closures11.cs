@@ -1094,7 +1094,7 @@ namespace Zenletia.VBUpgrade.Closures11{
     /// site, and the state layout must match the order of the captured values. Labels 10, 5 and 2
     /// take (expression, frame, environment, globals). Labels 9, 4 and 1 take (tail, environment,
     /// globals). Labels 8, 3 and 0 take (tail, segment, environment, globals) with the frame
-    /// arriving in arg. Label 7 takes (environment, globals). Label 6 takes the test stream.
+    /// arriving in arg. Label 7 takes (environment, globals). Label 6 takes the frame.
     /// </summary>
     public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable 
         call(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
@@ -1131,13 +1131,13 @@ namespace Zenletia.VBUpgrade.Closures11{
                     }else{result= Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
                     
                 }else{
-                result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)result).flatmap(
+                result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)optest).flatmap(
                   (Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)
                     new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,6,
-                    (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)optest));}}
+                    (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)arg));}}
             break;
         
-        // Label 6 keeps the captured stream only when the incoming value is not FALSE.
+        // Label 6 keeps the captured frame only when the incoming value is not FALSE.
         case 6: 
             if((object)arg !=(object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE){result= 
               (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];}else{return

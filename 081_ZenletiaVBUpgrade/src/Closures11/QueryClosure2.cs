@@ -1249,7 +1249,7 @@ namespace Zenletia.VBUpgrade.Closures11{
 						ans = KStream.theEmptyStream;
 					}
 					else
-					return ans.flatmap( new GenericInternalFunction( this, 5,   new Object [] { test } ) );
+					return test.flatmap( new GenericInternalFunction( this, 5,   new Object [] { arg } ) );
 				}
 				break;
 				case 5 :

@@ -1068,13 +1068,13 @@ namespace Zenletia.VBUpgrade.Closures12
 				}
 				else
 				{
-					// Reached only when the query yields several answers. result is still null at
-					// this point, so this flatmap runs on a null receiver.
-					return result.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface) this, 9, new object[] { query }));
+					// Reached only when the query yields several answers. query is flatmapped at
+					// this point, not the null result.
+					return query.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface) this, 9, new object[] { arg }));
 				}
 				break;
-			// Filters one answer of a multi-valued query: a non-FALSE value keeps the saved query
-			// stream, FALSE drops it.
+			// Filters one answer of a multi-valued query: a non-FALSE value keeps the saved frame
+			// in state[0], FALSE drops it.
 			case 9:
 				if ( (object) arg != (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE )
 				{
@@ -1108,7 +1108,7 @@ namespace Zenletia.VBUpgrade.Closures12
 				}
 				else
 				{
-					return result.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface) this, 5, new object[] { query }));
+					return query.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface) this, 5, new object[] { arg }));
 				}
 				break;
 			case 5:

@@ -809,7 +809,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
                                 }
                             }
                             else {
-                                return ret.flatmap(new GenericInternalFunction(this, 4, new object[] { b_res }));
+                                return b_res.flatmap(new GenericInternalFunction(this, 4, new object[] { arg }));
                             }
                         }
                         else {
@@ -852,7 +852,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
                                 }
                             }
                             else {
-                                return ret.flatmap(new GenericInternalFunction(this, 0, new object[] { b_res }));
+                                return b_res.flatmap(new GenericInternalFunction(this, 0, new object[] { arg }));
                             }
                         }
                         else {

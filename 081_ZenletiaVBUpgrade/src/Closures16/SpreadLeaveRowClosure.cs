@@ -904,7 +904,7 @@ namespace Zenletia.VBUpgrade.Closures16
             {
               if (!solvedCdr.isSingletonStream())
               {
-                return (solvedCdr.flatmap(new GenericInternalFunction(this,11,solvedCdr)));
+                return (solvedCdr.flatmap(new GenericInternalFunction(this,11,arg)));
               }
               else if (solvedCdr!=Globals.FALSE)
               {
@@ -913,8 +913,8 @@ namespace Zenletia.VBUpgrade.Closures16
             }
             return KStream.theEmptyStream;
           }
-        // Label 11 filters a single answer. A non-FALSE answer returns the whole answer stream
-        // saved in state[0], not just this element.
+        // Label 11 filters a single answer. A non-FALSE answer returns the frame
+        // saved in state[0].
         case 11:
           {
             if (arg!=Globals.FALSE)
@@ -957,7 +957,7 @@ namespace Zenletia.VBUpgrade.Closures16
             {
               if (!solvedCons.isSingletonStream())
               {
-                return (solvedCons.flatmap(new GenericInternalFunction(this,3,solvedCons)));
+                return (solvedCons.flatmap(new GenericInternalFunction(this,3,arg)));
               }
               else if (solvedCons!=Globals.FALSE)
               {
@@ -968,7 +968,7 @@ namespace Zenletia.VBUpgrade.Closures16
           }
         case 3:
           {
-            // Filter for label 4. It returns the saved stream for any non-FALSE answer.
+            // Filter for label 4. It returns the saved frame for any non-FALSE answer.
             if (arg!=Globals.FALSE)
             {
               return ((Flowable)(state[0]));

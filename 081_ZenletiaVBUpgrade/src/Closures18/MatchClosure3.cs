@@ -510,7 +510,7 @@ value = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 }
 else
 {
-value = r11.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] { r11 }));
+value = r11.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] { arg }));
 }
 }
 else

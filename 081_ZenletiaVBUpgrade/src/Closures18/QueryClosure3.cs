@@ -643,12 +643,12 @@ namespace Zenletia.VBUpgrade.Closures18
 					}
 					else
 					{
-						// Here retResult is still null, because nothing in this branch assigns it
+						// Here goalResult is flatmapped, not retResult, which nothing in this branch assigns
 						// before the flatmap call.
-						return retResult.flatmap(new GenericInternalFunction(this, 1, new object[] { goalResult }));
+						return goalResult.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
 					}
 					break;
-				// Label 1 keeps the captured value for any non-FALSE item and drops FALSE items.
+				// Label 1 keeps the captured frame for any non-FALSE item and drops FALSE items.
 				case 1:
 					if ( !(arg == Globals.FALSE) )
 					{

@@ -715,7 +715,7 @@ namespace Zenletia.VBUpgrade.Closures18
 					}
 					else
 					{
-						return predicate.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[]{cmresult}));
+						return cmresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[]{arg}));
 					}
 					break;
 				case 8: 

@@ -158,9 +158,9 @@ public override Flowable call(int label,  Object[] state, Sexp arg) {
                         else {
                             return KStream.theEmptyStream;
                         }}
-                    // Multiple boolean answers are filtered one by one, but label 5 hands back the
-                    // saved stream rs rather than the frame arg.
-                    return rs.flatmap(new GenericInternalFunction(this,5,rs));
+                    // Multiple boolean answers are filtered one by one, and label 5 hands back the
+                    // saved frame arg.
+                    return rs.flatmap(new GenericInternalFunction(this,5,arg));
                 case 5:
                     if (!(arg == Globals.FALSE )){
                         return (Flowable)state[0];}

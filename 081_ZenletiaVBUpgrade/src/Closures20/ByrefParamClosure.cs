@@ -516,7 +516,7 @@ if(!(matchresult==Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStre
 {
 if(!(matchresult.isSingletonStream()))
 {
-return matchresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,13,new object[]{matchresult}));
+return matchresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,13,new object[]{arg}));
 }
 else
 

@@ -178,9 +178,9 @@ namespace Zenletia.VBUpgrade.Closures20
                         }
                         else
                         {
-                            Flowable cofilter_result = temp;
+                            Flowable cofilter_result = ef;
                             return cofilter_result.flatmap(new GenericInternalFunction(this, 13, new object[] {
-                                            ef}));
+                                            arg}));
                         }
                     }
                     break;

@@ -136,14 +136,14 @@ namespace Zenletia.VBUpgrade.Closures20 {
                }
                else
                {
-                 return ret.flatmap(new GenericInternalFunction(this, 1, new object[]{tempFstream}));
+                 return tempFstream.flatmap(new GenericInternalFunction(this, 1, new object[]{arg}));
                }
              }
              break;
            }
          case 1:
            {
-             // Label 1 keeps the stored condition stream for each non-FALSE element; a FALSE
+             // Label 1 keeps the stored frame for each non-FALSE element; a FALSE
              // element yields the empty stream.
              if(arg != Globals.FALSE)
              {

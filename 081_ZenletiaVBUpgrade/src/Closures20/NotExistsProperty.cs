@@ -102,7 +102,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                }
                else
                {
-                 return ret.flatmap(new GenericInternalFunction(this, 0, new object[]{tempFstream}));
+                 return tempFstream.flatmap(new GenericInternalFunction(this, 0, new object[]{arg}));
                }
              }
              break;

@@ -652,7 +652,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                 }
                 if (boundGoal.isSingletonStream()) {
                 } else {
-                    return boundGoal.flatmap(new GenericInternalFunction(this, 19, new object[] { boundGoal }));
+                    return boundGoal.flatmap(new GenericInternalFunction(this, 19, new object[] { arg }));
                 }
                 if (boundGoal != Globals.FALSE) {
                     return arg;
@@ -676,7 +676,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                 }
                 if (expressionGoal.isSingletonStream()) {
                 } else {
-                    return expressionGoal.flatmap(new GenericInternalFunction(this, 17, new object[] { expressionGoal }));
+                    return expressionGoal.flatmap(new GenericInternalFunction(this, 17, new object[] { arg }));
                 }
                 if (expressionGoal != Globals.FALSE) {
                     return arg;
@@ -713,7 +713,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                 }
                 if (negatedGoal.isSingletonStream()) {
                 } else {
-                    return negatedGoal.flatmap(new GenericInternalFunction(this, 11, new object[] { negatedGoal }));
+                    return negatedGoal.flatmap(new GenericInternalFunction(this, 11, new object[] { arg }));
                 }
                 if (negatedGoal != Globals.FALSE) {
                     return arg;

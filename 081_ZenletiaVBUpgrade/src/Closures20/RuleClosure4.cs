@@ -503,7 +503,7 @@ return aux1.interleave((Forzable)(new  GenericPromise(this,3,new object[]{(Sexp)
 	case 3: 
 return ForwardFrames((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
 	// Keeps the subgoal frame only when TargetType passes the VbScalarType check. The multi-valued
-	// branch flatmaps from result, which is still null at that point.
+	// branch flatmaps modelresult and passes the frame on.
 	case 2: 
 {Flowable modelresult = ForwardProcessing(((Environment)state[0]).adjoin((Frame)arg), (Globals)state[1]);
 if (modelresult == KStream.theEmptyStream) {
@@ -516,7 +516,7 @@ else { result = KStream.theEmptyStream;
 }
 }
 else {
-return result.flatmap((InternalFunction)(new  GenericInternalFunction(this,1,new object[]{modelresult})));
+return modelresult.flatmap((InternalFunction)(new  GenericInternalFunction(this,1,new object[]{arg})));
 }
 }}
 	break;

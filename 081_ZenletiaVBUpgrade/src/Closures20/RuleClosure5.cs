@@ -904,7 +904,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                     }
                     else
                     {
-                        return res.flatmap(((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)(this)), 13, new object[] { check }))));
+                        return check.flatmap(((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)(this)), 13, new object[] { arg }))));
                     }
                     break;
                 }

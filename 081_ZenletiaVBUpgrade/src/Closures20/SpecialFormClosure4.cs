@@ -861,7 +861,7 @@ return resprucuively;
                         return arg;
                         else ret = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     }
-                    else return ret.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 15, matchresult));
+                    else return matchresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 15, arg));
 break;
                 case (15):
                     // Labels 15 and 7 act as filters. They pass through the match frame saved in

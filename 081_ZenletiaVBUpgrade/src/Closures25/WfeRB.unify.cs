@@ -660,7 +660,7 @@ namespace Zenletia.VBUpgrade.Closures25
                         {
                             // A multi-valued flag is filtered through CheckGeneratedValue, which
                             // drops any element equal to Globals.FALSE.
-                            return result.flatmap(new GenericInternalFunction(this, CheckGeneratedValue, new object[] { generated }));
+                            return generated.flatmap(new GenericInternalFunction(this, CheckGeneratedValue, new object[] { arg }));
                         }
                         break;
                     }
@@ -670,7 +670,7 @@ namespace Zenletia.VBUpgrade.Closures25
                     {
                         return KStream.theEmptyStream;
                     }
-                    // A value that is not FALSE is passed on as the result; the frame is not what
+                    // For a value that is not FALSE the saved frame is what
                     // flows onward here.
                     result = (Flowable)state[0];
                     break;

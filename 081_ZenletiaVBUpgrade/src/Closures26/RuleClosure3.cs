@@ -906,9 +906,9 @@ namespace Zenletia.VBUpgrade.Closures26
 						}
 						else
 						{
-							// On this path r is still null, so the flatmap is called on a null
+							// On this path r is still null, so the flatmap is called on andExp, not on that null
 							// reference.
-							return r.flatmap(new GenericInternalFunction(this, 14, andExp));
+							return andExp.flatmap(new GenericInternalFunction(this, 14, arg));
 						}
 					}
 					break;
@@ -957,7 +957,7 @@ namespace Zenletia.VBUpgrade.Closures26
 						}
 						else
 						{
-							return r.flatmap(new GenericInternalFunction(this, 10, andExp2));
+							return andExp2.flatmap(new GenericInternalFunction(this, 10, arg));
 						}
 					}
 					break;
@@ -998,7 +998,7 @@ namespace Zenletia.VBUpgrade.Closures26
 						}
 						else
 						{
-							return r.flatmap(new GenericInternalFunction(this, 6, andExp3));
+							return andExp3.flatmap(new GenericInternalFunction(this, 6, arg));
 						}
 					}
 					break;
@@ -1039,7 +1039,7 @@ namespace Zenletia.VBUpgrade.Closures26
 						}
 						else
 						{
-							return r.flatmap(new GenericInternalFunction(this, 2, andExp4));
+							return andExp4.flatmap(new GenericInternalFunction(this, 2, arg));
 						}
 					}
 					break;

@@ -247,18 +247,18 @@ return arg;
 } 
 result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream; 
 } else {
-// result is still null here, so flatmap is called on a null reference. The pending variant1 is
+// flatmap is called on variant1. The frame arg is
 // carried in state for label 4, the same way label 1 serves case 2.
-Zenletia.Kablok.Runtime.evaluator.streams.Flowable promisexpr = result;
+Zenletia.Kablok.Runtime.evaluator.streams.Flowable promisexpr = variant1;
 RuleClosure4 copy = this;
 int closureid = 4;
-object[] closurestate1 = {variant1};
+object[] closurestate1 = {arg};
 return promisexpr.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)copy, closureid, closurestate1));
 }
 }
 break;
 case 4:
-// Continuation of the multi-valued case. A non-FALSE element passes on the stored stream, and
+// Continuation of the multi-valued case. A non-FALSE element passes on the stored frame, and
 // FALSE drops this solution.
 if ( (object)arg != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ) { 
 result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0]; 
@@ -284,16 +284,16 @@ return arg;
 } 
 result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream; 
 } else {
-Zenletia.Kablok.Runtime.evaluator.streams.Flowable promisexpr = result;
+Zenletia.Kablok.Runtime.evaluator.streams.Flowable promisexpr = variant1;
 RuleClosure4 copy = this;
 int closureid = 1;
-object[] closurestate1 = {variant1};
+object[] closurestate1 = {arg};
 return promisexpr.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)copy, closureid, closurestate1));
 }
 }
 break;
 case 1:
-// Same filtering as label 4, for the stream stored by case 2.
+// Same filtering as label 4, for the frame stored by case 2.
 if ( (object)arg != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ) { 
 result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0]; 
 } else {

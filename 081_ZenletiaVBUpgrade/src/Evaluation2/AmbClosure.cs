@@ -727,7 +727,7 @@ namespace Zenletia.VBUpgrade.Evaluation2
                     }
                     else
                     {
-                        return Return.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (int)5, new object[] { result }));
+                        return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (int)5, new object[] { arg }));
                     }
                     break;
                 case 5:

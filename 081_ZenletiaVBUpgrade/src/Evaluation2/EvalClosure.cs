@@ -560,10 +560,10 @@ namespace Zenletia.VBUpgrade.Evaluation2
                     }
                     else
                     {
-                        Flowable source = lvalue;
+                        Flowable source = localstream;
                         EvalClosure target = this;
                         int nextLabel = 8;
-                        statearray = new object[1];statearray[0] = localstream;
+                        statearray = new object[1];statearray[0] = arg;
                         return source.flatmap(new GenericInternalFunction(target, nextLabel, statearray));
                     }
                 }

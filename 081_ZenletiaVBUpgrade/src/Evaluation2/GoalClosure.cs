@@ -287,13 +287,13 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
 								new GenericInternalFunction(
 									this, 
 									0, 
-									new object[] { joinresult }
+									new object[] { arg }
 								)
 							);
 						}
 					}
 				case (0):
-					// Label 0 keeps the stored result only for a non-FALSE value, so FALSE
+					// Label 0 keeps the stored frame only for a non-FALSE value, so FALSE
 					// solutions are dropped from the stream.
 					if( !(ReferenceEquals(arg, Globals.FALSE)) ) {
 						return (Flowable)state[0];

@@ -489,7 +489,7 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
 	
 							}
 				         } else {
-				            return unset.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[] {pred}));
+				            return pred.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[] {arg}));
 				         }
 				     }
 	
@@ -553,7 +553,7 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
 	
 							}
 				         } else {
-				            return unset.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] {pred}));
+				            return pred.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] {arg}));
 				         }
 				     }
 	

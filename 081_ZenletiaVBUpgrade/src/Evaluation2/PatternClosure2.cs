@@ -317,9 +317,9 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
                         }
                         else {
                             // A multi-valued result is filtered element by element through label
-                            // 2, which captures the result stream itself.
-                            temp = temp.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
-                                        result}));
+                            // 2, which captures the frame.
+                            temp = result.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
+                                        arg}));
                         }
                     }
                     break;
@@ -327,7 +327,7 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
                 
                 case 2 : 
                 {
-                    // Label 2 keeps the captured stream for any element other than FALSE and drops
+                    // Label 2 keeps the captured frame for any element other than FALSE and drops
                     // it on FALSE.
                     bool graphResult = ((object)arg == (object)global::Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
                     if (!graphResult) {

@@ -335,17 +335,17 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
                         }
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     } else {
-                        Zenletia.Kablok.Runtime.evaluator.streams.Flowable guardStream = result;
+                        Zenletia.Kablok.Runtime.evaluator.streams.Flowable guardStream = guard;
                         RuleClosure8 guardClosure = this;
                         int guardLabel = 2;
                         nextState = new object[1];
-                        nextState[0] = guard;
+                        nextState[0] = arg;
                         return guardStream.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)guardClosure, guardLabel, nextState));
                     }
                 }
                 break;
             // Filters on one guard value: FALSE drops the frame, anything else passes the saved
-            // guard stream on.
+            // frame on.
             case 2:
                 flag = (object)arg == (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
                 if (!flag) {

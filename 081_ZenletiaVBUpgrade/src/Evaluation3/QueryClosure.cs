@@ -917,7 +917,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 					{
 						// A result with several solutions is filtered element by element through
 						// label 0.
-						return result.flatmap(new Kablok.Runtime.utils.GenericInternalFunction(this, 0, new Object[] { typeResult }));
+						return typeResult.flatmap(new Kablok.Runtime.utils.GenericInternalFunction(this, 0, new Object[] { arg }));
 					}
 					break;
 				// Label 0 passes state[0] through for each solution that is not FALSE, and drops

@@ -207,11 +207,11 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
                         }
                     } else {
                         // With more than one solution, each element is mapped through label 18,
-                        // which holds the solution stream in its state.
-                        return r1.flatmap(new GenericInternalFunction(
+                        // which holds the frame in its state.
+                        return solutions.flatmap(new GenericInternalFunction(
                             this,
                             18,
-                            new Object[] {solutions}));
+                            new Object[] {arg}));
                     }
                 } else {
                     return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

@@ -571,7 +571,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
                         }
                         ret_value = KStream.theEmptyStream;
                     } else {
-                        ret_value = ret_value.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 11, new object[] { subqueryresult }));
+                        ret_value = subqueryresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 11, new object[] { arg }));
                     }
                 }
                 break;

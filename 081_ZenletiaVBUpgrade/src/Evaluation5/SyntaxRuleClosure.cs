@@ -2093,13 +2093,13 @@ namespace Zenletia.VBUpgrade.Evaluation5
                             returnRender = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         }
                         else
-                            return negation.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 20, new System.Object[] { negation }));
+                            return negation.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 20, new System.Object[] { arg }));
                     }
 				
 					break;
 				case 20:
                     // Label 20 turns a FALSE value into no solution. For any other value it
-                    // returns the negation stream kept in state[0].
+                    // returns the frame kept in state[0].
                     if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
                         returnRender = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
                     else

@@ -936,8 +936,8 @@ case 11: {
 	else
 {
 			// A result with several values goes through label 10 for each of them. The captured
-			// stream is returned for every value that is not FALSE.
-			return  retvalue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new Object[]{retvalue}))  ;
+			// frame is returned for every value that is not FALSE.
+			return  retvalue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new Object[]{arg}))  ;
 	}
 }
 	break;}

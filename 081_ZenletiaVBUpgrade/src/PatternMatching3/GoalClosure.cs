@@ -1831,7 +1831,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 						else
 						{
 							Flowable tmpThird = third;
-							rez = rez.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 34, new System.Object[]{ tmpThird}));
+							rez = tmpThird.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 34, new System.Object[]{ arg}));
 							break;
 						}
 					}
@@ -1840,7 +1840,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 				
 				
 				// Second half of the multi-solution gate: a FALSE element drops the frame, and
-				// anything else yields the stored stream.
+				// anything else yields the stored frame.
 				case 34:  
 				{
 					if ( ((object) arg != (System.Object) (evaluator.Globals.FALSE)) ) 
@@ -1951,7 +1951,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 						else
 						{
 							Flowable tmpThird = third;
-							rez = rez.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 23, new System.Object[]{ tmpThird}));
+							rez = tmpThird.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 23, new System.Object[]{ arg}));
 							break;
 						}
 					}
@@ -2066,7 +2066,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 						else
 						{
 							Flowable tmpThird = third;
-							rez = rez.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 12, new System.Object[]{ tmpThird}));
+							rez = tmpThird.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 12, new System.Object[]{ arg}));
 							break;
 						}
 					}
@@ -2176,7 +2176,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 						else
 						{
 							Flowable tmpThird = third;
-							rez = rez.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 2, new System.Object[]{ tmpThird}));
+							rez = tmpThird.flatmap(new GenericInternalFunction((DelayedCallInterface) (this), 2, new System.Object[]{ arg}));
 							break;
 						}
 					}

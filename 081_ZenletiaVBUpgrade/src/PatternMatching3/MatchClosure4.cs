@@ -1328,7 +1328,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 					}
 					else
 					{
-						return result.flatmap(new GenericInternalFunction(this, 15, new object[] { featureResult }));
+						return featureResult.flatmap(new GenericInternalFunction(this, 15, new object[] { arg }));
 					}
 					break;
 				// Drops the frame when the feature test value is False. Otherwise it passes on the

@@ -1464,22 +1464,22 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 					}
 					else 
 					{
-						// The multi-valued branch flatmaps over result, which is still null at
-						// this point, not over expr1; expr1 is passed to label 24 in its state.
+						// The multi-valued branch flatmaps over expr1, not over result, which is still null at
+						// this point; arg is passed to label 24 in its state.
 						Flowable r0 = null;
-						r0=  result;
+						r0=  expr1;
 						Flowable r1 = r0;
 
 						MatcherClosure2 i0 = this;
 						int i1 = 24;
 						object[] o0 = new object[1];
-						o0[0]=expr1;
+						o0[0]=arg;
 						return r1.flatmap(new GenericInternalFunction(i0,i1,o0));
 					
 					}
 					break;
 				case 24:
-					// Label 24 returns the stored stream when arg is not FALSE, and an empty
+					// Label 24 returns the stored frame when arg is not FALSE, and an empty
 					// stream otherwise.
 					if (arg != Globals.FALSE)
 					{

@@ -1804,7 +1804,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 					}
 					else if (!(resultof355.isSingletonStream()))
 					{
-						return b.flatmap((new GenericInternalFunction(this, 11, new object[]{resultof355})));
+						return resultof355.flatmap((new GenericInternalFunction(this, 11, new object[]{arg})));
 					}
 					else
 					{

@@ -584,12 +584,12 @@ namespace Zenletia.VBUpgrade.PatternMatching3
             test_1 = test.isSingletonStream();
             if(!test_1)
             {
-              // val0 is still null at this point, so this flatmap would be called on null.
-              Flowable val1 = val0;
+              // val0 is still null at this point, so this flatmap is called on test.
+              Flowable val1 = test;
               ClosureAtom closureAtom = this;
               int closureid = 9;
               object[] state0 = new object[1];
-              state0[0] = test;
+              state0[0] = arg;
               val0 = val1.flatmap((InternalFunction)(new GenericInternalFunction(closureAtom, closureid, state0)));
             }
             else

@@ -255,13 +255,13 @@ namespace Zenletia.VBUpgrade.PatternMatching4
 							}
 							else
 							{
-								return result.flatmap(
-									new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { value }));
+								return value.flatmap(
+									new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { arg }));
 							}
 						}
 					}
 					break;
-				// Passes on the captured stream when the condition value is not FALSE, and drops
+				// Passes on the captured frame when the condition value is not FALSE, and drops
 				// it otherwise.
 				case 3:
 					{

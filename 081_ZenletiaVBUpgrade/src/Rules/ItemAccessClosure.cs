@@ -398,7 +398,7 @@ public class ItemAccessClosure : Zenletia.Kablok.Runtime.parser.sexpressions.ato
                     }
                     else
                     {
-                        return str.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,2,new object[] { cond }));
+                        return cond.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,2,new object[] { arg }));
                     }
                 }
                 break;

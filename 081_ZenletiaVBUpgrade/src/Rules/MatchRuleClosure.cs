@@ -1599,7 +1599,7 @@ namespace Zenletia.VBUpgrade.Rules
                             result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         }
                         else {
-                            return result.flatmap(new GenericInternalFunction(this, 35, (object)testResult));
+                            return testResult.flatmap(new GenericInternalFunction(this, 35, (object)arg));
                         }
                         break;
                     }
@@ -1675,7 +1675,7 @@ namespace Zenletia.VBUpgrade.Rules
                             result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         }
                         else {
-                            return result.flatmap(new GenericInternalFunction(this, 24, (object)testResult));
+                            return testResult.flatmap(new GenericInternalFunction(this, 24, (object)arg));
                         }
                         break;
                     }

@@ -814,7 +814,7 @@ namespace Zenletia.VBUpgrade.Rules
 						return KStream.theEmptyStream;
 						return arg;
 					}
-					else return (Flowable)retvalue_building.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,13,new object[]{k11}));
+					else return (Flowable)k11.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,13,new object[]{arg}));
 				case 15:
 					InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
 					return (Flowable)ApplyAssertionVariable(InternalFunction.addjoinresult,(Globals)state[0]);

@@ -767,9 +767,9 @@ public class LetBindingsClosure : ClosureAtom {
         }
       }
       else {
-        return rv.flatmap(
+        return match.flatmap(
               new GenericInternalFunction(this, 9, 
-                      new object[]{match}));
+                      new object[]{arg}));
       }
       break;
     // Passes the frame saved in state[0] through when arg is not FALSE. Otherwise it gives the

@@ -1078,10 +1078,10 @@ namespace Zenletia.VBUpgrade.SpecialForms
 						}
 						else {
 							// When the guard yields several values, each is checked by label 15,
-							// but state carries the guard stream and not the frame. A match on
-							// this path therefore yields the guard value rather than arg.
+							// and state carries the frame, not the guard stream. A match on
+							// this path therefore yields arg rather than the guard value.
 							return matchresult.flatmap(new GenericInternalFunction(this,
-								15, new object[] { matchresult }));
+								15, new object[] { arg }));
 						}
 					}
 				case 15:

@@ -196,7 +196,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 						else
 						{
 							/*pending promise*/
-							return result.flatmap(new GenericInternalFunction(this, 12, new object[] {expr}));
+							return expr.flatmap(new GenericInternalFunction(this, 12, new object[] {arg}));
 						}
 					}
 					else

@@ -52,14 +52,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 					}
 					else
 					{
-						return result.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,12,new object[] { boolean_code_13 }));
+						return boolean_code_13.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,12,new object[] { arg }));
 					}
 					break;
 				}
 				case 12:
 				{
 					// Label 12 filters one element of a multi-valued test result. A non-FALSE
-					// element passes through the value captured in state[0], and FALSE drops it.
+					// element passes through the frame captured in state[0], and FALSE drops it.
 					if ((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
 					{
 						result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[ 0];

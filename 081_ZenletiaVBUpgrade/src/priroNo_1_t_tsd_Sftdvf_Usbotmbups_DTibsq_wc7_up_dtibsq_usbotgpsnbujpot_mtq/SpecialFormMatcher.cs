@@ -461,7 +461,7 @@ public Flowable MatchKeyword12(
                 // 12, which keeps only the non-FALSE ones.
                 if (!tmp174683.isSingletonStream())
                 {
-                    return tmp174683.flatmap(new GenericInternalFunction(this, 12, new object[] { tmp174683 }));
+                    return tmp174683.flatmap(new GenericInternalFunction(this, 12, new object[] { arg }));
                 }else
                 {
                     // A single non-FALSE result accepts the match, and the frame itself, not the
@@ -481,7 +481,7 @@ public Flowable MatchKeyword12(
                 // Any value other than Globals.FALSE counts as success here.
                 if (!(arg == Globals.FALSE))
                 {
-                    // The whole stream saved in state, not just arg, is kept for each element that
+                    // The frame saved in state, not arg, is kept for each element that
                     // is not FALSE.
                     t = (Flowable)(state[0]);
 

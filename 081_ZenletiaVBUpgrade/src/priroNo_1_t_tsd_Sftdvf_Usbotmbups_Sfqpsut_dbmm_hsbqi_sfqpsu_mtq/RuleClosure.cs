@@ -641,9 +641,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
                             }
                             else
                             {
-                                Flowable FITrg144 = FIApplyVar143;
+                                Flowable FITrg144 = beta0;
                                 object[] FIClosure145 = new object[1];
-                                FIClosure145[0] = beta0;
+                                FIClosure145[0] = arg;
 
                                 return FITrg144.flatmap(new GenericInternalFunction(this, 2, FIClosure145));
                             }
@@ -652,7 +652,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
                     }
                 case 2:
                     {
-                        // Any non-FALSE value lets the captured result through, and FALSE yields
+                        // Any non-FALSE value lets the captured frame through, and FALSE yields
                         // no solutions.
                         if (arg != Globals.FALSE)
                         {

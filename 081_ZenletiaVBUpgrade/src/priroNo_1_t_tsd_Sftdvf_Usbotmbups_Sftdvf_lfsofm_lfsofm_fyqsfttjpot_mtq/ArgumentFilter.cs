@@ -37,11 +37,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	      if( lookedUp != Globals.FALSE)
 	       return arg;
 	      else result = KStream.theEmptyStream;
-	     else result = lookedUp.flatmap(new GenericInternalFunction(this, 2, lookedUp));
+	     else result = lookedUp.flatmap(new GenericInternalFunction(this, 2, arg));
 	      return result;
 	     }
-	     // Each non-FALSE value in a multi-valued setting returns the stored lookup stream, not
-	     // the frame.
+	     // Each non-FALSE value in a multi-valued setting returns the stored frame, not
+	     // the lookup stream.
 	     case 2:  if( arg == Globals.FALSE)
 	      return KStream.theEmptyStream;
 	     else return (Flowable)(state[0]);

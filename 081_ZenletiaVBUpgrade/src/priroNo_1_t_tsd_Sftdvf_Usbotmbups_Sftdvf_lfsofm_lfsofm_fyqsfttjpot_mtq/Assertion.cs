@@ -178,7 +178,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 				} else if (z_whenSometimesTrue.isSingletonStream()) { if (z_whenSometimesTrue != Globals.FALSE) { return arg;
 				} result = KStream.theEmptyStream;
 				} else {
-								Flowable f = result;result = f.flatmap(new GenericInternalFunction(this,4,z_whenSometimesTrue));
+								Flowable f = z_whenSometimesTrue;result = f.flatmap(new GenericInternalFunction(this,4,arg));
 				} break;
 				}
 			  return result;

@@ -361,7 +361,7 @@ namespace  Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lf
 							if(temp_0!=Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)return arg;
 							else 
 								return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
-						else return temp_0.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,10,new object[]{temp_0}));
+						else return temp_0.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,10,new object[]{arg}));
 					}
 				}
 				case 10: {

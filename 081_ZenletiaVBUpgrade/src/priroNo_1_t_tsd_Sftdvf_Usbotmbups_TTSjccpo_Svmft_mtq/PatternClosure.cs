@@ -1628,12 +1628,12 @@ public class PatternClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 				}
 				else
 				{
-					return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { rexps }));
+					return rexps.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { arg }));
 				}
 				
 				break;
 			
-			// Label 1 passes the stored condition stream on for each non-FALSE value and produces
+			// Label 1 passes the stored frame on for each non-FALSE value and produces
 			// nothing for FALSE.
 			case 1: 
 				if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)

@@ -248,7 +248,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftCsjehf
                         }
                         else
                         {
-                            return r_result.flatmap(new GenericInternalFunction(this, 2, new object[] { condition }));
+                            return condition.flatmap(new GenericInternalFunction(this, 2, new object[] { arg }));
                         }
                     }
                     else

@@ -284,14 +284,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftCsjehf
                         else
                         {
                             // When the condition is a stream of more than one value, this call
-                            // uses flatmap while it is still null.
-                            return flatmap.flatmap(new GenericInternalFunction(this, 2, new object[] {
-                                            c}));
+                            // uses c, not flatmap, which is still null.
+                            return c.flatmap(new GenericInternalFunction(this, 2, new object[] {
+                                            arg}));
                         }
                     }
                     break;
                 case 2:
-                    // Label 2 passes through the stream stored in state[0] when arg is not FALSE.
+                    // Label 2 passes through the frame stored in state[0] when arg is not FALSE.
                     // It is paired with the continuation created in label 3.
                     if ((!(System.Object.ReferenceEquals(arg, Globals.FALSE))))
                     {

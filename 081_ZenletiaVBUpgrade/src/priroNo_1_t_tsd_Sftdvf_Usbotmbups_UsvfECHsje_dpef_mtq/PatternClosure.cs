@@ -446,7 +446,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 							_continue = cond.isSingletonStream();
 							if (!_continue)
 							{
-								return (cond.flatmap(new GenericInternalFunction(this, 1, new object[]{cond})));
+								return (cond.flatmap(new GenericInternalFunction(this, 1, new object[]{arg})));
 							}
 							else
 							{

@@ -62,10 +62,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq
                         }
                         else
                         {
-                            // With several results, each one is checked by label 1, and the whole
-                            // stream pvalue is passed along as state.
+                            // With several results, each one is checked by label 1, and the frame
+                            // arg is passed along as state.
                             retval = pvalue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] {
-                                        pvalue}));
+                                        arg}));
                         }
                     }
                     break;

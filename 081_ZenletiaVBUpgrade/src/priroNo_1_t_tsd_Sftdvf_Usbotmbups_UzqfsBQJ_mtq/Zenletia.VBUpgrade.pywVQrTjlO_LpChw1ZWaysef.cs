@@ -295,10 +295,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq {
                             }
                         }
                         else {
-                            Flowable source = result;
+                            Flowable source = solution;
                             QueryClosure7 closure = this;
                             int nextLabel = 3;
-                            object[] closureState = new object[1] { solution};
+                            object[] closureState = new object[1] { arg};
                             return source.flatmap(new GenericInternalFunction(closure, nextLabel, closureState));
                         }
                     }
@@ -306,7 +306,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq {
                 else {
                     if ((label == 3)) {
                         // A FALSE element from a multi-valued solution drops the frame. Any other
-                        // element yields the stored solution stream.
+                        // element yields the stored frame.
                         if ((arg != Globals.FALSE)) {
                             result = ((Flowable)(state[0]));
                         }

@@ -63,7 +63,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
 					result = KStream.theEmptyStream;
 					}
 					else {return 
-					result.flatmap((InternalFunction)new GenericInternalFunction(this, 2, new object[]{cond_test1258999}));
+					cond_test1258999.flatmap((InternalFunction)new GenericInternalFunction(this, 2, new object[]{arg}));
 					}
 					}
 					break;

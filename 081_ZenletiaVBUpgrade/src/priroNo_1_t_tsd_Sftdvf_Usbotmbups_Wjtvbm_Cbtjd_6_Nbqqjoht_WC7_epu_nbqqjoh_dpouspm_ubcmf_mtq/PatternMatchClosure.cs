@@ -1014,7 +1014,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
           }
           result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         } else {
-          result = result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 6, new object[] { isControl }));
+          result = isControl.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 6, new object[] { arg }));
         }
         break;
         

@@ -209,7 +209,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 						}else
 						{
 							{
-								retval = retval.flatmap(new GenericInternalFunction((DelayedCallInterface) this, 0, new object[] { joinframestream }));
+								retval = joinframestream.flatmap(new GenericInternalFunction((DelayedCallInterface) this, 0, new object[] { arg }));
 								break;
 							}	
 						}

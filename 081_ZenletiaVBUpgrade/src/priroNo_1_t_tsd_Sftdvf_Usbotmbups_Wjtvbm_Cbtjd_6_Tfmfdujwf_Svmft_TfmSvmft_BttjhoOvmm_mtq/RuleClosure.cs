@@ -1220,7 +1220,7 @@ return (arg);
 flow = KStream.theEmptyStream;
 }
 else {
-return flow.flatmap((InternalFunction)new GenericInternalFunction((DelayedCallInterface)this,26,new object[]{t}));
+return t.flatmap((InternalFunction)new GenericInternalFunction((DelayedCallInterface)this,26,new object[]{arg}));
 }
 }
 break;
@@ -1229,7 +1229,7 @@ break;
 case 26: 
 {
 // arg is one truth value from a multi-valued test. Each value other than FALSE yields the stored
-// frame stream.
+// frame.
 if ((object)arg != (object)Globals.FALSE){
 return (Flowable)state[0];
 }
@@ -1308,7 +1308,7 @@ return (arg);
 flow = KStream.theEmptyStream;
 }
 else {
-return flow.flatmap((InternalFunction)new GenericInternalFunction((DelayedCallInterface)this,14,new object[]{t}));
+return t.flatmap((InternalFunction)new GenericInternalFunction((DelayedCallInterface)this,14,new object[]{arg}));
 }
 }
 break;

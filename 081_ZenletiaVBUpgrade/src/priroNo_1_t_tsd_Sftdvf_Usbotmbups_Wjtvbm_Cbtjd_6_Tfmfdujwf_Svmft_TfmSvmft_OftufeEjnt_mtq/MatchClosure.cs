@@ -380,10 +380,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         break;
                     }
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[] {
-                        segmentGuard
+                    return segmentGuard.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[] {
+                        arg
                     }));
-                // Passes the stored guard stream on for any non-FALSE value and drops the
+                // Passes the stored frame on for any non-FALSE value and drops the
                 // candidate on FALSE.
                 case 8:
                     if((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
@@ -424,8 +424,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         break;
                     }
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
-                        ruleGuard
+                    return ruleGuard.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
+                        arg
                     }));
                 case 2:
                     if((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {

@@ -50,13 +50,13 @@ else if(iteresult.isSingletonStream())
 }
 else
 {
-	// result is still null here, so this branch throws if EvaluateNegation ever returns a
+	// iteresult is flatmapped here when EvaluateNegation returns a
 	// non-singleton, non-empty stream.
-	return result.flatmap(new GenericInternalFunction((DelayedCallInterface) this, 4, new object[]{ iteresult}));
+	return iteresult.flatmap(new GenericInternalFunction((DelayedCallInterface) this, 4, new object[]{ arg}));
 }
 break;
 
-// Filter step for a stream of predicate values: passes on the saved stream for any non-FALSE value
+// Filter step for a stream of predicate values: passes on the saved frame for any non-FALSE value
 // and drops the rest.
 case 4 : 
 if((object) arg != (object) Globals.FALSE)

@@ -985,7 +985,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 							}
 							else
 							{
-								return flg.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object [] { matchfrmlist }));
+								return matchfrmlist.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object [] { arg }));
 							}
 						}
 

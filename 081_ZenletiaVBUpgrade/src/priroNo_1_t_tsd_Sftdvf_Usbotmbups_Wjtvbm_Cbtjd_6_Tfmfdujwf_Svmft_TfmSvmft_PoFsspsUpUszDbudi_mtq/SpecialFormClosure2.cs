@@ -639,7 +639,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 						}
 						else
 						{
-							return temp_flow.flatmap( new GenericInternalFunction( this, 14, internalObj_rv ));
+							return internalObj_rv.flatmap( new GenericInternalFunction( this, 14, arg ));
 						}
 						break;
 					case 14:
@@ -1384,7 +1384,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 						}
 						else
 						{
-							return temp_flow.flatmap( new GenericInternalFunction( this, 5, internalObj_rv ));
+							return internalObj_rv.flatmap( new GenericInternalFunction( this, 5, arg ));
 						}
 						break;
 					case 5:

@@ -379,10 +379,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 							result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream; 
 					}
 					else 
-						return result.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object [] {test}));}
+						return test.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object [] {arg}));}
 					break; 
  
-				// Filter continuation: it passes the saved stream in state[0] through only for a
+				// Filter continuation: it passes the saved frame in state[0] through only for a
 				// non-FALSE test value.
 				case 2 : 
 					if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) 

@@ -1137,7 +1137,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 						}
 						else
 						{
-							return value2.flatmap(new utils.GenericInternalFunction(this, 7, new Object[]{value2}));
+							return value2.flatmap(new utils.GenericInternalFunction(this, 7, new Object[]{arg}));
 						}
 					}
 					break;
@@ -1580,7 +1580,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 							}
 							else
 							{
-								return value2.flatmap(new utils.GenericInternalFunction(this, 2, new Object[]{value2}));
+								return value2.flatmap(new utils.GenericInternalFunction(this, 2, new Object[]{arg}));
 							}
 						}
 						break;

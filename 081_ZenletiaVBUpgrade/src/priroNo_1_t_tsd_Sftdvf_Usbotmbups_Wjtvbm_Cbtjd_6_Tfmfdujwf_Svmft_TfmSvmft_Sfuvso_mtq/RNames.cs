@@ -78,7 +78,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 						bool_flow = (flow_2.isSingletonStream());
 						if (!(bool_flow))
 						{
-							return result.flatmap(new GenericInternalFunction(this, 1, new object[] { flow_2 }));
+							return flow_2.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
 						}
 						else
 						{
@@ -255,7 +255,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 						bool_flow = (flow_2.isSingletonStream());
 						if (!(bool_flow))
 						{
-							return result.flatmap(new GenericInternalFunction(this, 1, new object[] { flow_2 }));
+							return flow_2.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
 						}
 						else
 						{

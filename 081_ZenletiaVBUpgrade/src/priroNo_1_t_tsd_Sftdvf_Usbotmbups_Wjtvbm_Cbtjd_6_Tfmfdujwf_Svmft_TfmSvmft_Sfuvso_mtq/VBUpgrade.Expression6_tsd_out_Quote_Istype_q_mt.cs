@@ -766,13 +766,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 								// A multi-valued test result is filtered element by element
 								// through label 5.
 								return
-									emptyStream.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[]{emptyStream}));
+									emptyStream.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[]{arg}));
 							}
 						}
 					break;
 
 					case (int)(5):
-						// Label 5 keeps a non-FALSE element by returning the whole stream held in
+						// Label 5 keeps a non-FALSE element by returning the frame held in
 						// state. A FALSE element gives the empty stream.
 						if(!((arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)))
 						{

@@ -708,11 +708,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 								}
 								return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 							}
-							return condition.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 6, new object[]{ condition }));
+							return condition.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 6, new object[]{ arg }));
 						}
 					}
-				// state[0] holds the condition stream captured in case 7, not the match frame. A
-				// non-FALSE element therefore yields that stream itself.
+				// state[0] holds the match frame captured in case 7, not the condition stream. A
+				// non-FALSE element therefore yields that frame itself.
 				case 6:
 					{
 						if ((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) 
@@ -752,7 +752,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					result = MatchAlternativeChain((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 					break;
 				// Negated handle comparison condition, handled in the same way as case 7. Label 0
-				// receives the condition stream in state[0].
+				// receives the frame in state[0].
 				case 1:
 					{
 						Zenletia.Kablok.Runtime.evaluator.streams.Flowable condition = null;
@@ -770,10 +770,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 								}
 								return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 							}
-							return condition.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[]{ condition }));
+							return condition.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[]{ arg }));
 						}
 					}
-				// As in case 6, this returns the captured condition stream for each non-FALSE
+				// As in case 6, this returns the captured match frame for each non-FALSE
 				// element.
 				case 0:
 					{

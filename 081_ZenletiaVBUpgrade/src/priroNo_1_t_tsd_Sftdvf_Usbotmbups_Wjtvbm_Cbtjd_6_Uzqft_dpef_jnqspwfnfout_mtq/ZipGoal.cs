@@ -148,7 +148,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						// A single TRUE-like answer keeps the frame and a FALSE answer drops it. A
 						// multi-valued answer is fanned out through label 40, which yields the
-						// stream temp for each non-FALSE element.
+						// frame arg for each non-FALSE element.
 						if (temp.isSingletonStream())
 						{
 							if (temp != Globals.FALSE)
@@ -162,7 +162,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 						else
 						{
-							result = temp.flatmap(new GenericInternalFunction(this, 40, new object[]{temp}));
+							result = temp.flatmap(new GenericInternalFunction(this, 40, new object[]{arg}));
 						}
 					}
 					else
@@ -174,7 +174,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				case 40:  
 					if (arg != Globals.FALSE)
 					{
-						// state[0] is the whole rules stream captured at label 41, not arg.
+						// state[0] is the frame arg captured at label 41, not the rules stream.
 						result = (Flowable) state[0];
 					}
 					else

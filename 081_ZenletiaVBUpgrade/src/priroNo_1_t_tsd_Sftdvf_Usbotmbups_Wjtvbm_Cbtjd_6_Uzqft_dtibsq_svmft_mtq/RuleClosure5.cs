@@ -1909,7 +1909,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						// A guard with several values is resolved per value by label 30, which
 						// keeps the frame only for values that are not false.
-						return res.flatmap(new GenericInternalFunction(this, 30, new object[] { guard }));
+						return guard.flatmap(new GenericInternalFunction(this, 30, new object[] { arg }));
 					}
 					break;
 				case 30:

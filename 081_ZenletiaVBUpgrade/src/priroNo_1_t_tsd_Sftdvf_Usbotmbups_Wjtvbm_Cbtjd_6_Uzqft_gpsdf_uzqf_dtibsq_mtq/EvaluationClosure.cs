@@ -484,11 +484,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                             check = result == Globals.FALSE;
                             if ( !check ) return arg;
                             callResult = KStream.theEmptyStream;
-                        } else return callResult.flatmap ( new GenericInternalFunction ( this, 10, new object [] { result } ) );
+                        } else return result.flatmap ( new GenericInternalFunction ( this, 10, new object [] { arg } ) );
                     }
                     break;
                 // Continues a guard that yielded several results. A FALSE value drops the match.
-                // Any other value passes on the stream captured in state.
+                // Any other value passes on the frame captured in state.
                 case 10:
                     bool isFalse = arg == Globals.FALSE;
                     if ( !isFalse ) callResult = ( Flowable ) state [ 0 ]; else return KStream.theEmptyStream;

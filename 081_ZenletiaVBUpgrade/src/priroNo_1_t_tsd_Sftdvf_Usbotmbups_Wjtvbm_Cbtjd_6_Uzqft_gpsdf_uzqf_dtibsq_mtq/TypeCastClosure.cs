@@ -1282,9 +1282,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							}
 							else
 							{
-								// result is always null at this point, so this branch dereferences
-								// null if it is reached.
-								return (result).flatmap(new GenericInternalFunction(this, 19, globals));
+								// result is always null at this point, so this branch flatmaps globals, not
+								// result.
+								return (globals).flatmap(new GenericInternalFunction(this, 19, arg));
 							}
 						}
 					}

@@ -272,7 +272,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					      else result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					    } else
 					      result = res4.flatmap
-					        (new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { res4 }));
+					        (new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { arg }));
 				      }
 				      break;
 				      

@@ -834,7 +834,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				else
 					ret=KStream.theEmptyStream;
 				else
-					return ret=tmp1.flatmap(new GenericInternalFunction(this,1,tmp1));
+					return ret=tmp1.flatmap(new GenericInternalFunction(this,1,arg));
 				}
 				break;
 

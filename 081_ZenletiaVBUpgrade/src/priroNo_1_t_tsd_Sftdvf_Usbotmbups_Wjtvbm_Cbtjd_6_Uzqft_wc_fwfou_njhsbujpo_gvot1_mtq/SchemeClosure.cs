@@ -1279,7 +1279,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					        return result = KStream.theEmptyStream;
 					    }
 					    else
-					        return result.flatmap(new GenericInternalFunction((DelayedCallInterface) this,20,valexpr));
+					        return valexpr.flatmap(new GenericInternalFunction((DelayedCallInterface) this,20,arg));
 					return result = KStream.theEmptyStream;
 				// Passes the stored frame through for each non-false truth value, and yields
 				// nothing otherwise.

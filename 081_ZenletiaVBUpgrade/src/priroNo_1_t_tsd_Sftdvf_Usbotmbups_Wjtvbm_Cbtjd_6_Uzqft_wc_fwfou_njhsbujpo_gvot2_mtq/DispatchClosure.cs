@@ -760,8 +760,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				else
 				{
-					Zenletia.Kablok.Runtime.evaluator.streams.Flowable pending = result;
-					return pending.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] {guard}));
+					Zenletia.Kablok.Runtime.evaluator.streams.Flowable pending = guard;
+					return pending.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] {arg}));
 				}
 				break;
 			case 5:

@@ -827,8 +827,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 						else
 						{
-							Zenletia.Kablok.Runtime.evaluator.streams.Flowable fresult4 = result;
-							return fresult4.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] { fresult3 }));
+							Zenletia.Kablok.Runtime.evaluator.streams.Flowable fresult4 = fresult3;
+							return fresult4.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] { arg }));
 						}
 					}
 					else

@@ -340,7 +340,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     }
                     else
                     {
-                        return result.flatmap(new GenericInternalFunction(this, 1, new object[] { guard }));
+                        return guard.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
                     }
                     break;
                 // This filters a guard stream. False values are discarded, and any other value

@@ -962,7 +962,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						{
 							
 							ClosureAtom closure = (ClosureAtom)this;
-							return retnode.flatmap(new GenericInternalFunction(closure, 4, new Object[] { filtered }));
+							return filtered.flatmap(new GenericInternalFunction(closure, 4, new Object[] { arg }));
 						}
 					}
 				}

@@ -88,14 +88,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     }
                     else
                     {
-                        // Several answers are each checked by label 16, which keeps the stream
+                        // Several answers are each checked by label 16, which keeps the frame
                         // when an answer is not FALSE.
-                        return result2.flatmap((InternalFunction)new GenericInternalFunction(this, 16, result2));
+                        return result2.flatmap((InternalFunction)new GenericInternalFunction(this, 16, arg));
                     }
 
                     break;
 
-                // state[0] is the whole answer stream from label 17, not the single element.
+                // state[0] is the frame from label 17, not the single element.
                 case 16:
                     if (arg != Globals.FALSE)
                     {

@@ -695,7 +695,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 					}
 					else {
-						return querystatus.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, querystatus));
+						return querystatus.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, arg));
 					}
 					break;
 				}
@@ -745,7 +745,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 					}
 					else {
-						return querystatus.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, querystatus));
+						return querystatus.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, arg));
 					}
 					break;
 				}

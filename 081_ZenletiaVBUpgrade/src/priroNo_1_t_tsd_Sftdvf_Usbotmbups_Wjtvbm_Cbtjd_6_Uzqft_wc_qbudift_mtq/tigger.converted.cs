@@ -454,12 +454,11 @@ public class TypePatchesClosure : Zenletia.Kablok.Runtime.parser.sexpressions.at
                 else
                 {
                     // A stream with several answers is flatmapped into label 7, which checks each
-                    // answer on its own against FALSE. result is still null on this branch, since
-                    // nothing has assigned it yet.
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 7, new object[] {atom_arg}));
+                    // answer on its own against FALSE.
+                    return atom_arg.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 7, new object[] {arg}));
                 }
                 break; 
-           // Per-answer check for label 8. A non-FALSE answer returns the stream captured in
+           // Per-answer check for label 8. A non-FALSE answer returns the frame captured in
            // state[0], and FALSE drops the answer.
            case 7:
                 if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
@@ -499,8 +498,7 @@ public class TypePatchesClosure : Zenletia.Kablok.Runtime.parser.sexpressions.at
                 }
                 else
                 {
-                    // result is still null on this branch, the same as in label 8.
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] {atom_arg}));
+                    return atom_arg.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] {arg}));
                 }
                 break; 
            // Per-answer check for label 4. It follows the same rules as label 7.

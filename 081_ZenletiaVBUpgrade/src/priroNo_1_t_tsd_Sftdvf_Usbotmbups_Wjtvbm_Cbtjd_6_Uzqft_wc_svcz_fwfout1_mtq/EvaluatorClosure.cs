@@ -508,7 +508,7 @@ public override Flowable call(int label, Object[] state, Sexp arg)
 	}
 	else
 	{
-	return __temp11.flatmap(new GenericInternalFunction(this,6,new object[] {__temp12}));
+	return __temp12.flatmap(new GenericInternalFunction(this,6,new object[] {arg}));
 	}
 	break;
 	case 6:
@@ -704,7 +704,7 @@ public override Flowable call(int label, Object[] state, Sexp arg)
 	}
 	else
 	{
-	return __temp5.flatmap(new GenericInternalFunction(this,1,new object[] {__temp6}));
+	return __temp6.flatmap(new GenericInternalFunction(this,1,new object[] {arg}));
 	}
 	break;
 	case 1:

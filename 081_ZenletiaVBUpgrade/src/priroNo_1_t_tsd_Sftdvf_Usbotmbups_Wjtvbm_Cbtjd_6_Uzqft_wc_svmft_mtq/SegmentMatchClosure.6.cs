@@ -145,12 +145,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         else
                         {
                         	// Label 40 receives each element of r. Every element that is not FALSE
-                        	// yields the whole of r again, so the number of copies of r equals the
+                        	// yields the frame arg, so the number of copies of arg equals the
                         	// number of non-FALSE elements.
-                        	return r.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,40,new object[]{r}));
+                        	return r.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,40,new object[]{arg}));
                         }
         		    // This is the same filter as label 52. It is reached from label 41 with
-        		    // state[0] = r.
+        		    // state[0] = arg.
         		    case 40:
         				 if((arg != global::Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
     					 {

@@ -441,7 +441,7 @@ globals}));
 						} 
 						result = KStream.theEmptyStream;
 					} else {
-						return result.flatmap(new GenericInternalFunction(this, 6,new Object[]{unev}));
+						return unev.flatmap(new GenericInternalFunction(this, 6,new Object[]{arg}));
 					}
 				} else {
 					result = KStream.theEmptyStream;

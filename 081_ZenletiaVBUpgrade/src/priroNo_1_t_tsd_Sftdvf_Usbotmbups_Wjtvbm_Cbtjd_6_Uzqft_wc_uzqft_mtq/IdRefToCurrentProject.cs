@@ -52,12 +52,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					else {
 						return flow.flatmap(new
 						GenericInternalFunction(this, 3,
-						flow));
+						arg));
 					}
 				}
 				break;
 				case 3:
-				// Returns the captured test stream instead of the frame whenever the element is
+				// Returns the captured frame whenever the element is
 				// not false.
 				if ((arg != Globals.FALSE)) {
 					@out = ((Flowable)(state [0]));

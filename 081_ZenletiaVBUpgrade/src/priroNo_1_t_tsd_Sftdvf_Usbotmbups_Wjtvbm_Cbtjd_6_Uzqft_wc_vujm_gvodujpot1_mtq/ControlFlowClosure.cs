@@ -850,10 +850,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 					}
 					else {
-						return value.flatmap(new GenericInternalFunction(this, ((int)(6)), new Object[] { value5 }))   ;
+						return value5.flatmap(new GenericInternalFunction(this, ((int)(6)), new Object[] { arg }))   ;
 					}
 					break; 
-				// Label 6 passes the stored comparison result through for each non-FALSE solution
+				// Label 6 passes the stored frame through for each non-FALSE solution
 				// and drops FALSE ones.
 				case 6 : 
 					if (arg != Globals.FALSE) {

@@ -459,7 +459,7 @@ switch (label) {
 		ret = KStream.theEmptyStream;}
 		}
 		else{
-			ret = ret.flatmap(new GenericInternalFunction(this,1, aux));
+			ret = aux.flatmap(new GenericInternalFunction(this,1, arg));
 		}
 		}
 		break;

@@ -670,14 +670,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						return  KStream.theEmptyStream;
 					}
 					else
-						return tmp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,6,tmp));
+						return tmp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,6,arg));
 					
 				}
 				
 				case 6 : 
 				{
-					// Note that on success this returns the whole guard stream saved in state, not
-					// the argument frame.
+					// Note that on success this returns the frame saved in state, not
+					// the guard stream.
 					if ((Sexp)arg != Globals.FALSE)
 					{
 						return  (Flowable)state[0];

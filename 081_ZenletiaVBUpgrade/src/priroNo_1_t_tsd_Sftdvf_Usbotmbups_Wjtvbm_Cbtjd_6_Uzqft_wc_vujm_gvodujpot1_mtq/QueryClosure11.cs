@@ -333,7 +333,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         // Same filtering as ResolveMatch, applied to frames from EvaluateBody. A single true
         // result passes arg, the frame, through unchanged.
         if(matchresult==KStream.theEmptyStream)result =  KStream.theEmptyStream;
-        else if(!matchresult.isSingletonStream())result =  matchresult.flatmap(new GenericInternalFunction(this,4,new object[]{matchresult}));
+        else if(!matchresult.isSingletonStream())result =  matchresult.flatmap(new GenericInternalFunction(this,4,new object[]{arg}));
         else{if(matchresult!=Globals.FALSE) return arg;  result =  KStream.theEmptyStream;}
 	break;
 	case 4:

@@ -527,11 +527,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable localvar0 = result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable localvar0 = lookupresult;
                             QueryClosure3 localvar1 = this;
                             int localInt0 = 0;
                             object[] __cfcs = new object[] {
-                                    lookupresult};
+                                    arg};
                             return localvar0.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(localvar1, localInt0, __cfcs));
                         }
                     }

@@ -512,9 +512,9 @@ case 25:
 				}
 				return (KStream.theEmptyStream);
 			} else {
-				// The frame handed to label 24 is joinresult itself, not arg, so for a
-				// multi-valued guard the guard stream is returned instead of the matched frame.
-				return joinresult.flatmap(new GenericInternalFunction(this, 24, joinresult));
+				// The frame handed to label 24 is arg itself, not joinresult, so for a
+				// multi-valued guard the matched frame is returned instead of the guard stream.
+				return joinresult.flatmap(new GenericInternalFunction(this, 24, arg));
 			}
 case 24:
 			if (arg != Globals.FALSE) {
@@ -540,7 +540,7 @@ case 20:
 				}
 				return (KStream.theEmptyStream);
 			} else {
-				return joinresult.flatmap(new GenericInternalFunction(this, 19, joinresult));
+				return joinresult.flatmap(new GenericInternalFunction(this, 19, arg));
 			}
 case 19:
 			if (arg != Globals.FALSE) {
@@ -564,7 +564,7 @@ case 16:
 				}
 				return (KStream.theEmptyStream);
 			} else {
-				return joinresult.flatmap(new GenericInternalFunction(this, 15, joinresult));
+				return joinresult.flatmap(new GenericInternalFunction(this, 15, arg));
 			}
 case 15:
 			if (arg != Globals.FALSE) {
@@ -602,7 +602,7 @@ case 7:
 				}
 				return (KStream.theEmptyStream);
 			} else {
-				return joinresult.flatmap(new GenericInternalFunction(this, 6, joinresult));
+				return joinresult.flatmap(new GenericInternalFunction(this, 6, arg));
 			}
 case 6:
 			if (arg != Globals.FALSE) {

@@ -1172,12 +1172,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						result = KStream.theEmptyStream;
 					} else {
 						object[] filterState = new object[1];
-						filterState[0] = found;
+						filterState[0] = arg;
 						return found.flatmap((InternalFunction)new GenericInternalFunction((DelayedCallInterface)this, 3, filterState));
 					}
 					break;
 				// Filter step for a predicate result with several values. FALSE is dropped, and
-				// anything else passes the whole predicate stream held in state[0] through.
+				// anything else passes the frame held in state[0] through.
 				case 3:
 					if ((object)arg == (object)Globals.FALSE) {
 						return KStream.theEmptyStream;

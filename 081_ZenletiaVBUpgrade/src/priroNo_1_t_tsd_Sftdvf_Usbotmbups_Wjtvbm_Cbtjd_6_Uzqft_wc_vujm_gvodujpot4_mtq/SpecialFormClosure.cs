@@ -629,15 +629,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				else
 				{
-					Flowable ifunction = result;
+					Flowable ifunction = pempty;
 					SpecialFormClosure in_closure = this;
 					object[] inclosurestate = new object[1];
-					inclosurestate[0] = pempty;
+					inclosurestate[0] = arg;
 					return ifunction.flatmap(new GenericInternalFunction((DelayedCallInterface)in_closure, 4, inclosurestate));
 				}
 				break;
 			}
-			// Label 4 drops solutions whose value is FALSE and otherwise yields the stream saved
+			// Label 4 drops solutions whose value is FALSE and otherwise yields the frame saved
 			// from label 5.
 			case 4:
 			{

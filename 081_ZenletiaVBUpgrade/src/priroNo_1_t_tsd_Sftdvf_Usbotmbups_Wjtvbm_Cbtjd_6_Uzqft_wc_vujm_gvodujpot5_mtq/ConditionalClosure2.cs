@@ -528,17 +528,17 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     } else {
                         // At this point result is still null, since nothing in this case has
-                        // assigned it yet.
-                        Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = result;
+                        // assigned it yet, so test is flat-mapped instead.
+                        Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = test;
                         ConditionalClosure2 self = this;
                         int nextLabel = 1;
                         object[] nextState = new object[1];
-                        nextState[0] = test;
+                        nextState[0] = arg;
                         return source.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface)self, nextLabel, nextState));
                     }
                 }
                 break;
-            // A filter step: any arg other than Globals.FALSE lets the stored test value through,
+            // A filter step: any arg other than Globals.FALSE lets the stored frame through,
             // and FALSE drops the branch.
             case 1:
                 flag = (object)arg == (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;

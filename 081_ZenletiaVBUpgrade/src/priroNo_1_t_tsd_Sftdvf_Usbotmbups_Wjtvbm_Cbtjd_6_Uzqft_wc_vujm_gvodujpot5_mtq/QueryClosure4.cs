@@ -367,7 +367,7 @@ if ((((Object)result != Globals.FALSE)))
 
 res = KStream.theEmptyStream;
 }
-else return res.flatmap(new GenericInternalFunction(this,3,new object[]{result}));
+else return result.flatmap(new GenericInternalFunction(this,3,new object[]{arg}));
 }
 else res = KStream.theEmptyStream;
 					break;

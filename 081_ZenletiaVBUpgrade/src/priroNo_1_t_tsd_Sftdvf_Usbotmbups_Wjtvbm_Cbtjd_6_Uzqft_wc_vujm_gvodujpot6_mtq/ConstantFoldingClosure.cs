@@ -1005,7 +1005,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					else {
 						// A test result with several values is filtered value by value through
 						// label 3.
-						return matchresult4.flatmap(new GenericInternalFunction(this, 3, new object[] { matchresult4 }));
+						return matchresult4.flatmap(new GenericInternalFunction(this, 3, new object[] { arg }));
 					}
 
 				}

@@ -862,7 +862,7 @@ public class SchMatchClosure : ClosureAtom {
                         else
                         {
                             return _matchresult.flatmap(new GenericInternalFunction(this, 1, new Object[] {
-                                            _matchresult}));
+                                            arg}));
                         }
                     }
                     else
@@ -874,7 +874,7 @@ public class SchMatchClosure : ClosureAtom {
                     _mxb = arg == Globals.FALSE;
                     if (!_mxb)
                     {
-                        // Label 1 returns the whole captured stream for any value other than
+                        // Label 1 returns the captured frame for any value other than
                         // FALSE, not just the current element.
                         _f = (Flowable)state[0];
                     }

@@ -479,9 +479,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 						else
 						{
-							Flowable expr_57 = expr_00;
+							Flowable expr_57 = expr_13;
 							int label006 = 6;
-							return expr_57.flatmap((InternalFunction)new GenericInternalFunction(this, label006, new object[] { expr_13 }));
+							return expr_57.flatmap((InternalFunction)new GenericInternalFunction(this, label006, new object[] { arg }));
 						}
 					}
 					break;

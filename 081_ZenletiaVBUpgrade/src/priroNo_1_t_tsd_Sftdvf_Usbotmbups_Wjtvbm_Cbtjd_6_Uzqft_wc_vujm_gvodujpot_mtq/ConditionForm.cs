@@ -373,8 +373,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						else
 						nResult=KStream.theEmptyStream;
 					}else {
-						// nResult is still null when this line runs.
-						nResult = nResult.flatmap( new GenericInternalFunction(this, 10, new object[] {result1}));
+						// result1, not the still-null nResult, is flat-mapped here.
+						nResult = result1.flatmap( new GenericInternalFunction(this, 10, new object[] {arg}));
 					}
 						
 					
@@ -382,7 +382,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				
 				case 10:
 				
-					// Keeps the captured condition result (state[0]) only for values other than
+					// Keeps the captured frame (state[0]) only for values other than
 					// FALSE; FALSE drops the frame by returning the empty stream.
 					if (!(arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
 					{

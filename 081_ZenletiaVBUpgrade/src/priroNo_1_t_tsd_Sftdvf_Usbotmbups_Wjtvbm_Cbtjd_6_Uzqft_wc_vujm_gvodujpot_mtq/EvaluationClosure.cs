@@ -84,10 +84,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					}
 					else
 					{
-						Flowable resultSolutionsFlowable3_4006 = val;
+						Flowable resultSolutionsFlowable3_4006 = res_3_3957;
 						return resultSolutionsFlowable3_4006.flatmap(
 							new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this,2,
-							res_3_3957));
+							arg));
 
 					}
 				}
@@ -99,7 +99,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				
 				break;
 			case 2:
-				// Labels 2 and 0 are filters. The captured stream passes through only when the
+				// Labels 2 and 0 are filters. The captured frame passes through only when the
 				// test value is not FALSE, and otherwise this branch contributes no solutions.
 				if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 				{

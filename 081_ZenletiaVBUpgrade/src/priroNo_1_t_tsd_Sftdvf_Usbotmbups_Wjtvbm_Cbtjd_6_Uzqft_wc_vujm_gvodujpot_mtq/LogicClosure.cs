@@ -506,9 +506,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						}
 						else
 						{
-							// result is still null at this point, so this flatmap is called on a
-							// null reference.
-							Flowable temp4 = result;
+							// result is still null at this point, so this flatmap is called on
+							// temp3.
+							Flowable temp4 = temp3;
 							
 							LogicClosure tempSelf5 = this;
 							
@@ -516,7 +516,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							
 							object[] state7 = new object[1];
 							
-							state7[0] = temp3;
+							state7[0] = arg;
 							
 							return temp4.flatmap(new GenericInternalFunction(tempSelf5, labelInc6, state7));
 						}

@@ -733,7 +733,7 @@ public class QueryClosure3 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.C
           }
           else
           {
-            return flowable.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 17, new object[] {flowable}));
+            return flowable.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 17, new object[] {arg}));
           }
         }
       }

@@ -145,7 +145,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap((InternalFunction)new GenericInternalFunction(this, 29, filtered));
+                        return filtered.flatmap((InternalFunction)new GenericInternalFunction(this, 29, arg));
                     break;
                 case 29:
                     // Companion of the guard labels: keeps state[0] only when the guard value is
@@ -182,7 +182,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap((InternalFunction)new GenericInternalFunction(this, 23, filtered));
+                        return filtered.flatmap((InternalFunction)new GenericInternalFunction(this, 23, arg));
                     break;
                 case 23:
                     if (arg != Globals.FALSE)
@@ -206,7 +206,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap((InternalFunction)new GenericInternalFunction(this, 20, filtered));
+                        return filtered.flatmap((InternalFunction)new GenericInternalFunction(this, 20, arg));
                     break;
                 case 20:
                     if (arg != Globals.FALSE)
@@ -254,7 +254,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap((InternalFunction)new GenericInternalFunction(this, 10, filtered));
+                        return filtered.flatmap((InternalFunction)new GenericInternalFunction(this, 10, arg));
                     break;
                 case 10:
                     if (arg != Globals.FALSE)
@@ -278,7 +278,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap((InternalFunction)new GenericInternalFunction(this, 7, filtered));
+                        return filtered.flatmap((InternalFunction)new GenericInternalFunction(this, 7, arg));
                     break;
                 case 7:
                     if (arg != Globals.FALSE)

@@ -450,7 +450,7 @@ public class RuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Clo
 										
 										cqlresult = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}}
 								else {
-									return testresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] {testresult}));}}
+									return testresult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] {arg}));}}
 							break;
 							// Keeps the captured stream only for a non-FALSE test value, so FALSE
 							// makes this branch produce nothing.

@@ -57,8 +57,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                                     return arg as Sexp;
                                 }
                             } else {
-                                object[] args = { theConclusion } ;
-                                return there.flatmap(new GenericInternalFunction(this, 2, args));
+                                object[] args = { arg } ;
+                                return theConclusion.flatmap(new GenericInternalFunction(this, 2, args));
                             }
                         }
                         } break;

@@ -172,7 +172,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					}
 					else
 					{
-						return result.flatmap(new GenericInternalFunction(this, 5, temp));
+						return temp.flatmap(new GenericInternalFunction(this, 5, arg));
 					}
 					break;
 				case 5:

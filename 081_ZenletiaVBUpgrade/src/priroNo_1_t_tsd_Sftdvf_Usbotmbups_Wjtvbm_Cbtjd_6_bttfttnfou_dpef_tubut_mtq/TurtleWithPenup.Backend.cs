@@ -73,7 +73,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
 						// This branch handles a guard that yields several truth values; each one
 						// is passed to label 3, which keeps the frame stream for non-false values
 						// and drops it for false ones.
-						return retstream.flatmap(new GenericInternalFunction(this, 3, new object[]{condstream}));
+						return condstream.flatmap(new GenericInternalFunction(this, 3, new object[]{arg}));
 					}
 					break;
 				case 3: 
@@ -645,7 +645,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
 							}
 						}
 						else {
-							return retstream.flatmap(new GenericInternalFunction(this, 4, new object[]{condstream}));
+							return condstream.flatmap(new GenericInternalFunction(this, 4, new object[]{arg}));
 						}
 						break;
 					case 4: 

@@ -523,7 +523,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
             switch(label) {
                 // Octal guard. A flag that is a single value filters directly, so anything but
                 // FALSE keeps the frame. A flag that is a multi-value stream is filtered per
-                // element through label 6, and each truthy element yields the flag stream held in
+                // element through label 6, and each truthy element yields the frame held in
                 // state[0].
                 case 7: {
                         Flowable x;
@@ -532,7 +532,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
                         }
                         else {
                             if(!x.isSingletonStream()) {
-                                _CF_retv = x.flatmap((InternalFunction) new GenericInternalFunction(this, 6, x));
+                                _CF_retv = x.flatmap((InternalFunction) new GenericInternalFunction(this, 6, arg));
                             }
                             else {
                                 if(x != Globals.FALSE) {
@@ -571,7 +571,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
                         }
                         else {
                             if(!x.isSingletonStream()) {
-                                _CF_retv = x.flatmap((InternalFunction) new GenericInternalFunction(this, 3, x));
+                                _CF_retv = x.flatmap((InternalFunction) new GenericInternalFunction(this, 3, arg));
                             }
                             else {
                                 if(x != Globals.FALSE) {

@@ -148,12 +148,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 				}
 				else
 				{
-					return ret.flatmap(new GenericInternalFunction(this, 1, new object[]{result}));
+					return result.flatmap(new GenericInternalFunction(this, 1, new object[]{arg}));
 				}
 			}
 			break;
 			case 1:
-			// Label 1 keeps the captured value for any element other than FALSE; FALSE yields no
+			// Label 1 keeps the captured frame for any element other than FALSE; FALSE yields no
 			// result.
 			if (object.ReferenceEquals(arg, Globals.FALSE) == false)
 			{

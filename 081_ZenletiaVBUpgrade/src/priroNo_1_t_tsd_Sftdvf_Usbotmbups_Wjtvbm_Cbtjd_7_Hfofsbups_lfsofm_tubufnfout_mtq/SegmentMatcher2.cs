@@ -230,9 +230,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
                         }
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     } else {
-                        // result is still null on this path, so this call is made on a null
-                        // reference rather than on tmp.
-                        return result.flatmap(new GenericInternalFunction(this, 3, new object[] {tmp}));
+                        // result is still null on this path, so this call is made on tmp rather than
+                        // on that null reference.
+                        return tmp.flatmap(new GenericInternalFunction(this, 3, new object[] {arg}));
                     }
                     break;
                 }

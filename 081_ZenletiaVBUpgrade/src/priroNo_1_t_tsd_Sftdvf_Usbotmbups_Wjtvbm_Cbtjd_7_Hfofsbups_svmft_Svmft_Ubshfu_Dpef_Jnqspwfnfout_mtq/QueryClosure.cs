@@ -383,7 +383,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						  return arg;
 						else return KStream.theEmptyStream;
 					} else 
-					  return result.flatmap(new GenericInternalFunction(this,3,negated));
+					  return negated.flatmap(new GenericInternalFunction(this,3,arg));
 				}
 				// Label 3 passes the captured frame through for each non-false value of a
 				// multi-valued test.

@@ -261,7 +261,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						{
 							// A multi-valued answer is handed to case 8, which filters it value by
 							// value.
-							result = result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new Object[] {body}));
+							result = body.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new Object[] {arg}));
 						}
 					}
 
@@ -269,7 +269,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 					break;
 				case 8:
 
-					// Keeps the stored body for every value that is not FALSE, and drops FALSE
+					// Keeps the stored frame for every value that is not FALSE, and drops FALSE
 					// values by returning the empty stream.
 					if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 					{
@@ -335,7 +335,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						}
 						else
 						{
-							result = result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new Object[] {body}));
+							result = body.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new Object[] {arg}));
 						}
 					}
 

@@ -94,8 +94,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						}
 						else
 						{
-							// value is still null at this point.
-							return value.flatmap(new GenericInternalFunction(this, 17, new object[]{tempFlowable}));
+							return tempFlowable.flatmap(new GenericInternalFunction(this, 17, new object[]{arg}));
 						}
 					}
 					break;
@@ -157,8 +156,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						}
 						else
 						{
-							// value is still null at this point.
-							return value.flatmap(new GenericInternalFunction(this, 8, new object[]{tempFlowable}));
+							return tempFlowable.flatmap(new GenericInternalFunction(this, 8, new object[]{arg}));
 						}
 					}
 					break;
@@ -214,8 +212,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 						}
 						else
 						{
-							// value is still null at this point.
-							return value.flatmap(new GenericInternalFunction(this, 0, new object[]{tempFlowable}));
+							return tempFlowable.flatmap(new GenericInternalFunction(this, 0, new object[]{arg}));
 						}
 					}
 					break;

@@ -882,7 +882,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 					}
 					else
 					{
-						ama = ama.flatmap( (InternalFunction) new GenericInternalFunction( (DelayedCallInterface) this, 9, new object[]{val_2}));
+						ama = val_2.flatmap( (InternalFunction) new GenericInternalFunction( (DelayedCallInterface) this, 9, new object[]{arg}));
 					}
 					break;
 				}
@@ -890,7 +890,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 				case 9:
 				{
 					// Label 9 drops any guard answer that is FALSE. For any other answer it
-					// returns the saved guard stream from state[0].
+					// returns the saved frame from state[0].
 					if (!(!( arg == Globals.FALSE)))
 						return KStream.theEmptyStream;
 					ama = (Flowable)state[0];

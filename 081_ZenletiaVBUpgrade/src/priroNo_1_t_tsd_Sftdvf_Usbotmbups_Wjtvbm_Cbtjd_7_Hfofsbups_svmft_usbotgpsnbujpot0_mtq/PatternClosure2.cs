@@ -771,7 +771,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 					}
 					else
 					{
-						return result.flatmap(new GenericInternalFunction(this, 6, new object[] { place18 }));
+						return place18.flatmap(new GenericInternalFunction(this, 6, new object[] { arg }));
 					}
 					
 					break;
@@ -824,7 +824,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 					}
 					else
 					{
-						return result.flatmap(new GenericInternalFunction(this, 0, new object[] { place19 }));
+						return place19.flatmap(new GenericInternalFunction(this, 0, new object[] { arg }));
 					}
 					
 					break;

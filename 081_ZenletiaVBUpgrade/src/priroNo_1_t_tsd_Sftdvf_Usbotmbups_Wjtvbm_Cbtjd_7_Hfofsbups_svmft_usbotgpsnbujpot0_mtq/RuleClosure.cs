@@ -94,7 +94,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
                                 toReturn = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                             } 
                             else {
-                                return toReturn.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, head1));
+                                return head1.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, arg));
                             } 
                         } 
                         break;

@@ -1370,11 +1370,11 @@ cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Bi
 						}
 						else
 						{
-							return funRes.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 21, new object[] { temp_Result} ));
+							return temp_Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 21, new object[] { arg} ));
 						}
 					break;
 					// Per-element step of the multi-result path for label 22. A FALSE element
-					// yields no output. Any other element hands back the whole stream captured in
+					// yields no output. Any other element hands back the frame captured in
 					// state[0].
 					case 21: 
 						if (((object) arg == (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) 
@@ -1422,7 +1422,7 @@ cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Bi
 						}
 						else
 						{
-							return funRes.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 13, new object[] { temp_Result} ));
+							return temp_Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 13, new object[] { arg} ));
 						}
 					break;
 					// Per-element step for label 14. It matches label 21.
@@ -1472,7 +1472,7 @@ cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Bi
 						}
 						else
 						{
-							return funRes.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { temp_Result} ));
+							return temp_Result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { arg} ));
 						}
 					break;
 					// Per-element step for label 6. It matches label 21.

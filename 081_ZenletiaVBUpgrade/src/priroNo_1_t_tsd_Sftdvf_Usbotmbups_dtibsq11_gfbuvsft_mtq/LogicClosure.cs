@@ -284,7 +284,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     result = KStream.theEmptyStream;
                 } else {
-                    return result.flatmap(new GenericInternalFunction(this, 2, conditionResult));
+                    return conditionResult.flatmap(new GenericInternalFunction(this, 2, arg));
                 }
                 break;
             // Keeps the captured value only when the answer is not FALSE, so a FALSE answer

@@ -456,7 +456,7 @@ flow = GuardCheck((((Environment)state[0]).adjoin(((Frame)arg))), (Globals)state
 if (flow.isSingletonStream()) {
  if (flow != Globals.FALSE) {return arg;}
 else {return KStream.theEmptyStream;}
-}else {return result.flatmap(new GenericInternalFunction(this, 7, new object[] { flow }));}}case 7: if (arg != (Globals.FALSE)) { result=((Flowable)state[0]);
+}else {return flow.flatmap(new GenericInternalFunction(this, 7, new object[] { arg }));}}case 7: if (arg != (Globals.FALSE)) { result=((Flowable)state[0]);
  } else {return KStream.theEmptyStream;}break;case 6: result=(MatchSexpEntry((Sexp)state[0], (Frame)arg, (Environment)state[1], (Globals)state[2]));
 break;case 5: result=(MatchPairLoop((Compound)state[0], (Frame)arg, (Environment)state[1], (Globals)state[2]));
 break;case 4: result=(MatchListSegmentLoop((Compound)state[0], (Compound)state[1], (Frame)arg, (Environment)state[2], (Globals)state[3]));

@@ -509,14 +509,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvtupn_nbqt_sfnpw
                             tailexp = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         }
                     } else {
-                        return tailexp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, new object[] {
-                                                p_env}));
+                        return p_env.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, new object[] {
+                                                arg}));
                     }
                 }
                 break;
                 case 4:
                 
-                // Label 4 keeps the stored guard value only when the element produced by the guard
+                // Label 4 keeps the stored frame only when the element produced by the guard
                 // is not FALSE.
                 if ((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)) {
                     tailexp = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(state[0]));

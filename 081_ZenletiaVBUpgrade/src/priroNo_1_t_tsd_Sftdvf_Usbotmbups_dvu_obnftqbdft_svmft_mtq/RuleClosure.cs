@@ -59,7 +59,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 							result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return mres.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, mres));
+						return mres.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, arg));
 					break;
 				case 4:
 					// Labels 4, 3 and 0 are the per-value halves of the filters. A FALSE value

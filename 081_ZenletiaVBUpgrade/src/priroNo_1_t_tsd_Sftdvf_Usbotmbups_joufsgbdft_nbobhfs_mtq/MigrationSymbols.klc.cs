@@ -93,9 +93,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
                     else
                     {
                         // More than one answer from the mapping test is expanded one by one
-                        // through label 1, which keeps the state stream only for answers that are
+                        // through label 1, which keeps the frame only for answers that are
                         // not FALSE.
-                        return __aux.flatmap(new GenericInternalFunction(this, 1, new object[] { __y }));
+                        return __y.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
                     }
 
                     break;

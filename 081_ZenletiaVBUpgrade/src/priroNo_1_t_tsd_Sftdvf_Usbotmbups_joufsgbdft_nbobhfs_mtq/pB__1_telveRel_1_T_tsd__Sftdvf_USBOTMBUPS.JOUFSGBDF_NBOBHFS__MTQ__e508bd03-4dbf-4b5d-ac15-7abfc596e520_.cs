@@ -423,7 +423,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
 							}
 						}
 						else{
-							return  retExp.flatmap(new GenericInternalFunction(this, 4, b_arg_0));}
+							return  b_arg_0.flatmap(new GenericInternalFunction(this, 4, arg));}
 						}
 					break;
 				case 4:

@@ -330,7 +330,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 
                             ret = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         } else {
-                            return ret.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, retval));
+                            return retval.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, arg));
                         }
                     }
 

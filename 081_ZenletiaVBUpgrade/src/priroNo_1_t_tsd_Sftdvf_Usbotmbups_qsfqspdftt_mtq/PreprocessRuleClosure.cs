@@ -711,10 +711,10 @@ public class PreprocessRuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions
 					}
 					else
 					{
-						// result is still null when this branch runs, so nothing here flatmaps the
+						// This branch flatmaps the
 						// stream of guard values held in tmatch. Label 12 expects state[0] to be
-						// the frame to keep, but this passes tmatch.
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, new object[] { tmatch }));
+						// the frame to keep, and this passes arg.
+						return tmatch.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, new object[] { arg }));
 					}
 				}
 				break;
@@ -765,7 +765,7 @@ public class PreprocessRuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions
 					}
 					else
 					{
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 7, new object[] { tmatch }));
+						return tmatch.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 7, new object[] { arg }));
 					}
 				}
 				break;
@@ -820,7 +820,7 @@ public class PreprocessRuleClosure : Zenletia.Kablok.Runtime.parser.sexpressions
 					}
 					else
 					{
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { tmatch }));
+						return tmatch.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { arg }));
 					}
 				}
 				break;

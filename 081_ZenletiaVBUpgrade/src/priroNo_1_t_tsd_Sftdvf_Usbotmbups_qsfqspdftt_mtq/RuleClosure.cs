@@ -1539,7 +1539,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsfqspdftt_mtq
 						else
 						{
 							return matchresult.flatmap(new GenericInternalFunction(this, 30
-								, new object[]{matchresult}));
+								, new object[]{arg}));
 						}
 					}
 					break;
@@ -1630,7 +1630,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsfqspdftt_mtq
 						else
 						{
 							return matchresult.flatmap(new GenericInternalFunction(this, 20
-								, new object[]{matchresult}));
+								, new object[]{arg}));
 						}
 					}
 					break;

@@ -958,7 +958,7 @@ public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(Int32 la
 			}
 			else
 			{
-				return returnresult.flatmap(new GenericInternalFunction(this, 3, checklengthtest));
+				return checklengthtest.flatmap(new GenericInternalFunction(this, 3, arg));
 			}
 			break;
 		}

@@ -562,19 +562,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_sfgmfdujpo_ifmqfs
                         }
                     }
                     else { 
-                        // rslt is still null here, so this flatmaps over a null stream. Label 0
-                        // would pass state[0] (the guard stream) through for each non-FALSE
+                        // This flatmaps over f2. Label 0
+                        // would pass state[0] (the frame) through for each non-FALSE
                         // element.
-                        Flowable f = rslt;
+                        Flowable f = f2;
                         ClosureAtom self = this;
                         int label2 = 0;
                         object[] c = new object[1];
-                        c[0] = f2;
+                        c[0] = arg;
                         return f.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(self, label2, c));
                     }
                 }
                 break;
-            // Pass-through step: any non-FALSE arg yields the captured stream, and FALSE yields
+            // Pass-through step: any non-FALSE arg yields the captured frame, and FALSE yields
             // nothing.
             case 0:
                 bool in_2 = (arg != Globals.FALSE);

@@ -385,7 +385,7 @@ public class ReflectionInvokeStream : ClosureAtom
                     }
                     else
                     {
-                        return inlineres.flatmap(new GenericInternalFunction(this, 6, new object[] { inlineres2 }));
+                        return inlineres2.flatmap(new GenericInternalFunction(this, 6, new object[] { arg }));
                     }
                 }
                 break;

@@ -448,14 +448,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = condition;
                             AmpDimMatcher inst = this;
                             int label1 = 2;
-                            object[] states = { condition };
+                            object[] states = { arg };
                             return source.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(inst, label1, states));
                         }
                     case 2:
-                        // Keeps the stored condition stream for each element that is not FALSE and
+                        // Keeps the stored frame for each element that is not FALSE and
                         // drops the rest.
                         if (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
                         {
