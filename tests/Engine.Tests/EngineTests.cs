@@ -127,6 +127,21 @@ namespace Engine.Tests
             Assert.Throws<UnknownErrorException>(() => Value("get-mscomctllibcolumnheaderalignment"));
         }
 
+        // 081's LBound rule (Bootstrap/vbupgrade1.cs), booted under :vb+lbound: LBound(a) and LBound(a, 2) both
+        // match, and res-to rewrites them through :vb+lbound-> with the dimension that match bound.
+        [Fact]
+        public void LowerBoundCallIsRewrittenWithAndWithoutItsDimension()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            foreach (Compound args in new[] { Compound.list(S("a")), Compound.list(S("a"), new StringAtom("2")) })
+            {
+                object made = Value(":vb+lbound").apply(args, null, g);
+                var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+                Flowable rewritten = objectEnv.lookupVariable(S("res-to")).apply(Compound.nil, null, g);
+                Assert.Equal("\"m13956\"", rewritten.ToString());   // what both :vb+lbound-> rules give
+            }
+        }
+
         // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
         // does (081 ProgramClosure.MigrateProject), and the text the host sends then calls their definitions.
         [Fact]

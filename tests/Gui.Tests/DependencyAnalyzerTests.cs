@@ -93,5 +93,22 @@ namespace Gui.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void ShowTablesBeforeAnyAnalysisReportsTheMissingTable()
+        {
+            using (var form = new AnalyzerForm(LoadThreeProjects()))
+            using (var timer = new Timer { Interval = 200 })
+            {
+                form.Show();
+                int closed = 0;
+                // Closes the message box the click shows.
+                timer.Tick += (s, e) => { timer.Stop(); foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { f.Close(); closed++; } };
+                timer.Start();
+                Field<Button>(form, "showTablesButton").PerformClick();
+                Assert.True(closed > 0);
+                form.Close();
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using Assessment;
 using Assessment.Report;
 using FingerprintLib;
 using Graphs;
@@ -132,6 +133,47 @@ namespace Libraries.Tests
             Assert.Contains("Module1.bas", xml.OuterXml);
             Assert.Contains("msvbvm60.dll", xml.OuterXml);
             Assert.Equal(-1, manager.GetIntAttribute("missing"));
+        }
+
+        [Fact]
+        public void AssessmentVisitorsSkipAnUnknownProjectAndCountACallOnce()
+        {
+            var manager = new AssessmentManager();
+            manager.Init();
+            // Declarations with a library type while the current project is not in the report.
+            AssessmentReport.Instance.CurrentProjectName = "/src/Unknown.vbp";
+            new ComVariableDeclarationStatementVisitor { VariableName = "rs", VariableType = "ADODB.Recordset" }.Visit();
+            new DynamicArrayDeclarationStatementVisitor { VariableName = "rs", VariableType = "ADODB.Recordset" }.Visit();
+            new ArrayDeclarationStatementVisitor { VariableName = "rs", VariableType = "ADODB.Recordset" }.Visit();
+            new FunctionDeclarationStatementVisitor { FunctionName = "Open", ReturnType = "ADODB.Recordset" }.Visit();
+            new PropertyDeclarationStatementVisitor { PropertyName = "Data", PropertyType = "ADODB.Recordset" }.Visit();
+            new VariableDeclarationStatementVisitor { VariableName = "rs", VariableType = "ADODB.Recordset" }.Visit();
+
+            // A call to a function of Module1, made from Module2, with a form resource file listed between them.
+            manager.AddProject("Project1", "/src/Project1.vbp", "Exe");
+            manager.AddModule("Module1", "Module1.bas", "module", true, "/src/Project1.vbp", 0, 0, 1, 0);
+            manager.AddModule("Form1.frx", "Form1.frx", "resource", true, "/src/Project1.vbp", 0, 0, 0, 0);
+            manager.AddModule("Module2", "Module2.bas", "module", true, "/src/Project1.vbp", 0, 0, 1, 0);
+            AssessmentReport.Instance.CurrentModuleName = "Module1";
+            new FunctionDeclarationStatementVisitor { FunctionName = "Total", ReturnType = "Long" }.Visit();
+            AssessmentReport.Instance.CurrentModuleName = "Module2";
+            AssessmentReport.Instance.CurrentMemberName = null;
+            new FunctionInvocationExpressionVisitor { FunctionName = "Total", ModuleName = "" }.Visit();
+
+            var library = (LibraryData)AssessmentReport.Instance.Data.Projects["/src/Project1.vbp"].Libraries["Project1"];
+            var called = (ReferencedMemberData)((LibraryMemberData)library.Members["Module1"]).Members["Total"];
+            Assert.Equal(1, ((ReferenceData)called.References["Module2"]).CodeUses);
+
+            string[] keys = new string[library.Members.Count];
+            library.Members.Keys.CopyTo(keys, 0);
+            Assert.Equal(new[] { "Module1" }, keys);
+        }
+
+        [Fact]
+        public void AnArrayTypeWithoutItsElementTypeAndAnIndexedGridNameAreHandled()
+        {
+            Assert.Throws<VBInvalidTypeException>(() => VBTypeParser.ParseType("Array"));
+            Assert.Equal("TrueOleDBGrid80.Split.RecordSelectors", MappingFilter.Filter("TrueOleDBGrid80.TDBGrid.Splits(0)._SavedRecordSelectors"));
         }
 
         [Fact]

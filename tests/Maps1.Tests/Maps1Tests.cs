@@ -1,5 +1,10 @@
 using Xunit;
 using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.VBUpgrade;
 
@@ -46,6 +51,39 @@ namespace Maps1.Tests
                 Assert.Equal("Zenletia.VBUpgrade.Maps." + name.Replace(".", "_"), map.GetType().FullName);
                 Assert.Equal(assembly, map.GetType().Assembly.GetName().Name);
             }
+        }
+
+        // Issue 42: when no clause matches, a non-symbol expression comes back as it stands; only an
+        // unknown symbol is out of the language (ConditionalClosure, 007).
+        [Fact]
+        public void ConditionalClosureReturnsANonSymbolExpressionWhenNoClauseMatches()
+        {
+            if (Globals.actualglobals == null) new Globals().reinitializeKablok();
+            Globals globals = Globals.actualglobals;
+            string dll = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Maps", "007_ZenletiaVBUpgradeMaps.dll");
+            System.Type type = System.Reflection.Assembly.LoadFrom(dll).GetType("Zenletia.VBUpgrade.Maps.ConditionalClosure");
+            var closure = (ClosureAtom)System.Activator.CreateInstance(type, 1, globals.THE_USER_ENVIRONMENT, globals);
+            var exp = new StringAtom("x");
+
+            Assert.Same(exp, closure.apply(new Compound(new StringAtom("a"), Compound.nil), exp, globals));
+        }
+
+        // Issue 42: in the Replace map, the elements after the wrapped call must be zero-argument
+        // &default-value forms; any other element makes the match fail.
+        [Fact]
+        public void ReplaceMapRejectsTrailingElementsThatAreNotDefaultValueForms()
+        {
+            if (Globals.actualglobals == null) new Globals().reinitializeKablok();
+            Globals globals = Globals.actualglobals;
+            UpgradeOptionsWrapper.Instance().SetOption("Standard");
+            MapManager.LoadVBMapsAssembly();
+            Atom map = MapManager.GetMap("VBScript.Global.GlobalObj.Replace");
+            var loop = map.GetType().GetMethod("z12799");
+            System.Func<Sexp, object> tail = e => loop.Invoke(map, new object[] {
+                new Compound(e, Compound.nil), new Compound(e, Compound.nil), PairFrame.nil, globals.THE_USER_ENVIRONMENT, globals });
+
+            Assert.Same(KStream.theEmptyStream, tail(new StringAtom("x")));
+            Assert.Same(PairFrame.nil, tail(new Compound(SymbolTable.getSymbol("&default-value"), Compound.nil)));
         }
     }
 }

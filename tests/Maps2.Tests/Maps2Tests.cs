@@ -1,5 +1,7 @@
 using Xunit;
 using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.VBUpgrade;
 
@@ -42,6 +44,22 @@ namespace Maps2.Tests
                 Assert.Equal("NOMAP", ((StringAtom)map).ToString().Trim('"'));
             else
                 Assert.Equal(assembly, map.GetType().Assembly.GetName().Name);
+        }
+
+        // J4, apply half: an event map given the event form it maps names the right .NET event and delegate
+        // (058 ColWidthChange's call form, 067 PanelClick's declaration form).
+        [Theory]
+        [InlineData("FPSpread.vaSpread.ColWidthChange", ">>apply-event-call", "('default-rubycalleventfun '\"ColumnWidthChanged\" 'rubycalleventdefault-correction)")]
+        [InlineData("MSComctlLib.StatusBar.PanelClick", ">>apply-event-decl", "('default-rubyeventmigrationfun '\"PanelClick\" '\"System.Windows.Forms.StatusBarPanelClickEventArgs\" '\"System.Windows.Forms.StatusBarPanelClickEventHandler\" 'rubyeventstatusbarpanelclick-correction)")]
+        public void EventMapGivesTheEventAndDelegateOfItsForm(string name, string form, string mapping)
+        {
+            if (Globals.actualglobals == null) new Globals().reinitializeKablok();
+            UpgradeOptionsWrapper.Instance().SetOption("Standard");
+            MapManager.LoadVBMapsAssembly();
+
+            var result = MapManager.GetMap(name).apply(Compound.list(SymbolTable.getSymbol(form)), null, Globals.actualglobals);
+
+            Assert.Equal(mapping, result.ToString());
         }
     }
 }

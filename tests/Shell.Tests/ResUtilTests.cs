@@ -61,5 +61,31 @@ namespace Shell.Tests
             Assert.True(File.Exists(Path.Combine(dir, "_UpgradeReport_Files", "UpgradeReport.css")));
             Assert.Contains("Project1_UpgradeReport.htm", File.ReadAllText(Path.Combine(dir, "Project1.vbproj")));
         }
+
+        [Fact]
+        public void CSharpProjectResourcesGetTheCSharpGenerator()
+        {
+            string dir = NewDir();
+            string proj = Path.Combine(dir, "P.csproj");
+            using (var resx = new ResXResourceWriter(Path.Combine(dir, "MyResources_P.resx")))
+                resx.AddResource("S1", "One");
+            File.WriteAllText(proj, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">" +
+                "<ItemGroup><EmbeddedResource Include=\"MyResources_P.resx\" /></ItemGroup></Project>");
+            var util = new ResUtil();
+            util.TargetLanguage = "CS";
+            util.UpgradeIsComplete(proj, proj, false, "10.0");
+            Assert.Contains("<Generator>ResXFileCodeGenerator</Generator>", File.ReadAllText(proj));
+        }
+
+        [Fact]
+        public void SolutionProjectWithoutPreProcessPathIsFound()
+        {
+            string dir = NewDir();
+            string sln = Path.Combine(dir, "Sln.VBUCsln");
+            File.WriteAllText(sln, "<VBUpgradeSolution OutputPath=\"Out\" SupportPath=\"Support\">" +
+                "<VBUpgradeProject Path=\"P1" + Path.DirectorySeparatorChar + "P1.vbp\" OutputPath=\"P1\" /></VBUpgradeSolution>");
+            string outPath = Path.Combine(dir, "Out", "Other") + Path.DirectorySeparatorChar;
+            Assert.True(new ResUtil().XmlSolution_Init(sln, Path.Combine(dir, "P1", "P1.vbp"), "P1", outPath));
+        }
     }
 }

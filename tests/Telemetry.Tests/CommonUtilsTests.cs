@@ -5,6 +5,8 @@ using System.Linq;
 using Miberia.Common.Utils.CsvUtils;
 using Miberia.Common.Utils.EncryptionUtils;
 using Miberia.Common.Utils.FileComparisonUtils;
+using Miberia.Common.Utils.FileSystemUtils;
+using Miberia.Common.Utils.LoggerUtils;
 using Xunit;
 
 namespace Telemetry.Tests
@@ -58,6 +60,45 @@ namespace Telemetry.Tests
             File.WriteAllText(Path.Combine(output, "a.txt"), "changed");
             Assert.False(FileComparison.CompareDirectories(output, expected, new HashSet<string> { "log.txt" }));
             Assert.False(FileComparison.CompareFiles(Path.Combine(output, "a.txt"), null));
+        }
+
+        [Fact]
+        public void AHeaderOnlyCsvSameNamedFilesInSubfoldersAndAShorterRewriteAreHandled()
+        {
+            string dir = TempDir();
+            string csv = Path.Combine(dir, "empty.csv");
+            File.WriteAllText(csv, "Name,Count\r\n");
+            Assert.Empty(CsvObjectReader<Item>.ReadAll(csv, new ItemConverter()).ToList());
+
+            string output = TempDir(), expected = TempDir();
+            foreach (var root in new[] { output, expected })
+                foreach (var sub in new[] { "P1", "P2" })
+                {
+                    Directory.CreateDirectory(Path.Combine(root, sub));
+                    File.WriteAllText(Path.Combine(root, sub, "Form1.cs"), sub);
+                }
+            Assert.True(FileComparison.CompareDirectories(output, expected, new HashSet<string>()));
+
+            string file = Path.Combine(dir, "text.txt");
+            File.WriteAllText(file, "a longer first content");
+            using (TextWriter writer = FileSystem.CreateInstance().CreateText(file))
+                writer.Write("short");
+            Assert.Equal("short", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TheLogKeepsWritingAndFlushingAfterACopyOfIt()
+        {
+            string dir = TempDir(), copies = TempDir();
+            string log = Path.Combine(dir, "run.log");
+            File.WriteAllText(Path.Combine(copies, "run.log"), "an earlier copy");
+            var logger = new Logger(log, true, LogLevel.Info, false);
+            logger.LogInfo("first");
+            Assert.ThrowsAny<IOException>(() => logger.CopyLogFile(copies));
+            logger.LogInfo("second");
+            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                Assert.Contains("second", reader.ReadToEnd());
+            logger.Dispose();
         }
 
         [Fact]

@@ -170,6 +170,49 @@ namespace Shapes {
             Assert.Equal("VT_R8", (string)scale.Descendants("parameter").Last().Element("type").Element("array_item_type").Attribute("name"));
         }
 
+        [Fact]
+        public void DLLExtractorWritesSetOnlyPropertiesInterfaceFieldsAndEnumsOfAnyWidth()
+        {
+            string dir = TempDir();
+            var options = new CompilerParameters(new[] { "System.dll" }, Path.Combine(dir, "Parts.dll"));
+            CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(options, @"
+namespace Parts {
+    public enum Size : byte { Small = 1, Large = 200 }
+    public interface IPart { }
+    public class Part { public IPart Inner; public short Count; public string[] Tags { set { } } public void Resize(Size size) { } }
+}");
+            Assert.Empty(built.Errors);
+
+            XElement xml = XElement.Load(new DLLExtractor().ExtractXMLData(options.OutputAssembly, Path.Combine(dir, "Parts.tlb"), "{PARTS}", dir));
+            Assert.Equal("200", (string)xml.Descendants("field").Single(f => (string)f.Attribute("name") == "Large").Attribute("value"));
+            Func<string, XElement> type = name => xml.Descendants().Single(e => (string)e.Attribute("name") == name).Element("type");
+            Assert.Equal("VT_I2", (string)type("Count").Attribute("name"));
+            Assert.Equal("VT_BSTR", (string)type("Tags").Element("array_item_type").Attribute("name"));
+            Assert.Equal("enum", (string)type("size").Attribute("kind"));
+            Assert.NotNull(type("Inner"));
+        }
+
+        [Fact]
+        public void ProjectFilesUpdaterKeepsAReferenceWithNoPackageForTheFrameworkAndFailsOnAMissingSolution()
+        {
+            string dir = TempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "App"));
+            File.WriteAllText(Path.Combine(dir, "Sol.sln"), "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"App\", \"App\\App.csproj\", \"{11111111-1111-1111-1111-111111111111}\"\nEndProject\n");
+            string csproj = Path.Combine(dir, "App", "App.csproj");
+            File.WriteAllText(csproj, @"<Project ToolsVersion=""15.0"" xmlns=""http://schemas.microsoft.com/developer/msbuild/2003"">
+  <PropertyGroup><OutputType>WinExe</OutputType><TargetFrameworkVersion>v4.8</TargetFrameworkVersion></PropertyGroup>
+  <ItemGroup><Reference Include=""Microsoft.VisualBasic"" /></ItemGroup>
+</Project>");
+
+            string output;
+            Assert.Equal(0, Run("ProjectFiles_Updater/ProjectFiles_Updater.exe", "\"" + Path.Combine(dir, "Sol.sln") + "\" true net7.0-windows false", dir, out output));
+            Assert.Contains("<Reference Include=\"Microsoft.VisualBasic\" />", File.ReadAllText(csproj));
+
+            Assert.Equal(1, Run("ProjectFiles_Updater/ProjectFiles_Updater.exe", "\"" + Path.Combine(dir, "Missing.sln") + "\" true net8.0-windows false", dir, out output));
+            Assert.Contains("An error ocurred", output);
+            Assert.DoesNotContain("finished correctly", output);
+        }
+
         // A type library in the MSFT format with one coclass, as the TypeLib Information object reads it.
         static void WriteTypeLibrary(string path, Guid library, Guid coclass)
         {
