@@ -619,11 +619,11 @@ namespace Zenletia.VBUpgrade.Maps
 						return arg;
 					result = KStream.theEmptyStream;
 				} else {
-					return result.flatmap(new GenericInternalFunction(this, 11, new object[] {res}));
+					return res.flatmap(new GenericInternalFunction(this, 11, new object[] {arg}));
 				}
 				break;
 			// This drops the solution when the filter value is false, and otherwise yields the
-			// value held in the state.
+			// frame held in the state.
 			case 11:
 				if (arg == Globals.FALSE)
 					return KStream.theEmptyStream;
@@ -654,7 +654,7 @@ namespace Zenletia.VBUpgrade.Maps
 						return arg;
 					result = KStream.theEmptyStream;
 				} else {
-					return result.flatmap(new GenericInternalFunction(this, 4, new object[] {res}));
+					return res.flatmap(new GenericInternalFunction(this, 4, new object[] {arg}));
 				}
 				break;
 			case 4:

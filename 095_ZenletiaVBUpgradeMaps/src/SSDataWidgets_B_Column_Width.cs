@@ -469,7 +469,7 @@ stream = LookupTerminal((((Environment)state[0]).adjoin((Frame)arg)),(Globals)st
 					resultExp = KStream.theEmptyStream;
 				}
 				else{
-					return resultExp.flatmap(new GenericInternalFunction(this,6,new object[]{stream}));
+					return stream.flatmap(new GenericInternalFunction(this,6,new object[]{arg}));
 				}
 				// </flow>
 				

@@ -159,10 +159,10 @@ namespace Zenletia.VBUpgrade.Maps {
         break;}if(lookup.isSingletonStream()){
         if(lookup!=Globals.FALSE)return arg;ret = KStream.theEmptyStream;
         break;}
-        return ret.flatmap(new GenericInternalFunction(this,2,lookup));
+        return lookup.flatmap(new GenericInternalFunction(this,2,arg));
         case 2:
         // Label 2 handles one value of a multi-valued lookup. FALSE drops it, and any other value
-        // passes on the stored lookup.
+        // passes on the stored frame.
         if(arg!=Globals.FALSE)ret = (Flowable)state[0];else return KStream.theEmptyStream;
         break;
         case 1:

@@ -42,11 +42,11 @@ Flowable result = null;
 					return arg;
 				}
 			} else {
-				return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 24, new Object[]{queryResult}));
+				return queryResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 24, new Object[]{arg}));
 			}
 			break;
 		// Gets one value of the condition stream: FALSE drops it, anything else yields the
-		// captured stream.
+		// captured frame.
 		case 24 :
 			if (arg != Globals.FALSE) {
 				result = (Flowable)state[0];
@@ -92,7 +92,7 @@ Flowable result = null;
 					return arg;
 				}
 			} else {
-				return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 14, new Object[]{lookupResult}));
+				return lookupResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 14, new Object[]{arg}));
 			}
 			break;
 		case 14 :

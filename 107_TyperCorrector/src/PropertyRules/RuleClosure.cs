@@ -516,10 +516,10 @@ namespace TyperCorrector.PropertyRules {
                      return arg;
                   }
                   else  {
-                     Flowable fin=rt;
+                     Flowable fin=condition;
                      RuleClosure self=this;
                      int nextLabel=5;
-                     object[] nextState=new object[]{condition};
+                     object[] nextState=new object[]{arg};
                      return fin.flatmap(new GenericInternalFunction(self,nextLabel,nextState));
                   }
                }

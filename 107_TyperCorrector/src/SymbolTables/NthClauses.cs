@@ -696,8 +696,8 @@ switch (label) { case 16: InternalFunction.addjoinresult = env.adjoin((Frame)arg
  break; case 12:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());res = EvalBindingSequence(InternalFunction.addjoinresult, (Globals)state[0]);break;
  case 11: Flowable cresult = null; 
  cresult = EvalNegatedCheck(((Environment)state[0]).adjoin((Frame)arg), 
- (Globals)state[1]); if ((cresult != KStream.theEmptyStream)) { if (cresult.isSingletonStream()) { if ((cresult != Globals.FALSE)) { return arg; }else { res = KStream.theEmptyStream; } } else {  res = res.flatmap(new GenericInternalFunction(this, 10, new object[]{
- cresult})); }} else {res = KStream.theEmptyStream; } break;
+ (Globals)state[1]); if ((cresult != KStream.theEmptyStream)) { if (cresult.isSingletonStream()) { if ((cresult != Globals.FALSE)) { return arg; }else { res = KStream.theEmptyStream; } } else {  res = cresult.flatmap(new GenericInternalFunction(this, 10, new object[]{
+ arg})); }} else {res = KStream.theEmptyStream; } break;
  case 10:if ((arg != Globals.FALSE)) { res = (Flowable)state[0]; }else return KStream.theEmptyStream;
  break; case 9:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());res = ReturnNilList(InternalFunction.addjoinresult, (Globals)state[0]);break;
  case 8:InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());res = EvalListCall(InternalFunction.addjoinresult, (Globals)state[0]);break;
