@@ -48,7 +48,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 		
 		void GetLibStatistics(ref int cUniqueNames, ref int chUniqueNames);
 		
-		void GetDocumentation2(int index, int lcid, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpString, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpStringDll);
+		void GetDocumentation2(int index, int lcid, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpString, out int dwHelpStringContext, [MarshalAs(UnmanagedType.BStr)] out string bstrHelpStringDll);
 		
 		void GetAllCustData(ref IntPtr pCustData);
 	}
