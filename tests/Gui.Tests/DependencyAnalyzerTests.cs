@@ -102,8 +102,8 @@ namespace Gui.Tests
             {
                 form.Show();
                 int closed = 0;
-                // Closes the message box the click shows.
-                timer.Tick += (s, e) => { timer.Stop(); foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { f.Close(); closed++; } };
+                // Closes the message box the click shows (Process.Start throws here: no program opens the missing table).
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { f.Close(); closed++; } if (closed > 0) timer.Stop(); };
                 timer.Start();
                 Field<Button>(form, "showTablesButton").PerformClick();
                 Assert.True(closed > 0);
