@@ -41,7 +41,7 @@ namespace Asp.Tests
             return new[] { stdout.ToString(), stderr.ToString() };
         }
 
-        /// <summary>The pipeline run of ASiteWithSubfoldersIsMigratedThroughThePipeline, with extra options; gives the output folder.</summary>
+        /// <summary>Migrates the site into the "out" folder beside it through the pipeline (see ASiteWithSubfoldersIsMigratedThroughThePipeline), with extra options; gives the output folder.</summary>
         static string Migrate(string site, params string[] extra)
         {
             string outDir = Path.Combine(Path.GetDirectoryName(site), "out");
@@ -90,20 +90,7 @@ namespace Asp.Tests
             Directory.CreateDirectory(Path.Combine(site, "inc"));
             File.WriteAllText(Path.Combine(site, "inc", "util.asp"), "<%\r\nFunction Greet(name)\r\n  Greet = \"Hello \" & name\r\nEnd Function\r\n%>\r\n");
 
-            BindingFlags any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
-            AppArgManager argManager = new AppArgManager();
-            argManager.addArguments((AppArgument[])typeof(CommandLineMain).GetField("ARGUMENTS", any).GetValue(null));
-            argManager.processArgs(new[] { "/out", outDir, "/forceoverwrite", "/projectname", "Site" }, false, true);
-            string[] args = (string[])typeof(CommandLineMain).GetMethod("GetMigrationParameters", any).Invoke(null, new object[] { argManager, site });
-
-            MigrationManager manager = new MigrationManager();
-            var system = (com.pridalin.xml.XMLElement)typeof(MigrationManager).GetMethod("loadConfiguration", any).Invoke(manager, new object[] { args });
-            DefMSystem mSystem = new DefMSystem();
-            mSystem.init(system);
-            typeof(MigrationManager).GetField("mSystem", any).SetValue(manager, mSystem);
-            typeof(MigrationManager).GetField("execution", any).SetValue(manager, system.getChildByNameRequired("execution"));
-            manager.doMigration(args);
-            Directory.Delete(Array.Find(args, a => a.StartsWith("-workdir=")).Substring(9), true);
+            Migrate(site);
 
             // The VBScript reaches the pages as the preprocessor leaves it: no task here runs the VB6 upgrade engine.
             string page = File.ReadAllText(Path.Combine(outDir, "default.aspx"));
