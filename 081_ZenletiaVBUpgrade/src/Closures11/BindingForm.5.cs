@@ -101,11 +101,11 @@ namespace Zenletia.VBUpgrade.Closures11
 							}
 							ret = KStream.theEmptyStream;
 						}
-						else return ret.flatmap(new GenericInternalFunction(this,15, new object[] { bs }));
+						else return bs.flatmap(new GenericInternalFunction(this,15, new object[] { arg }));
 					}
 					break;
 				// Filter step paired with label 16. A FALSE element yields nothing; any other
-				// element yields the whole stream captured in state[0].
+				// element yields the frame captured in state[0].
 				case 15:
 					if (arg != Globals.FALSE)
 					{
@@ -136,7 +136,7 @@ namespace Zenletia.VBUpgrade.Closures11
 							}
 							ret = KStream.theEmptyStream;
 						}
-						else return ret.flatmap(new GenericInternalFunction(this,11, new object[] { bs }));
+						else return bs.flatmap(new GenericInternalFunction(this,11, new object[] { arg }));
 					}
 					break;
 				// Filter paired with label 12, with the same FALSE-drops rule as label 15.
@@ -179,7 +179,7 @@ namespace Zenletia.VBUpgrade.Closures11
 							}
 							ret = KStream.theEmptyStream;
 						}
-						else return ret.flatmap(new GenericInternalFunction(this,4, new object[] { bs }));
+						else return bs.flatmap(new GenericInternalFunction(this,4, new object[] { arg }));
 					}
 					break;
 				// Filter paired with label 5.
@@ -212,7 +212,7 @@ namespace Zenletia.VBUpgrade.Closures11
 							}
 							ret = KStream.theEmptyStream;
 						}
-						else return ret.flatmap(new GenericInternalFunction(this,0, new object[] { bs }));
+						else return bs.flatmap(new GenericInternalFunction(this,0, new object[] { arg }));
 					}
 					break;
 				// Filter paired with label 1.
