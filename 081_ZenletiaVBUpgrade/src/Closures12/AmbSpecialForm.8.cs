@@ -69,11 +69,11 @@ namespace Zenletia.VBUpgrade.Closures12{
 						break;
 					}
 					// When the test gives more than one value, each value is checked later by
-					// label 46. That label gets the same result stream in its state and returns it
+					// label 46. That label gets the frame in its state and returns it
 					// whenever a value is not FALSE.
 					if (!bounce_2.isSingletonStream())
 					{
-						return _returnValue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 46, new object[] { bounce_2 }));
+						return bounce_2.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 46, new object[] { arg }));
 					}
 					// A single result counts as true unless it is the exact Globals.FALSE
 					// instance, so any other value passes the frame through. On pass, the frame
@@ -88,7 +88,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 				}
 				
 				// Filter step for a result that may or may not be FALSE. A non-FALSE arg yields
-				// the stream saved in state[0], and FALSE yields the empty stream. The test is by
+				// the frame saved in state[0], and FALSE yields the empty stream. The test is by
 				// reference against Globals.FALSE. The return in the else branch gives the same
 				// result as assigning and breaking.
 				case 46: 
@@ -110,7 +110,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 					break;
 				}
 				
-				// Same filter rule as label 46: keep the stream in state[0] unless arg is exactly
+				// Same filter rule as label 46: keep the frame in state[0] unless arg is exactly
 				// Globals.FALSE.
 				case 44: 
 				{ 
@@ -220,7 +220,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 					}
 					if (!bounce_98.isSingletonStream())
 					{
-						return _returnValue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[] { bounce_98 }));
+						return bounce_98.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[] { arg }));
 					}
 					if (bounce_98 != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 					{
@@ -230,7 +230,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 					break;
 				}
 				
-				// Filter for label 33: keep the stream in state[0] unless arg is exactly
+				// Filter for label 33: keep the frame in state[0] unless arg is exactly
 				// Globals.FALSE.
 				case 32: 
 				{ 
@@ -282,7 +282,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 					}
 					if (!bounce_125.isSingletonStream())
 					{
-						return _returnValue.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 26, new object[] { bounce_125 }));
+						return bounce_125.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 26, new object[] { arg }));
 					}
 					if (bounce_125 != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 					{
@@ -292,7 +292,7 @@ namespace Zenletia.VBUpgrade.Closures12{
 					break;
 				}
 				
-				// Filter for label 27: keep the stream in state[0] unless arg is exactly
+				// Filter for label 27: keep the frame in state[0] unless arg is exactly
 				// Globals.FALSE.
 				case 26: 
 				{ 
