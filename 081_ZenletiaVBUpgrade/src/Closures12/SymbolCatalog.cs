@@ -26,7 +26,7 @@ namespace Zenletia.VBUpgrade.Closures12
 		/// character before getSymbol runs, so this is the same lookup as writing that character
 		/// directly.
 		/// </summary>
-		public static SymbolAtom EmptyRange = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\x3aempty-range");
+		public static SymbolAtom EmptyRange = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\u003aempty-range");
 		public static SymbolAtom ForceArgAndFillOpts = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("force-arg-&-fill-opts");
 		/// <summary>
 		/// A one-letter spelling must stay exactly "r". Changing it would point this field at a
@@ -341,10 +341,10 @@ namespace Zenletia.VBUpgrade.Closures12
 		public static SymbolAtom NegType = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&neg");
 		public static SymbolAtom P3 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("p3");
 		public static SymbolAtom P2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("p2");
-		public static SymbolAtom CharConstant = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\x3achar-constant");
+		public static SymbolAtom CharConstant = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\u003achar-constant");
 		public static SymbolAtom StringType = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&string");
-		public static SymbolAtom DotKeyword = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\x3adot");
-		public static SymbolAtom CallKeyword = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\x3acall");
+		public static SymbolAtom DotKeyword = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\u003adot");
+		public static SymbolAtom CallKeyword = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\u003acall");
 		public static SymbolAtom P1 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("p1");
 		public static SymbolAtom C2 = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("c2");
 		/// <summary>
@@ -364,7 +364,7 @@ namespace Zenletia.VBUpgrade.Closures12
 		/// DblValue uses an escaped prefix like the other escaped keywords. It has no unprefixed
 		/// counterpart in this catalogue.
 		/// </summary>
-		public static SymbolAtom DblValue = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\x3adbl-value");
+		public static SymbolAtom DblValue = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("\u003adbl-value");
 		public static SymbolAtom ConvertDueToDueDate = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("convertduetoduedate");
 		public static SymbolAtom ConvertToDoubleOrZero = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("converttodoubleorzero");
 		public static SymbolAtom DoubleType = Zenletia.Kablok.Runtime.parser.SymbolTable.getSymbol("&double");
