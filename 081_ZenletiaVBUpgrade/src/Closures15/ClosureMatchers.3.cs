@@ -90,7 +90,7 @@ namespace Zenletia.VBUpgrade.Closures15 {
                 check = IsNotMatch(((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[0]).adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(object)arg), (Zenletia.Kablok.Runtime.evaluator.Globals)state[1]);
                 // Three outcomes are possible. No results drops the frame. A single result keeps
                 // the frame unless that result is FALSE. A multi-valued result is resolved lazily
-                // through label 25, with the check stream captured as state.
+                // through label 25, with the frame captured as state.
                 if ((object)check == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
                     result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 } else if (check.isSingletonStream()) {
@@ -99,12 +99,12 @@ namespace Zenletia.VBUpgrade.Closures15 {
                     }
                     result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 } else {
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 25, new object[] { check }));
+                    return check.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 25, new object[] { arg }));
                 }
                 break;
             case 25:
                 // Continuation of the multi-valued check in label 26: each FALSE element yields
-                // nothing, and any other element yields the captured check stream.
+                // nothing, and any other element yields the captured frame.
                 if ((object)arg == (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
                     return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 }
@@ -168,12 +168,12 @@ namespace Zenletia.VBUpgrade.Closures15 {
                     }
                     result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 } else {
-                    return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] { check }));
+                    return check.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] { arg }));
                 }
                 break;
             case 10:
                 // Continuation of label 11: FALSE drops the element, and otherwise the captured
-                // check stream is returned.
+                // frame is returned.
                 if ((object)arg == (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {
                     return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 }
