@@ -55,7 +55,7 @@ public partial class SegmentMatchClosure : Zenletia.Kablok.Runtime.parser.sexpre
 		if(!(exp == Compound.nil)) {
 			// A step that yields the empty stream stops the whole chain. Later steps run only on
 			// the frames it passes on.
-			if(!(KStream.theEmptyStream == CheckType(exp.car, cframe, env, globals))) {
+			if(KStream.theEmptyStream == CheckType(exp.car, cframe, env, globals)) {
 				return KStream.theEmptyStream;
 			}
 			// Prev records the element just consumed for the steps that follow.
