@@ -222,13 +222,9 @@ namespace Zenletia.VBUpgrade.Closures16
 
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvalPropBody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 	{
-		ClassifyProp( env, globals).forceAllSolutions();
-		return env.lookupVariable( RuleSymbols.TheProp ).apply(
-			env.setVariable( RuleSymbols.ControlProps, env.lookupVariable( RuleSymbols.Segment ).apply(
-				env.lookupVariable( RuleSymbols.ControlProps ).crossAppend(
-					env.lookupVariable( RuleSymbols.TheProp ).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),
-				null, globals ) ).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),
-				null, globals );
+		Zenletia.Kablok.Runtime.evaluator.streams.Flowable classified = ClassifyProp( env, globals);
+		classified.forceAllSolutions();
+		return classified;
 	}
 
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ClassifyProp(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
