@@ -391,14 +391,14 @@ namespace Zenletia.VBUpgrade.Closures18 {
                     env = env.adjoin((Frame)sol.getHead());
                     Flowable access;
                     if((object)TestSecondGuard(env, globals).getHead() != (object)Globals.FALSE) {
-                        access = env.lookupVariable(MappingSymbols.DotKeyword).apply(env.lookupVariable(MappingSymbols.ArrowRes).apply(env.lookupVariable(MappingSymbols.SymbolX).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFieldName).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+                        access = env.lookupVariable(MappingSymbols.DotKeyword).apply(env.lookupVariable(MappingSymbols.ArrowRes).apply(env.lookupVariable(MappingSymbols.SymbolX).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFuncName).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
                     } else {
                         Flowable dot = env.lookupVariable(MappingSymbols.DotKeyword);
                         Flowable helper = MUtils.the_sexecuting(MappingSymbols.ScFieldRef, env.lookupVariable(MappingSymbols.Helpers));
                         if(AtomTable.HelpersArgList == null) {
                             AtomTable.HelpersArgList = new Compound((Sexp)AtomTable.HelpersArgHead, new Compound((Sexp)AtomTable.HelpersArgTail, (Compound)Compound.nil));
                         }
-                        access = dot.apply(helper.apply(AtomTable.HelpersArgList, (Flowable) null, globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFieldName).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
+                        access = dot.apply(helper.apply(AtomTable.HelpersArgList, (Flowable) null, globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFuncName).crossCons((Flowable) Compound.nil), (Flowable) null, globals).crossCons((Flowable) Compound.nil)), (Flowable) null, globals);
                     }
                     return access;
                 } else {
