@@ -421,9 +421,8 @@ return KStream.theEmptyStream;}
 public Flowable FinishRemainderMatch(Environment env,Globals globals) {
 env.defineVariable(MappingSymbols.AbstractClass,env.lookupVariable(MappingSymbols.GetComponentId).apply(env.lookupVariable(MappingSymbols.SymbolB).crossCons(Compound.nil),null,globals)).forceAllSolutions();
 env.defineVariable(MappingSymbols.MethodName,env.lookupVariable(MappingSymbols.GetEventName).apply(env.lookupVariable(MappingSymbols.SymbolB).crossCons(Compound.nil),null,globals)).forceAllSolutions();
-// This dot expression is forced, but its value is never stored. Result is taken from the
-// environment as it already stands.
-env.lookupVariable(MappingSymbols.DotKeyword).apply(env.lookupVariable(MappingSymbols.ArrowRes).apply(env.lookupVariable(MappingSymbols.SymbolA).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFunName).crossCons(Compound.nil),null,globals).crossCons(Compound.nil)),null,globals).forceAllSolutions();
+// This dot expression is forced and its value is stored as Result.
+env.defineVariable(MappingSymbols.Result,env.lookupVariable(MappingSymbols.DotKeyword).apply(env.lookupVariable(MappingSymbols.ArrowRes).apply(env.lookupVariable(MappingSymbols.SymbolA).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(MappingSymbols.IdKeyword).apply(env.lookupVariable(MappingSymbols.NewFunName).crossCons(Compound.nil),null,globals).crossCons(Compound.nil)),null,globals)).forceAllSolutions();
 (env.lookupVariable(MappingSymbols.CheckForSpecialCast).apply(env.lookupVariable(MappingSymbols.AbstractClass).crossCons(env.lookupVariable(MappingSymbols.CurrentModuleName).crossCons(env.lookupVariable(MappingSymbols.MethodName).crossCons(Compound.nil))),null,globals).getHead()==Globals.FALSE?Globals.TRUE:env.setVariable(MappingSymbols.Result,env.lookupVariable(MappingSymbols.CastExpressionForStandardXOptionsForInterface).apply(env.lookupVariable(MappingSymbols.AbstractClass).crossCons(env.lookupVariable(MappingSymbols.Result).crossCons(Compound.nil)),null,globals))).forceAllSolutions();
 return env.lookupVariable(MappingSymbols.Result);}
 public Flowable TryMatchRangeClause(Sexp exp,Frame cframe,Environment env,Globals globals) {
