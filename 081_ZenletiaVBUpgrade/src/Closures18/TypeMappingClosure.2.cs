@@ -443,7 +443,7 @@ namespace Zenletia.VBUpgrade.Closures18
 			if ( (match=MatchTypeSymbol(type, PairFrame.nil, env, globals)) != KStream.theEmptyStream)
 			{
 				env = env.adjoin((Frame)match.getHead());
-				return MUtils.the_sexecuting(MappingSymbols.IsDefinedInThisClass, env.lookupVariable(MappingSymbols.SymbolTable)).apply(env.lookupVariable(MappingSymbols.Type).crossCons(env.lookupVariable(MappingSymbols.Id).crossCons(Compound.nil)), null, globals);
+				return MUtils.the_sexecuting(MappingSymbols.IsDefinedInThisClass, env.lookupVariable(MappingSymbols.SymbolTable)).apply(env.lookupVariable(MappingSymbols.SymbolT).crossCons(env.lookupVariable(MappingSymbols.Id).crossCons(Compound.nil)), null, globals);
 			}
 			return Globals.FALSE;
 		}
