@@ -565,10 +565,10 @@ return
 					Compound.nil),null, globals).crossCons(
 						env.lookupVariable( MappingSymbols.PmeName).crossCons(
 						Compound.nil)))
-				,null, globals).getHead() ,Globals.FALSE ) ? ( env.lookupVariable(
+				,null, globals).getHead() ,Globals.FALSE ) ? env.lookupVariable( MappingSymbols.GetMapType).apply ( env.lookupVariable( MappingSymbols.Expr).crossCons(
+				Compound.nil), null, globals) : ( env.lookupVariable(
 		MappingSymbols.Type
-	)) : env.lookupVariable( MappingSymbols.GetMapType).apply ( env.lookupVariable( MappingSymbols.Expr).crossCons(
-				Compound.nil), null, globals) ;
+	)) ;
 
 		}
 	  	   /// <summary>
