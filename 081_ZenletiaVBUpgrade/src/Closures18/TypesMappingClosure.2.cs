@@ -216,9 +216,9 @@ public class TypesMappingClosure : ClosureAtom {
 		{
 			throw new Zenletia.Kablok.Runtime.exceptions.UnknownErrorException("Condition not reducible to constant");
 		}
-		// Only a FALSE argument goes on to test Maps; any other value already settles the
+		// Only a non-FALSE argument goes on to test Maps; a FALSE value already settles the
 		// condition and is returned as it is.
-		if (( arg == Globals.FALSE ))
+		if (( arg != Globals.FALSE ))
 		{
 			Flowable mapsNull = env.lookupVariable(MappingSymbols.NullPredicate).apply(env.lookupVariable(MappingSymbols.Maps).crossCons(Compound.nil), null, globals);
 			// Label 8 passes the null-test result through ReturnConstantCondition.
