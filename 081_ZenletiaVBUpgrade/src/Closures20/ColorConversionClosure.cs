@@ -1132,7 +1132,7 @@ namespace Zenletia.VBUpgrade.Closures20
             if ((temp10 != KStream.theEmptyStream))
             {
                 env = env.adjoin(((Frame)(temp10.getHead())));
-                return env.lookupVariable(UpgradeSymbols.TheExp);
+                return env.lookupVariable(UpgradeSymbols.Exp);
             }
             {
                 temp10 = this.BindTheExpFallback(r, PairFrame.nil, env, globals);
