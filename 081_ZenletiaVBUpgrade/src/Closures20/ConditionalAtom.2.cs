@@ -173,7 +173,7 @@ namespace Zenletia.VBUpgrade.Closures20
 					
 					if (distinctActivexEnums.getHead() != evaluator.Globals.FALSE)
 					{
-						result = env.lookupVariable(UpgradeSymbols.KeywordCast).apply(env.lookupVariable(UpgradeSymbols.ToRes).apply(env.lookupVariable(UpgradeSymbols.Expression).crossCons(nil), (streams.Flowable) null, globals).crossCons(env.lookupVariable(UpgradeSymbols.ToRes).apply(env.lookupVariable(UpgradeSymbols.Type).crossCons(nil), (streams.Flowable) null, globals).crossCons(nil)), (streams.Flowable) null, globals);
+						result = env.lookupVariable(UpgradeSymbols.KeywordCast).apply(env.lookupVariable(UpgradeSymbols.ToRes).apply(env.lookupVariable(UpgradeSymbols.Expression).crossCons(nil), (streams.Flowable) null, globals).crossCons(env.lookupVariable(UpgradeSymbols.ToRes).apply(env.lookupVariable(UpgradeSymbols.TargetType).crossCons(nil), (streams.Flowable) null, globals).crossCons(nil)), (streams.Flowable) null, globals);
 					}
 					else
 					{
