@@ -186,7 +186,7 @@ namespace Zenletia.VBUpgrade.Closures20
 			Flowable atmp;
 			
 			atmp = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			// The guard runs in env extended by the match frame, so lookups of Type1 and
+			// The guard runs in env extended by the match frame, so lookups of Type2 and
 			// SymbolTableStar see this clause's bindings.
 			atmp = bools_unify_all_over_R20(env.adjoin((Frame) matchresult), globals);
 			
@@ -217,10 +217,9 @@ namespace Zenletia.VBUpgrade.Closures20
 		
 		public Flowable bools_unify_all_over_R20(Environment env, Globals globals)
 		{
-			// Guard: the complete name of Type1, looked up through SymbolTableStar, must equal the
-			// VB menu name. This guard reads Type1, not Type2, even though the path that calls it
-			// binds Type2.
-			return env.lookupVariable(UpgradeSymbols.Equal).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(UpgradeSymbols.GetCompleteName, env.lookupVariable(UpgradeSymbols.SymbolTableStar)).apply(env.lookupVariable(UpgradeSymbols.Type1).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable) null, globals).crossCons(((Sexp) VbNameTable.VbMenuName).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable) null, globals);
+			// Guard: the complete name of Type2, looked up through SymbolTableStar, must equal the
+			// VB menu name. This guard reads Type2, which the path that calls it binds.
+			return env.lookupVariable(UpgradeSymbols.Equal).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(UpgradeSymbols.GetCompleteName, env.lookupVariable(UpgradeSymbols.SymbolTableStar)).apply(env.lookupVariable(UpgradeSymbols.Type2).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable) null, globals).crossCons(((Sexp) VbNameTable.VbMenuName).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable) null, globals);
 		}
 		
 		public Flowable bools_to_bools(Sexp exp, Frame cframe, Environment env, Globals globals)
@@ -269,7 +268,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		
 		public Flowable bools_unify_R29(Environment env, Globals globals)
 		{
-			// Same test as bools_unify_all_over_R20: is Type1's complete name the VB menu name.
+			// Same test as bools_unify_all_over_R20, applied to Type1: is its complete name the VB menu name.
 			return env.lookupVariable(UpgradeSymbols.Equal).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(UpgradeSymbols.GetCompleteName, env.lookupVariable(UpgradeSymbols.SymbolTableStar)).apply(env.lookupVariable(UpgradeSymbols.Type1).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable) null, globals).crossCons(((Sexp) VbNameTable.VbMenuName).crossCons((Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable) null, globals);
 		}
 		
