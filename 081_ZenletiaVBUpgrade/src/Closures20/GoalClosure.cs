@@ -525,8 +525,8 @@ namespace Zenletia.VBUpgrade.Closures20
 					}
 					else
 					{
-						GenericInternalFunction ifun_procedure = new GenericInternalFunction(this, 4, new object[]{ condition } );
-						return result.flatmap( ifun_procedure );
+						GenericInternalFunction ifun_procedure = new GenericInternalFunction(this, 4, new object[]{ arg } );
+						return condition.flatmap( ifun_procedure );
 					}
 				break;
 				case (int)4:
@@ -555,8 +555,8 @@ namespace Zenletia.VBUpgrade.Closures20
 					}
 					else
 					{
-						GenericInternalFunction ifun_procedure = new GenericInternalFunction(this, 0, new object[]{ condition } );
-						return result.flatmap( ifun_procedure );
+						GenericInternalFunction ifun_procedure = new GenericInternalFunction(this, 0, new object[]{ arg } );
+						return condition.flatmap( ifun_procedure );
 					}
 				break;
 				case (int)0:
