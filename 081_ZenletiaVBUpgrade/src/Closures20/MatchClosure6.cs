@@ -64,7 +64,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
                     }
                     break;
                 // Rule 0 takes a single "Comp_Event" string and yields the String of the bound
-                // Event variable.
+                // EventName variable.
                 case 0:
                     preresult = this.EvaluateSingleArgument(args, this.env, globals);
                     if ((preresult != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
@@ -542,10 +542,10 @@ namespace Zenletia.VBUpgrade.Closures20 {
         }
         
         /// <summary>
-        /// Applies String to the characters bound to Event and returns the result stream.
+        /// Applies String to the characters bound to EventName and returns the result stream.
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateRemainder(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-            return env.lookupVariable(Zenletia.VBUpgrade.Closures20.UpgradeSymbols.String).apply(env.lookupVariable(Zenletia.VBUpgrade.Closures20.UpgradeSymbols.Event).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
+            return env.lookupVariable(Zenletia.VBUpgrade.Closures20.UpgradeSymbols.String).apply(env.lookupVariable(Zenletia.VBUpgrade.Closures20.UpgradeSymbols.EventName).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
         }
         
         /// <summary>
