@@ -22,7 +22,7 @@ public class PatternMatchClosure : ClosureAtom{
 public Flowable EvalSequence(Compound exp, Environment env,Globals globals){ 
 Frame unifier = PairFrame.nil;
 if(exp == Compound.nil) return KStream.theEmptyStream;
-if(MatchOperand(exp.car, unifier, env, globals) != KStream.theEmptyStream) return KStream.theEmptyStream;
+if(MatchOperand(exp.car, unifier, env, globals) == KStream.theEmptyStream) return KStream.theEmptyStream;
    unifier = unifier.addBinding( new Binding ( UpgradeSymbols.Type, exp.car ) ) ; 
   exp  = exp.cdr ;
 			return MatchSegmentLoop(exp,exp, unifier, env, globals );
