@@ -82,11 +82,11 @@ namespace Zenletia.VBUpgrade.Closures20
 
 					break;
 			}
-			// Fallback when the pattern did not match: a non-Callxoperator caller gets the empty
+			// Fallback when the pattern did not match: a Callxoperator caller gets the empty
 			// stream, meaning no solution.
 			if (System.Object.ReferenceEquals(extendedargs, KStream.theEmptyStream))
 			{
-				if (! System.Object.ReferenceEquals(exp, UpgradeSymbols.Callxoperator))
+				if (System.Object.ReferenceEquals(exp, UpgradeSymbols.Callxoperator))
 				{
 					result = KStream.theEmptyStream;
 				}
@@ -96,7 +96,7 @@ namespace Zenletia.VBUpgrade.Closures20
 				}
 				else
 				{
-					// Reached only when exp is Callxoperator but not a SymbolAtom.
+					// Reached only when exp is neither Callxoperator nor a SymbolAtom.
 					throw new OutOfTheLanguageException(exp);
 				}
 			}
