@@ -551,10 +551,10 @@ return resprucuively;
         /// </summary>
         public Zenletia. Kablok. Runtime. evaluator. streams. Flowable EvaluateProgram(Zenletia. Kablok. Runtime. evaluator. environments. Environment env, Zenletia. Kablok. Runtime. evaluator. Globals globals)
                     {
-                        // The ref or out mark is removed from Ref before the temporary name is
-                        // created from TempRefParamName and the original ParamType. Note that Ref
-                        // is not bound by rule 0's own pattern.
-                        env.lookupVariable(UpgradeSymbols.RemoveRefOrOutMark).apply(env.lookupVariable(UpgradeSymbols.Ref).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals).forceAllSolutions();
+                        // The ref or out mark is removed from Param before the temporary name is
+                        // created from TempRefParamName and the original ParamType. Param is
+                        // bound by rule 0's own pattern.
+                        env.lookupVariable(UpgradeSymbols.RemoveRefOrOutMark).apply(env.lookupVariable(UpgradeSymbols.Param).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals).forceAllSolutions();
                         // When ToActivex is set and ParamType is an AmpArray form, ParamType is
                         // replaced by AmpArrayInconsistentDimensions of AmpVariant. Everything
                         // below that reads ParamType, including the declaration and the
