@@ -34,7 +34,7 @@ namespace Zenletia.VBUpgrade.Closures21 {
 			// This inverts Test's answer: any non-FALSE head becomes FALSE, and FALSE becomes
 			// TRUE.
 			Flowable negated = (object)env.lookupVariable(Symbols.Test).apply(env.lookupVariable(Symbols.Candidate).crossCons(Compound.nil), (Flowable)null, globals).getHead() != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? (Flowable)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE : Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			// Result is set to Candidate only when Test accepted the candidate. When Test rejects
+			// Result is set to Candidate only when Test rejected the candidate. When Test accepts
 			// it, TRUE is returned and Result keeps its old value.
 			return (object)negated.getHead() == (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? Zenletia.Kablok.Runtime.evaluator.Globals.TRUE : env.setVariable(Symbols.Result, env.lookupVariable(Symbols.Candidate));
 		}
@@ -135,7 +135,7 @@ namespace Zenletia.VBUpgrade.Closures21 {
 					return KStream.theEmptyStream;
 				} else {
 					return newheadtail.flatmap((InternalFunction) new GenericInternalFunction((DelayedCallInterface)this, 7, new object[1] {
-newheadtail
+arg
 }));
 				}
 			case 7:
