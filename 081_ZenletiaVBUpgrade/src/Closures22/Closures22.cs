@@ -80,6 +80,7 @@ namespace Zenletia.VBUpgrade.Closures22
             // The resets run even when MatchRuleHead found no match, so no value leaks into later
             // rules.
             env.lookupVariable ( VbSymbolCatalog.SetObjectType ).apply ( CompoundCache.ResetArgs ??= new Compound ( CompoundCache.ResetValue, Compound.nil ),null, globals ).forceAllSolutions (  );
+            env.lookupVariable ( VbSymbolCatalog.SetPmeType ).apply ( CompoundCache.ResetArgs ??= new Compound ( CompoundCache.ResetValue, Compound.nil ),null, globals ).forceAllSolutions (  );
             env.lookupVariable ( VbSymbolCatalog.SetPme ).apply ( CompoundCache.ResetArgs ??= new Compound ( CompoundCache.ResetValue, Compound.nil ),null, globals ).forceAllSolutions (  );
             env.lookupVariable ( VbSymbolCatalog.SetObjectName ).apply ( CompoundCache.ResetArgs ??= new Compound ( CompoundCache.ResetValue, Compound.nil ),null, globals ).forceAllSolutions (  );
             // Exp1, Exp2 and NameSymbol come from the frame bound by the type constructor's match;
