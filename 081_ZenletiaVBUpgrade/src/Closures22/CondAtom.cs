@@ -70,7 +70,7 @@ namespace Zenletia.VBUpgrade.Closures22 {
 			// from the second operand and the member from the first. Any other constant is
 			// returned unchanged.
 			if (((arg) == (Globals.FALSE))) {Flowable aux2;
-				if (!((env.lookupVariable(VbSymbolCatalog.IsNull).apply(env.lookupVariable(VbSymbolCatalog.EnumTypeExp2).crossCons((Flowable)Compound.nil),null,globals).apply(Compound.nil,null,globals)).getHead()==((Flowable)Globals.FALSE))) {
+				if (((env.lookupVariable(VbSymbolCatalog.IsNull).apply(env.lookupVariable(VbSymbolCatalog.EnumTypeExp2).crossCons((Flowable)Compound.nil),null,globals)).getHead()==((Flowable)Globals.FALSE))) {
 					Flowable aux4;
 					if (!((env.lookupVariable(VbSymbolCatalog.IsNull).apply(env.lookupVariable(VbSymbolCatalog.GetExtendedEnumName).apply(env.lookupVariable(VbSymbolCatalog.Exp1T).crossCons(env.lookupVariable(VbSymbolCatalog.EnumTypeExp2).crossCons((Flowable)Compound.nil)),null,globals).crossCons((Flowable)Compound.nil),null,globals)).getHead()==((Flowable)Globals.FALSE))) {
 						aux2=Globals.FALSE;
