@@ -19,7 +19,7 @@ namespace Zenletia.VBUpgrade.Closures22
 	{
 		public Flowable LookupStoredValue(Environment env, Globals globals)
 		{
-			return env.lookupVariable(VbSymbolCatalog.NewType);
+			return env.lookupVariable(VbSymbolCatalog.TypeSymbol);
 		}
 		
 		
