@@ -376,10 +376,8 @@ namespace Zenletia.VBUpgrade.PatternMatching3
         }
         public Flowable TestSymbolMatch(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            // The frame is returned only when both conditions hold: the element has type PropDigit
-            // and equals the close-paren character.
-            if ((!AMHelper.isType(ParserSymbols.PropDigit, exp, env, globals) 
-                        || !exp.equalp(SexpressionAtomTable.CharCloseParen)))
+            // The frame is returned only when the element has type PropDigit.
+            if (!AMHelper.isType(ParserSymbols.PropDigit, exp, env, globals))
             {
                 return KStream.theEmptyStream;
             }
