@@ -34,7 +34,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
 
         /// <summary>
         /// Builds the property declaration stored under Name in MapSet. With no previous entry
-        /// (nil) it makes a new form from IsRenames, GetModifs and two empty sequences. With an
+        /// (nil) it makes a new form from MustRename, GetModifs and two empty sequences. With an
         /// earlier form it merges into it: earlier comments come first, modifiers are joined, and
         /// the old Set and Let declarations are kept.
         /// </summary>
@@ -46,7 +46,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
             // matcher.
             if ((stream = MatchEmptyList2(keyparameter, (Frame)iframe, env, globals)) != KStream.theEmptyStream) {
                 env = env.adjoin(stream.getHead() as Frame);
-                return env.lookupVariable(SymbolCatalog.SegmentSymbol).apply(env.lookupVariable(SymbolCatalog.CommentsSymbol).crossAppend(env.lookupVariable(SymbolCatalog.PropertyModifierSymbol).apply(env.lookupVariable(SymbolCatalog.IsRenamesSymbol).crossCons(env.lookupVariable(SymbolCatalog.GetModifsSymbol).crossCons(env.lookupVariable(SymbolCatalog.GetTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.NameSymbol).crossCons(env.lookupVariable(SymbolCatalog.ArgListModifierSymbol).apply(env.lookupVariable(SymbolCatalog.ArgsSymbol).crossAppend(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolCatalog.GetPropertySymbol).crossCons(env.lookupVariable(SymbolCatalog.SeqModifierSymbol).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.SeqModifierSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)))))))), null, globals).crossCons(Compound.nil)), null, globals);
+                return env.lookupVariable(SymbolCatalog.SegmentSymbol).apply(env.lookupVariable(SymbolCatalog.CommentsSymbol).crossAppend(env.lookupVariable(SymbolCatalog.PropertyModifierSymbol).apply(env.lookupVariable(SymbolCatalog.MustRenameSymbol).crossCons(env.lookupVariable(SymbolCatalog.GetModifsSymbol).crossCons(env.lookupVariable(SymbolCatalog.GetTypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.NameSymbol).crossCons(env.lookupVariable(SymbolCatalog.ArgListModifierSymbol).apply(env.lookupVariable(SymbolCatalog.ArgsSymbol).crossAppend(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolCatalog.GetPropertySymbol).crossCons(env.lookupVariable(SymbolCatalog.SeqModifierSymbol).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolCatalog.SeqModifierSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)))))))), null, globals).crossCons(Compound.nil)), null, globals);
             }
             if ((stream = MatchSegmentAtom(keyparameter, (Frame)PairFrame.nil, env, globals)) != KStream.theEmptyStream) {
                 env = env.adjoin(stream.getHead() as Frame);
