@@ -33,7 +33,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
 			// CheckAndSetFlag.
 			env.defineVariable(SymbolRegistry.CustomMapInfo, Compound.nil)
 				.forceAllSolutions();
-			(((((env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ?Globals.TRUE : (CheckAndSetFlag(env, globals)))))
+			((env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE ?Globals.TRUE : (CheckAndSetFlag(env, globals))))
                 .forceAllSolutions();
             // This must follow the mapping step, because CheckAndSetFlag may replace
             // CachedEwiResult with a segment mapping. A null CachedEwiResult builds an interface
@@ -67,19 +67,19 @@ namespace Zenletia.VBUpgrade.Closures25 {
         }
 
         /// <summary>
-        /// Each selector is read from CustomMapping. Type and visibility are overwritten only when
+        /// Each selector is read from CustomMapInfo. Type and visibility are overwritten only when
         /// present, but the name is always overwritten.
         /// </summary>
         public Flowable ProcessSelectors(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			(((env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ?Globals.TRUE : env.setVariable(SymbolRegistry.TypeName, MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapping))))
+			(((env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ?Globals.TRUE : env.setVariable(SymbolRegistry.TypeName, MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapInfo))))
 				.forceAllSolutions();
-			(((env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ? Globals.TRUE : env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.TRUE : env.setVariable(SymbolRegistry.Modifiers, MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping))))
+			(((env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ? Globals.TRUE : env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE ?Globals.TRUE : env.setVariable(SymbolRegistry.Modifiers, MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo))))
                 .forceAllSolutions();
             // NameSymbol and RenamesToName both receive NewMethodName, so the built property and
             // later name lookups agree.
-            env.setVariable(SymbolRegistry.NameSymbol, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapping)))
+            env.setVariable(SymbolRegistry.NameSymbol, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapInfo)))
 				.forceAllSolutions();
-			return env.setVariable(SymbolRegistry.RenamesToName, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapping)));				
+			return env.setVariable(SymbolRegistry.RenamesToName, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapInfo)));				
         }
 
         /// <summary>
