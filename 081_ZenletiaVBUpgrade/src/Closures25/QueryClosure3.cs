@@ -141,8 +141,8 @@ namespace Zenletia.VBUpgrade.Closures25
 				env.setVariable(SymbolRegistry.Modifiers,env.lookupVariable(SymbolRegistry.Segment).apply(env.lookupVariable(SymbolRegistry.PublicMarker).apply(Compound.nil, null, globals).crossCons(Compound.nil), null, globals)).forceAllSolutions();
 			}
 			((Sexp) env.defineVariable(SymbolRegistry.CustomMapInfo, Compound.nil)).forceAllSolutions();
-			// The custom mapping lookup runs only when CachedEwiResult is not null.
-			if (env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
+			// The custom mapping lookup runs only when CachedEwiResult is null.
+			if (env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE)
 			{
 				ProcessCondition(env,globals).forceAllSolutions();
 			}
@@ -460,16 +460,16 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// </summary>
 		public Flowable ProcessBranch(Environment env, Globals globals)
 		{
-			if (env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType,env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
+			if (env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType,env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
 			{
-				env.setVariable(SymbolRegistry.TypeName,MUtils.the_sexecuting(SymbolRegistry.NewTargetType,env.lookupVariable(SymbolRegistry.CustomMapping))).forceAllSolutions();
+				env.setVariable(SymbolRegistry.TypeName,MUtils.the_sexecuting(SymbolRegistry.NewTargetType,env.lookupVariable(SymbolRegistry.CustomMapInfo))).forceAllSolutions();
 			}
-			if (env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE
-				&& env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
+			if (env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE
+				&& env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
 			{
-				env.setVariable(SymbolRegistry.Modifiers,MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapping))).forceAllSolutions();
+				env.setVariable(SymbolRegistry.Modifiers,MUtils.the_sexecuting(SymbolRegistry.NewVisibility,env.lookupVariable(SymbolRegistry.CustomMapInfo))).forceAllSolutions();
 			}
-			return env.setVariable(SymbolRegistry.NameSymbol,MUtils.the_sexecuting(SymbolRegistry.NewMethodName,env.lookupVariable(SymbolRegistry.CustomMapping)));
+			return env.setVariable(SymbolRegistry.NameSymbol,MUtils.the_sexecuting(SymbolRegistry.NewMethodName,env.lookupVariable(SymbolRegistry.CustomMapInfo)));
 		}
 		
 		/// <summary>
