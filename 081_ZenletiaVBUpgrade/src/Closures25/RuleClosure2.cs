@@ -63,10 +63,9 @@ namespace Zenletia.VBUpgrade.Closures25
 			env.setVariable(SymbolRegistry.Modifiers, env.lookupVariable(SymbolRegistry.SegmentMinus).apply(env.lookupVariable(SymbolRegistry.Modifiers).crossCons(env.lookupVariable(SymbolRegistry.Segment).apply(env.lookupVariable(SymbolRegistry.StaticMarker).apply((Compound) Compound.nil, null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)), null, globals)).forceAllSolutions();
 			((Sexp) env.defineVariable(SymbolRegistry.CustomMapInfo, Compound.nil)).forceAllSolutions();
 
-			// Despite its name, this is true when IsNull reports CachedEwiResult as not null.
-			// PrepareAndBind runs only then.
-			Flowable hasCachedResult = Not(env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals));
-			(IsFalse(hasCachedResult) ? Globals.TRUE : PrepareAndBind(env, globals)).forceAllSolutions();
+			// PrepareAndBind runs only when IsNull reports CachedEwiResult as null.
+			Flowable noCachedResult = env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals);
+			(IsFalse(noCachedResult) ? Globals.TRUE : PrepareAndBind(env, globals)).forceAllSolutions();
 
 			// Yields nil when either pattern fails, and then nothing is rebound.
 			MatchFirstClause(env, globals).forceAllSolutions();
@@ -331,16 +330,16 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// is non-null and non-empty. The name is always replaced.
 		/// </summary>
 		public Flowable ResolveBindings (Environment env, Globals globals) {
-			Flowable hasTargetType = Not(env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals));
-			(IsFalse(hasTargetType) ? Globals.TRUE : env.setVariable(SymbolRegistry.TypeName, MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapping)))).forceAllSolutions();
+			Flowable hasTargetType = Not(env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals));
+			(IsFalse(hasTargetType) ? Globals.TRUE : env.setVariable(SymbolRegistry.TypeName, MUtils.the_sexecuting(SymbolRegistry.NewTargetType, env.lookupVariable(SymbolRegistry.CustomMapInfo)))).forceAllSolutions();
 
-			Flowable hasVisibility = Not(env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals));
+			Flowable hasVisibility = Not(env.lookupVariable(SymbolRegistry.IsNull).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals));
 			Flowable visibilityNotEmpty = IsFalse(hasVisibility)
 				? Globals.FALSE
-				: Not(env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping)).crossCons(Compound.nil), null, globals));
-			(IsFalse(visibilityNotEmpty) ? Globals.TRUE : env.setVariable(SymbolRegistry.Modifiers, MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapping)))).forceAllSolutions();
+				: Not(env.lookupVariable(SymbolRegistry.IsEmptySegment).apply(MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo)).crossCons(Compound.nil), null, globals));
+			(IsFalse(visibilityNotEmpty) ? Globals.TRUE : env.setVariable(SymbolRegistry.Modifiers, MUtils.the_sexecuting(SymbolRegistry.NewVisibility, env.lookupVariable(SymbolRegistry.CustomMapInfo)))).forceAllSolutions();
 
-			return env.setVariable(SymbolRegistry.NameSymbol, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapping)));
+			return env.setVariable(SymbolRegistry.NameSymbol, MUtils.the_sexecuting(SymbolRegistry.NewMethodName, env.lookupVariable(SymbolRegistry.CustomMapInfo)));
 		}
 
 		public Flowable ExecuteSideEffects (Environment env, Globals globals) {
