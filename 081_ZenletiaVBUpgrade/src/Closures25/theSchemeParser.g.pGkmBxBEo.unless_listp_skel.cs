@@ -382,9 +382,9 @@ namespace Zenletia.VBUpgrade.Closures25 {
                 // on to the implements-and-body part. Nothing is backtracked into a shorter
                 // attribute run.
                 for (; (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil); ) {
-                    // Item matches are threaded through itemFrame only. The frame passed on to the
-                    // next stage is cframe, which carries the Attributes segment but not bindings
-                    // made while matching single items.
+                    // Item matches are threaded through itemFrame. The frame passed on to the
+                    // next stage is cframe, which carries the Attributes segment together with
+                    // bindings made while matching single items.
                     itemResult = MatchAttribute(exp.car, itemFrame, env, globals);
                     check = (itemResult != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
                     if ((check == false)) {
@@ -398,6 +398,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
                         check = itemResult.isSingletonStream();
                         if ((check == true)) {
                             itemFrame = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(itemResult.getHead()));
+                            cframe = itemFrame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Closures25.SymbolRegistry.Attributes, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(segment))));
                         }
                         else {
                             return itemResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
