@@ -199,6 +199,7 @@ namespace Zenletia.VBUpgrade.Closures26
                     if (result.isSingletonStream())
                     {
                         cframeBase = (Frame)result.getHead();
+                        cframe = cframeBase.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)((Flowable)segmentAtom)));
                     }
                     else
                     {
