@@ -278,6 +278,7 @@ namespace Zenletia.VBUpgrade.Closures26
 					if (choice.isSingletonStream())
 					{
 						cache = (global::Zenletia.Kablok.Runtime.evaluator.environments.Frame) choice.getHead();
+						cframe = cache.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(global::Zenletia.VBUpgrade.Closures26.WellKnownSymbols.AttributesSymbol, embed));
 					} else {
 						return choice.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 63, new object[] {exp, iseg, env, globals}));
 					}
