@@ -354,6 +354,7 @@ namespace Zenletia.VBUpgrade.Closures26
                     if (((attributeMatches.isSingletonStream())))
                     {
                         currentFrame = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(attributeMatches.getHead()));
+                        cframe = currentFrame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(((Zenletia.Kablok.Runtime.parser.sexpressions.SexpAbs)(global::Zenletia.VBUpgrade.Closures26.WellKnownSymbols.AttributesSymbol)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(segment))));
                     }
                     else
                     {
@@ -372,7 +373,8 @@ namespace Zenletia.VBUpgrade.Closures26
                 else
                 {
                     // No attribute matched, so the remaining items, from this one on, must be the
-                    // flag and the constructor. The frame passed on is cframe, not currentFrame.
+                    // flag and the constructor. The frame passed on is cframe, currentFrame plus
+                    // the Attributes binding.
                     return MatchActiveXFlagAndConstructor(exp, cframe, env, globals);
                 }
                 // The segment ends just after the last attribute consumed, so it excludes the item
