@@ -190,6 +190,7 @@ namespace Zenletia.VBUpgrade.Closures26
             // The singleton's head is the frame produced by the element match. It is the only one,
             // so no alternative is lost.
             _local_cframeFrame6 = (global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)_local_fastatomlookFlowable13.getHead();
+            cframe=_local_cframeFrame6.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(WellKnownSymbols.AttributesSymbol,((global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable)anyAtom)));
             }
             else
             {
@@ -201,9 +202,8 @@ namespace Zenletia.VBUpgrade.Closures26
         }
         else
         {
-        // Here, and in the fall-through below, cframe is the frame with Attributes bound and not
-        // the running frame. Bindings made by the element matches are not passed on to the flag
-        // and pair match.
+        // Here, and in the fall-through below, cframe is the running frame with Attributes bound.
+        // Bindings made by the element matches are passed on to the flag and pair match.
         return MatchActiveXFlagAndPair(exp,cframe,env,globals);
         }
             // The segment is widened only after an element has been absorbed, so it always stops
