@@ -74,12 +74,12 @@ case 150:
                         // There are three outcomes. An empty guard stream drops the frame. A
                         // single non-FALSE result passes the frame itself through as arg. A
                         // multi-valued result is filtered element by element through label 149,
-                        // which keeps the stored stream for each value that is not FALSE.
+                        // which passes the frame on for each value that is not FALSE.
                         if (condition == KStream.theEmptyStream) retval =  KStream.theEmptyStream;
                         else if (condition.isSingletonStream()) 
                         if (condition != Globals.FALSE) return arg;
                         else retval =  KStream.theEmptyStream;
-    else return retval.flatmap(new GenericInternalFunction(this, 149, condition));
+    else return condition.flatmap(new GenericInternalFunction(this, 149, arg));
   }
       break;
 case 149:
@@ -100,7 +100,7 @@ case 146:
                         else if (condition.isSingletonStream()) 
                         if (condition != Globals.FALSE) return arg;
                         else retval =  KStream.theEmptyStream;
-    else return retval.flatmap(new GenericInternalFunction(this, 145, condition));
+    else return condition.flatmap(new GenericInternalFunction(this, 145, arg));
   }
       break;
 case 145:
@@ -489,7 +489,7 @@ case 34:
                         else if (condition.isSingletonStream()) 
                         if (condition != Globals.FALSE) return arg;
                         else retval =  KStream.theEmptyStream;
-    else return retval.flatmap(new GenericInternalFunction(this, 33, condition));
+    else return condition.flatmap(new GenericInternalFunction(this, 33, arg));
   }
       break;
 case 33:
@@ -568,7 +568,7 @@ case 21:
                         else if (condition.isSingletonStream()) 
                         if (condition != Globals.FALSE) return arg;
                         else retval =  KStream.theEmptyStream;
-    else return retval.flatmap(new GenericInternalFunction(this, 20, condition));
+    else return condition.flatmap(new GenericInternalFunction(this, 20, arg));
   }
       break;
 case 20:
