@@ -254,6 +254,7 @@ namespace Zenletia.VBUpgrade.Closures26
 					if(res.isSingletonStream())
 					{
 						_cframe = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)res.getHead();
+						cframe = _cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(WellKnownSymbols.AttributesSymbol, seg));
 					}
 					else
 					{
