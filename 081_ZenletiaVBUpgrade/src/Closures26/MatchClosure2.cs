@@ -373,7 +373,8 @@ namespace Zenletia.VBUpgrade.Closures26
 				Flowable loadMember = env.lookupVariable(WellKnownSymbols.DotSymbol).apply(instanceRef.crossCons(loadHandlerId.crossCons(Compound.nil)), null, globals);
 				Flowable loadInvoke = env.lookupVariable(WellKnownSymbols.CallPercentSymbol).apply(loadMember.crossCons(env.lookupVariable(WellKnownSymbols.ParamPercentSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals);
 				Flowable loadBlock = env.lookupVariable(WellKnownSymbols.SeqSymbol).apply(loadInvoke.crossCons(Compound.nil), null, globals);
-				formLoadCall = ifSymbol.apply(callCondition.crossCons(loadBlock.crossCons(Compound.nil)), null, globals);
+				Flowable loadIf = ifSymbol.apply(callCondition.crossCons(loadBlock.crossCons(Compound.nil)), null, globals);
+				formLoadCall = env.lookupVariable(WellKnownSymbols.SegmentSymbol).apply(loadIf.crossCons(Compound.nil), null, globals);
 			}
 			else
 			{
