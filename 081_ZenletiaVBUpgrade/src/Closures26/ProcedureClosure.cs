@@ -460,7 +460,7 @@ public class ProcedureClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atom
       {
         VbUpgradeNameAtoms.CachedCompound57 = itemsCompound3 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbUpgradeNameAtoms.ItemsName,(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
       }
-      Zenletia.Kablok.Runtime.evaluator.streams.Flowable targetItems3 = dotFn9.apply(targetId3.crossCons(idFn17.apply(itemsCompound3,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null,globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbUpgradeNameAtoms.ListName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null,globals);
+      Zenletia.Kablok.Runtime.evaluator.streams.Flowable targetItems3 = dotFn9.apply(targetId3.crossCons(idFn17.apply(itemsCompound3,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null,globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null,globals);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable seqFn5 = env.lookupVariable(WellKnownSymbols.SeqSymbol);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable callFn4 = env.lookupVariable(WellKnownSymbols.CallPercentSymbol);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable dotFn10 = env.lookupVariable(WellKnownSymbols.DotSymbol);
