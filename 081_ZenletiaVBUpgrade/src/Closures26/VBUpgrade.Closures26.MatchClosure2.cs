@@ -102,8 +102,8 @@ namespace Zenletia.VBUpgrade.Closures26
             cframe = cframe.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, seg_));
 			while (!(exp == Compound.nil))
             {
-                // Elements are matched against frame, which accumulates bindings. cframe holds
-                // only the Attributes binding and is what reaches MatchSequence2.
+                // Elements are matched against frame, which accumulates bindings. cframe is frame
+                // plus the Attributes binding and is what reaches MatchSequence2.
                 if (!((result = MatchSingleElement3(exp.car, frame, env, globals)) == KStream.theEmptyStream))
                 {
 					exp = (Compound)exp.cdr;
@@ -112,6 +112,7 @@ namespace Zenletia.VBUpgrade.Closures26
                     if (result.isSingletonStream())
                     {
                         frame = (Frame) result.getHead();
+                        cframe = frame.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, seg_));
                     }
                     else
                     {
