@@ -46,6 +46,7 @@ namespace Zenletia.VBUpgrade.Closures26
                     if (stream.isSingletonStream())
                     {
                         current = (Frame)stream.getHead();
+                        cframe = current.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)segment));
                     }
                     else
                     {
@@ -297,13 +298,14 @@ namespace Zenletia.VBUpgrade.Closures26
             SegmentAtom segment = new SegmentAtom(iseg, exp);
             cframe = cframe.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)segment));
             while (!(exp == Compound.nil)) {
-                // Heads are tried with the frame from the previous head. The Attributes frame
-                // built above goes only to the remainder.
+                // Heads are tried with the frame from the previous head. The Attributes binding
+                // is added on top of it only for the remainder.
                 if ((stream = MatchStep(exp.car, current, env, globals))!=KStream.theEmptyStream) {
                     exp=exp.cdr;
                     if (stream.isSingletonStream())
                     {
                         current = (Frame)stream.getHead();
+                        cframe = current.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)segment));
                     }
                     else
                     {
