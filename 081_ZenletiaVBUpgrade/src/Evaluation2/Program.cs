@@ -114,12 +114,12 @@ namespace Zenletia.VBUpgrade.Evaluation2
 				return env.setVariable(SymbolCatalog.SubDecl,env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.R1).crossAppend(env.lookupVariable(SymbolCatalog.AmpArg).apply(env.lookupVariable(SymbolCatalog.Opt).crossAppend(env.lookupVariable(SymbolCatalog.Mod).crossAppend(env.lookupVariable(SymbolCatalog.T).crossCons(env.lookupVariable(SymbolCatalog.A).crossCons(env.lookupVariable(SymbolCatalog.Default).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))),null,globals).crossCons(env.lookupVariable(SymbolCatalog.R2).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))),null,globals));
 			}
 			// No declaration for ArgName was found, so a fresh one is made: (&arg Mod...
-			// (&variant) ArgName). R1 and R2 are unbound on this path, which means the result
-			// holds only this one argument and not the rest of ArgumentsValue.
+			// (&variant) ArgName). It is appended after the arguments already held in
+			// ArgumentsValue.
 			result=Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			env=env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)result.getHead());
-			return env.setVariable(SymbolCatalog.SubDecl,env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.AmpArg).apply(env.lookupVariable(SymbolCatalog.Mod).crossAppend(env.lookupVariable(SymbolCatalog.AmpVariant).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil,null,globals).crossCons(env.lookupVariable(SymbolCatalog.ArgName).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-,null,globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals));
+			return env.setVariable(SymbolCatalog.SubDecl,env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.ArgumentsValue).crossAppend(env.lookupVariable(SymbolCatalog.AmpArg).apply(env.lookupVariable(SymbolCatalog.Mod).crossAppend(env.lookupVariable(SymbolCatalog.AmpVariant).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil,null,globals).crossCons(env.lookupVariable(SymbolCatalog.ArgName).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
+,null,globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),null,globals));
 		}
 
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFirstForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals)
