@@ -811,12 +811,15 @@ namespace Zenletia.VBUpgrade.Evaluation2
 		}
 		
 		/// <summary>
-		/// Library path for functions. Unlike RunFirstArgDefault, this writes LibraryTmpTable
-		/// without first checking it for null.
+		/// Library path for functions. Like RunFirstArgDefault, this writes LibraryTmpTable
+		/// only when it is non-null.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RunDefaultBranch(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(SymbolCatalog.Put, env.lookupVariable(SymbolCatalog.LibraryTmpTable)).apply(env.lookupVariable(SymbolCatalog.Name).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).crossCons(env.lookupVariable(SymbolCatalog.CurrentModuleName).crossCons(env.lookupVariable(SymbolCatalog.AmpFunType).apply(env.lookupVariable(SymbolCatalog.TypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.ArgDecls).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).forceAllSolutions();
+			if (env.lookupVariable(SymbolCatalog.NullP).apply(env.lookupVariable(SymbolCatalog.LibraryTmpTable).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead() == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			{
+				Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(SymbolCatalog.Put, env.lookupVariable(SymbolCatalog.LibraryTmpTable)).apply(env.lookupVariable(SymbolCatalog.Name).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).crossCons(env.lookupVariable(SymbolCatalog.CurrentModuleName).crossCons(env.lookupVariable(SymbolCatalog.AmpFunType).apply(env.lookupVariable(SymbolCatalog.TypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.ArgDecls).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).forceAllSolutions();
+			}
 			return env.lookupVariable(SymbolCatalog.PutHashDefinition).apply(env.lookupVariable(SymbolCatalog.Name).crossCons(env.lookupVariable(SymbolCatalog.CurrentModuleName).crossCons(env.lookupVariable(SymbolCatalog.LibraryGlobals).crossCons(env.lookupVariable(SymbolCatalog.AmpFunType).apply(env.lookupVariable(SymbolCatalog.TypeSymbol).crossCons(env.lookupVariable(SymbolCatalog.ArgDecls).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals);
 		}
 		
