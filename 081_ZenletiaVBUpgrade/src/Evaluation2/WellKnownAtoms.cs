@@ -155,7 +155,7 @@ namespace Zenletia.VBUpgrade.Evaluation2{
 		public static StringAtom OleSetDataAtom = new StringAtom("OLESetData");
 		public static StringAtom OleStartDragAtom = new StringAtom("OLEStartDrag");
 		public static StringAtom OleGiveFeedbackAtom = new StringAtom("OLEGiveFeedback");
-		public static StringAtom OleDragDropAtom = new StringAtom("OleDrapDrop");
+		public static StringAtom OleDragDropAtom = new StringAtom("OLEDragDrop");
 		public static StringAtom OleDragOverAtom = new StringAtom("OLEDragOver");
 		public static StringAtom TerminateAtom = new StringAtom("Terminate");
 		public static StringAtom InitializeAtom = new StringAtom("Initialize");
