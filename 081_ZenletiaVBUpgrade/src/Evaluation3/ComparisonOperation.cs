@@ -30,7 +30,7 @@ public int closureid=0;
 			closureid=	cid;}
 		/// <summary>
 		/// Succeeds with an empty frame only when args holds exactly one element. An empty list or
-		/// two or more elements gives the empty stream, and apply() then leaves the result null.
+		/// two or more elements gives the empty stream, and apply() then skips ReturnNil.
 		/// </summary>
 		public Flowable CheckSingleArgument(	Compound	exp,	Environment	env,	Globals	globals	)
 		{	Frame a=	PairFrame.nil;if(! ( (exp==Compound.nil) || ! (exp.cdr==Compound.nil)))
@@ -1246,14 +1246,14 @@ else
 	{b=	KStream.theEmptyStream;}
 break;
 }
-	d=! (b ==KStream.theEmptyStream);
+	d= (b ==KStream.theEmptyStream);
 		if(	d)
 				{
-	d=!(	exp==WellKnownSymbols.CallXOperator);
+	d=(	exp==WellKnownSymbols.CallXOperator);
 			if(	d)
 				{a=	KStream.theEmptyStream;}
 else
-	{d=!(	exp is SymbolAtom);
+	{d=(	exp is SymbolAtom);
 		if(	d)
 				{a=	exp;}
 else
