@@ -148,7 +148,7 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
                     break;
                 case 14:
                     // Filter step used by the flatmap in label 15. When the condition value in arg
-                    // is not FALSE, the stream saved in state[0] is passed through. When it is
+                    // is not FALSE, the frame saved in state[0] is passed through. When it is
                     // FALSE, the step contributes nothing.
                     if ((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
                     {
@@ -179,12 +179,12 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable pr2 = result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable pr2 = pr17;
                             DefineForm m7x2 = this;
                             int l7xid = 14;
-                            Object[] m7xstate = new Object[] {pr17};
+                            Object[] m7xstate = new Object[] {arg};
                             // A result with several values is decided per value through label 14,
-                            // with the guard stream kept in state.
+                            // with the frame kept in state.
                             return pr2.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(m7x2,l7xid,m7xstate));
                         }
                     }
@@ -219,7 +219,7 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
                     }
                     break;
                 case 21:
-                    // Filter step for label 22. The stream in state[0] survives only when arg is
+                    // Filter step for label 22. The frame in state[0] survives only when arg is
                     // not FALSE.
                     if ((arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
                     {
@@ -248,10 +248,10 @@ namespace Zenletia.VBUpgrade.Evaluation3 {
                         }
                         else
                         {
-                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable pr4 = result;
+                            Zenletia.Kablok.Runtime.evaluator.streams.Flowable pr4 = pr9;
                             DefineForm m7x4 = this;
                             int l7xid = 21;
-                            Object[] m7xstate = new Object[] {pr9};
+                            Object[] m7xstate = new Object[] {arg};
                             return pr4.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(m7x4,l7xid,m7xstate));
                         }
                     }
