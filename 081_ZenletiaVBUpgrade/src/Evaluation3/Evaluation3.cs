@@ -164,6 +164,9 @@ namespace Zenletia.VBUpgrade.Evaluation3
     public Flowable EvaluateSexecutingSimple(Environment env, Globals globals) {
       return ((MUtils.the_sexecuting(WellKnownSymbols.GetType, env.lookupVariable(WellKnownSymbols.SymbolTableName))).apply(((env.lookupVariable(WellKnownSymbols.AmpDot)).apply((env.lookupVariable(WellKnownSymbols.Item)).crossCons((env.lookupVariable(WellKnownSymbols.IdSymbol)).crossCons((Flowable) Compound.nil)), (Flowable) null, globals)).crossCons((Flowable) Compound.nil), (Flowable) null, globals));
     }
+    private Flowable SetPairVariableValue(Environment env, Globals globals) {
+      return ((env.setVariable(WellKnownSymbols.TypeSymbol, env.lookupVariable(WellKnownSymbols.NewType))));
+    }
     public Flowable ReturnConstantPair(Environment env, Globals globals) {
       return (VbNameTable.EmptyString);
     }
@@ -191,12 +194,12 @@ namespace Zenletia.VBUpgrade.Evaluation3
           }
           else result = KStream.theEmptyStream;
           break;
-        // MatchPairArgs accepts exactly one argument, binds it to NewType and then runs
-        // EvaluateSexecutingSimple. The body reads Item and IdSymbol but never reads NewType.
+        // MatchPairArgs accepts exactly one argument, binds it to NewType and then sets
+        // TypeSymbol to that bound value.
         case 1 : result = MatchPairArgs(((Compound)args), env, globals);
           b = (result!=KStream.theEmptyStream);
           if(b) {
-            res = EvaluateSexecutingSimple(((env.adjoin((Frame) result.getHead())) as Environment), globals);
+            res = SetPairVariableValue(((env.adjoin((Frame) result.getHead())) as Environment), globals);
           }
           break;
         case 0 : b = (args!=Compound.nil);
