@@ -128,7 +128,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 		/// sources.
 		/// </summary>
 		public static StringAtom VbLabelName = new StringAtom("VB.Label");
-		public static StringAtom VbRadioButtonName = new StringAtom("VB.RadioButton");
+		public static StringAtom VbRadioButtonName = new StringAtom("VB.OptionButton");
 		public static StringAtom VbTextBoxName = new StringAtom("VB.TextBox");
 		public static StringAtom VbCheckBoxName = new StringAtom("VB.CheckBox");
 		public static StringAtom SsDropDownName = new StringAtom("SSDataWidgets_B.SSDropDown");
