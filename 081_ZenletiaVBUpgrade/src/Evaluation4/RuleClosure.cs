@@ -439,7 +439,7 @@ namespace Zenletia.VBUpgrade.Evaluation4 {
 
     public Flowable CheckTailBody(Compound exp, Frame cframe, Environment env, Globals globals) {
       bool tst;
-      tst = (exp == Compound.nil) || (!cframe.getBinding(GeneratorSymbols.DbSymbol).firstValue().equalp(exp.car));
+      tst = (exp == Compound.nil) || (!((Sexp)env.lookupVariable(GeneratorSymbols.TblSymbol)).equalp(exp.car));
       if(!tst) {
         exp = exp.cdr;
         ;
