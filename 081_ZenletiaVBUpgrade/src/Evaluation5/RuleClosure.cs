@@ -982,6 +982,7 @@ namespace Zenletia.VBUpgrade.Evaluation5 {
             // moves on.
             if (!(exp.Length() == 3)) { return KStream.theEmptyStream; }
             if (!exp.car.equalp((SExpressionAtoms.ControlContainerName))) { return KStream.theEmptyStream; }
+            cframe = cframe.addBinding(new Binding(MigrationSymbols.Value, (Flowable)exp.cdr.car));
             return cframe;
                 
         }
