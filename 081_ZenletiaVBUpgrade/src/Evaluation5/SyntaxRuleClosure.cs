@@ -787,8 +787,8 @@ namespace Zenletia.VBUpgrade.Evaluation5
         
         /// <summary>
         /// Builds a segment from S1 followed by S2 and checks it for a three-field ScrollBars
-        /// property followed by exactly one more element. It returns TRUE as soon as any split
-        /// matches, and FALSE otherwise.
+        /// property at any position. It returns TRUE as soon as any split matches, and FALSE
+        /// otherwise.
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable TestPatternAbsence(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
@@ -867,18 +867,13 @@ namespace Zenletia.VBUpgrade.Evaluation5
         }
         
          /// <summary>
-         /// Requires exactly one element after ScrollBars and binds it to T2. An empty tail or a
-         /// longer tail does not match.
+         /// Binds T2 to a segment covering every element after ScrollBars. An empty tail or a
+         /// longer tail also matches.
          /// </summary>
          public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindPatternSingle(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr 
-                          != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) {
-                cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.T2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car));
-                return cframe;
-            } else {
-                return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-            }
+            cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(MigrationSymbols.T2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
+            return cframe;
         }
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPatternFunctor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
