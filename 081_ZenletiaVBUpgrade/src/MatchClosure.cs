@@ -778,7 +778,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			if (!test70) 
 			{
 				test70 = MatchLiteral(exp.car,cframe,env,globals) == KStream.theEmptyStream;
-				if (!test70)
+				if (test70)
 				{
 					return KStream.theEmptyStream;
 				} 
