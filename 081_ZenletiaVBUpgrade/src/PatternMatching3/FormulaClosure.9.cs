@@ -79,9 +79,9 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							// The flatmap passes the multi-element condition stream to step 6 as
-							// saved state.
-							return retVal.flatmap(new GenericInternalFunction(this, 6, new object[] { temp }));
+							// The multi-element condition stream is flatmapped through step 6, with
+							// the incoming frame as saved state.
+							return temp.flatmap(new GenericInternalFunction(this, 6, new object[] { arg }));
 						}
 					}
 					break;
@@ -170,7 +170,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							return retVal.flatmap(new GenericInternalFunction(this, 23, new object[] { temp }));
+							return temp.flatmap(new GenericInternalFunction(this, 23, new object[] { arg }));
 						}
 					}
 					break;
@@ -201,7 +201,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							return retVal.flatmap(new GenericInternalFunction(this, 26, new object[] { temp }));
+							return temp.flatmap(new GenericInternalFunction(this, 26, new object[] { arg }));
 						}
 					}
 					break;
@@ -235,7 +235,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							return retVal.flatmap(new GenericInternalFunction(this, 30, new object[] { temp }));
+							return temp.flatmap(new GenericInternalFunction(this, 30, new object[] { arg }));
 						}
 					}
 					break;
@@ -323,7 +323,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							return retVal.flatmap(new GenericInternalFunction(this, 49, new object[] { temp }));
+							return temp.flatmap(new GenericInternalFunction(this, 49, new object[] { arg }));
 						}
 					}
 					break;
@@ -385,7 +385,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
 							}
 							retVal = KStream.theEmptyStream;
 						} else {
-							return retVal.flatmap(new GenericInternalFunction(this, 62, new object[] { temp }));
+							return temp.flatmap(new GenericInternalFunction(this, 62, new object[] { arg }));
 						}
 					}
 					break;
