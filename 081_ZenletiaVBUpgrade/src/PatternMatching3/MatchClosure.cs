@@ -338,12 +338,12 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 				}
 
 				/// <summary>
-				/// A property here has exactly three arguments: name, value and a trailing element.
-				/// Any other length is never treated as Enabled.
+				/// A property here has three arguments: name, value and a trailing element, or two
+				/// (name and value) as built by rule 3. Any other length is never treated as Enabled.
 				/// </summary>
 				public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEnabledPropertyArgs(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
 				{
-					if (exp.Length() == 3)
+					if (exp.Length() == 3 || exp.Length() == 2)
 					{
 						if (!exp.car.equalp(SexpressionAtomTable.EnabledName))
 						{
