@@ -274,7 +274,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
                             PatternMatchClosure4 obj1 = this;
                             int label1 = 14;
                             object[] stateData1 = new object[1];
-                            stateData1[0] = cont;
+                            stateData1[0] = arg;
                             // The return skips the final return at the end of call. The flatmap
                             // stream is the whole result of this step.
                             return flatmap0.flatmap((new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(obj1, label1, stateData1)));
@@ -282,7 +282,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
                     }
                     break;
                 // Each element of a result with several values is checked for FALSE. Every element
-                // that is not FALSE yields the whole stored cont stream, not arg.
+                // that is not FALSE yields the stored frame.
                 case 14:
                     perfCheckWithinExpression0 = (object.ReferenceEquals(arg, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) == false);
                     if ((perfCheckWithinExpression0 == false)) {
@@ -351,13 +351,13 @@ namespace Zenletia.VBUpgrade.PatternMatching3 {
                             PatternMatchClosure4 obj2 = this;
                             int label2 = 2;
                             object[] stateData2 = new object[1];
-                            stateData2[0] = cont0;
+                            stateData2[0] = arg;
                             return flatmap1.flatmap((new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(obj2, label2, stateData2)));
                         }
                     }
                     break;
-                // A FALSE element gives no result. Any other element returns the whole stored
-                // cont0.
+                // A FALSE element gives no result. Any other element returns the stored
+                // frame.
                 case 2:
                     perfCheckWithinExpression1 = (object.ReferenceEquals(arg, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) == false);
                     if ((perfCheckWithinExpression1 == false)) {
