@@ -257,10 +257,10 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 		}
 		public Flowable ExecuteListBuild(Environment env, Globals globals)
 		{
-            // Rebuilds the select-case form as Seq(Expr..., Switch(TestExpression, FirstCase,
-            // RestCases...)). Expr is spliced ahead of the switch, and the switch is wrapped as a
+            // Rebuilds the select-case form as Seq(Expr, Switch(TestExpression, FirstCase,
+            // RestCases...)). Expr is placed ahead of the switch as one element, and the switch is wrapped as a
             // single element.
-            return env.lookupVariable(ParserSymbols.Seq).apply(env.lookupVariable(ParserSymbols.Expr).crossAppend(env.lookupVariable(ParserSymbols.SwitchKeyword).apply(env.lookupVariable(ParserSymbols.TestExpression).crossCons(env.lookupVariable(ParserSymbols.FirstCase).crossCons(env.lookupVariable(ParserSymbols.RestCases).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals);
+            return env.lookupVariable(ParserSymbols.Seq).apply(env.lookupVariable(ParserSymbols.Expr).crossCons(env.lookupVariable(ParserSymbols.SwitchKeyword).apply(env.lookupVariable(ParserSymbols.TestExpression).crossCons(env.lookupVariable(ParserSymbols.FirstCase).crossCons(env.lookupVariable(ParserSymbols.RestCases).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals);
 		}
 		public Flowable EvaluateAllItems(Compound exp, Environment env, Globals globals)
 		{
