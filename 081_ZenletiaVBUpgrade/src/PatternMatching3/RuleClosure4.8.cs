@@ -138,7 +138,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 						else
 							return KStream.theEmptyStream;
 					}
-					else return ret.flatmap(new GenericInternalFunction(this,11,new object[]{kk}));
+					else return kk.flatmap(new GenericInternalFunction(this,11,new object[]{arg}));
 				case 11: 
 					if ((Object) arg == (Object) Globals.FALSE)
 						return KStream.theEmptyStream;
@@ -187,7 +187,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 						else
 							return KStream.theEmptyStream;
 					}
-					else return ret.flatmap(new GenericInternalFunction(this,1,new object[]{kkk}));
+					else return kkk.flatmap(new GenericInternalFunction(this,1,new object[]{arg}));
 				case 1: 
 					if ((Object) arg == (Object) Globals.FALSE)
 						return KStream.theEmptyStream;
