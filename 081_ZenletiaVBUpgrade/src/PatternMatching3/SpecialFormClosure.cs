@@ -385,8 +385,7 @@ namespace Zenletia.VBUpgrade.PatternMatching3
         }
         public Flowable TestSymbolMatchAlt(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
-            if ((!AMHelper.isType(ParserSymbols.PropDigit, exp, env, globals) 
-                        || !exp.equalp(SexpressionAtomTable.CharCloseParen)))
+            if (!AMHelper.isType(ParserSymbols.PropDigit, exp, env, globals))
             {
                 return KStream.theEmptyStream;
             }
