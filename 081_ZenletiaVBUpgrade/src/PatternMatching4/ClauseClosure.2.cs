@@ -146,7 +146,7 @@ namespace Zenletia.VBUpgrade.PatternMatching4
             // element, while crossAppend splices in a whole list. Swapping one for the other nests
             // or flattens a part, which changes the output.
             var classBody = attributes.crossAppend(className.crossCons(leadingPartial.crossAppend(modifier.crossCons(trailingPartial.crossAppend(extendsClause.crossCons(
-                implementsClause.crossAppend(indexVariables.crossAppend(componentDeclarations.crossAppend(databindingMethods.crossCons(
+                implementsClause.crossAppend(indexVariables.crossAppend(componentDeclarations.crossAppend(databindingMethods.crossAppend(
                 databindingDefinitions.crossAppend(mainMethod.crossAppend(mainInvocation.crossAppend(end)))))))))))));
             ((Sexp)env.defineVariable(SymbolCatalog.ObjectUnit, unitDirective.apply(activexArraysWarning.crossAppend(options.crossAppend(classDirective.apply(classBody, none, globals).crossCons(end))), none, globals))).forceAllSolutions();
 
@@ -305,7 +305,7 @@ namespace Zenletia.VBUpgrade.PatternMatching4
             else if ((object)env.lookupVariable(SymbolCatalog.EqualQuery).apply(env.lookupVariable(SymbolCatalog.DataBindingsTables).crossCons(env.lookupVariable(SymbolCatalog.Segment).apply(noArgs, none, globals).crossCons(end)), none, globals).getHead() == (object)Globals.FALSE)
                 supportClasses = env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.RegionEndDirective).apply(noArgs, none, globals).crossCons(end), none, globals);
             else
-                supportClasses = Globals.TRUE;
+                supportClasses = env.lookupVariable(SymbolCatalog.Segment).apply(noArgs, none, globals);
 
             // Order here is the order of the designer class: toolbox bitmap code, name, partial
             // keyword, the upgrade support region, then the designer region with form methods, the
