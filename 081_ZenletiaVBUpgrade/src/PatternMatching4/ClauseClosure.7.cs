@@ -72,9 +72,9 @@ namespace Zenletia.VBUpgrade.PatternMatching4
 			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp envelopes = env.lookupVariable(SymbolCatalog.ResArrowName).apply(env.lookupVariable(SymbolCatalog.ObjectType).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals).getHead();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable intermediateResult=null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame=Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// The double negation reads as "if CollectDefinitions matched", meaning the result is
+			// The condition reads as "if CollectDefinitions matched", meaning the result is
 			// not theEmptyStream.
-			if(! (! object.ReferenceEquals(intermediateResult=CollectDefinitions(envelopes,frame,env,globals),Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)))
+			if(! object.ReferenceEquals(intermediateResult=CollectDefinitions(envelopes,frame,env,globals),Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
 			{
 				// The adjoined frame holds the TypeNameField binding made by AddDefinition.
 				// Without it, the lookup on the next line has nothing to find.
