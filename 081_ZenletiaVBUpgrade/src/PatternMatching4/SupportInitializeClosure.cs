@@ -233,8 +233,8 @@ namespace Zenletia.VBUpgrade.PatternMatching4 {
         #region Method : CheckMatchSuccessCore
         /// <summary>
         /// Reports whether the begin-init statements already hold a call of the form ((CType
-        /// this.&lt;ControlName&gt; ...).BeginInit()). The control name is bound by the pattern,
-        /// not compared with the caller's, so any control's BeginInit counts.
+        /// this.&lt;ControlName&gt; ...).BeginInit()). The control name in the statement must
+        /// equal the caller's ControlName, so only that control's BeginInit counts.
         /// </summary>
         public Flowable CheckMatchSuccessCore(Environment env, Globals globals) {
             Sexp head = env.lookupVariable(SymbolCatalog.AdditionalInitializecomponentBeginInitStatements).getHead();
@@ -572,11 +572,12 @@ namespace Zenletia.VBUpgrade.PatternMatching4 {
 
         #region Method : MatchFunctorArgsI
         /// <summary>
-        /// This is where the control name inside the found statement is bound.
+        /// This is where the control name inside the found statement is compared with the
+        /// caller's ControlName.
         /// </summary>
         public Flowable MatchFunctorArgsI(Compound exp, Frame cframe, Environment env, Globals globals) {
-            if (exp != Compound.nil && exp.cdr == Compound.nil) {
-                return cframe.addBinding(new Binding(SymbolCatalog.ControlName, (Flowable) exp.car));
+            if (exp != Compound.nil && exp.cdr == Compound.nil && exp.car.equalp(env.lookupVariable(SymbolCatalog.ControlName).getHead())) {
+                return cframe;
             }
             else {
                 return KStream.theEmptyStream;
