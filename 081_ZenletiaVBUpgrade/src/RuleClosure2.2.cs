@@ -376,12 +376,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		}
 
 		/// <summary>
-		/// Passes the whole Stats segment as one argument to GenerateResumeNextStat.
+		/// Passes the whole Stats segment as one argument to GenerateResumeNextStat, followed by
+		/// the spliced ExtraParams.
 		/// </summary>
 		public Flowable BuildOneRewrite(Environment env, Globals globals)
 		{
 			return env.lookupVariable(OnErrorSymbols.GenerateResumeNextStat).apply(
-				env.lookupVariable(OnErrorSymbols.Stats).crossCons((Flowable)Compound.nil),
+				env.lookupVariable(OnErrorSymbols.Stats).crossCons(
+					env.lookupVariable(OnErrorSymbols.ExtraParams).crossAppend((Flowable)Compound.nil)),
 				(Flowable)null, globals);
 		}
 
