@@ -185,7 +185,7 @@ namespace  Zenletia.VBUpgrade.Rules
 			env=new Zenletia.Kablok.Runtime.evaluator.environments.Environment(env);
 			// Any result already produced by the generic arithmetic converter wins. The
 			// type-driven fallbacks below only run when that result is null.
-			env.setVariable(CommonSymbols.Temp, ConvertOperation(env, globals)).forceAllSolutions();
+			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(CommonSymbols.Temp, ConvertOperation(env, globals))).forceAllSolutions();
 			return (env.lookupVariable(CommonSymbols.IsNull).apply(env.lookupVariable(CommonSymbols.Temp).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).getHead()==(object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? env.lookupVariable(CommonSymbols.Temp) : (env.lookupVariable(CommonSymbols.GenerateCsharp).getHead()==(object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? (((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).getHead()==(object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? Zenletia.Kablok.Runtime.evaluator.Globals.FALSE : ConvertWithNumericType(env, globals)) : ConvertForCsharp(env, globals)));
 		}
 
