@@ -188,7 +188,7 @@ env.lookupVariable(CommonSymbols.GetBType).apply(Compound.nil,((Flowable)null),g
 Flowable type;
 // When A and B both satisfy the date test through Segment, the result is double: the difference of
 // two dates is a number.
-if(env.lookupVariable(CommonSymbols.SegmentIsAll).apply(env.lookupVariable(CommonSymbols.AmpDate).apply(Compound.nil,((Flowable)null),globals).crossCons(env.lookupVariable(CommonSymbols.Segment).apply(env.lookupVariable(CommonSymbols.A).crossCons(env.lookupVariable(CommonSymbols.B).crossCons(Compound.nil)),((Flowable)null),globals).crossCons(Compound.nil)),((Flowable)null),globals).getHead()!=Globals.FALSE)
+if(env.lookupVariable(CommonSymbols.SegmentIsAll).apply(env.lookupVariable(CommonSymbols.AmpDate).apply(Compound.nil,((Flowable)null),globals).crossCons(env.lookupVariable(CommonSymbols.Segment).apply(env.lookupVariable(CommonSymbols.AType).crossCons(env.lookupVariable(CommonSymbols.BType).crossCons(Compound.nil)),((Flowable)null),globals).crossCons(Compound.nil)),((Flowable)null),globals).getHead()!=Globals.FALSE)
 	type=env.lookupVariable(CommonSymbols.AmpDouble).apply(Compound.nil,((Flowable)null),globals);
 else{
 Flowable hasDate;
