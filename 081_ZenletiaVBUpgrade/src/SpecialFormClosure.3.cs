@@ -198,7 +198,6 @@ return KStream.theEmptyStream;
 /// </summary>
 public Flowable RunSequenceBody(Environment env, Globals globals) {
 env.setVariable(KnownSymbols.GeneratingRescue, (Flowable)Globals.FALSE).forceAllSolutions();
-MUtils.the_sexecuting(KnownSymbols.EndEntity, env.lookupVariable(KnownSymbols.ReportManager)).apply((Compound)Compound.nil, null, globals).forceAllSolutions();
 return env.lookupVariable(KnownSymbols.DisplayLog).apply((env.lookupVariable(KnownSymbols.LogmErrorTranslatingFile)).crossCons((env.lookupVariable(KnownSymbols.CurrentModuleName)).crossCons((Flowable)Compound.nil)), null, globals);
 }
 
