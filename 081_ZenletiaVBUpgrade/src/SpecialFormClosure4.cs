@@ -373,14 +373,13 @@ return env.setVariable(KnownSymbols.FileGroupRep
     }
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AdvanceLoopBody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
     {
-        // Advances the group and resets the count to 0. The file is still paired with GroupNumber
-        // - 1, the number before the advance. FileCount is not incremented for this file.
+        // Advances the group and counts this file as its first member: the file is paired with the
+        // new GroupNumber and FileCount is set to 1.
         env.setVariable(KnownSymbols.GroupNumber
 , env.lookupVariable(KnownSymbols.PlusSymbol).apply((env.lookupVariable(KnownSymbols.GroupNumber).crossCons(((MigrationConstants.OneInteger).crossCons(Compound.nil)))), null, globals)).forceAllSolutions();
 env.setVariable(KnownSymbols.FileCount
-, MigrationConstants.ZeroInteger).forceAllSolutions();
-return (env.lookupVariable(KnownSymbols.Epair).apply((env.lookupVariable(KnownSymbols.FileVar).crossCons(env.lookupVariable(KnownSymbols.DashSymbol)
-.apply((env.lookupVariable(KnownSymbols.GroupNumber).crossCons(((MigrationConstants.OneInteger).crossCons(Compound.nil)))), null, globals)
+, MigrationConstants.OneInteger).forceAllSolutions();
+return (env.lookupVariable(KnownSymbols.Epair).apply((env.lookupVariable(KnownSymbols.FileVar).crossCons(env.lookupVariable(KnownSymbols.GroupNumber)
 .crossCons(Compound.nil))),null, globals));
     }
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable FinishLoop(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
