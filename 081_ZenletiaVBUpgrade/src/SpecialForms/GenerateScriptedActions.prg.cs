@@ -57,10 +57,10 @@ namespace Zenletia.VBUpgrade.SpecialForms
 			if( ( (candidate_set = MatchFreeFileWithoutRange(avoid_cntrlst_1, frame_1, env, globals)) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) == false )
 			{
 				env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) candidate_set.getHead());
-				// The result is an identifier reference to the FreeFile replacement, not a call.
+				// The result is a call to the FreeFile replacement with no arguments.
 				// The one-element compound is built on first use, stored in
 				// CachedLists.CompoundSlot45, and reused by both branches here.
-				return env.lookupVariable(SymbolCatalog.IdKeyword).apply( CachedLists.CompoundSlot45 == null ? CachedLists.CompoundSlot45 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.VbFreeFile, ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) : CachedLists.CompoundSlot45, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null), globals);
+				return env.lookupVariable(SymbolCatalog.FuncallKeyword).apply( env.lookupVariable(SymbolCatalog.IdKeyword).apply( CachedLists.CompoundSlot45 == null ? CachedLists.CompoundSlot45 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) CachedLists.VbFreeFile, ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) : CachedLists.CompoundSlot45, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null), globals).crossCons( ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) ), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null), globals);
 			}
 			else if( ( (candidate_set = MatchFreeFileWithRange(avoid_cntrlst_1, frame_1, env, globals)) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) == false )
 			{
