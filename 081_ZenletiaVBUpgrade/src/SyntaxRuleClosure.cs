@@ -84,7 +84,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
                 cframe = cframe.addBinding(new Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.ReadVarSymbol, (Kablok.Runtime.evaluator.streams.Flowable)exp.car));
                 exp = exp.cdr;
                 cframe = cframe.addBinding(new Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.CodeSymbol, (Kablok.Runtime.evaluator.streams.Flowable)exp.car));
-                if (!(new Kablok.Runtime.matcher.MatchSchArgs().apply(new Kablok.Runtime.matcher.SchMatcherFuncList(new ClauseMatcher(env),
+                if ((new Kablok.Runtime.matcher.MatchSchArgs().apply(new Kablok.Runtime.matcher.SchMatcherFuncList(new ClauseMatcher(env),
                                     null), 
                             exp.car, 
                             cframe,
