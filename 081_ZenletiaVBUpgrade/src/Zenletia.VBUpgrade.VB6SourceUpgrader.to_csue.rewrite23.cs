@@ -32,7 +32,7 @@ public class SolverClosure : ClosureAtom
 			Flowable result = null;
 			Flowable procedure = null;
 			// Each id selects one entry point: 3 takes exactly one argument, while 2, 1 and 0 take
-			// any non-empty argument list and bind nothing from it.
+			// no arguments.
 			switch (this.closureid)
 			{ 
 case 3: 
@@ -44,7 +44,7 @@ result = this.Initialize(this.env.adjoin((Frame) (object) procedure.getHead()), 
 				
 				} break;
  case 2: 
-if (!(args == Compound.nil))
+if (args == Compound.nil)
 			{
 
 			procedure = PairFrame.nil;
@@ -58,7 +58,7 @@ if (!(args == Compound.nil))
 			
 			} break;
  case 1: 
-if (!(args == Compound.nil))
+if (args == Compound.nil)
 			{
 
 			procedure = PairFrame.nil;
@@ -72,7 +72,7 @@ if (!(args == Compound.nil))
 			
 			} break;
  case 0: 
-if (!(args == Compound.nil))
+if (args == Compound.nil)
 			{
 
 			procedure = PairFrame.nil;
