@@ -847,12 +847,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 			Flowable isEmpty = env.lookupVariable(TransformationSymbols.EmptySegmentP).apply(env.lookupVariable(TransformationSymbols.InitValues).crossCons(Compound.nil), null, globals);
 			Flowable assigned;
 			// If no values were collected, the initializer becomes New(Array(DimsOne,
-			// TypeKeyword)). Otherwise it becomes New(UserType(TypeName followed by an
+			// TheUserType)). Otherwise it becomes New(UserType(TypeName followed by an
 			// empty-brackets string), Curly(values...)). With TypeName Foo and three dims, that is
 			// a bracketed Foo type with three entries in the braces.
 			if(isEmpty.getHead() != Globals.FALSE)
 			{
-				assigned = env.setVariable(TransformationSymbols.InitValues, env.lookupVariable(TransformationSymbols.New).apply(env.lookupVariable(TransformationSymbols.Array).apply(env.lookupVariable(TransformationSymbols.DimsOne).crossCons(env.lookupVariable(TransformationSymbols.TypeKeyword).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals));
+				assigned = env.setVariable(TransformationSymbols.InitValues, env.lookupVariable(TransformationSymbols.New).apply(env.lookupVariable(TransformationSymbols.Array).apply(env.lookupVariable(TransformationSymbols.DimsOne).crossCons(env.lookupVariable(TransformationSymbols.TheUserType).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals));
 			}
 			else
 			{
