@@ -31,8 +31,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
             switch (closureid) {
 
                 case 3:
-                    // Name lookups need an argument list of at least two cells; the first element
-                    // becomes the key and the rest is ignored.
+                    // Name lookups need an argument list of exactly one cell; that element
+                    // becomes the key.
                     newframe = BindNameArgument(args, env, globals);
                     if (newframe != KStream.theEmptyStream)
                     { returnvalue = InvokeFindGlobal(env.adjoin(newframe.head), globals); }
@@ -81,12 +81,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
         }
 
         /// <summary>
-        /// Requires at least two list cells. For args (x y) it binds Key to x; for (x) or nil it
+        /// Requires exactly one list cell. For args (x) it binds Key to x; for nil or (x y) it
         /// returns the empty stream.
         /// </summary>
         public Flowable BindNameArgument(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.Key, exp.car));
                 return newframe;
@@ -111,12 +111,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
         }
 
         /// <summary>
-        /// Same arity rule as the name argument: the first element of a list of two or more cells
-        /// is bound to Key.
+        /// Same arity rule as the name argument: the element of a one-cell list is bound to Key.
         /// </summary>
         public Flowable BindTypeName(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.Key, exp.car));
                 return newframe;
