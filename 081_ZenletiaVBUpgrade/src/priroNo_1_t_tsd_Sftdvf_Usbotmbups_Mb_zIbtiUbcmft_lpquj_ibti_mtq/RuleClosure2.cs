@@ -296,7 +296,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_lp
 		public Flowable EvaluateCondBranch(Kablok.Runtime.evaluator.environments.Environment env, Globals globals)
 		{
 			{
-				((Sexp) env.defineVariable(LispSymbolCatalog.AliasPTypeInfo, MUtils.the_sexecuting(LispSymbolCatalog.GetVbTypeInfo, MUtils.the_sexecuting(LispSymbolCatalog.GetAliasType, env.lookupVariable(LispSymbolCatalog.PTypeInfo)).apply(Compound.nil, null, globals)).apply(Compound.nil, null, globals))).forceAllSolutions();
+				((Sexp) env.defineVariable(LispSymbolCatalog.AliasPTypeInfo, MUtils.the_sexecuting(LispSymbolCatalog.GetVbTypeInfo, MUtils.the_sexecuting(LispSymbolCatalog.GetAliasType, env.lookupVariable(LispSymbolCatalog.MTypeInfo)).apply(Compound.nil, null, globals)).apply(Compound.nil, null, globals))).forceAllSolutions();
 			}
 			{
 				Flowable aliasPTypeInfo = env.lookupVariable(LispSymbolCatalog.AliasPTypeInfo);
@@ -463,9 +463,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_lp
 				// A FALSE here means the proxy is not zero, so the variable was found.
 				if (((object) proxyCheck.getHead() == (object) Globals.FALSE))
 				{
-					// FALSE is applied here as an operator to the variable's expression, unlike
-					// EvaluateFallback, which conses FALSE into the pair.
-					Flowable tovsexp = env.lookupVariable(LispSymbolCatalog.Segment).apply(env.lookupVariable(LispSymbolCatalog.Epair).apply(((Sexp) Globals.FALSE).apply(env.lookupVariable(LispSymbolCatalog.GetExprFromVarInfo).apply(env.lookupVariable(LispSymbolCatalog.VarSymbol).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals);
+					// FALSE is consed into the pair with the variable's expression, as in
+					// EvaluateFallback.
+					Flowable tovsexp = env.lookupVariable(LispSymbolCatalog.Segment).apply(env.lookupVariable(LispSymbolCatalog.Epair).apply(((Sexp) Globals.FALSE).crossCons(env.lookupVariable(LispSymbolCatalog.GetExprFromVarInfo).apply(env.lookupVariable(LispSymbolCatalog.VarSymbol).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals);
 					return tovsexp;
 				}
 				else
