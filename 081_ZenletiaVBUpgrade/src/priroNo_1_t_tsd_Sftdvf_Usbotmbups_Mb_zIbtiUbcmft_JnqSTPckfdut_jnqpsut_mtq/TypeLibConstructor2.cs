@@ -55,13 +55,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
         }
 
         /// <summary>
-        /// Succeeds only when the expression has at least two cells, binding the first element as
-        /// the instance; an empty list or a single element yields the empty stream, meaning no
-        /// match.
+        /// Succeeds only when the expression has exactly one cell, binding that element as the
+        /// instance; an empty or longer list yields the empty stream, meaning no match.
         /// </summary>
         public override Flowable match(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.TheInstance, exp.car));
                 return newframe;

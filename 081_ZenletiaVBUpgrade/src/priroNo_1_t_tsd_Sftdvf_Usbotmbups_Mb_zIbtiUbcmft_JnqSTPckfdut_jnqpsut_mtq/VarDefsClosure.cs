@@ -79,12 +79,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
         }
 
         /// <summary>
-        /// Binds the first element of a list of two or more cells as Index; shorter lists produce
-        /// no match.
+        /// Binds the element of a one-cell list as Index; other lists produce no match.
         /// </summary>
         public Flowable BindVarIndexArgument(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.Index, exp.car));
                 return newframe;
@@ -130,12 +129,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
         }
 
         /// <summary>
-        /// Binds the first element as TheVar, the name FindVar2 looks up; a list of fewer than two
-        /// cells produces no match.
+        /// Binds the element of a one-cell list as TheVar, the name FindVar2 looks up; other lists
+        /// produce no match.
         /// </summary>
         public Flowable BindVarNameArgument(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.TheVar, exp.car));
                 return newframe;

@@ -51,9 +51,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_Jn
 
         public override Flowable match(Compound exp, Environment env, Globals globals) {
             Frame newframe = PairFrame.nil;
-            // A list shorter than two cells cannot supply an instance, so the empty stream signals
+            // Only a one-cell list supplies an instance; for any other the empty stream signals
             // that the pattern failed.
-            if (!(exp == Compound.nil || exp.cdr == Compound.nil))
+            if (!(exp == Compound.nil || exp.cdr != Compound.nil))
             {
                 newframe = newframe.addBinding(new Binding(Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Mb_zIbtiUbcmft_JnqSTPckfdut_jnqpsut_mtq.SymbolNames.TheInstance, exp.car));
                 return newframe;
