@@ -11,6 +11,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.VBUpgrade;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using OnErrorResume = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_PoFsspsSftvnfUpUszDbudi_mtq;
 
 namespace Engine.Tests
 {
@@ -153,6 +154,26 @@ namespace Engine.Tests
             engine.Eval("(define engine-gosub (get-gosub-function-name \"Retry\"))");
 
             Assert.Equal("_GoSub_Retry", Value("engine-gosub").getHead().toUnquotedString());
+        }
+
+        // 081 Evaluation2 RuntimeInitializer: the form events bound at boot name OLEDragDrop as VB6 spells it.
+        [Fact]
+        public void AmbiguousFormEventsNameOleDragDrop()
+        {
+            Assert.Contains("\"OLEDragDrop\"", Value("ambiguous-form-events").ToString());
+        }
+
+        // The on-error-to-try-catch rule that the boot registers (081 MatchClosure, ScriptFile) takes an optional
+        // "On Error GoTo 0" after Step2: its ConstantMatcher accepts the zero string as sole argument, no other label.
+        [Fact]
+        public void OnErrorGotoZeroIsMatchedAndOtherLabelsAreNot()
+        {
+            var env = new Environment();
+            var matcher = new OnErrorResume.MatchClosure.ConstantMatcher(env);
+            SymbolAtom gotoForm = S(":vb+on-error-goto");
+
+            Assert.NotSame(KStream.theEmptyStream, matcher.match(Compound.list(gotoForm, new StringAtom("0")), Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, new Globals()));
+            Assert.Same(KStream.theEmptyStream, matcher.match(Compound.list(gotoForm, new StringAtom("Handler")), Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, new Globals()));
         }
     }
 }
