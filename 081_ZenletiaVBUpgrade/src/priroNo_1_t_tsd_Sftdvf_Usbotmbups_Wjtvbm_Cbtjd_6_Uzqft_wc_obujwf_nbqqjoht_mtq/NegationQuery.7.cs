@@ -162,8 +162,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					else
 					{
 						// With several answers, each one is filtered through label 22. Label 22
-						// yields newstream for non-FALSE values and drops FALSE ones.
-						return newstream.flatmap(new utils.GenericInternalFunction(this, 22, new object[] { newstream }));
+						// yields the frame arg for non-FALSE values and drops FALSE ones.
+						return newstream.flatmap(new utils.GenericInternalFunction(this, 22, new object[] { arg }));
 					}
 					break;
 				case 22:
