@@ -682,7 +682,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NtDpnDumMjcVujmt_
             // A nil constructor is treated as a separator item: CtrlName becomes the separator
             // type and a new instance is built from the initializers alone.
             env.setVariable(SymbolCatalog.CtrlName, (Flowable)LiteralCatalog.ToolStripSeparatorType).forceAllSolutions();
-            return env.lookupVariable(SymbolCatalog.NewMarker).apply(env.lookupVariable(SymbolCatalog.ConstructorMarker).apply(env.lookupVariable(SymbolCatalog.CtrlName).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Initializers).crossAppend(Compound.nil)), null, globals);
+            return env.setVariable(SymbolCatalog.ConstructorSymbol, env.lookupVariable(SymbolCatalog.NewMarker).apply(env.lookupVariable(SymbolCatalog.ConstructorMarker).apply(env.lookupVariable(SymbolCatalog.CtrlName).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolCatalog.Initializers).crossAppend(Compound.nil)), null, globals));
         }
 
         /// <summary>
