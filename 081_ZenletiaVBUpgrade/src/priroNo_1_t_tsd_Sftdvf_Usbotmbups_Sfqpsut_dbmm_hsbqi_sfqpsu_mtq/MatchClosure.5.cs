@@ -148,7 +148,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 			Flowable reslt = null;
 			// nframe carries bindings forward while every element produces a single frame; a
 			// failing element ends the loop.
-			for (Frame nframe = cframe; ! (exp == Compound.nil); )
+			Frame nframe = cframe;
+			for (; ! (exp == Compound.nil); )
 			{
 				if ((reslt = MatchSegmentElement(exp.car, nframe, env, globals)) != KStream.theEmptyStream)
 				{
@@ -174,9 +175,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 					return EndSegment(exp, cframe, env, globals);
 				}
 			}
-			// The loop has exhausted exp here, so EndSegment returns a frame, though it is cframe,
-			// not the threaded nframe.
-			return EndSegment(exp, cframe, env, globals);
+			// The loop has exhausted exp here, so EndSegment returns the threaded nframe.
+			return EndSegment(exp, nframe, env, globals);
 		}
 		public Flowable MatchSegmentElement(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
