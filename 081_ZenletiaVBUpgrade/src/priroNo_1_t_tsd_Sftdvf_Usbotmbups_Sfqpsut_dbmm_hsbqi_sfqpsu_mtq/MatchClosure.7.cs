@@ -48,10 +48,10 @@ else {
 if (nextsetup.isSingletonStream()) {if (nextsetup != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {return arg;}
 else {aux = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
 } /* finite */
-else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = aux;
-// Label 54 receives each element of this stream and keeps the captured stream only for elements
-// that are not FALSE.
-current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 54, new object[]{nextsetup}));
+else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = nextsetup;
+// Label 54 receives each element of this stream and keeps the frame arg only for elements that
+// are not FALSE.
+current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 54, new object[]{arg}));
 return current; }
 }
 break; } // end of <POINT 55>
@@ -174,9 +174,9 @@ else {
 if (nextsetup.isSingletonStream()) {if (nextsetup != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {return arg;}
 else {aux = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
 } /* finite */
-else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = aux;
+else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = nextsetup;
 // Label 32 filters each element of the result stream the same way label 54 does.
-current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[]{nextsetup}));
+current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[]{arg}));
 return current; }
 }
 break; } // end of <POINT 33>
@@ -201,9 +201,9 @@ else {
 if (nextsetup.isSingletonStream()) {if (nextsetup != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) {return arg;}
 else {aux = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;}
 } /* finite */
-else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = aux;
+else {Zenletia.Kablok.Runtime.evaluator.streams.Flowable current = nextsetup;
 // Label 30 filters the predicate's stream elements.
-current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 30, new object[]{nextsetup}));
+current = current.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 30, new object[]{arg}));
 return current; }
 }
 break; } // end of <POINT 31>
