@@ -1034,7 +1034,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
                                 (
                                     this,
                                     6,
-                                    new object[]{tmp}
+                                    new object[]{arg}
                                 )
                             );
                         }
