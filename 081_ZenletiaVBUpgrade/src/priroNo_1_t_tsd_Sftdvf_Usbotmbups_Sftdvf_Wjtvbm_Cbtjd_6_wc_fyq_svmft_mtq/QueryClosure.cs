@@ -147,7 +147,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
 		
 		public Flowable FinishArgumentBinding(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
-			if ((exp != Compound.nil) && (exp.cdr == Compound.nil))
+			if (exp == Compound.nil)
 			{
 				return cframe;
 
