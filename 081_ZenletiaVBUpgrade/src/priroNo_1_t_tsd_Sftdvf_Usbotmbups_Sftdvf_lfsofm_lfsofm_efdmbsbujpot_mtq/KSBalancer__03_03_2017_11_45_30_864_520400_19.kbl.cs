@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					return FinishMatch(exp,cframe,env,globals);
 				}
 			}
-			return FinishMatch(exp,cframe,env,globals);
+			return FinishMatch(exp,xs1_38,env,globals);
 		}
 		
 		public  Flowable MatchElement(Sexp exp, Frame cframe, Environment env, Globals globals){
