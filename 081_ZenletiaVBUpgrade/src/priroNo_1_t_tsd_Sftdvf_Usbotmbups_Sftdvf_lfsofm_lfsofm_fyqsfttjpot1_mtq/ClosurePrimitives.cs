@@ -94,7 +94,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			// Extend the recorded segment to cover every element consumed so far.
 			segboundary.setEnd(exp);
 		    }
-			return MatchSequenceEnd(exp, cframe, env, globals);
+			return MatchSequenceEnd(exp, newcframe.addBinding(new  Binding(ParserSymbols.Curly, segboundary)), env, globals);
 		}
 
 			
