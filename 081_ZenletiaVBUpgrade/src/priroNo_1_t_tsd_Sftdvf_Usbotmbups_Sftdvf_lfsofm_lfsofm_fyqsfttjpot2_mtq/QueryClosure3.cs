@@ -135,11 +135,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			return cframe = cframe.addBinding(new Binding(ReservedSymbols.RefSymbol, (Flowable)(new SegmentAtom(exp, Compound.nil))));
 		}
 		/// <summary>
-		/// Type is consed twice, so ReduceType receives the two-element list (Type Type).
+		/// Type is consed onto the spliced Ref segment, so ReduceType receives the list (Type Ref...).
 		/// </summary>
 		public Flowable ApplyCrossCons(Environment env, Globals globals)
 		{
-			return env.lookupVariable(ReservedSymbols.ReduceTypeSymbol).apply(env.lookupVariable(ReservedSymbols.TypeSymbol).crossCons(env.lookupVariable(ReservedSymbols.TypeSymbol).crossCons((Flowable)Compound.nil)), null, globals);
+			return env.lookupVariable(ReservedSymbols.ReduceTypeSymbol).apply(env.lookupVariable(ReservedSymbols.TypeSymbol).crossCons(env.lookupVariable(ReservedSymbols.RefSymbol).crossAppend((Flowable)Compound.nil)), null, globals);
 		}
 		public Flowable EvaluateSingleClause(Compound exp, Environment env, Globals globals)
 		{
