@@ -231,6 +231,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			switch (label)
 			{
 
+				case 3:
+					InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
+					ret = ReturnFalse(InternalFunction.addjoinresult, (Globals)state[0]);
+
+					break;
+
 				case 2:
 					// The stream element's head is the match frame; adjoining it exposes the
 					// bindings to the follow-up body.
@@ -275,9 +281,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					utest = (a == KStream.theEmptyStream);
 					if (!(utest))
 					{
-						// Case 3 has no flatmap branch, so a match returns FALSE even when exp is
-						// the CallX operator.
-						ret = ReturnFalse(env.adjoin((Frame)a.getHead()), globals);
+						utest = (exp == ReservedSymbols.CallXOperatorSymbol);
+						if (!(utest))
+						{
+							ret = ReturnFalse(env.adjoin((Frame)a.getHead()), globals);
+						}
+						else
+						{
+							Flowable pendingStream3 = a;
+							SpecialFormClosure callTarget3 = this;
+							int callLabel3 = 3;
+							restate = new object[] { globals };
+							ret = pendingStream3.flatmap(new GenericInternalFunction(callTarget3, callLabel3, restate));
+						}
 					}
 					break;
 				
