@@ -25,10 +25,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		{
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret = null;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret2 = null;
-			// Non-nil args set lret2 to a non-empty value so the fallback branch is skipped.
+			// Nil args set lret2 to a non-empty value so the fallback branch is skipped.
 			if (closureid == 1)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalResTo(env.adjoin(lret2.getHead()), globals);
@@ -40,7 +40,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			}
 			if (closureid == 0)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalExpressionType(env.adjoin(lret2.getHead()), globals);
@@ -50,7 +50,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					lret2 = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
-			// Reached only when args were nil: the call operator maps to the empty stream, a
+			// Reached only when args were not nil: the call operator maps to the empty stream, a
 			// symbol passes through, and any other expression throws.
 			if ((lret2 == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) 
 			{
