@@ -2,7 +2,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 {
 	/// <summary>
 	/// Closure for the truncation rule. Unlike the string rules, it types the expression as an
-	/// integer and rewrites the call from Exp.
+	/// integer and rewrites the call from Parametros.
 	/// </summary>
 	[System.Serializable()]
 	public class FunctionGroup17Closure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
@@ -25,10 +25,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		{
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret = null;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret2 = null;
-			// Non-nil args set lret2 to PairFrame.nil, so the fallback branch below is bypassed.
+			// Nil args set lret2 to PairFrame.nil, so the fallback branch below is bypassed.
 			if (closureid == 1)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalResTo(env.adjoin(lret2.getHead()), globals);
@@ -40,7 +40,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			}
 			if (closureid == 0)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalExpressionType(env.adjoin(lret2.getHead()), globals);
@@ -50,7 +50,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					lret2 = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
-			// Used for nil args only: the call operator maps to the empty stream, a symbol is
+			// Used for non-nil args only: the call operator maps to the empty stream, a symbol is
 			// returned itself, and any other expression throws.
 			if ((lret2 == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) 
 			{
@@ -77,13 +77,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		}
 		
 		/// <summary>
-		/// This looks up Exp rather than Parametros and joins it with crossCons instead of
-		/// crossAppend, so it passes one element instead of splicing in a segment. MatchParameters
-		/// here binds only Parametros, so Exp has to be bound elsewhere in the environment.
+		/// This looks up Parametros and joins it with crossAppend, so it splices in the
+		/// argument segment that MatchParameters binds.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvalResTo(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			return env.lookupVariable(KablokSymbols.MathTruncResult).apply(env.lookupVariable(KablokSymbols.Exp).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
+			return env.lookupVariable(KablokSymbols.MathTruncResult).apply(env.lookupVariable(KablokSymbols.Parametros).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
 			
 		}
 		
@@ -130,8 +129,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		                                                                 Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
 		                                                                 Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			// Every argument is bound as a Parametros segment, yet EvalResTo reads Exp, so this
-			// binding does not feed the rewrite directly.
+			// Every argument is bound as a Parametros segment, which EvalResTo splices into
+			// the rewrite.
 			return (cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(KablokSymbols.Parametros, 
 			                                                                                               new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
 			
