@@ -4,11 +4,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	public class ExpandClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom {
 		
 		/// <summary>
-		/// Applies MathRoundResult to the elements spliced from the Parametros binding, followed by
-		/// nil.
+		/// Applies MathRoundResult to the list of the X and Y bindings, in that order.
 		/// </summary>
 		public  Zenletia.Kablok.Runtime.evaluator.streams.Flowable AppendSegment( 
-Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals ){ return              env.lookupVariable( KablokSymbols.MathRoundResult).apply(        env.lookupVariable( KablokSymbols.Parametros).crossAppend(       Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ),  null , globals)
+Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals ){ return              env.lookupVariable( KablokSymbols.MathRoundResult).apply(        env.lookupVariable( KablokSymbols.XSymbol).crossCons(       env.lookupVariable( KablokSymbols.Y).crossCons(       Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil )),  null , globals)
 ; }
 		
 		/// <summary>
