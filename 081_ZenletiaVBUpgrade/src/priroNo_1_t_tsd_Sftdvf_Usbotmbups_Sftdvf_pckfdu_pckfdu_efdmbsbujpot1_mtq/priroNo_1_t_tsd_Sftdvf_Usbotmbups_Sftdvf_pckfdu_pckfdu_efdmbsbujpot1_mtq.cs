@@ -27,7 +27,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_pckfdu_pck
 		public override void execbody(Environment env, Globals globals){
 			// The method is defined only once per environment.
 			if(!env.IsInitialized()){
-				env.defineMethod(ParserSymbols.ResTo,new SixArgClosure(0, env, globals));
+				env.defineMethod(ParserSymbols.ResTo,new PatternClosure(0, env, globals));
 			}
 		}
 		
