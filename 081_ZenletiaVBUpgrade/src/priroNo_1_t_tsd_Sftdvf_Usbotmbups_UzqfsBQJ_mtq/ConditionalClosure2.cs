@@ -131,15 +131,15 @@ return (( env.lookupVariable(SymbolCatalog.IsEmptySegment)
 /// </summary>
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable  RunIterationStep( Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals ) 
 {
- // The result of the mapping over SegPrimitives with id 2 replaces PrimitivesToLoad.
- // ExecuteSetupSequence also appends to PrimitivesToLoad while this mapping runs.
- env.setVariable(SymbolCatalog.PrimitivesToLoad,env.lookupVariable(SymbolCatalog.MapSegment)
+ // The mapping over SegPrimitives with id 2 is run only for its side effect.
+ // ExecuteSetupSequence appends to PrimitivesToLoad while this mapping runs.
+ env.lookupVariable(SymbolCatalog.MapSegment)
 .apply(new ConditionalClosure2(2,env,globals)
 .crossCons(env.lookupVariable(SymbolCatalog.SegPrimitives)
 .crossCons(( Zenletia.Kablok.Runtime.evaluator.streams.Flowable ) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 )
 ,( Zenletia.Kablok.Runtime.evaluator.streams.Flowable ) null, globals)
-).forceAllSolutions();
+.forceAllSolutions();
 ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolCatalog.Elem,env.lookupVariable(SymbolCatalog.SegmentFirst)
 .apply(env.lookupVariable(SymbolCatalog.PrimitivesToLoad)
 .crossCons(( Zenletia.Kablok.Runtime.evaluator.streams.Flowable ) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
