@@ -107,20 +107,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UzqfsBQJ_mtq {
 						return KStream.theEmptyStream;
 					}
 					
-					// A multi-valued check is flatmapped through state 20, which keeps the check
-					// stream for every element that is not FALSE and drops the rest. The flatmap
-					// runs on result, which is still null on this path because this case never
-					// assigns it.
-					Flowable aux21 = result;
+					// A multi-valued check is flatmapped through state 20, which keeps the incoming
+					// frame for every element that is not FALSE and drops the rest. The flatmap
+					// runs on the check stream itself.
+					Flowable aux21 = rest21;
 					ConjunctionClosure aux22 = this // state 19 -> state 21
 					;
 					int label23 = 20;
 					object[] localArg23 = new object[1];
-					localArg23[0] = rest21;
+					localArg23[0] = arg;
 					return aux21.flatmap((InternalFunction)(new GenericInternalFunction(aux22, label23, localArg23))); 
 				case 20: 
-					// Reached from state 21 with the check stream in state[0]; any element other
-					// than Globals.FALSE passes that stream on whole.
+					// Reached from state 21 with the frame in state[0]; any element other
+					// than Globals.FALSE passes that frame on.
 					if(!(arg == Globals.FALSE))
 						result =  (Flowable)state[0];
 					else
