@@ -769,10 +769,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Cb
             apply(comctlButtonArgs, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals);
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable comctlButtonMarkerFn = env.lookupVariable(LispSymbols.TypeMarker);
             Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound comctlButtonMarkerArgs;
-            if ((object)ComponentTypeNames.CachedCompound175 != null) comctlButtonMarkerArgs = ComponentTypeNames.CachedCompound175; else {
-                comctlButtonMarkerArgs = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)ComponentTypeNames.VbControlExtenderIntrinsic, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.
+            if ((object)ComponentTypeNames.CachedCompound170 != null) comctlButtonMarkerArgs = ComponentTypeNames.CachedCompound170; else {
+                comctlButtonMarkerArgs = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)ComponentTypeNames.ControlName, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.
                 nil);
-                ComponentTypeNames.CachedCompound175 = comctlButtonMarkerArgs;
+                ComponentTypeNames.CachedCompound170 = comctlButtonMarkerArgs;
             }
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable comctlButtonPair = comctlButtonPairFn.apply(comctlButtonSegment.
             crossCons(comctlButtonMarkerFn.apply(comctlButtonMarkerArgs, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals);
