@@ -66,13 +66,13 @@ result = KStream.theEmptyStream;
 }
 else
 {
-return result.flatmap(new GenericInternalFunction(this, 43, new Object[]{result44}));
+return result44.flatmap(new GenericInternalFunction(this, 43, new Object[]{arg}));
 }
 }
 
 break;
  case 43: 
-// A filter step. Any value other than FALSE passes on the stream captured in state[0]. FALSE
+// A filter step. Any value other than FALSE passes on the frame captured in state[0]. FALSE
 // yields the empty stream, so the candidate is discarded.
 if(arg!=Globals.FALSE)
 {
@@ -108,7 +108,7 @@ result = KStream.theEmptyStream;
 }
 else
 {
-return result.flatmap(new GenericInternalFunction(this, 40, new Object[]{result41}));
+return result41.flatmap(new GenericInternalFunction(this, 40, new Object[]{arg}));
 }
 }
 
