@@ -677,7 +677,10 @@ using MUtils=Zenletia.Kablok.Runtime.matcher.MUtils;
 		}
 		public Flowable BindExprFrame(Sexp expr,Frame cframe,Environment env, Globals globals)
 		{
-			cframe=cframe.addBinding(new Binding(SymbolRegistry.X,(Flowable)expr));
+			if(!(expr.equalp(env.lookupVariable(SymbolRegistry.X).getHead())))
+			{
+				return KStream.theEmptyStream;
+			}
 			return cframe;
 		}
 		public Flowable ConditionalReduce(Sexp arg,Environment env, Globals globals)
