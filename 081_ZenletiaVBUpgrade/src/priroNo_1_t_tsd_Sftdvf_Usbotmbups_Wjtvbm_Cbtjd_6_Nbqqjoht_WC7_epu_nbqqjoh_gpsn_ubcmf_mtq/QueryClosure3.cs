@@ -72,10 +72,10 @@ Flowable endPoint;
 if (drawsBox.getHead() != (Sexp) Globals.FALSE) {
 if (env.lookupVariable(SymbolRegistry.GenerateCSharp).getHead() != (Sexp) Globals.FALSE) {
 // When generating C#, the box extents are passed without an integer cast.
-endPoint = env.lookupVariable(SymbolRegistry.Segment).apply(extent(twipsToPixelsX(SymbolRegistry.X2), (Sexp) FormSymbols.GetCurrentXName).crossCons(extent(twipsToPixelsX(SymbolRegistry.Y2), (Sexp) FormSymbols.GetCurrentYName).crossCons(Compound.nil)), (Flowable)null, globals);
+endPoint = env.lookupVariable(SymbolRegistry.Segment).apply(extent(twipsToPixelsX(SymbolRegistry.X2), (Sexp) FormSymbols.GetCurrentXName).crossCons(extent(twipsToPixelsY(SymbolRegistry.Y2), (Sexp) FormSymbols.GetCurrentYName).crossCons(Compound.nil)), (Flowable)null, globals);
 } else {
 // For the other target language, each box extent is cast to integer.
-endPoint = env.lookupVariable(SymbolRegistry.Segment).apply(castToInteger(extent(twipsToPixelsX(SymbolRegistry.X2), (Sexp) FormSymbols.GetCurrentXName)).crossCons(castToInteger(extent(twipsToPixelsX(SymbolRegistry.Y2), (Sexp) FormSymbols.GetCurrentYName)).crossCons(Compound.nil)), (Flowable)null, globals);
+endPoint = env.lookupVariable(SymbolRegistry.Segment).apply(castToInteger(extent(twipsToPixelsX(SymbolRegistry.X2), (Sexp) FormSymbols.GetCurrentXName)).crossCons(castToInteger(extent(twipsToPixelsY(SymbolRegistry.Y2), (Sexp) FormSymbols.GetCurrentYName)).crossCons(Compound.nil)), (Flowable)null, globals);
 }
 } else if (env.lookupVariable(SymbolRegistry.GenerateCSharp).getHead() != (Sexp) Globals.FALSE) {
 // A plain line ends at the converted end coordinates themselves, not at an extent, because line
@@ -91,7 +91,7 @@ endPoint = env.lookupVariable(SymbolRegistry.Segment).apply(castToInteger(twipsT
 // sequence. The current position is set only after the draw call, so that the start point read by
 // the draw call is still the old position. The start and end points are appended rather than
 // consed, so their coordinates become separate arguments of the draw call instead of nested lists.
-return env.lookupVariable(SymbolRegistry.UsingKeyword).apply(createGraphics.crossCons(env.lookupVariable(SymbolRegistry.SeqKeyword).apply(createPen.crossCons(assignDashStyle.crossCons(fillSetup.crossCons(env.lookupVariable(SymbolRegistry.FuncallKeyword).apply(drawTarget.crossCons(drawInstrument.crossCons(startPoint.crossAppend(endPoint.crossAppend(Compound.nil)))), (Flowable)null, globals).crossCons(controlHelperCall((Sexp) FormSymbols.SetCurrentXName, twipsToPixelsX(SymbolRegistry.X2).crossCons(Compound.nil)).crossCons(controlHelperCall((Sexp) FormSymbols.SetCurrentYName, twipsToPixelsX(SymbolRegistry.Y2).crossCons(Compound.nil)).crossCons(Compound.nil)))))), (Flowable)null, globals).crossCons(Compound.nil)), (Flowable)null, globals);
+return env.lookupVariable(SymbolRegistry.UsingKeyword).apply(createGraphics.crossCons(env.lookupVariable(SymbolRegistry.SeqKeyword).apply(createPen.crossCons(assignDashStyle.crossCons(fillSetup.crossCons(env.lookupVariable(SymbolRegistry.FuncallKeyword).apply(drawTarget.crossCons(drawInstrument.crossCons(startPoint.crossAppend(endPoint.crossAppend(Compound.nil)))), (Flowable)null, globals).crossCons(controlHelperCall((Sexp) FormSymbols.SetCurrentXName, twipsToPixelsX(SymbolRegistry.X2).crossCons(Compound.nil)).crossCons(controlHelperCall((Sexp) FormSymbols.SetCurrentYName, twipsToPixelsY(SymbolRegistry.Y2).crossCons(Compound.nil)).crossCons(Compound.nil)))))), (Flowable)null, globals).crossCons(Compound.nil)), (Flowable)null, globals);
 }
 }
 }
