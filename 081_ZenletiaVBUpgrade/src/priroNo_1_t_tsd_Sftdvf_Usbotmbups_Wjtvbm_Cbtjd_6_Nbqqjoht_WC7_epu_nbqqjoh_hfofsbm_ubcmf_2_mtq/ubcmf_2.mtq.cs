@@ -433,9 +433,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		}
 	
 		/// <summary>
-		/// The plain DotRef form is tried before the CallRef form. BindSixthPair accepts any
-		/// two-operand DotRef without checking the member name, so it would match first even for a
-		/// member such as Parent.
+		/// The plain DotRef form is tried before the CallRef form. BindSixthPair accepts a
+		/// two-operand DotRef only when the member reference is Parent.
 		/// </summary>
 		public Flowable ExpandThirdBranchBody(Environment env, Globals globals)
 		{
@@ -587,8 +586,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolX, (Flowable)(exp.car)));
 				exp = exp.cdr;
 				cframe = cframe.addBinding(new Binding(UpgradeSymbols.SymbolZ, (Flowable)(exp.car)));
+				Flowable matched = MatchFifthTrailing(exp.car, cframe, env, globals);
 				exp = exp.cdr;
-				return cframe;
+				return matched;
 			}
 			return KStream.theEmptyStream;
 		}
