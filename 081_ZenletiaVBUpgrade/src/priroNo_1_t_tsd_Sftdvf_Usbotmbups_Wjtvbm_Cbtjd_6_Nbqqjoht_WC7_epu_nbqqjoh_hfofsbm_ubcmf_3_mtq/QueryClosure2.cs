@@ -102,9 +102,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
             // Adjoining the head of PairFrame.nil keeps the fallback branch in the same shape as
             // the matched branches. No new bindings are added here.
             env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)val2.getHead());
-            // Fallback. The original value is passed through z1228401 and is not converted to the
-            // border type.
-            return env.lookupVariable(SymbolRegistry.z1228401).apply(env.lookupVariable(SymbolRegistry.z1228567).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
+            // Fallback. The original value is converted to the border type.
+            return env.lookupVariable(SymbolRegistry.m228622).apply(env.lookupVariable(SymbolRegistry.z1228501).apply(env.lookupVariable(SymbolRegistry.m229128).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolRegistry.z1228567).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(env.lookupVariable(SymbolRegistry.z1228623).apply((VbPropertyNames.ReservedCompound03 ?? (VbPropertyNames.ReservedCompound03 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(VbPropertyNames.BorderStyleTypeName, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
         }
         /// <summary>
         /// Succeeds if exp equals OneValue, or if it is the z1228619 form holding the solid
