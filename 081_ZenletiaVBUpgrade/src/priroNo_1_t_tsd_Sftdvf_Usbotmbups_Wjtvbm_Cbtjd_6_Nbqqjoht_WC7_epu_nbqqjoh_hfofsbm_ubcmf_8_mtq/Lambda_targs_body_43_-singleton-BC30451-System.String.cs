@@ -125,9 +125,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				Flowable width = funcallWidth.apply(idWidth.apply(widthArgs, null, globals).crossCons(env.lookupVariable(LispSymbols.SimplifyArithmeticExpression).apply(env.lookupVariable(LispSymbols.MinusKeyword).apply(env.lookupVariable(LispSymbols.ForceType).apply(env.lookupVariable(LispSymbols.IntegerAmp).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(LispSymbols.X2).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(LispSymbols.ForceType).apply(env.lookupVariable(LispSymbols.IntegerAmp).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(LispSymbols.X1).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)), null, globals);
 				Flowable funcallHeight = env.lookupVariable(LispSymbols.FuncallKeyword);
 				Flowable idHeight = env.lookupVariable(LispSymbols.IdKeyword);
-				// The height argument list is taken from the ScaleXList cache and built from
-				// ScaleXAtom.
-				Compound cachedHeight = CachedLists.ScaleXList;
+				// The height argument list is taken from the ScaleYList cache and built from
+				// ScaleYAtom.
+				Compound cachedHeight = CachedLists.ScaleYList;
 				Compound heightArgs;
 				if (cachedHeight != null)
 				{
@@ -135,8 +135,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				}
 				else
 				{
-					cachedHeight = new Compound((Sexp)CachedLists.ScaleXAtom, (Compound)Compound.nil);
-					CachedLists.ScaleXList = cachedHeight;
+					cachedHeight = new Compound((Sexp)CachedLists.ScaleYAtom, (Compound)Compound.nil);
+					CachedLists.ScaleYList = cachedHeight;
 					heightArgs = cachedHeight;
 				}
 				// Height follows the same pattern as width, from Y2 minus Y1. With Y1 = 5 and Y2 =
@@ -200,7 +200,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				Flowable castHeight = env.lookupVariable(LispSymbols.CastKeyword);
 				Flowable funcallHeight = env.lookupVariable(LispSymbols.FuncallKeyword);
 				Flowable idHeight = env.lookupVariable(LispSymbols.IdKeyword);
-				Compound cachedHeight = CachedLists.ScaleXList;
+				Compound cachedHeight = CachedLists.ScaleYList;
 				Compound heightArgs;
 				if (cachedHeight != null)
 				{
@@ -208,8 +208,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				}
 				else
 				{
-					cachedHeight = new Compound((Sexp)CachedLists.ScaleXAtom, (Compound)Compound.nil);
-					CachedLists.ScaleXList = cachedHeight;
+					cachedHeight = new Compound((Sexp)CachedLists.ScaleYAtom, (Compound)Compound.nil);
+					CachedLists.ScaleYList = cachedHeight;
 					heightArgs = cachedHeight;
 				}
 				// Height is built like the C# branch, but the scaled result is wrapped in a cast
