@@ -108,6 +108,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			// end point.
 			bool drawsRectangle = env.lookupVariable(LispSymbols.IsBox).getHead() != Globals.FALSE && env.lookupVariable(LispSymbols.IsEqual).apply(env.lookupVariable(LispSymbols.Box).crossCons(env.lookupVariable(LispSymbols.DefaultValueAmp).apply(noArguments, (Flowable) null, globals).crossCons(emptyList)), (Flowable) null, globals).getHead() == Globals.FALSE;
 			Compound horizontalConversion = (CachedLists.z1232633 == null) ? CachedLists.z1232633 = new Compound((Sexp) CachedLists.m232632, noArguments) : CachedLists.z1232633;
+			Compound verticalConversion = (CachedLists.z1232637 == null) ? CachedLists.z1232637 = new Compound((Sexp) CachedLists.m232636, noArguments) : CachedLists.z1232637;
 			Flowable endCoordinates;
 			if (drawsRectangle)
 			{
@@ -116,20 +117,17 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 					// For a box, the second pair is a width and a height rather than an end point.
 					// Each is the converted end minus the current start, simplified. For example,
 					// a start of 10 and an X2 of 50 gives a width of 40.
-					endCoordinates = env.lookupVariable(LispSymbols.Segment).apply(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.X2), helperProperty((Sexp) CachedLists.z1232761)).crossCons(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.Y2), helperProperty((Sexp) CachedLists.m232778)).crossCons(emptyList)), (Flowable) null, globals);
+					endCoordinates = env.lookupVariable(LispSymbols.Segment).apply(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.X2), helperProperty((Sexp) CachedLists.z1232761)).crossCons(simplifiedDifference(convertedEnd(verticalConversion, LispSymbols.Y2), helperProperty((Sexp) CachedLists.m232778)).crossCons(emptyList)), (Flowable) null, globals);
 				}
 				else
 				{
 					// This is the same width and height as the C# branch, with each wrapped in an
 					// integer cast for the other output language.
-					endCoordinates = env.lookupVariable(LispSymbols.Segment).apply(castToInteger(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.X2), helperProperty((Sexp) CachedLists.z1232761))).crossCons(castToInteger(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.Y2), helperProperty((Sexp) CachedLists.m232778))).crossCons(emptyList)), (Flowable) null, globals);
+					endCoordinates = env.lookupVariable(LispSymbols.Segment).apply(castToInteger(simplifiedDifference(convertedEnd(horizontalConversion, LispSymbols.X2), helperProperty((Sexp) CachedLists.z1232761))).crossCons(castToInteger(simplifiedDifference(convertedEnd(verticalConversion, LispSymbols.Y2), helperProperty((Sexp) CachedLists.m232778))).crossCons(emptyList)), (Flowable) null, globals);
 				}
 			}
 			else
 			{
-				// The vertical conversion is needed only here. The rectangle branch converts both
-				// ends with the horizontal conversion.
-				Compound verticalConversion = (CachedLists.z1232637 == null) ? CachedLists.z1232637 = new Compound((Sexp) CachedLists.m232636, noArguments) : CachedLists.z1232637;
 				if (env.lookupVariable(LispSymbols.GenerateCSharp).getHead() != Globals.FALSE)
 				{
 					endCoordinates = env.lookupVariable(LispSymbols.Segment).apply(convertedEnd(horizontalConversion, LispSymbols.X2).crossCons(convertedEnd(verticalConversion, LispSymbols.Y2).crossCons(emptyList)), (Flowable) null, globals);
@@ -149,7 +147,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			// Records the statement's Y2 end point as the new current vertical drawing position,
 			// after the draw call and the horizontal update, so the next statement starts where
 			// this one ended.
-			Flowable verticalEndUpdate = MUtils.the_sexecuting(LispSymbols.ScMethodCall, env.lookupVariable(LispSymbols.Helpers)).apply(((Sexp) CachedLists.z1232501).crossCons(((Sexp) CachedLists.m232784).crossCons(env.lookupVariable(LispSymbols.ResArrow).apply(env.lookupVariable(LispSymbols.X).crossCons(emptyList), (Flowable) null, globals).crossCons(convertedEnd(horizontalConversion, LispSymbols.Y2).crossCons(emptyList)))), (Flowable) null, globals);
+			Flowable verticalEndUpdate = MUtils.the_sexecuting(LispSymbols.ScMethodCall, env.lookupVariable(LispSymbols.Helpers)).apply(((Sexp) CachedLists.z1232501).crossCons(((Sexp) CachedLists.m232784).crossCons(env.lookupVariable(LispSymbols.ResArrow).apply(env.lookupVariable(LispSymbols.X).crossCons(emptyList), (Flowable) null, globals).crossCons(convertedEnd(verticalConversion, LispSymbols.Y2).crossCons(emptyList)))), (Flowable) null, globals);
 
 			// The graphics object is defined by the using form, so it is scoped to this block.
 			// Inside the block the steps run in this order: define the pen, set its dash style,
