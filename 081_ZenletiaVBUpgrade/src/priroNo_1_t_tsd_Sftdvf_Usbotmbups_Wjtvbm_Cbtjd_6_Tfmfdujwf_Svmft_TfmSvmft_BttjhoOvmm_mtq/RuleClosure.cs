@@ -1027,11 +1027,11 @@ return null_check.flatmap((InternalFunction)new GenericInternalFunction((Delayed
 }
 
 else {
-return ExpandLeadingBodyEnd(exp, cframe, env, globals);
+return ExpandLeadingBodyEnd(exp, currentFrame, env, globals);
 }
 }
 
-return ExpandLeadingBodyEnd(exp, cframe, env, globals);
+return ExpandLeadingBodyEnd(exp, currentFrame, env, globals);
 
 }
 /// <summary>
