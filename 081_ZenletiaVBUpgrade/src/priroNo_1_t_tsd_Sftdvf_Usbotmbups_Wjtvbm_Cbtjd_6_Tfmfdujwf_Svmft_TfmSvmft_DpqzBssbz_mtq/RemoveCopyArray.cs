@@ -94,7 +94,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
             ((Sexp)env.defineVariable(Keywords.RemoveCopyArraySymbol, new MatchClosure(1, env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(Keywords.RemoveCopyArraySymbol, new MatchClosure(3, env, globals))).forceAllSolutions();
             DefineRemoveCopyArrayRules(env, globals).forceAllSolutions();
-            ((Sexp)env.defineVariable(Keywords.Call, new RuleClosure(2, env, globals))).forceAllSolutions();
+            ((Sexp)env.defineVariable(Keywords.RemoveCopyArraySymbol, new RuleClosure(2, env, globals))).forceAllSolutions();
             // Registers the rule closure under the "Remove Copy Array" title with the object bound
             // to *selective-rules-manager*, passed as a two-element list of title and closure.
             // That variable must already be bound in env when initialize runs, since it is looked
