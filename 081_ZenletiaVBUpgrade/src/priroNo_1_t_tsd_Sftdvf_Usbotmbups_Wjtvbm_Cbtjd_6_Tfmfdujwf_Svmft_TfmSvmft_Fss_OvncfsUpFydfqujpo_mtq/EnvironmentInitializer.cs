@@ -46,6 +46,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         ((Sexp)env.defineVariable( ErrNumberSymbols.ChangeComparationElseifSymbol,  (( Flowable ) new RuleClosure(3, env, globals)))).forceAllSolutions();
         ((Sexp)env.defineVariable( ErrNumberSymbols.ChangeComparationElseifSymbol,  (( Flowable ) new SegmentMatchClosure(0, env, globals)))).forceAllSolutions();
         ((Sexp)env.defineVariable( ErrNumberSymbols.ChangeComparationElseifsSymbol,  (( Flowable ) new SegmentMatchClosure(1, env, globals)))).forceAllSolutions();
+        ((Sexp)env.defineVariable( ErrNumberSymbols.ConvertComparationCodeSymbol,  (( Flowable ) new SegmentMatchClosure(2, env, globals)))).forceAllSolutions();
         ((Sexp)env.defineVariable( ErrNumberSymbols.ConvertComparationCodeSymbol,  (( Flowable ) new SegmentMatchClosure(3, env, globals)))).forceAllSolutions();
         ((Sexp)env.defineVariable( ErrNumberSymbols.ConvertComparationCodeSymbol,  (( Flowable ) new ChoiceFlowable(0, env, globals)))).forceAllSolutions();
         ((Sexp)env.defineVariable( ErrNumberSymbols.ConvertComparationCodeSymbol,  (( Flowable ) new ChoiceFlowable(1, env, globals)))).forceAllSolutions();
