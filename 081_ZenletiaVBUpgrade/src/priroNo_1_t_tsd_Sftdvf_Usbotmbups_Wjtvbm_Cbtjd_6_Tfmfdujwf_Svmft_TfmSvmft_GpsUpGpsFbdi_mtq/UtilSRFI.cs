@@ -106,7 +106,7 @@ public Flowable EvaluateGuardedBranch(Sexp arg, Environment env, Globals globals
     if (env.lookupVariable(Symbols.GenerateCsharp).getHead() != Globals.FALSE)
         branch = env.lookupVariable(Symbols.ContainsRefInsideByRefParameter).apply(env.lookupVariable(Symbols.ArrayAccess).crossCons(env.lookupVariable(Symbols.Statement).crossCons((Flowable) Compound.nil)), null, globals).flatmap(new GenericInternalFunction(this, 2, new object[] { env, globals }));
     else
-        branch = Globals.FALSE;
+        branch = ((Flowable) Globals.FALSE).flatmap(new GenericInternalFunction(this, 2, new object[] { env, globals }));
     return branch.flatmap(new GenericInternalFunction(this, 3, new object[] { env, globals }));
 }
 
