@@ -245,6 +245,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		((Sexp)env.defineVariable(QuerySymbols.TransformIfToElse, (Flowable)new SyntaxRuleClosure2(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.SimplifyErrorHandling, (Flowable)new SyntaxRuleClosure2(3, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(0, env, globals))).forceAllSolutions();
+		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(1, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(2, env, globals))).forceAllSolutions();
 		((Sexp)env.defineVariable(QuerySymbols.GotoToTryCatch2, (Flowable)new RuleClosure(3, env, globals))).forceAllSolutions();
 		// Registration runs last, after every rule symbol has been defined, so the rule can refer
