@@ -89,9 +89,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
                     return MatchCatchesEnd(exp, cframe, env, globals);
                 }
             }
-            // The frame returned here is cframe, the frame that was passed in, and not the frame
-            // gathered in the loop.
-            return MatchCatchesEnd(exp, cframe, env, globals);
+            // The frame returned here is frame, the frame gathered in the loop, and not the frame
+            // that was passed in.
+            return MatchCatchesEnd(exp, frame, env, globals);
         }
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCatchesElement(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             return MatchHandlerOrOther(exp, cframe, env, globals);
