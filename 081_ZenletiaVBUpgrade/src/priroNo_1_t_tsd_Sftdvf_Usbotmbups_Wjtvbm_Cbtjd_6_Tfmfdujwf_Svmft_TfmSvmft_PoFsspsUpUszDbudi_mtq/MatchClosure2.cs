@@ -434,7 +434,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 			/// <summary>
 			/// Post-match filter run on every candidate frame. It rejects the frame if label L is
 			/// referenced anywhere in the six collected segments. It also rejects the frame if
-			/// FirstCode, the DeadCode binding, ErrorCode or SecondCode contains a goto or a label.
+			/// FirstCode, DeadCode1, ErrorCode or SecondCode contains a goto or a label.
 			/// The checks run in that order and stop at the first failure.
 			/// </summary>
 			public Zenletia.Kablok.Runtime.evaluator.streams.Flowable IsMatchAllowed(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
@@ -465,7 +465,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 
 					if (flg.getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 					{
-						if (env.lookupVariable(RuleSymbols.HasGotoOrLabel).apply(env.lookupVariable(RuleSymbols.DeadCode).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+						if (env.lookupVariable(RuleSymbols.HasGotoOrLabel).apply(env.lookupVariable(RuleSymbols.DeadCode1).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 						{
 							flg = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
 						}
