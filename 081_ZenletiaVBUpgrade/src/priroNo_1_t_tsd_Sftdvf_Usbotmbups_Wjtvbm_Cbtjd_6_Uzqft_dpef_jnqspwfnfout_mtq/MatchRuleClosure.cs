@@ -73,8 +73,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				break;
 				// Rule 1: a ColonParen with one operand that is itself a ColonParen with one
-				// operand binds Expr to the inner operand. It then checks that value against exp
-				// as it was passed to step 2, and rebuilds a single ColonParen around Expr.
+				// operand binds Expr to the inner operand. It then checks that value against the
+				// inner operand of that form, and rebuilds a single ColonParen around Expr.
 				case 1 : 
 				result = MatchTopLevel(args, env, globals);
 				if (result != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
@@ -497,17 +497,19 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable ret_MatchTopFunctorArgs = null;
 			ret_MatchTopFunctorArgs = MatchTopFunctorArgs(exp, cframe, env, globals);
 			// Label 2 receives the outer expression, not the inner operand, so CheckBindingValue
-			// compares Expr against exp as it was passed here.
+			// takes the inner operand out of exp before comparing it with Expr.
 			return ret_MatchTopFunctorArgs.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction( this, 2, new object[]{ exp, env, globals}));
 		}
 
 		/// <summary>
-		/// Fails unless the first value bound to Expr equals exp. This relies on an earlier step
-		/// having already bound Expr in cframe.
+		/// Fails unless the first value bound to Expr equals the inner operand of exp. This relies
+		/// on an earlier step having already bound Expr in cframe.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckBindingValue(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			if ( ! cframe.getBinding(SymbolCatalog.Expr).firstValue().equalp(exp))
+			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp inner = (( Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ) Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.ColonParen)).cdr.car;
+			inner = (( Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ) Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(inner, SymbolCatalog.ColonParen)).cdr.car;
+			if ( ! cframe.getBinding(SymbolCatalog.Expr).firstValue().equalp(inner))
 			{
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
