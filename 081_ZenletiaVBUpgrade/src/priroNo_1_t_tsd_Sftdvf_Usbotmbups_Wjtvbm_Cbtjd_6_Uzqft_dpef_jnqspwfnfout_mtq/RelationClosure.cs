@@ -904,8 +904,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     }
     
     /// <summary>
-    /// Rule 0 rewrites (S + X) - Y with Res = X - Y. When 0 &gt; Res is false (Res &gt;= 0), the
-    /// output is S :- (-1 * Res). When Res &lt; 0, the output is S :+ Res.
+    /// Rule 0 rewrites (S + X) - Y with Res = X - Y. When 0 &lt; Res fails (Res &lt;= 0), the
+    /// output is S :- (-1 * Res). When Res &gt; 0, the output is S :+ Res.
     /// </summary>
     public Flowable EvaluateSolutionBranch( Environment env, Globals globals ) {
       
@@ -917,7 +917,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         .crossCons( ((Flowable)( Compound.nil ) )) ), null, globals ) ))
         .forceAllSolutions();
         
-        if ((env.lookupVariable( SymbolCatalog.Gt )
+        if ((env.lookupVariable( SymbolCatalog.Lt )
         .apply( VbNameMappings.ZeroInt
         .crossCons( env.lookupVariable( SymbolCatalog.Res )
         .crossCons( ((Flowable)( Compound.nil ) )) ), null, globals ).getHead()
