@@ -182,15 +182,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							rval = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 						} else
 						{
-							// The continuation is attached to rval, not to procedureFlowable, and
-							// the saved state is procedureFlowable. On this path rval has not been
-							// assigned yet, so it is still null.
-							global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable flowedResult = rval;
+							// The continuation is attached to procedureFlowable, and the saved
+							// state is the frame from arg, so each passing result yields that frame.
+							global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable flowedResult = procedureFlowable;
 							PatternMatchClosure dcRef = this;
 							int nextLabel = 37;
 							// Returns at once, skipping the shared return at the end of the
 							// method.
-							return flowedResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(dcRef, nextLabel, procedureFlowable));
+							return flowedResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(dcRef, nextLabel, arg));
 						}
 					}
 					
