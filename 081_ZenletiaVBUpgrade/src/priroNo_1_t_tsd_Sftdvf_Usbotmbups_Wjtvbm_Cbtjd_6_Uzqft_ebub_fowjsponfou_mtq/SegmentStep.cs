@@ -492,9 +492,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Compound typePropertyName = ((CachedAtoms.CachedCompound48) == (null) ? CachedAtoms.CachedCompound48 = new Compound(((Sexp)(CachedAtoms.TypeName)), ((Compound)(Compound.nil))) : CachedAtoms.CachedCompound48);
             // The Type value comes from ParameterType.
             Flowable typeStatement = typeExpression.apply(typeAssignment.apply(typeMember.apply(typeTarget.crossCons(typePropertyIdentifier.apply(typePropertyName, ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil)))), ((Flowable)(null)), globals).crossCons(ParameterType(env, globals).crossCons(((Flowable)(Compound.nil)))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil))), ((Flowable)(null)), globals);
-            Flowable dataType = env.lookupVariable(Keywords.z1148059).apply(env.lookupVariable(Keywords.z1148043).crossAppend(((Sexp)(CachedAtoms.DataTypeName)).crossCons(((Flowable)(Compound.nil)))), ((Flowable)(null)), globals);
+            Flowable dataType = env.lookupVariable(Keywords.m148066).apply(env.lookupVariable(Keywords.z1148059).apply(env.lookupVariable(Keywords.z1148043).crossAppend(((Sexp)(CachedAtoms.DataTypeName)).crossCons(((Flowable)(Compound.nil)))), ((Flowable)(null)), globals).crossCons(((Sexp)(CachedAtoms.VarWCharTypeCode)).crossCons(((Flowable)(Compound.nil)))), ((Flowable)(null)), globals);
             Flowable sizeStatement;
-            // Size is emitted only when the data-type lookup passes the label 1 test, and then
+            // Size is emitted only when the data-type comparison passes the label 1 test, and then
             // label 0 (SizeConditionFallback, then SizeConditionResult). A symbolic result at
             // either step throws instead of choosing.
             if ((dataType.flatmap(new GenericInternalFunction(this, 1, new object[] {
