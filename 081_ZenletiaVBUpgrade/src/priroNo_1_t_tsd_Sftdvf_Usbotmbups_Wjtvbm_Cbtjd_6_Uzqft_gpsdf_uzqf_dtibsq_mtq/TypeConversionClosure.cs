@@ -1303,12 +1303,12 @@ public class TypeConversionClosure : ClosureAtom
       Frame cframe = PairFrame.nil;
       
       // Literal list marked Single or Currency, with the characters bound to ExpressionSymbol. It
-      // becomes a single-precision value built from that text.
+      // becomes a decimal value built from that text and cast to Double.
       if((transform = MatchDefineBegin(pattern, cframe, env, globals)) != KStream.theEmptyStream)
       {
          env = env.adjoin((Frame)transform.getHead());
          
-         return env.lookupVariable(TranslationSymbols.SngValueSymbol).apply(env.lookupVariable(TranslationSymbols.StringSymbol).apply((env.lookupVariable(TranslationSymbols.ExpressionSymbol).crossAppend(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals);
+         return env.lookupVariable(TranslationSymbols.CastSymbol).apply(env.lookupVariable(TranslationSymbols.DecValueSymbol).apply(env.lookupVariable(TranslationSymbols.StringSymbol).apply((env.lookupVariable(TranslationSymbols.ExpressionSymbol).crossAppend(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(TranslationSymbols.DoubleSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals);
       }
       else
       {
@@ -1317,7 +1317,7 @@ public class TypeConversionClosure : ClosureAtom
          if((transform = MatchDefineValue(pattern, cframe, env, globals)) != KStream.theEmptyStream)
          {
             env = env.adjoin((Frame)transform.getHead());
-            return env.lookupVariable(TranslationSymbols.MinusOpSymbol).apply(env.lookupVariable(TranslationSymbols.SngValueSymbol).apply(env.lookupVariable(TranslationSymbols.StringSymbol).apply((env.lookupVariable(TranslationSymbols.ExpressionSymbol).crossAppend(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals);
+            return env.lookupVariable(TranslationSymbols.MinusOpSymbol).apply(env.lookupVariable(TranslationSymbols.CastSymbol).apply(env.lookupVariable(TranslationSymbols.DecValueSymbol).apply(env.lookupVariable(TranslationSymbols.StringSymbol).apply((env.lookupVariable(TranslationSymbols.ExpressionSymbol).crossAppend(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(TranslationSymbols.DoubleSymbol).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals);
          }
          else
          {
