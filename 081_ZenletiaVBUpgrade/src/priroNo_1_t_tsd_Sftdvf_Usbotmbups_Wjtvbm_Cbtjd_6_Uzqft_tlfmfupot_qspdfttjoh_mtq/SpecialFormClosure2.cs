@@ -37,14 +37,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// it registers the module's type map. The skeleton exceptions loaded afterward depend
 			// on that map.
 			RunMatchLoop(env, globals).forceAllSolutions();
-			env.setVariable(SymbolNames.LoadingRenamedClass, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).forceAllSolutions();
+			env.setVariable(SymbolNames.LoadingRenamedClass, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).forceAllSolutions();
 			// DefiningAClass is TRUE only while LoadAxSkeletonsExceptions runs, and it is reset to
 			// FALSE right after. If the load throws, the flag is left TRUE.
 			env.setVariable(SymbolNames.DefiningAClass, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).forceAllSolutions();
 			env.lookupVariable(SymbolNames.LoadAxSkeletonsExceptions).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).forceAllSolutions();
 			env.setVariable(SymbolNames.DefiningAClass, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).forceAllSolutions();
-			// LoadingRenamedClass is reset to FALSE again on exit, even though it was already set
-			// FALSE earlier, so the flag ends up FALSE as the last step.
+			// LoadingRenamedClass is reset to FALSE on exit, after it was set TRUE for the load,
+			// so the flag ends up FALSE as the last step.
 			return env.setVariable(SymbolNames.LoadingRenamedClass, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
 		}
 		/// <summary>
