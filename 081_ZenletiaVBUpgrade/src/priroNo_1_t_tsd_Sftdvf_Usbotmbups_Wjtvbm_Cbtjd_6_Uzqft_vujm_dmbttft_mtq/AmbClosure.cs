@@ -345,8 +345,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // of a matched clause or Compound.nil when nothing matched.
             return ((env.lookupVariable(Symbols.NumberP).apply(env.lookupVariable(Symbols.NewScore)
                     .crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Compound.nil),
-                    (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).getHead() == Globals.FALSE ? env.lookupVariable(Symbols.NewScore) :
-                    env.lookupVariable(Symbols.Score)));
+                    (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).getHead() == Globals.FALSE ? env.lookupVariable(Symbols.Score) :
+                    env.lookupVariable(Symbols.NewScore)));
         }
         /// <summary>
         /// Tries the six clause patterns against the head of append(Required, Modules), in a fixed
