@@ -54,8 +54,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				else
 				{
 					// Multi-valued results are filtered element by element through label 16.
-					return retVal.flatmap((InternalFunction) new GenericInternalFunction(this, 16, new object[] {
-						bodyresult		}));
+					return bodyresult.flatmap((InternalFunction) new GenericInternalFunction(this, 16, new object[] {
+						arg		}));
 				}
 			}
 			break;
