@@ -286,14 +286,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         }
                         else
                         {
-                            Flowable source = result;
+                            Flowable source = stream;
                             ClosureEvaluator closure = this;
                             int nextLabel = 60;
-                            // Only the produced stream is captured, because label 60 needs nothing
+                            // Only the incoming frame is captured, because label 60 needs nothing
                             // else to decide what to return.
                             object[] captured = new object[1];
-                            captured[0] = stream;
-                            // Label 60 is applied to each element. It keeps the captured stream
+                            captured[0] = arg;
+                            // Label 60 is applied to each element. It keeps the captured frame
                             // when the element is not FALSE, and drops it otherwise.
                             return source.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(closure, nextLabel, captured));
                         }
@@ -302,7 +302,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                 break;
                 case 60:
                 {
-                    // The filter paired with label 61. The captured stream is kept only for
+                    // The filter paired with label 61. The captured frame is kept only for
                     // non-FALSE elements.
                     if (((object)(arg)) != Globals.FALSE)
                     {
@@ -584,12 +584,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         }
                         else
                         {
-                            Flowable source = result;
+                            Flowable source = stream;
                             ClosureEvaluator closure = this;
                             int nextLabel = 25;
                             object[] captured = new object[1];
-                            captured[0] = stream;
-                            // Each element is handed to label 25, which passes the captured stream
+                            captured[0] = arg;
+                            // Each element is handed to label 25, which passes the captured frame
                             // on or yields the empty stream.
                             return source.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(closure, nextLabel, captured));
                         }
