@@ -103,7 +103,7 @@ public partial class ClosureEvaluator : ClosureAtom {
 		// A procedure counts as a function exactly when its reviewed Type differs from void. That
 		// is why this must follow the deftype review of Type above. Later steps use this flag to
 		// decide whether the procedure name is declared as a variable of the return type.
-		env.setVariable(MigrationSymbols.IsCurrentSubAFunction, (((object)env.lookupVariable(MigrationSymbols.IsEqual).apply(env.lookupVariable(MigrationSymbols.Type).crossCons(env.lookupVariable(MigrationSymbols.AmpVoid).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).getHead() != (object)Globals.FALSE) ? (Flowable)Globals.FALSE : (Flowable)Globals.TRUE)).forceAllSolutions();
+		env.setVariable(MigrationSymbols.IsCurrentSubAFunction, (((object)env.lookupVariable(MigrationSymbols.IsEqual).apply(env.lookupVariable(MigrationSymbols.Type).crossCons(env.lookupVariable(MigrationSymbols.Segment).apply(env.lookupVariable(MigrationSymbols.AmpVoid).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons((Flowable)Compound.nil), (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).getHead() != (object)Globals.FALSE) ? (Flowable)Globals.FALSE : (Flowable)Globals.TRUE)).forceAllSolutions();
 		// The enclosing body flag is saved before it is switched on for this body.
 		env.setVariable(((SymbolAtom)MigrationSymbols.ProcessingSubBodyBackup), (Flowable)((Flowable)env.lookupVariable(((SymbolAtom)MigrationSymbols.ProcessingSubBody)))).forceAllSolutions();
 		// ProcessingSubBody stays TRUE from here until the reset after body post-processing. That
