@@ -465,7 +465,7 @@ public class SchemeRuleClosure : ClosureAtom
 		if ((matchresult = MatchFunctorHead(exp, cframe, env, globals)) != KStream.theEmptyStream)
 		{
 			env = env.adjoin((Frame) matchresult.getHead());
-			return env.lookupVariable(MigrationSymbols.SeqKey).apply(env.lookupVariable(MigrationSymbols.Ewis).crossAppend(env.lookupVariable(MigrationSymbols.DeclareKey).apply(env.lookupVariable(MigrationSymbols.Sub).crossAppend(env.lookupVariable(MigrationSymbols.ArrowRes).apply(env.lookupVariable(MigrationSymbols.NewLibName).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(MigrationSymbols.ArrowRes).apply(env.lookupVariable(MigrationSymbols.Alias).crossCons(Compound.nil), null, globals).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals);
+			return env.lookupVariable(MigrationSymbols.SeqKey).apply(env.lookupVariable(MigrationSymbols.Ewis).crossAppend(env.lookupVariable(MigrationSymbols.DeclareKey).apply(env.lookupVariable(MigrationSymbols.Sub).crossCons(env.lookupVariable(MigrationSymbols.ArrowRes).apply(env.lookupVariable(MigrationSymbols.NewLibName).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(MigrationSymbols.ArrowRes).apply(env.lookupVariable(MigrationSymbols.Alias).crossCons(Compound.nil), null, globals).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals);
 		}
 		else if ((matchresult = BindExpressionTerm(exp, PairFrame.nil, env, globals)) != KStream.theEmptyStream)
 		{
