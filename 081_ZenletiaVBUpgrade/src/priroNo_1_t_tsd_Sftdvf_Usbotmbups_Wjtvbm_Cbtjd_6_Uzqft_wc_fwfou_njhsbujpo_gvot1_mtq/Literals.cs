@@ -181,7 +181,7 @@ public static StringAtom ImgEditSelectionRectDrawnLeftKey = new StringAtom("Imge
 /// <summary>
 /// The key text is stored exactly as written here.
 /// </summary>
-public static StringAtom VCF1KeyUpKeyCodeKey = new StringAtom("VCIF1Lib.VCF1Events.KeyUp.KeyCod");
+public static StringAtom VCF1KeyUpKeyCodeKey = new StringAtom("VCIF1Lib.VCF1Events.KeyUp.KeyCode");
 public static StringAtom PercentName = new StringAtom("percent");
 public static StringAtom FtpClientProgressPercentKey = new StringAtom("FtpClientCtrl.FtpClient.Progress.Percent");
 public static StringAtom SourceFileName = new StringAtom("sourceFile");
@@ -224,7 +224,7 @@ public static StringAtom TrueDBGrid80FetchCellStyleBookmarkKey = new StringAtom(
 /// <summary>
 /// The key text is stored exactly as written here.
 /// </summary>
-public static StringAtom TrueDBGrid80KeyUpKeyCodeKey = new StringAtom("TrueDBGrid80.TrueDBGrid.KeyUpt.KeyCode");
+public static StringAtom TrueDBGrid80KeyUpKeyCodeKey = new StringAtom("TrueDBGrid80.TrueDBGrid.KeyUp.KeyCode");
 public static StringAtom RowStyleName = new StringAtom("rowStyle");
 /// <summary>
 /// The TrueDBGrid50 keys use "TrueDBGrid" as the control segment. The type name at line 63 uses
