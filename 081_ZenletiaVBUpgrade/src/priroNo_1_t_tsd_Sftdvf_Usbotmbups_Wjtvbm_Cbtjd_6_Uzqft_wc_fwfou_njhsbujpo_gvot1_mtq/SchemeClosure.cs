@@ -1163,7 +1163,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public           Flowable CheckDefineCondition(Environment env,Globals globals)
        {
-		    ((Sexp) env.defineVariable(Symbols.EventRef, env.lookupVariable(Symbols.DotRef).apply(env.lookupVariable(Symbols.IdRef).apply(env.lookupVariable(Symbols.StringKeyword).apply(env.lookupVariable(Symbols.CompName).crossAppend(Compound.nil),null,globals).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(Symbols.IdRef).apply(env.lookupVariable(Symbols.EName).crossCons(Compound.nil),null,globals).crossCons(Compound.nil)),null,globals))).forceAllSolutions();
+		    ((Sexp) env.defineVariable(Symbols.EventRef, env.lookupVariable(Symbols.DotRef).apply(env.lookupVariable(Symbols.IdRef).apply(env.lookupVariable(Symbols.StringKeyword).apply(env.lookupVariable(Symbols.ComponentName).crossAppend(Compound.nil),null,globals).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(Symbols.IdRef).apply(env.lookupVariable(Symbols.EName).crossCons(Compound.nil),null,globals).crossCons(Compound.nil)),null,globals))).forceAllSolutions();
 		    ((Sexp) env.defineVariable(Symbols.PossibleEventName, env.lookupVariable(Symbols.StringAppend).apply(((Sexp) Literals.z1132239).crossCons(env.lookupVariable(Symbols.EName).crossCons(Compound.nil)),null,globals))).forceAllSolutions();
 		    Flowable result;
 		    if (env.lookupVariable(Symbols.IsFromUserLibrary).apply(MUtils.the_sexecuting(Symbols.ResolveCompleteName, env.lookupVariable(Symbols.EventRef)).apply((Compound) Compound.nil,null,globals).crossCons(Compound.nil),null,globals).getHead() != Globals.FALSE)
