@@ -508,7 +508,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				(env.lookupVariable(Symbols.ComponentDisplayName)).crossCons(
 				(env.lookupVariable(Symbols.EventName)).crossCons((Flowable)Compound.nil))), (Flowable)null, globals)).crossCons(
 				(env.lookupVariable(Symbols.VbLogLevelError)).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).forceAllSolutions();
-			return (env.lookupVariable(Symbols.IsNull).apply((env.lookupVariable(Symbols.ComponentType)).crossCons((Flowable)Compound.nil), (Flowable)null, globals)).getHead() == Globals.FALSE ? Globals.TRUE : env.setVariable(Symbols.TypeType, (Flowable)Compound.nil);
+			return (env.lookupVariable(Symbols.IsNull).apply((env.lookupVariable(Symbols.ComponentType)).crossCons((Flowable)Compound.nil), (Flowable)null, globals)).getHead() != Globals.FALSE ? Globals.TRUE : env.setVariable(Symbols.TypeType, (Flowable)Compound.nil);
 		}
 		/// <summary>
 		/// TypeType is looked up only for a non-null ComponentType; otherwise TRUE is returned and
