@@ -177,7 +177,7 @@ public class QuadFlow:ClosureAtom{
 		{
 			cframe = cframe.addBinding(new Binding(Symbols.FunctionRef, (Flowable)exp.car));
 			exp = exp.cdr;
-			cframe = cframe.addBinding(new Binding(Symbols.Params, (Flowable)exp.car));
+			cframe = cframe.addBinding(new Binding(Symbols.Param, (Flowable)exp.car));
 			exp = exp.cdr;
 			return cframe;
 		}
