@@ -99,10 +99,22 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// Rebuild for pattern 6. The prefix and suffix character segments are each turned back
 		/// into a value by m137832, and z1137833 combines them with m137834, TRUE and m137824. The
 		/// result is wrapped in m137814 and placed as the first argument of a z1137863 form, with
-		/// the original trailing arguments appended. m137824 is not bound by this pattern's
-		/// matcher, so whatever binding the environment already holds is used.
+		/// the original trailing arguments appended. m137824 is defined here the same way as in
+		/// pattern 5, since this pattern's matcher does not bind it.
 		/// </summary>
 		public Flowable RewritePattern6(Environment env, Globals globals) {
+			((Sexp)env.defineVariable(PatternSymbols.m137824,(env.lookupVariable(PatternSymbols.m137814).apply(env.lookupVariable(PatternSymbols.m137966).crossCons(Compound.nil),null, globals)))).forceAllSolutions();
+			Flowable city4=env.lookupVariable(PatternSymbols.z1137975);
+			RewriteClosure recFun=this;
+			Object[] staticState=new Object[]{env,globals};
+			Flowable nil_call_return;
+			if((Object)((city4.flatmap(new GenericInternalFunction(recFun,23,staticState))).getHead()) != (Object)(Globals.FALSE)) {
+				Flowable city3=env.lookupVariable(PatternSymbols.z1137969).apply(env.lookupVariable(PatternSymbols.m137832).apply(env.lookupVariable(PatternSymbols.z1137799).crossAppend(Compound.nil),null, globals).crossCons(((Sexp)SyntaxConstants.z1137971).crossCons(Compound.nil)),null, globals);
+				RewriteClosure recFun2=this;
+				staticState=new Object[]{env,globals};
+				nil_call_return=(Flowable)(city3.flatmap(new GenericInternalFunction(recFun2,21,staticState)));
+			} else nil_call_return=Globals.FALSE;
+			((Object)(nil_call_return.getHead())==(Object)(Globals.FALSE) ? Globals.TRUE : ((Sexp)env.setVariable(PatternSymbols.m137824,env.lookupVariable(PatternSymbols.m137832).apply(env.lookupVariable(PatternSymbols.z1137809).crossAppend(Compound.nil),null, globals)))).forceAllSolutions();
 			// Order matters: z1137783 and m137784 must be set before the z1137785 line reads them.
 			env.setVariable(PatternSymbols.z1137783,env.lookupVariable(PatternSymbols.m137832).apply(env.lookupVariable(PatternSymbols.z1137809).crossAppend(Compound.nil),null, globals)).forceAllSolutions();
 			env.setVariable(PatternSymbols.m137784,env.lookupVariable(PatternSymbols.m137832).apply(env.lookupVariable(PatternSymbols.z1137799).crossAppend(Compound.nil),null, globals)).forceAllSolutions();
