@@ -592,7 +592,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     ControlEventAtoms.MatchCaseCompound = checkedIdArgs;
                 }
                 Flowable checkedValue = env.lookupVariable(MigrationSymbols.KwDot).apply(castSender.crossCons(env.lookupVariable(MigrationSymbols.KwId).apply(checkedIdArgs, (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals);
-                Flowable valueDef = env.lookupVariable(MigrationSymbols.KwDef).apply(((Sexp)ControlEventAtoms.ValuePropertyName).crossCons(integerType.crossCons(env.lookupVariable(MigrationSymbols.KwQuestion).apply(checkedValue.crossCons(((Sexp)ControlEventAtoms.ZeroValue).crossCons(((Sexp)ControlEventAtoms.MinusOneValue).crossCons((Flowable)Compound.nil))), (Flowable)null, globals).crossCons((Flowable)Compound.nil))), (Flowable)null, globals);
+                Flowable valueDef = env.lookupVariable(MigrationSymbols.KwDef).apply(((Sexp)ControlEventAtoms.ValuePropertyName).crossCons(integerType.crossCons(env.lookupVariable(MigrationSymbols.KwQuestion).apply(checkedValue.crossCons(((Sexp)ControlEventAtoms.MinusOneValue).crossCons(((Sexp)ControlEventAtoms.ZeroValue).crossCons((Flowable)Compound.nil))), (Flowable)null, globals).crossCons((Flowable)Compound.nil))), (Flowable)null, globals);
                 bodyUpdate = env.setVariable(MigrationSymbols.Body, env.lookupVariable(MigrationSymbols.KwSeq).apply(valueDef.crossCons(env.lookupVariable(MigrationSymbols.Body).crossAppend((Flowable)Compound.nil)), (Flowable)null, globals));
             }
             // Forces the chosen body change before the Sub is rebuilt. The rebuild below reads
