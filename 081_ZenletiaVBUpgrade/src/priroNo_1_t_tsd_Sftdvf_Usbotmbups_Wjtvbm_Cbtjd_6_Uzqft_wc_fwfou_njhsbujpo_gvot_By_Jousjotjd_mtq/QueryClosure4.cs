@@ -112,13 +112,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         // Lists like this are built on the first use and then cached in a static field of
         // SymbolAtomTable. Every instance reuses that one Compound, so it must not be changed
         // after it is cached.
-        if ((object)SymbolAtomTable.MemberListB != null) memberList = SymbolAtomTable.MemberListB;
+        if ((object)SymbolAtomTable.MemberListA != null) memberList = SymbolAtomTable.MemberListA;
         else {
-          memberList = new Compound((Sexp)SymbolAtomTable.MemberAtomB, (Compound)Compound.nil);
-          SymbolAtomTable.MemberListB = memberList;
+          memberList = new Compound((Sexp)SymbolAtomTable.MemberAtomA, (Compound)Compound.nil);
+          SymbolAtomTable.MemberListA = memberList;
         }
         // Builds the member access on the event parameter: the dot of the parameter id and the id
-        // of MemberAtomB. This becomes the initial value of the Boolean local named by
+        // of MemberAtomA. This becomes the initial value of the Boolean local named by
         // CancelVariable.
         Flowable memberAccess = dotKeyword.apply(paramId.crossCons(idKeyword.apply(memberList, (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals);
         Flowable definition = def.apply(cancelVariable.crossCons(booleanType.crossCons(memberAccess.crossCons((Flowable)Compound.nil))), (Flowable)null, globals);
