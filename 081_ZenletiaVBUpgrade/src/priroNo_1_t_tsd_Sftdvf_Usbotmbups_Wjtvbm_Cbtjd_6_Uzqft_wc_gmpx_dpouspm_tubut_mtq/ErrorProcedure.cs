@@ -120,14 +120,14 @@ return temp.flatmap((GenericInternalFunction)new GenericInternalFunction(this,0,
 else
 {
 // A non-matching element is not an error: it becomes the first element of the rest.
-return MatchRest(exp, cframe, env,globals);
+return MatchRest(exp, beforecframe.addBinding(new Binding(VbSymbolAtoms.Next, tempseg45)), env,globals);
 }
 // The segment end advances only after a successful element, so Next covers exactly the elements
 // consumed so far.
 tempseg45.setEnd(exp);
 }//end while
 // All the segment is matched, continue with the other elements
-return MatchRest(exp, cframe, env,globals);
+return MatchRest(exp, beforecframe.addBinding(new Binding(VbSymbolAtoms.Next, tempseg45)), env,globals);
 }//end MatchNextSegment
 
 public Flowable MatchNextElement(Sexp exp, Frame cframe, Environment env,Globals globals)
