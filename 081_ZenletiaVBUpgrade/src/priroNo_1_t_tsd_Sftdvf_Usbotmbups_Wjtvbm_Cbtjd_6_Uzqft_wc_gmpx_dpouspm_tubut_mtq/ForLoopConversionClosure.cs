@@ -148,15 +148,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 		}
 		/// <summary>
-		/// Sets StrId to the matched string. When GenerateCSharp is FALSE, it answers whether the
+		/// Sets StrId to the matched string. When GenerateCSharp is not FALSE, it answers whether the
 		/// string is declared as String and is used only through Mid with the counter inside this
-		/// statement. When GenerateCSharp is not FALSE, it returns FALSE.
+		/// statement. When GenerateCSharp is FALSE, it returns FALSE.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckStringUsedOnlyByMid(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
 			(env.setVariable(VbSymbolAtoms.StrId, env.lookupVariable(VbSymbolAtoms.StrSymbol))).forceAllSolutions();
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable notCSharp = (object) env.lookupVariable(VbSymbolAtoms.GenerateCSharp).getHead() != (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? Zenletia.Kablok.Runtime.evaluator.Globals.FALSE : Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			if((object) notCSharp.getHead() != (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
+			if((object) notCSharp.getHead() == (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 			{
 				return (object) env.lookupVariable(VbSymbolAtoms.IsEqual).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(VbSymbolAtoms.GetType, env.lookupVariable(VbSymbolAtoms.SymbolTable)).apply(env.lookupVariable(VbSymbolAtoms.StrSymbol).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(env.lookupVariable(VbSymbolAtoms.StringMarker).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).getHead() == (object) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE ? Zenletia.Kablok.Runtime.evaluator.Globals.FALSE : env.lookupVariable(VbSymbolAtoms.UsedOnlyMid).apply(env.lookupVariable(VbSymbolAtoms.StrSymbol).crossCons(env.lookupVariable(VbSymbolAtoms.Counter).crossCons(env.lookupVariable(VbSymbolAtoms.StatementName).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
 			}
