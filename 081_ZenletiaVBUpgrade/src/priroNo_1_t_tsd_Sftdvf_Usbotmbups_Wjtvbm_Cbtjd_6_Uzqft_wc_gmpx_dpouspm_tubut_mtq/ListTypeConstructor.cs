@@ -121,13 +121,13 @@ nextframe = (Frame) stream.getHead();
 }
 else
 {
-return MatchTail(exp,cframe,env,globals);
+return MatchTail(exp,nextframe.addBinding(new Binding(VbSymbolAtoms.Next,iseg1)),env,globals);
 }
 // Next grows by one element after each match, so it always covers exactly the prefix matched so
 // far.
 iseg1.setEnd(exp);
 }
-return MatchTail(exp,cframe,env,globals);
+return MatchTail(exp,nextframe.addBinding(new Binding(VbSymbolAtoms.Next,iseg1)),env,globals);
 }
 public Flowable MatchElement(Sexp exp, Frame cframe, Environment env, Globals globals)
 {
