@@ -37,17 +37,17 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 		
 		/// <summary>
-		/// CasesType must be set to the unresolved marker before the cases are mapped. Closure 5
-		/// treats that marker as "nothing seen yet" and adopts the first case's type. Without this
-		/// seed, the first comparison would read an undefined variable.
+		/// CasesType must be set to nil before the cases are mapped. Closure 5 treats nil as
+		/// "nothing seen yet" and adopts the first case's type. Without this seed, the first
+		/// comparison would read an undefined variable. No case expression at all gives unresolved.
 		/// </summary>
 		public  Flowable ComputeCasesType (Environment env, Globals globals)
 		{
-			((Sexp) env.defineVariable(VbSymbolAtoms.CasesType, env.lookupVariable(VbSymbolAtoms.UnresolvedType).apply(Compound.nil, null, globals))).forceAllSolutions();
+			((Sexp) env.defineVariable(VbSymbolAtoms.CasesType, Compound.nil)).forceAllSolutions();
 			// Maps closure 4 (ProcessCase) over every element of Cases. Each call folds one case's
 			// expressions into CasesType, so the result here is only forced for its side effects.
 			env.lookupVariable(VbSymbolAtoms.MapSegment).apply(new QueryClosure2(4, env, globals).crossCons(env.lookupVariable(VbSymbolAtoms.Cases).crossCons(Compound.nil)), null, globals).forceAllSolutions();
-			return env.lookupVariable(VbSymbolAtoms.CasesType);
+			return env.lookupVariable(VbSymbolAtoms.CasesType) == Compound.nil ? env.lookupVariable(VbSymbolAtoms.UnresolvedType).apply(Compound.nil, null, globals) : env.lookupVariable(VbSymbolAtoms.CasesType);
 		}
 		
 		/// <summary>
@@ -124,7 +124,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		{
 			((Sexp) env.defineVariable(VbSymbolAtoms.ResultCaseType, GetCaseExprType(env, globals))).forceAllSolutions();
 			// Runs first, so the seed is replaced rather than widened or treated as a mismatch.
-			if (env.lookupVariable(VbSymbolAtoms.IsEqual).apply(env.lookupVariable(VbSymbolAtoms.CasesType).crossCons(env.lookupVariable(VbSymbolAtoms.UnresolvedType).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).getHead() != Globals.FALSE)
+			if (env.lookupVariable(VbSymbolAtoms.CasesType) == Compound.nil)
 				return env.setVariable(VbSymbolAtoms.CasesType, env.lookupVariable(VbSymbolAtoms.ResultCaseType));
 			if (env.lookupVariable(VbSymbolAtoms.IsVbNumericType).apply(env.lookupVariable(VbSymbolAtoms.CasesType).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE
 					&& env.lookupVariable(VbSymbolAtoms.IsVbNumericType).apply(env.lookupVariable(VbSymbolAtoms.ResultCaseType).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE)
