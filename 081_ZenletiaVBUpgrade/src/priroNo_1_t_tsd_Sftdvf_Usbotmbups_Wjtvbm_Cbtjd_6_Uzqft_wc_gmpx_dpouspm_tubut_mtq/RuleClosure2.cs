@@ -351,7 +351,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     .crossCons(Compound.nil)), null, globals);
             }
             ((Sexp)env.defineVariable(VbSymbolAtoms.OldIteratorVarClean, cleanup)).forceAllSolutions();
-            env.setVariable(VbSymbolAtoms.NewElement, env.lookupVariable(VbSymbolAtoms.NewIteratorVarType)).forceAllSolutions();
+            env.setVariable(VbSymbolAtoms.NewElement, env.lookupVariable(VbSymbolAtoms.NewIteratorVarDot)).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolAtoms.StatementToConvert, BuildSequenceFrame(env, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(VbSymbolAtoms.StatementsConverted, ExpandSegmentTail(env, globals))).forceAllSolutions();
             return env.lookupVariable(VbSymbolAtoms.ForEachOperator).apply(
