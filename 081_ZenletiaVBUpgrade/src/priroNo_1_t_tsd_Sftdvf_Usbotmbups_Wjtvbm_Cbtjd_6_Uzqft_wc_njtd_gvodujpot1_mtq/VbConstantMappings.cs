@@ -202,10 +202,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         public static StringAtom RepeatableRead = new StringAtom("RepeatableRead");
         public static StringAtom AdXactRepeatableRead = new StringAtom("adXactRepeatableRead");
         public static StringAtom AdXactReadCommitted = new StringAtom("adXactReadCommitted");
-        public static StringAtom ReadCommited = new StringAtom("ReadCommited");
+        public static StringAtom ReadCommited = new StringAtom("ReadCommitted");
         public static StringAtom AdXactCursorStability = new StringAtom("adXactCursorStability");
         public static StringAtom AdXactReadUncommitted = new StringAtom("adXactReadUncommitted");
-        public static StringAtom ReadUncommited = new StringAtom("ReadUncommited");
+        public static StringAtom ReadUncommited = new StringAtom("ReadUncommitted");
         public static StringAtom AdXactBrowse = new StringAtom("adXactBrowse");
         public static StringAtom Chaos = new StringAtom("Chaos");
         public static StringAtom AdXactChaos = new StringAtom("adXactChaos");
