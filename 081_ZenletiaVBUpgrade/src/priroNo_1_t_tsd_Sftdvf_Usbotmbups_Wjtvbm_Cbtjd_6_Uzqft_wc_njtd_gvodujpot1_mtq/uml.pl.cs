@@ -320,8 +320,12 @@ public Flowable MatchCcSizeNwseId(Sexp exp,Frame cframe,Environment env,Globals 
 
 if((exp = global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.IdSymbol)) != null) {
 
-// The arguments of the id go to MatchTerminalTail, not to a tail method for this setting.
-return MatchTerminalTail(((Compound)(object)exp).cdr,cframe,env,globals);}
+// The arguments of the id are checked here against the CcSizeNwse constant.
+Compound tail = ((Compound)(object)exp).cdr;
+if(tail == Compound.nil || !(tail.cdr == Compound.nil) || (!tail.car.equalp ( VbConstantMappings.CcSizeNwse))) {
+
+return KStream.theEmptyStream;}
+return cframe;}
 else {
 
 return KStream.theEmptyStream;}
