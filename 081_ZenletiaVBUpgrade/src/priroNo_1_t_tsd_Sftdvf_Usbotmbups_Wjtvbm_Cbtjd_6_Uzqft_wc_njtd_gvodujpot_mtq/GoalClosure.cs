@@ -154,7 +154,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 								Compound.nil,null,globals
 							).crossCons(env.lookupVariable(SymbolAtoms.AmpByVal).apply(
 								Compound.nil,null,globals
-							).crossCons(env.lookupVariable(SymbolAtoms.Type).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(env.lookupVariable(SymbolAtoms.IsDefaultValueQ).crossCons(Compound.nil)))))
+							).crossCons(env.lookupVariable(SymbolAtoms.VbType).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(env.lookupVariable(SymbolAtoms.IsDefaultValueQ).crossCons(Compound.nil)))))
 							,null,globals
 						).crossCons(env.lookupVariable(SymbolAtoms.S2).crossAppend(Compound.nil)))
 					,null,globals
