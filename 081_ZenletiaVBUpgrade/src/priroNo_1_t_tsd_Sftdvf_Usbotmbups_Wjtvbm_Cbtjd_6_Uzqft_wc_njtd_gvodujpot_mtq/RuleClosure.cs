@@ -186,7 +186,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
         /// <summary>
         /// Calls RelocateArgs with the fixed flags TRUE and FALSE. A nil result means nothing was
-        /// relocated, so Params is returned; any other value is returned as the new list.
+        /// relocated, so ParamsList is returned; any other value is returned as the new list.
         /// </summary>
         public Flowable RelocateParams(Environment env, Globals globals)
         {
@@ -199,7 +199,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             if (result!=KStream.theEmptyStream)
             {
                 env = env.adjoin((Frame)result.getHead());
-                return env.lookupVariable(SymbolAtoms.Params);
+                return env.lookupVariable(SymbolAtoms.ParamsList);
             }
 
             result = this.MatchResult(relocated, PairFrame.nil, env, globals);
@@ -243,7 +243,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         public Flowable EvalEnumArgs(Environment env, Globals globals)
         {
             ((Sexp)env.defineVariable(SymbolAtoms.Members, env.lookupVariable(SymbolAtoms.GetHash).apply(env.lookupVariable(SymbolAtoms.EnumName).crossCons(env.lookupVariable(SymbolAtoms.EnumHash).crossCons(Compound.nil)), (Flowable)null, globals))).forceAllSolutions();
-            return env.lookupVariable(SymbolAtoms.StubContainsMember).apply(env.lookupVariable(SymbolAtoms.StubMember).crossCons(env.lookupVariable(SymbolAtoms.Members).crossCons(Compound.nil)), (Flowable)null, globals).getHead()==Globals.FALSE?
+            return env.lookupVariable(SymbolAtoms.StubContainsMember).apply(env.lookupVariable(SymbolAtoms.EnumMember).crossCons(env.lookupVariable(SymbolAtoms.Members).crossCons(Compound.nil)), (Flowable)null, globals).getHead()==Globals.FALSE?
                 env.lookupVariable(SymbolAtoms.PutHash).apply(env.lookupVariable(SymbolAtoms.EnumName).crossCons(env.lookupVariable(SymbolAtoms.EnumHash).crossCons(env.lookupVariable(SymbolAtoms.AddEnumMemberSorted).apply(env.lookupVariable(SymbolAtoms.EnumMember).crossCons(env.lookupVariable(SymbolAtoms.Members).crossCons(Compound.nil)), (Flowable)null, globals).crossCons(Compound.nil))), (Flowable)null, globals):
                 (Flowable)Compound.nil;
         }
