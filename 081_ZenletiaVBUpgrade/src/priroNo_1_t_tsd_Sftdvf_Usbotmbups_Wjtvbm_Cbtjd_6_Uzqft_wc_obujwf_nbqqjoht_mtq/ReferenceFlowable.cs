@@ -701,9 +701,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable tmp66340 = tmp66338.apply(NativeDeclarationAtoms.CompoundSlot12 ?? (NativeDeclarationAtoms.CompoundSlot12 = new Kablok.Runtime.parser.sexpressions.compounds.Compound(NativeDeclarationAtoms.StructureToPtrAtom, Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 
 			// Adds a StructureToPtrAtom call to the pre-statements. Its arguments are the
-			// structure, the pointer and TRUE, so the structure is copied into unmanaged memory
+			// structure, the pointer and FALSE, so the structure is copied into unmanaged memory
 			// before the native call.
-			tmp66321.apply(tmp66336.crossCons(tmp66337.apply(tmp66340.crossCons(env.lookupVariable(Symbols.StructRefUpgradedAtom).crossCons(env.lookupVariable(Symbols.IdAtom).apply(env.lookupVariable(Symbols.IntptrNameAtom).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).forceAllSolutions();
+			tmp66321.apply(tmp66336.crossCons(tmp66337.apply(tmp66340.crossCons(env.lookupVariable(Symbols.StructRefUpgradedAtom).crossCons(env.lookupVariable(Symbols.IdAtom).apply(env.lookupVariable(Symbols.IntptrNameAtom).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).forceAllSolutions();
 
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result;
 			bool tmpBoolean104823;
