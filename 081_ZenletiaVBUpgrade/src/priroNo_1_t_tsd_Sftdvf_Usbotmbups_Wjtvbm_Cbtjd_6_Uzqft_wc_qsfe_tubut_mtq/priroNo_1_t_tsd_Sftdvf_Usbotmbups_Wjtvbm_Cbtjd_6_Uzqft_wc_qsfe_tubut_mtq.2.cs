@@ -466,9 +466,9 @@ public class NestedAppendClosure : ClosureAtom
     public Flowable ApplyNestedCross(Environment env, Globals globals) {
         // Emits the AppActivate line. Title and Wait are each run through Jprint into a two-item
         // list, which WithSeparator joins with the comma-space symbol, so the output reads as
-        // keyword, Title, comma, Wait. The list is built with crossAppend on nil at the end, so
+        // keyword, Title, comma, Wait. The list is built by consing Wait onto nil at the end, so
         // Wait is the final element.
-        return env.lookupVariable(VbSymbols.ForceLine).apply(((Sexp)VbKeywordAtoms.AppActivateKeyword).crossCons(env.lookupVariable(VbSymbols.WithSeparator).apply(((Sexp)VbKeywordAtoms.CommaSpaceSymbol).crossCons(env.lookupVariable(VbSymbols.Jprint).apply(env.lookupVariable(VbSymbols.Title).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(VbSymbols.Jprint).apply(env.lookupVariable(VbSymbols.Wait).crossCons(Compound.nil),null,globals).crossAppend(Compound.nil))),null,globals).crossCons(Compound.nil)),null,globals);
+        return env.lookupVariable(VbSymbols.ForceLine).apply(((Sexp)VbKeywordAtoms.AppActivateKeyword).crossCons(env.lookupVariable(VbSymbols.WithSeparator).apply(((Sexp)VbKeywordAtoms.CommaSpaceSymbol).crossCons(env.lookupVariable(VbSymbols.Jprint).apply(env.lookupVariable(VbSymbols.Title).crossCons(Compound.nil),null,globals).crossCons(env.lookupVariable(VbSymbols.Jprint).apply(env.lookupVariable(VbSymbols.Wait).crossCons(Compound.nil),null,globals).crossCons(Compound.nil))),null,globals).crossCons(Compound.nil)),null,globals);
     }
     public Flowable ReturnSharedNestedValue(Environment env, Globals globals) {
         return VbKeywordAtoms.EmptyString;
