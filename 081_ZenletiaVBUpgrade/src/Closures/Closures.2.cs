@@ -37,7 +37,7 @@ namespace Zenletia.VBUpgrade.Closures
 			// so apply returns null.
 			switch (closureid) {
 				case 1 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return EvaluatePairBuilder(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -45,7 +45,7 @@ namespace Zenletia.VBUpgrade.Closures
 					}
 				break;
 				case 0 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return GetPairBody(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -53,7 +53,7 @@ namespace Zenletia.VBUpgrade.Closures
 					}
 				break;
 			}
-			// An empty argument list is answered by probing: CallXOperator yields the empty
+			// A non-empty argument list is answered by probing: CallXOperator yields the empty
 			// stream, another symbol is echoed back, and anything else is outside the language.
 			if((arg == KStream.theEmptyStream)) {
 				if((exp == VbSymbolRegistry.CallXOperator)) {
@@ -130,7 +130,7 @@ namespace Zenletia.VBUpgrade.Closures
 				// Same dispatch as PairBuilderClosure: 1 rewrites the call, 0 returns the Get
 				// body.
 				case 1 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return EvaluateCollect(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -138,7 +138,7 @@ namespace Zenletia.VBUpgrade.Closures
 					}
 				break;
 				case 0 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return GetCollectBody(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -181,7 +181,7 @@ namespace Zenletia.VBUpgrade.Closures
 			switch (closureid) {
 				// Same dispatch: 1 rewrites the call, 0 returns the Put body.
 				case 1 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return EvaluateListBuilder(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -189,7 +189,7 @@ namespace Zenletia.VBUpgrade.Closures
 					}
 				break;
 				case 0 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return GetClosureBody(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -373,7 +373,7 @@ namespace Zenletia.VBUpgrade.Closures
 			Flowable arg = null;
 			switch (closureid) {
 				case 1 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return EvaluateAppendBuilder(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {
@@ -381,7 +381,7 @@ namespace Zenletia.VBUpgrade.Closures
 					}
 				break;
 				case 0 :
-					if((args != Compound.nil)) {
+					if((args == Compound.nil)) {
 						return GetAppendBody(env.adjoin(((Frame)((PairFrame)PairFrame.nil).getHead())),globals);
 					}
 					else {

@@ -26,24 +26,24 @@ namespace Zenletia.VBUpgrade.Closures5 {
 					// PairFrame.nil is used as an empty frame head, so the adjoined environment
 					// adds no bindings; the procedure is still resolved through env, which is why
 					// a copy made with getcopy can call a different procedure.
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandI(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandI(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 2:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandJ(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandJ(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 1:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandK(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandK(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 0:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandL(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandL(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 			}
-			// newarg doubles as the branch marker: it is theEmptyStream only when args was nil, so
-			// this block runs just for argument-less calls, and an unknown closureid leaves newarg
+			// newarg doubles as the branch marker: it is theEmptyStream only when args was not nil, so
+			// this block runs just for calls with arguments, and an unknown closureid leaves newarg
 			// null and returns null.
 			if(newarg==KStream.theEmptyStream) {
 				// Reference comparison: only the interned nil symbol yields the empty stream,
@@ -132,23 +132,23 @@ namespace Zenletia.VBUpgrade.Closures5 {
 			// through Integer467Atom in their own cache slots.
 			switch (closureid) {
 				case 3:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandE(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandE(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 2:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandF(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandF(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 1:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandG(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandG(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 0:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandH(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandH(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 			}
-			// Runs only when args was nil; see the matching rule in
+			// Runs only when args was not nil; see the matching rule in
 			// ConditionalDispatchClosure.apply.
 			if(newarg==KStream.theEmptyStream) {
 				if(exp == SymbolTable4.NilSymbol) result=KStream.theEmptyStream;
@@ -219,23 +219,23 @@ namespace Zenletia.VBUpgrade.Closures5 {
 			// slot.
 			switch (closureid) {
 				case 3:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandA(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandA(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 2:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandB(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandB(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 1:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandC(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandC(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 				case 0:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandD(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateOperandD(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 			}
-			// Runs only when args was nil; see the matching rule in
+			// Runs only when args was not nil; see the matching rule in
 			// ConditionalDispatchClosure.apply.
 			if(newarg==KStream.theEmptyStream) {
 				if(exp == SymbolTable4.NilSymbol) result=KStream.theEmptyStream;
@@ -308,11 +308,11 @@ namespace Zenletia.VBUpgrade.Closures5 {
 			// Only case 0 exists, mapping to Integer472Atom.
 			switch (closureid) {
 				case 0:
-					if(args != Compound.nil) {newarg=PairFrame.nil; result=EvaluateCachedOperands(env.adjoin(newarg.getHead()),globals);}
+					if(args == Compound.nil) {newarg=PairFrame.nil; result=EvaluateCachedOperands(env.adjoin(newarg.getHead()),globals);}
 					else newarg=KStream.theEmptyStream;
 					break;
 			}
-			// Runs only when args was nil; see the matching rule in
+			// Runs only when args was not nil; see the matching rule in
 			// ConditionalDispatchClosure.apply.
 			if(newarg==KStream.theEmptyStream) {
 				if(exp == SymbolTable4.NilSymbol) result=KStream.theEmptyStream;

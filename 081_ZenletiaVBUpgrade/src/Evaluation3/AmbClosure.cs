@@ -717,9 +717,9 @@ namespace Zenletia.VBUpgrade.Evaluation3
 					eenv = RunAssertion(env.adjoin((Frame)res.getHead()), globals);
 				}
 				break;
-				// Closures 2, 1 and 0 only require a non-empty argument list and start from an
+				// Closures 2, 1 and 0 only accept an empty argument list and start from an
 				// empty frame; the arguments themselves are never bound.
-				case 2: if (args != Compound.nil)
+				case 2: if (args == Compound.nil)
 				{
 					res = PairFrame.nil;
 					eenv = ProcessRuleBody(env.adjoin((Frame)res.getHead()), globals);
@@ -729,7 +729,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 					res = KStream.theEmptyStream;
 				}
 				break;
-				case 1: if (args != Compound.nil)
+				case 1: if (args == Compound.nil)
 				{
 					res = PairFrame.nil;
 					eenv = ProveConjunction(env.adjoin((Frame)res.getHead()), globals);
@@ -739,7 +739,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 					res = KStream.theEmptyStream;
 				}
 				break;
-				case 0: if (args != Compound.nil)
+				case 0: if (args == Compound.nil)
 				{
 					res = PairFrame.nil;
 					eenv = AssertFact(env.adjoin((Frame)res.getHead()), globals);

@@ -29,7 +29,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			// place.
 			if (closureid == 1)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalResTo(env.adjoin(lret2.getHead()), globals);
@@ -41,7 +41,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			}
 			if (closureid == 0)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalExpressionType(env.adjoin(lret2.getHead()), globals);
@@ -51,7 +51,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					lret2 = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
-			// Used only for nil args: the call operator gives the empty stream, a symbol is
+			// Used only for non-nil args: the call operator gives the empty stream, a symbol is
 			// returned unchanged, and any other expression raises OutOfTheLanguageException.
 			if ((lret2 == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) 
 			{

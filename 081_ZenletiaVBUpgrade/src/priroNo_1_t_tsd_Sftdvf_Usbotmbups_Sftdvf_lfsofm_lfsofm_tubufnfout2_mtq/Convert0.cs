@@ -26,11 +26,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		{
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret = null;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable lret2 = null;
-			// With non-nil args, lret2 is set to PairFrame.nil, so the empty-stream fallback below
+			// With nil args, lret2 is set to PairFrame.nil, so the empty-stream fallback below
 			// is skipped and lret holds the evaluated result.
 			if (closureid == 1)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					// The environment is extended with the head of an empty frame, so only
@@ -40,14 +40,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 				}
 				else
 				{
-					// Empty args mark this as a reference to the method rather than a call, which
-					// sends control to the fallback below.
 					lret2 = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
 			if (closureid == 0)
 			{
-				if ((args != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+				if ((args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
 				{
 					lret2 = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 					lret = EvalExpressionType(env.adjoin(lret2.getHead()), globals);
@@ -57,7 +55,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					lret2 = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 				}
 			}
-			// The fallback runs only when args were nil: the call operator yields the empty
+			// The fallback runs only when args were not nil: the call operator yields the empty
 			// stream, a bare symbol is returned as is, and anything else is rejected.
 			if ((lret2 == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) 
 			{

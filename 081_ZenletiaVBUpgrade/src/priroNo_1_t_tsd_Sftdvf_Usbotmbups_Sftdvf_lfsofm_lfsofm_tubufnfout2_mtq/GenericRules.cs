@@ -49,10 +49,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			{
 				
 				case 1: 
-					// A non-empty argument list means the call carries arguments, so the result is
-					// computed. An empty list leaves tmp as the empty stream and defers to the
-					// fallback after the switch.
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					// The method takes no arguments: an empty list computes the result, any other
+					// list leaves tmp as the empty stream and defers to the fallback after the switch.
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						// tmp is set to something other than the empty stream so the fallback
@@ -69,7 +68,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				
 				case 0: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -83,7 +82,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				}
 			
-			// This is reached only when args was nil in case 0 or 1. The request expression then
+			// This is reached only when args was not nil in case 0 or 1. The request expression then
 			// decides the outcome: the call operator gives an empty stream, any other symbol comes
 			// back unchanged, and anything else raises an error.
 			if (tmp == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
@@ -236,7 +235,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			{
 				
 				case 1: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -250,7 +249,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				
 				case 0: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -264,7 +263,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				}
 			
-			// This is reached only with empty args. The call operator gives an empty stream,
+			// This is reached only with non-empty args. The call operator gives an empty stream,
 			// another symbol is returned as is, and anything else throws.
 			if (tmp == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			{
@@ -400,7 +399,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			{
 				
 				case 1: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -414,7 +413,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				
 				case 0: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -428,7 +427,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				}
 			
-			// This is reached only with empty args. The call operator gives an empty stream,
+			// This is reached only with non-empty args. The call operator gives an empty stream,
 			// another symbol is returned as is, and anything else throws.
 			if (tmp == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			{
@@ -563,7 +562,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			{
 				
 				case 1: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -577,7 +576,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				
 				case 0: 
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						
 						tmp = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
@@ -591,7 +590,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					break;
 				}
 			
-			// This is reached only with empty args. The call operator gives an empty stream,
+			// This is reached only with non-empty args. The call operator gives an empty stream,
 			// another symbol is returned as is, and anything else throws.
 			if (tmp == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			{

@@ -36,7 +36,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// closureid selects the body to run, following the registration in
 		/// ProductConstructor.execbody: 0 runs GetStr, 1 runs Lprint and 2 runs ToRes. The contents
 		/// of args are never read. The only check is whether args is the nil compound, and a
-		/// non-nil list of any length runs the body.
+		/// nil list runs the body; any other list goes to the fallback.
 		/// </summary>
 		public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args,Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
@@ -47,16 +47,16 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				case 2 : 
 				{
-					// A non-nil argument list counts as a match. The body then runs in env
+					// An empty argument list counts as a match. The body then runs in env
 					// extended with the head of an empty PairFrame, so it sees no new bindings.
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = ToResBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
 					}
 					else
 					{
-						// An empty argument list is treated as a failed match. It is resolved by
+						// A non-empty argument list is treated as a failed match. It is resolved by
 						// the fallback after the switch instead of running the body.
 						res = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
@@ -64,7 +64,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 1 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = LprintBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -77,7 +77,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 0 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = GetStrBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -89,7 +89,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					break;
 				}
 			}
-			// This fallback is reached when args was nil, and also for any closureid other than 0,
+			// This fallback is reached when args was not nil, and also for any closureid other than 0,
 			// 1 or 2, because res is then still null and _result comes back null. Exp decides the
 			// outcome: the Callxoperator symbol gives the empty stream, any other symbol is
 			// returned unchanged, and anything else, including null, throws
@@ -203,7 +203,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 		/// <summary>
 		/// Dispatch on closureid works the same way as in ProductClosure.apply: 0 runs GetStr, 1
-		/// runs Lprint, 2 runs ToRes, and an empty argument list goes to the fallback below.
+		/// runs Lprint, 2 runs ToRes, and a non-empty argument list goes to the fallback below.
 		/// </summary>
 		public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args,Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp,Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
@@ -214,7 +214,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				case 2 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = ToResBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -227,7 +227,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 1 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = LprintBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -240,7 +240,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 0 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = GetStrBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -356,7 +356,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				case 2 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = ToResBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -369,7 +369,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 1 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = LprintBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -382,7 +382,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 0 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = GetStrBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -496,7 +496,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				case 2 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = ToResBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -509,7 +509,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 1 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = LprintBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);
@@ -522,7 +522,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 0 : 
 				{
-					if (!(args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
+					if (args == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
 					{
 						res = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 						_result = GetStrBody(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) res.getHead())), globals);

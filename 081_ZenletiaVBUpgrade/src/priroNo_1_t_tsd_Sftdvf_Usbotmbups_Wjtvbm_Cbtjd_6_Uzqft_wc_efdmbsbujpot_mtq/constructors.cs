@@ -90,9 +90,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// null.
 			switch (closureid)
 			{
-				// ToRes with arguments evaluates the modifier bound under GlobalModifierKey,
+				// ToRes with no arguments evaluates the modifier bound under GlobalModifierKey,
 				// calling it with no arguments.
-				case 2:	             if ((args != Compound.nil))
+				case 2:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -113,9 +113,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				// Lprint with arguments prints the translated keyword and does not look at the
+				// Lprint with no arguments prints the translated keyword and does not look at the
 				// arguments.
-				case 1:	             if ((args != Compound.nil))
+				case 1:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -133,8 +133,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				// GetStr with arguments always yields the empty string for this modifier.
-				case 0:	             if ((args != Compound.nil))
+				// GetStr with no arguments always yields the empty string for this modifier.
+				case 0:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -154,7 +154,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 				
 			}
-			// Reached only when the call had no arguments. A call-operator expression gives the
+			// Reached only when the call had arguments. A call-operator expression gives the
 			// empty stream (no result), a bare symbol is returned unchanged, and anything else is
 			// outside the language and throws.
 			if ((localVariable == KStream.theEmptyStream))
@@ -263,7 +263,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// id returns null.
 			switch (closureid)
 			{
-				case 2:	             if ((args != Compound.nil))
+				case 2:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -281,7 +281,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 1:	             if ((args != Compound.nil))
+				case 1:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -299,7 +299,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 0:	             if ((args != Compound.nil))
+				case 0:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -319,7 +319,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 				
 			}
-			// With no arguments, a call operator gives the empty stream, a symbol echoes itself,
+			// With arguments, a call operator gives the empty stream, a symbol echoes itself,
 			// and any other expression throws OutOfTheLanguageException.
 			if ((localVariable == KStream.theEmptyStream))
 			{
@@ -424,7 +424,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// An id outside 0 to 2 leaves both locals null, and the method returns null.
 			switch (closureid)
 			{
-				case 2:	             if ((args != Compound.nil))
+				case 2:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -442,7 +442,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 1:	             if ((args != Compound.nil))
+				case 1:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -460,7 +460,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 0:	             if ((args != Compound.nil))
+				case 0:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -480,7 +480,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 				
 			}
-			// The argument-less path: a call operator gives the empty stream, a symbol is returned
+			// The path with arguments: a call operator gives the empty stream, a symbol is returned
 			// as is, and other expressions throw.
 			if ((localVariable == KStream.theEmptyStream))
 			{
@@ -541,7 +541,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// ids return null.
 			switch (closureid)
 			{
-				case 2:	             if ((args != Compound.nil))
+				case 2:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -559,7 +559,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 1:	             if ((args != Compound.nil))
+				case 1:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -577,7 +577,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 					             break;
 	
-				case 0:	             if ((args != Compound.nil))
+				case 0:	             if ((args == Compound.nil))
 					             {
 						             localVariable = PairFrame.nil;
 						             {
@@ -597,7 +597,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	
 				
 			}
-			// With no arguments, a call operator yields the empty stream, a symbol yields itself,
+			// With arguments, a call operator yields the empty stream, a symbol yields itself,
 			// and other expressions throw.
 			if ((localVariable == KStream.theEmptyStream))
 			{

@@ -262,8 +262,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 				
 				
 				case 1: 
-					// Any non-empty argument list is enough; its contents are never read.
-					if (! (args == Compound.nil))
+					// Only an empty argument list runs the body.
+					if (args == Compound.nil)
 					{
 						actions = PairFrame.nil;
 						body = BuildCrossProduct(env.adjoin((Frame) (actions.getHead())), globals);
@@ -277,7 +277,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 				
 				
 				case 0: 
-					if (! (args == Compound.nil))
+					if (args == Compound.nil)
 					{
 						actions = PairFrame.nil;
 						body = BuildCrossProductWithNil(env.adjoin((Frame) (actions.getHead())), globals);
