@@ -55,8 +55,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				Flowable __frame21 = env.lookupVariable(SymbolRegistry.MinusOperator);
 				Flowable __frame22 = env.lookupVariable(SymbolRegistry.FuncallKeyword);
 				Flowable __frame23 = env.lookupVariable(SymbolRegistry.IdKeyword);
-				// The twips-to-pixels call for X is also used for the Y difference below, so both
-				// dimensions are scaled with the X conversion.
+				// The Y difference below uses the twips-to-pixels call for Y.
 				Compound __frame24 = (Compound)(Sexp)FormSymbols.CompoundSlot054 ?? (FormSymbols.CompoundSlot054=new Compound((Sexp)FormSymbols.VbTwipsToPixelsX,(Compound)Compound.nil));
 				// Width is the end X converted from twips to pixels, minus the current X, and
 				// simplified. With X2 = 1500 twips and 15 twips per pixel this is 100 pixels; a
@@ -66,7 +65,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				Flowable __frame28 = env.lookupVariable(SymbolRegistry.MinusOperator);
 				Flowable __frame29 = env.lookupVariable(SymbolRegistry.FuncallKeyword);
 				Flowable __frame30 = env.lookupVariable(SymbolRegistry.IdKeyword);
-				Compound __frame31 = (Compound)(Sexp)FormSymbols.CompoundSlot054 ?? (FormSymbols.CompoundSlot054=new Compound((Sexp)FormSymbols.VbTwipsToPixelsX,(Compound)Compound.nil));
+				Compound __frame31 = (Compound)(Sexp)FormSymbols.CompoundSlot053 ?? (FormSymbols.CompoundSlot053=new Compound((Sexp)FormSymbols.VbTwipsToPixelsY,(Compound)Compound.nil));
 				// Arguments are passed in the order current X, current Y, width, height, the order
 				// the rectangle call receives them.
 				__frame14 = __frame16.apply(__frame17.crossCons(__frame18.crossCons(__frame25.crossCons(__frame27.apply(__frame28.apply(__frame29.apply(__frame30.apply(__frame31, null, globals).crossCons(env.lookupVariable(SymbolRegistry.ForceType).apply(env.lookupVariable(SymbolRegistry.Integer).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolRegistry.Y2).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil)), null, globals).crossCons(MUtils.the_sexecuting(SymbolRegistry.ScMethodCall, env.lookupVariable(SymbolRegistry.Helpers)).apply(((Sexp)FormSymbols.ControlHelperSymbol).crossCons(((Sexp)FormSymbols.GetCurrentYName).crossCons(env.lookupVariable(SymbolRegistry.ArrowRes).apply(env.lookupVariable(SymbolRegistry.X).crossCons(Compound.nil), null, globals).crossCons(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)))), null, globals);
@@ -92,7 +91,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 				Flowable __frame52 = env.lookupVariable(SymbolRegistry.MinusOperator);
 				Flowable __frame53 = env.lookupVariable(SymbolRegistry.FuncallKeyword);
 				Flowable __frame54 = env.lookupVariable(SymbolRegistry.IdKeyword);
-				Compound __frame55 = (Compound)(Sexp)FormSymbols.CompoundSlot054 ?? (FormSymbols.CompoundSlot054=new Compound((Sexp)FormSymbols.VbTwipsToPixelsX,(Compound)Compound.nil));
+				Compound __frame55 = (Compound)(Sexp)FormSymbols.CompoundSlot053 ?? (FormSymbols.CompoundSlot053=new Compound((Sexp)FormSymbols.VbTwipsToPixelsY,(Compound)Compound.nil));
 				__frame14 = __frame33.apply(__frame34.crossCons(__frame35.crossCons(__frame49.crossCons(__frame50.apply(__frame51.apply(__frame52.apply(__frame53.apply(__frame54.apply(__frame55, null, globals).crossCons(env.lookupVariable(SymbolRegistry.ForceType).apply(env.lookupVariable(SymbolRegistry.Integer).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolRegistry.Y2).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil)), null, globals).crossCons(MUtils.the_sexecuting(SymbolRegistry.ScMethodCall, env.lookupVariable(SymbolRegistry.Helpers)).apply(((Sexp)FormSymbols.ControlHelperSymbol).crossCons(((Sexp)FormSymbols.GetCurrentYName).crossCons(env.lookupVariable(SymbolRegistry.ArrowRes).apply(env.lookupVariable(SymbolRegistry.X).crossCons(Compound.nil), null, globals).crossCons(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolRegistry.IntegerKeyword).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil)))), null, globals);
 			}
 			// crossAppend splices the four coordinates onto the pen, so the call is flat: target
