@@ -321,13 +321,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
    {
       public int closureid = 0;
       /// <summary>
-      /// The type and name come first, followed by the properties result spliced in, then the
-      /// components result as a single last element. For example, properties giving (p1 p2) and
-      /// components giving c yield (type name p1 p2 c).
+      /// The type and name come first, followed by the properties result and then the components
+      /// result, each as a single element. For example, properties giving (p1 p2) and components
+      /// giving c yield (type name (p1 p2) c).
       /// </summary>
       public Flowable Evaluate(Environment env, Globals globals)
       {
-         return(env.lookupVariable(SymbolNames.FormObjectActiveXTarget).apply(env.lookupVariable(SymbolNames.TypeSymbol).crossCons(env.lookupVariable(SymbolNames.NameSymbol).crossCons(env.lookupVariable(SymbolNames.PropertiesKeyword).apply(env.lookupVariable(SymbolNames.PropertiesName).crossAppend(Compound.nil), null, globals).crossAppend(env.lookupVariable(SymbolNames.ComponentsKeyword).apply(env.lookupVariable(SymbolNames.ComponentsName).crossAppend(Compound.nil), null, globals).crossCons(Compound.nil)))), null, globals));
+         return(env.lookupVariable(SymbolNames.FormObjectActiveXTarget).apply(env.lookupVariable(SymbolNames.TypeSymbol).crossCons(env.lookupVariable(SymbolNames.NameSymbol).crossCons(env.lookupVariable(SymbolNames.PropertiesKeyword).apply(env.lookupVariable(SymbolNames.PropertiesName).crossAppend(Compound.nil), null, globals).crossCons(env.lookupVariable(SymbolNames.ComponentsKeyword).apply(env.lookupVariable(SymbolNames.ComponentsName).crossAppend(Compound.nil), null, globals).crossCons(Compound.nil)))), null, globals));
       }
       public FormObjectClosure(int cid, Environment env, Globals globals): base(env)
       {
