@@ -68,7 +68,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
 					}
 					break;
 				// Label 2 filters one result of a multi-valued feature test. FALSE drops the
-				// frame, and any other value keeps the captured stream.
+				// frame, and any other value keeps the captured frame.
 				case 2:
 					bool test1258995 = arg == Globals.FALSE;
 					if ( !test1258995 ) {
@@ -441,7 +441,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Be
 			pos_test1258619 = exp == Compound.nil;
 			if (!pos_test1258619) {
 				pos_test1258619 = MatchVbProp(exp.car, cframe, env, globals) == KStream.theEmptyStream;
-				if (!pos_test1258619)
+				if (pos_test1258619)
 					return KStream.theEmptyStream;
 				exp = exp.cdr;
 			}

@@ -31,7 +31,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // This copy is what BuildSwitchStatement reads later, both for ForceType and for
             // SetType.
             env.setVariable(VbSymbolAtoms.SwitchTypeGlobal, env.lookupVariable(VbSymbolAtoms.TypeSymbol)).forceAllSolutions();
-            env.setVariable(VbSymbolAtoms.TheExpr, env.lookupVariable(VbSymbolAtoms.GetExpressionWhenIsTypeCase).apply(env.lookupVariable(VbSymbolAtoms.NewExp).crossCons(env.lookupVariable(VbSymbolAtoms.FirstCase).crossAppend(Compound.nil)), null, globals)).forceAllSolutions();
+            env.setVariable(VbSymbolAtoms.TheExpr, env.lookupVariable(VbSymbolAtoms.GetExpressionWhenIsTypeCase).apply(env.lookupVariable(VbSymbolAtoms.NewExp).crossCons(env.lookupVariable(VbSymbolAtoms.FirstCase).crossCons(Compound.nil)), null, globals)).forceAllSolutions();
             /* (ReorganizeInnerExprs (PreStats '())) */
             ((Sexp)env.defineVariable(VbSymbolAtoms.InnerExprs, env.lookupVariable(VbSymbolAtoms.ReorganizeInnerExprs).apply(env.lookupVariable(VbSymbolAtoms.PreStats).crossAppend(Compound.nil), null, globals))).forceAllSolutions();
             /* (ToResArrow (PreStats)) */
@@ -161,7 +161,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Flowable BuildSwitchStatement(Environment env, Globals globals)
         {
-            ((Sexp)env.defineVariable(VbSymbolAtoms.SwitchResult, env.lookupVariable(VbSymbolAtoms.SwitchOperator).apply(env.lookupVariable(VbSymbolAtoms.ForceType).apply(env.lookupVariable(VbSymbolAtoms.SwitchTypeGlobal).crossCons(env.lookupVariable(VbSymbolAtoms.TheExpr).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(VbSymbolAtoms.ProcessStmt).apply(env.lookupVariable(VbSymbolAtoms.InnerExprs).crossAppend(env.lookupVariable(VbSymbolAtoms.FirstCase).crossAppend(env.lookupVariable(VbSymbolAtoms.RestCases).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals))).forceAllSolutions();
+            ((Sexp)env.defineVariable(VbSymbolAtoms.SwitchResult, env.lookupVariable(VbSymbolAtoms.SwitchOperator).apply(env.lookupVariable(VbSymbolAtoms.ForceType).apply(env.lookupVariable(VbSymbolAtoms.SwitchTypeGlobal).crossCons(env.lookupVariable(VbSymbolAtoms.TheExpr).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(VbSymbolAtoms.ProcessStmt).apply(env.lookupVariable(VbSymbolAtoms.InnerExprs).crossAppend(env.lookupVariable(VbSymbolAtoms.FirstCase).crossCons(env.lookupVariable(VbSymbolAtoms.RestCases).crossAppend(Compound.nil))), null, globals).crossCons(Compound.nil)), null, globals))).forceAllSolutions();
             /* (the-sexecuting SetType SwitchResult) */
             Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(VbSymbolAtoms.SetType, env.lookupVariable(VbSymbolAtoms.SwitchResult)).apply(env.lookupVariable(VbSymbolAtoms.SwitchTypeGlobal).crossCons(Compound.nil), null, globals).forceAllSolutions();
             return env.lookupVariable(VbSymbolAtoms.SwitchResult);
