@@ -225,7 +225,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// </summary>
 	public Flowable BuildByValArgs(Environment env, Globals globals)
 	{
-		return env.lookupVariable(SymbolAtoms.StubsRemoveRefAndOutParameters).apply(env.lookupVariable(SymbolAtoms.Segment).apply(env.lookupVariable(SymbolAtoms.S1).crossAppend(env.lookupVariable(SymbolAtoms.AmpArg).apply(env.lookupVariable(SymbolAtoms.AmpByVal).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.Type).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.S2).crossAppend(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals);
+		return env.lookupVariable(SymbolAtoms.StubsRemoveRefAndOutParameters).apply(env.lookupVariable(SymbolAtoms.Segment).apply(env.lookupVariable(SymbolAtoms.S1).crossAppend(env.lookupVariable(SymbolAtoms.AmpArg).apply(env.lookupVariable(SymbolAtoms.AmpByVal).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.VbType).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.S2).crossAppend(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals);
 	}
 
 	/// <summary>
@@ -495,7 +495,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// </summary>
 	public Flowable BuildOptionalByValArgs(Environment env, Globals globals)
 	{
-		return env.lookupVariable(SymbolAtoms.StubsRemoveRefAndOutParameters).apply(env.lookupVariable(SymbolAtoms.Segment).apply(env.lookupVariable(SymbolAtoms.S1).crossAppend(env.lookupVariable(SymbolAtoms.AmpArg).apply(env.lookupVariable(SymbolAtoms.AmpOptional).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.AmpByVal).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.Type).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(((Flowable)Compound.nil))))), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.S2).crossAppend(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals);
+		return env.lookupVariable(SymbolAtoms.StubsRemoveRefAndOutParameters).apply(env.lookupVariable(SymbolAtoms.Segment).apply(env.lookupVariable(SymbolAtoms.S1).crossAppend(env.lookupVariable(SymbolAtoms.AmpArg).apply(env.lookupVariable(SymbolAtoms.AmpOptional).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.AmpByVal).apply(((Compound)Compound.nil), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.VbType).crossCons(env.lookupVariable(SymbolAtoms.ArgName).crossCons(((Flowable)Compound.nil))))), ((Flowable)null), globals).crossCons(env.lookupVariable(SymbolAtoms.S2).crossAppend(((Flowable)Compound.nil)))), ((Flowable)null), globals).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals);
 	}
 	}
 }
