@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExtenderRenameValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExtenderRenameValue");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExtenderRenames = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExtenderRenames");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FormKind = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FormKind");
-		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GlobalValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GlobalValue");
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom GlobalValue = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(0L);   // the is-global flag of a non-global type, as the sibling reads it (ActiveXTypeAtoms.IntegerZero)
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MdiFormKind = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MdiFormKind");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameSeparator = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameSeparator");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameSuffix = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameSuffix");
