@@ -175,5 +175,58 @@ namespace Engine.Tests
             Assert.NotSame(KStream.theEmptyStream, matcher.match(Compound.list(gotoForm, new StringAtom("0")), Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, new Globals()));
             Assert.Same(KStream.theEmptyStream, matcher.match(Compound.list(gotoForm, new StringAtom("Handler")), Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil, env, new Globals()));
         }
+
+        // 081's module-header type (kernel declarations, KSBalancer ListPatternConstructor), booted under
+        // :module-header: a header of a module name and one import keeps the import it matched, as res-to reads it.
+        [Fact]
+        public void ModuleHeaderWithOneImportKeepsThatImport()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Sexp name = Value(":module-name").apply(Compound.list(new StringAtom("Module1")), null, g).getHead();
+            Sexp import = Value(":module-include").apply(Compound.list(new StringAtom("System")), null, g).getHead();
+
+            object made = Value(":module-header").apply(Compound.list(name, import), null, g);
+            var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+
+            Assert.Same(import, objectEnv.lookupVariable(S("import")).getHead());
+        }
+
+        // The language library's functions (081 statements2, ScmFuncsFile, booted): the object that a call such as
+        // format("a", "b") builds answers its method expression-type, called with no arguments as the runtime
+        // calls methods, with the type its rule gives.
+        [Theory]
+        [InlineData(":lang+string+bbxformat", ":string")]
+        [InlineData(":lang+string+concat", ":string")]
+        [InlineData(":lang+string+and", ":string")]
+        [InlineData(":lang+string+rtrim", ":string")]
+        public void LanguageFunctionCallAnswersItsExpressionType(string function, string type)
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            object made = Value(function).apply(Compound.list(new StringAtom("a"), new StringAtom("b")), null, g);
+            var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+            object answer = objectEnv.lookupVariable(S("expression-type")).apply(Compound.nil, null, g).getHead();
+            Assert.Equal(type, answer.GetType().GetField("className", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(answer).ToString());
+        }
+
+        // 081's copy-array rules (SelRules CopyArray RemoveCopyArray), booted: rule closure 2 is one more clause of
+        // remove-copy-array (seven in all), so the call keyword :call is not bound to it.
+        [Fact]
+        public void RemoveCopyArrayRuleTwoIsAClauseOfRemoveCopyArrayNotOfTheCallKeyword()
+        {
+            Assert.Equal("#<method of 7 clauses>", Value("remove-copy-array").ToString());
+            Assert.Throws<UnknownErrorException>(() => Value(":call"));
+        }
+
+        // 081 get-isolationlavel (TypesVbMiscFunctions1 SpecialFormClosure2, booted by PreludeFile): ADO's
+        // adXactReadCommitted maps to the .NET IsolationLevel member as .NET spells it.
+        [Fact]
+        public void IsolationLevelConstantMapsToTheDotNetMemberName()
+        {
+            Flowable result = Value("get-isolationlavel").apply(Compound.list(Compound.list(S("&id"), new StringAtom("adXactReadCommitted"))), null, MapManager.GetMain().getGlobals());
+
+            object made = result.getHead();
+            var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
+            Assert.Equal("\"ReadCommitted\"", (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
+        }
     }
 }
