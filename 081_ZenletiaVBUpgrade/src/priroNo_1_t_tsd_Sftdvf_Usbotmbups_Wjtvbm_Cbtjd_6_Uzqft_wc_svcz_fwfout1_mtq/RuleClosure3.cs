@@ -332,7 +332,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			else userresult = Globals.TRUE;
 			
 			// User types skip conversion; ResExp is returned unchanged.
-			return (userresult.getHead() ==
+			return (userresult.getHead() !=
 			Globals.FALSE ? EvaluateConditional(env, globals) : env.lookupVariable(
 			LispSymbols.ResExp));
 		}
