@@ -88,7 +88,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // The property settings are appended after the initialisation code already gathered,
             // so earlier forms keep their position.
             env.setVariable(ParserSymbols.WfcInitformCode, env.lookupVariable(ParserSymbols.Segment).apply(env.lookupVariable(ParserSymbols.WfcInitformCode).crossAppend(env.lookupVariable(ParserSymbols.ResArrow).apply(env.lookupVariable(ParserSymbols.PropertiesSettingsStatements).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals).crossAppend(((Flowable)Compound.nil))), ((Flowable)null), globals)).forceAllSolutions();
-            env.setVariable(ParserSymbols.DataBindingsDefinitions, env.lookupVariable(ParserSymbols.Segment).apply(env.lookupVariable(ParserSymbols.DataBindingsDefinitions).crossAppend(((Flowable)Compound.nil)), ((Flowable)null), globals)).forceAllSolutions();
+            env.setVariable(ParserSymbols.DataBindingsDefinitions, env.lookupVariable(ParserSymbols.Segment).apply(env.lookupVariable(ParserSymbols.DataBindingsDefinitions).crossAppend(env.lookupVariable(ParserSymbols.ResArrow).apply(env.lookupVariable(ParserSymbols.DataBindings).crossCons(((Flowable)Compound.nil)), ((Flowable)null), globals).crossAppend(((Flowable)Compound.nil))), ((Flowable)null), globals)).forceAllSolutions();
             // Each AutoEvents entry becomes a declaration through a closure with id 2
             // (BuildResultList). These generated declarations go before the declarations already
             // collected, and this form's own declarations go after them.
@@ -155,7 +155,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         
         /// <summary>
         /// Body for closureid 0. The head of X must be a string atom. It is split into CompName and
-        /// EventName. If the string has no split, or the first test fails, the answer is FALSE.
+        /// EventName. If the string has no split, the answer is FALSE.
         /// Otherwise the tests run as an or-chain through labels 5, 4, 3 and 2.
         /// </summary>
         public Flowable EvaluateBody(Environment env, Globals globals)
@@ -173,7 +173,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                                 env,
                                 globals}));
                 }
-                return Globals.FALSE;
+                return ReduceIfConstantBranch(((Sexp)Globals.FALSE), env, globals);
             }
             return Globals.FALSE;
         }
