@@ -300,11 +300,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					else
 					{
 						// When the test yields several results, each one is checked by label 4.
-						Flowable left = ret_val;
+						Flowable left = evaluatedConseq;
 						NondeterministicClosure me_int = this;
 						int tag = 4;
 						object[] arguments = new object[1];
-						arguments[0] = evaluatedConseq;
+						arguments[0] = arg;
 						return left.flatmap((InternalFunction)(new GenericInternalFunction(me_int, tag, arguments)));
 					}
 					break;
@@ -312,7 +312,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 				case 4:
 				{
-					// Labels 4 and 1 keep the stored stream for any non-FALSE value and drop it
+					// Labels 4 and 1 keep the stored frame for any non-FALSE value and drop it
 					// for FALSE.
 					if (arg != global::Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 					{
@@ -354,11 +354,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					}
 					else
 					{
-						Flowable left = ret_val;
+						Flowable left = evaluatedConseq;
 						NondeterministicClosure me_int = this;
 						int tag = 1;
 						object[] arguments = new object[1];
-						arguments[0] = evaluatedConseq;
+						arguments[0] = arg;
 						return left.flatmap((InternalFunction)(new GenericInternalFunction(me_int, tag, arguments)));
 					}
 					break;
