@@ -71,8 +71,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             (defaultPropertyCheck.getHead() == Globals.FALSE ? Globals.TRUE : env.setVariable(MigrationSymbols.GenerateReflectionHelper, (Flowable)Globals.TRUE)).forceAllSolutions();
 
             (env.lookupVariable(MigrationSymbols.EqualSymbol).apply(env.lookupVariable(MigrationSymbols.ValueSymbol).crossCons(env.lookupVariable(MigrationSymbols.NothingMarker).apply((Compound)Compound.nil, null, globals).crossCons((Flowable)Compound.nil)), null, globals).getHead() != Globals.FALSE ?
-            (env.lookupVariable(MigrationSymbols.Asp).apply((Compound)Compound.nil, null, globals).getHead() == Globals.FALSE ? Globals.TRUE : HandleNothingAssignmentWithAsp(env, globals)) :
-            ((env.lookupVariable(MigrationSymbols.Asp).apply((Compound)Compound.nil, null, globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE).getHead() == Globals.FALSE ? Globals.TRUE : HandleNothingAssignment(env, globals))).forceAllSolutions();
+            (env.lookupVariable(MigrationSymbols.Asp).apply((Compound)Compound.nil, null, globals).getHead() == Globals.FALSE ? HandleNothingAssignment(env, globals) : HandleNothingAssignmentWithAsp(env, globals)) :
+            Globals.TRUE).forceAllSolutions();
 
             // Must be set before MapAssignmentResult, because BuildAssignment reads
             // LeftSideIsActiveX.
@@ -1396,12 +1396,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
 
         /// <summary>
-        /// Any two-element pair matches, and nothing is bound.
+        /// Any two-element pair matches, and its first element is bound to TheType.
         /// </summary>
         public Flowable MatchAnyPairArgs(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             if (exp.Length() == 2)
             {
+                cframe = ((PairFrame)cframe).addBinding(new Binding(MigrationSymbols.TheType, (Flowable)exp.car));
                 exp = exp.cdr;
                 exp = exp.cdr;
                 return cframe;
