@@ -98,7 +98,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
       {
          Flowable result = null;
          // Only the head of the item-type value is type-checked; later solutions are not examined.
-         Sexp expr = env.lookupVariable(SymbolCatalog.ItemType).getHead();
+         Sexp expr = env.lookupVariable(SymbolCatalog.IType).getHead();
          Flowable fcheck = null;
          Frame cframe = PairFrame.nil;
          fcheck = CheckIsType(expr, cframe, env, globals);
