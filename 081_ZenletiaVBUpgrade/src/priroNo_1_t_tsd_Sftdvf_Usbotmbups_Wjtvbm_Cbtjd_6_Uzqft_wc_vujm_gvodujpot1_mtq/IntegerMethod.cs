@@ -497,7 +497,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
             /// <summary>
             /// First is defined as TRUE before mapping; AppendElement uses it to choose between the
-            /// delimiter and EmptyString. The code shown here never sets First to FALSE.
+            /// delimiter and EmptyString, and sets it to FALSE after each element.
             /// </summary>
             public Flowable PrintDelimitedList(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Globals globals) {
             ((Sexp)env.defineVariable(SymbolAtoms.First, 
@@ -532,13 +532,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             /// <summary>
             /// The element is printed with GetExprRes when PvStage is FALSE and with GetExprPv
             /// otherwise, so the output depends on whether this runs inside ExpressionToString. The
-            /// delimiter is placed after the element text, not before it.
+            /// delimiter is placed before the element text, except for the first element.
             /// </summary>
             public Flowable AppendElement(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Globals globals) 
             {
-            return 
+            ((Sexp)env.defineVariable(SymbolAtoms.Res, 
                 env.lookupVariable(SymbolAtoms.StringAppend).     
                     apply(
+                	(env.lookupVariable(SymbolAtoms.First).getHead() == Globals.FALSE ? env.lookupVariable(SymbolAtoms.Delim) : KnownNameAtoms.EmptyString).
+                        crossCons(
                         (env.lookupVariable(SymbolAtoms.PvStage).getHead() == Globals.FALSE ? env.lookupVariable(SymbolAtoms.GetExprRes).     
                     apply(
                 	env.lookupVariable(SymbolAtoms.El).
@@ -550,11 +552,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         crossCons(
                     Compound.nil), 
                         null, globals)).     
-                    crossCons(
-                	(env.lookupVariable(SymbolAtoms.First).getHead() == Globals.FALSE ? env.lookupVariable(SymbolAtoms.Delim) : KnownNameAtoms.EmptyString).
                         crossCons(
                     Compound.nil)), 
-                        null, globals);
+                        null, globals))).forceAllSolutions();
+            env.setVariable(SymbolAtoms.First, 
+                (Flowable)Globals.FALSE).forceAllSolutions();
+            return env.lookupVariable(SymbolAtoms.Res);
             }
 
         public int closureid = 0;
