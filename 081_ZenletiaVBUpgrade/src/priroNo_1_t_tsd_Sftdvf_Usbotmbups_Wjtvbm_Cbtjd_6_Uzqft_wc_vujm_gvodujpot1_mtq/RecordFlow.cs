@@ -35,14 +35,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Sexp expvalue148 = env.lookupVariable(SymbolAtoms.Args).getHead();
 			Flowable head22611e72 = null;
 			Frame cframe149 = PairFrame.nil;
-			if((head22611e72=MatchPlainArgs(expvalue148,cframe149,env,globals))!=KStream.theEmptyStream)
+			if((head22611e72=MatchOptionalArgs(expvalue148,cframe149,env,globals))!=KStream.theEmptyStream)
 			{
-				// The plain form is tried before the optional form, so an argument that matches
-				// both gets its type from the plain pattern.
+				// The optional form is tried before the plain form, so an argument that matches
+				// both gets its type from the optional pattern.
 				env=env.adjoin((Frame)head22611e72.getHead());
 				return env.lookupVariable(SymbolAtoms.Type);
 			}
-			else if((head22611e72=MatchOptionalArgs(expvalue148,cframe149,env,globals))!=KStream.theEmptyStream)
+			else if((head22611e72=MatchPlainArgs(expvalue148,cframe149,env,globals))!=KStream.theEmptyStream)
 			{
 				env=env.adjoin((Frame)head22611e72.getHead());
 				return env.lookupVariable(SymbolAtoms.Type);
