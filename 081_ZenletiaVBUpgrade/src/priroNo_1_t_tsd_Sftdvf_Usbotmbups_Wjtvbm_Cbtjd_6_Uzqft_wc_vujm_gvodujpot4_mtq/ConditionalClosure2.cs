@@ -182,7 +182,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// Outside a web-class migration this clause gives FALSE straight away. Otherwise,
 				// if the item is not the browser type, label 4 goes on to check the item's type
 				// against the web class library.
-				return ((object)env.lookupVariable(SymbolRegistry.IsMigratingWebClassSymbol).getHead() == Globals.FALSE ? Globals.FALSE : TestCompoundNonEmpty(env, globals)).flatmap(new GenericInternalFunction(this, 4, new object[]{
+				return (object)env.lookupVariable(SymbolRegistry.IsMigratingWebClassSymbol).getHead() == Globals.FALSE ? Globals.FALSE : TestCompoundNonEmpty(env, globals).flatmap(new GenericInternalFunction(this, 4, new object[]{
 				env
 				, globals}
 				));
