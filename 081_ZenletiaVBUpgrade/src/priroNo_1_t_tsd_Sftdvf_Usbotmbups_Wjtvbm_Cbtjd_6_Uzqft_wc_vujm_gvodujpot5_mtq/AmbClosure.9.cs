@@ -184,8 +184,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                             else
                             {
                                 {
-                                    Flowable tempAux_9 = r;
-                                    GenericInternalFunction tempAux_10 = new GenericInternalFunction(this, 22, t);
+                                    Flowable tempAux_9 = t;
+                                    GenericInternalFunction tempAux_10 = new GenericInternalFunction(this, 22, arg);
                                     r = tempAux_9.flatmap(tempAux_10);
                                 }
                             }
@@ -199,7 +199,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     case 22:
                     {
                         // Filter step for a multi-valued guard. A non-FALSE value passes on the
-                        // stream held in state[0], and FALSE drops it.
+                        // frame held in state[0], and FALSE drops it.
                         if((arg != Globals.FALSE))
                         {
                             r = ((Flowable)state[0]);
