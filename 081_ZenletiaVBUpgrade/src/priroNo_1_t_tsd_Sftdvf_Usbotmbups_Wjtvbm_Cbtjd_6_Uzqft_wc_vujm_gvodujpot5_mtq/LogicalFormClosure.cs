@@ -487,9 +487,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			
 			if(arg == Globals.FALSE)
 			{
-				// This step applies m54928, not the unwrapped variable m52220 used in the step
-				// before it.
-				return env.lookupVariable(SymbolCatalog.ApplySymbol).apply(env.lookupVariable(SymbolCatalog.m54928).crossCons(((Sexp) Keywords.m52178).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[]{env, globals}));
+				// This step applies the unwrapped variable m52220, as the step before it does.
+				return env.lookupVariable(SymbolCatalog.ApplySymbol).apply(env.lookupVariable(SymbolCatalog.m52220).crossCons(((Sexp) Keywords.m52178).crossCons((Flowable) Compound.nil)), (Flowable) null, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[]{env, globals}));
 			}
 			else
 			{
