@@ -136,7 +136,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                     if (_g0) {
                             return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     }
-                    frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.z150097, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car))));
+                    frame = frame.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolCatalog.m50408, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car))));
                     return frame;
             }
             return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
