@@ -84,7 +84,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // The translator function is applied to the one inner argument, wrapped as a
             // single-element list. Only the head of the resulting stream is examined, so any later
             // solutions are ignored.
-            Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp = env.lookupVariable(SymbolCatalog.z151999).apply(env.lookupVariable(SymbolCatalog.m50510).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead();
+            Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp = env.lookupVariable(SymbolCatalog.z151999).apply(env.lookupVariable(SymbolCatalog.m49716).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead();
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable cstream = null;
             Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
             if ((cstream = MatchTrueResultFunctor(exp, cframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
