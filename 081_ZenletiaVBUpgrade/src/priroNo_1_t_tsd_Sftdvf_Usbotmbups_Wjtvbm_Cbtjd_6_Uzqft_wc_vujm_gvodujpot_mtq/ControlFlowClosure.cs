@@ -83,7 +83,7 @@ if(!(exp==Compound.nil||exp.cdr!=Compound.nil))
        {
  // A taken NewName starts the numbered search through Rename with Code0. A free one is returned as
  // is.
- return env.lookupVariable(Symbols.IsNull).apply(MUtils.the_sexecuting(Symbols.GetInfo,env.lookupVariable(Symbols.SymbolTable)).apply(env.lookupVariable(Symbols.IdSymbol).apply(env.lookupVariable(Symbols.NewName).crossCons(Compound.nil),(Flowable)null,globals).crossCons(Compound.nil),(Flowable)null,globals).crossCons(Compound.nil),(Flowable)null,globals).getHead()==Globals.FALSE? env.lookupVariable(Symbols.Rename).apply(env.lookupVariable(Symbols.Name).crossCons(UpgradeSymbols.Code0.crossCons(Compound.nil)),(Flowable)null, globals):env.lookupVariable(Symbols.NewName);
+ return env.lookupVariable(Symbols.IsNull).apply(MUtils.the_sexecuting(Symbols.GetInfo,env.lookupVariable(Symbols.SymbolTable)).apply(env.lookupVariable(Symbols.IdSymbol).apply(env.lookupVariable(Symbols.NewName).crossCons(Compound.nil),(Flowable)null,globals).crossCons(Compound.nil),(Flowable)null,globals).crossCons(Compound.nil),(Flowable)null,globals).getHead()==Globals.FALSE? env.lookupVariable(Symbols.Rename).apply(env.lookupVariable(Symbols.NewName).crossCons(UpgradeSymbols.Code0.crossCons(Compound.nil)),(Flowable)null, globals):env.lookupVariable(Symbols.NewName);
      }
      public Flowable MatchNameAndNumber(Compound exp,Environment env, Globals globals)
      
