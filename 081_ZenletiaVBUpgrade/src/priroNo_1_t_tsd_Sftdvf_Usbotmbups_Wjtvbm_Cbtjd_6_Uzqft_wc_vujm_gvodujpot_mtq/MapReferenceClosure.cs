@@ -192,7 +192,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MapDefault(Zenletia.Kablok.Runtime.evaluator.environments.Environment  env,Zenletia.Kablok.Runtime.evaluator.Globals  globals)
 		{
 			env.lookupVariable(Symbols.ReportErrorToConsole).apply(UpgradeSymbols.StandardMapTypeMessage.crossCons(env.lookupVariable( Symbols.NewName ).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),null,globals).forceAllSolutions();
-			return env.lookupVariable( Symbols.StandardFieldOptions ).apply(env.lookupVariable(Symbols.Expr).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals);
+			return env.lookupVariable( Symbols.StandardFieldOptions ).apply(env.lookupVariable( Symbols.NewName ).crossCons(env.lookupVariable( Symbols.TypeOpt ).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)),null,globals).apply(env.lookupVariable(Symbols.Expr).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil),null,globals);
 		}
 
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MapType(Zenletia.Kablok.Runtime.evaluator.environments.Environment  env,Zenletia.Kablok.Runtime.evaluator.Globals  globals)
