@@ -257,10 +257,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
         public Flowable SkipFirstIfNotLiteral( Compound exp, Frame cframe,
              Environment env, Globals globals) {
-            // The prefix must be followed by an underscore, which is dropped; a nil remainder also
-            // gets through, but its cdr is then taken, so the behaviour depends on how nil's cdr
-            // is defined.
-            if( exp == Compound.nil || exp.car.equalp( Literals.UnderscoreChar)) {
+            // The prefix must be followed by an underscore, which is dropped; a nil remainder
+            // fails the match.
+            if( exp != Compound.nil && exp.car.equalp( Literals.UnderscoreChar)) {
             exp = exp.cdr;
             }
             else {
@@ -521,7 +520,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
         public Flowable SkipFirstNonLiteral( Compound exp, Frame cframe,
              Environment env, Globals globals) {
-            if( exp == Compound.nil || exp.car.equalp( Literals.UnderscoreChar)) {
+            if( exp != Compound.nil && exp.car.equalp( Literals.UnderscoreChar)) {
             exp = exp.cdr;
             }
             else {
