@@ -82,7 +82,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
             /// Written as three words with spaces. It is a separate atom from GotoKeyword, which is
             /// one word.
             /// </summary>
-            public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OnErrorGoToKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("On Error Go To");
+            public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OnErrorGoToKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("On Error GoTo");
             
             /// <summary>
             /// The spelling is "Goto" with a lowercase 'o' and no space. It will not match "GoTo"
