@@ -492,9 +492,9 @@ public class RuleClosure
                null, globals).crossCons((Compound)Compound.nil),
             null, globals);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable listFn = env.lookupVariable(Symbols.m10458);
-      // The argument list is the m10906 segment, then m10712, then m10910. m10910 is not defined
-      // in this method and must already be visible through env.
-      Zenletia.Kablok.Runtime.evaluator.streams.Flowable argList = env.lookupVariable(Symbols.m10470).apply(env.lookupVariable(Symbols.m10906).crossCons(env.lookupVariable(Symbols.m10712).crossCons(env.lookupVariable(Symbols.m10910).crossCons((Compound)Compound.nil))), null, globals);
+      // The argument list is the m10906 segment, then m10712, then z110955. z110955 is defined
+      // above in this method.
+      Zenletia.Kablok.Runtime.evaluator.streams.Flowable argList = env.lookupVariable(Symbols.m10470).apply(env.lookupVariable(Symbols.m10906).crossCons(env.lookupVariable(Symbols.m10712).crossCons(env.lookupVariable(Symbols.z110955).crossCons((Compound)Compound.nil))), null, globals);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable callFn = env.lookupVariable(Symbols.z110617);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable memberFn = env.lookupVariable(Symbols.m10618);
       Zenletia.Kablok.Runtime.evaluator.streams.Flowable targetName = env.lookupVariable(Symbols.z110619).apply(env.lookupVariable(Symbols.m10712).crossCons((Compound)Compound.nil), null, globals);
