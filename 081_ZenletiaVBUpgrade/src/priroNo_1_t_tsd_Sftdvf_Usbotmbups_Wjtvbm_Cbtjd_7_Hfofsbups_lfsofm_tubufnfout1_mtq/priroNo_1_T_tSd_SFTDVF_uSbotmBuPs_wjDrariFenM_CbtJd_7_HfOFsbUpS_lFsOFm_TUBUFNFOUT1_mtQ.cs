@@ -34,9 +34,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
       if (ListConstants.ChgDirArguments==null) {
         ListConstants.ChgDirArguments = new Compound(ListConstants.RbbxString, new Compound(ListConstants.ChgDirString, Compound.nil));
       };
-      // Builds, inside out, (segment ((%call (%dot "RBBX" "chgDir") (%param))) ) and returns
-      // whatever the segment function yields. The bound dir value is not read here.
-      return env.lookupVariable(GlobalNames.SegmentSymbol).apply(env.lookupVariable(GlobalNames.CallSymbol).apply(env.lookupVariable(GlobalNames.DotSymbol).apply(ListConstants.ChgDirArguments, (Flowable)null, globals).crossCons((Flowable)env.lookupVariable(GlobalNames.ParamSymbol).apply(Compound.nil, (Flowable)null, globals).crossCons(Compound.nil)), (Flowable)null, globals).crossCons(Compound.nil), (Flowable)null, globals);
+      // Builds, inside out, (segment ((%call (%dot "RBBX" "chgDir") (%param dir))) ) and returns
+      // whatever the segment function yields. The bound dir value is passed to %param.
+      return env.lookupVariable(GlobalNames.SegmentSymbol).apply(env.lookupVariable(GlobalNames.CallSymbol).apply(env.lookupVariable(GlobalNames.DotSymbol).apply(ListConstants.ChgDirArguments, (Flowable)null, globals).crossCons((Flowable)env.lookupVariable(GlobalNames.ParamSymbol).apply(env.lookupVariable(GlobalNames.DirSymbol).crossCons(Compound.nil), (Flowable)null, globals).crossCons(Compound.nil)), (Flowable)null, globals).crossCons(Compound.nil), (Flowable)null, globals);
     }
     /// <summary>
     /// Exactly one argument, like the other matchers; that argument must itself pass the compound
