@@ -92,8 +92,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 	public Flowable parameter_names_list( Compound exp,Environment env, Globals globals )
 	{
 		Frame frame_names = PairFrame.nil;
-		// Needs at least two elements; only the first is bound as ExpSymbol.
-		if((exp == Compound.nil) || (exp.cdr == Compound.nil))
+		// Needs exactly one element, which is bound as ExpSymbol.
+		if((exp == Compound.nil) || (exp.cdr != Compound.nil))
 		{
 			return KStream.theEmptyStream;
 		}// if
@@ -161,7 +161,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 
 	/// <summary>
 	/// Walks the argument list, growing the segment of leading arguments bound to ParamsSymbol
-	/// until the remaining tail has at least two elements; the first of those becomes StringSymbol.
+	/// until the remaining tail has exactly one element, which becomes StringSymbol.
 	/// </summary>
 	public Flowable extendFrame( Compound exp,Compound iseg,Frame cframe,Environment env, Globals globals )
 	{
@@ -171,7 +171,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		cframe = cframe.addBinding(new Binding(Symbols.ParamsSymbol,frame));
 		while(exp != Compound.nil)
 		{
-			// An empty result means the tail is too short, so the element moves into the segment
+			// An empty result means the tail has more than one element, so the element moves into the segment
 			// and the segment end advances.
 			if((temp = getlastparameter(exp,cframe,env, globals )) == KStream.theEmptyStream)
 			{
@@ -210,7 +210,7 @@ InternalFunction.addjoinresult= env.adjoin(((Frame)arg.getHead()));
 
 	public Flowable getlastparameter( Compound exp,Frame cframe,Environment env, Globals globals )
 	{
-		if((exp == Compound.nil) || (exp.cdr == Compound.nil))
+		if((exp == Compound.nil) || (exp.cdr != Compound.nil))
 		{
 			return KStream.theEmptyStream;
 		}//if
@@ -232,8 +232,8 @@ InternalFunction.addjoinresult= env.adjoin(((Frame)arg.getHead()));
 	public Flowable three_param_lambda( Compound exp,Environment env, Globals globals )
 	{
 		Frame frame_names = PairFrame.nil;
-		// The head becomes StringSymbol only if at least one more element follows it.
-		if((exp == Compound.nil) || (exp.cdr == Compound.nil))
+		// The head becomes StringSymbol only if no more elements follow it.
+		if((exp == Compound.nil) || (exp.cdr != Compound.nil))
 		{
 			return KStream.theEmptyStream;
 		}// if
