@@ -744,6 +744,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
    cframe = cframe.addBinding(new Binding(ParserSymbols.R2, se));
    while(exp != Compound.nil)
    {
+    se.setEnd(exp.cdr);
     firstResult = MatchCallAfterGuard(exp, cframe, env, globals);
     if(firstResult!=KStream.theEmptyStream)
       return firstResult.interleave(new GenericPromise(this,16,new object[]{exp, iseg, oframe, env, globals}));
