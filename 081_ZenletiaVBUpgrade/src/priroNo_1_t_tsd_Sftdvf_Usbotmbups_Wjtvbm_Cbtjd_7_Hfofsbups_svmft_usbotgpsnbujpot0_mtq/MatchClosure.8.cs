@@ -317,8 +317,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
                                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                         }
                         else
-                            return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3
-                                , new Object[] { _tmp2_}));
+                            return _tmp2_.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3
+                                , new Object[] { arg}));
 
                     case 3: 
                         // Per-value filter: any value other than FALSE lets the captured stream in
