@@ -392,11 +392,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateSequenceItems(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
             if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) {
-                // The order matters. The side-effect filter (label 11) runs on the frame that
-                // already has R2 and R1. R3 is bound only afterwards (label 12), yet
-                // TestSequenceEmpty reads R3, so it must be visible by then through the
-                // environment.
-                return EvaluateSequenceItem(exp.car, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 11, env, globals)).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, exp.cdr, env, globals));
+                // The order matters. R3 is bound first (label 12), because TestSequenceEmpty
+                // reads R3. The side-effect filter (label 11) then runs on the frame that
+                // already has R1, R2 and R3.
+                return EvaluateSequenceItem(exp.car, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, exp.cdr, env, globals)).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 11, env, globals));
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
