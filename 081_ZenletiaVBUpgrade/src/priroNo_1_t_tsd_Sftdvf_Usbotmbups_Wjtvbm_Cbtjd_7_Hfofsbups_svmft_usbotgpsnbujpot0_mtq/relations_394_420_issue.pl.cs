@@ -759,13 +759,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         }
 
         /// <summary>
-        /// Rebuilds the enum as S1, StructName, a public marker, then S2 with any Public, Private
-        /// or Friend markers removed by SegmentMinus; so the result always carries exactly one
+        /// Rebuilds the enum as a public marker, then S1 with any Public, Private or Friend markers
+        /// removed by SegmentMinus, then StructName and S2; so the result always carries exactly one
         /// public marker taken from this rule.
         /// </summary>
         public Flowable BuildRuleStream(Environment env, Globals globals)
         {
-            return env.lookupVariable(SymbolRegistry.EnumMarker).apply(env.lookupVariable(SymbolRegistry.S1).crossAppend(env.lookupVariable(SymbolRegistry.StructName).crossCons(env.lookupVariable(SymbolRegistry.PublicMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossAppend(env.lookupVariable(SymbolRegistry.SegmentMinus).apply(env.lookupVariable(SymbolRegistry.S2).crossCons(env.lookupVariable(SymbolRegistry.Segment).apply(env.lookupVariable(SymbolRegistry.PublicMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.PrivateMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.FriendMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons((Flowable)Compound.nil))), (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).crossAppend((Flowable)Compound.nil)))), (Flowable)null, globals);
+            return env.lookupVariable(SymbolRegistry.EnumMarker).apply(env.lookupVariable(SymbolRegistry.PublicMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.SegmentMinus).apply(env.lookupVariable(SymbolRegistry.S1).crossCons(env.lookupVariable(SymbolRegistry.Segment).apply(env.lookupVariable(SymbolRegistry.PublicMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.PrivateMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons(env.lookupVariable(SymbolRegistry.FriendMarker).apply((Compound)Compound.nil, (Flowable)null, globals).crossCons((Flowable)Compound.nil))), (Flowable)null, globals).crossCons((Flowable)Compound.nil)), (Flowable)null, globals).crossAppend(env.lookupVariable(SymbolRegistry.StructName).crossCons(env.lookupVariable(SymbolRegistry.S2).crossAppend((Flowable)Compound.nil)))), (Flowable)null, globals);
         }
 
         public Flowable RunRelation(Compound exp, Environment env, Globals globals)
