@@ -72,21 +72,21 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     else
                     {
-                        Flowable _r1_ = (Flowable) ret;
+                        Flowable _r1_ = (Flowable) args;
                         AmbClosure _r2_ = this;
                         int _r3_ = 66;
                         object[] _r4_;
                         _r4_ = new object[1];
-                        _r4_[0] = args;
+                        _r4_[0] = arg;
                         // Several outcomes: each one is fed through flatmap into label 66, which
-                        // has the outcome stream captured in its state[0]. The return skips the
+                        // has the candidate frame captured in its state[0]. The return skips the
                         // break and the final return.
                         return _r1_.flatmap(((InternalFunction) new GenericInternalFunction(_r2_, _r3_, _r4_)));
                     }
                     break;
                 case 66:
                     // Continuation for a multi-valued guard. Any value other than Globals.FALSE
-                    // passes the captured stream on. FALSE cuts this branch to the empty stream.
+                    // passes the captured frame on. FALSE cuts this branch to the empty stream.
                     if (arg != Globals.FALSE)
                     {
                         ret = ((Flowable) state[0]);
@@ -202,12 +202,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     else
                     {
-                        Flowable _r1_ = (Flowable) ret;
+                        Flowable _r1_ = (Flowable) args;
                         AmbClosure _r2_ = this;
                         int _r3_ = 49;
                         object[] _r4_;
                         _r4_ = new object[1];
-                        _r4_[0] = args;
+                        _r4_[0] = arg;
                         return _r1_.flatmap(((InternalFunction) new GenericInternalFunction(_r2_, _r3_, _r4_)));
                     }
                     break;
@@ -314,12 +314,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     else
                     {
-                        Flowable _r1_ = (Flowable) ret;
+                        Flowable _r1_ = (Flowable) args;
                         AmbClosure _r2_ = this;
                         int _r3_ = 34;
                         object[] _r4_;
                         _r4_ = new object[1];
-                        _r4_[0] = args;
+                        _r4_[0] = arg;
                         return _r1_.flatmap(((InternalFunction) new GenericInternalFunction(_r2_, _r3_, _r4_)));
                     }
                     break;
@@ -400,12 +400,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     else
                     {
-                        Flowable _r1_ = (Flowable) ret;
+                        Flowable _r1_ = (Flowable) args;
                         AmbClosure _r2_ = this;
                         int _r3_ = 20;
                         object[] _r4_;
                         _r4_ = new object[1];
-                        _r4_[0] = args;
+                        _r4_[0] = arg;
                         return _r1_.flatmap(((InternalFunction) new GenericInternalFunction(_r2_, _r3_, _r4_)));
                     }
                     break;
@@ -462,12 +462,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
                     }
                     else
                     {
-                        Flowable _r1_ = (Flowable) ret;
+                        Flowable _r1_ = (Flowable) args;
                         AmbClosure _r2_ = this;
                         int _r3_ = 12;
                         object[] _r4_;
                         _r4_ = new object[1];
-                        _r4_[0] = args;
+                        _r4_[0] = arg;
                         return _r1_.flatmap(((InternalFunction) new GenericInternalFunction(_r2_, _r3_, _r4_)));
                     }
                     break;
