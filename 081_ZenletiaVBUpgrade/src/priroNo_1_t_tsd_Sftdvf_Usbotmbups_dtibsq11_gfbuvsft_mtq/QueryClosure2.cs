@@ -256,7 +256,7 @@ return cframe.addBinding(new Binding(ParserSymbols.Rest, new SegmentAtom(exp, Co
 }
 public Flowable RunTail(Environment env, Globals globals)
 {
-return env.lookupVariable(ParserSymbols.FilterGlobalUsings).apply(env.lookupVariable(ParserSymbols.Rest).crossCons(Compound.nil), null, globals);
+return env.lookupVariable(ParserSymbols.Segment).apply(env.lookupVariable(ParserSymbols.Head).crossCons(env.lookupVariable(ParserSymbols.FilterGlobalUsings).apply(env.lookupVariable(ParserSymbols.Rest).crossCons(Compound.nil), null, globals).crossAppend(Compound.nil)), null, globals);
 }
 public Flowable CheckEmptyArgs(Compound exp, Environment env, Globals globals)
 {
