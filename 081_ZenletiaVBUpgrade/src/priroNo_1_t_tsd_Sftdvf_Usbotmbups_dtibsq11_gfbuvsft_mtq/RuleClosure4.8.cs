@@ -58,7 +58,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (62), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (62), new System.Object[]{arg}));
 					break;
 				}
 
@@ -132,7 +132,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (54), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (54), new System.Object[]{arg}));
 					break;
 				}
 
@@ -159,7 +159,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (52), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (52), new System.Object[]{arg}));
 					break;
 				}
 
@@ -344,7 +344,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (28), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (28), new System.Object[]{arg}));
 					break;
 				}
 
@@ -386,7 +386,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (24), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (24), new System.Object[]{arg}));
 					break;
 				}
 
@@ -531,7 +531,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else
-						return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (4), new System.Object[]{temp}));
+						return temp.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, (4), new System.Object[]{arg}));
 					break;
 				}
 
