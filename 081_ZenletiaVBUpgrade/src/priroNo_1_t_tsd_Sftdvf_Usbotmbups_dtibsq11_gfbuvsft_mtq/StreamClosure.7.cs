@@ -214,7 +214,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							else
 								return KStream.theEmptyStream;
 						else 
-							return a.flatmap(new GenericInternalFunction(this, 36, new object[] { arg1 }));
+							return arg1.flatmap(new GenericInternalFunction(this, 36, new object[] { arg }));
 					else
 						return KStream.theEmptyStream;
 				case 36:	
@@ -233,7 +233,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							else
 								return KStream.theEmptyStream;
 						else 
-							return a.flatmap(new GenericInternalFunction(this, 34, new object[] { arg1 }));
+							return arg1.flatmap(new GenericInternalFunction(this, 34, new object[] { arg }));
 					else
 						return KStream.theEmptyStream;
 				case 34:	
@@ -289,7 +289,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							else
 								return KStream.theEmptyStream;
 						else 
-							return a.flatmap(new GenericInternalFunction(this, 27, new object[] { arg1 }));
+							return arg1.flatmap(new GenericInternalFunction(this, 27, new object[] { arg }));
 					else
 						return KStream.theEmptyStream;
 				case 27:	
@@ -339,7 +339,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							else
 								return KStream.theEmptyStream;
 						else 
-							return a.flatmap(new GenericInternalFunction(this, 21, new object[] { arg1 }));
+							return arg1.flatmap(new GenericInternalFunction(this, 21, new object[] { arg }));
 					else
 						return KStream.theEmptyStream;
 				case 21:	
@@ -400,7 +400,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							else
 								return KStream.theEmptyStream;
 						else 
-							return a.flatmap(new GenericInternalFunction(this, 13, new object[] { arg1 }));
+							return arg1.flatmap(new GenericInternalFunction(this, 13, new object[] { arg }));
 					else
 						return KStream.theEmptyStream;
 				case 13:	
