@@ -255,7 +255,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 				// Guards must reduce to a constant; a symbolic value cannot be tested.
 				throw new UnknownErrorException("Condition not reducible to constant");
 			}
-			if (arg == Globals.FALSE)
+			if (arg != Globals.FALSE)
 			{
 				Flowable tempV_0;
 				if (env.lookupVariable( SymbolCatalog.ExistsSymbolInPrjFirstTimeSymbol).getHead() != Globals.FALSE)
