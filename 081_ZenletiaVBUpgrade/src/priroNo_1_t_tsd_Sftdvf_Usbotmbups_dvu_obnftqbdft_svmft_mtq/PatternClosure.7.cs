@@ -138,13 +138,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 							rthis = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 						}
 						else {
-							// rthis is still null on this path, because nothing before it in this
-							// case assigns it, so flatmap is called on a null reference.
-							Zenletia.Kablok.Runtime.evaluator.streams.Flowable closureExpr_00043 = rthis;
+							// The multi-element test stream is filtered element by element.
+							Zenletia.Kablok.Runtime.evaluator.streams.Flowable closureExpr_00043 = tmp_00011;
 							PatternClosure closureExpr_00050 = this;
 							int hashCounter_00043 = 16;
 							tmp_00012 = new object[1];
-							tmp_00012[0] = tmp_00011;
+							tmp_00012[0] = arg;
 							return closureExpr_00043.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(closureExpr_00050, hashCounter_00043, tmp_00012));
 						}
 					}
@@ -187,13 +186,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 							rthis = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 						}
 						else {
-							// As in step 17, rthis has not been assigned at this point in the
-							// case.
-							Zenletia.Kablok.Runtime.evaluator.streams.Flowable closureExpr_00042 = rthis;
+							// As in step 17, the multi-element test stream is filtered.
+							Zenletia.Kablok.Runtime.evaluator.streams.Flowable closureExpr_00042 = tmp_00011;
 							PatternClosure closureExpr_00051 = this;
 							int hashCounter_00042 = 11;
 							tmp_00012 = new object[1];
-							tmp_00012[0] = tmp_00011;
+							tmp_00012[0] = arg;
 							return closureExpr_00042.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(closureExpr_00051, hashCounter_00042, tmp_00012));
 						}
 					}
