@@ -970,7 +970,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
         /// </summary>
         public Flowable MatchSubDeclFields(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            if (!(!(exp.Length() != 5)))
+            if (!(exp.Length() != 5))
             {
                 cframe = cframe.addBinding(new Binding(MigrationSymbols.MMarker, ((Flowable)(exp.car))));
                 exp = exp.cdr;
