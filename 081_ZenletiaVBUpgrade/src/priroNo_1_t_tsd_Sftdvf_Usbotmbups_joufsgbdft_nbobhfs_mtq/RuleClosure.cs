@@ -35,11 +35,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
         }
         
         /// <summary>
-        /// Removes the entry for ModuleName from InterfaceInfo.
+        /// Removes the entry for ClassName from InterfaceInfo.
         /// </summary>
         public Flowable ProcessSingleMatch (Environment env, Globals globals)
         {
-            return env.lookupVariable(MigrationSymbols.RemHash).@apply(env.lookupVariable(MigrationSymbols.ModuleName).crossCons(env.lookupVariable(MigrationSymbols.InterfaceInfo).crossCons(Compound.nil)), null, globals);
+            return env.lookupVariable(MigrationSymbols.RemHash).@apply(env.lookupVariable(MigrationSymbols.ClassName).crossCons(env.lookupVariable(MigrationSymbols.InterfaceInfo).crossCons(Compound.nil)), null, globals);
         }
         
         public Flowable MatchFirstPattern (Compound exp, Environment env, Globals globals)
