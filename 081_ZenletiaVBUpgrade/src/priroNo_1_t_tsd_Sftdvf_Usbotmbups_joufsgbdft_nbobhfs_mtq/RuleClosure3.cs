@@ -954,20 +954,20 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
 						else
 						{
 							// More than one result means a stream of answers. Each answer is
-							// filtered by label 1, which passes the whole result stream on only
+							// filtered by label 1, which passes the matched frame (arg) on only
 							// when that answer is not FALSE.
-							Flowable tmpVarObj_41 = ret;
+							Flowable tmpVarObj_41 = tmpRet_39;
 							RuleClosure3 tmpObject_41 = this;
 							int tmpInt_41 = (1);
 							object[] tmpObjArray_41 = new object[(1)];
-							tmpObjArray_41[(0)] = tmpRet_39;
+							tmpObjArray_41[(0)] = arg;
 							return ((Flowable)(tmpVarObj_41.flatmap((InternalFunction)(new GenericInternalFunction(tmpObject_41, tmpInt_41, tmpObjArray_41)))));
 						}
 					}
 					break;
 				case (1):
 					// Label 1 is the filter step for label 2. It yields the stored stream for a
-					// true answer and nothing for FALSE.
+					// true answer and nothing for FALSE. The stored value is the matched frame.
 					bool accepted = (((object)(arg)) != ((object)(Globals.FALSE)));
 					if ((accepted == (true)))
 					{
