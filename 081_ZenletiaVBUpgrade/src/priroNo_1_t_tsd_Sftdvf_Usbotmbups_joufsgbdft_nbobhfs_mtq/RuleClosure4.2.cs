@@ -149,7 +149,7 @@ public Flowable CheckMatchGuards(Environment env, Globals globals)
   Flowable temp1=null;
  temp1=((temp.getHead()==Globals.FALSE)? Globals.FALSE : ((env.lookupVariable(MigrationSymbols.BasicSkeletonsLoadedGlobal).getHead()==Globals.FALSE)?Globals.FALSE:env.lookupVariable(MigrationSymbols.IsReadyToAdd)));
   Flowable temp3=null;
-    temp3=((temp1.getHead()==Globals.FALSE)? Globals.TRUE : Globals.FALSE);
+    temp3=((temp1.getHead()==Globals.FALSE)? Globals.FALSE : Globals.TRUE);
  return temp3;
 }
 
