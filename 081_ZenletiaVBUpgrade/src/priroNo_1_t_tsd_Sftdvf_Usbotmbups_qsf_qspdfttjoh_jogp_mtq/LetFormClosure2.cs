@@ -89,9 +89,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 		}
 		public Flowable ApplySecondaryEmpty(Environment env, Globals globals)
 		{
-			// This binds from IsRenames while the parser fills Renames, so the value comes from
-			// whatever IsRenames resolves to in the enclosing environment.
-			return env.lookupVariable(Symbols.StandardFunArgsForcedOptions).apply(env.lookupVariable(Symbols.IsRenames).crossCons((Flowable) Compound.nil), null, globals);
+			// This reads Renames, the slot the parser fills, so the value comes from the bound
+			// argument.
+			return env.lookupVariable(Symbols.StandardFunArgsForcedOptions).apply(env.lookupVariable(Symbols.Renames).crossCons((Flowable) Compound.nil), null, globals);
 		}
 		public Flowable ParseLoneOperand(Compound exp, Environment env, Globals globals)
 		{
