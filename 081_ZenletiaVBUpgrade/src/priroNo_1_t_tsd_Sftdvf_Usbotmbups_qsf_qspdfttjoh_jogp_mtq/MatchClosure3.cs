@@ -797,8 +797,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 		
 		/// <summary>
 		/// Unlike the other run loops, the items here do add a binding (NewType). That binding
-		/// lives only in newframe, while the continuation after the run uses cframe, which holds
-		/// IsNewType.
+		/// lives in newframe, and the continuation after the run uses newframe with IsNewType
+		/// added.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSequenceItems(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
@@ -825,11 +825,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 				}
 				else
 				{
-					return MatchLiteralTail(exp, cframe, env, globals);
+					return MatchLiteralTail(exp, newframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.IsNewType, segment)), env, globals);
 				}
 				segment.setEnd(exp);
 			}
-			return MatchLiteralTail(exp, cframe, env, globals);
+			return MatchLiteralTail(exp, newframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.IsNewType, segment)), env, globals);
 		}
 		
 		/// <summary>
@@ -957,11 +957,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsf_qspdfttjoh_jo
 				}
 				else
 				{
-					return MatchKeywordEnd(exp, cframe, env, globals);
+					return MatchKeywordEnd(exp, newframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.IsOldType, segment)), env, globals);
 				}
 				segment.setEnd(exp);
 			}
-			return MatchKeywordEnd(exp, cframe, env, globals);
+			return MatchKeywordEnd(exp, newframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.IsOldType, segment)), env, globals);
 		}
 		
 		/// <summary>
