@@ -103,8 +103,8 @@ public partial class MatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.
                     }
                     else {
                         // A condition with several results is handed to label 27, which filters
-                        // each result against FALSE with tempResult as the captured stream.
-                        return ret.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 27, tempResult));
+                        // each result against FALSE with the frame arg as the captured value.
+                        return tempResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 27, arg));
                     }
                 }
                 else {
@@ -200,7 +200,7 @@ public partial class MatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.
                         }
                     }
                     else {
-                        return ret.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, tempResult));
+                        return tempResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, arg));
                     }
                 }
                 else {
@@ -251,7 +251,7 @@ public partial class MatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.
                         }
                     }
                     else {
-                        return ret.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, tempResult));
+                        return tempResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, arg));
                     }
                 }
                 else {
