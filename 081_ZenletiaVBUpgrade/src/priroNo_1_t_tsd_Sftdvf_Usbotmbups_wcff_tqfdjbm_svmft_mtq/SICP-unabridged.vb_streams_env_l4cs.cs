@@ -37,7 +37,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_svmf
                 InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
 // A label 33 step: the filter conditions are evaluated in the saved environment extended with the
 // incoming frame. An empty result rejects the frame, and a single non-FALSE value passes the frame
-// itself through. A longer stream is flatmapped through label 32, which keeps the saved stream for
+// itself through. A longer stream is flatmapped through label 32, which keeps the incoming frame for
 // each non-FALSE element.
 result = this.SolveQuery(InternalFunction.addjoinresult,(Globals)state[0]);
 break;
@@ -152,11 +152,11 @@ if(temp6032==KStream.theEmptyStream)
                 }
                     else
                     {
-                        // For a multi-element stream, the whole stream is captured in the label 32
-                        // state, so every non-FALSE element yields that same captured stream.
+                        // For a multi-element stream, the incoming frame is captured in the label 32
+                        // state, so every non-FALSE element yields that same frame.
                         // Three elements with one FALSE yield it twice.
                         Flowable tempstream33=temp6032;
-Zenletia.Kablok.Runtime.utils.GenericInternalFunction generic32= new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[]{temp6032});
+Zenletia.Kablok.Runtime.utils.GenericInternalFunction generic32= new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 32, new object[]{arg});
 return tempstream33.flatmap(generic32);
             }
                 }
@@ -229,7 +229,7 @@ if(temp2021==KStream.theEmptyStream)
                     else
                     {
                         Flowable tempstream21=temp2021;
-Zenletia.Kablok.Runtime.utils.GenericInternalFunction generic20= new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 20, new object[]{temp2021});
+Zenletia.Kablok.Runtime.utils.GenericInternalFunction generic20= new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 20, new object[]{arg});
 return tempstream21.flatmap(generic20);
             }
                 }
