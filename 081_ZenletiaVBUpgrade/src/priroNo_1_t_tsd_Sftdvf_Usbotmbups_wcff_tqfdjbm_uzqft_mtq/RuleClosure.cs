@@ -304,7 +304,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_uzqf
 				// Output order is Reset call, OutLoop1, the next-node assignment, OutLoop2, then
 				// the loop. ProcessEmbeddedStats runs over the whole segment before it is wrapped
 				// as a colon sequence.
-				result = colonSeqFn.apply(processEmbeddedFn.apply(segmentFn.apply(resetCall.crossCons(outLoop1Var.crossAppend(nextAssign.crossAppend(outLoop2Var.crossAppend(loopStatement.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
+				result = colonSeqFn.apply(processEmbeddedFn.apply(segmentFn.apply(resetCall.crossCons(outLoop1Var.crossAppend(nextAssign.crossCons(outLoop2Var.crossAppend(loopStatement.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossAppend(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
 			}
 			return result;
 		}
@@ -506,9 +506,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wcff_tqfdjbm_uzqf
 				Constants.CachedExpression5 = countArgs;
 			}
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable countCall = dotOperatorFn.apply(nodeListResult.crossCons(idFn.apply(countArgs, null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
-			// The condition is `index < list.Count`. With Count 3 the index takes 1 and 2, and at
-			// 3 the loop stops.
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable forCondition = lessThanFn.apply(indexRef.crossCons(countCall.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
+			// The condition is `index < list.Count + 1`. With Count 3 the index takes 1, 2 and 3,
+			// and at 4 the loop stops.
+			Zenletia.Kablok.Runtime.evaluator.streams.Flowable forCondition = lessThanFn.apply(indexRef.crossCons(env.lookupVariable(Names.PlusOperatorSymbol).apply(countCall.crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Constants.OneValue).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 			// The step is written as `index = index + 1`, not as a compound operator.
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable forStep = env.lookupVariable(Names.AssignOperatorSymbol).apply(env.lookupVariable(Names.IdSymbol).apply(env.lookupVariable(Names.ForVarNameSymbol).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(env.lookupVariable(Names.PlusOperatorSymbol).apply(env.lookupVariable(Names.IdSymbol).apply(env.lookupVariable(Names.ForVarNameSymbol).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Constants.OneValue).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable forControl = forControlFn.apply(forStart.crossCons(forCondition.crossCons(forStep.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
