@@ -223,12 +223,11 @@ namespace Zenletia.VBUpgrade.soltaRix
         
         public Flowable TailExpandSegment(Environment env, Globals globals)
         {
-            // Properties is spliced in first, and Params is then added by crossCons rather than
-            // spliced. This is the reverse of the head closure, where the leading item is consed
-            // and Params is appended.
+            // Properties is spliced in first, and Params is then spliced after it. This differs
+            // from the head closure, where the leading item is consed and Params is appended.
             return
                 env.lookupVariable(SymbolCatalog.PropertiesKeyResult).apply(
-                                         env.lookupVariable(SymbolCatalog.Properties).crossAppend(env.lookupVariable(SymbolCatalog.Params).crossCons(Compound.nil)), null, globals);
+                                         env.lookupVariable(SymbolCatalog.Properties).crossAppend(env.lookupVariable(SymbolCatalog.Params).crossAppend(Compound.nil)), null, globals);
         }
         
         public override Flowable call(int label, object[] state,
