@@ -200,7 +200,7 @@ namespace OcxStateGenerator
                     // Expected shape is root > control (name) > prop (name) > transform (name).
                     // All names are lower-cased, so lookups ignore case. A duplicate control or
                     // prop name throws and ends loading, keeping only the entries added before it.
-                    foreach (XmlElement ocx in doc.ChildNodes[0].ChildNodes)
+                    foreach (XmlElement ocx in doc.DocumentElement.ChildNodes)
                     {
                         string ocxName = ocx.Attributes["name"].Value.ToLower();
                         Dictionary<string, List<string>> propTransforms = new Dictionary<string, List<string>>();
@@ -363,11 +363,11 @@ namespace OcxStateGenerator
             }
             else if (type == typeof(double))
             {
-                return double.Parse(val);
+                return double.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (type == typeof(float))
             {
-                return float.Parse(val);
+                return float.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (type == typeof(bool))
             {
@@ -407,7 +407,7 @@ namespace OcxStateGenerator
                 {
                     string fontName = fontProps[0];
                     float fontSize = 0;
-                    if (float.TryParse(fontProps[1], out fontSize))
+                    if (float.TryParse(fontProps[1], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out fontSize))
                     {
                         FontStyle fontStyle = FontStyle.Regular;
                         for (int i = 2; i < fontProps.Length; i++)
@@ -442,7 +442,7 @@ namespace OcxStateGenerator
             XmlDocument doc = new XmlDocument();
             doc.Load("props.xml");
 
-            foreach (XmlElement ax in doc.ChildNodes[0].ChildNodes)
+            foreach (XmlElement ax in doc.DocumentElement.ChildNodes)
             {
                 OcxElement element;
 
