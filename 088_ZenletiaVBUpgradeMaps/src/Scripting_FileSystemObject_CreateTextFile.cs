@@ -419,7 +419,7 @@ namespace Zenletia.VBUpgrade.Maps
                         {
                             if ((!xs_fc_10.isSingletonStream()))
                             {
-                                xs = xs.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, new object[] { xs_fc_10 }));
+                                xs = xs_fc_10.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, new object[] { arg }));
                             }
                             else
                             {
