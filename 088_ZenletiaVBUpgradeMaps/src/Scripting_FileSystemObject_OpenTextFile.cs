@@ -356,7 +356,7 @@ return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			// the guard's value, so m954 adjoins the bindings from m956.
 			if(bindings==Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)result= Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream; else if(bindings.isSingletonStream()){if (bindings != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)return arg;
 else result= Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-}else result=  result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, bindings)); break; 
+}else result=  bindings.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, arg)); break; 
         // This keeps the value captured in state[0] only when the incoming condition is not FALSE.
         // A FALSE condition turns into an empty stream, which removes that solution.
         case 2: if(arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)result=  (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
