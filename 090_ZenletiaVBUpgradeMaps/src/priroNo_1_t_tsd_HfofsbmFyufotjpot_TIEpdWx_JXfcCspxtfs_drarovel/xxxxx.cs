@@ -217,13 +217,13 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_JXfc
         /// <summary>
         /// Each ready state is written as a fully qualified enum member, enum type name plus
         /// member, so it can stand as a complete replacement expression in generated C#. The member
-        /// casing, such as UnInitialized, is part of the text.
+        /// casing, such as Uninitialized, is part of the text.
         /// </summary>
         public static StringAtom m154 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Complete");
         public static StringAtom z1149 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
         public static StringAtom m144 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
         public static StringAtom z1139 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
         /// <summary>
         /// This is the bare enum type name, without a member, kept apart from the member strings
         /// above it.
@@ -237,9 +237,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_JXfc
         public static StringAtom m80 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
         public static StringAtom z175 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
         public static StringAtom m70 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
         public static StringAtom m60 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
         /// <summary>
         /// TYPEMAPS, INHERITANCE and ACTIVEXTOINTRINSIC are uppercase keywords rather than names
         /// from either browser API. They appear next to the other atoms but belong to a different
