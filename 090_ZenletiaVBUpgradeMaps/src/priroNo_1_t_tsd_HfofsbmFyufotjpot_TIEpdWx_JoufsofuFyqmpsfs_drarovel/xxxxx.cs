@@ -225,7 +225,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_Jouf
 	public static StringAtom z1149 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
 	public static StringAtom m144 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
 	public static StringAtom z1139 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-	public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+	public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
 	/// <summary>
 	/// The bare enum type name is kept apart from its members, for use where a type rather than a
 	/// value is needed.
@@ -233,15 +233,15 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_Jouf
 	public static StringAtom m124 = new StringAtom("System.Windows.Forms.WebBrowserReadyState");
 	/// <summary>
 	/// The encryption-level members are written fully qualified, like the ready-state ones;
-	/// UnKnown, UnSecure and UnInitialized keep the capitalization given here.
+	/// Unknown, Insecure and Uninitialized keep the capitalization given here.
 	/// </summary>
 	public static StringAtom z185 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit128");
 	public static StringAtom m80 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
 	public static StringAtom z175 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
 	public static StringAtom m70 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-	public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+	public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
 	public static StringAtom m60 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-	public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+	public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
 	/// <summary>
 	/// TYPEMAPS, INHERITANCE and ACTIVEXTOINTRINSIC are section keywords, matched as exact strings.
 	/// </summary>
