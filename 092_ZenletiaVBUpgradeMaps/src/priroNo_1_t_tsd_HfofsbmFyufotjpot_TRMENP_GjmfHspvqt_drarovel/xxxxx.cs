@@ -422,7 +422,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_GjmfH
 		/// The enum member text is kept exactly as written. Any comparison against it is by exact
 		/// spelling, so it must not be edited alone.
 		/// </summary>
-		public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+		public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 		public static StringAtom z159 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 		public static StringAtom z153 = new StringAtom("SQLDMODBStat_All");
 		/// <summary>
