@@ -463,7 +463,7 @@ namespace Zenletia.VBUpgrade.Maps
             {
                 env = env.adjoin((Frame)temp.getHead());
                 return env.lookupVariable(SymbolCatalog.ResArrowSymbol).apply(
-                           env.lookupVariable(SymbolCatalog.ZSymbol).crossCons((Flowable)Compound.nil),
+                           env.lookupVariable(SymbolCatalog.ValueSymbol).crossCons((Flowable)Compound.nil),
                            (Flowable)null, globals);
             }
             // Reached only if every case above fails.
@@ -471,7 +471,7 @@ namespace Zenletia.VBUpgrade.Maps
         }
 
         /// <summary>
-        /// Binds the literal itself to OtherSymbol. The pass-through output uses Z, not this
+        /// Binds the literal itself to OtherSymbol. The pass-through output uses Value, not this
         /// binding.
         /// </summary>
         public Flowable BindValueOther(Sexp expr, Frame cframe, Environment env, Globals globals)
