@@ -730,9 +730,9 @@ namespace Zenletia.VBUpgrade.Maps {
 				case 110:
 					{Flowable genrecvar0250 = env.lookupVariable(SymbolCatalog.DotSymbol);Flowable genrecvar0252 = env.lookupVariable(SymbolCatalog.DotSymbol).apply(env.lookupVariable(SymbolCatalog.ResArrowSymbol).apply(env.lookupVariable(SymbolCatalog.ThisSymbol).crossCons(((Compound) Compound.nil)),null,globals).crossCons(env.lookupVariable(SymbolCatalog.IdSymbol).apply(env.lookupVariable(SymbolCatalog.GridColumnNameSymbol).crossCons(((Compound) Compound.nil)),null,globals).crossCons(((Compound) Compound.nil))),null,globals);Flowable genrecvar0253 = env.lookupVariable(SymbolCatalog.IdSymbol);Compound genrecvar0254;
 					if(!(ConstantValues.MappingEntry030==null)) genrecvar0254 = ConstantValues.MappingEntry030; else {genrecvar0254 = new Compound(((Sexp) ConstantValues.HiddenKey),((Compound) Compound.nil));ConstantValues.MappingEntry030 = genrecvar0254;}
-					  // Produces this->id(GridColumnName).id(hidden). The read is not negated
+					  // Produces not(this->id(GridColumnName).id(hidden)). The read is negated
 					  // here.
-					  return genrecvar0250.apply(genrecvar0252.crossCons(genrecvar0253.apply(genrecvar0254,null,globals).crossCons(((Compound) Compound.nil))),null,globals);}
+					  return env.lookupVariable(SymbolCatalog.NotSymbol).apply(genrecvar0250.apply(genrecvar0252.crossCons(genrecvar0253.apply(genrecvar0254,null,globals).crossCons(((Compound) Compound.nil))),null,globals).crossCons(((Compound) Compound.nil)),null,globals);}
 
 			}
 			return frret0223;
