@@ -108,9 +108,9 @@ if(CachedForms.SecondIdArgs != null) sexp11 = CachedForms.SecondIdArgs; else
 {sexp11 = new Compound((Sexp)CachedForms.SecondIdName,Compound.nil);
  CachedForms.SecondIdArgs = sexp11; 
 }
-// Builds ComponentRef.(FirstId.SecondId). The member access is nested under the control reference,
-// not chained after it.
-Flowable sc10 = sc9.apply(sc12.crossCons(sc7.apply(sc11.crossCons(callData10.apply(sexp11, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil)), null, globals);
+// Builds (ComponentRef.FirstId).SecondId. The member access is chained after the control reference,
+// not nested under it.
+Flowable sc10 = sc9.apply(sc7.apply(sc12.crossCons(sc11.crossCons(Compound.nil)), null, globals).crossCons(callData10.apply(sexp11, null, globals).crossCons(Compound.nil)), null, globals);
 Flowable callData12 = env.lookupVariable(WellKnownSymbols.IdKeyword);
 Compound sexp13;
 if(CachedForms.ThirdIdArgs != null) sexp13 = CachedForms.ThirdIdArgs; else
