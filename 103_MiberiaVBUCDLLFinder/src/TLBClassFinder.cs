@@ -191,9 +191,13 @@ namespace Miberia.VBUC.DLLFinder
         /// </summary>
         public TLBinfo GetDLLPath(string pTLBDirPath)
         {
+            DLLkey = null;
+            keyName = null;
+            TLBRegistryKey = null;
+            TLBName = null;
             string returnString = findDLLSource(pTLBDirPath);
-            // The keys come from fields set by the last lookup, so calls on one instance can carry
-            // values from an earlier path.
+            // The keys come from fields set by this lookup; they are cleared first so no values
+            // carry over from an earlier path.
             TLBinfo tlb = new TLBinfo();
             tlb.DLLKey = DLLkey;
             tlb.DLLPath = returnString;
