@@ -419,10 +419,10 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14365 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox");
         /// <summary>
-        /// Unlike the neighbouring entries, this path does not contain the "PresentationEnum"
+        /// Like the neighbouring entries, this path contains the "PresentationEnum"
         /// segment. It is stored as written.
         /// </summary>
-        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.Presentation.Normal");
+        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.Normal");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4350 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14345 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14339 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum");
@@ -440,11 +440,11 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4278 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("dbgCustomColor");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14245 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum");
         /// <summary>
-        /// The stored text is kept exactly as written. It is a different string from the entry with
-        /// the same suffix further down, so the two never compare equal.
+        /// The stored text is kept exactly as written. It holds the same text as the entry with
+        /// the same suffix further down, but the two are separate atom objects.
         /// </summary>
-        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell");
-        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell");
+        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell");
+        static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4118 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.NoWrap");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14077 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.Wrap");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14075 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Wrap");
@@ -678,7 +678,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1791 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.NoMarquee");
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom z1789 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(5L);
         /// <summary>
-        /// This string and the similar one with the other spelling further up are separate atoms. A
+        /// This string and the one with the same text further up are separate atoms. A
         /// change to one does not affect the other.
         /// </summary>
         static public Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1787 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell");
