@@ -421,7 +421,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14371 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum.Center");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14365 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4360 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.Presentation.Normal");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.Normal");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4350 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14345 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14339 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum");
@@ -443,8 +443,8 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
 		/// Changing a member string does not update the matching type-name atom, or the other way
 		/// round.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell");
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4118 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.NoWrap");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14077 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.Wrap");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14075 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Wrap");
