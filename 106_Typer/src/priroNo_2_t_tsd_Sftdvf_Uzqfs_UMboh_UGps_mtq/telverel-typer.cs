@@ -165,14 +165,14 @@ public class StringAtoms
     /// <summary>
     /// Most statement pieces begin with a space so they can be appended straight after earlier
     /// output. Removing or adding a space changes the layout of every written statement.
-    /// ExitPropertyText has no leading space, so it is joined without one.
+    /// ExitPropertyText has a leading space, like the other exit pieces.
     /// </summary>
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StopText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Stop");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitSubText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Exit Sub");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitFunctionText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Exit Function");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitDoText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Exit Do");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitForText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Exit For");
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitPropertyText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Exit Property");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExitPropertyText = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(" Exit Property");
     /// <summary>
     /// NextText has a space on both sides, while NextKeywordText has a trailing space only. Pick
     /// the piece that matches what comes before it in the output.
