@@ -408,7 +408,7 @@ namespace Zenletia.VBUpgrade.Maps
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1149 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m144 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z1139 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m134 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m134 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
     /// <summary>
     /// This is the enum type name alone, without a member. It is separate from the member entries
     /// above, which repeat this text as their prefix.
@@ -416,16 +416,16 @@ namespace Zenletia.VBUpgrade.Maps
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m124 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState");
     /// <summary>
     /// The WebBrowserEncryptionLevel member names follow the same fully qualified form as the other
-    /// .NET enum entries. Their letter case, such as UnKnown and UnSecure, is kept exactly as
+    /// .NET enum entries. Their letter case, such as Unknown and Insecure, is kept exactly as
     /// written, and a lookup with different casing may not match.
     /// </summary>
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z185 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit128");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m80 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z175 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m70 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z165 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z165 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
     public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m60 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z155 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+    public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z155 =  new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
     /// <summary>
     /// This name begins with an underscore and keeps it as part of the text.
     /// </summary>

@@ -210,24 +210,24 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_Dpnn
         public static StringAtom z1149 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
         public static StringAtom m144 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
         public static StringAtom z1139 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
         /// <summary>
         /// This is the bare type name for the ready-state members above. It matches each member
         /// string with its final dot-and-member part removed.
         /// </summary>
         public static StringAtom m124 = new StringAtom("System.Windows.Forms.WebBrowserReadyState");
         /// <summary>
-        /// These are the encryption-level member names. Their spelling, including UnKnown and
-        /// UnSecure, must match the Windows Forms enum exactly, or the rewritten code will not
+        /// These are the encryption-level member names. Their spelling, including Unknown and
+        /// Insecure, must match the Windows Forms enum exactly, or the rewritten code will not
         /// compile.
         /// </summary>
         public static StringAtom z185 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit128");
         public static StringAtom m80 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
         public static StringAtom z175 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
         public static StringAtom m70 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
         public static StringAtom m60 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
         /// <summary>
         /// TYPEMAPS, INHERITANCE and ACTIVEXTOINTRINSIC are section keywords of the map rather than
         /// browser symbols. They are kept in uppercase exactly as written.

@@ -231,22 +231,22 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_Mjcs
         public static StringAtom z1149 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
         public static StringAtom m144 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
         public static StringAtom z1139 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+        public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
         /// <summary>
         /// The enum type name alone, as distinct from the member names listed above it.
         /// </summary>
         public static StringAtom m124 = new StringAtom("System.Windows.Forms.WebBrowserReadyState");
         /// <summary>
-        /// Encryption levels, also written as fully qualified enum members. The spellings UnKnown
-        /// and UnSecure must match the .NET member names exactly, or the names will not resolve.
+        /// Encryption levels, also written as fully qualified enum members. The spellings Unknown
+        /// and Insecure must match the .NET member names exactly, or the names will not resolve.
         /// </summary>
         public static StringAtom z185 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit128");
         public static StringAtom m80 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
         public static StringAtom z175 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
         public static StringAtom m70 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+        public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
         public static StringAtom m60 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+        public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
         /// <summary>
         /// These upper-case atoms are section or category keywords rather than type or member
         /// names. Changing one changes which entries it matches.

@@ -189,7 +189,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_PMFD
 		public static StringAtom z1149 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Interactive");
 		public static StringAtom m144 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loaded");
 		public static StringAtom z1139 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Loading");
-		public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+		public static StringAtom m134 = new StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
 		/// <summary>
 		/// This atom holds the type name only; the atoms above it hold that name followed by a
 		/// member.
@@ -199,9 +199,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_PMFD
 		public static StringAtom m80 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Fortezza");
 		public static StringAtom z175 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit56");
 		public static StringAtom m70 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Bit40");
-		public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+		public static StringAtom z165 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
 		public static StringAtom m60 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Mixed");
-		public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+		public static StringAtom z155 = new StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
 		/// <summary>
 		/// TYPEMAPS, INHERITANCE and ACTIVEXTOINTRINSIC are all caps, and the intrinsic extender
 		/// name sits beside them. They read as section keywords in the rule data rather than as

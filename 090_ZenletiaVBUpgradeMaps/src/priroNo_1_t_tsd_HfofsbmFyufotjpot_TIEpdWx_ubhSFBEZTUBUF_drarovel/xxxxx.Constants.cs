@@ -50,9 +50,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_ubhS
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z1145;
 		/// <summary>
-		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserReadyState.UnInitialized
+		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserReadyState.Uninitialized
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m134 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.UnInitialized");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m134 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserReadyState.Uninitialized");
 		/// <summary>
 		/// Starts out null and is filled on first use by a rule.
 		/// </summary>
@@ -114,9 +114,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_ubhS
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m66;
 		/// <summary>
-		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown
+		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserEncryptionLevel.Unknown
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z165 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnKnown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z165 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Unknown");
 		/// <summary>
 		/// Starts out null and is filled on first use by a rule.
 		/// </summary>
@@ -130,9 +130,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TIEpdWx_ubhS
 		/// </summary>
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m56;
 		/// <summary>
-		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure
+		///Code Translation -> Token Mapping -> System.Windows.Forms.WebBrowserEncryptionLevel.Insecure
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z155 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.UnSecure");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z155 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.WebBrowserEncryptionLevel.Insecure");
 		/// <summary>
 		/// Starts out null and is filled on first use by a rule.
 		/// </summary>
