@@ -934,7 +934,7 @@ public class xxxxx
 	/// This target member is matched exactly as spelled here, so changing it changes the emitted
 	/// text.
 	/// </summary>
-	public static StringAtom m64 = new StringAtom(@"Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+	public static StringAtom m64 = new StringAtom(@"Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 	public static StringAtom z159 = new StringAtom(@"Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 	/// <summary>
 	/// This is a source constant placed among the database status targets. It is looked up by its

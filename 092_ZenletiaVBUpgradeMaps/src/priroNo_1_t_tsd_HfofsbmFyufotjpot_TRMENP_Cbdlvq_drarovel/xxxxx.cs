@@ -827,7 +827,7 @@ public static StringAtom m84 = new StringAtom("Microsoft.SqlServer.Management.Sm
 public static StringAtom z179 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Offline");
 public static StringAtom m74 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Normal");
 public static StringAtom z169 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Restoring");
-public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 public static StringAtom z159 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 public static StringAtom z153 = new StringAtom("SQLDMODBStat_All");
 /// <summary>

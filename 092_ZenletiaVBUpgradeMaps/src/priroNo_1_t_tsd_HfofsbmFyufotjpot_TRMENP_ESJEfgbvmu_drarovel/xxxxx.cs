@@ -484,7 +484,7 @@ public static atoms.StringAtom m84 = new atoms.StringAtom("Microsoft.SqlServer.M
 public static atoms.StringAtom z179 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Offline");
 public static atoms.StringAtom m74 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Normal");
 public static atoms.StringAtom z169 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Restoring");
-public static atoms.StringAtom m64 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+public static atoms.StringAtom m64 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 public static atoms.StringAtom z159 = new atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 public static atoms.StringAtom z153 = new atoms.StringAtom("SQLDMODBStat_All");
 /// <summary>

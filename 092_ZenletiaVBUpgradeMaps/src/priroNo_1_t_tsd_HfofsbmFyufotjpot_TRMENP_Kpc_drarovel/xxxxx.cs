@@ -1257,9 +1257,9 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_Kpc_d
 					/// </summary>
 					public static StringAtom z169 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Restoring");
 					/// <summary class="StringAtom">
-					/// The StringAtom: Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible
+					/// The StringAtom: Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible
 					/// </summary>
-					public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+					public static StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 					/// <summary class="StringAtom">
 					/// The StringAtom: Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode
 					/// </summary>

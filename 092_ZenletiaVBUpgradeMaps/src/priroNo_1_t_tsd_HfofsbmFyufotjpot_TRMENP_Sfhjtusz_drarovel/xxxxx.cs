@@ -675,7 +675,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_Sfhjt
 		/// The member text is spelled exactly as written here. Correcting the spelling changes the
 		/// emitted text.
 		/// </summary>
-		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z159=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z153=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SQLDMODBStat_All");
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z145=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TYPEMAPS");

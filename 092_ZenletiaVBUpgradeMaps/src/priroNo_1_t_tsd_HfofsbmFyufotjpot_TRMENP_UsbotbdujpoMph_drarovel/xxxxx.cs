@@ -1515,7 +1515,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_Usbot
 		/// <summary>
 		/// This value is a literal to be matched as written. Do not change its spelling.
 		/// </summary>
-		public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+		public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
 
 		public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom z159 = new StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
 

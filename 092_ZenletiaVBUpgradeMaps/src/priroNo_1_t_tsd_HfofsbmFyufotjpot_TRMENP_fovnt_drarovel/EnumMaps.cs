@@ -535,7 +535,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TRMENP_fovnt
         /// The text here is kept exactly as written. Any lookup built from this atom uses this
         /// exact string.
         /// </summary>
-        public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccesible");
+        public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom m64 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.Inaccessible");
         public static Kablok.Runtime.parser.sexpressions.atoms.StringAtom z159 = new Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.SqlServer.Management.Smo.DatabaseStatus.EmergencyMode");
         /// <summary>
         /// This is a legacy name that sits among the target DatabaseStatus members.
