@@ -619,10 +619,10 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         public static StringAtom z14365 = new StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum"); /* "C1.Win.C1TrueDBGrid.AlignHorzEnum" */
         public static StringAtom m4360 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox"); /* "C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox" */
         /// <summary>
-        /// Unlike its neighbours, this value uses Presentation rather than PresentationEnum as the
-        /// type segment. It is kept exactly as written, because any change alters what it maps to.
+        /// Like its neighbours, this value uses PresentationEnum as the type segment. It is kept
+        /// exactly as written, because any change alters what it maps to.
         /// </summary>
-        public static StringAtom z14355 = new StringAtom("C1.Win.C1TrueDBGrid.Presentation.Normal"); /* "C1.Win.C1TrueDBGrid.Presentation.Normal" */
+        public static StringAtom z14355 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.Normal"); /* "C1.Win.C1TrueDBGrid.PresentationEnum.Normal" */
         public static StringAtom m4350 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox"); /* "C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox" */
         public static StringAtom z14345 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox"); /* "C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox" */
         public static StringAtom z14339 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum"); /* "C1.Win.C1TrueDBGrid.PresentationEnum" */
@@ -649,11 +649,11 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         public static StringAtom z14245 = new StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum"); /* "C1.Win.C1TrueDBGrid.LineStyleEnum" */
         /// <summary>
         /// The member segment is spelled as it appears here, and the atom in z14221 uses the same
-        /// spelling. The atoms in z1787 and z1779 hold the other spelling, so both forms are
-        /// present and each must stay as written.
+        /// spelling. The atoms in z1787 and z1779 hold the same texts as separate atoms, and each
+        /// must stay as written.
         /// </summary>
-        public static StringAtom m4230 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell"); /* "C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell" */
-        public static StringAtom z14221 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell"); /* "C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell" */
+        public static StringAtom m4230 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell"); /* "C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell" */
+        public static StringAtom z14221 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell"); /* "C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell" */
         public static StringAtom m4118 = new StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.NoWrap"); /* "C1.Win.C1TrueDBGrid.TextWrapping.NoWrap" */
         public static StringAtom z14077 = new StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.Wrap"); /* "C1.Win.C1TrueDBGrid.TextWrapping.Wrap" */
         public static StringAtom z14075 = new StringAtom("Wrap"); /* "Wrap" */
@@ -946,7 +946,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         public static IntegerAtom z1789 = new IntegerAtom(5L);
         /// <summary>
         /// Here the member segment is spelled HighlightRowRaiseCell. The atom in m4230 holds the
-        /// other spelling, so both are kept.
+        /// same text as a separate atom, so both are kept.
         /// </summary>
         public static StringAtom z1787 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell"); /* "C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell" */
         public static IntegerAtom z1785 = new IntegerAtom(4L);

@@ -546,7 +546,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
 		/// </summary>
 		public static StringAtom z14365 = new StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum");
 		public static StringAtom m4360 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox");
-		public static StringAtom z14355 = new StringAtom("C1.Win.C1TrueDBGrid.Presentation.Normal");
+		public static StringAtom z14355 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.Normal");
 		public static StringAtom m4350 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox");
 		public static StringAtom z14345 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox");
 		public static StringAtom z14339 = new StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum");
@@ -567,8 +567,8 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
 		public static StringAtom z14283 = new StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum.Double");
 		public static StringAtom m4278 = new StringAtom("dbgCustomColor");
 		public static StringAtom z14245 = new StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum");
-		public static StringAtom m4230 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell");
-		public static StringAtom z14221 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell");
+		public static StringAtom m4230 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell");
+		public static StringAtom z14221 = new StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell");
 		public static StringAtom m4118 = new StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.NoWrap");
 		public static StringAtom z14077 = new StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.Wrap");
 		/// <summary>

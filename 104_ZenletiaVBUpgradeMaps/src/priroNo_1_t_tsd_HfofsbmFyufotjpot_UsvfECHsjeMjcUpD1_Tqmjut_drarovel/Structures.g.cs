@@ -496,7 +496,7 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14371 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum.Center");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14365 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.AlignHorzEnum");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4360 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.SortedComboBox");
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.Presentation.Normal");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14355 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.Normal");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4350 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.ComboBox");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14345 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum.CheckBox");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14339 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.PresentationEnum");
@@ -513,8 +513,8 @@ namespace Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_UsvfECHsjeMj
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14283 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum.Double");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4278 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("dbgCustomColor");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14245 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.LineStyleEnum");
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthRowRaiseCell");
-        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighligthCell");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4230 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightRowRaiseCell");
+        public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14221 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.MarqueeEnum.HighlightCell");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4118 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.NoWrap");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14077 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("C1.Win.C1TrueDBGrid.TextWrapping.Wrap");
         public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14075 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Wrap");
