@@ -1253,10 +1253,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                             }
                             else
                             {
-                                // This branch calls flatmap on cresult, which is still null at
-                                // this point, so it is reached only when pResult is a singleton
-                                // stream.
-                                return cresult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 18, new object[] { pResult }));
+                                // When the guard gives several values, each one is filtered
+                                // through label 18, which keeps the frame for every value that is
+                                // not FALSE.
+                                return pResult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 18, new object[] { arg }));
                             }
                         }
                     }
@@ -1313,9 +1313,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                             }
                             else
                             {
-                                // As with label 19, cresult is still null when this line is
-                                // reached; only the singleton path returns normally.
-                                return cresult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 12, new object[] { pResult }));
+                                // As with label 19, each value of a several-valued result is
+                                // filtered through label 12, which keeps the frame.
+                                return pResult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 12, new object[] { arg }));
                             }
                         }
                     }
@@ -1373,9 +1373,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                             }
                             else
                             {
-                                // cresult is null here too; only a singleton result from
-                                // MemberNameMatches is handled without reaching this line.
-                                return cresult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 5, new object[] { pResult }));
+                                // Likewise, each value of a several-valued MemberNameMatches
+                                // result is filtered through label 5, which keeps the frame.
+                                return pResult.flatmap((InternalFlowable)new ClosureFlowable((DelayedCallInterface)this, 5, new object[] { arg }));
                             }
                         }
                     }

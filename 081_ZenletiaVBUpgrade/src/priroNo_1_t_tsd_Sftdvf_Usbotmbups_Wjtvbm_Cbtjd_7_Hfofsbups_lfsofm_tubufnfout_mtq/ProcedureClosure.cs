@@ -239,7 +239,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		{
 			// EndAtom is joined with crossAppend, while the single bindings are joined with
 			// crossCons.
-			return env.lookupVariable (VbStatementSymbols.ForControlMarker).apply (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.AssignAtom).crossCons (Compound.nil), null, globals).crossAppend (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.ConditionAtom).crossCons (Compound.nil), null, globals).crossCons (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.EndAtom).crossCons (Compound.nil), null, globals).crossAppend (Compound.nil))), null, globals);
+			return env.lookupVariable (VbStatementSymbols.ForControlMarker).apply (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.AssignAtom).crossCons (Compound.nil), null, globals).crossCons (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.ConditionAtom).crossCons (Compound.nil), null, globals).crossCons (env.lookupVariable (VbStatementSymbols.ResRewrite).apply (env.lookupVariable (VbStatementSymbols.EndAtom).crossCons (Compound.nil), null, globals).crossAppend (Compound.nil))), null, globals);
 		}
 		/// <summary>
 		/// The first argument must evaluate to a control functor before the rest is examined. The

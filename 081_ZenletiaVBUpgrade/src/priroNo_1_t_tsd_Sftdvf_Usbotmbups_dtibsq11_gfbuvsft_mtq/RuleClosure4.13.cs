@@ -123,7 +123,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 							if(guard != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
 								return arg;
 							result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-						}else return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] {guard}));
+						}else return guard.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] {arg}));
 						break;
 					case 2: result = BindSingle((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg,(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1],(Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 						break;
@@ -133,7 +133,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 					// cdr resumes one element further on, so a position is never tried twice.
 					case 4: result = ExpandSequence(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]).cdr,(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[1],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[2],(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[3],(Zenletia.Kablok.Runtime.evaluator.Globals)state[4]);
 						break;
-					// Keeps the stored stream only for a guard element that is not FALSE, so each
+					// Keeps the stored frame only for a guard element that is not FALSE, so each
 					// non-FALSE guard value admits the frame once.
 					case 0: return (arg != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0]:Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 				}
