@@ -228,5 +228,30 @@ namespace Engine.Tests
             var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
             Assert.Equal("\"ReadCommitted\"", (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
+
+        // 081's web-class event declaration rule (TypesVbWebClassesEvents AmbClosure closure 2, booted): a Sub whose
+        // name has no underscore is no Prefix_Event handler, so the default correction does not match it.
+        [Fact]
+        public void WebClassSubWithoutUnderscoreIsNoEventDeclaration()
+        {
+            Compound decl = Compound.list(S(":vb-sub-decl"), Compound.nil, Compound.nil, new StringAtom("Main"), Compound.nil, Compound.nil);
+
+            Flowable result = Value("wbcdeclarationeventmigration-defaultcorrection").apply(Compound.list(new StringAtom("Start"), decl), S("callxoperator"), MapManager.GetMain().getGlobals());
+
+            Assert.Same(KStream.theEmptyStream, result);
+        }
+
+        // 081 csharp11 features, filter-global-usings (QueryClosure2, booted by RulesFile): a segment whose first
+        // statement is no import keeps that statement in front of the filtered rest.
+        [Fact]
+        public void FilterGlobalUsingsKeepsAStatementThatIsNoImport()
+        {
+            Sexp statement = Compound.list(S("%call"), new StringAtom("Main"));
+            Flowable result = Value("filter-global-usings").apply(Compound.list(new SegmentAtom(Compound.list(statement), Compound.nil)), null, MapManager.GetMain().getGlobals());
+
+            Compound kept = ((SegmentAtom)result.getHead()).segmentValue();
+            Assert.Equal(1, kept.Length());
+            Assert.Same(statement, kept.car);
+        }
     }
 }

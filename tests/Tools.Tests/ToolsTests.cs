@@ -139,6 +139,20 @@ namespace Tools.Tests
         }
 
         [Fact]
+        public void OcxStateGeneratorReadsAPropsFileThatStartsWithAnXmlDeclaration()
+        {
+            string dir = TempDir();
+            string resx = Path.Combine(dir, "Form1.resx");
+            using (var writer = new System.Resources.ResXResourceWriter(resx))
+                writer.AddResource("Title", "Hello");
+            File.WriteAllText(Path.Combine(dir, "props.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<root><ax name=\"ProgressBar1\" type=\"MSComctlLib.ProgressBar\" dll=\"C:\\Windows\\MSCOMCTL.OCX\" file=\"Form1\" /></root>");
+
+            string output;
+            Assert.Equal(0, Run("OcxStateGenerator/083_OcxStateGenerator.exe", "\"" + dir + "\"", dir, out output));
+            Assert.Contains("ProgressBar1 (" + resx + ")...", output);
+        }
+
+        [Fact]
         public void DLLExtractorWritesTheEnumsInterfacesAndCoclassesOfAComLibrary()
         {
             string dir = TempDir();
