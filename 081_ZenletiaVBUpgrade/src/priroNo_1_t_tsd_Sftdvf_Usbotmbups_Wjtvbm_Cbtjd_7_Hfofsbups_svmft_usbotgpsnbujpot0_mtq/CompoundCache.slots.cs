@@ -48,6 +48,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m16890 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m16890");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m17466 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m17468 = null;
+		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m17472 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m17478 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m17478");
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m17484 = null;
 		public static global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m17622 = new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m17622");

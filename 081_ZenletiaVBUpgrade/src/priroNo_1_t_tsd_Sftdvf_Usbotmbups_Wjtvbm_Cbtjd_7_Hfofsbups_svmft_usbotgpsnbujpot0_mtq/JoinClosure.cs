@@ -139,11 +139,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
             }
             Flowable mrCarCdrCar; mrCarCdrCar = mCdrCar.apply(ArenaVar1, null, globals);
             Flowable mrCdrCdrCar; mrCdrCdrCar = env.lookupVariable(SymbolRegistry.IdMarker);
-            Compound ArenaVar2; ArenaVar2 = thirdTailList;
+            Compound ArenaVar2; ArenaVar2 = CompoundCache.m17472;
             if ((ArenaVar2 == null))
             {
                 ArenaVar2 = new Compound(CompoundCache.z117471, Compound.nil);
-                thirdTailList = ArenaVar2;
+                CompoundCache.m17472 = ArenaVar2;
             }
             Flowable mrCdrCarCdrCar; mrCdrCarCdrCar = mrCdrCdrCar.apply(ArenaVar2, null, globals).crossCons(Compound.nil);
             Flowable mrCdrCar; mrCdrCar = mrCarCdrCar.crossCons(mrCdrCarCdrCar);
@@ -195,8 +195,6 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
         }
         
         public int closureid = 0;
-        
-        private static Compound thirdTailList;
         
         public JoinClosure(int cid, Environment env, Globals globals) : 
                 base(env)
