@@ -118,7 +118,7 @@ case (4):
 	break;
 case (5):
 	// Filter step: a FALSE element yields the empty stream, and any other element yields the
-	// stream stored in state[0]. Label 21 behaves the same.
+	// frame stored in state[0]. Label 21 behaves the same.
 	result = (arg==Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)? Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream : (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0];
 	break;
 case (6):
@@ -140,7 +140,7 @@ case (6):
 			// A multi-valued result is processed element by element through label 5, which drops
 			// FALSE elements.
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable funtor16717=X16653; 
-			BooleanFormAtom selfie6=this; int label6=5; object[] state6=new object[1] {X16653}; 
+			BooleanFormAtom selfie6=this; int label6=5; object[] state6=new object[1] {arg}; 
 			return funtor16717.flatmap(new GenericInternalFunction(selfie6, label6, state6));
 		}
 	}
