@@ -257,11 +257,12 @@ namespace TyperCorrector
 		 /// each member.
 		 /// </summary>
 		 public  Flowable ReduceAndCollect(Environment env,Globals globals) {
+		var previousChecked = env.lookupVariable(SymbolCatalog.LastCheckedTypesForAvoidingOverflow);
 		( env.setVariable(SymbolCatalog.LastCheckedTypesForAvoidingOverflow, env.lookupVariable(SymbolCatalog.Segment).apply(env.lookupVariable(SymbolCatalog.LastCheckedTypesForAvoidingOverflow).crossAppend(env.lookupVariable(SymbolCatalog.Types).crossCons(((Flowable)Compound.nil))), null, globals))).forceAllSolutions() ;
 		( env.lookupVariable(SymbolCatalog.MapSegment).apply((new InterpreterClosure(2, env, globals)).crossCons(env.lookupVariable(SymbolCatalog.Types).crossCons(((Flowable)Compound.nil))), null, globals)).forceAllSolutions() ;
-		// Clearing the list afterwards makes the guard cover only the time while this mapping is
+		// Restoring the previous list afterwards makes the guard cover only the time while this mapping is
 		// running, so checking the same Types later is not blocked.
-		return env.setVariable(SymbolCatalog.LastCheckedTypesForAvoidingOverflow, env.lookupVariable(SymbolCatalog.Segment).apply(((Compound)Compound.nil), null, globals)) ;
+		return env.setVariable(SymbolCatalog.LastCheckedTypesForAvoidingOverflow, previousChecked) ;
 		}
 		
 		public  Flowable BindTemplateArgument(Compound exp,Environment env,Globals globals) {
