@@ -858,7 +858,8 @@ namespace TyperCorrector {
             ((Sexp)env.defineVariable(SymbolCatalog.FullKey, env.lookupVariable(SymbolCatalog.StringAppend).apply(((Sexp)ComAtomTable.LibrariesPrefix).crossCons(env.lookupVariable(SymbolCatalog.CompleteNameDash).crossCons((Flowable)Compound.nil)), (Flowable)null, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolCatalog.TyperType, env.lookupVariable(SymbolCatalog.Eval).apply(env.lookupVariable(SymbolCatalog.GetExternalTypeCorrection).apply(env.lookupVariable(SymbolCatalog.CompleteNameDash).crossCons((Flowable)Compound.nil), (Flowable)null, globals).crossCons(env.lookupVariable(SymbolCatalog.TyperEnv).crossCons((Flowable)Compound.nil)), (Flowable)null, globals))).forceAllSolutions();
             ((Sexp)env.defineVariable(SymbolCatalog.Name, env.lookupVariable(SymbolCatalog.CompleteNameDash))).forceAllSolutions();
-            return this.EvaluateSymbolLookup(env, globals);
+            this.EvaluateSymbolLookup(env, globals).forceAllSolutions();
+            return env.lookupVariable(SymbolCatalog.PutHash).apply(env.lookupVariable(SymbolCatalog.FullKey).crossCons(env.lookupVariable(SymbolCatalog.RecordTypes).crossCons(env.lookupVariable(SymbolCatalog.TyperType).crossCons((Flowable)Compound.nil))), (Flowable)null, globals);
         }
 
         public Flowable EvaluateSymbolLookup(Environment env, Globals globals) {
