@@ -192,7 +192,7 @@ namespace TyperCorrector
                     noRedim = env.lookupVariable(SymbolCatalog.IsEmptySegment).apply(
                         env.lookupVariable(SymbolCatalog.IsRedimv).crossCons(Compound.nil),
                         null,
-                        globals).getHead() != Globals.FALSE ? Globals.FALSE : Globals.TRUE;
+                        globals).getHead() == Globals.FALSE ? Globals.FALSE : Globals.TRUE;
                 else
                     noRedim = Globals.FALSE;
                 Flowable addDecl;
