@@ -183,7 +183,7 @@ namespace TyperCorrector
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, new object[] { lookupResult }));
+                        return lookupResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 12, new object[] { arg }));
                 }
                 else
                     result = KStream.theEmptyStream;
@@ -244,7 +244,7 @@ namespace TyperCorrector
                         result = KStream.theEmptyStream;
                     }
                     else
-                        return result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 27, new object[] { variableResult }));
+                        return variableResult.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 27, new object[] { arg }));
                 }
                 else
                     result = KStream.theEmptyStream;
