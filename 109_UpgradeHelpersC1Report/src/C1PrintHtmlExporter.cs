@@ -197,7 +197,7 @@ namespace UpgradeHelpers.C1Report
                     case "RenderText":
                         subBody = GetText((RenderText)ro);
                         body += subBody;
-                        if (string.IsNullOrEmpty(subBody))
+                        if (string.IsNullOrEmpty(((RenderText)ro).Text))
                         {
                             // Empty texts are counted in pairs. Every second one in a row writes a
                             // blank paragraph, and any non-empty text or table resets the count.
