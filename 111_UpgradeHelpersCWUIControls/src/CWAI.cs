@@ -140,9 +140,9 @@ namespace UpgradeHelpers.CWUIControls
             // taken as the device.
             string DLSSerialNum = deviceName.Split('/')[0];
             string dev = "/" + GetDeviceName(DLSSerialNum) + "/";
-            // The clock source is built as "/<device>/" from the chassis name for CompactDAQ
-            // modules.
-            analogInputTask.Timing.ConfigureSampleClock(dev, Convert.ToDouble(ScanClockFrequency), SampleClockActiveEdge.Rising, SampleQuantityMode.HardwareTimedSinglePoint, _nscans);
+            // The path "/<device>/" is built from the chassis name for CompactDAQ modules; the
+            // sample clock uses the onboard clock source.
+            analogInputTask.Timing.ConfigureSampleClock(string.Empty, Convert.ToDouble(ScanClockFrequency), SampleClockActiveEdge.Rising, SampleQuantityMode.ContinuousSamples, _nscans);
         }
         
         /// <summary>
