@@ -43,9 +43,9 @@ namespace UpgradeHelpers.CWUIControls
                 endRow = Convert.ToInt32(((object[])((object[])indexArray)[0])[1]) + startRow;
 
                 startColumn = Convert.ToInt32(((object[])((object[])indexArray)[1])[0]);
-                // Columns use the second value as an exclusive end index, not a count, unlike
+                // Columns use {start, count} as well, so endColumn is start plus count, like
                 // rows.
-                endColumn = Convert.ToInt32(((object[])((object[])indexArray)[1])[1]);
+                endColumn = Convert.ToInt32(((object[])((object[])indexArray)[1])[1]) + startColumn;
 
                 retArray = new double[(endRow - startRow), (endColumn - startColumn) ];
 
@@ -284,8 +284,8 @@ namespace UpgradeHelpers.CWUIControls
 
         public void ClearArray(Array inputData)
         {
-            // Clears only GetLength(0) elements, which covers the whole array only for 1-D input.
-            Array.Clear(inputData, 0, inputData.GetLength(0));
+            // Clears every element of the array, whatever its rank.
+            Array.Clear(inputData, 0, inputData.Length);
         }
 
         public double[] Reverse1D(double[] inputData)
