@@ -319,10 +319,11 @@ namespace UpgradeHelpers.CWUIControls
                 case 62:
                     scaledWindow = NationalInstruments.Analysis.Dsp.ScaledWindow.CreateGaussianWindow();
                     break;
-                // Code 10 leaves scaledWindow null, as does any unlisted code, so Apply below
-                // throws NullReferenceException.
+                // Any unlisted code leaves scaledWindow null, so Apply below throws
+                // NullReferenceException.
                 case 10:
                     //Uniform
+                    scaledWindow = NationalInstruments.Analysis.Dsp.ScaledWindow.CreateRectangularWindow();
                     break;
                 case 11:
                     scaledWindow = NationalInstruments.Analysis.Dsp.ScaledWindow.CreateBlackmanNuttallWindow();
