@@ -224,8 +224,10 @@ namespace Zenletia.VBUMCommandLine
             }
             catch (Exception e)
             {
-                // Any failure here is only logged, not printed to the console.
+                // Any failure here is logged, printed to the console and reported in the exit code.
                 Logger.Instance.AddEntry(VBUCLoggingLevel.CRITICAL, "Exception in ProcessPrompt: " + e.Message);                
+                Console.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
         }
 
@@ -1155,6 +1157,8 @@ namespace Zenletia.VBUMCommandLine
             if (string.IsNullOrEmpty(this.optionVsVersion) && this.optionHelpersMode == HelpersIntegrationMode.NugetsHelpers){
                 Console.WriteLine(StringResources.Default.NugetsSelectedButNoVSSpecified);
                 this.optionVsVersion = "2019";
+                if (this.optionNETFramework == DotNETFrameworkVersion.Default)
+                    this.optionNETFramework = VBUpgradeSolution.GetTargetFrameworkBasedOnVsVersion(VBSolution.GetVisualStudioVersionFromString(this.optionVsVersion));
             }
         }
 
