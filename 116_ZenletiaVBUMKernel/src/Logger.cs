@@ -148,6 +148,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 // writers.
                 if (theLog != null)
                     theLog.Close();
+                theLog = null;
 
                 logFullPath = GetNewStreamFileName(newPath);
                 theLog =
