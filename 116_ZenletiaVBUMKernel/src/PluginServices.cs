@@ -58,6 +58,7 @@ namespace Zenletia.VBUMKernel
         public void FindPlugins(string Path)
         {
             colAvailablePlugins.Clear();
+            colCodePlugins.Clear();
             Logger.Instance.AddEntry(VBUCLoggingLevel.DEBUG, "START Loading available plugins...");
             foreach (string FileName in Directory.GetFiles(Path, "*.dll"))
             {
