@@ -552,7 +552,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         protected virtual void AddSourceFile(string filePath, SourceTypeFromVBProject type)
         {
             // Source files are keyed by absolute path, so a duplicate entry is added only once.
-            if (!(this.SourceFilesSupported.ContainsKey(filePath)))
+            if (!(this.SourceFilesSupported.ContainsKey(filePath)) && !(this.SourceFilesUnsupported.ContainsKey(filePath)))
             {
                 SourceFileBasic file = new SourceFileBasic(filePath, type, this);
                 if (file.Supported)
