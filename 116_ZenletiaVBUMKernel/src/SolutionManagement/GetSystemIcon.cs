@@ -6,6 +6,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 {
     public class GetSystemIcon
     {
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         /// <summary>
         /// Without SHGFI_USEFILEATTRIBUTES the shell looks up fName itself, so it must name an
         /// existing path.
@@ -28,7 +31,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 }
                 // A failed lookup leaves hIcon zero; FromHandle then throws, which is logged and
                 // gives null.
-                icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                icon = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                DestroyIcon(shinfo.hIcon);
             }
             catch (Exception e)
             {
