@@ -48,11 +48,15 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		    }
 		    set
 		    {
-		        // The Replace event fires before the value is stored, so handlers still see the
-		        // old value. It passes the key for both the new and the old item, because no value
+		        // The event fires after the value is stored: Add for a new key, otherwise Replace.
+		        // Replace passes the key for both the new and the old item, because no value
 		        // is carried.
-		        OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, (object)key, (object)key, 0));
+		        bool existed = base.ContainsKey(key);
 		        base[key] = value;
+		        if (existed)
+		            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, (object)key, (object)key, 0));
+		        else
+		            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, (object)key, 0));
 		    }
 		}
 
