@@ -308,7 +308,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                         ProcessedReference newRef = new ProcessedReference(_solution, project, eref);
                         // Drops the earlier processed entry for the same name and GUID so the
                         // reference is not listed twice after it is resolved again.
-                        references.RemoveAll( Iref => Iref.FriendlyName == newRef.FriendlyName  && Iref.Guid == newRef.Guid);
+                        references.RemoveAll( Iref => Iref.FriendlyName == newRef.FriendlyName  && Iref.Guid == newRef.Guid && Iref.ParentProject == project);
                         // The path is updated before Solver runs, so resolution uses the fetched
                         // file.
                         newRef.setPathResolved();
