@@ -539,8 +539,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
 							List<string> projectsWithSharedFile = new List<string>(s.SourceProjects);
 							// If no source project path resolves to a project, firstProject is
-							// still null here and this line throws NullReferenceException.
-							projectsWithSharedFile.Remove(firstProject.Path);
+							// still null here and the list is kept whole.
+							if (firstProject != null)
+								projectsWithSharedFile.Remove(firstProject.Path);
 							sharedFiles.Add(s.FileName, projectsWithSharedFile);
 						}
 					}
