@@ -170,7 +170,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				}
 				else if (_status == SourceStatus.Failed)
 				{
-					if (upgradeStatus == SourceStatus.EndPrint)
+					if (upgradeStatus == SourceStatus.Failed)
 					{
 						itemStatus = ItemStatus.FailedUpgrade;
 					}
