@@ -94,13 +94,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         };
 
         /// <summary>
-        /// The left side reads AllLOCCounts.GetEffectiveLines() while the right side reads
-        /// totalCodeLines, so the two projects are measured by different values; NumLinesDESC uses
-        /// totalCodeLines on both sides.
+        /// Both sides read totalCodeLines, so the two projects are measured by the same value;
+        /// NumLinesDESC uses totalCodeLines on both sides as well.
         /// </summary>
         public static Comparison<TUpgradeProject> NumLinesASC = delegate(TUpgradeProject p1, TUpgradeProject p2)
         {
-            return p1.AllLOCCounts.GetEffectiveLines().CompareTo(p2.totalCodeLines);
+            return p1.totalCodeLines.CompareTo(p2.totalCodeLines);
         };
         public static Comparison<TUpgradeProject> NumLinesDESC = delegate(TUpgradeProject p2, TUpgradeProject p1)
         {
