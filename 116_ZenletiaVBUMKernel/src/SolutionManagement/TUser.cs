@@ -191,6 +191,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     else
                     {
                         this.commandGroupList.RemoveAt(commandGroupListIndex);
+                        if (commandGroupListIndex < this.currentIndex)
+                            this.currentIndex--;
                     }
                 }
                 else
@@ -272,7 +274,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
 		/// <summary>
 		/// After removal, the current group becomes the last one in the list, not the one before
-		/// it. currentIndex is left unchanged.
+		/// it. currentIndex moves to that last position.
 		/// </summary>
 		public void RemoveCurrentCommandGroup()
 		{
@@ -280,6 +282,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			try
 			{
 				CommandGroupList.Remove(CurrentCommandGroup);
+				this.currentIndex = CommandGroupList.Count - 1;
 				CurrentCommandGroup = null;
 				if (CommandGroupList.Count > 0)
 				{
@@ -315,6 +318,11 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					{
 						this.currentIndex = CommandGroupList.IndexOf(CurrentCommandGroup);
 					}
+					else if (CurrentCommandGroup != null)
+					{
+						this.currentIndex = i - 1;
+						CurrentCommandGroup = i > 0 ? CommandGroupList[i - 1] : null;
+					}
 					i--;
 				}
 			}
@@ -324,6 +332,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		/// </summary>
 		public void ApplyAllCommands()
 		{
+			if (Instance.CurrentCommandGroup == null)
+				return;
 			foreach (TCommandGroup commandGroup in Instance.CommandGroupList)
 			{
 				foreach (ICommand command in commandGroup.Commands)
