@@ -602,6 +602,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		{
 			if (this.originalGuid.Length > 0)
 			{
+				string requestedPath = this.originalPath;
 				// A path without a backslash is treated as a bare file name and goes straight to
 				// the registry.
 				if (this.originalPath.Contains("\\") && System.IO.File.Exists(this.originalPath))
@@ -620,11 +621,11 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				}
 				if (this.status == ReferenceStatus.None)
 				{
-					// The last fallback is the TLB manager. A hit restarts resolution with that
-					// path, which can recurse through this method again, and the registry path is
-					// then cleared.
+					// The last fallback is the TLB manager. A hit other than the path already being
+					// resolved restarts resolution with that path, which can recurse through this
+					// method again, and the registry path is then cleared.
 					string value = ReferenceTLBManager.Instance.GetReference(this.originalGuid);
-					if (value.Length > 0)
+					if (value.Length > 0 && value != requestedPath)
 					{
 						this.originalPath = value;
 						this.SolverOriginalReference();
@@ -1086,9 +1087,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		{
 			this.references.Add(reference);
 			reference.OriginalReference.Group = this;
-            // The comparer scores only x and ignores y, so the order after sorting is not a true
-            // ranking. Resolved still takes whichever entry lands at index 0.
-            this.references.Sort(new Comparison<ProcessedReference>(ProcessedReferenceSorter));
+            // ProcessedReferenceSorter scores only its first argument, so both entries are scored
+            // and the higher score sorts first. Resolved takes the entry at index 0.
+            this.references.Sort((a, b) => ProcessedReferenceSorter(b, b).CompareTo(ProcessedReferenceSorter(a, a)));
 		}
 		public void Merge(ReferenceGroup toMerge)
 		{
@@ -1101,7 +1102,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					current.OriginalReference.Group = this;
 				}
 			}
-            this.references.Sort(new Comparison<ProcessedReference>(ProcessedReferenceSorter));
+            this.references.Sort((a, b) => ProcessedReferenceSorter(b, b).CompareTo(ProcessedReferenceSorter(a, a)));
         }
 		public ProcessedReference Resolved
 		{
