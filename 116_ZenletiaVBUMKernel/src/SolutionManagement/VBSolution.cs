@@ -403,20 +403,6 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         }
 
         /// <summary>
-        /// Path to save support files.
-        /// </summary>
-        [XmlAttribute()]
-        public string SupportPath
-        {
-            get { return supportPath; }
-            set
-            {
-                IsDirty = true;
-                supportPath = value;
-            }
-        }
-
-        /// <summary>
         /// Path to save the preprocess information folder.
         /// </summary>
         public string PreprocessPath
@@ -478,6 +464,21 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 IsDirty = true;
                 outputPath = value;
                 SupportPath = Path.Combine(outputPath, cSupportDirectoryName);
+            }
+        }
+
+        /// <summary>
+        /// Path to save support files.
+        /// </summary>
+        // Declared after OutputPath, so it is written after it and a loaded file sets it after OutputPath's setter has run.
+        [XmlAttribute()]
+        public string SupportPath
+        {
+            get { return supportPath; }
+            set
+            {
+                IsDirty = true;
+                supportPath = value;
             }
         }
 
@@ -1259,8 +1260,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
             SourcePath = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar;
 
             // The paths might need to be builded if they are defined relative to the solution
+            string storedSupportPath = SupportPath;
             OutputPath = Utils.BuildAbsolutePath(fileName, OutputPath);
-            SupportPath = Utils.BuildAbsolutePath(fileName, SupportPath);
+            SupportPath = Utils.BuildAbsolutePath(fileName, storedSupportPath);
 
 
             // The project file will only have the name, but now we need to build the
@@ -1404,7 +1406,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 OutputPath = Utils.BuildRelativePath(fileName, OutputPath);
                 // OutputPath's setter has just rewritten SupportPath from the relative output
                 // path. This line recomputes SupportPath from the absolute value captured earlier.
-                SupportPath = Utils.BuildRelativePath(fileName, SupportPath);
+                SupportPath = Utils.BuildRelativePath(fileName, absoluteSupport);
 
                 // Make the include path relative
                 MakeIncludePathsRelative();
@@ -1463,6 +1465,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
             {
                 Logger.Instance.AddEntry(VBUCLoggingLevel.GUI_ERROR, "Exception saving .VBCSln " + exc.Message);
                 flag = false;
+                OutputPath = absoluteOutput;
+                SupportPath = absoluteSupport;
+                MakeIncludePathsAbsolute();
                 SaveErrorMsg = exc.Message;
             }
 
@@ -1648,11 +1653,11 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         /// </summary>
         public bool ReferenceExistsInProjects(string newGuid)
         {
-            // The foreach casts every project to DRARIFENProject. A solution that contains an ASP
-            // project throws an InvalidCastException here.
-            foreach ( DRARIFENProject project in this.Projects )
+            // Only DRARIFENProject instances are checked. ASP projects are skipped.
+            foreach ( TUpgradeProject item in this.Projects )
             {
-                if ( newGuid.ToUpperInvariant().Equals(project.ReferenceGuid.ToUpperInvariant()) )
+                DRARIFENProject project = item as DRARIFENProject;
+                if ( project != null && newGuid.ToUpperInvariant().Equals(project.ReferenceGuid.ToUpperInvariant()) )
                     return true;
             }
             return false;
@@ -2589,7 +2594,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
                                 // A binary resolves the warning only if its GUID matches exactly,
                                 // case included.
-                                if ( foundExtRef.Guid.Equals(extRef.Guid) )
+                                if ( foundExtRef != null && foundExtRef.Guid.Equals(extRef.Guid) )
                                 {
                                     Logger.Instance.AddEntry(VBUCLoggingLevel.GUI_INFO, "Autoresolve:" + foundExtRef.Guid + " solved automatically to " + foundExtRef.AbsolutePath);
                                     resolved = ResolveReferenceToExternal(foundExtRef.Guid, foundExtRef);
@@ -3678,9 +3683,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     newRef = new TResolvedReference();
                     newRef.Internal = true;
                     newRef.RefId = projectPath;
-                    newRef.FriendlyName = (initialReference as TExternalReference).FriendlyName;
-                    newRef.MajorVersion = (initialReference as TExternalReference).MajorVersion;
-                    newRef.MinorVersion = (initialReference as TExternalReference).MinorVersion;
+                    if ( initialReference is TExternalReference )
+                    {
+                        newRef.FriendlyName = (initialReference as TExternalReference).FriendlyName;
+                        newRef.MajorVersion = (initialReference as TExternalReference).MajorVersion;
+                        newRef.MinorVersion = (initialReference as TExternalReference).MinorVersion;
+                    }
                     TUser.Instance.Compute(ActionType.addReferenceToProject, newRef, project.Path);
                 }
                 if ( initialReference is TDynamicReference ) // stablish internal dynamic reference
@@ -3700,9 +3708,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     //if reference has no RefType, it has none or both.
                     newRef.RefType = SetRefType(newRef.RefType, set.RefType);
                     TUser.Instance.Compute(ActionType.removeReferenceFromProject, initialReference, project.Path);
-                    // initialReference is a TExternalReference here, so the "as
-                    // TResolvedReference" cast gives null.
-                    if ( CanExternalRefBeRemoved(initialReference as TResolvedReference) )
+                    // initialReference is a TExternalReference here, so it is checked by its GUID.
+                    if ( CanExternalRefBeRemoved(set.Guid) )
                     {
                         TUser.Instance.Compute(ActionType.removeReferenceFromSolution, initialReference as TExternalReference, project.Path);
                     }
@@ -3734,9 +3741,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     newRef = new TResolvedReference();
                     newRef.Internal = false;
                     newRef.RefId = extRef.Guid;
-                    newRef.FriendlyName = ((initialReference as TExternalReference)).FriendlyName;
-                    newRef.MajorVersion = ((initialReference as TExternalReference)).MajorVersion;
-                    newRef.MinorVersion = ((initialReference as TExternalReference)).MinorVersion;
+                    if ( initialReference is TExternalReference )
+                    {
+                        newRef.FriendlyName = ((initialReference as TExternalReference)).FriendlyName;
+                        newRef.MajorVersion = ((initialReference as TExternalReference)).MajorVersion;
+                        newRef.MinorVersion = ((initialReference as TExternalReference)).MinorVersion;
+                    }
                     TUser.Instance.Compute(ActionType.addReferenceToProject, newRef, project.Path);
                 }
 
