@@ -68,7 +68,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		// Warnings whose project is "Upgrade Solution" belong to every project and are always
 		// included.
 		foreach (Warning w in TheWarnings)
-			if((w.Project==project) || (w.Project == "Upgrade Solution"))
+			if((w.Project==project) || (w.Project == "Upgrade Solution") || (w.Project != null && Array.IndexOf(w.Project.Split(';'), project) >= 0))
 				theWarningList.Add(w);
 		return theWarningList;
 		}
