@@ -119,7 +119,7 @@ namespace Zenletia.VBUMShell.Clustering.Algorithms
 			List<IMatrixValue<TFeature, TObject>[]> VisitedCenters = new List<IMatrixValue<TFeature, TObject>[]>(clusterCount);
 			while (Clusters.Count < clusterCount)
 			{
-				randomNumber = generateUniqueNumber.Next(0, numDocs - 1);
+				randomNumber = generateUniqueNumber.Next(0, numDocs);
 				// Each index is tried only once, and a vector equal in value to an earlier center
 				// does not start a cluster, so the loop needs clusterCount distinct vectors.
 				if (!clusterCenters.Contains(randomNumber))
