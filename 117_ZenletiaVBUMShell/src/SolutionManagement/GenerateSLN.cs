@@ -373,11 +373,14 @@ namespace Zenletia.VBUMShell.SolutionManagement
                             dpIdx++;
                             currFolderGuid = folderGuid.ToString().ToUpper();
                         }
+                        else
+                        {
+                            folderProjectNames[currFolderGuid].Add(proj.projectName);
+                        }
                     }
                     else
                     {
-                        // Only the first project of each folder is recorded here, so later names
-                        // in that folder are never added to the list.
+                        // The first project of each folder starts that folder's list of names.
                         folderProjectNames.Add(currFolderGuid, new List<string>());
                         folderProjectNames[currFolderGuid].Add(proj.projectName);
                     }
