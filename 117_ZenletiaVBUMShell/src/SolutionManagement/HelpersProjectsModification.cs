@@ -89,8 +89,8 @@ namespace Zenletia.VBUMShell.SolutionManagement
             {
                 var projectFile = fullName;
                 XDocument prjDoc = XDocument.Load(projectFile);
-                // Every PropertyGroup that has a NoWarn element is removed for all frameworks, so
-                // each project ends with a single NoWarn set, or none for older targets.
+                // Every NoWarn element, and any PropertyGroup holding nothing else, is removed for all
+                // frameworks, so each project ends with a single NoWarn set, or none for older targets.
                 RemoveUnnecesaryPropertyGroups(prjDoc);
                 if (targetFramework >= DotNETFrameworkVersion.Net_5)
                 {
@@ -159,9 +159,11 @@ namespace Zenletia.VBUMShell.SolutionManagement
 
         private static void RemoveUnnecesaryPropertyGroups(XDocument doc)
         {
-            doc.Descendants("PropertyGroup")
+            var groups = doc.Descendants("PropertyGroup")
                                 .Where(pg => pg.Element("NoWarn") != null)
-                                .Remove();
+                                .ToList();
+            groups.Where(pg => pg.Elements().All(e => e.Name == "NoWarn")).Remove();
+            groups.Elements("NoWarn").Remove();
         }
     }
 }
