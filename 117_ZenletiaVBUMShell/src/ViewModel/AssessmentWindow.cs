@@ -442,9 +442,20 @@ namespace Zenletia.VBUMShell.ViewModel
             }
             catch (System.ComponentModel.Win32Exception)
             {  // this is in case the "Progid" has delivered gibberish
-                // Not inside a try block, so a failure of the fallback browser escapes this
+                // A failure of the fallback browser is logged here and does not escape this
                 // method.
-                Process.Start(new ProcessStartInfo(defaultBrowserName, fileReference));
+                try
+                {
+                    Process.Start(new ProcessStartInfo(defaultBrowserName, fileReference));
+                }
+                catch (Exception fallbackEx)
+                {
+                    // Save context before logging the exception
+                    fallbackEx.Data.Add("CurrentMethod", String.Format("{0}(\"{1})\"", currentMethod, url));
+                    fallbackEx.Data.Add("browserName", defaultBrowserName);
+
+                    Logger.Instance.AddEntry(fallbackEx);
+                }
             }
             catch (Exception ex)
             {
