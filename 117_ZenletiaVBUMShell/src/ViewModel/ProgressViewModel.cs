@@ -250,6 +250,10 @@ namespace Zenletia.VBUMShell.ViewModel
                 {
                     converter.Execute(mainReference.SolutionVM.Solution, step);
                 }
+                else
+                {
+                    mainReference.SolutionVM.UpgradingSolution = false;
+                }
             }
             else
             {
