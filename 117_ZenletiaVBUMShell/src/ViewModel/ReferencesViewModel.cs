@@ -214,7 +214,7 @@ namespace Zenletia.VBUMShell.ViewModel
               {
                 UnsolvedCreateObjectListFilter(refItem, filterText);
               }
-              else
+              else if (!ReferenceList.Any(r => r.Reference == refItem.Reference))
               {
                   ReferenceList.Add(refItem);
               }
@@ -251,7 +251,7 @@ namespace Zenletia.VBUMShell.ViewModel
                     }
                 }
                 // Passing null makes FillWithProjects fall back to all of the solution's projects.
-                // That rebuild then applies FilterProjectsText by project name.
+                // That rebuild then applies FilterProjectsText by project location.
                 FillWithProjects(null);
                 RaisePropertyChanged("Projects");
             }
@@ -577,7 +577,7 @@ namespace Zenletia.VBUMShell.ViewModel
 						    skipAdd = true;
 						    break;
 					    }
-					    else if (path.StartsWith(strfile, StringComparison.OrdinalIgnoreCase))
+					    else if (path.StartsWith(strfile.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
 					    {
 						    WindowsServiceInjector.Instance.getMessageBoxService().Show(string.Format(Zenletia.StringResources.Default.SubfolderExist, path, strfile),
 							    Zenletia.StringResources.Default.ParentFolderExist, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -599,7 +599,7 @@ namespace Zenletia.VBUMShell.ViewModel
 					    while (counter < folderList.Count)
 					    {
 						    strFolder = folderList[counter];
-						    if (strFolder.StartsWith(path, StringComparison.OrdinalIgnoreCase) && !strFolder.Equals(path, StringComparison.OrdinalIgnoreCase))
+						    if (strFolder.StartsWith(path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase) && !strFolder.Equals(path, StringComparison.OrdinalIgnoreCase))
 						    {
 							    strRemoved = strRemoved + strFolder + "\n";
 							    folderList.RemoveAt(counter);
@@ -816,10 +816,9 @@ namespace Zenletia.VBUMShell.ViewModel
 						//filtering on project field
 						if (!string.IsNullOrEmpty(FilterProjectsText))
 						{
-						  // Unlike FilterProjectsAction, which matches on ProjectLocation ignoring
-						  // case, this check matches on Project.Name with the case-sensitive
-						  // Contains.
-						  if (projVM.Project.Name.Contains(FilterProjectsText))
+						  // Like FilterProjectsAction, this check matches on ProjectLocation
+						  // ignoring case.
+						  if (projVM.ProjectLocation.IndexOf(FilterProjectsText, StringComparison.OrdinalIgnoreCase) >= 0)
 						  {
                             ReferencesModel.Instance.AddProject(projVM.Project);
 						  }
@@ -829,7 +828,7 @@ namespace Zenletia.VBUMShell.ViewModel
 							ReferencesModel.Instance.AddProject(projVM.Project);
 						}
 						// When skipeOnFirstPrj is true, the loop stops after the first project
-						// that passes the selection test, even if the name filter rejected that
+						// that passes the selection test, even if the location filter rejected that
 						// project.
 						if (skipeOnFirstPrj)
 						{
