@@ -1738,8 +1738,8 @@ namespace Zenletia.VBUMShell.ViewModel
 				if (Solution != null)
 				{
 					// The loading flag stops the Current* setters below from writing UI values
-					// back into the solution and marking it changed. It is cleared only on the
-					// success path, so after an exception it stays set.
+					// back into the solution and marking it changed. It is cleared on the
+					// success path and in the exception handler.
 					loadingSolution = true;
 					SolutionOpened = true;
 					mainReference.PhasesVM.SetPhasesView();
@@ -1826,9 +1826,12 @@ namespace Zenletia.VBUMShell.ViewModel
 			}
 			catch (Exception ex)
 			{
-				// The exception is recorded only in telemetry. No message is shown and the
-				// solution state is left as it was.
+				// The exception is recorded in telemetry and shown to the user, and the
+				// partly loaded solution is cleared.
+				loadingSolution = false;
 				status = "Exception: " + ex.Message;
+				ErrorLoadingSolution(ex);
+				ClearSolution();
 			}
 			TelemetriaProxy.Instance.ReportEvent("Solution Open", GetOpenSolutionStatus(status));
 		}
@@ -2096,10 +2099,14 @@ namespace Zenletia.VBUMShell.ViewModel
 			try
 			{
 				SetProgressStepUp();
+				if (Solution == null)
+				{
+					ClearSolution();
+					return;
+				}
 				Solution.WorkerThread = null;
 				CheckValidMaxLinesPerSolution();
-				// This null check comes after Solution has already been used above. The line after
-				// it also uses Solution without a check.
+				// Solution was checked above, so this check always passes here.
 				if (Solution != null)
 				{
 					UpdateWarnings(true);
