@@ -163,13 +163,15 @@ namespace Zenletia.VBUMShell.ViewModel.UpgradeOptions
                 // folder; its name without extension becomes the option name.
                 string destPath = Path.Combine(Path.Combine(UpgradeOptionsManager.GetAllUsersVbucAppDataPath(), "UpgradeOptions" + Path.DirectorySeparatorChar), Path.GetFileName(FilenameToOpen));
                 Boolean importOk = false;
+                Boolean sameFile = string.Equals(Path.GetFullPath(FilenameToOpen), Path.GetFullPath(destPath), StringComparison.OrdinalIgnoreCase);
                 // File.Copy without overwrite throws if the target exists, so the old file is
                 // deleted only after the user agrees.
                 if (File.Exists(destPath))
                 {
                     if (Services.MessageBoxService.Show("Upgrade Option already exists. Do you want to replace it?", "Import", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
-                        File.Delete(destPath);
+                        if (!sameFile)
+                            File.Delete(destPath);
                         importOk = true;
                     }
                 }
@@ -179,7 +181,8 @@ namespace Zenletia.VBUMShell.ViewModel.UpgradeOptions
                 }
                 if (importOk)
                 {
-                    File.Copy(FilenameToOpen, destPath);
+                    if (!sameFile)
+                        File.Copy(FilenameToOpen, destPath);
                     this.SetCurrentOption(Path.GetFileNameWithoutExtension(FilenameToOpen), true);
                 }
             }
