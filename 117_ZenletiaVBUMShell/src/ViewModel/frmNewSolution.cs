@@ -72,8 +72,8 @@ namespace Zenletia.VBUMShell.ViewModel
 			// When editing an existing solution, the source path is fixed and cannot be changed.
 			txtSourcePath.Enabled = false;
 			btnBrowseSource.Enabled = false;
-			nameChanged = false;
 			txtName.Text = SolutionName;
+			nameChanged = false;
 			txtSourcePath.Text = SourcePath;
 			txtOutputPath.Text = OutputPath;
 			// The list keeps every folder passed in, including ones that no longer exist, until OK
@@ -428,7 +428,7 @@ namespace Zenletia.VBUMShell.ViewModel
 			string folder = browseFolder();
 			if (!string.IsNullOrEmpty(folder))
 			{
-				this.IncludeFoldersChanged = AddFolder(folder);
+				this.IncludeFoldersChanged |= AddFolder(folder);
 			}
 		}
 
