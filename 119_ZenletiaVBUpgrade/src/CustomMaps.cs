@@ -20,7 +20,7 @@ namespace Zenletia.VBUpgrade
         private static MapsCache myCache = new MapsCache();
         
         /// <summary>
-        /// Small per-kind caches keyed by "Project.Source". Null results are stored too, so misses
+        /// Small per-kind caches keyed by "Project.Source" (type declarations by "TYPE:Project.Source"). Null results are stored too, so misses
         /// are not queried again.
         /// </summary>
         private class MapsCache
@@ -194,6 +194,8 @@ namespace Zenletia.VBUpgrade
             catch (Exception ex)
             {
                 string message = "The filename {0} could not be opened an exception occured {1}!";
+                MessageBox.Show(string.Format(message, filename, ex.Message));
+                return false;
             }
             return initialized;
         }
@@ -456,9 +458,9 @@ namespace Zenletia.VBUpgrade
             {
                 string getMapQuery = string.Format(getTypeDeclMapQuery, XPathLiteral(SourceName), XPathLiteral(ProjectName));
 
-                string key = ProjectName + "." + SourceName;
-                // This shares the declarations cache with GetMapForDeclaration under the same key
-                // format, so whichever runs first for a name fixes what the other returns.
+                string key = CM_TAG_CLASS + ":" + ProjectName + "." + SourceName;
+                // This shares the declarations cache with GetMapForDeclaration, so the key carries
+                // a prefix that keeps type entries apart from member entries.
                 if (myCache.HasDeclaration(key))
                 {
                     return myCache.GetFromDeclarationCache(key);
