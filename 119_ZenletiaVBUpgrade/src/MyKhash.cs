@@ -19,8 +19,8 @@ namespace Zenletia.VBUpgrade
         {
             this.hashTable = new Dictionary<KeyObject, Sexp>();
             this.function = function;
-            // One lookup key shared by every instance since the field is static, so each
-            // construction replaces it and concurrent gets interfere.
+            // One key shared by every instance since the field is static; each construction
+            // replaces it, and get builds its own key per call.
             tmpKey = new MyKeyObject(null, function, g);
             this.g = g;
         }
@@ -34,8 +34,8 @@ namespace Zenletia.VBUpgrade
         static MyKeyObject tmpKey;
         public override Sexp get(Sexp key)
         {
-            tmpKey.setKey(key);
-            // Lookups reuse the shared key rather than allocating one per call.
+            MyKeyObject tmpKey = new MyKeyObject(key, function, g);
+            // Each lookup uses its own key bound to this table's function and globals.
             tmpKey.setCompID(compID); //  necessary to avoid retries on fail
             Sexp result = null;
             hashTable.TryGetValue(tmpKey, out result);
