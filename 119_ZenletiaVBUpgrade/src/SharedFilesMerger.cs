@@ -51,12 +51,12 @@ namespace Zenletia.VBUpgrade
             // markers are what later passes match and extend.
             fileLines1 = Cleanup(fileLines1);
 
-            // The inputs are deleted before the output is written, so if the write fails the
-            // merged content is lost along with the copies.
+            // The output is written before the inputs are deleted, so if the write fails the
+            // copies are still in place.
+            File.WriteAllLines(outputFileName, fileLines1);
+
             foreach(FileInfo inputFile in filesToMerge)
                 inputFile.Delete();
-
-            File.WriteAllLines(outputFileName, fileLines1);
         }
 
         private void FillPreprocessDirectives()
@@ -177,6 +177,11 @@ namespace Zenletia.VBUpgrade
             int pre = Prefix(file1Lines, startPos1, file2Lines, startPos2);
             if (pre >= 0)
             {
+                if (startPos1 + pre >= endPos1 || startPos2 + pre >= endPos2)
+                {
+                    diffs.Add(new Diff(Operation.Merge, startPos1 + pre, endPos1 - startPos1 - pre, startPos2 + pre, endPos2 - startPos2 - pre));
+                    return diffs;
+                }
                 //CheckCompilerDirectiveDiff should be before CheckVbucDirective because it
                 //needs start1 == startPos1 + pre + 1
                 //It's possible to get a wrong value if other check is made before CheckCompilerDirectiveDiff.
@@ -221,10 +226,11 @@ namespace Zenletia.VBUpgrade
         private int Prefix(string[] fileLines1, int startPos1, string[] fileLines2, int startPos2)
         {
             var pos = 0;
-            // Uses the longer remaining length, so when one file is a prefix of the other the
-            // comparison reads past the end of the shorter array.
+            // Compares up to the shorter remaining length; -1 is returned only when both files
+            // remain equal up to the end of the longer one.
             int maxlen = Math.Max(fileLines1.Length - startPos1, fileLines2.Length - startPos2);
-            while (pos < maxlen && fileLines1[pos + startPos1].Equals(fileLines2[pos + startPos2]))
+            int minlen = Math.Min(fileLines1.Length - startPos1, fileLines2.Length - startPos2);
+            while (pos < minlen && fileLines1[pos + startPos1].Equals(fileLines2[pos + startPos2]))
                 pos++;
             if (pos >= maxlen) return -1;
             return pos;
@@ -310,6 +316,9 @@ namespace Zenletia.VBUpgrade
                     diff2++;
                 }
                 else topReached2 = true;
+
+                if (topReached1 && topReached2)
+                    return new Diff(Operation.Merge, startPos1, endPos1 - startPos1, startPos2, endPos2 - startPos2);
 
             }
             // When a side ran out before a match was found, its count is reported as 0.
