@@ -111,7 +111,7 @@ namespace Zenletia.VBUpgrade.ExtensibilityRules {
         /// not swap one for the other when editing a rule.
         /// </summary>
         public static IntegerAtom AltKeyValue = new IntegerAtom(4L);
-        public static StringAtom CtrlKeyPath = new StringAtom("System.Windows.Forms.Keys.Ctrl");
+        public static StringAtom CtrlKeyPath = new StringAtom("System.Windows.Forms.Keys.Control");
         public static StringAtom ShiftKeyPath = new StringAtom("System.Windows.Forms.Keys.Shift");
         /// <summary>
         /// This marker text is read by the rule engine, not emitted as code. The trailing
