@@ -163,7 +163,7 @@ namespace Zenletia.VBUpgrade.Maps
 	}
 	/// <summary>
 	/// This map translates an ActionSettings-typed expression. Applied to exactly one argument, it
-	/// maps it through StandardMap against the CurrentX property on the legacy library's
+	/// maps it through StandardMap against the Action property on the legacy library's
 	/// ActionSettings type.
 	/// </summary>
 	[Serializable()]
@@ -189,7 +189,7 @@ namespace Zenletia.VBUpgrade.Maps
             
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable standardMap = _evalEnv.lookupVariable(Zenletia.VBUpgrade.Maps.GrammarSymbols.SymbolCatalog.StandardMap);
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable dashExpr = _evalEnv.lookupVariable(Zenletia.VBUpgrade.Maps.GrammarSymbols.SymbolCatalog.DashExpr);
-            Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom currentX = Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.CurrentXName;
+            Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom currentX = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Action");
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable ampTypeDot = _evalEnv.lookupVariable(Zenletia.VBUpgrade.Maps.GrammarSymbols.SymbolCatalog.AmpTypeDot);
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable ampId = _evalEnv.lookupVariable(Zenletia.VBUpgrade.Maps.GrammarSymbols.SymbolCatalog.AmpId);
             if (Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.PrintMap21 == null)
@@ -200,7 +200,7 @@ namespace Zenletia.VBUpgrade.Maps
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable ampId2 = _evalEnv.lookupVariable(Zenletia.VBUpgrade.Maps.GrammarSymbols.SymbolCatalog.AmpId);
             if (Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.PrintMap20 == null)
                 Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.PrintMap20 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.ActionSettingsName, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
-            // The result has the shape (StandardMap DashExpr CurrentX <type-dot of VsPrinter8Lib
+            // The result has the shape (StandardMap DashExpr Action <type-dot of VsPrinter8Lib
             // and ActionSettings>). dashExpr here is the value bound from the single argument, not
             // the DashExpr symbol itself.
             return standardMap.apply(dashExpr.crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)currentX).crossCons(ampTypeDot.apply(i.crossCons(ampId2.apply(Zenletia.VBUpgrade.Maps.GrammarSymbols.PrintConstants.PrintMap20, null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
