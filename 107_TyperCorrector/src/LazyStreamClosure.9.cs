@@ -67,13 +67,13 @@ namespace TyperCorrector
 					else
 					{
 						// Several answers are examined one at a time through label 72, which keeps
-						// the sub-query result only for non-FALSE elements. The whole stream is
+						// the frame only for non-FALSE elements. The frame is
 						// captured in the state array so label 72 can hand it back.
-						return thePSubQueryResult_7_11.flatmap(new GenericInternalFunction(this,72,new Object[]{thePSubQueryResult_7_11}));
+						return thePSubQueryResult_7_11.flatmap(new GenericInternalFunction(this,72,new Object[]{arg}));
 					}
 					break;
 			// Labels 72, 53, 32 and 7 receive one element of a sub-query stream: FALSE becomes the
-			// empty stream, anything else yields the captured stream from state[0].
+			// empty stream, anything else yields the captured frame from state[0].
 			case 72:if(arg != Globals.FALSE)
 					{
 						itsResult = (Flowable)state[0];
@@ -130,7 +130,7 @@ namespace TyperCorrector
 					}
 					else
 					{
-						return thePSubQueryResult_11_15.flatmap(new GenericInternalFunction(this,53,new Object[]{thePSubQueryResult_11_15}));
+						return thePSubQueryResult_11_15.flatmap(new GenericInternalFunction(this,53,new Object[]{arg}));
 					}
 					break;
 			case 53:if(arg != Globals.FALSE)
@@ -252,7 +252,7 @@ namespace TyperCorrector
 					}
 					else
 					{
-						return thePSubQueryResult_37_328.flatmap(new GenericInternalFunction(this,7,new Object[]{thePSubQueryResult_37_328}));
+						return thePSubQueryResult_37_328.flatmap(new GenericInternalFunction(this,7,new Object[]{arg}));
 					}
 					break;
 			case 7:if(arg != Globals.FALSE)

@@ -120,7 +120,7 @@ namespace TyperCorrector {
                             continuation = KStream.theEmptyStream;
                         }
                     } else {
-                        continuation = tmp.flatmap(new GenericInternalFunction(this, 44, tmp));
+                        continuation = tmp.flatmap(new GenericInternalFunction(this, 44, arg));
                     }
                 } else {
                     continuation = KStream.theEmptyStream;
@@ -161,7 +161,7 @@ namespace TyperCorrector {
                             continuation = KStream.theEmptyStream;
                         }
                     } else {
-                        continuation = tmp.flatmap(new GenericInternalFunction(this, 38, tmp));
+                        continuation = tmp.flatmap(new GenericInternalFunction(this, 38, arg));
                     }
                 } else {
                     continuation = KStream.theEmptyStream;
