@@ -259,8 +259,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
         private static void FindInfoInProjectReference(VBSolution solution, TResolvedReference theRef, string guid)
         {
-            foreach (DRARIFENProject vbProj in solution.Projects)
+            foreach (TUpgradeProject item in solution.Projects)
             {
+                DRARIFENProject vbProj = item as DRARIFENProject;
                 if (vbProj != null)
                 {
 

@@ -1419,9 +1419,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
         private static string GetGUIDFromProject(VBSolution currentSolution, TExternalReference theRef, string theRefIdSolution)
         {
-            // The foreach casts every solution project to DRARIFENProject, so a solution holding an ASP
-            // project throws an InvalidCastException here.
-            foreach (DRARIFENProject proj in currentSolution.Projects)
+            // Only the solution's DRARIFENProject entries are checked; an ASP project is skipped.
+            foreach (DRARIFENProject proj in currentSolution.Projects.OfType<DRARIFENProject>())
             {
                 if (proj != null && theRef.Guid == proj.ReferenceGuid)
                 {
