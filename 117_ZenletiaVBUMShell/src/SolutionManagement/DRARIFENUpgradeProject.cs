@@ -13,7 +13,7 @@ namespace Zenletia.VBUMShell.SolutionManagement
         protected override void AddSourceFile(string filePath, SourceTypeFromVBProject type)
         {
             // A path already registered is ignored, so the first registration of a file wins.
-            if (!SourceFilesSupported.ContainsKey(filePath))
+            if (!SourceFilesSupported.ContainsKey(filePath) && !SourceFilesUnsupported.ContainsKey(filePath))
             {
                 SourceFileUpgrade f = new SourceFileUpgrade(filePath, type, this);
                 // Unsupported files are kept in their own map and never count toward progress
