@@ -450,7 +450,7 @@ namespace Zenletia.VBUMShell.ViewModel
 						return false;
 					}
 					// Prevent from including a subfolder of a parent include folder as it is already included
-					else if(addFolder.StartsWith(existingFolder, StringComparison.OrdinalIgnoreCase))
+					else if(addFolder.StartsWith(existingFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
 					{
 						MessageBox.Show(string.Format(this._globalResx.LoadString("SubfolderExist"), addFolder, existingFolder), this._globalResx.LoadString("ParentFolderExist"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return false;
