@@ -202,5 +202,17 @@ namespace Cli.Tests
                 Assert.Contains(Default.UpgradeEnded, p.Output.ToString());
             }
         }
+
+        [Fact]
+        public void NugetsHelpersAloneTakeVisualStudio2019AndItsFramework()
+        {
+            var p = new Prompt();
+            Assert.True(p.ParseAndCreate(Prompt.TwoProjects(), "Sln", "/nugetshelpers"), p.Output.ToString());
+            Assert.Contains(Default.NugetsSelectedButNoVSSpecified, p.Output.ToString());
+            var solution = p.Field<VBUpgradeSolution>("gVBUpgradeSolution");
+            Assert.Equal(VisualStudioVersion.VisualStudio2019, solution.VsVersion);
+            Assert.Equal(DotNETFrameworkVersion.Net4_8, solution.NETFrameworkVersion);
+            Assert.Equal(HelpersIntegrationMode.NugetsHelpers, solution.HelpersIntegrationMode);
+        }
     }
 }

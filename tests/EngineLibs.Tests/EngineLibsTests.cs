@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 using Zenletia.VBUC;
 using Zenletia.VBUpgrade;
@@ -139,6 +140,63 @@ namespace EngineLibs.Tests
             for (helpers.SetProjectReferencesInit(project); helpers.IsThereAReferenceForProject(project) && references.Count < 10; )
                 references.Add(helpers.GetNextProjectReference(project));
             Assert.Equal(new[] { "UpgradeHelpers.Helpers" }, references);
+        }
+
+        [Fact]
+        public void SharedFileCopiesThatDifferAtTheirEndMerge()
+        {
+            string dir = TempDir();
+            // The final lines differ; then one copy is the other plus a trailing line.
+            var cases = new[]
+            {
+                new[] { new[] { "Module Shared", "Sub A()" }, new[] { "Module Shared", "Sub B()" } },
+                new[] { new[] { "Module Shared", "End Module" }, new[] { "Module Shared", "End Module", "Sub C()" } },
+            };
+            var expected = new[]
+            {
+                new[] { "Module Shared", "#If ProjA Then", "Sub A()", "#ElseIf ProjB Then", "Sub B()", "#End If" },
+                new[] { "Module Shared", "End Module", "#If ProjB Then", "Sub C()", "#End If" },
+            };
+            for (int i = 0; i < cases.Length; i++)
+            {
+                var a = new FileInfo(Path.Combine(dir, i + ".vb.ProjA"));
+                var b = new FileInfo(Path.Combine(dir, i + ".vb.ProjB"));
+                File.WriteAllLines(a.FullName, cases[i][0]);
+                File.WriteAllLines(b.FullName, cases[i][1]);
+                string output = Path.Combine(dir, i + ".vb");
+
+                Task merge = Task.Run(() => new SharedFilesMerger().Merge(new[] { a, b }, output, false));
+                Assert.True(merge.Wait(30000), "merge " + i + " did not end");
+
+                Assert.Equal(expected[i], File.ReadAllLines(output).Where(l => !l.StartsWith("'UPGRADE_NOTE: (1707)")).ToArray());
+            }
+        }
+
+        [Fact]
+        public void SharedFileCopiesStayWhenTheMergedFileCannotBeWritten()
+        {
+            string dir = TempDir();
+            var a = new FileInfo(Path.Combine(dir, "Shared.vb.ProjA"));
+            var b = new FileInfo(Path.Combine(dir, "Shared.vb.ProjB"));
+            File.WriteAllLines(a.FullName, new[] { "Module Shared", "Sub A()", "End Sub", "End Module" });
+            File.WriteAllLines(b.FullName, new[] { "Module Shared", "Sub B()", "End Sub", "End Module" });
+
+            Assert.ThrowsAny<IOException>(() => new SharedFilesMerger().Merge(new[] { a, b }, Path.Combine(dir, "NoSuchFolder", "Shared.vb"), false));
+            Assert.True(File.Exists(a.FullName) && File.Exists(b.FullName));
+        }
+
+        [Fact]
+        public void CustomMapTypeDeclarationRuleIsFoundAfterAMemberLookupOfTheSameName()
+        {
+            string file = Path.Combine(TempDir(), "TypeDecl.xml");
+            File.WriteAllText(file,
+                "<CustomMaps>" +
+                "<CustomMap SourceName='OldDeclType' VB6Project='' MapType='Type' DeclarationAction='Modify' NewDeclarationName='NewDeclType' Visibility='Public'/>" +
+                "</CustomMaps>");
+            Assert.True(CustomMaps.InitializeCustomMapsFile(file));
+
+            Assert.Null(CustomMaps.GetMapForDeclaration("Proj1", "OldDeclType"));
+            Assert.Equal("(bag \"NewDeclType\" (:public-modifier) )", CustomMaps.GetMapForTypeDecl("Proj1", "OldDeclType"));
         }
     }
 }

@@ -121,7 +121,11 @@ namespace Helpers.Tests
             Assert.Equal(2.5, step, 9);
             int peak = Array.IndexOf(spectrum, spectrum.Max());
             Assert.Equal(5.0, peak * step, 9);
-            Assert.Throws<NullReferenceException>(() => dsp.ScaledWindow(new double[4], 10, out windowed, out enbw, out gain));
+            Assert.Throws<NullReferenceException>(() => dsp.ScaledWindow(new double[4], 12, out windowed, out enbw, out gain));
+            dsp.ScaledWindow(Enumerable.Repeat(2.0, 8).ToArray(), 10, out windowed, out enbw, out gain);
+            Assert.Equal(Enumerable.Repeat(2.0, 8).ToArray(), windowed);
+            Assert.Equal(1.0, enbw, 6);
+            Assert.Equal(1.0, gain, 6);
         }
 
         [Fact]
@@ -267,6 +271,18 @@ namespace Helpers.Tests
             Assert.Equal(time / 60, edit.Minutes);
             ((MaskedTextBox)edit.Controls[0]).SelectionStart = 3;
             Assert.Equal(3, edit.CaretPosition());
+        }
+
+        // SubsetArray takes 2-D columns as {start, count} like rows, and ClearArray clears every element.
+        [Fact]
+        public void CWArraySubsetsColumnsByStartAndCountAndClearsAWholeMatrix()
+        {
+            var array = new CWArray();
+            var data = new double[,] { { 1, 2, 3 }, { 4, 5, 6 } };
+            var subset = array.SubsetArray(data, new object[] { new object[] { 0, 2 }, new object[] { 1, 2 } });
+            Assert.Equal(new double[,] { { 2, 3 }, { 5, 6 } }, subset);
+            array.ClearArray(data);
+            Assert.Equal(new double[,] { { 0, 0, 0 }, { 0, 0, 0 } }, data);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -144,6 +145,165 @@ namespace Kernel.Tests
                 // ProjA's empty HelpFile setting is used by Form1 and mended; ProjB never uses it.
                 Assert.Equal("", a.HelpFile);
                 Assert.Equal(TUpgradeProject.EMPTY_HELPFILE, Project<DRARIFENProject>(s, "ProjB").HelpFile);
+            }
+        }
+
+        // A log moved to a folder that is missing goes on in the temp folder
+        [Fact]
+        public void LogMovedToAFolderThatIsMissingGoesOnInTheTempFolder()
+        {
+            using (var folder = new VB6Folder())
+            {
+                Logger.Instance.SetLogLocation(folder.Root);
+                Logger.Instance.SetLogLocation(Path.Combine(folder.Root, "Missing"));
+                string entry = "Entry " + Guid.NewGuid().ToString("N");
+                Logger.Instance.AddEntry(VBUCLoggingLevel.INFO, entry);
+                string log = Logger.Instance.GetLogLocation();
+                Logger.Instance.CloseLog();
+                Assert.Equal(Path.GetTempPath(), Path.GetDirectoryName(log) + Path.DirectorySeparatorChar);
+                Assert.Contains(entry, File.ReadAllText(log));
+            }
+        }
+
+        // J11: a shared file none of whose projects is loaded
+        [Fact]
+        public void SharedFileOfProjectsNoLongerInTheSolutionKeepsTheLightAssessment()
+        {
+            using (var folder = new VB6Folder())
+            {
+                string output = Path.Combine(folder.Root, "Output");
+                VBSolution s = LoadFolder(folder, new VBSolution("Sol", output, folder.Root));
+                var shared = new VBSharedFilesProject();
+                shared.SharedFiles.Add(new VBSharedFile("Old/Common.bas", new List<string> { "Old/OldA.vbp", "Old/OldB.vbp" }, 0));
+                s.SharedFilesProjects.Add(shared);
+                s.GenerateLineCounterReports(null);
+                Assert.Contains("Module1.bas", File.ReadAllText(Path.Combine(output, ReportGenerator.AssessmentDirectoryName, "VBFiles.xml")));
+            }
+        }
+
+        [Fact]
+        public void AFileWhoseUpgradeFailedReadsAsFailedUpgrade()
+        {
+            var file = new SourceFileBasic("Module1.bas", SourceTypeFromVBProject.Module, null);
+            file.PreprocessStatus = SourceStatus.EndAnalysis;
+            file.UpgradeStatus = SourceStatus.Failed;
+            Assert.Equal(Zenletia.VBUMKernel.Enums.ItemStatus.FailedUpgrade, file.Status);
+        }
+
+        [Fact]
+        public void AfterSaveDropsUnsavedGroupsOrAnEmptyGroupIsRemovedOneUndoUndoesTheGroupBefore()
+        {
+            TUser.Instance = new TUser();
+            TUser.Instance.NewCommandGroup("Forced define group", false);
+            TUser.Instance.NewCommandGroup("Locate binary file", true);
+            Assert.Equal(new[] { "Locate binary file" }, TUser.Instance.GetSaveCommandList().Select(g => g.Description));
+            Assert.True(TUser.Instance.Undo());
+            Assert.Equal("", TUser.Instance.GetNextUndoDescription());
+            Assert.Equal("Locate binary file", TUser.Instance.GetNextRedoDescription());
+
+            TUser.Instance.NewCommandGroup("Set reference to internal", true);
+            TUser.Instance.NewCommandGroup("Set reference to external", true);
+            TUser.Instance.RemoveCurrentCommandGroup();
+            Assert.True(TUser.Instance.Undo());
+            Assert.Equal("", TUser.Instance.GetNextUndoDescription());
+            Assert.Equal("Set reference to internal", TUser.Instance.GetNextRedoDescription());
+        }
+
+        [Fact]
+        public void AForcedRefreshAfterEveryChangeIsUndoneReplaysNone()
+        {
+            using (var folder = new VB6Folder())
+            {
+                TUser.Instance = new TUser();
+                var s = (SavedSolution)LoadFolder(folder, new SavedSolution("Sol", folder.Root));
+                string file = Path.Combine(folder.Root, "Sol.VBCSln");
+                Assert.True(s.Save(file), s.SaveErrorMsg);
+                SavedSolution loaded = SavedSolution.LoadFile(file);
+                DRARIFENProject a = Project<DRARIFENProject>(loaded, "ProjA");
+                TUser.Instance.NewCommandGroup("Remove OLE Automation", true);
+                TUser.Instance.Compute(ActionType.removeReferenceFromProject, a.References.OfType<TResolvedReference>().Single(r => !r.Internal), a.Path);
+                Assert.True(TUser.Instance.Undo());
+                loaded.Refresh(true);
+                Assert.Contains(a.References.OfType<TResolvedReference>(), r => !r.Internal);
+            }
+        }
+
+        [Fact]
+        public void AReferenceWarningMergedForTwoProjectsIsAWarningOfEach()
+        {
+            var manager = new WarningManager();
+            var missing = new TExternalReference("{00000000-0000-0000-0000-000000000001}", "tlb");
+            manager.Add(new Warning("ProjA/ProjA.vbp", Warning.warningNames.unResExtRef, missing));
+            manager.Add(new Warning("ProjB/ProjB.vbp", Warning.warningNames.unResExtRef, missing));
+            Assert.Equal("ProjA/ProjA.vbp;ProjB/ProjB.vbp", manager.TheWarnings.Single().Project);
+            Assert.Single(manager.GetWarningsOfProject("ProjA/ProjA.vbp"));
+            Assert.Single(manager.GetWarningsOfProject("ProjB/ProjB.vbp"));
+        }
+
+        // VBSolution.ReferenceExistsInProjects: a solution holding an ASP site answers the check.
+        [Fact]
+        public void ReferenceCheckPassesOverAnAspSite()
+        {
+            using (var folder = new VB6Folder())
+            {
+                Directory.CreateDirectory(Path.Combine(folder.Root, "Site"));
+                File.WriteAllText(Path.Combine(folder.Root, "Site", "default.asp"), "<% Response.Write \"Hello\" %>\r\n");
+                VBSolution s = LoadFolder(folder, new VBSolution("Sol", folder.Root));
+                Assert.Single(s.Projects.OfType<TASPProject>());
+                Assert.False(s.ReferenceExistsInProjects("{11111111-2222-3333-4444-555555555555}"));
+            }
+        }
+
+        // VBSolution.SetUnresolvedRefToExternal: a CreateObject reference is set to an external component.
+        [Fact]
+        public void DynamicReferenceIsSetToAnExternalComponent()
+        {
+            using (var folder = new VB6Folder())
+            {
+                VBSolution s = LoadFolder(folder, new VBSolution("Sol", folder.Root));
+                TUser.Instance.Initialize(s);
+                DRARIFENProject a = Project<DRARIFENProject>(s, "ProjA");
+                TDynamicReference created = a.References.OfType<TDynamicReference>().Single();
+                var component = new TExternalReference { Guid = "{11111111-2222-3333-4444-555555555555}", FriendlyName = "Some Library", MajorVersion = "1", MinorVersion = "0" };
+
+                TUser.Instance.NewCommandGroup("Set reference", true);
+                Assert.True(s.SetUnresolvedRefToExternal(a, created, component));
+                Assert.DoesNotContain(created, a.References);
+                Assert.Contains(created, a.References.OfType<TResolvedReference>().Single(r => r.RefId == component.Guid).DynamicReferences);
+            }
+        }
+
+        // VBSolution.Save: a save that fails leaves the solution's paths absolute.
+        [Fact]
+        public void FailedSaveKeepsTheAbsoluteOutputPath()
+        {
+            using (var folder = new VB6Folder())
+            {
+                var s = (SavedSolution)LoadFolder(folder, new SavedSolution("Sol", folder.Root));
+                string output = Path.Combine(folder.Root, "Output");
+                s.OutputPath = output;
+                Assert.False(s.Save(Path.Combine(folder.Root, "NoSuchFolder", "Sol.VBCSln")));
+                Assert.Equal(output, s.OutputPath);
+                Assert.Equal(Path.Combine(output, "UpgradeSupport"), s.SupportPath);
+            }
+        }
+
+        // VBSolution.PostLoad and Save: a custom support path survives a save and a load.
+        [Fact]
+        public void CustomSupportPathIsSavedAndLoadedBack()
+        {
+            using (var folder = new VB6Folder())
+            {
+                var s = (SavedSolution)LoadFolder(folder, new SavedSolution("Sol", folder.Root));
+                s.OutputPath = Path.Combine(folder.Root, "Output");
+                string support = Path.Combine(folder.Root, "Support");
+                s.SupportPath = support;
+                string file = Path.Combine(folder.Root, "Sol.VBCSln");
+                Assert.True(s.Save(file), s.SaveErrorMsg);
+                Assert.Equal(support, s.SupportPath);
+
+                SavedSolution loaded = SavedSolution.LoadFile(file);
+                Assert.Equal(support, loaded.SupportPath);
             }
         }
     }

@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using Xunit;
 using Zenletia.VBUMKernel.Enums;
+using Zenletia.VBUMKernel.SolutionManagement;
 using Zenletia.VBUMShell.Events;
 using Zenletia.VBUMShell.Implementations;
+using Zenletia.VBUMShell.SolutionManagement;
 
 namespace Shell.Tests
 {
@@ -63,6 +67,43 @@ namespace Shell.Tests
             Assert.False(File.Exists(Path.Combine(solution.OutputPath, "App.config")));
             var shared = solution.SharedFilesProjects.Single();
             Assert.False(File.Exists(solution.OutputPath + shared.OutputPath + shared.ProjectName));
+        }
+
+        [Fact]
+        public void ASecondSameNamedProjectInAFolderGetsItsOwnSolutionFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "shelltests_" + Path.GetRandomFileName());
+            var projects = new Dictionary<string, bool>();
+            // Three projects in folder "grp": A, then two named B.
+            foreach (string key in new[] { "A/A.csproj", "B1/B.csproj", "B2/B.csproj" })
+            {
+                string path = Path.Combine(dir, "grp", key);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, "<Project><PropertyGroup><ProjectGuid>{" + Guid.NewGuid().ToString().ToUpper() + "}</ProjectGuid></PropertyGroup></Project>");
+                projects.Add(Path.Combine("grp", key), false);
+            }
+            string sln = Path.Combine(dir, "All.sln");
+            var generator = new GenerateSLN();
+            generator.SetGeneralParameters(sln, projects, true, VisualStudioVersion.VS2022);
+
+            generator.GenerateSolutionFile(true, 1, true);
+
+            Assert.Contains("\"DuplicateName1\"", File.ReadAllText(sln));
+        }
+
+        [Fact]
+        public void HelperProjectsKeepTheirMainPropertyGroup()
+        {
+            string output = Path.Combine(Path.GetTempPath(), "shelltests_" + Path.GetRandomFileName());
+            string project = Path.Combine(output, "UpgradeSupport", "Helpers", "Helpers.csproj");
+            Directory.CreateDirectory(Path.GetDirectoryName(project));
+            // As the step leaves it after a first run: the NoWarn set is in the main group.
+            File.WriteAllText(project, "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><TargetFramework>net8.0-windows</TargetFramework><NoWarn>1701;1702;WFO1000</NoWarn></PropertyGroup></Project>");
+            var solution = new VBUpgradeSolution { OutputPath = output };
+
+            Assert.True(new HelpersProjectsModification("Helpers").Execute(solution));
+
+            Assert.Equal("net8.0-windows", (string)XDocument.Load(project).Descendants("TargetFramework").Single());
         }
 }
 }

@@ -122,5 +122,37 @@ namespace Shell.Tests
             Assert.Equal(Zenletia.StringResources.Warnings.LicenseNotAspWarningMessage, shown[1]);
             Assert.StartsWith(Zenletia.StringResources.CmdLineStrings.TheLicenseIsNotValidYetItWillBeValidIn.Split('{')[0], shown[2]);
         }
+
+        [Fact]
+        public void ShowResultsWithoutABrowserDoesNotThrow()
+        {
+            string report = Path.Combine(Path.GetTempPath(), "shelltests_" + Path.GetRandomFileName() + ".html");
+            File.WriteAllText(report, "<html></html>");
+            using (var window = new AssessmentWindow())
+            {
+                typeof(AssessmentWindow).GetField("assessmentHtmlPath", Private).SetValue(window, report);
+                // No browser is installed here: the first launch and the fallback both fail.
+                typeof(AssessmentWindow).GetMethod("uxShowResults_Click", Private).Invoke(window, new object[] { null, EventArgs.Empty });
+            }
+        }
+
+        [Fact]
+        public void EditingASolutionKeepsItsNameWithoutAReplacePrompt()
+        {
+            // An existing solution is edited and confirmed with its name unchanged: its own
+            // .VBCSln file is there, and OK must not ask to replace it.
+            string src = Path.Combine(Path.GetTempPath(), "shelltests_" + Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            string output = Path.Combine(Path.GetTempPath(), "shelltests_" + Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(output);
+            File.WriteAllText(Path.Combine(src, "Sln.VBCSln"), "");
+            var form = new frmNewSolution(src, output, "Sln", new List<string> { src });
+            form.Show();
+            var prompts = new List<string>();
+            WithModals(() => ((Button)Find(form, "btnOK")).PerformClick(), f => prompts.Add(f.Text));
+            Assert.Empty(prompts);
+            Assert.Equal(DialogResult.OK, form.result);
+            Assert.Equal("Sln", form.solutionName);
+        }
     }
 }
