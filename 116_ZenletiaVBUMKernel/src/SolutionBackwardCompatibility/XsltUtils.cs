@@ -78,9 +78,9 @@ namespace Zenletia.VBUMKernel.SolutionBackwardCompatibility
                     XsltArgumentList replaceNodes = new XsltArgumentList();
 
                     replaceNodes.AddParam("excelPath", "", excelSource);
-                    // The input is the backup, so for proj.xml the name parameter is
-                    // "oldVersion_proj".
-                    replaceNodes.AddParam("name", "", Path.GetFileNameWithoutExtension(inputFile));
+                    // The input is the backup, so the name parameter comes from the output;
+                    // for proj.xml it is "proj".
+                    replaceNodes.AddParam("name", "", Path.GetFileNameWithoutExtension(outputFile));
 
                     transformer.Transform(input, replaceNodes, output);
                     output.Close();
