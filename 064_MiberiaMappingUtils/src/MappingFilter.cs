@@ -66,7 +66,6 @@ namespace Miberia.Mapping.Utils
                             // replace
                             elementName = Regex.Replace(elementName, pattern, replacement, RegexOptions.IgnoreCase);
                             // Goes on, so a replaced name is fed through the remaining rules.
-                            continue;
                         }
                     }
                 }

@@ -192,9 +192,7 @@ namespace Miberia.VBUC.DLLFinder
         public TLBinfo GetDLLPath(string pTLBDirPath)
         {
             DLLkey = null;
-            keyName = null;
             TLBRegistryKey = null;
-            TLBName = null;
             string returnString = findDLLSource(pTLBDirPath);
             // The keys come from fields set by this lookup; they are cleared first so no values
             // carry over from an earlier path.

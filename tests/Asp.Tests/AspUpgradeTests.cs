@@ -41,14 +41,14 @@ namespace Asp.Tests
             return new[] { stdout.ToString(), stderr.ToString() };
         }
 
-        /// <summary>Migrates the site into the "out" folder beside it through the pipeline (see ASiteWithSubfoldersIsMigratedThroughThePipeline), with extra options; gives the output folder.</summary>
-        static string Migrate(string site, params string[] extra)
+        /// <summary>Migrates the site into the "out" folder beside it through the pipeline (see ASiteWithSubfoldersIsMigratedThroughThePipeline); gives the output folder.</summary>
+        static string Migrate(string site)
         {
             string outDir = Path.Combine(Path.GetDirectoryName(site), "out");
             BindingFlags any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
             AppArgManager argManager = new AppArgManager();
             argManager.addArguments((AppArgument[])typeof(CommandLineMain).GetField("ARGUMENTS", any).GetValue(null));
-            argManager.processArgs(new[] { "/out", outDir, "/forceoverwrite", "/projectname", "Site" }.Concat(extra).ToArray(), false, true);
+            argManager.processArgs(new[] { "/out", outDir, "/forceoverwrite", "/projectname", "Site" }, false, true);
             string[] args = (string[])typeof(CommandLineMain).GetMethod("GetMigrationParameters", any).Invoke(null, new object[] { argManager, site });
             MigrationManager manager = new MigrationManager();
             var system = (com.pridalin.xml.XMLElement)typeof(MigrationManager).GetMethod("loadConfiguration", any).Invoke(manager, new object[] { args });

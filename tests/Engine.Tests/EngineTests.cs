@@ -42,6 +42,9 @@ namespace Engine.Tests
         // A variable of the environment the engine evaluates in (081's mainclass, joined through SetMain).
         static Flowable Value(string name) { return MapManager.GetMain().env.lookupVariable(S(name)); }
 
+        // The environment of an object that a rule or type builds (its getEnvironment), or null if it is no such object.
+        static Environment ObjectEnv(object made) { return made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment; }
+
         [Fact]
         public void BootLoadsTheTranslatorTyperCorrectorAndPreprocess()
         {
@@ -137,7 +140,7 @@ namespace Engine.Tests
             foreach (Compound args in new[] { Compound.list(S("a")), Compound.list(S("a"), new StringAtom("2")) })
             {
                 object made = Value(":vb+lbound").apply(args, null, g);
-                var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+                var objectEnv = ObjectEnv(made);
                 Flowable rewritten = objectEnv.lookupVariable(S("res-to")).apply(Compound.nil, null, g);
                 Assert.Equal("\"m13956\"", rewritten.ToString());   // what both :vb+lbound-> rules give
             }
@@ -186,7 +189,7 @@ namespace Engine.Tests
             Sexp import = Value(":module-include").apply(Compound.list(new StringAtom("System")), null, g).getHead();
 
             object made = Value(":module-header").apply(Compound.list(name, import), null, g);
-            var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+            var objectEnv = ObjectEnv(made);
 
             Assert.Same(import, objectEnv.lookupVariable(S("import")).getHead());
         }
@@ -203,7 +206,7 @@ namespace Engine.Tests
         {
             Globals g = MapManager.GetMain().getGlobals();
             object made = Value(function).apply(Compound.list(new StringAtom("a"), new StringAtom("b")), null, g);
-            var objectEnv = (Environment)made.GetType().GetMethod("getEnvironment").Invoke(made, null);
+            var objectEnv = ObjectEnv(made);
             object answer = objectEnv.lookupVariable(S("expression-type")).apply(Compound.nil, null, g).getHead();
             Assert.Equal(type, answer.GetType().GetField("className", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(answer).ToString());
         }
@@ -225,7 +228,7 @@ namespace Engine.Tests
             Flowable result = Value("get-isolationlavel").apply(Compound.list(Compound.list(S("&id"), new StringAtom("adXactReadCommitted"))), null, MapManager.GetMain().getGlobals());
 
             object made = result.getHead();
-            var objectEnv = made.GetType().GetMethod("getEnvironment")?.Invoke(made, null) as Environment;
+            var objectEnv = ObjectEnv(made);
             Assert.Equal("\"ReadCommitted\"", (objectEnv != null ? objectEnv.lookupVariable(S("x")) : made).ToString());
         }
 

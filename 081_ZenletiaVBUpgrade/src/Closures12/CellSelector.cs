@@ -1068,8 +1068,7 @@ namespace Zenletia.VBUpgrade.Closures12
 				}
 				else
 				{
-					// Reached only when the query yields several answers. query is flatmapped at
-					// this point, not the null result.
+					// Reached only when the query yields several answers.
 					return query.flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new Zenletia.Kablok.Runtime.utils.GenericInternalFunction((Zenletia.Kablok.Runtime.utils.DelayedCallInterface) this, 9, new object[] { arg }));
 				}
 				break;

@@ -222,9 +222,7 @@ namespace Zenletia.VBUpgrade.Closures16
 
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvalPropBody(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 	{
-		Zenletia.Kablok.Runtime.evaluator.streams.Flowable classified = ClassifyProp( env, globals);
-		classified.forceAllSolutions();
-		return classified;
+		return ClassifyProp( env, globals).forceAllSolutions();
 	}
 
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ClassifyProp(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)

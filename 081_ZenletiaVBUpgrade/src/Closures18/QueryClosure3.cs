@@ -643,8 +643,6 @@ namespace Zenletia.VBUpgrade.Closures18
 					}
 					else
 					{
-						// Here goalResult is flatmapped, not retResult, which nothing in this branch assigns
-						// before the flatmap call.
 						return goalResult.flatmap(new GenericInternalFunction(this, 1, new object[] { arg }));
 					}
 					break;

@@ -559,16 +559,16 @@ public int closureid = 0;
 // Type that the caller bound, so a corrected member keeps the type it was given. Swapping the two
 // branches would override external corrections.
 return 
-		 	ReferenceEquals( env.lookupVariable( MappingSymbols.MemberHasExternalCorrection).apply ( env.lookupVariable( MappingSymbols.GetLeftSide).apply ( env.lookupVariable( MappingSymbols.ClassType).crossCons(
+		 	!ReferenceEquals( env.lookupVariable( MappingSymbols.MemberHasExternalCorrection).apply ( env.lookupVariable( MappingSymbols.GetLeftSide).apply ( env.lookupVariable( MappingSymbols.ClassType).crossCons(
 				Compound.nil),null, globals).crossCons(
 					env.lookupVariable( MappingSymbols.GetRightSide).apply ( env.lookupVariable( MappingSymbols.ClassType).crossCons(
 					Compound.nil),null, globals).crossCons(
 						env.lookupVariable( MappingSymbols.PmeName).crossCons(
 						Compound.nil)))
-				,null, globals).getHead() ,Globals.FALSE ) ? env.lookupVariable( MappingSymbols.GetMapType).apply ( env.lookupVariable( MappingSymbols.Expr).crossCons(
-				Compound.nil), null, globals) : ( env.lookupVariable(
+				,null, globals).getHead() ,Globals.FALSE ) ? ( env.lookupVariable(
 		MappingSymbols.Type
-	)) ;
+	)) : env.lookupVariable( MappingSymbols.GetMapType).apply ( env.lookupVariable( MappingSymbols.Expr).crossCons(
+				Compound.nil), null, globals) ;
 
 		}
 	  	   /// <summary>

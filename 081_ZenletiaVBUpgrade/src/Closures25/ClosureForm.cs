@@ -33,7 +33,7 @@ namespace Zenletia.VBUpgrade.Closures25 {
 			// CheckAndSetFlag.
 			env.defineVariable(SymbolRegistry.CustomMapInfo, Compound.nil)
 				.forceAllSolutions();
-			((env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE ?Globals.TRUE : (CheckAndSetFlag(env, globals))))
+			(((((env.lookupVariable(SymbolRegistry.IsNull).apply(env.lookupVariable(SymbolRegistry.CachedEwiResult).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE ?Globals.FALSE : Globals.TRUE)) == Globals.FALSE ?Globals.TRUE : (CheckAndSetFlag(env, globals)))))
                 .forceAllSolutions();
             // This must follow the mapping step, because CheckAndSetFlag may replace
             // CachedEwiResult with a segment mapping. A null CachedEwiResult builds an interface

@@ -670,8 +670,7 @@ namespace Zenletia.VBUpgrade.Closures25
                     {
                         return KStream.theEmptyStream;
                     }
-                    // For a value that is not FALSE the saved frame is what
-                    // flows onward here.
+                    // A value that is not FALSE passes on the saved frame.
                     result = (Flowable)state[0];
                     break;
             }

@@ -906,14 +906,12 @@ namespace Zenletia.VBUpgrade.Closures26
 						}
 						else
 						{
-							// On this path r is still null, so the flatmap is called on andExp, not on that null
-							// reference.
 							return andExp.flatmap(new GenericInternalFunction(this, 14, arg));
 						}
 					}
 					break;
 				// Label 14 continues a multi-valued test. A non-FALSE value passes on the captured
-				// stream, and FALSE drops it.
+				// frame, and FALSE drops it.
 				case 14:
 					if (arg != Globals.FALSE)
 					{

@@ -115,7 +115,7 @@ namespace Zenletia.VBUpgrade.Closures27
         public Flowable InvokeWithArgs (Environment env, Globals globals)
         { 
             // This calls z1124443 with three arguments. For args (a b) the call is (a b FALSE).
-            return env.lookupVariable (Symbols.z1124443).apply (env.lookupVariable (Symbols.z1124447).crossCons (env.lookupVariable (Symbols.m124448).crossCons (((Flowable) Globals.FALSE).crossCons (Compound.nil))), null, globals);
+            return env.lookupVariable (Symbols.z1124443).apply (env.lookupVariable (Symbols.z1124447).crossCons (env.lookupVariable (Symbols.m124448).crossCons (((Sexp) Globals.FALSE).crossCons (Compound.nil))), null, globals);
         }
         public Flowable ProcessSingleExpression (Compound exp, Environment env, Globals globals)
         {

@@ -1464,8 +1464,8 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 					}
 					else 
 					{
-						// The multi-valued branch flatmaps over expr1, not over result, which is still null at
-						// this point; arg is passed to label 24 in its state.
+						// The multi-valued branch flatmaps over expr1; the frame arg is passed to
+						// label 24 in its state.
 						Flowable r0 = null;
 						r0=  expr1;
 						Flowable r1 = r0;

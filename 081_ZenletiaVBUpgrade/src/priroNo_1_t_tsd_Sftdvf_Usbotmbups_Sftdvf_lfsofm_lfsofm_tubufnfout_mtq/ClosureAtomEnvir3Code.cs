@@ -45,8 +45,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		public override ClosureAtom getcopy(Environment env) { return new ThrowClosure(closureid,env,null); }
 		public Flowable ResToBody(Environment env, Globals globals) {
 			// With no exception, the argument list begins with the result of calling Segment with
-			// no arguments; otherwise it begins with the result of calling Segment with Exc. Params is then spliced in after it.
-			return env.lookupVariable(ParserSymbols.ThrowTarget).apply((env.lookupVariable(ParserSymbols.HasException).getHead() == Globals.FALSE? env.lookupVariable(ParserSymbols.Segment).apply(Compound.nil, null, globals): env.lookupVariable(ParserSymbols.Segment).apply(new Compound((Sexp)env.lookupVariable(ParserSymbols.Exc), Compound.nil), null, globals)).crossAppend(env.lookupVariable(ParserSymbols.Params).crossAppend(Compound.nil)), null, globals);
+			// no arguments; otherwise it begins with the result of calling Segment with Exc.
+			// Params is then spliced in after it.
+			return env.lookupVariable(ParserSymbols.ThrowTarget).apply((env.lookupVariable(ParserSymbols.HasException).getHead() == Globals.FALSE? env.lookupVariable(ParserSymbols.Segment).apply(Compound.nil, null, globals): env.lookupVariable(ParserSymbols.Segment).apply(env.lookupVariable(ParserSymbols.Exc).crossCons(Compound.nil), null, globals)).crossAppend(env.lookupVariable(ParserSymbols.Params).crossAppend(Compound.nil)), null, globals);
 		}
 	} // ClosureAtom
 	[Serializable()]

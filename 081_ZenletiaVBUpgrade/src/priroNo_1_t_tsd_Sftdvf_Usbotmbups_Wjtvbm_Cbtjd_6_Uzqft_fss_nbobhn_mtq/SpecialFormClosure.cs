@@ -84,7 +84,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable hasReturnValue = env.lookupVariable(SymbolCatalog.IsNullPredicate).apply(env.lookupVariable(SymbolCatalog.ReturnValue).crossCons(Compound.nil),null, globals).getHead()!= Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Zenletia.Kablok.Runtime.evaluator.Globals.FALSE:Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
 			// With no return value, nil is appended, so the sequence holds only the invocation.
 			// Otherwise a return form carrying ReturnValue follows the call.
-			return sequence.apply(invocation.crossCons(hasReturnValue.getHead()== Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?(Compound) Compound.nil:env.lookupVariable(SymbolCatalog.ReturnMarker).apply(env.lookupVariable(SymbolCatalog.ReturnValue).crossCons(Compound.nil),null, globals).crossCons(Compound.nil)),null, globals);
+			return sequence.apply(invocation.crossCons((hasReturnValue.getHead()== Zenletia.Kablok.Runtime.evaluator.Globals.FALSE?Compound.nil:env.lookupVariable(SymbolCatalog.ReturnMarker).apply(env.lookupVariable(SymbolCatalog.ReturnValue).crossCons(Compound.nil),null, globals).crossCons(Compound.nil))),null, globals);
 		}
 
 		/// <summary>

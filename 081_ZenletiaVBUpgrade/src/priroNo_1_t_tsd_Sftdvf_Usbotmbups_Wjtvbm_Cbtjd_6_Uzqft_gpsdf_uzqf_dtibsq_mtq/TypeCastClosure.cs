@@ -1282,8 +1282,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 							}
 							else
 							{
-								// result is always null at this point, so this branch flatmaps globals, not
-								// result.
+								// Several answers: label 19 keeps the frame arg for each one that
+								// is not FALSE.
 								return (globals).flatmap(new GenericInternalFunction(this, 19, arg));
 							}
 						}

@@ -528,7 +528,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                     } else {
                         // At this point result is still null, since nothing in this case has
-                        // assigned it yet, so test is flat-mapped instead.
+                        // assigned it yet.
                         Zenletia.Kablok.Runtime.evaluator.streams.Flowable source = test;
                         ConditionalClosure2 self = this;
                         int nextLabel = 1;

@@ -107,9 +107,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable parameters = null;
 			// Each closure instance runs one variant, chosen by closureid: 3 returns the condition
-			// from (condition false) and 0 from (false condition); 2 negates it from (true condition),
-			// 1 from (condition true). Any other id leaves parameters null, so result stays null
-			// and no fallback runs.
+			// from (condition false), 2 negates it from (true condition), 1 from (condition true),
+			// 0 returns it from (false condition). Any other id leaves parameters null, so result
+			// stays null and no fallback runs.
 			switch (closureid)
 			{
 				case 3: parameters = MatchConditionThenFalse(args, env, globals); if (parameters != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) { result = ReturnCondition(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) parameters.getHead()), globals); }; break;

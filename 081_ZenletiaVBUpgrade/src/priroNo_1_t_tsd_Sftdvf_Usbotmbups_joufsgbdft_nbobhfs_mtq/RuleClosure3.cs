@@ -966,8 +966,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_joufsgbdft_nbobhf
 					}
 					break;
 				case (1):
-					// Label 1 is the filter step for label 2. It yields the stored stream for a
-					// true answer and nothing for FALSE. The stored value is the matched frame.
+					// Label 1 is the filter step for label 2. It yields the stored frame for a
+					// true answer and nothing for FALSE.
 					bool accepted = (((object)(arg)) != ((object)(Globals.FALSE)));
 					if ((accepted == (true)))
 					{

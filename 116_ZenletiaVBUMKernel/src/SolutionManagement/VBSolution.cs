@@ -1654,10 +1654,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         public bool ReferenceExistsInProjects(string newGuid)
         {
             // Only DRARIFENProject instances are checked. ASP projects are skipped.
-            foreach ( TUpgradeProject item in this.Projects )
+            foreach ( DRARIFENProject project in this.Projects.OfType<DRARIFENProject>() )
             {
-                DRARIFENProject project = item as DRARIFENProject;
-                if ( project != null && newGuid.ToUpperInvariant().Equals(project.ReferenceGuid.ToUpperInvariant()) )
+                if ( newGuid.ToUpperInvariant().Equals(project.ReferenceGuid.ToUpperInvariant()) )
                     return true;
             }
             return false;

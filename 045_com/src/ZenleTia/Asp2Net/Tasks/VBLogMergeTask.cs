@@ -195,14 +195,8 @@ namespace ZenleTia.Asp2Net.Tasks
 
 		private static int parseEWINumber(string number)
 		{
-			try
-			{
-				return Int32.Parse(number);
-			}
-			catch (Exception)
-			{
-				return -1;
-			}
+			int value;
+			return Int32.TryParse(number, out value) ? value : -1;
 		}
 
 		private void AddGlobalASPEwis()

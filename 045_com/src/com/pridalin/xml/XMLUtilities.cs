@@ -230,7 +230,7 @@ namespace com.pridalin.xml
         /// that reintroduce their own token, directly or through others, change the text on every
         /// pass, so the passes stop after one more than there are variables.
         /// </summary>
-        private static System.String replaceVariables(System.String str, System.String[][] varNameValues)
+        private static System.String replaceVariables(System.String str, System.String[][] varNameValues, int passesDone = 0)
         {
             System.String temp = str;
             for (int i = 0; i < varNameValues.Length; i++)
@@ -241,34 +241,11 @@ namespace com.pridalin.xml
                 }                
             }
             
-            if (!temp.Equals(str))
+            if (!temp.Equals(str) && passesDone < varNameValues.Length)
             {
-                temp = replaceVariables(temp, varNameValues, varNameValues.Length);
+                temp = replaceVariables(temp, varNameValues, passesDone + 1);
             }
 
-            return temp;
-        }
-
-        private static System.String replaceVariables(System.String str, System.String[][] varNameValues, int passesLeft)
-        {
-            System.String temp = str;
-            while (passesLeft > 0)
-            {
-                System.String next = temp;
-                for (int i = 0; i < varNameValues.Length; i++)
-                {
-                    if (next.IndexOf(varNameValues[i][0]) >= 0)
-                    {
-                        next = Utils.replaceString(next, varNameValues[i][0], varNameValues[i][1]);
-                    }
-                }
-                if (next.Equals(temp))
-                {
-                    break;
-                }
-                temp = next;
-                passesLeft--;
-            }
             return temp;
         }
 
