@@ -1,401 +1,293 @@
-using System ;
-using System . Collections ;
-using System . Collections . Generic ;
-using System . IO ;
-using System . Reflection ;
-using System . Xml ;
-using Zenletia . Kablok.Runtime ;
-using Zenletia . Kablok.Runtime . evaluator . streams ;
-using Zenletia . Kablok.Runtime . parser . sexpressions . atoms ;
-using Zenletia . Kablok.Runtime . utils ;
-using Handle = System.Int32 ;
-namespace Zenletia . VBUpgrade . ClosureRules2
+using System;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.utils;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.matcher;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+namespace Zenletia.VBUpgrade
 {
-	/// <summary>
-	/// Compiled rule closure; closureid picks which rule body apply runs, and call dispatches the
-	/// continuation labels that the stream operations pass back in.
-	/// </summary>
-	[ System . Serializable ] public class  PatternClosure : ClosureAtom
-	{//class
-		public int closureid = 0 ;
-		//constructor
-		public PatternClosure ( int cid , Kablok.Runtime . evaluator . environments . Environment env , Kablok.Runtime . evaluator . Globals globals ) : base ( env )
-		{
-			closureid = cid ;
-		}
-		//method 'apply'
-		public override Flowable apply ( Kablok.Runtime . parser . sexpressions . compounds . Compound args , Flowable exp , Kablok.Runtime . evaluator . Globals globals )
-		{
-			Flowable _procres = null ;
-			Flowable body = null ;
-			// A closure id other than 0 or 1 leaves body null, so no branch below runs and null is
-			// returned.
-			switch ( closureid )
-			{
-				case 1 :
-				{ 
-					body = this.EvaluateSingle ( args , env , globals ) ;
-					if ( body != KStream.theEmptyStream )
-					{
-						// For the call-operator symbol every matched frame is mapped to true
-						// through label 4, giving a stream of results; for any other exp only the
-						// first frame is used and a single true is returned.
-						if ( exp != SymbolRegistry.CallXOperatorSymbol)
-						{ 
-							_procres = this.ReturnTrue ( env.adjoin ( ( Kablok . Runtime . evaluator . environments . Frame ) body . getHead ( ) ) , globals ) ;
-						}
-						else
-						{ 
-							_procres = body.flatmap( new Kablok.Runtime.utils.GenericInternalFunction(this,4,new object[]{globals}) );
-						}
-					}
-					break ;
-				}
-				
-				case 0 :
-				{ 
-					body = this.ReturnEmptyFrame ( args , env , globals ) ;
-					if ( body != KStream.theEmptyStream )
-					{
-						_procres = this.ReturnFalse ( env.adjoin ( ( Kablok . Runtime . evaluator . environments . Frame ) body . getHead ( ) ) , globals ) ;
-					}
-					break ;
-				}
-				
-			}
-			// Any rule that found no match lands here: the call operator gets an empty stream, a
-			// symbol is handed back unchanged, and anything else is rejected as outside the
-			// language.
-			if ( body == KStream.theEmptyStream )
-			{
-				if ( exp == SymbolRegistry.CallXOperatorSymbol)
-				{
-					_procres = KStream.theEmptyStream ;
-				}
-				else
-				{
-					if ( exp is SymbolAtom)
-					{
-						_procres = exp ;
-					}
-					else
-					{
-						 throw new Kablok . Runtime . exceptions . OutOfTheLanguageException ( exp ) ;
-					}
-				}
-			}
-			return _procres ;
-		}
-		//method 'getcopy'
-		public override ClosureAtom getcopy ( Kablok.Runtime . evaluator . environments . Environment env )
-		{//method
-			// The copy keeps the rule id but binds to the new environment; globals are not stored,
-			// so null is passed.
-			return new PatternClosure ( closureid , env , null ) ;
-		}
-		//method 'call'
-		public override Flowable call ( int label , object[] state , Kablok . Runtime . parser . sexpressions . Sexp arg )
-		{//method
-			Flowable result = null ;
-			switch ( label )
-			{
-				case 4 :
-				{ 
-					// The adjoined environment is stored in the shared field
-					// InternalFunction.addjoinresult before ReturnTrue reads it.
-					InternalFunction.addjoinresult = env.adjoin( (Kablok . Runtime . evaluator . environments . Frame ) arg.getHead() ) ;
-					result = ReturnTrue ( InternalFunction.addjoinresult , (Kablok . Runtime . evaluator . Globals ) state [ 0 ] ) ;
-					break ;
-				}
-				
-				case 3 :
-				{
-					// state[0] is the list at the split just tried; taking its cdr moves the
-					// resumed search one element further.
-					result = this.ExpandSegments ( ((Kablok . Runtime . parser . sexpressions . compounds . Compound)state[0]) . cdr , ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) state [ 1 ] , ( Kablok . Runtime . evaluator . environments . Frame ) state [ 2 ] , ( Kablok . Runtime . evaluator . environments . Environment ) state [ 3 ] , ( Kablok . Runtime . evaluator . Globals ) state [ 4 ] ) ;
-					break ;
-				}
-				
-				case 2 :
-				{
-					result = this.BindSegmentAll ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) state [ 0 ] , ( Kablok . Runtime . evaluator . environments . Frame ) arg , ( Kablok . Runtime . evaluator . environments . Environment ) state [ 1 ] , ( Kablok . Runtime . evaluator . Globals ) state [ 2 ] ) ;
-					break ;
-				}
-				
-				case 1 :
-				{
-					result = this.BindSegment ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) state [ 0 ] , ( Kablok . Runtime . evaluator . environments . Frame ) arg , ( Kablok . Runtime . evaluator . environments . Environment ) state [ 1 ] , ( Kablok . Runtime . evaluator . Globals ) state [ 2 ] ) ;
-					break ;
-				}
-				
-				case 0 :
-				{
-					result = this.EvaluateSingleFromHead ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) state [ 0 ] , ( Kablok . Runtime . evaluator . environments . Frame ) arg , ( Kablok . Runtime . evaluator . environments . Environment ) state [ 1 ] , ( Kablok . Runtime . evaluator . Globals ) state [ 2 ] ) ;
-					break ;
-				}
-				
-			}
-			return result ;
-		}
-		/// <summary>
-		/// Matches only when args is a one-element list whose element is a segment atom; anything
-		/// else gives the empty stream.
-		/// </summary>
-		public Flowable EvaluateSingle ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			Kablok . Runtime . evaluator . environments . Frame result = Kablok . Runtime . evaluator . environments . PairFrame . nil ;
-			if ( exp != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil && exp . cdr == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				return EvaluateSegmentAtom ( exp . car , result , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable EvaluateSegmentAtom ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( exp is SegmentAtom)
-			{
-				return EvaluateSegmentList ( ( ( SegmentAtom ) exp ) . segmentValue ( ) , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable EvaluateSegmentList ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			return ExpandSegments ( exp , exp , cframe , env , globals ) ;
-		}
-		public Flowable ExpandSegments ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . parser . sexpressions . compounds . Compound iseg , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// The frame as it was before the scratch binding is saved so the resumed search (label
-			// 3) starts from it and adds a fresh binding of its own.
-			Kablok . Runtime . evaluator . environments . Frame tst = cframe ;
-			Flowable fld = null ;
-			SegmentAtom sseg = new SegmentAtom ( ( Kablok . Runtime . parser . sexpressions . Sexp ) iseg , exp ) ;
-			// The binding holds the SegmentAtom object itself, so each later setEnd on sseg
-			// changes what this binding reports.
-			cframe = cframe . addBinding ( new Kablok . Runtime . evaluator . environments . Binding ( SymbolRegistry . ScratchSlot0Symbol , sseg ) ) ;
-			while ( exp != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				if ( ( fld = FlatMapRest ( exp , cframe , env , globals ) ) != KStream.theEmptyStream )
-				{
-					// On a successful split, the match for this split comes first and the promise
-					// (label 3) resumes the search from the next split only when the stream is
-					// forced, so later splits stay lazy.
-					return fld.interleave(new Kablok.Runtime.utils.GenericPromise( this, 3 , new object[]{exp, iseg, tst, env, globals} ) ) ;
-				}
-				// The segment end advances with exp, so the scratch-slot binding made before the
-				// loop always covers iseg up to the current split point; splits with no match are
-				// skipped without producing results.
-				exp = exp . cdr;
-				sseg . setEnd ( exp ) ;
-			}
-			// Reached only when exp is nil, and FlatMapRest returns the empty stream on nil, so an
-			// exhausted list yields no match.
-			return FlatMapRest ( exp , cframe , env , globals ) ;
-		}
-		public Flowable FlatMapRest ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( exp != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				// Matches the head element and then continues over the rest of the list through
-				// label 2, once for every frame the head produces.
-				return MatchFunctorThenRest ( exp . car , cframe , env , globals ) . flatmap( new Kablok.Runtime.utils.GenericInternalFunction(this,2,new object[]{exp.cdr, env, globals}) );
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable BindSegmentAll ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			return BindRestSegment ( exp , exp , cframe , env , globals ) ;
-		}
-		public Flowable BindRestSegment ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . parser . sexpressions . compounds . Compound iseg , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// Binds whatever follows the head element, up to nil, as one segment under the second
-			// scratch slot.
-			return cframe . addBinding ( new Kablok . Runtime . evaluator . environments . Binding ( SymbolRegistry . ScratchSlot1Symbol , new SegmentAtom ( exp , Kablok . Runtime.parser.sexpressions.compounds.Compound .nil) ) ) ;
-		}
-		public Flowable MatchFunctorThenRest ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// The head element must be a form whose functor is RubyObjectSymbol; its arguments go
-			// on to ExpandSecondArg.
-			if ( ( exp = Kablok . Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolRegistry.RubyObjectSymbol) ) != null)
-			{
-				return ExpandSecondArg ( ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) exp ) . cdr , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable ExpandSecondArg ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( exp != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				// The first argument is matched as a nested form and the remaining arguments are
-				// bound through label 1.
-				return MatchSecondFunctor ( exp . car , cframe , env , globals ) . flatmap( new Kablok.Runtime.utils.GenericInternalFunction(this,1,new object[]{exp.cdr, env, globals}) );
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable BindSegment ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			return BindSegmentValue ( exp , exp , cframe , env , globals ) ;
-		}
-		public Flowable BindSegmentValue ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . parser . sexpressions . compounds . Compound iseg , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// Whatever follows the first argument is bound as one segment under
-			// ControlArrayInfoRestSymbol.
-			return cframe = cframe . addBinding ( new Kablok . Runtime . evaluator . environments . Binding ( SymbolRegistry . ControlArrayInfoRestSymbol , new SegmentAtom ( exp , Kablok . Runtime.parser.sexpressions.compounds.Compound .nil) ) ) ;
-		}
-		public Flowable MatchSecondFunctor ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( ( exp = Kablok . Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolRegistry.TypeTypeSymbol) ) != null)
-			{
-				return ExpectSingleAfterKeyword ( ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) exp ) . cdr , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable ExpectSingleAfterKeyword ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// The first argument must equal the keyword constant m256812; a nil list or another
-			// value means no match.
-			if ( !( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || !exp . car . equalp ( CachedConstants . m256812 ) ) )
-			{
-				exp = exp . cdr;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-			
-			// Exactly one element must follow the keyword; zero or more than one means no match.
-			if ( !( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || exp . cdr != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil) )
-			{
-				return MatchThirdFunctor ( exp . car , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable MatchThirdFunctor ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( ( exp = Kablok . Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolRegistry.TypeDotSymbol) ) != null)
-			{
-				return ExpandFirstArg ( ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) exp ) . cdr , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable ExpandFirstArg ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( exp != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				// The first argument is matched and the list after it goes through label 0, which
-				// needs exactly one element.
-				return MatchFifthFunctor ( exp . car , cframe , env , globals ) . flatmap( new Kablok.Runtime.utils.GenericInternalFunction(this,0,new object[]{exp.cdr, env, globals}) );
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable EvaluateSingleFromHead ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( !( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || exp . cdr != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil) )
-			{
-				return MatchFourthFunctor ( exp . car , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable MatchFourthFunctor ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( ( exp = Kablok . Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolRegistry.IdTypeSymbol) ) != null)
-			{
-				return MatchEmptyKeyword ( ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) exp ) . cdr , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable MatchEmptyKeyword ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// Succeeds only on a one-element list equal to m256552, and returns the frame with no
-			// new bindings.
-			if ( !( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || exp . cdr != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || !exp . car . equalp ( CachedConstants . m256552 ) ) )
-			{
-				return cframe ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable MatchFifthFunctor ( Kablok . Runtime . parser . sexpressions . Sexp exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			if ( ( exp = Kablok . Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp,SymbolRegistry.IdTypeSymbol) ) != null)
-			{
-				return MatchKeywordArgument ( ( ( Kablok . Runtime . parser . sexpressions . compounds . Compound ) exp ) . cdr , cframe , env , globals ) ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable MatchKeywordArgument ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Frame cframe , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			// Succeeds only on a one-element list equal to m256804, and returns the frame with no
-			// new bindings.
-			if ( !( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || exp . cdr != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || !exp . car . equalp ( CachedConstants . m256804 ) ) )
-			{
-				return cframe ;
-			}
-			else
-			{
-				return KStream.theEmptyStream ;
-			}
-		}
-		public Flowable ReturnTrue ( Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			return Kablok . Runtime.evaluator.Globals .TRUE;
-		}
-		/// <summary>
-		/// Rule 0 succeeds on any one-element args and yields an empty frame, so apply then answers
-		/// false.
-		/// </summary>
-		public Flowable ReturnEmptyFrame ( Kablok . Runtime . parser . sexpressions . compounds . Compound exp , Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			Kablok . Runtime . evaluator . environments . Frame result = Kablok . Runtime . evaluator . environments . PairFrame . nil ;
-			if ( exp == Kablok . Runtime.parser.sexpressions.compounds.Compound .nil || exp . cdr != Kablok . Runtime.parser.sexpressions.compounds.Compound .nil)
-			{
-				return KStream.theEmptyStream ;
-			}
-			else
-			{
-				return result ;
-			}
-		}
-		public Flowable ReturnFalse ( Kablok . Runtime . evaluator . environments . Environment env , Kablok . Runtime . evaluator . Globals globals )
-		{
-			return Kablok . Runtime.evaluator.Globals .FALSE;
-		}
-	}
+      [Serializable]
+public class PatternClosure: ClosureAtom { 
+ 
+public Flowable BindSingleArgument(Compound exp, Environment env, Globals globals){
+    Frame localFrame=PairFrame.nil;
+    
+    // Exactly one argument is accepted. Both nil and more than one argument give the empty stream.
+    if(exp==Compound.nil || (exp.cdr!=Compound.nil)){
+      return KStream.theEmptyStream;
+    }
+    localFrame=localFrame.addBinding(new Binding(KnownSymbols.TrueValue,(Flowable)(exp.car)));
+    
+    return localFrame;
 }
+
+/// <summary>
+/// Order matters: Result must be defined before maphash runs, because each closure-4 callback reads
+/// and then resets Result. SegmentReverse then flips the collected segment, since each callback
+/// adds to the front.
+/// </summary>
+public Flowable RunDefinition(Environment env,Globals globals){
+    (env.defineVariable(KnownSymbols.Result,(env.lookupVariable(KnownSymbols.SegmentKeyword).apply(Compound.nil,null,globals)))).forceAllSolutions();
+    
+    (env.lookupVariable(KnownSymbols.Maphash).apply(new PatternClosure(4,env,globals).crossCons(env.lookupVariable(KnownSymbols.TrueValue).crossCons(Compound.nil)),null,globals)).forceAllSolutions();
+    
+    return env.lookupVariable(KnownSymbols.SegmentReverse).apply((env.lookupVariable(KnownSymbols.Result).crossCons(Compound.nil)),null,globals);
+}
+
+public Flowable BindTwoArguments(Compound exp, Environment env, Globals globals){
+    Frame localFrame=PairFrame.nil;
+    // Exactly two arguments: x gets the first and y the second. Any other count gives the empty
+    // stream.
+    if( exp.Length() != 2 ){
+      return KStream.theEmptyStream;
+    }
+    localFrame=localFrame.addBinding(new Binding(KnownSymbols.XValue,(Flowable)(exp.car)));
+    exp=exp.cdr;
+    localFrame=localFrame.addBinding(new Binding(KnownSymbols.YValue,(Flowable)(exp.car)));
+    exp=exp.cdr;
+    
+    return localFrame;
+}
+
+/// <summary>
+/// Adds (list* x y) to the front of Result; maphash calls this once per key/value pair.
+/// </summary>
+public Flowable UpdateVariable(Environment env,Globals globals){
+    
+
+    return env.setVariable(KnownSymbols.Result,(env.lookupVariable(KnownSymbols.ConsSegment).apply((env.lookupVariable(KnownSymbols.ListStar).apply((env.lookupVariable(KnownSymbols.XValue).crossCons(env.lookupVariable(KnownSymbols.YValue).crossCons(Compound.nil))),null,globals)).crossCons(env.lookupVariable(KnownSymbols.Result).crossCons(Compound.nil)),null,globals)));
+}
+
+public Flowable MatchArguments(Compound exp, Environment env, Globals globals){
+    Frame localFrame=PairFrame.nil;
+    
+    if(exp==Compound.nil || (exp.cdr!=Compound.nil)){
+      return KStream.theEmptyStream;
+    }
+    // The argument must match the ElementMatcher pattern. Each frame that matches is then passed
+    // on to bind SegmentVar.
+    return (new MatchSchArgs().apply(new SchMatcherFuncList(new PatternClosure.ElementMatcher(env),null),exp.car,localFrame,env,globals)).flatmap(new SchMatcherInternalFunction(KnownSymbols.SegmentVar,new SchMatcherFuncList(new PatternClosure.ElementMatcher(env),null),exp.car,env));
+}
+ /// <summary>
+ /// Reads CountVar and DataVar, which the ElementMatcher put in the frame; DataVar is first cast
+ /// through the HashStructure check.
+ /// </summary>
+ public Flowable ExpandTemplate(Environment env,Globals globals){
+    return env.lookupVariable(KnownSymbols.CambieMultiples).apply((env.lookupVariable(KnownSymbols.CaretSymbol).apply((env.lookupVariable(KnownSymbols.SegmentVar).crossCons(env.lookupVariable(KnownSymbols.Pair).apply((env.lookupVariable(KnownSymbols.CountVar).crossCons(env.lookupVariable(KnownSymbols.HashtableObjToSegment).apply((MUtils.the_sexecuting(KnownSymbols.HashStructure,env.lookupVariable(KnownSymbols.DataVar))).crossCons(Compound.nil),null,globals).crossCons(Compound.nil))),null,globals).crossCons(Compound.nil))),null,globals).crossCons(Compound.nil)),null,globals);
+  }
+
+
+
+ public Flowable BindFirstArgument(Compound exp, Environment env, Globals globals){
+    Frame localFrame=PairFrame.nil;
+    if (exp==Compound.nil || (exp.cdr!=Compound.nil)){
+      return KStream.theEmptyStream;
+    }
+    localFrame=localFrame.addBinding(new Binding(KnownSymbols.XValue,(Flowable)(exp.car)));
+    
+    return localFrame;
+}
+ public Flowable LookupFirstArgument(Environment env,Globals globals){
+    
+    return env.lookupVariable(KnownSymbols.XValue);
+}
+
+ public Flowable BindHeadArgument(Compound exp, Environment env, Globals globals){
+    Frame localFrame=PairFrame.nil;
+    if (exp==Compound.nil || (exp.cdr!=Compound.nil)){
+      return KStream.theEmptyStream;
+    }
+    localFrame=localFrame.addBinding(new Binding(KnownSymbols.XValue,(Flowable)(exp.car)));
+    
+    return localFrame;
+}
+ public Flowable EvaluateExecuting(Environment env,Globals globals){
+    
+    return (MUtils.the_sexecuting(KnownSymbols.ToSegment,env.lookupVariable(KnownSymbols.XValue))).apply(Compound.nil,null,globals);
+}
+ 
+ /// <summary>
+ /// Continuation used by case 2 under CallXOperator: label 0 adjoins each matched frame to the
+ /// closure environment and expands the template once per solution; state[0] holds the Globals.
+ /// </summary>
+ public override Flowable call(int label, object[] state, Sexp arg){
+    Flowable _return = null;
+    switch (label){
+      	case 0:{
+	// The adjoined environment is also stored in the static InternalFunction.addjoinresult, so
+	// this value is shared by every closure and is overwritten by each call.
+	InternalFunction.addjoinresult=env.adjoin((Frame)arg.getHead());
+	return ExpandTemplate(InternalFunction.addjoinresult,(Globals)state[0]);
+ 	 }
+    default:
+       break;}
+  return _return;}
+public int closureid=0;
+public PatternClosure(int cid,Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals):base(env) 
+  {
+    closureid=cid;
+  }
+        /// <summary>
+        /// Dispatches on closureid, fixed at construction. Each case first binds or matches args
+        /// into a frame, and its body runs only when that step returned a real frame rather than
+        /// KStream.theEmptyStream.
+        /// </summary>
+        public override Flowable apply (Compound args,Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals){
+    Flowable _return=null;
+    Flowable targs=null;
+    switch(closureid){
+    
+    case 4:
+        targs=BindTwoArguments(args,env,globals);
+        if(targs!=KStream.theEmptyStream){
+        _return=UpdateVariable(env.adjoin((Frame)(targs.getHead())),globals);
+        }
+        break;
+    
+    case 3:
+        targs=BindSingleArgument(args,env,globals);
+        if(targs!=KStream.theEmptyStream){
+        _return=RunDefinition(env.adjoin((Frame)(targs.getHead())),globals);
+        }
+        break;
+    
+    case 2:
+        targs=MatchArguments(args,env,globals);
+        if(targs!=KStream.theEmptyStream){
+        // Outside CallXOperator only the first match frame is expanded; under CallXOperator every
+        // solution is flat-mapped through call label 0.
+        if(exp!=KnownSymbols.CallXOperator){
+        _return=ExpandTemplate(env.adjoin((Frame)(targs.getHead())),globals);
+        }else{
+        _return=targs.flatmap(new GenericInternalFunction(this,0,globals));
+        }
+        }
+        break;
+    
+    case 1:
+        targs=BindFirstArgument(args,env,globals);
+        if(targs!=KStream.theEmptyStream){
+        _return=LookupFirstArgument(env.adjoin((Frame)(targs.getHead())),globals);
+        }
+        break;
+    
+    case 0:
+        targs=BindHeadArgument(args,env,globals);
+        if(targs!=KStream.theEmptyStream){
+        _return=EvaluateExecuting(env.adjoin((Frame)(targs.getHead())),globals);
+        }
+        break;
+    }
+    // Fallback when argument binding failed: inside a CallXOperator evaluation the failure is an
+    // empty stream, a bare symbol evaluates to itself, and any other expression is outside the
+    // language and throws.
+    if(targs==KStream.theEmptyStream){
+        if(exp==KnownSymbols.CallXOperator){
+        _return=KStream.theEmptyStream;
+        }else
+        if(exp is SymbolAtom){_return=exp;}
+        else throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
+    }
+    return _return;
+        }
+        /// <summary>
+        /// The copy keeps closureid but takes the new environment, and it passes null for globals,
+        /// which the constructor ignores.
+        /// </summary>
+        public override ClosureAtom getcopy (Environment env){
+                return new PatternClosure (closureid,env,null);
+        }
+
+
+[System.Serializable]
+public class ElementMatcher:SchMatcherFunc{
+      Zenletia.Kablok.Runtime.evaluator.environments.Environment env=null;
+
+    public ElementMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
+    {
+        env=e;
+    }
+
+  /// <summary>
+  /// Accepts only an Epair-headed form. Its tail must hold exactly two elements: a count, then one
+  /// element.
+  /// </summary>
+  public Flowable MatchFunctor(Sexp exp,Frame cframe, Environment env, Globals globals) {
+    if((exp=WfeHelper.wfeFunctorCheckExpression(exp,KnownSymbols.Epair))!=null){
+      return MatchSegmentTail(((Compound)exp).cdr,cframe, env,globals);
+    }
+    return KStream.theEmptyStream;
+  }
+
+  public Flowable MatchSegmentTail(Compound exp,Frame cframe, Environment env, Globals globals) {
+    if(exp!= Compound.nil){
+    cframe=cframe.addBinding(new Binding(KnownSymbols.CountVar,(Flowable)(exp.car)));
+        exp=exp.cdr;}
+    else   return KStream.theEmptyStream;
+    // After the count there must be exactly one more element; both a shorter and a longer tail
+    // fail.
+    if(exp!=Compound.nil && ((exp.cdr==Compound.nil)) ){       
+      return MatchElement(exp.car,cframe, env,globals);
+    }
+    return KStream.theEmptyStream;
+  }
+
+  public Flowable MatchElement(Sexp exp,Frame cframe, Environment env, Globals globals) {
+        Flowable _return=null;
+        _return=MatchFunctorCheck(exp,cframe, env,globals);
+        // On success the whole element is bound to DataVar through call label 0, with exp, env and
+        // globals carried in state.
+        return _return.flatmap(new GenericInternalFunction(this,0,exp,env,globals));
+  }
+
+  public Flowable BindSingleton(Sexp exp,Frame cframe, Environment env, Globals globals) {
+    cframe=cframe.addBinding(new Binding(KnownSymbols.DataVar,(Flowable)exp));
+    return cframe;
+  }
+  
+  public Flowable MatchFunctorCheck(Sexp exp,Frame cframe, Environment env, Globals globals) {
+    if((exp=WfeHelper.wfeFunctorCheckExpression(exp,KnownSymbols.MultipleHashtableArrow))!=null){
+      return MatchSegment(((Compound)exp).cdr,cframe, env,globals);
+    }
+    return KStream.theEmptyStream;
+  }
+  
+  public Flowable MatchSegment(Compound exp,Frame cframe, Environment env, Globals globals) {   
+    return BindSegment(exp,exp,cframe, env,globals);
+  }
+
+  /// <summary>
+  /// iseg is unused. The whole tail of the form is wrapped as a SegmentAtom under Flag.
+  /// </summary>
+  public Flowable BindSegment(Compound exp,Compound iseg,Frame cframe, Environment env, Globals globals) {
+    
+    return cframe=cframe.addBinding(new Binding(KnownSymbols.Flag,(Flowable)(new SegmentAtom(exp,Compound.nil))));
+  }
+  
+  /// <summary>
+  /// state[0] is the element, state[1] the environment and state[2] the Globals, as passed in
+  /// MatchElement.
+  /// </summary>
+  public override Flowable call(int label, object[] state, Sexp arg){
+    Flowable _return = null;
+    switch (label){
+	  case 0:{
+	return BindSingleton((Sexp)state[0],(Frame)arg,(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1],(Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+ 	 }
+	default:
+       		break;
+	}
+	return _return;
+	}
+      
+public override Flowable match(Sexp exp,Frame cframe, Environment env, Globals globals){
+return MatchFunctor(exp, cframe,env,globals);
+}
+    }
+    
+}
+}    

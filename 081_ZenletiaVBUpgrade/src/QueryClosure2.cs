@@ -1,585 +1,524 @@
-namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_PoFsspsSftvnfUpUszDbudi_mtq
+using System;
+
+using Zenletia.Kablok;
+using Zenletia.Kablok.Runtime.matcher;
+using Zenletia.Kablok.Runtime.parser;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.utils;
+
+namespace Zenletia.VBUpgrade
 {
-    using Zenletia.Kablok.Runtime.evaluator.environments;
-    using Zenletia.Kablok.Runtime.evaluator.streams;
-    using Zenletia.Kablok.Runtime.exceptions;
-    using Zenletia.Kablok.Runtime.matcher;
-    using Zenletia.Kablok.Runtime.parser.sexpressions;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
-    using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
-    using Zenletia.Kablok.Runtime.utils;
-    
-    
-    [System.SerializableAttribute()]
-    public class QueryClosure2 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
-    {
-        
-        /// <summary>
-        /// Variant 3 match. Succeeds only when args holds exactly one element (non-nil with an
-        /// empty cdr); otherwise it returns the empty stream. Zero or two-plus arguments never
-        /// match.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ExpandFirst(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-            if ((((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-                            && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-            {
-                return MatchArgs(exp.car, cframe, env, globals);
-            }
-            else
-            {
-                return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-            }
-        }
-        
-        /// <summary>
-        /// The single argument must satisfy two patterns in sequence: a Try form
-        /// (ArgumentListMatcher) and then a VbOnErrorGoto form (TailMatcher via label 2). Frames
-        /// flow through flatmap, so several frames can result.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchArgs(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable streamUpdateVertex0 = null;
-            streamUpdateVertex0 = new Zenletia.Kablok.Runtime.matcher.MatchSchArgs().apply(new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.ArgumentListMatcher(env), null), exp, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.matcher.SchMatcherInternalFunction(RuleSymbols.Sch1Symbol, new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.ArgumentListMatcher(env), null), exp, env));
-            return streamUpdateVertex0.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] {
-                        exp,
-                        env,
-                        globals}));
-        }
-        
-        /// <summary>
-        /// Called per frame from label 1. The returned frame is itself the Flowable result, which
-        /// acts as a one-frame stream.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AddBinding(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.BlockSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp))));
-            return cframe;
-        }
-        
-        /// <summary>
-        /// Matches the VbOnErrorGoto form against exp using the frame from the Try match, so
-        /// bindings accumulate across both patterns.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchTail(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            return new Zenletia.Kablok.Runtime.matcher.MatchSchArgs().apply(new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.TailMatcher(env), null), exp, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.matcher.SchMatcherInternalFunction(RuleSymbols.Sch2Symbol, new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.TailMatcher(env), null), exp, env));
-        }
-        
-        /// <summary>
-        /// Variant 3 output: AddEwiToTryCatch applied to a one-element list holding the Block
-        /// binding.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyAll(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            return env.lookupVariable(RuleSymbols.AddEwiToTryCatchSymbol).apply(env.lookupVariable(RuleSymbols.BlockSymbol).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
-        }
-        
-        /// <summary>
-        /// Variant 2 match. It has the same exactly-one-argument rule and binds Block to that
-        /// argument with no pattern check.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindFirstArg(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-            if ((((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-                            && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-            {
-                cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.BlockSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car))));
-                return cframe;
-            }
-            else
-            {
-                return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-            }
-        }
-        
-        /// <summary>
-        /// Variant 2 output: returns the bound argument unchanged.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReturnBinding(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            return env.lookupVariable(RuleSymbols.BlockSymbol);
-        }
-        
-        /// <summary>
-        /// Variant 1 match: the single argument must be a Try form; its children are captured as
-        /// Contents by SegmentBinder.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchHead(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-            if ((((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-                            && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-            {
-                return new Zenletia.Kablok.Runtime.matcher.MatchSchArgs().apply(new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.SegmentBinder(env), null), exp.car, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.matcher.SchMatcherInternalFunction(RuleSymbols.SchSymbol, new Zenletia.Kablok.Runtime.matcher.SchMatcherFuncList(new QueryClosure2.SegmentBinder(env), null), exp.car, env));
-            }
-            else
-            {
-                return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-            }
-        }
-        
-        /// <summary>
-        /// Builds AddEwiToTryCatch( ^( Sch . ( Seq( LogAndGetEwi(LogTryCatchUnsupported),
-        /// Rem(UpgradedTryWithEwiTag, Contents...) ) ) ) ). Contents is spliced with crossAppend,
-        /// so the Try's children become separate operands of Rem rather than one nested list. For
-        /// example, Contents of (a b) yields Rem(tag, a, b).
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ExpandOperands(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            return env.lookupVariable(RuleSymbols.AddEwiToTryCatchSymbol).apply(env.lookupVariable(RuleSymbols.CaretSymbol).apply(env.lookupVariable(RuleSymbols.SchSymbol).crossCons(env.lookupVariable(RuleSymbols.SeqSymbol).apply(env.lookupVariable(RuleSymbols.LogAndGetEwiSymbol).apply(env.lookupVariable(RuleSymbols.LogTryCatchUnsupportedSymbol).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals).crossCons(env.lookupVariable(RuleSymbols.RemSymbol).apply((((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(RuleStrings.UpgradedTryWithEwiTag))).crossCons(env.lookupVariable(RuleSymbols.ContentsSymbol).crossAppend(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), null, globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
-        }
-        
-        /// <summary>
-        /// Variant 0 match, identical in shape to BindFirstArg: one argument, bound as Block.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindHead(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-            if ((((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-                            && (exp.cdr == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-            {
-                cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.BlockSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(exp.car))));
-                return cframe;
-            }
-            else
-            {
-                return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-            }
-        }
-        
-        /// <summary>
-        /// Variant 0 output: RestoreTryCatch applied to a one-element list of Block.
-        /// </summary>
-        public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyRest(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            return env.lookupVariable(RuleSymbols.RestoreTryCatchSymbol).apply(env.lookupVariable(RuleSymbols.BlockSymbol).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), null, globals);
-        }
-        
-        /// <summary>
-        /// Continuation dispatcher for the flatmap callbacks built in this class. Each label
-        /// expects its own state layout: labels 0 and 3 take {globals}; labels 1 and 2 take {exp,
-        /// env, globals}, and arg is the frame produced by the preceding match step.
-        /// </summary>
-        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
-        {
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable returnValue = null;
-            switch (label)
-            {
-                // Continuation for variant 3: arg's head is the match frame, which is adjoined to
-                // the closure's environment before building the result.
-                case 3:
-                    Zenletia.Kablok.Runtime.evaluator.environments.Frame addjoinresult10 = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg.getHead())));
-                    // The adjoined environment goes through the shared static
-                    // InternalFunction.addjoinresult and is read back on the next line, so these
-                    // two lines must stay together.
-                    Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin(addjoinresult10);
-                    returnValue = ApplyAll(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[0])));
-                    break;
-                // Second step of MatchArgs: for each frame from the Try match, check the same
-                // expression against the VbOnErrorGoto pattern, then continue with label 1 to bind
-                // Block.
-                case 2:
-                    Zenletia.Kablok.Runtime.evaluator.streams.Flowable streamUpdateVertex1 = null;
-                    streamUpdateVertex1 = MatchTail(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg)))), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)(state[1])), ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[2])));
-                    // The state passed on uses this closure's env field rather than state[1].
-                    returnValue = streamUpdateVertex1.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] {
-                                ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(state[0])),
-                                env,
-                                ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[2]))}));
-                    break;
-                // Final step of variant 3's match: Block is bound to the whole matched expression,
-                // not to one of its parts.
-                case 1:
-                    returnValue = AddBinding(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)(state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg)))), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)(state[1])), ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[2])));
-                    break;
-                // Continuation for variant 1, mirroring label 3 but building the try/catch rewrite
-                // through ExpandOperands.
-                case 0:
-                    Zenletia.Kablok.Runtime.evaluator.environments.Frame addjoinresult11 = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg.getHead())));
-                    Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin(addjoinresult11);
-                    returnValue = ExpandOperands(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[0])));
-                    break;
-            }
-            return returnValue;
-        }
-        
-        /// <summary>
-        /// Selects the variant in apply. Only the values 0 through 3 produce a result; any other
-        /// value leaves the result null unless the fallback below applies.
-        /// </summary>
-        public int closureid = 0;
-        
-        /// <summary>
-        /// The globals argument is not stored; each call receives globals explicitly.
-        /// </summary>
-        public QueryClosure2(int cid, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) : 
-                base(env)
-        {
-            this.closureid = cid;
-        }
-        
-        /// <summary>
-        /// Entry point for all four rule variants; closureid selects which body runs, and each case
-        /// first matches args and only builds output when the match is non-empty.
-        /// </summary>
-        public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args, Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        {
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable streamUpdateVertex2 = default(Zenletia.Kablok.Runtime.evaluator.streams.Flowable);
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable returnValue = null;
-            switch (closureid)
-            {
-                case 3:
-                    streamUpdateVertex2 = ExpandFirst(args, env, globals);
-                    // Comparison is by reference against the shared empty stream instance, so a
-                    // matcher must return KStream.theEmptyStream itself, not some other empty
-                    // stream, to signal failure.
-                    if ((streamUpdateVertex2 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-                    {
-                        // Outside CallXOperatorSymbol only the first matching frame is used; under
-                        // it, every frame in the match stream is expanded through call label 3.
-                        if ((exp != RuleSymbols.CallXOperatorSymbol))
-                        {
-                            returnValue = ApplyAll(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex2.getHead()))), globals);
-                        }
-                        else
-                        {
-                            returnValue = streamUpdateVertex2.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] {
-                                        globals}));
-                        }
-                    }
-                    break;
-                case 2:
-                    streamUpdateVertex2 = BindFirstArg(args, env, globals);
-                    if ((streamUpdateVertex2 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-                    {
-                        returnValue = ReturnBinding(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex2.getHead()))), globals);
-                    }
-                    break;
-                case 1:
-                    streamUpdateVertex2 = MatchHead(args, env, globals);
-                    if ((streamUpdateVertex2 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-                    {
-                        // Same split as case 3: the head frame alone unless exp is
-                        // CallXOperatorSymbol, in which case all frames go through call label 0.
-                        if ((exp != RuleSymbols.CallXOperatorSymbol))
-                        {
-                            returnValue = ExpandOperands(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex2.getHead()))), globals);
-                        }
-                        else
-                        {
-                            returnValue = streamUpdateVertex2.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] {
-                                        globals}));
-                        }
-                    }
-                    break;
-                case 0:
-                    streamUpdateVertex2 = BindHead(args, env, globals);
-                    if ((streamUpdateVertex2 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-                    {
-                        returnValue = ApplyRest(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex2.getHead()))), globals);
-                    }
-                    break;
-            }
-            // No variant matched. The fallback depends on how the closure was invoked: under
-            // CallXOperatorSymbol a failed match is simply an empty stream, a bare symbol is
-            // returned unchanged, and any other expression is outside what this rule understands,
-            // so it throws.
-            if ((streamUpdateVertex2 == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-            {
-                if ((exp == RuleSymbols.CallXOperatorSymbol))
-                {
-                    returnValue = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-                else
-                {
-                    if ((exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom))
-                    {
-                        returnValue = exp;
-                    }
-                    else
-                    {
-                        // Raised only for a non-symbol exp that no variant matched; callers
-                        // outside the CallXOperatorSymbol path must expect this exception rather
-                        // than an empty result.
-                        throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
-                    }
-                }
-            }
-            return returnValue;
-        }
-        
-        /// <summary>
-        /// The copy keeps the variant id but is bound to the given environment.
-        /// </summary>
-        public override Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom getcopy(Zenletia.Kablok.Runtime.evaluator.environments.Environment env)
-        {
-            return new QueryClosure2(closureid, env, null);
-        }
-        
-        /// <summary>
-        /// Matches a VbOnErrorGoto form whose operands are all accepted. PassThrough never fails,
-        /// so any operand list matches.
-        /// </summary>
-        [System.SerializableAttribute()]
-        public class TailMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
-        {
-            
-            private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
-            
-            public TailMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
-            {
-                this.env = e;
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchTerm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                Zenletia.Kablok.Runtime.parser.sexpressions.Sexp originalExp = default(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp);
-                // Yields null when exp is not a VbOnErrorGoto form, and the match then fails with
-                // the empty stream.
-                originalExp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.VbOnErrorGotoSymbol);
-                if ((originalExp != null))
-                {
-                    return MatchCdr(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(originalExp)).cdr, cframe, env, globals);
-                }
-                else
-                {
-                    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCdr(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return MatchItems(exp, exp, cframe, env, globals);
-            }
-            
-            /// <summary>
-            /// Walks the operand list item by item. A single-frame result continues in the loop
-            /// without allocating; a multi-frame result resumes the walk per frame through call
-            /// label 0. iseg carries the original list start and is passed through unchanged.
-            /// </summary>
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchItems(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable streamUpdateVertex3 = null;
-                Zenletia.Kablok.Runtime.evaluator.environments.Frame frametemp = cframe;
-                while ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-                {
-                    if ((streamUpdateVertex3 = PassThrough(exp.car, frametemp, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-                    {
-                        exp = exp.cdr;
-                        if (streamUpdateVertex3.isSingletonStream())
-                        {
-                            frametemp = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex3.getHead()));
-                            continue;
-                        }
-                        else
-                        {
-                            return streamUpdateVertex3.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] {
-                                        exp,
-                                        iseg,
-                                        env,
-                                        globals}));
-                        }
-                    }
-                    else
-                    {
-                        // Failure reports against the incoming cframe, not the partially advanced
-                        // frametemp.
-                        return FinishMatch(exp, cframe, env, globals);
-                    }
-                }
-                return FinishMatch(exp, cframe, env, globals);
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable PassThrough(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return cframe;
-            }
-            
-            /// <summary>
-            /// The match succeeds only when every operand was consumed; leftover items mean
-            /// failure.
-            /// </summary>
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable FinishMatch(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                if ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-                {
-                    return cframe;
-                }
-                else
-                {
-                    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-            }
-            
-            public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
-            {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable returnValue = null;
-                switch (label)
-                {
-                    case 0:
-                        returnValue = MatchItems(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(state[0])), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(state[1])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg)))), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)(state[2])), ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[3])));
-                        break;
-                }
-                return returnValue;
-            }
-            
-            public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return MatchTerm(exp, cframe, env, globals);
-            }
-        }
-        
-        /// <summary>
-        /// Same list walk as TailMatcher, but it requires a Try form instead of VbOnErrorGoto.
-        /// </summary>
-        [System.SerializableAttribute()]
-        public class ArgumentListMatcher : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
-        {
-            
-            private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
-            
-            public ArgumentListMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
-            {
-                this.env = e;
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchArgument(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                Zenletia.Kablok.Runtime.parser.sexpressions.Sexp originalExp = default(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp);
-                originalExp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.TrySymbol);
-                if ((originalExp != null))
-                {
-                    return MatchList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(originalExp)).cdr, cframe, env, globals);
-                }
-                else
-                {
-                    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return MatchItemsFrom(exp, exp, cframe, env, globals);
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchItemsFrom(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable streamUpdateVertex4 = null;
-                Zenletia.Kablok.Runtime.evaluator.environments.Frame frametemp = cframe;
-                while ((exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-                {
-                    if ((streamUpdateVertex4 = PassFrame(exp.car, frametemp, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-                    {
-                        exp = exp.cdr;
-                        if (streamUpdateVertex4.isSingletonStream())
-                        {
-                            frametemp = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(streamUpdateVertex4.getHead()));
-                            continue;
-                        }
-                        else
-                        {
-                            return streamUpdateVertex4.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 0, new object[] {
-                                        exp,
-                                        iseg,
-                                        env,
-                                        globals}));
-                        }
-                    }
-                    else
-                    {
-                        return FinishList(exp, cframe, env, globals);
-                    }
-                }
-                return FinishList(exp, cframe, env, globals);
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable PassFrame(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return cframe;
-            }
-            
-            /// <summary>
-            /// Succeeds only when the whole Try operand list was consumed.
-            /// </summary>
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable FinishList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                if ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-                {
-                    return cframe;
-                }
-                else
-                {
-                    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-            }
-            
-            public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
-            {
-                Zenletia.Kablok.Runtime.evaluator.streams.Flowable returnValue = null;
-                switch (label)
-                {
-                    case 0:
-                        returnValue = MatchItemsFrom(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(state[0])), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(state[1])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(((object)(arg)))), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)(state[2])), ((Zenletia.Kablok.Runtime.evaluator.Globals)(state[3])));
-                        break;
-                }
-                return returnValue;
-            }
-            
-            public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return MatchArgument(exp, cframe, env, globals);
-            }
-        }
-        
-        /// <summary>
-        /// Matches a Try form and binds Contents to all of its operands at once, with no per-item
-        /// checks.
-        /// </summary>
-        [System.SerializableAttribute()]
-        public class SegmentBinder : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
-        {
-            
-            private Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;
-            
-            public SegmentBinder(Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
-            {
-                this.env = e;
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegment(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                Zenletia.Kablok.Runtime.parser.sexpressions.Sexp originalExp = default(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp);
-                originalExp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, RuleSymbols.TrySymbol);
-                if ((originalExp != null))
-                {
-                    return BindSegment(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(originalExp)).cdr, cframe, env, globals);
-                }
-                else
-                {
-                    return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-                }
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return AddSegmentBinding(exp, exp, cframe, env, globals);
-            }
-            
-            public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AddSegmentBinding(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                // A SegmentAtom with a nil tail spans the whole operand list, so it splices every
-                // child. An empty Try still matches, and Contents then splices to nothing.
-                cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RuleSymbols.ContentsSymbol, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))));
-                return cframe;
-            }
-            
-            public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable match(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-            {
-                return MatchSegment(exp, cframe, env, globals);
-            }
-        }
-    }
+	[Serializable()]
+	public class QueryClosure2 : ClosureAtom
+	{
+		public int closureid = 0;
+		public QueryClosure2(int cid, Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) : base(env){
+		closureid = cid;
+		}
+		/// <summary>
+		/// closureid selects which query clause this closure runs. Each case binds its arguments
+		/// into a frame and returns the empty stream when the argument shape does not match. When
+		/// binding fails, a CallXOperator caller gets an empty stream, a SymbolAtom caller gets its
+		/// own expression back, and any other caller gets OutOfTheLanguageException.
+		/// </summary>
+		public override Flowable apply(Compound args, Flowable exp, Globals globals){
+			Flowable result = null;
+			Flowable localbind = null;
+switch(closureid){
+case 3:
+localbind = this.EvaluateFirstOperand(args, env, globals);
+if(localbind != KStream.theEmptyStream){
+// Only a CallXOperator caller receives every binding, through continuation 7. Any other caller
+// runs the main query once, on the first binding only.
+if(exp != KnownSymbols.CallXOperator) {result = this.ExecuteMainQuery(env.adjoin(localbind.getHead()), globals); } else {
+{
+result = ((Flowable)(localbind)).flatmap(new GenericInternalFunction(this, 7, new Object[]{globals}));
+}
+}
+}
+break;
+case 2:
+localbind = this.ParseNilTail(args, env, globals);
+if(localbind != KStream.theEmptyStream){
+result = this.ReturnNil(env.adjoin(localbind.getHead()), globals);
+}
+break;
+case 1:
+localbind = this.BindSingleArgument(args, env, globals);
+if(localbind != KStream.theEmptyStream){
+result = this.DefineAndExecuteRule(env.adjoin(localbind.getHead()), globals);
+}
+break;
+case 0:
+localbind = this.BindFirstArgument(args, env, globals);
+if(localbind != KStream.theEmptyStream){
+result = this.ExecuteRuleCall(env.adjoin(localbind.getHead()), globals);
+}
+break;
+}
+if(localbind == KStream.theEmptyStream){
+if(exp == KnownSymbols.CallXOperator) {result = KStream.theEmptyStream;
+} else if(exp is SymbolAtom){
+result = exp;
+}
+else{ throw new OutOfTheLanguageException(exp);}
+}
+ return result;
+}
+		public override ClosureAtom getcopy(Environment env){
+					// The copy keeps the clause number and takes the new environment. The
+					// constructor does not use globals, so passing null loses nothing.
+					return new QueryClosure2(this.closureid, env, null);
+		}
+
+		public Flowable EvaluateFirstOperand(  Compound  exp, Environment env, Globals globals){ 
+	Frame cframe = PairFrame.nil;
+				{
+
+					// This clause takes exactly one argument. It must be a Bag functor whose
+					// arguments bind ClassName, InterfaceName and MemberName in that order, and
+					// each of them is checked by StringPredicate. Empty or longer argument lists
+					// fail.
+					if(exp!=Compound.nil && exp.cdr==Compound.nil ) return this.ParseFunctorArguments(exp.car, cframe, env, globals);
+
+
+
+					else return KStream.theEmptyStream;
+				}
+}
+		public Flowable ParseFunctorArguments(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					if((object)(( exp = WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.Bag))) != null) return this.EvaluateArgumentList ( ((Compound)exp).cdr, cframe, env, globals);
+
+
+
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable EvaluateArgumentList(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					
+					if(exp!=Compound.nil)
+					{
+						// ClassName is bound and checked first. Continuation 6 then goes on to the
+						// remaining arguments with the frame that passed, so a failed check cuts
+						// off the later bindings.
+						return this.ApplyThirdMatchResult(this.BindThirdVariable(exp.car, cframe, env, globals), env, globals).flatmap(new GenericInternalFunction(this, 6, new Object[]{exp.cdr, env, globals}));
+						
+
+					}
+					return KStream.theEmptyStream; 
+					
+				}
+}
+		public Flowable EvaluateSecondArgumentList(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+					
+					if(exp!=Compound.nil)
+					{
+						return this.ApplySecondMatchResult(this.BindSecondVariable(exp.car, cframe, env, globals), env, globals).flatmap(new GenericInternalFunction(this, 5, new Object[]{exp.cdr, env, globals}));
+					}
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable ParseSecondFunctorArguments(  Compound  exp, Frame cframe, Environment env, Globals globals){ 
+	{
+
+					// MemberName must be the last argument. If anything follows it, the match
+					// fails.
+					if(exp!=Compound.nil && exp.cdr==Compound.nil ) return this.ApplyFirstMatchResult(this.BindFirstVariable(exp.car, cframe, env, globals), env, globals);
+
+
+
+					else return KStream.theEmptyStream;
+				}
+}
+		/// <summary>
+		/// The predicate result controls the frame as follows. An empty result drops the frame. A
+		/// single non-FALSE value keeps it and a single FALSE drops it. Several values keep the
+		/// frame once for each non-FALSE value, through continuation 4. ApplySecondMatchResult and
+		/// ApplyThirdMatchResult apply the same rule using continuations 3 and 2.
+		/// </summary>
+		public Flowable ApplyFirstMatchResult(  Flowable matchresult, Environment env, Globals globals){ 	Flowable result = null;
+	{
+					if(matchresult == KStream.theEmptyStream) return KStream.theEmptyStream;
+				
+					result = null;result = this.ExpandFirstFrame(env.adjoin(matchresult), globals);
+					if(result == KStream.theEmptyStream)
+					{
+					 	result = KStream.theEmptyStream;
+					}
+					else if(result.isSingletonStream())
+					{
+						if(result != Globals.FALSE)
+						{
+						result = matchresult;}else
+						{result = KStream.theEmptyStream;
+						}
+					}
+					else
+					{
+						result = ((Flowable)(result)).flatmap(new GenericInternalFunction(this, 4, new Object[]{matchresult}));
+					}
+				return result; }
+}
+		public Flowable ExpandFirstFrame(  Environment env, Globals globals){ 
+	{
+
+					return env.lookupVariable(KnownSymbols.StringPredicate).apply(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil), null, globals);
+				}
+}
+		public Flowable BindFirstVariable(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 
+
+					cframe = cframe.addBinding(new Binding(KnownSymbols.MemberName, ((Flowable) exp)));
+					
+	return cframe;
+}
+		public Flowable ApplySecondMatchResult(  Flowable matchresult, Environment env, Globals globals){ 	Flowable result = null;
+	{
+					if(matchresult == KStream.theEmptyStream) return KStream.theEmptyStream;
+				
+					result = null;result = this.ExpandSecondFrame(env.adjoin(matchresult), globals);
+					if(result == KStream.theEmptyStream)
+					{
+					 	result = KStream.theEmptyStream;
+					}
+					else if(result.isSingletonStream())
+					{
+						if(result != Globals.FALSE)
+						{
+						result = matchresult;}else
+						{result = KStream.theEmptyStream;
+						}
+					}
+					else
+					{
+						result = ((Flowable)(result)).flatmap(new GenericInternalFunction(this, 3, new Object[]{matchresult}));
+					}
+				return result; }
+}
+		public Flowable ExpandSecondFrame(  Environment env, Globals globals){ 
+	{
+
+					return env.lookupVariable(KnownSymbols.StringPredicate).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals);
+				}
+}
+		public Flowable BindSecondVariable(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 
+
+					cframe = cframe.addBinding(new Binding(KnownSymbols.InterfaceName, ((Flowable) exp)));
+					
+	return cframe;
+}
+		public Flowable ApplyThirdMatchResult(  Flowable matchresult, Environment env, Globals globals){ 	Flowable result = null;
+	{
+					if(matchresult == KStream.theEmptyStream) return KStream.theEmptyStream;
+				
+					result = null;result = this.ExpandThirdFrame(env.adjoin(matchresult), globals);
+					if(result == KStream.theEmptyStream)
+					{
+					 	result = KStream.theEmptyStream;
+					}
+					else if(result.isSingletonStream())
+					{
+						if(result != Globals.FALSE)
+						{
+						result = matchresult;}else
+						{result = KStream.theEmptyStream;
+						}
+					}
+					else
+					{
+						result = ((Flowable)(result)).flatmap(new GenericInternalFunction(this, 2, new Object[]{matchresult}));
+					}
+				return result; }
+}
+		public Flowable ExpandThirdFrame(  Environment env, Globals globals){ 
+	{
+
+					return env.lookupVariable(KnownSymbols.StringPredicate).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(Compound.nil), null, globals);
+				}
+}
+		public Flowable BindThirdVariable(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 
+
+					cframe = cframe.addBinding(new Binding(KnownSymbols.ClassName, ((Flowable) exp)));
+					
+	return cframe;
+}
+		public Flowable ExecuteMainQuery(  Environment env, Globals globals){ 
+	{   env.setVariable(KnownSymbols.MemberName, MUtils.the_sexecuting(KnownSymbols.GetRenamedName, env.lookupVariable(KnownSymbols.RenamingTable)).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) MigrationConstants.HundredInteger).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+					return this.ExecuteQueryBody(env, globals);
+	}
+}
+		public Flowable ExecuteQueryBody(  Environment env, Globals globals){ 
+	{   Sexp joins = MUtils.the_sexecuting(KnownSymbols.GetTypeName, env.lookupVariable(KnownSymbols.SymbolTableGlobal)).apply(env.lookupVariable(KnownSymbols.CompleteNameToExp).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).getHead();
+	 Flowable result = null; Frame cframe = PairFrame.nil;
+	// If the type is UnresolvedTypeKeyword with no arguments, the result is nil and no renaming or
+	// map entry is recorded.
+	if((result = this.ParseFinalFunctor(joins, cframe, env, globals)) != KStream.theEmptyStream) return Compound.nil;
+	// The frame from the first matching alternative goes to ExecuteAssertions, which records
+	// renamings with nil extensibility data and the Sub options. Any other type goes to
+	// DefineQueryVariables, which records renamings with computed extensibility data and the
+	// Function options.
+	if((result = this.EvaluateAlternatives(joins, cframe, env, globals)) != KStream.theEmptyStream) {	 Environment sanEnv = env.adjoin(result.getHead());
+	return this.ExecuteAssertions(sanEnv, globals);} else {
+	{
+	// The fallback branch matched no pattern, so it adjoins the empty frame, which adds no
+	// bindings.
+	result = PairFrame.nil; Environment sanEnv = env.adjoin(result.getHead());
+	return this.DefineQueryVariables(sanEnv, globals);
+	}}}
+}
+		public Flowable DefineQueryVariables(  Environment env, Globals globals){ 
+	{
+					// The three extensibility values are defined before the AddRenaming calls
+					// below, and each of those calls reads one of them. If you reorder these
+					// steps, the lookups will fail or pick up stale values.
+					env.defineVariable(KnownSymbols.ExtensibilityRenameField, env.lookupVariable(KnownSymbols.ExtensibilityRemaning).apply(MUtils.the_sexecuting(KnownSymbols.FieldKeyword, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(env.lookupVariable(KnownSymbols.SegmentKeyword).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+					env.defineVariable(KnownSymbols.ExtensibilityRenameFunctions, env.lookupVariable(KnownSymbols.ExtensibilityRemaning).apply(MUtils.the_sexecuting(KnownSymbols.Functions, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(env.lookupVariable(KnownSymbols.SegmentKeyword).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+					env.defineVariable(KnownSymbols.ExtensibilityRenameProperty, env.lookupVariable(KnownSymbols.ExtensibilityRemaning).apply(MUtils.the_sexecuting(KnownSymbols.Properties, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(env.lookupVariable(KnownSymbols.SegmentKeyword).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+
+					// The key is ClassName, DotText, the result of GetRightSide on InterfaceName,
+					// UnderscoreText and MemberName, joined in that order. The same key is built
+					// for fields, functions and properties and for the map entry below. If one
+					// part changes in one place, it must change in all of them, or the entries
+					// will no longer line up.
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.FieldKeyword, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(env.lookupVariable(KnownSymbols.ExtensibilityRenameField).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.Functions, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(env.lookupVariable(KnownSymbols.ExtensibilityRenameFunctions).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.Properties, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(env.lookupVariable(KnownSymbols.ExtensibilityRenameProperty).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+
+					// The map entry for a function uses the Function option builders.
+					// ExecuteAssertions records the same key with the Sub option builders.
+					return env.lookupVariable(KnownSymbols.PpInfoPutMap).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.StandardFunOptionsForInterface).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(KnownSymbols.PpInfoStandardFunOptionsForInterface).crossCons(env.lookupVariable(KnownSymbols.ClassName).crossCons(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil)))))), null, globals);
+				}
+}
+		public Flowable ExecuteAssertions(  Environment env, Globals globals){ 
+	{
+					// This is the Sub path, reached when the type matched the void alternatives.
+					// It records the same three renamings as DefineQueryVariables, but with nil in
+					// place of the extensibility data.
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.FieldKeyword, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(((Sexp) Compound.nil).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.Functions, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(((Sexp) Compound.nil).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+					MUtils.the_sexecuting(KnownSymbols.AddRenaming, env.lookupVariable(KnownSymbols.RenamingTable)).apply(MUtils.the_sexecuting(KnownSymbols.Properties, env.lookupVariable(KnownSymbols.RenamingTable)).crossCons(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(((Sexp) Compound.nil).crossCons(((Sexp) Compound.nil).crossCons(Compound.nil))))), null, globals).forceAllSolutions();
+
+					return env.lookupVariable(KnownSymbols.PpInfoPutMap).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(((Sexp) MigrationConstants.DotText).crossCons(env.lookupVariable(KnownSymbols.GetRightSide).apply(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(Compound.nil), null, globals).crossCons(((Sexp) MigrationConstants.UnderscoreText).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.StandardSubOptionsForInterface).apply(env.lookupVariable(KnownSymbols.ClassName).crossCons(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(KnownSymbols.PpInfoStandardSubOptionsForInterface).crossCons(env.lookupVariable(KnownSymbols.ClassName).crossCons(env.lookupVariable(KnownSymbols.InterfaceName).crossCons(env.lookupVariable(KnownSymbols.MemberName).crossCons(Compound.nil)))))), null, globals);
+				}
+}
+		/// <summary>
+		/// Two patterns are tried here, and their results are interleaved. One is a bare
+		/// VoidKeyword. The other is FunTypeKeyword with a first argument of VoidKeyword and any
+		/// remaining arguments. Interleaving keeps one infinite branch from starving the other. The
+		/// second pattern is deferred through promise 1, with the frame as it was before the first
+		/// try.
+		/// </summary>
+		public Flowable EvaluateAlternatives(  Sexp exp, Frame cframe, Environment env, Globals globals){ 
+	Frame savedFrame = cframe; Flowable result = null;
+	{
+
+					result = this.ParseTailFunctor(exp, cframe, env, globals);
+					return result.interleave(new GenericPromise(this, 1, new Object[]{exp, savedFrame, env, globals}));
+				}
+}
+		public Flowable EvaluateAlternativesEntry(  Sexp exp, Frame cframe, Environment env, Globals globals){ 
+	return this.ParseAlternativeExpression(exp, cframe, env, globals);}
+		public Flowable ParseAlternativeExpression(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					if((object)(( exp = WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.FunTypeKeyword))) != null) return this.ParseAlternativeArguments ( ((Compound)exp).cdr, cframe, env, globals);
+
+
+
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable ParseAlternativeArguments(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+					
+					if(exp!=Compound.nil)
+					{
+						// When the first argument is VoidKeyword, continuation 0 binds all
+						// arguments after it as a single segment under Rest.
+						return this.ParseSegmentFunctor(exp.car, cframe, env, globals).flatmap(new GenericInternalFunction(this, 0, new Object[]{exp.cdr, env, globals}));
+						
+
+					}
+					return KStream.theEmptyStream; 
+					
+				}
+}
+		public Flowable EvaluateSegmentExpression(  Compound exp, Frame cframe, Environment env, Globals globals){ 
+	Compound iseg = exp;
+	return this.BindSegmentAtom(exp, iseg, cframe, env, globals);}
+		public Flowable BindSegmentAtom(  Compound  exp, Compound  iseg, Frame cframe, Environment env, Globals globals){ 
+	{
+
+					// The segment runs from the start of the remaining list to its end, so a list
+					// with no remaining elements gives an empty segment.
+					return cframe = cframe.addBinding(new Binding(KnownSymbols.Rest, ((Flowable)new SegmentAtom(exp, Compound.nil))));
+				}
+}
+		public Flowable ParseSegmentFunctor(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					if((object)(( exp = WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.VoidKeyword))) != null) return this.ValidateEmptyTail ( ((Compound)exp).cdr, cframe, env, globals);
+
+
+
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable ValidateEmptyTail(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+					
+					if(exp == Compound.nil)
+					{
+						return cframe;
+					}
+					return KStream.theEmptyStream; 
+					
+				}
+}
+		public Flowable ParseTailFunctor(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					if((object)(( exp = WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.VoidKeyword))) != null) return this.ValidateEmptyTailAlternative ( ((Compound)exp).cdr, cframe, env, globals);
+
+
+
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable ValidateEmptyTailAlternative(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+					
+					if(exp == Compound.nil)
+					{
+						return cframe;
+					}
+					return KStream.theEmptyStream; 
+					
+				}
+}
+		public Flowable ParseFinalFunctor(  Sexp  exp, Frame cframe, Environment env, Globals globals){ 	{
+
+					if((object)(( exp = WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.UnresolvedTypeKeyword))) != null) return this.ValidateFinalTail ( ((Compound)exp).cdr, cframe, env, globals);
+
+
+
+					return KStream.theEmptyStream; 
+				}
+}
+		public Flowable ValidateFinalTail(  Compound  exp, Frame cframe, Environment env, Globals globals){ 	{
+					
+					if(exp == Compound.nil)
+					{
+						return cframe;
+					}
+					return KStream.theEmptyStream; 
+					
+				}
+}
+		public Flowable ParseNilTail(  Compound  exp, Environment env, Globals globals){ 
+	Frame  cframe = PairFrame.nil;
+				{
+
+					// This clause accepts exactly one argument and ignores its value. It binds
+					// nothing and always yields nil.
+					if(exp!=Compound.nil && exp.cdr==Compound.nil ) return PairFrame.nil;
+
+
+
+					else return KStream.theEmptyStream;
+				}
+}
+		public Flowable ReturnNil(  Environment env, Globals globals){ 
+	{
+
+	 return Compound.nil;
+				}
+}
+		public Flowable BindSingleArgument(  Compound  exp, Environment env, Globals globals){ 
+	Frame cframe = PairFrame.nil;
+				{
+
+					// The one argument is bound to SecondSegment. It is used as the control array
+					// name when looking up the generated file title.
+					if(exp!=Compound.nil && exp.cdr==Compound.nil ) {	 cframe = cframe.addBinding(new Binding(KnownSymbols.SecondSegment, ((Flowable) exp.car)));
+	return cframe;}
+
+
+
+					else return KStream.theEmptyStream;
+				}
+}
+		public Flowable DefineAndExecuteRule(  Environment env, Globals globals){ 
+	{
+
+					// VbProject is defined from the current project before the file title lookup,
+					// because that lookup reads VbProject. The title is stored in Str, and Str is
+					// returned.
+					env.defineVariable(KnownSymbols.VbProject, env.lookupVariable(KnownSymbols.QualaraObjectGetSimpObject).apply(env.lookupVariable(KnownSymbols.GetProject).apply(Compound.nil, null, globals).crossCons(Compound.nil), null, globals)).forceAllSolutions();
+					env.defineVariable(KnownSymbols.Str, env.lookupVariable(KnownSymbols.CvbProjectGetControlArrayFileTitle).apply(env.lookupVariable(KnownSymbols.VbProject).crossCons(env.lookupVariable(KnownSymbols.SecondSegment).crossCons(Compound.nil)), null, globals)).forceAllSolutions();  
+					return env.lookupVariable(KnownSymbols.Str);
+				}
+}
+		public Flowable BindFirstArgument(  Compound  exp, Environment env, Globals globals){ 
+	Frame cframe = PairFrame.nil;
+				{
+
+					if(exp!=Compound.nil && exp.cdr==Compound.nil ) {	 cframe = cframe.addBinding(new Binding(KnownSymbols.SegmentVar, ((Flowable) exp.car)));
+	return cframe;}
+
+
+
+					else return KStream.theEmptyStream;
+				}
+}
+		public Flowable ExecuteRuleCall(  Environment env, Globals globals){ 
+	{
+
+					// This returns the generated file title that the current project holds for the
+					// project item bound to SegmentVar.
+					return env.lookupVariable(KnownSymbols.QualaraProjectInfoKGetVb7FileTitle).apply(env.lookupVariable(KnownSymbols.GetProject).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.SegmentVar).crossCons(Compound.nil)), null, globals);
+				}
+}
+		/// <summary>
+		/// The labels here match the numbers passed to GenericInternalFunction and GenericPromise
+		/// in this class. The order of each state array must match the casts below.
+		/// </summary>
+		public override Flowable call(int label, object[] state, Sexp arg){
+			Flowable result = null;
+switch(label){
+case 7:
+// The adjoined environment passes through the shared static InternalFunction.addjoinresult before
+// ExecuteMainQuery uses it.
+InternalFunction.addjoinresult = env.adjoin(arg.getHead());
+result = this.ExecuteMainQuery(InternalFunction.addjoinresult, (Globals)state[0]);
+break;
+case 6:
+result = this.EvaluateSecondArgumentList((Compound)state[0], (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
+break;
+case 5:
+result = this.ParseSecondFunctorArguments((Compound)state[0], (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
+break;
+case 4:
+// Labels 4, 3 and 2 each pass the saved frame through for a non-FALSE predicate value and drop it
+// for FALSE.
+if(arg != Globals.FALSE) {result = (Flowable)state[0];} else {return KStream.theEmptyStream;}
+break;
+case 3:
+if(arg != Globals.FALSE) {result = (Flowable)state[0];} else {return KStream.theEmptyStream;}
+break;
+case 2:
+if(arg != Globals.FALSE) {result = (Flowable)state[0];} else {return KStream.theEmptyStream;}
+break;
+case 1:
+result = this.EvaluateAlternativesEntry((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
+break;
+case 0:
+result = this.EvaluateSegmentExpression((Compound)state[0], (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
+break;
+}
+ return result;
+}
+	}
 }

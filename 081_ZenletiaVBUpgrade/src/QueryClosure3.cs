@@ -1,424 +1,442 @@
-using System;namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_gpsn_ubcmf_mtq
-{
-	public partial class QueryClosure3 : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
-	{
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable Evaluate (Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The Box binding comes from the argument-binding chain below. An unbound or absent
-			// Box gives a head that neither matcher accepts, so the call falls through to
-			// Compound.nil.
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp = env.lookupVariable(SymbolRegistry.Box).getHead(); 
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable tmp = null; 
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame frame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil; 
-			// The outline check runs first. Its argument must be exactly the single symbol
-			// BSymbol, so a list holding BfSymbol never matches here and drops to the filled
-			// branch.
-			if ((tmp = MatchQuery(exp, frame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) 
-			{ 
-				// The frame returned by the matcher holds no new bindings, since the validators
-				// hand back cframe unchanged. Adjoining it keeps the environment shape the same in
-				// both branches.
-				env = env.adjoin(tmp.getHead()); 
-				return env.setVariable(SymbolRegistry.DrawMethod, FormSymbols.DrawRectangleSymbol); 
-			} 
-			else if ((tmp = MatchAssertion(exp, frame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) 
-			{ 
-				env = env.adjoin(tmp.getHead()); 
-				return RunBody(env, globals); 
-			} 
-			else { 
-				// An empty compound, not the empty stream, tells the caller the rule applied but
-				// produced nothing. Any Box value other than B or BF ends here.
-				return (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Filled case. Sets the draw method, then builds a "new SolidBrush(param(colour))" term
-		/// into FillingInstrument.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RunBody (Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// forceAllSolutions makes the lazy stream run now, so DrawMethod is set before the
-			// brush term is built. Without it the result would be dropped unevaluated and the
-			// assignment might never happen.
-			env.setVariable(SymbolRegistry.DrawMethod, FormSymbols.FillRectangleSymbol).forceAllSolutions(); 
-			
-			// The environment and target symbol are captured before the colour branch so the final
-			// setVariable writes into this same env.
-			Zenletia.Kablok.Runtime.evaluator.environments.Environment temp1 = env; 
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom temp2 = SymbolRegistry.FillingInstrument; 
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp3 = env.lookupVariable(SymbolRegistry.NewKeyword); 
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp4 = env.lookupVariable(SymbolRegistry.ConstructorKeyword); 
-			// These compound constants are created once on first use and shared through static
-			// FormSymbols slots. Another rule that reuses slot 058, 059 or 060 must build the same
-			// value.
-			if (FormSymbols.CompoundSlot060 == null) FormSymbols.CompoundSlot060 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(FormSymbols.SolidBrushType, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil); 
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp5 = temp4.apply(FormSymbols.CompoundSlot060, null, globals); 
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp6 = env.lookupVariable(SymbolRegistry.ParamKeyword); 
-			
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp7; 
-			// IsColor is TRUE only when the optional colour argument was present; see
-			// DisjunctionBody. Any value other than FALSE counts as present.
-			if (env.lookupVariable(SymbolRegistry.IsColor).getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp8 = env.lookupVariable(SymbolRegistry.ForceType); 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp9 = env.lookupVariable(SymbolRegistry.TypeRef); 
-				if (FormSymbols.CompoundSlot058 == null) FormSymbols.CompoundSlot058 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(FormSymbols.OleColorSymbol, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil); 
-				// Wraps the given Color in a forced conversion to the OLE colour type, giving
-				// "ForceType(TypeRef(OleColor), Color)". The argument order is type first, then
-				// value.
-				temp7 = temp8.apply(temp9.apply(FormSymbols.CompoundSlot058, null, globals).crossCons(env.lookupVariable(SymbolRegistry.Color).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals); 
-			} 
-			else 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp10 = env.lookupVariable(SymbolRegistry.IdKeyword); 
-				if (FormSymbols.CompoundSlot059 == null) FormSymbols.CompoundSlot059 = new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(FormSymbols.ColorBlack, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil); 
-				// With no colour argument the brush falls back to black through the identity form,
-				// so both branches yield a term of the same shape.
-				temp7 = temp10.apply(FormSymbols.CompoundSlot059, null, globals); 
-			} 
-			
-			// Assembles "new(SolidBrush-constructor, param(colour))". temp5 is the constructor and
-			// the param list holds exactly one element, the chosen colour.
-			return temp1.setVariable(temp2, temp3.apply(temp5.crossCons(temp6.apply(temp7.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals)); 
-		} 
-		
-		/// <summary>
-		/// Accepts only an IdRef form whose argument list is exactly the filled-box flag.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAssertion (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.IdRef)) != null) 
-			{ 
-				return ValidateAssertionArgs((exp as Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound).cdr, cframe, env, globals); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ValidateAssertionArgs (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Passes only a one-element list whose element equals BfSymbol. Empty lists, longer
-			// lists or other symbols yield the empty stream.
-			if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp(FormSymbols.BfSymbol))) 
-			{ 
-				return cframe; 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchQuery (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.IdRef)) != null) 
-			{ 
-				return ValidateQueryArgs((exp as Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound).cdr, cframe, env, globals); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ValidateQueryArgs (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Same single-element rule as ValidateAssertionArgs, but for the outline flag BSymbol.
-			if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp(FormSymbols.BSymbol))) 
-			{ 
-				return cframe; 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Continuation for a condition that must already be a constant. It throws on a symbolic
-		/// value instead of guessing a branch.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ApplyIfFalse (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (arg.symbolicP()) 
-			{ 
-				throw new Zenletia.Kablok.Runtime.exceptions.UnknownErrorException("Condition not reducible to constant"); 
-			} 
-			if (arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = env.lookupVariable(SymbolRegistry.IsEqual); 
-				// Only when the condition is FALSE does it go on to test FiveValue against
-				// DrawStyleValue. Any other constant is returned as it stands.
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp2 = temp1.apply(FormSymbols.FiveValue.crossCons(env.lookupVariable(SymbolRegistry.DrawStyleValue).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals); 
-				QueryClosure3 _this = this; 
-				int ctxID = 10; 
-				object[] args = new object[] { env, globals }; 
-				// ctxID picks which body the generic callback runs on each result, and args must
-				// match that body's parameter order: env, then globals. The same holds for ctxID 7
-				// to 9 below, which receive the list tail, env, globals.
-				return (temp2.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(_this, ctxID, args))); 
-			} 
-			else { 
-				return (arg); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Like ApplyIfFalse but with no follow-up test. FALSE and every other constant are passed
-		/// through unchanged.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReduceCondition2 (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (arg.symbolicP()) 
-			{ 
-				throw new Zenletia.Kablok.Runtime.exceptions.UnknownErrorException("Condition not reducible to constant"); 
-			} 
-			if (arg == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) 
-			{ 
-				return (Zenletia.Kablok.Runtime.evaluator.Globals.FALSE); 
-			} 
-			else { 
-				return (arg); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Accepts only a Call form and evaluates its arguments as a sequence. A call with no
-		/// arguments gives the empty stream.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AndGoal (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.Call)) != null) 
-			{ 
-				return AndGoalBody((exp as Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound).cdr, cframe, env, globals); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AndGoalBody (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = EvaluateSequenceForm(exp.car, cframe, env, globals); 
-				QueryClosure3 _this = this; 
-				int ctxID = 9; 
-				object[] args = new object[] { exp.cdr, env, globals }; 
-				return (temp1.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(_this, ctxID, args))); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Tries each alternative in the list in order, chaining the later ones through the
-		/// callback on ctxID 8.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable OrGoalBody (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = MatchRuleAlternative(exp.car, cframe, env, globals); 
-				QueryClosure3 _this = this; 
-				int ctxID = 8; 
-				object[] args = new object[] { exp.cdr, env, globals }; 
-				return (temp1.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(_this, ctxID, args))); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindAllArgs (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The whole argument list, including an empty one, is bound to Flags as one segment.
-			// This always succeeds, so it never filters.
-			return BindSegment(exp, exp, cframe, env, globals); 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegment (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return (cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.Flags, new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))); 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRuleAlternative (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolRegistry.ParamList)) != null) 
-			{ 
-				return SequenceRules((exp as Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound).cdr, cframe, env, globals); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		/// <summary>
-		/// Each element goes through EvaluateBody, and the rest of the list is handled in the
-		/// callback on ctxID 7. An empty list gives the empty stream.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable SequenceRules (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = EvaluateBody(exp.car, cframe, env, globals); 
-				QueryClosure3 _this = this; 
-				int ctxID = 7; 
-				object[] args = new object[] { exp.cdr, env, globals }; 
-				return (temp1.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(_this, ctxID, args))); 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable StartDisjunction (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return DisjunctionBody(exp, cframe, env, globals); 
-		} 
-		
-		/// <summary>
-		/// First optional slot: the colour. Each optional slot yields two interleaved solutions. In
-		/// the first the element is bound and the flag is TRUE. In the second it is skipped, the
-		/// flag is FALSE, and the list is left unconsumed. Interleaving keeps both search branches
-		/// fair.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable DisjunctionBody (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil == exp) 
-			{ 
-				// With no arguments left, the colour is taken as absent and only the FALSE branch
-				// is tried.
-				return AddBindingsFromList(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals); 
-			} 
-			else { 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = AddFirstBinding(exp.car, cframe, env, globals); 
-				if (!(Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream == temp1)) 
-				{ 
-					// The TRUE branch continues from exp.cdr with the extended frame. The FALSE
-					// branch keeps exp and the original cframe, so the same element may fill a
-					// later slot.
-					return AddBindingsFromList(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE, exp.cdr), temp1 as Zenletia.Kablok.Runtime.evaluator.environments.Frame, env, globals).interleave(AddBindingsFromList(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals) as Zenletia.Kablok.Runtime.evaluator.streams.Forzable); 
-				} 
-				else { 
-					return (AddBindingsFromList(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals)); 
-				} 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AddFirstBinding (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Adds a binding without checking the element, so any value may fill the colour slot.
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.Color, exp)); 
-			return cframe; 
-		} 
-		
-		/// <summary>
-		/// Consumes the flag cell pushed by the caller, not an argument. A nil here can only occur
-		/// if a caller passes nil, and it gives no solutions.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AddBindingsFromList (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.IsColor, exp.car)); 
-				exp = exp.cdr; 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-			return AddRemainingBindings(exp, cframe, env, globals); 
-		} 
-		
-		/// <summary>
-		/// Second optional slot, Box, with the same present/absent split. Its flag goes to IsBox.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable AddRemainingBindings (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil == exp) 
-			{ 
-				return BindSecondSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals); 
-			} 
-			else { 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = BindFirstSymbol(exp.car, cframe, env, globals); 
-				if (!(Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream == temp1)) 
-				{ 
-					return BindSecondSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE, exp.cdr), temp1 as Zenletia.Kablok.Runtime.evaluator.environments.Frame, env, globals).interleave(BindSecondSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals) as Zenletia.Kablok.Runtime.evaluator.streams.Forzable); 
-				} 
-				else { 
-					return (BindSecondSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals)); 
-				} 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindFirstSymbol (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.Box, exp)); 
-			return cframe; 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSecondSymbol (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				// Records whether Box was bound. Evaluate reads Box itself, so an absent Box
-				// reaches its fallback.
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.IsBox, exp.car)); 
-				exp = exp.cdr; 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-			return BindThirdSymbol(exp, cframe, env, globals); 
-		} 
-		
-		/// <summary>
-		/// Third optional slot, DrawStyle, again split into present and absent branches; its flag
-		/// goes to IsDrawStyle.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindThirdSymbol (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil == exp) 
-			{ 
-				return BindFifthSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals); 
-			} 
-			else { 
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable temp1 = BindFourthSymbol(exp.car, cframe, env, globals); 
-				if (!(Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream == temp1)) 
-				{ 
-					return BindFifthSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE, exp.cdr), temp1 as Zenletia.Kablok.Runtime.evaluator.environments.Frame, env, globals).interleave(BindFifthSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals) as Zenletia.Kablok.Runtime.evaluator.streams.Forzable); 
-				} 
-				else { 
-					return (BindFifthSymbol(new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals)); 
-				} 
-			} 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindFourthSymbol (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.DrawStyle, exp)); 
-			return cframe; 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindFifthSymbol (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) 
-			{ 
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.IsDrawStyle, exp.car)); 
-				exp = exp.cdr; 
-			} 
-			else { 
-				return (Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream); 
-			} 
-			// Whatever the three optional slots did not take is bound to Rest as a segment, so
-			// extra arguments never make the match fail.
-			return BindSegmentTail(exp, exp, cframe, env, globals); 
-		} 
-		
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentTail (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return (cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.Rest, new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))); 
-		} 
-	} 
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.utils;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.matcher;
+
+
+namespace Zenletia.VBUpgrade {
+[System.Serializable]
+public class QueryClosure3 : ClosureAtom {
+
+
+	public int closureid = 0;
+	public QueryClosure3(int cid, Environment env, Globals globals) : base(env) {
+	closureid = cid;
+}
+/// <summary>
+/// Dispatches on closureid to one of four rules. When exp is CallXOperator every match is expanded
+/// through flatmap; otherwise only the first match's frame is used.
+/// </summary>
+public override Flowable apply(Compound args, Flowable exp, Globals globals) {
+Flowable res = null;
+Flowable matchresult = null;
+switch (closureid) {
+case 3: 
+	matchresult = RunFirstGoal(args, env, globals);
+	if(matchresult!=KStream.theEmptyStream) {
+		if(exp==KnownSymbols.CallXOperator) {
+			GenericInternalFunction a = new GenericInternalFunction(this, 8, new object[]{globals});
+			res = matchresult.flatmap(a);
+		}else{
+			res = BuildQueryProgram(env.adjoin((Frame)(object) matchresult.getHead()),globals);
+		}
+	}
+	break;
+case 2: 
+	matchresult = BindHeadAtom(args, env, globals);
+	if(matchresult!=KStream.theEmptyStream) {
+		res = ReturnHeadVariable(env.adjoin((Frame)(object) matchresult.getHead()),globals);
+}
+	break;
+case 1: 
+	matchresult = ScanHeadForms(args, env, globals);
+	if(matchresult!=KStream.theEmptyStream) {
+		if(exp==KnownSymbols.CallXOperator) {
+			GenericInternalFunction a = new GenericInternalFunction(this, 1, new object[]{globals});
+			res = matchresult.flatmap(a);
+		}else{
+			res = TestNegatedQuery(env.adjoin((Frame)(object) matchresult.getHead()),globals);
+		}
+	}
+	break;
+case 0: 
+	matchresult = EmptyBindings(args, env, globals);
+	if(matchresult!=KStream.theEmptyStream) {
+		res = ReturnFalse(env.adjoin((Frame)(object) matchresult.getHead()),globals);
+}
+	break;
+}
+// With no match, a call returns the empty stream, a symbol comes back unchanged, and any other
+// expression is rejected as outside the language.
+if(matchresult==KStream.theEmptyStream) {
+	if(exp==KnownSymbols.CallXOperator) {
+		res = KStream.theEmptyStream;
+	}else{
+	if(exp is SymbolAtom) {
+		res = exp;
+}else{
+		throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
+	}
+}
+}
+return res;
+}
+
+/// <summary>
+/// Continuation entry point; each label is created with a matching state array in the methods
+/// below, so the casts depend on that order.
+/// </summary>
+public override Flowable call(int label, object[] state, Sexp arg) {
+Flowable res=null;
+switch(label){
+case 8: {
+		// Only the head of each solution frame is adjoined before the replacement is built.
+		InternalFunction.addjoinresult = env.adjoin((Frame)(object) arg.getHead());
+		res = BuildQueryProgram(InternalFunction.addjoinresult, (Globals) state[0]);
+		break;
+	}
+case 7: {
+		res = ConjoinSegment(((Compound) state[0]).cdr, (Compound) state[1], (Frame) state[2], (Environment) state[3], (Globals) state[4]);
+		break;
+	}
+case 6: {
+		res = RunIsolatedGoal((Compound) state[0], (Frame)(object) arg, (Environment) state[1], (Globals) state[2]);
+		break;
+	}
+case 5: {
+		res = ScanUnaryGoal((Compound) state[0], (Frame)(object) arg, (Environment) state[1], (Globals) state[2]);
+		break;
+	}
+case 4: {
+		res = CheckEqualityGoal((Compound) state[0], (Frame)(object) arg, (Environment) state[1], (Globals) state[2]);
+		break;
+	}
+case 3: {
+		res = ScanFirstArgument((Compound) state[0], (Frame)(object) arg, (Environment) state[1], (Globals) state[2]);
+		break;
+	}
+case 2: {
+		// Keeps the saved match only when the predicate result is not FALSE.
+		if(arg!=Globals.FALSE) {
+			res = (Flowable) state[0];
+		}else{return KStream.theEmptyStream;}
+		break;
+	}
+case 1: {
+		InternalFunction.addjoinresult = env.adjoin((Frame)(object) arg.getHead());
+		res = TestNegatedQuery(InternalFunction.addjoinresult, (Globals) state[0]);
+		break;
+	}
+case 0: {
+		res = BindGoalTerm((Sexp) state[0], (Frame)(object) arg, (Environment) state[1], (Globals) state[2]);
+		break;
+	}
+}
+	return res;
+}
+
+public Flowable RunFirstGoal(Compound exp, Environment env, Globals globals) {
+	Frame cframe = PairFrame.nil;
+	// The rule takes exactly one argument; zero or several arguments give the empty stream.
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return RunSegmentGoal((Sexp) exp.car, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable RunSegmentGoal(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Only a segment atom can match; any other form yields no solutions.
+	if(exp is SegmentAtom) {
+		return RunSegmentList(((SegmentAtom)exp).segmentValue(), cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable RunSegmentList(Compound exp, Frame cframe, Environment env, Globals globals) {
+	return ConjoinSegment(exp, exp, cframe, env, globals);
+}
+
+/// <summary>
+/// Tries each split point of the segment: the prefix bound to SecondSegment grows by one element
+/// per pass through tmp.setEnd, and the first split whose rest matches is interleaved with a
+/// promise (label 7) that retries from the next split.
+/// </summary>
+public Flowable ConjoinSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
+	// The promise must restart from the frame as it was on entry, not the one carrying this pass's
+	// SecondSegment binding.
+	Frame saveframe = cframe;
+	Flowable matchresult = null;
+	// tmp is mutated by setEnd inside the loop, so the binding added next always reflects the
+	// current split.
+	SegmentAtom tmp = new SegmentAtom(iseg, exp);
+	cframe = cframe.addBinding(new Binding(KnownSymbols.SecondSegment, tmp));
+	while(exp!=Compound.nil) {
+		if((matchresult=ConjoinGoals(exp, cframe, env, globals))!=KStream.theEmptyStream) {
+			return matchresult.interleave(new GenericPromise(this, 7, new object[]{exp, iseg, saveframe, env, globals}));
+	}
+	exp = exp.cdr;
+	tmp.setEnd(exp);
+}
+	// Reached with exp empty, so this returns the empty stream; a segment with no matching split
+	// yields nothing.
+	return ConjoinGoals(exp, cframe, env, globals);
+}
+
+public Flowable ConjoinGoals(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil) {
+		// After one goal matches, the remaining goals continue through label 6 with the frame it
+		// produced.
+		GenericInternalFunction a = new GenericInternalFunction(this, 6, new object[]{exp.cdr, env, globals});
+		return MatchFunctorTail((Sexp) exp.car, cframe, env, globals).flatmap(a);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable RunIsolatedGoal(Compound exp, Frame cframe, Environment env, Globals globals) {
+	return BindSegmentVariable(exp, exp, cframe, env, globals);
+}
+
+public Flowable BindSegmentVariable(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals) {
+	// Everything after the matched goal, down to the end of the list, becomes ThirdSegment; this
+	// cannot fail.
+	return cframe = cframe.addBinding(new Binding(KnownSymbols.ThirdSegment, new SegmentAtom(exp, Compound.nil)));
+}
+
+public Flowable MatchFunctorTail(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %variable-list form and then walks its arguments.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentVariableList))!=null) {
+		return DisjoinGoals(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable DisjoinGoals(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil) {
+		GenericInternalFunction a = new GenericInternalFunction(this, 5, new object[]{exp.cdr, env, globals});
+		return MatchListFunctor((Sexp) exp.car, cframe, env, globals).flatmap(a);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ScanUnaryGoal(Compound exp, Frame cframe, Environment env, Globals globals) {
+	// Exactly one remaining element is required, so extra list members make the match fail.
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return MatchUnaryFunctor((Sexp) exp.car, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable MatchUnaryFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %variable form whose arguments are handled by ChainGoals.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentVariable))!=null) {
+		return ChainGoals(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ChainGoals(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil) {
+		GenericInternalFunction a = new GenericInternalFunction(this, 4, new object[]{exp.cdr, env, globals});
+		return MatchSetFunctor((Sexp) exp.car, cframe, env, globals).flatmap(a);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable CheckEqualityGoal(Compound exp, Frame cframe, Environment env, Globals globals) {
+	// Succeeds only when the value after the %var name equals the type bound earlier by
+	// BindSingleArgument, so the initializer's %new type must equal the declared type.
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil&&((Binding)cframe.getBinding(KnownSymbols.TypeKeyword)).firstValue().equalp(exp.car)) {
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable MatchSetFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %var form whose first argument is the name bound to Name.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentVar))!=null) {
+		return ScanArgumentGoals(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ScanArgumentGoals(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil) {
+		GenericInternalFunction a = new GenericInternalFunction(this, 3, new object[]{exp.cdr, env, globals});
+		return ResolveMatchResult(BindArgumentValue((Sexp) exp.car, cframe, env, globals), env, globals).flatmap(a);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ScanFirstArgument(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return MatchAssertFunctor((Sexp) exp.car, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable MatchAssertFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %init-value form with a single argument.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentInitValue))!=null) {
+		return ScanSingleArgument(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ScanSingleArgument(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return MatchNegationFunctor((Sexp) exp.car, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable MatchNegationFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %new form whose single argument becomes the type.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentNew))!=null) {
+		return BindSingleArgument(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable BindSingleArgument(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		cframe = cframe.addBinding(new Binding(KnownSymbols.TypeKeyword, exp.car));
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ResolveMatchResult(Flowable matchresult, Environment env, Globals globals) {
+	if(matchresult==KStream.theEmptyStream) {
+		return KStream.theEmptyStream;
+	}
+	Flowable innerresult = null;
+	// Calls the string predicate on the bound Name; a single FALSE rejects the frame, any other
+	// single value keeps it, and a multi-valued result is filtered per element through label 2.
+	if((innerresult=LookupAdjoinedSolutions(env.adjoin((Frame) matchresult), globals))!=KStream.theEmptyStream) {
+		if(innerresult.isSingletonStream()) {
+			if(innerresult!=Globals.FALSE) {
+				innerresult = matchresult;
+			}else{
+				innerresult = KStream.theEmptyStream;
+			}
+		}else{
+			GenericInternalFunction a = new GenericInternalFunction(this, 2, new object[]{matchresult});
+			return innerresult.flatmap(a);
+		}
+		}
+	else {
+		innerresult = KStream.theEmptyStream;
+	}
+	return innerresult;
+}
+
+public Flowable LookupAdjoinedSolutions(Environment env, Globals globals) {
+	// The predicate gets a one-element argument list holding the value of Name.
+	return env.lookupVariable(KnownSymbols.StringPredicate).apply(env.lookupVariable(KnownSymbols.Name).crossCons(Compound.nil), null, globals);
+}
+
+public Flowable BindArgumentValue(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	cframe = cframe.addBinding(new Binding(KnownSymbols.Name, exp));
+	return cframe;
+}
+
+public Flowable MatchListFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches a %friend form that must have no arguments.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.PercentFriend))!=null) {
+		return FinishEmptyList(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable FinishEmptyList(Compound exp, Frame cframe, Environment env, Globals globals) {
+	// Succeeds only on an empty tail.
+	if(exp==Compound.nil) {
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable BuildQueryProgram(Environment env, Globals globals) {
+	// Builds the replacement: the SecondSegment prefix, then a private static variable list whose
+	// variable is named MemberFieldPrefix plus Name and initialized with new Type(), then a friend
+	// static property Name of that type whose getter returns that prefixed field, then the
+	// ThirdSegment tail.
+	return env.lookupVariable(KnownSymbols.FixUpgradeSupportCsharp).apply(env.lookupVariable(KnownSymbols.SegmentKeyword).apply(env.lookupVariable(KnownSymbols.SecondSegment).crossAppend(env.lookupVariable(KnownSymbols.PercentVariableList).apply(env.lookupVariable(KnownSymbols.PercentPrivate).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentStatic).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentVariable).apply(env.lookupVariable(KnownSymbols.PercentVar).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(((Sexp)MigrationConstants.MemberFieldPrefix).crossCons(env.lookupVariable(KnownSymbols.Name).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentInitValue).apply(env.lookupVariable(KnownSymbols.PercentNew).apply(env.lookupVariable(KnownSymbols.TypeKeyword).crossCons(env.lookupVariable(KnownSymbols.PercentParam).apply(Compound.nil, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(KnownSymbols.TypeKeyword).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil))), null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentProperty).apply(env.lookupVariable(KnownSymbols.PercentFriend).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentStatic).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.Name).crossCons(env.lookupVariable(KnownSymbols.TypeKeyword).crossCons(env.lookupVariable(KnownSymbols.PercentArgs).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(KnownSymbols.PercentGetProperty).apply(env.lookupVariable(KnownSymbols.PercentSeq).apply(env.lookupVariable(KnownSymbols.PercentReturn).apply(env.lookupVariable(KnownSymbols.PercentId).apply(env.lookupVariable(KnownSymbols.StringAppend).apply(((Sexp)MigrationConstants.MemberFieldPrefix).crossCons(env.lookupVariable(KnownSymbols.Name).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)))))), null, globals).crossCons(env.lookupVariable(KnownSymbols.ThirdSegment).crossAppend(Compound.nil)))), null, globals).crossCons(Compound.nil), null, globals);
+}
+
+public Flowable BindHeadAtom(Compound exp, Environment env, Globals globals) {
+	Frame cframe = PairFrame.nil;
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		// Binds the single argument to Other so case 2 can return it unchanged.
+		cframe = cframe.addBinding(new Binding(KnownSymbols.Other, exp.car));
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ReturnHeadVariable(Environment env, Globals globals) {
+	return env.lookupVariable(KnownSymbols.Other);
+}
+
+public Flowable ScanHeadForms(Compound exp, Environment env, Globals globals) {
+	Frame cframe = PairFrame.nil;
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return ScanHeadGoal((Sexp) exp.car, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+/// <summary>
+/// Each frame from the id functor match is extended with the whole expression bound to Id through
+/// label 0.
+/// </summary>
+public Flowable ScanHeadGoal(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	Flowable matchresult = null;
+	matchresult = MatchGoalFunctor(exp, cframe, env, globals);
+	GenericInternalFunction a = new GenericInternalFunction(this, 0, new object[]{exp, env, globals});
+	return matchresult.flatmap(a);
+}
+
+public Flowable BindGoalTerm(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	cframe = cframe.addBinding(new Binding(KnownSymbols.Id, exp));
+	return cframe;
+}
+
+public Flowable MatchGoalFunctor(Sexp exp, Frame cframe, Environment env, Globals globals) {
+	// Matches an id form whose single argument becomes IdName.
+	if((exp=WfeHelper.wfeFunctorCheckExpression(exp, KnownSymbols.IdKeyword))!=null) {
+		return BindGoalArgument(Compound.cast((Compound) exp).cdr, cframe, env, globals);
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable BindGoalArgument(Compound exp, Frame cframe, Environment env, Globals globals) {
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		cframe = cframe.addBinding(new Binding(KnownSymbols.IdName, exp.car));
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable TestNegatedQuery(Environment env, Globals globals) {
+	((Sexp)env.defineVariable(KnownSymbols.CompleteName, MUtils.the_sexecuting(KnownSymbols.GetCompleteName, env.lookupVariable(KnownSymbols.SymbolTableGlobal)).apply(env.lookupVariable(KnownSymbols.Id).crossCons(Compound.nil), null, globals))).forceAllSolutions();
+	// True only when the id-name of the identifier equals its complete name and the complete name
+	// is not found in the ActiveX modules table; a lookup result that is not null yields FALSE.
+	return env.lookupVariable(KnownSymbols.EqualPredicate).apply(MUtils.the_sexecuting(KnownSymbols.IdName, env.lookupVariable(KnownSymbols.Id)).crossCons(env.lookupVariable(KnownSymbols.CompleteName).crossCons(Compound.nil)), null, globals).getHead()!=Globals.FALSE&&env.lookupVariable(KnownSymbols.NullPredicate).apply(env.lookupVariable(KnownSymbols.GetHash).apply(env.lookupVariable(KnownSymbols.CompleteName).crossCons(env.lookupVariable(KnownSymbols.ActivexModulesTable).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).getHead()!=Globals.FALSE?Globals.TRUE:Globals.FALSE;
+}
+
+public Flowable EmptyBindings(Compound exp, Environment env, Globals globals) {
+	Frame cframe = PairFrame.nil;
+	// The rule matches any single argument and binds nothing; case 0 then always answers FALSE.
+	if(exp!=Compound.nil&&exp.cdr==Compound.nil) {
+		return cframe;
+	}
+	return KStream.theEmptyStream;
+}
+
+public Flowable ReturnFalse(Environment env, Globals globals) {
+	return Globals.FALSE;
+}
+
+/// <summary>
+/// The copy keeps the rule number but takes the new environment.
+/// </summary>
+public override ClosureAtom getcopy(Environment env) { 
+	return new QueryClosure3(closureid, env, null);
+}
+}
 }

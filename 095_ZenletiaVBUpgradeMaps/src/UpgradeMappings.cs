@@ -1,431 +1,1820 @@
-using System;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 
 namespace Zenletia.VBUpgrade.Maps
 {
-    /// <summary>
-    /// Serializable so that an instance can go through serialization, but every field below is
-    /// static and so is not part of what an instance carries. The shared state lives only on the
-    /// type.
-    /// </summary>
-    [Serializable]
-    public class UpgradeMappings
-    {
-        /// <summary>
-        /// An empty constructor. All the data is static, so creating an instance sets up nothing
-        /// and changes nothing.
-        /// </summary>
-        public UpgradeMappings()
-        {
-        }
+	/// <summary>
+	/// Static table of syntax atoms used when rewriting old data-grid and drop-down controls into
+	/// the grid control suite named in these strings. Every member is a public static field set by
+	/// its initializer, so the table exists once per application domain and any code can read or
+	/// replace any entry.
+	/// </summary>
+	[System.Serializable]
+	public class UpgradeMappings
+	{
+		/// <summary>
+		/// The compound slots start as null and are assigned outside this class. Code that reads
+		/// one before it is filled gets null, so filling must happen before any lookup that depends
+		/// on it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap001 = null;
+		/// <summary>
+		/// Each compound slot is its own field with a fixed three-digit suffix. Code elsewhere
+		/// refers to the slots by these exact names, so renumbering or removing one breaks those
+		/// references even when the field looks unused here.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap002 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap003 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap004 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap005 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap006 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap007 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap008 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap009 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap010 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap011 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap012 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap013 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap014 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap015 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap016 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap017 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap018 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap019 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap020 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap021 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap022 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap023 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap024 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap025 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap026 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap027 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap028 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap029 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap030 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap031 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap032 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap033 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap034 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap035 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap036 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap037 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap038 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap039 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap040 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap041 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap042 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap043 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap044 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap045 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap046 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap047 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap048 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap049 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap050 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap051 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap052 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap053 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap054 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap055 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap056 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap057 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap058 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap059 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap060 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap061 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap062 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap063 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap064 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap065 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap066 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap067 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap068 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap069 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap070 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap071 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap072 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap073 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap074 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap075 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap076 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap077 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap078 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap079 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap080 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap081 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap082 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap083 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap084 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap085 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap086 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap087 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap088 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap089 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap090 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap091 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap092 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap093 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap094 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap095 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap096 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap097 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap098 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap099 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap100 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap101 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap102 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap103 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap104 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap105 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap106 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap107 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap108 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap109 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap110 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap111 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap112 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap113 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap114 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap115 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap116 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap117 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap118 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap119 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap120 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap121 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap122 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap123 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap124 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap125 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap126 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap127 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap128 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap129 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap130 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap131 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap132 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap133 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap134 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap135 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap136 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap137 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap138 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap139 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap140 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap141 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap142 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap143 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap144 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap145 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap146 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap147 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap148 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap149 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap150 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap151 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap152 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap153 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap154 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap155 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap156 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap157 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap158 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap159 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap160 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap161 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap162 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap163 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap164 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap165 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap166 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap167 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap168 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap169 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap170 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap171 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap172 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap173 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap174 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap175 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap176 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap177 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap178 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap179 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap180 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap181 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap182 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap183 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap184 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap185 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap186 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap187 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap188 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap189 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap190 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap191 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap192 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap193 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap194 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap195 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap196 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap197 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap198 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap199 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap200 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap201 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap202 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap203 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap204 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap205 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap206 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap207 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap208 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap209 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap210 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap211 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap212 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap213 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap214 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap215 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap216 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap217 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap218 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap219 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap220 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap221 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap222 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap223 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap224 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap225 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap226 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap227 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap228 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap229 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap230 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap231 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap232 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap233 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap234 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap235 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap236 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap237 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap238 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap239 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap240 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap241 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap242 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap243 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap244 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap245 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap246 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap247 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap248 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap249 = null;
+		/// <summary>
+		/// The last compound slot. Adding a rule beyond this point needs a new field, because the
+		/// slots are separate fields and cannot grow.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompoundMap250 = null;
 
-        /// <summary>
-        /// The rule slots are declared with no initializer, so each one is null until it is
-        /// assigned from outside this type. Any reader must either handle null or run only after
-        /// the slots have been filled. The three-digit suffix keeps the slots sorted in declaration
-        /// order, so a new slot should continue the sequence after 149.
-        /// </summary>
-        public static Compound MappingRule001;
-        public static Compound MappingRule002;
-        public static Compound MappingRule003;
-        public static Compound MappingRule004;
-        public static Compound MappingRule005;
-        public static Compound MappingRule006;
-        public static Compound MappingRule007;
-        public static Compound MappingRule008;
-        public static Compound MappingRule009;
-        public static Compound MappingRule010;
-        public static Compound MappingRule011;
-        public static Compound MappingRule012;
-        public static Compound MappingRule013;
-        public static Compound MappingRule014;
-        public static Compound MappingRule015;
-        public static Compound MappingRule016;
-        public static Compound MappingRule017;
-        public static Compound MappingRule018;
-        public static Compound MappingRule019;
-        public static Compound MappingRule020;
-        public static Compound MappingRule021;
-        public static Compound MappingRule022;
-        public static Compound MappingRule023;
-        public static Compound MappingRule024;
-        public static Compound MappingRule025;
-        public static Compound MappingRule026;
-        public static Compound MappingRule027;
-        public static Compound MappingRule028;
-        public static Compound MappingRule029;
-        public static Compound MappingRule030;
-        public static Compound MappingRule031;
-        public static Compound MappingRule032;
-        public static Compound MappingRule033;
-        public static Compound MappingRule034;
-        public static Compound MappingRule035;
-        public static Compound MappingRule036;
-        public static Compound MappingRule037;
-        public static Compound MappingRule038;
-        public static Compound MappingRule039;
-        public static Compound MappingRule040;
-        public static Compound MappingRule041;
-        public static Compound MappingRule042;
-        public static Compound MappingRule043;
-        public static Compound MappingRule044;
-        public static Compound MappingRule045;
-        public static Compound MappingRule046;
-        public static Compound MappingRule047;
-        public static Compound MappingRule048;
-        public static Compound MappingRule049;
-        public static Compound MappingRule050;
-        public static Compound MappingRule051;
-        public static Compound MappingRule052;
-        public static Compound MappingRule053;
-        public static Compound MappingRule054;
-        public static Compound MappingRule055;
-        public static Compound MappingRule056;
-        public static Compound MappingRule057;
-        public static Compound MappingRule058;
-        public static Compound MappingRule059;
-        public static Compound MappingRule060;
-        public static Compound MappingRule061;
-        public static Compound MappingRule062;
-        public static Compound MappingRule063;
-        public static Compound MappingRule064;
-        public static Compound MappingRule065;
-        public static Compound MappingRule066;
-        public static Compound MappingRule067;
-        public static Compound MappingRule068;
-        public static Compound MappingRule069;
-        public static Compound MappingRule070;
-        public static Compound MappingRule071;
-        public static Compound MappingRule072;
-        public static Compound MappingRule073;
-        public static Compound MappingRule074;
-        public static Compound MappingRule075;
-        public static Compound MappingRule076;
-        public static Compound MappingRule077;
-        public static Compound MappingRule078;
-        public static Compound MappingRule079;
-        public static Compound MappingRule080;
-        public static Compound MappingRule081;
-        public static Compound MappingRule082;
-        public static Compound MappingRule083;
-        public static Compound MappingRule084;
-        public static Compound MappingRule085;
-        public static Compound MappingRule086;
-        public static Compound MappingRule087;
-        public static Compound MappingRule088;
-        public static Compound MappingRule089;
-        public static Compound MappingRule090;
-        public static Compound MappingRule091;
-        public static Compound MappingRule092;
-        public static Compound MappingRule093;
-        public static Compound MappingRule094;
-        public static Compound MappingRule095;
-        public static Compound MappingRule096;
-        public static Compound MappingRule097;
-        public static Compound MappingRule098;
-        public static Compound MappingRule099;
-        public static Compound MappingRule100;
-        public static Compound MappingRule101;
-        public static Compound MappingRule102;
-        public static Compound MappingRule103;
-        public static Compound MappingRule104;
-        public static Compound MappingRule105;
-        public static Compound MappingRule106;
-        public static Compound MappingRule107;
-        public static Compound MappingRule108;
-        public static Compound MappingRule109;
-        public static Compound MappingRule110;
-        public static Compound MappingRule111;
-        public static Compound MappingRule112;
-        public static Compound MappingRule113;
-        public static Compound MappingRule114;
-        public static Compound MappingRule115;
-        public static Compound MappingRule116;
-        public static Compound MappingRule117;
-        public static Compound MappingRule118;
-        public static Compound MappingRule119;
-        public static Compound MappingRule120;
-        public static Compound MappingRule121;
-        public static Compound MappingRule122;
-        public static Compound MappingRule123;
-        public static Compound MappingRule124;
-        public static Compound MappingRule125;
-        public static Compound MappingRule126;
-        public static Compound MappingRule127;
-        public static Compound MappingRule128;
-        public static Compound MappingRule129;
-        public static Compound MappingRule130;
-        public static Compound MappingRule131;
-        public static Compound MappingRule132;
-        public static Compound MappingRule133;
-        public static Compound MappingRule134;
-        public static Compound MappingRule135;
-        public static Compound MappingRule136;
-        public static Compound MappingRule137;
-        public static Compound MappingRule138;
-        public static Compound MappingRule139;
-        public static Compound MappingRule140;
-        public static Compound MappingRule141;
-        public static Compound MappingRule142;
-        public static Compound MappingRule143;
-        public static Compound MappingRule144;
-        public static Compound MappingRule145;
-        public static Compound MappingRule146;
-        public static Compound MappingRule147;
-        public static Compound MappingRule148;
-        public static Compound MappingRule149;
-        /// <summary>
-        /// The atoms below are created once in the static initializers and shared by every caller.
-        /// Changing one of these objects in place would affect every rule that refers to it, so
-        /// treat them as read-only.
-        /// </summary>
-        public static StringAtom HAlignRightText = new StringAtom("Infragistics.Win.HAlign.Right");
-        public static StringAtom HAlignLeftText = new StringAtom("Infragistics.Win.HAlign.Left");
-        public static StringAtom HAlignCenterText = new StringAtom("Infragistics.Win.HAlign.Center");
-        /// <summary>
-        /// This is the bare enum type name. The three HAlign member strings above are this name
-        /// plus a member, so renaming the type means editing all four together.
-        /// </summary>
-        public static StringAtom HAlignTypeName = new StringAtom("Infragistics.Win.HAlign");
-        public static StringAtom MovePreviousText = new StringAtom("MovePrevious");
-        public static StringAtom MoveNextText = new StringAtom("MoveNext");
-        public static StringAtom MoveLastText = new StringAtom("MoveLast");
-        public static StringAtom MoveFirstText = new StringAtom("MoveFirst");
-        public static StringAtom CellsText = new StringAtom("Cells");
-        public static StringAtom AddNewText = new StringAtom("AddNew");
-        public static StringAtom UltraGridRowTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridRow");
-        public static StringAtom TempRowText = new StringAtom("tmpRow");
-        public static StringAtom VisibleText = new StringAtom("Visible");
-        public static StringAtom NameProperty = new StringAtom("Name");
-        /// <summary>
-        /// This is a dotted member path. It is a single atom holding "Handle.ToInt32", not two
-        /// separate names.
-        /// </summary>
-        public static StringAtom HandleToInt32Path = new StringAtom("Handle.ToInt32");
-        public static StringAtom FontProperty = new StringAtom("Font");
-        /// <summary>
-        /// This is a full dotted path from the control to the colour. The Override paths below go
-        /// one level deeper through Override, then RowAppearance or RowAlternateAppearance.
-        /// </summary>
-        public static StringAtom DisplayLayoutAppearanceForeColor = new StringAtom("DisplayLayout.Appearance.ForeColor");
-        public static StringAtom DisplayLayoutAppearanceBackColor = new StringAtom("DisplayLayout.Appearance.BackColor");
-        public static StringAtom UltraDropDownTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraDropDown");
-        /// <summary>
-        /// This string and UseExactRowCountText further down differ in spelling. They are separate
-        /// atoms, and each one matches only its own exact text.
-        /// </summary>
-        public static StringAtom UseExtractRowCountText = new StringAtom("UseExtractRowCount");
-        /// <summary>
-        /// This is a dotted path kept as one string, "Selected.Rows", in the same way as
-        /// ActiveRowIndexPath and ColumnsCountPath.
-        /// </summary>
-        public static StringAtom SelectedRowsPath = new StringAtom("Selected.Rows");
-        public static StringAtom RebindText = new StringAtom("Rebind");
-        public static StringAtom ComboActionPrevRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.PrevRow");
-        public static StringAtom ComboActionNextRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.NextRow");
-        public static StringAtom ComboActionLastRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.LastRow");
-        public static StringAtom ComboActionFirstRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.FirstRow");
-        public static StringAtom MinDropDownItemsText = new StringAtom("MinDropDownItems");
-        public static StringAtom MaxDropDownItemsText = new StringAtom("MaxDropDownItems");
-        public static StringAtom IsItemInListText = new StringAtom("IsItemInList");
-        public static StringAtom OverrideHeaderAppearanceFontData = new StringAtom("DisplayLayout.Override.HeaderAppearance.FontData");
-        public static StringAtom AppearanceFontData = new StringAtom("DisplayLayout.Appearance.FontData");
-        public static StringAtom FieldSeparatorText = new StringAtom("FieldSeparator");
-        public static StringAtom OverrideRowAppearanceForeColor = new StringAtom("DisplayLayout.Override.RowAppearance.ForeColor");
-        public static StringAtom OverrideRowAlternateAppearanceForeColor = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.ForeColor");
-        public static StringAtom OverrideRowAppearanceBackColor = new StringAtom("DisplayLayout.Override.RowAppearance.BackColor");
-        public static StringAtom OverrideRowAlternateAppearanceBackColor = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.BackColor");
-        public static StringAtom RefreshRowReloadDataText = new StringAtom("Infragistics.Win.UltraWinGrid.RefreshRow.ReloadData");
-        public static StringAtom RefreshText = new StringAtom("Refresh");
-        /// <summary>
-        /// The leading underscore is part of the field name that is matched. The same holds for
-        /// AppearanceItemFieldName and StockPropsFieldName.
-        /// </summary>
-        public static StringAtom UltraGridBandFieldName = new StringAtom("_UltraGridBand");
-        public static StringAtom ColHeadersVisibleText = new StringAtom("ColHeadersVisible");
-        public static StringAtom ForeColorText = new StringAtom("ForeColor");
-        public static StringAtom AppearanceText = new StringAtom("Appearance");
-        public static StringAtom AppearanceTypeName = new StringAtom("Infragistics.Win.Appearance");
-        public static StringAtom AppearanceItemFieldName = new StringAtom("_appearanceItem");
-        public static StringAtom BackColorText = new StringAtom("BackColor");
-        /// <summary>
-        /// These are fully qualified enum members. Their text must match the library's names
-        /// exactly, including the namespace prefix.
-        /// </summary>
-        public static StringAtom DefaultableBooleanFalseText = new StringAtom("Infragistics.Win.DefaultableBoolean.False");
-        public static StringAtom DefaultableBooleanTrueText = new StringAtom("Infragistics.Win.DefaultableBoolean.True");
-        public static StringAtom AllowNullText = new StringAtom("AllowNull");
-        public static StringAtom ScrollbarsAutomaticText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Automatic");
-        /// <summary>
-        /// This integer sits beside the Automatic member text. Keep the two together, and change
-        /// the number only in step with the grid library's enum value.
-        /// </summary>
-        public static IntegerAtom ScrollbarsAutomaticValue = new IntegerAtom((long)4);
-        public static StringAtom ScrollbarsBothText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Both");
-        /// <summary>
-        /// This integer sits beside the Both member text. Only Automatic and Both have a number
-        /// next to them here. Vertical, Horizontal and None appear only as text.
-        /// </summary>
-        public static IntegerAtom ScrollbarsBothValue = new IntegerAtom((long)3);
-        public static StringAtom ScrollbarsVerticalText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Vertical");
-        public static StringAtom ScrollbarsHorizontalText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal");
-        public static StringAtom ScrollbarsNoneText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.None");
-        public static StringAtom ScrollbarsText = new StringAtom("Scrollbars");
-        /// <summary>
-        /// DropDownList and DropDown share a prefix. Code that matches on a prefix would accept
-        /// both, so compare the whole string.
-        /// </summary>
-        public static StringAtom DropDownListStyleText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDownList");
-        public static StringAtom DropDownStyleText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDown");
-        public static StringAtom DropDownStyleProperty = new StringAtom("DropDownStyle");
-        /// <summary>
-        /// This string ends in an exclamation mark, unlike the property and type names around it.
-        /// It must match, character for character, whatever the rule engine expects this token to
-        /// be.
-        /// </summary>
-        public static StringAtom MatchCaseBangText = new StringAtom("match-case!");
-        public static StringAtom CloseDropdownActionText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.CloseDropdown");
-        public static StringAtom DropdownActionText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.Dropdown");
-        public static StringAtom PerformActionText = new StringAtom("PerformAction");
-        public static StringAtom DroppedDownText = new StringAtom("DroppedDown");
-        /// <summary>
-        /// This string differs from the one above by a single extra letter. Both are distinct
-        /// atoms, and each one matches only a name spelled exactly as written.
-        /// </summary>
-        public static StringAtom DropppedDownText = new StringAtom("DropppedDown");
-        public static StringAtom UseExactRowCountText = new StringAtom("UseExactRowCount");
-        public static StringAtom BevelColorFaceText = new StringAtom("BevelColorFace");
-        public static StringAtom StockPropsFieldName = new StringAtom("_StockProps");
-        public static StringAtom DoClickText = new StringAtom("DoClick");
-        public static StringAtom DataFieldText = new StringAtom("DataField");
-        public static StringAtom ListAutoValidateText = new StringAtom("ListAutoValidate");
-        public static StringAtom PromptIncludeText = new StringAtom("PromptInclude");
-        public static StringAtom MaskText = new StringAtom("Mask");
-        public static StringAtom ListAutoPositionText = new StringAtom("ListAutoPosition");
-        public static StringAtom GroupHeadersText = new StringAtom("GroupHeaders");
-        public static StringAtom CountText = new StringAtom("Count");
-        public static StringAtom ColumnsText = new StringAtom("Columns");
-        public static StringAtom ColumnsCountPath = new StringAtom("Columns.Count");
-        public static StringAtom BandsText = new StringAtom("Bands");
-        public static StringAtom ActiveRowText = new StringAtom("ActiveRow");
-        /// <summary>
-        /// This is the path to the index of the active row. It sits next to ActiveRowText, which is
-        /// the bare property name.
-        /// </summary>
-        public static StringAtom ActiveRowIndexPath = new StringAtom("ActiveRow.Index");
-        /// <summary>
-        /// This is a full path starting at DisplayLayout. DisplayLayoutText and OverrideText nearby
-        /// hold the single segments.
-        /// </summary>
-        public static StringAtom OverrideAllowDeleteText = new StringAtom("DisplayLayout.Override.AllowDelete");
-        public static StringAtom DefaultRowHeightText = new StringAtom("DefaultRowHeight");
-        public static StringAtom OverrideText = new StringAtom("Override");
-        public static StringAtom DisplayLayoutText = new StringAtom("DisplayLayout");
-        public static StringAtom SelectionStartText = new StringAtom("SelectionStart");
-        public static StringAtom SelectionLengthText = new StringAtom("SelectionLength");
-        public static StringAtom OverrideAllowAddNewText = new StringAtom("DisplayLayout.Override.AllowAddNew");
-        /// <summary>
-        /// This atom holds the value 2 as a long.
-        /// </summary>
-        public static IntegerAtom IntegerTwoValue = new IntegerAtom((long)2);
-        public static StringAtom RecordsetText = new StringAtom("Recordset");
-        public static StringAtom DataModeText = new StringAtom("DataMode");
-        public static StringAtom DataFieldToDisplayText = new StringAtom("DataFieldToDisplay");
-        public static StringAtom DisplayMemberText = new StringAtom("DisplayMember");
-        /// <summary>
-        /// The text is matched as written. It is not the same string as DataFieldText or
-        /// DataFieldToDisplayText, so a lookup by one will not find the others.
-        /// </summary>
-        public static StringAtom DataFieldListText = new StringAtom("DataFiledList");
-        /// <summary>
-        /// The leading close parenthesis lets this atom follow ColumnsOpenParenText and an index.
-        /// For example, "Columns(" + "2" + ")Name" gives "Columns(2)Name".
-        /// </summary>
-        public static StringAtom NameClosingParenText = new StringAtom(")Name");
-        /// <summary>
-        /// This works like NameClosingParenText, but for the data field: "Columns(" + "0" +
-        /// ")DataField" gives "Columns(0)DataField".
-        /// </summary>
-        public static StringAtom DataFieldClosingParenText = new StringAtom(")DataField");
-        /// <summary>
-        /// This is the opening half of the indexed column text. It has no closing parenthesis of
-        /// its own, because the matching atom supplies it together with the member name.
-        /// </summary>
-        public static StringAtom ColumnsOpenParenText = new StringAtom("Columns(");
-        /// <summary>
-        /// This atom holds the value 1 as a long.
-        /// </summary>
-        public static IntegerAtom IntegerOneValue = new IntegerAtom((long)1);
-        /// <summary>
-        /// This is written as one word with no dot. It is distinct from ColumnsCountPath, which is
-        /// "Columns.Count", so the two will not match each other's text.
-        /// </summary>
-        public static StringAtom ColumnsCountText = new StringAtom("ColumnsCount");
-        public static StringAtom ValueMemberText = new StringAtom("ValueMember");
-        /// <summary>
-        /// Together with the zero, one and two atoms, this gives the small integers that the rules
-        /// compare against or emit, all stored as long values.
-        /// </summary>
-        public static IntegerAtom IntegerNegativeOneValue = new IntegerAtom((long)(-1));
-        /// <summary>
-        /// This atom holds the value 0 as a long.
-        /// </summary>
-        public static IntegerAtom IntegerZeroValue = new IntegerAtom((long)0);
-        public static StringAtom DropDownWidthText = new StringAtom("DropDownWidth");
-        /// <summary>
-        /// This character atom and the backslash below are separate atoms for single characters.
-        /// They are stored as CharacterAtom, not as one-character strings, so they compare as
-        /// characters.
-        /// </summary>
-        public static CharacterAtom TCharacterValue = new CharacterAtom('\u0074');
-        public static CharacterAtom BackslashCharacterValue = new CharacterAtom('\\');
-        /// <summary>
-        /// This is the name "vbTab" as plain text, not a tab character, so it matches the
-        /// identifier as it appears in the source being rewritten.
-        /// </summary>
-        public static StringAtom VbTabText = new StringAtom("vbTab");
-        public static StringAtom SplitText = new StringAtom("Split");
-        public static StringAtom RowsText = new StringAtom("Rows");
-        public static StringAtom UltraDataSourceTypeName = new StringAtom("Infragistics.Win.UltraWinDataSource.UltraDataSource");
-        public static StringAtom DataSourceText = new StringAtom("DataSource");
-        public static StringAtom CTypeText = new StringAtom("CType");
-        /// <summary>
-        /// The all-capital names here and in TYPEMAPS, INHERITANCE and ACTIVEXTOINTRINSIC stand
-        /// apart from the mixed-case member names. They must stay exactly as written to match the
-        /// keys they are compared against.
-        /// </summary>
-        public static StringAtom DefaultPropertiesText = new StringAtom("DEFAULTPROPERTIES");
-        public static StringAtom UltraComboTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraCombo");
-        public static StringAtom ClearText = new StringAtom("Clear");
-        public static StringAtom AddText = new StringAtom("Add");
-        public static StringAtom AppearancesCollectionTypeName = new StringAtom("Infragistics.Win.AppearancesCollection");
-        public static StringAtom RemoveAllText = new StringAtom("RemoveAll");
-        public static StringAtom RemoveText = new StringAtom("Remove");
-        public static StringAtom HeadStyleSetText = new StringAtom("HeadStyleSet");
-        public static StringAtom InsertText = new StringAtom("Insert");
-        public static StringAtom ValueListTypeName = new StringAtom("Infragistics.Win.ValueList");
-        public static StringAtom ValueListText = new StringAtom("ValueList");
-        public static StringAtom ColumnsCollectionTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnsCollection");
-        public static StringAtom ValueText = new StringAtom("Value");
-        public static StringAtom SelStartText = new StringAtom("SelStart");
-        public static StringAtom SelLengthText = new StringAtom("SelLength");
-        public static StringAtom UltraGridCellTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridCell");
-        public static StringAtom AllowColSwappingWithinGroupText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.WithinGroup");
-        public static StringAtom AllowColSwappingNotAllowedText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed");
-        public static StringAtom AllowColSwappingDefaultText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.Default");
-        public static StringAtom TypeMapsText = new StringAtom("TYPEMAPS");
-        /// <summary>
-        /// The leading underscore is part of the text that is matched.
-        /// </summary>
-        public static StringAtom VbControlExtenderIntrinsicText = new StringAtom("_VbControlExtender_Intrinsic");
-        public static StringAtom InheritanceText = new StringAtom("INHERITANCE");
-        public static StringAtom AllowColSwappingText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping");
-        public static StringAtom ActiveXToIntrinsicText = new StringAtom("ACTIVEXTOINTRINSIC");
-        /// <summary>
-        /// This atom holds a string with no characters. It is a separate object from every other
-        /// atom, so it can be compared by reference apart from them.
-        /// </summary>
-        public static StringAtom PlaceholderText = new StringAtom("");
-    }
+		/// <summary>
+		/// The atoms below are created once, when the class is first initialised. Every rule that
+		/// uses a field shares the same instance, so nothing should change an atom's contents in
+		/// place.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BookmarkKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Bookmark");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IndexKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Index");
+		/// <summary>
+		/// Marker atom rather than a member name. It stands beside the real names, so code that
+		/// matches on names must keep it separate from them.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NoMapMarker = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("nomap");
+		/// <summary>
+		/// Fully qualified enum type names are stored whole, with their dots, as one atom.
+		/// Splitting one into segments would no longer match this entry.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueListItemsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueListItems");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AddItemName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AddItem");
+		/// <summary>
+		/// The tilde in this name is part of the atom text, so it must be kept exactly when the
+		/// name is matched or written out.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TwipsToPixelsXName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VB~TwipsToPixelsX");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom WidthName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Width");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TagName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Tag");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleButton = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.Button");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleDropDown = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleCheckBox = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleEditButton = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.EditButton");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnStyleEdit = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.Edit");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StyleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Style");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FormatName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Format");
+		/// <summary>
+		/// Matching uses the exact text stored here, so correcting how this name is spelled changes
+		/// which source members match.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DropDownHandleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DropDownHwn");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayLayoutAppearances = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Appearances");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ButtonDisplayOnCellActivate = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.OnCellActivate");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ButtonDisplayAlways = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ButtonDisplayStyleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ButtonDisplayStyle");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CellValueName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TextName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Text");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HiddenName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Hidden");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaskModeIncludeBoth = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeBoth");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaskDisplayModeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MaskDisplayMode");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaskInputName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MaskInput");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypeofKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("typeof");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GetTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GetType");
+		/// <summary>
+		/// Names with a leading underscore are a separate family from the fully qualified type
+		/// names, such as the one on line 320. Both forms are listed because rules refer to the
+		/// same column type in two ways.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraDataColumnTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_UltraDataColumn");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataType");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VertScrollBarName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VertScrollBar");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActivationActivateOnly = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Activation.ActivateOnly");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActivationNoEdit = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Activation.NoEdit");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActivationAllowEdit = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Activation.AllowEdit");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CellActivationName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellActivation");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LockedName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Locked");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CharacterCasingLower = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.CharacterCasing.Lower");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CharacterCasingUpper = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.CharacterCasing.Upper");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CharacterCasingNormal = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("System.Windows.Forms.CharacterCasing.Normal");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CharacterCasingName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CharacterCasing");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CaseName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Case");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaxLengthName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MaxLength");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldLenName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FieldLen");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CaptionName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Caption");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadForeColorName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadForeColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadBackColorName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadBackColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeaderAppearanceTextHAlign = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Header.Appearance.TextHAlign");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HAlignDefault = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.HAlign.Default");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeaderName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Header");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CaptionAlignmentName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CaptionAlignment");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TextHAlignName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TextHAlign");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CellAppearanceName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellAppearance");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AlignmentName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Alignment");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraGridColumnTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraGridColumn");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ItemName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Item");
+		/// <summary>
+		/// Fully qualified form that pairs with the underscore name on line 318.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraGridColumnTypeFullName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraGridColumn");
+		/// <summary>
+		/// These scrollbar names have no namespace prefix. They are different atoms from the fully
+		/// qualified entries on lines 382 to 388, and a rule that matches one form will not match
+		/// the other.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraWinGridScrollbarsAutomatic = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UltraWinGrid.Scrollbars.Automatic");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraWinGridScrollbarsBoth = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UltraWinGrid.Scrollbars.Both");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraWinGridScrollbarsVertical = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UltraWinGrid.Scrollbars.Vertical");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraWinGridScrollbarsHorizontal = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UltraWinGrid.Scrollbars.Horizontal");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraWinGridScrollbarsNone = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UltraWinGrid.Scrollbars.None");
+		/// <summary>
+		/// Enum type name that goes with the member atoms just above it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ScrollbarsEnumName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BorderStyleSolid = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UIElementBorderStyle.Solid");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BorderStyleNone = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UIElementBorderStyle.None");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BorderStyleEnumName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UIElementBorderStyle");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TabNavigationNextControl = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextControl");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TabNavigationNextCell = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextCell");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TabNavigationName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation");
+		/// <summary>
+		/// Legacy enum member name, kept as written so that old source text using it can be
+		/// recognised.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColCapAlignUseColumnAlignment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ssColCapAlignUseColumnAlignment");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HAlignRight = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.HAlign.Right");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HAlignLeft = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.HAlign.Left");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HAlignCenter = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.HAlign.Center");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HAlignName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.HAlign");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MovePreviousName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MovePrevious");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveNextName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveNext");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveLastName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveLast");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveFirstName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveFirst");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CellsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Cells");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AddNewName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AddNew");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraGridRowTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraGridRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TmpRowName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("tmpRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VisibleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Visible");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Name");
+		/// <summary>
+		/// A dotted member chain held as one atom. It matches only the whole chain, never its
+		/// parts.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HandleToInt32Name = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Handle.ToInt32");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FontName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Font");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayLayoutAppearanceForeColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Appearance.ForeColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayLayoutAppearanceBackColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Appearance.BackColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraDropDownTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraDropDown");
+		/// <summary>
+		/// This name and the one on line 399 differ only in their spelling. Both are kept because
+		/// each matches different source text exactly.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UseExtractRowCountName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UseExtractRowCount");
+		/// <summary>
+		/// Dotted path held as a single atom, like the other DisplayLayout paths in this table.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectedRowsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Selected.Rows");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RebindName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Rebind");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionPrevRow = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.PrevRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionNextRow = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.NextRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionLastRow = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.LastRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionFirstRow = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.FirstRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MinDropDownItemsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MinDropDownItems");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaxDropDownItemsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MaxDropDownItems");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IsItemInListName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IsItemInList");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideHeaderAppearanceFontData = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.HeaderAppearance.FontData");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayLayoutAppearanceFontData = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Appearance.FontData");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FieldSeparatorName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FieldSeparator");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideRowAppearanceForeColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.RowAppearance.ForeColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideRowAlternateAppearanceForeColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.RowAlternateAppearance.ForeColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideRowAppearanceBackColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.RowAppearance.BackColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideRowAlternateAppearanceBackColor = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.RowAlternateAppearance.BackColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RefreshRowReloadData = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.RefreshRow.ReloadData");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RefreshName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Refresh");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraGridBandTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_UltraGridBand");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColHeadersVisibleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColHeadersVisible");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ForeColorName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ForeColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AppearanceName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Appearance");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AppearanceTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.Appearance");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AppearanceItemName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_appearanceItem");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BackColorName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BackColor");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DefaultableBooleanFalse = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.DefaultableBoolean.False");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DefaultableBooleanTrue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.DefaultableBoolean.True");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowNullName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowNull");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InfragisticsScrollbarsAutomatic = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Automatic");
+		/// <summary>
+		/// Integer atom paired with the fully qualified Automatic member on the line above. Any
+		/// rule that reads the pair depends on both the value and its placement here, so they must
+		/// be changed together.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom ScrollbarsAutomaticValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(4L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InfragisticsScrollbarsBoth = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Both");
+		/// <summary>
+		/// Integer atom paired with the Both member above, in the same way as line 383.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom ScrollbarsBothValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(3L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InfragisticsScrollbarsVertical = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Vertical");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InfragisticsScrollbarsHorizontal = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InfragisticsScrollbarsNone = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.None");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ScrollbarsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Scrollbars");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboStyleDropDownList = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDownList");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboStyleDropDown = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DropDownStyleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DropDownStyle");
+		/// <summary>
+		/// The trailing exclamation mark is part of the atom text, so this reads as a rule marker
+		/// rather than a member name.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MatchCaseMarker = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("match-case!");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionCloseDropdown = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.CloseDropdown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboActionDropdown = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.Dropdown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PerformActionName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PerformAction");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DroppedDownName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DroppedDown");
+		/// <summary>
+		/// Spelled differently from the atom on line 397. Both are kept so that either spelling of
+		/// the name in source text still matches.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DropppedDownAlias = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DropppedDown");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UseExactRowCountName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UseExactRowCount");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorFaceName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BevelColorFace");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StockPropsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_StockProps");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DoClickName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DoClick");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataFieldName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataField");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ListAutoValidateName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ListAutoValidate");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PromptIncludeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PromptInclude");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaskName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Mask");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ListAutoPositionName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ListAutoPosition");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GroupHeadersName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GroupHeaders");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CountName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Count");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Columns");
+		/// <summary>
+		/// The whole path as one atom, separate from Columns and Count on the lines around it.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnsCountPath = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Columns.Count");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BandsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Bands");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActiveRowName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ActiveRow");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActiveRowIndexName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ActiveRow.Index");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideAllowDelete = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.AllowDelete");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DefaultRowHeightName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DefaultRowHeight");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Override");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayLayoutName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectionStartName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectionStart");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectionLengthName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectionLength");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverrideAllowAddNew = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayLayout.Override.AllowAddNew");
+		/// <summary>
+		/// Shared integer atom. Rules that need this constant reuse this one instance instead of
+		/// creating another.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom TwoValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(2L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RecordsetName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Recordset");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataModeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataMode");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataFieldToDisplayName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataFieldToDisplay");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisplayMemberName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisplayMember");
+		/// <summary>
+		/// Matching uses the exact text stored here, so changing its spelling changes which source
+		/// text matches.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataFiledListName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataFiledList");
+		/// <summary>
+		/// The leading closing parenthesis is part of the key. It matches text that comes straight
+		/// after an indexed access, such as the one keyed by line 430.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ClosingParenNameKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(")Name");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ClosingParenDataFieldKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom(")DataField");
+		/// <summary>
+		/// The trailing opening parenthesis is part of the key. It pairs with the keys that start
+		/// with a closing parenthesis on lines 428 and 429.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnsOpenParenKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Columns(");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom OneValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(1L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnsCountName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColumnsCount");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueMemberName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueMember");
+		/// <summary>
+		/// Negative integer atom kept beside 0, 1 and 2 so that rules can share the same constant
+		/// instances.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom MinusOneValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(-1L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom ZeroValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.IntegerAtom(0L);
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DropDownWidthName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DropDownWidth");
+		/// <summary>
+		/// Character atom, a different atom kind from the single-letter strings. Together with the
+		/// backslash on line 438 it spells a tab escape, which rules can relate to the vbTab name
+		/// on line 439.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom LowerTChar = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom('t');
+		/// <summary>
+		/// The doubled backslash in the C# literal stores a single backslash character.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom BackslashChar = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.CharacterAtom('\\');
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VbTabName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Microsoft.VisualBasic.ControlChars.Tab");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SplitName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Split");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowsName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Rows");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraDataSourceTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinDataSource.UltraDataSource");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataSourceName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataSource");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CType");
+		/// <summary>
+		/// All-capitals keys such as this one and lines 464, 466 and 468 name sections of the map
+		/// rather than members of a control. Their case must be kept exactly.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DefaultPropertiesKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DEFAULTPROPERTIES");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraComboTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraCombo");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ClearName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Clear");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AddName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Add");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AppearancesCollectionTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.AppearancesCollection");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RemoveAllName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RemoveAll");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RemoveName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Remove");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeadStyleSetName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeadStyleSet");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InsertName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Insert");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueListTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.ValueList");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueListName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ValueList");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColumnsCollectionTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.ColumnsCollection");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ValueName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Value");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelStartName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelStart");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelLengthName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelLength");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UltraGridCellTypeName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.UltraGridCell");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowColSwappingWithinGroup = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.WithinGroup");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowColSwappingNotAllowed = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowColSwappingDefault = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.Default");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypeMapsKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TYPEMAPS");
+		/// <summary>
+		/// Section key for the intrinsic extender type. The leading underscore and the exact case
+		/// are part of the match.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VbControlExtenderIntrinsicKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("_VbControlExtender_Intrinsic");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom InheritanceKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("INHERITANCE");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowColSwappingName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActiveXToIntrinsicKey = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ACTIVEXTOINTRINSIC");
+		/// <summary>
+		/// An atom holding the empty string, shared by every rule that needs one.
+		/// </summary>
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EmptyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("");
+		/// <summary>
+		/// The empty constructor of the other copies of this table: all data is static.
+		/// </summary>
+		public UpgradeMappings()
+		{
+		}
+		public static StringAtom ExtendedSelectTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.SelectType.Extended");
+		public static StringAtom SelectTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.SelectType");
+		public static StringAtom WhereIsName = new StringAtom("WhereIs");
+		public static StringAtom UseDefaultName = new StringAtom("UseDefault");
+		public static StringAtom RemoveItemName = new StringAtom("RemoveItem");
+		public static StringAtom UpdateDataName = new StringAtom("UpdateData");
+		public static StringAtom ToArrayName = new StringAtom("ToArray");
+		public static StringAtom SetValueName = new StringAtom("SetValue");
+		public static StringAtom IndexName = new StringAtom("index");
+		public static StringAtom ValueName2 = new StringAtom("value");
+		public static StringAtom WhereName = new StringAtom("Where");
+		public static StringAtom EscapedTabText = new StringAtom("\\t");
+		public static StringAtom RowsBandAddNewName = new StringAtom("Rows.Band.AddNew");
+		public static StringAtom SystemLinqNamespaceName = new StringAtom("System.Linq");
+		public static StringAtom OverrideMaxSelectedRowsName = new StringAtom("DisplayLayout.Override.MaxSelectedRows");
+		public static StringAtom ActiveCellName = new StringAtom("ActiveCell");
+		public static StringAtom FirstRowName = new StringAtom("FirstRow");
+		public static StringAtom RowScrollRegionsName = new StringAtom("RowScrollRegions");
+		public static StringAtom VisibleRowCountName = new StringAtom("DisplayLayout.Rows.VisibleRowCount");
+		public static StringAtom SplitterPosName = new StringAtom("SplitterPos");
+		public static StringAtom RowSelectionStyleName = new StringAtom("RowSelectionStyle");
+		public static StringAtom MoveRecordsName = new StringAtom("MoveRecords");
+		public static StringAtom TopName = new StringAtom("Top");
+		public static StringAtom ActiveRowIsAddRowName = new StringAtom("ActiveRow.IsAddRow");
+		public static StringAtom TabStopName = new StringAtom("TabStop");
+		public static StringAtom LayoutTabNavigationName = new StringAtom("DisplayLayout.TabNavigation");
+		public static StringAtom SplitterVisibleName = new StringAtom("SplitterVisible");
+		public static StringAtom LayoutScrollbarsName = new StringAtom("DisplayLayout.Scrollbars");
+		public static StringAtom RowsCountName = new StringAtom("Rows.Count");
+		public static StringAtom OverrideDefaultRowHeightName = new StringAtom("DisplayLayout.Override.DefaultRowHeight");
+		public static StringAtom PixelsToTwipsYName = new StringAtom("VB~PixelsToTwipsY");
+		public static StringAtom OverrideRowSelectorsName = new StringAtom("DisplayLayout.Override.RowSelectors");
+		public static StringAtom GridActionPrevRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridAction.PrevRow");
+		public static StringAtom GridActionNextRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridAction.NextRow");
+		public static StringAtom GridActionLastRowInGridName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridAction.LastRowInGrid");
+		public static StringAtom GridActionFirstRowInGridName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridAction.FirstRowInGrid");
+		public static StringAtom LevelCountName = new StringAtom("LevelCount");
+		public static StringAtom LeftName = new StringAtom("Left");
+		public static StringAtom HelpContextIdName = new StringAtom("HelpContextID");
+		public static StringAtom HeightName = new StringAtom("Height");
+		public static StringAtom ColHeaderLinesName = new StringAtom("ColHeaderLines");
+		public static StringAtom CaptionFontDataName = new StringAtom("DisplayLayout.CaptionAppearance.FontData");
+		public static StringAtom GroupHeadersVisibleName = new StringAtom("GroupHeadersVisible");
+		public static StringAtom RedrawName = new StringAtom("Redraw");
+		public static StringAtom BandsSerializerName = new StringAtom("BandsSerializer");
+		public static StringAtom ActiveRowAppearanceName = new StringAtom("ActiveRowAppearance");
+		public static StringAtom CaptionTextHAlignName = new StringAtom("DisplayLayout.CaptionAppearance.TextHAlign");
+		public static StringAtom AllowDropName = new StringAtom("AllowDrop");
+		public static StringAtom DataSourseName = new StringAtom("DataSourse");
+		public static StringAtom LayoutBorderStyleName = new StringAtom("DisplayLayout.BorderStyle");
+		public static StringAtom ActivateName = new StringAtom("Activate");
+		public static StringAtom NoneSelectTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.SelectType.None");
+		public static StringAtom SingleSelectTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.SelectType.Single");
+		public static StringAtom OverrideCellMultiLineName = new StringAtom("DisplayLayout.Override.CellMultiLine");
+		public static StringAtom OverrideAllowUpdateName = new StringAtom("DisplayLayout.Override.AllowUpdate");
+		public static StringAtom DockStyleRightName = new StringAtom("System.Windows.Forms.DockStyle.Right");
+		public static StringAtom DockStyleLeftName = new StringAtom("System.Windows.Forms.DockStyle.Left");
+		public static StringAtom DockStyleBottomName = new StringAtom("System.Windows.Forms.DockStyle.Bottom");
+		public static StringAtom DockStyleTopName = new StringAtom("System.Windows.Forms.DockStyle.Top");
+		public static StringAtom DockStyleNoneName = new StringAtom("System.Windows.Forms.DockStyle.None");
+		public static StringAtom DockName = new StringAtom("Dock");
+		public static StringAtom OverrideAllowColSwappingName = new StringAtom("DisplayLayout.Override.AllowColSwapping");
+		public static StringAtom ExtraHeightName = new StringAtom("ExtraHeight");
+		public static StringAtom DragIconName = new StringAtom("DragIcon");
+		public static StringAtom DragName = new StringAtom("Drag");
+		public static StringAtom DividerTypeName = new StringAtom("DividerType");
+		public static StringAtom AllowGroupSizingName = new StringAtom("AllowGroupSizing");
+		public static StringAtom AllowGroupShrinkingName = new StringAtom("AllowGroupShrinking");
+		public static StringAtom AllowColumnShrinkingName = new StringAtom("AllowColumnShrinking");
+		public static StringAtom DataChangedName = new StringAtom("DataChanged");
+		public static StringAtom ActiveRowDataChangedName = new StringAtom("ActiveRow.DataChanged");
+		public static StringAtom BorderStyleBlackLineName = new StringAtom("Infragistics.Win.UIElementBorderStyle.BlackLine");
+		public static StringAtom BorderStyleRaisedName = new StringAtom("Infragistics.Win.UIElementBorderStyle.Raised");
+		public static StringAtom BorderStyleInsetName = new StringAtom("Infragistics.Win.UIElementBorderStyle.Inset");
+		public static StringAtom BorderStyleDefaultName = new StringAtom("Infragistics.Win.UIElementBorderStyle.Default");
+		public static StringAtom OverrideBorderStyleCellName = new StringAtom("DisplayLayout.Override.BorderStyleCell");
+		public static StringAtom AllowColSizingNoneName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSizing.None");
+		public static StringAtom AllowColSizingSynchronizedName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSizing.Synchronized");
+		public static StringAtom OverrideAllowColSizingName = new StringAtom("DisplayLayout.Override.AllowColSizing");
+		public static StringAtom AllowColMovingWithinBandName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColMoving.WithinBand");
+		public static StringAtom BringToFrontName = new StringAtom("BringToFront");
+		public static StringAtom SendToBackName = new StringAtom("SendToBack");
+		public static StringAtom ZOrderName = new StringAtom("ZOrder");
+		public static StringAtom AllowColMovingDefaultName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColMoving.Default");
+		public static StringAtom AllowColMovingWithinGroupName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColMoving.WithinGroup");
+		public static StringAtom AllowColMovingNotAllowedName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColMoving.NotAllowed");
+		public static StringAtom OverrideAllowColMovingName = new StringAtom("DisplayLayout.Override.AllowColMoving");
+		public static StringAtom RowSizingAreaDefaultName = new StringAtom("Infragistics.Win.UltraWinGrid.RowSizingArea.Default");
+		public static StringAtom RowSizingAreaEntireRowName = new StringAtom("Infragistics.Win.UltraWinGrid.RowSizingArea.EntireRow");
+		public static StringAtom OverrideRowSizingAreaName = new StringAtom("DisplayLayout.Override.RowSizingArea");
+		public static StringAtom AllowGroupSwappingNotAllowedName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowGroupSwapping.NotAllowed");
+		public static StringAtom AllowGroupSwappingWithinBandName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowGroupSwapping.WithinBand");
+		public static StringAtom OverrideAllowGroupSwappingName = new StringAtom("DisplayLayout.Override.AllowGroupSwapping");
+		public static StringAtom AllowGroupMovingNotAllowedName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowGroupMoving.NotAllowed");
+		public static StringAtom AllowGroupMovingWithinBandName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowGroupMoving.WithinBand");
+		public static StringAtom OverrideAllowGroupMovingName = new StringAtom("DisplayLayout.Override.AllowGroupMoving");
+		public static StringAtom AllowAddNewNoName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowAddNew.No");
+		public static StringAtom AllowAddNewYesName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowAddNew.Yes");
+		public static StringAtom OverrideSelectTypeRowName = new StringAtom("DisplayLayout.Override.SelectTypeRow");
+		public static StringAtom OverrideSelectTypeColName = new StringAtom("DisplayLayout.Override.SelectTypeCol");
+		public static StringAtom ActiveRowCancelUpdateName = new StringAtom("ActiveRow.CancelUpdate");
+		public static StringAtom LayoutBorderColorName = new StringAtom("DisplayLayout.Appearance.BorderColor");
+		public static StringAtom BevelColorShadowName = new StringAtom("BevelColorShadow");
+		public static StringAtom BevelColorHighlightName = new StringAtom("BevelColorHighlight");
+		public static StringAtom BevelColorSchemeName = new StringAtom("BevelColorScheme");
+		public static StringAtom BalloonHelpName = new StringAtom("BalloonHelp");
+		public static StringAtom AddItemRowIndexName = new StringAtom("AddItemRowIndex");
+		public static StringAtom AddItemBookmarkName = new StringAtom("AddItemBookmark");
+		public static StringAtom UltraGridTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGrid");
+		public static StringAtom BoldName = new StringAtom("Bold");
+		public static StringAtom FontDataTypeName = new StringAtom("Infragistics.Win.FontData");
+		public static StringAtom AppearancesName = new StringAtom("Appearances");
+		public static StringAtom StrikeoutName = new StringAtom("Strikeout");
+		public static StringAtom ItalicName = new StringAtom("Italic");
+		public static StringAtom UnderlineName = new StringAtom("Underline");
+		public static StringAtom SizeInPointsName = new StringAtom("SizeInPoints");
+		public static StringAtom FontStyleStrikeoutName = new StringAtom("System.Drawing.FontStyle.Strikeout");
+		public static StringAtom FontStyleItalicName = new StringAtom("System.Drawing.FontStyle.Italic");
+		public static StringAtom FontStyleUnderlineName = new StringAtom("System.Drawing.FontStyle.Underline");
+		public static StringAtom FontDataName = new StringAtom("FontData");
+		public static StringAtom ImageWithSpaceName = new StringAtom("Image ");
+		public static StringAtom ImageName = new StringAtom("Image");
+		public static StringAtom PictureName = new StringAtom("Picture");
+		public static StringAtom HasFontDataName = new StringAtom("HasFontData");
+		public static StringAtom HasFontName = new StringAtom("HasFont");
+		public static StringAtom UnderscoreAppearanceName = new StringAtom("_Appearance");
+		public static StringAtom StyleSetsName = new StringAtom("StyleSets");
+		public static StringAtom ColOffsetName = new StringAtom("ColOffset");
+		public static StringAtom TextRightName = new StringAtom("TextRight");
+		public static StringAtom TextLeftName = new StringAtom("TextLeft");
+		public static StringAtom TextBottomName = new StringAtom("TextBottom");
+		public static StringAtom PictureRightName = new StringAtom("PictureRight");
+		public static StringAtom PictureLeftName = new StringAtom("PictureLeft");
+		public static StringAtom PictureBottomName = new StringAtom("PictureBottom");
+		public static StringAtom MnemonicName = new StringAtom("Mnemonic");
+		public static StringAtom ColumnName = new StringAtom("Column");
+		public static StringAtom ButtonToColRightName = new StringAtom("ButtonToColRight");
+		public static StringAtom ButtonToColLeftName = new StringAtom("ButtonToColLeft");
+		public static StringAtom ButtonToColBottomName = new StringAtom("ButtonToColBottom");
+		public static StringAtom ButtonRightName = new StringAtom("ButtonRight");
+		public static StringAtom ButtonLeftName = new StringAtom("ButtonLeft");
+		public static StringAtom ButtonBottomName = new StringAtom("ButtonBottom");
+		public static StringAtom ButtonBitmapIdName = new StringAtom("ButtonBitmapID");
+		public static StringAtom CheckStateCheckedName = new StringAtom("System.Windows.Forms.CheckState.Checked");
+		public static StringAtom CheckStateName = new StringAtom("CheckState");
+		public static StringAtom DisplayTextName = new StringAtom("DisplayText");
+		public static StringAtom DataValueName = new StringAtom("DataValue");
+		public static StringAtom ButtonsName = new StringAtom("Buttons");
+		public static StringAtom NumberOfButtonsName = new StringAtom("NumberOfButtons");
+		public static StringAtom AddRangeName = new StringAtom("AddRange");
+		public static StringAtom ValueListItemTypeName = new StringAtom("Infragistics.Win.ValueListItem");
+		public static StringAtom ValueListItemVariableName = new StringAtom("_valueListItem");
+		public static StringAtom ItemsName = new StringAtom("Items");
+		public static StringAtom EnabledName = new StringAtom("Enabled");
+		public static StringAtom CheckedIndexName = new StringAtom("CheckedIndex");
+		public static StringAtom TabIndexName = new StringAtom("TabIndex");
+		public static StringAtom ExtentYName = new StringAtom("_ExtentY");
+		public static StringAtom ExtentXName = new StringAtom("_ExtentX");
+		public static StringAtom VersionName = new StringAtom("_Version");
+		public static StringAtom UltraOptionSetTypeName = new StringAtom("Infragistics.Win.UltraWinEditors.UltraOptionSet");
+		public static StringAtom MappedText = new StringAtom("mapped");
+		public static StringAtom BookmarkName = new StringAtom("Bookmark");
+		public static StringAtom IndexPropertyName = new StringAtom("Index");
+		public static StringAtom NoMapText = new StringAtom("nomap");
+		public static StringAtom ColumnStyleButtonName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.Button");
+		public static StringAtom ColumnStyleDropDownName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown");
+		public static StringAtom ColumnStyleCheckBoxName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox");
+		public static StringAtom ColumnStyleEditButtonName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.EditButton");
+		public static StringAtom ColumnStyleEditName = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnStyle.Edit");
+		public static StringAtom DropDownHwnName = new StringAtom("DropDownHwn");
+		public static StringAtom LayoutAppearancesName = new StringAtom("DisplayLayout.Appearances");
+		public static StringAtom ButtonDisplayStyleOnCellActivateName = new StringAtom("Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.OnCellActivate");
+		public static StringAtom ButtonDisplayStyleAlwaysName = new StringAtom("Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always");
+		public static StringAtom MaskModeIncludeBothName = new StringAtom("Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeBoth");
+		public static StringAtom TypeOfName = new StringAtom("typeof");
+		public static StringAtom UltraDataColumnVariableName = new StringAtom("_UltraDataColumn");
+		public static StringAtom ActivationActivateOnlyName = new StringAtom("Infragistics.Win.UltraWinGrid.Activation.ActivateOnly");
+		public static StringAtom ActivationNoEditName = new StringAtom("Infragistics.Win.UltraWinGrid.Activation.NoEdit");
+		public static StringAtom ActivationAllowEditName = new StringAtom("Infragistics.Win.UltraWinGrid.Activation.AllowEdit");
+		public static StringAtom CharacterCasingLowerName = new StringAtom("System.Windows.Forms.CharacterCasing.Lower");
+		public static StringAtom CharacterCasingUpperName = new StringAtom("System.Windows.Forms.CharacterCasing.Upper");
+		public static StringAtom CharacterCasingNormalName = new StringAtom("System.Windows.Forms.CharacterCasing.Normal");
+		public static StringAtom HeaderTextHAlignName = new StringAtom("Header.Appearance.TextHAlign");
+		public static StringAtom HAlignDefaultName = new StringAtom("Infragistics.Win.HAlign.Default");
+		public static StringAtom UltraGridColumnVariableName = new StringAtom("_UltraGridColumn");
+		public static StringAtom ShortScrollbarsAutomaticName = new StringAtom("UltraWinGrid.Scrollbars.Automatic");
+		public static StringAtom ShortScrollbarsBothName = new StringAtom("UltraWinGrid.Scrollbars.Both");
+		public static StringAtom ShortScrollbarsVerticalName = new StringAtom("UltraWinGrid.Scrollbars.Vertical");
+		public static StringAtom ShortScrollbarsHorizontalName = new StringAtom("UltraWinGrid.Scrollbars.Horizontal");
+		public static StringAtom ShortScrollbarsNoneName = new StringAtom("UltraWinGrid.Scrollbars.None");
+		public static StringAtom ScrollbarsTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars");
+		public static StringAtom BorderStyleSolidName = new StringAtom("Infragistics.Win.UIElementBorderStyle.Solid");
+		public static StringAtom BorderStyleNoneName = new StringAtom("Infragistics.Win.UIElementBorderStyle.None");
+		public static StringAtom BorderStyleTypeName = new StringAtom("Infragistics.Win.UIElementBorderStyle");
+		public static StringAtom TabNavigationNextControlName = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextControl");
+		public static StringAtom TabNavigationNextCellName = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextCell");
+		public static StringAtom TabNavigationTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation");
+		public static StringAtom UseColumnAlignmentName = new StringAtom("ssColCapAlignUseColumnAlignment");
+		public static StringAtom HAlignRightName = new StringAtom("Infragistics.Win.HAlign.Right");
+		public static StringAtom HAlignLeftName = new StringAtom("Infragistics.Win.HAlign.Left");
+		public static StringAtom HAlignCenterName = new StringAtom("Infragistics.Win.HAlign.Center");
+		public static StringAtom HAlignTypeName = new StringAtom("Infragistics.Win.HAlign");
+		public static StringAtom TempRowName = new StringAtom("tmpRow");
+		public static StringAtom NamePropertyName = new StringAtom("Name");
+		public static StringAtom LayoutForeColorName = new StringAtom("DisplayLayout.Appearance.ForeColor");
+		public static StringAtom LayoutBackColorName = new StringAtom("DisplayLayout.Appearance.BackColor");
+		public static StringAtom ComboActionPrevRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.PrevRow");
+		public static StringAtom ComboActionNextRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.NextRow");
+		public static StringAtom ComboActionLastRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.LastRow");
+		public static StringAtom ComboActionFirstRowName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.FirstRow");
+		public static StringAtom HeaderFontDataName = new StringAtom("DisplayLayout.Override.HeaderAppearance.FontData");
+		public static StringAtom LayoutFontDataName = new StringAtom("DisplayLayout.Appearance.FontData");
+		public static StringAtom RowForeColorName = new StringAtom("DisplayLayout.Override.RowAppearance.ForeColor");
+		public static StringAtom RowAlternateForeColorName = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.ForeColor");
+		public static StringAtom RowBackColorName = new StringAtom("DisplayLayout.Override.RowAppearance.BackColor");
+		public static StringAtom RowAlternateBackColorName = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.BackColor");
+		public static StringAtom RefreshRowReloadDataName = new StringAtom("Infragistics.Win.UltraWinGrid.RefreshRow.ReloadData");
+		public static StringAtom UltraGridBandVariableName = new StringAtom("_UltraGridBand");
+		public static StringAtom AppearanceItemVariableName = new StringAtom("_appearanceItem");
+		public static StringAtom DefaultableFalseName = new StringAtom("Infragistics.Win.DefaultableBoolean.False");
+		public static StringAtom DefaultableTrueName = new StringAtom("Infragistics.Win.DefaultableBoolean.True");
+		public static StringAtom ScrollbarsAutomaticName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Automatic");
+		public static StringAtom ScrollbarsBothName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Both");
+		public static StringAtom ScrollbarsVerticalName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Vertical");
+		public static StringAtom ScrollbarsHorizontalName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal");
+		public static StringAtom ScrollbarsNoneName = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.None");
+		public static StringAtom ComboStyleDropDownListName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDownList");
+		public static StringAtom ComboStyleDropDownName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDown");
+		public static StringAtom MatchCaseKeyword = new StringAtom("match-case!");
+		public static StringAtom ComboActionCloseDropdownName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.CloseDropdown");
+		public static StringAtom ComboActionDropdownName = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.Dropdown");
+		public static StringAtom MisspelledDroppedDownName = new StringAtom("DropppedDown");
+		public static StringAtom ColumnsCountPathName = new StringAtom("Columns.Count");
+		public static StringAtom OverrideAllowDeleteName = new StringAtom("DisplayLayout.Override.AllowDelete");
+		public static StringAtom OverrideAllowAddNewName = new StringAtom("DisplayLayout.Override.AllowAddNew");
+		public static StringAtom ClosingParenNameText = new StringAtom(")Name");
+		public static StringAtom ClosingParenDataFieldText = new StringAtom(")DataField");
+		public static StringAtom ColumnsOpenParenText = new StringAtom("Columns(");
+		public static CharacterAtom LetterTChar = new CharacterAtom('t');
+		public static StringAtom VbTabKeyword = new StringAtom("vbTab");
+		public static StringAtom DefaultPropertiesSection = new StringAtom("DEFAULTPROPERTIES");
+		public static StringAtom AllowColSwappingWithinGroupName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.WithinGroup");
+		public static StringAtom AllowColSwappingNotAllowedName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed");
+		public static StringAtom AllowColSwappingDefaultName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.Default");
+		public static StringAtom TypeMapsSection = new StringAtom("TYPEMAPS");
+		public static StringAtom VbControlExtenderIntrinsicName = new StringAtom("_VbControlExtender_Intrinsic");
+		public static StringAtom InheritanceSection = new StringAtom("INHERITANCE");
+		public static StringAtom AllowColSwappingTypeName = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping");
+		public static StringAtom ActiveXToIntrinsicSection = new StringAtom("ACTIVEXTOINTRINSIC");
+		public static StringAtom EmptyText = new StringAtom("");
+		public static Compound z11617 = null;
+		public static Compound m1610 = null;
+		public static Compound m1606 = null;
+		public static Compound m1602 = null;
+		public static Compound z11597 = null;
+		public static Compound z11595 = null;
+		public static Compound z11593 = null;
+		public static Compound z11555 = null;
+		public static Compound m1550 = null;
+		public static Compound z11545 = null;
+		public static Compound z11539 = null;
+		public static Compound z11537 = null;
+		public static Compound z11535 = null;
+		public static Compound m1496 = null;
+		public static Compound m1492 = null;
+		public static Compound m1488 = null;
+		public static Compound z11483 = null;
+		public static Compound m1478 = null;
+		public static Compound z11473 = null;
+		public static Compound z11467 = null;
+		public static Compound m1466 = null;
+		public static Compound m1464 = null;
+		public static Compound m1462 = null;
+		public static Compound m1458 = null;
+		public static Compound m1410 = null;
+		public static Compound m1402 = null;
+		public static Compound z11397 = null;
+		public static Compound z11393 = null;
+		public static Compound z11389 = null;
+		public static Compound z11383 = null;
+		public static Compound z11361 = null;
+		public static Compound z11355 = null;
+		public static Compound z11351 = null;
+		public static Compound z11337 = null;
+		public static Compound m1336 = null;
+		public static Compound z11335 = null;
+		public static Compound m1324 = null;
+		public static Compound m1322 = null;
+		public static Compound z11313 = null;
+		public static Compound z11299 = null;
+		public static Compound m1294 = null;
+		public static Compound m1290 = null;
+		public static Compound m1286 = null;
+		public static Compound z11281 = null;
+		public static Compound z11277 = null;
+		public static Compound z11273 = null;
+		public static Compound m1266 = null;
+		public static Compound m1264 = null;
+		public static Compound m1262 = null;
+		public static Compound m1166 = null;
+		public static Compound z11161 = null;
+		public static Compound z11153 = null;
+		public static Compound m1138 = null;
+		public static Compound z11133 = null;
+		public static Compound z11117 = null;
+		public static Compound z11101 = null;
+		public static Compound z11085 = null;
+		public static Compound z11069 = null;
+		public static Compound m1058 = null;
+		public static Compound z11049 = null;
+		public static Compound m1038 = null;
+		public static Compound z11029 = null;
+		public static Compound z11019 = null;
+		public static Compound m1014 = null;
+		public static Compound z11009 = null;
+		public static Compound z1989 = null;
+		public static Compound m984 = null;
+		public static Compound m978 = null;
+		public static Compound m976 = null;
+		public static Compound m944 = null;
+		public static Compound z1921 = null;
+		public static Compound m912 = null;
+		public static Compound z1881 = null;
+		public static Compound z1871 = null;
+		public static Compound m868 = null;
+		public static Compound z1857 = null;
+		public static Compound z1847 = null;
+		public static Compound z1843 = null;
+		public static Compound z1839 = null;
+		public static Compound m836 = null;
+		public static Compound z1833 = null;
+		public static Compound m822 = null;
+		public static Compound z1811 = null;
+		public static Compound m808 = null;
+		public static Compound z1797 = null;
+		public static Compound z1783 = null;
+		public static Compound m780 = null;
+		public static Compound m778 = null;
+		public static Compound z1767 = null;
+		public static Compound z1755 = null;
+		public static Compound m750 = null;
+		public static Compound z1745 = null;
+		public static Compound m740 = null;
+		public static Compound z1735 = null;
+		public static Compound m730 = null;
+		public static Compound z1725 = null;
+		public static Compound m720 = null;
+		public static Compound z1715 = null;
+		public static Compound m710 = null;
+		public static Compound z1695 = null;
+		public static Compound z1667 = null;
+		public static Compound z1657 = null;
+		public static Compound z1655 = null;
+		public static Compound m644 = null;
+		public static Compound z1637 = null;
+		public static Compound m628 = null;
+		public static Compound m618 = null;
+		public static Compound m616 = null;
+		public static Compound m614 = null;
+		public static Compound m592 = null;
+		public static Compound m588 = null;
+		public static Compound z1583 = null;
+		public static Compound m578 = null;
+		public static Compound m564 = null;
+		public static Compound m522 = null;
+		public static Compound m472 = null;
+		public static Compound m452 = null;
+		public static Compound m442 = null;
+		public static Compound z1437 = null;
+		public static Compound m430 = null;
+		public static Compound m426 = null;
+		public static Compound z1425 = null;
+		public static Compound z1423 = null;
+		public static Compound z1421 = null;
+		public static Compound m418 = null;
+		public static Compound m392 = null;
+		public static Compound m390 = null;
+		public static Compound m388 = null;
+		public static Compound m386 = null;
+		public static Compound m346 = null;
+		public static Compound z1341 = null;
+		public static Compound m336 = null;
+		public static Compound z1329 = null;
+		public static Compound z1327 = null;
+		public static Compound z1325 = null;
+		public static Compound m286 = null;
+		public static Compound z1281 = null;
+		public static Compound z1275 = null;
+		public static Compound m266 = null;
+		public static Compound z1263 = null;
+		public static Compound m260 = null;
+		public static Compound z1201 = null;
+		public static Compound z1199 = null;
+		public static Compound z1197 = null;
+		public static Compound m126 = null;
+		public static Compound z1121 = null;
+		public static Compound m116 = null;
+		public static Compound z1109 = null;
+		public static Compound z1107 = null;
+		public static Compound z1105 = null;
+		public static Compound m66 = null;
+		public static Compound z161 = null;
+		public static Compound m56 = null;
+		public static Compound m50 = null;
+		public static Compound z147 = null;
+		public static Compound z143 = null;
+		public static StringAtom m1616 = new StringAtom("ssColCapAlignUseColumnAlignment");
+		public static StringAtom m1554 = new StringAtom("Infragistics.Win.HAlign.Right");
+		public static StringAtom z11549 = new StringAtom("Infragistics.Win.HAlign.Left");
+		public static StringAtom m1544 = new StringAtom("Infragistics.Win.HAlign.Center");
+		public static StringAtom m1534 = new StringAtom("Infragistics.Win.HAlign");
+		public static StringAtom z11487 = new StringAtom("MovePrevious");
+		public static StringAtom m1482 = new StringAtom("MoveNext");
+		public static StringAtom z11477 = new StringAtom("MoveLast");
+		public static StringAtom m1472 = new StringAtom("MoveFirst");
+		public static StringAtom z11465 = new StringAtom("Cells");
+		public static StringAtom z11463 = new StringAtom("AddNew");
+		public static StringAtom z11461 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridRow");
+		public static StringAtom z11457 = new StringAtom("tmpRow");
+		public static StringAtom z11409 = new StringAtom("Visible");
+		public static StringAtom z11401 = new StringAtom("Name");
+		public static StringAtom m1388 = new StringAtom("Handle.ToInt32");
+		public static StringAtom m1360 = new StringAtom("Font");
+		public static StringAtom z11285 = new StringAtom("DisplayLayout.Appearance.ForeColor");
+		public static StringAtom m1272 = new StringAtom("DisplayLayout.Appearance.BackColor");
+		public static StringAtom z11261 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraDropDown");
+		public static StringAtom z11165 = new StringAtom("UseExtractRowCount");
+		public static StringAtom m1160 = new StringAtom("Selected.Rows");
+		public static StringAtom z11137 = new StringAtom("Rebind");
+		public static StringAtom m1132 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.PrevRow");
+		public static StringAtom m1116 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.NextRow");
+		public static StringAtom m1100 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.LastRow");
+		public static StringAtom m1084 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.FirstRow");
+		public static StringAtom m1068 = new StringAtom("MinDropDownItems");
+		public static StringAtom z11057 = new StringAtom("MaxDropDownItems");
+		public static StringAtom m1048 = new StringAtom("IsItemInList");
+		public static StringAtom z11037 = new StringAtom("DisplayLayout.Override.HeaderAppearance.FontData");
+		public static StringAtom m1028 = new StringAtom("DisplayLayout.Appearance.FontData");
+		public static StringAtom m1018 = new StringAtom("FieldSeparator");
+		public static StringAtom z11013 = new StringAtom("DisplayLayout.Override.RowAppearance.ForeColor");
+		public static StringAtom m1008 = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.ForeColor");
+		public static StringAtom m988 = new StringAtom("DisplayLayout.Override.RowAppearance.BackColor");
+		public static StringAtom z1983 = new StringAtom("DisplayLayout.Override.RowAlternateAppearance.BackColor");
+		public static StringAtom z1977 = new StringAtom("Infragistics.Win.UltraWinGrid.RefreshRow.ReloadData");
+		public static StringAtom z1975 = new StringAtom("Refresh");
+		public static StringAtom z1959 = new StringAtom("_UltraGridBand");
+		public static StringAtom z1943 = new StringAtom("ColHeadersVisible");
+		public static StringAtom m920 = new StringAtom("ForeColor");
+		public static StringAtom z1911 = new StringAtom("Appearance");
+		public static StringAtom z1907 = new StringAtom("Infragistics.Win.Appearance");
+		public static StringAtom z1905 = new StringAtom("_appearanceItem");
+		public static StringAtom m880 = new StringAtom("BackColor");
+		public static StringAtom m870 = new StringAtom("Infragistics.Win.DefaultableBoolean.False");
+		public static StringAtom z1867 = new StringAtom("Infragistics.Win.DefaultableBoolean.True");
+		public static StringAtom m856 = new StringAtom("AllowNull");
+		public static StringAtom m846 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Automatic");
+		public static IntegerAtom m844 = new IntegerAtom(4L);
+		public static StringAtom m842 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Both");
+		public static IntegerAtom m840 = new IntegerAtom(3L);
+		public static StringAtom m838 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Vertical");
+		public static StringAtom z1835 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal");
+		public static StringAtom m832 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.None");
+		public static StringAtom z1821 = new StringAtom("Scrollbars");
+		public static StringAtom m810 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDownList");
+		public static StringAtom z1807 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDown");
+		public static StringAtom m796 = new StringAtom("DropDownStyle");
+		public static StringAtom m788 = new StringAtom("match-case!");
+		public static StringAtom m782 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.CloseDropdown");
+		public static StringAtom z1779 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.Dropdown");
+		public static StringAtom z1777 = new StringAtom("PerformAction");
+		public static StringAtom m766 = new StringAtom("DroppedDown");
+		public static StringAtom z1763 = new StringAtom("DropppedDown");
+		public static StringAtom m754 = new StringAtom("UseExactRowCount");
+		public static StringAtom z1749 = new StringAtom("BevelColorFace");
+		public static StringAtom m744 = new StringAtom("_StockProps");
+		public static StringAtom z1739 = new StringAtom("DoClick");
+		public static StringAtom m734 = new StringAtom("DataField");
+		public static StringAtom z1729 = new StringAtom("ListAutoValidate");
+		public static StringAtom m724 = new StringAtom("PromptInclude");
+		public static StringAtom z1719 = new StringAtom("Mask");
+		public static StringAtom m714 = new StringAtom("ListAutoPosition");
+		public static StringAtom z1709 = new StringAtom("GroupHeaders");
+		public static StringAtom m694 = new StringAtom("Count");
+		public static StringAtom m666 = new StringAtom("Columns");
+		public static StringAtom m656 = new StringAtom("Columns.Count");
+		public static StringAtom m654 = new StringAtom("Bands");
+		public static StringAtom z1643 = new StringAtom("ActiveRow");
+		public static StringAtom m636 = new StringAtom("ActiveRow.Index");
+		public static StringAtom z1627 = new StringAtom("DisplayLayout.Override.AllowDelete");
+		public static StringAtom z1617 = new StringAtom("DefaultRowHeight");
+		public static StringAtom z1615 = new StringAtom("Override");
+		public static StringAtom z1613 = new StringAtom("DisplayLayout");
+		public static StringAtom z1587 = new StringAtom("SelectionStart");
+		public static StringAtom m582 = new StringAtom("SelectionLength");
+		public static StringAtom z1577 = new StringAtom("DisplayLayout.Override.AllowAddNew");
+		public static IntegerAtom z1567 = new IntegerAtom(2L);
+		public static StringAtom z1563 = new StringAtom("Recordset");
+		public static StringAtom z1561 = new StringAtom("DataMode");
+		public static StringAtom m542 = new StringAtom("DataFieldToDisplay");
+		public static StringAtom z1521 = new StringAtom("DisplayMember");
+		public static StringAtom m512 = new StringAtom("DataFiledList");
+		public static StringAtom m510 = new StringAtom(")Name");
+		public static StringAtom m506 = new StringAtom(")DataField");
+		public static StringAtom m504 = new StringAtom("Columns(");
+		public static IntegerAtom m502 = new IntegerAtom(1L);
+		public static StringAtom m494 = new StringAtom("ColumnsCount");
+		public static StringAtom z1471 = new StringAtom("ValueMember");
+		public static IntegerAtom m462 = new IntegerAtom((-1L));
+		public static IntegerAtom z1461 = new IntegerAtom(0L);
+		public static StringAtom z1451 = new StringAtom("DropDownWidth");
+		public static CharacterAtom z1441 = new CharacterAtom('t');
+		public static CharacterAtom m440 = new CharacterAtom('\\');
+		public static StringAtom m436 = new StringAtom("vbTab");
+		public static StringAtom z1429 = new StringAtom("Split");
+		public static StringAtom m424 = new StringAtom("Rows");
+		public static StringAtom m422 = new StringAtom("Infragistics.Win.UltraWinDataSource.UltraDataSource");
+		public static StringAtom m420 = new StringAtom("DataSource");
+		public static StringAtom z1417 = new StringAtom("CType");
+		public static StringAtom z1391 = new StringAtom("DEFAULTPROPERTIES");
+		public static StringAtom z1385 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraCombo");
+		public static StringAtom z1345 = new StringAtom("Clear");
+		public static StringAtom z1335 = new StringAtom("Add");
+		public static StringAtom m324 = new StringAtom("Infragistics.Win.AppearancesCollection");
+		public static StringAtom z1285 = new StringAtom("RemoveAll");
+		public static StringAtom m280 = new StringAtom("Remove");
+		public static StringAtom m274 = new StringAtom("HeadStyleSet");
+		public static StringAtom z1265 = new StringAtom("Insert");
+		public static StringAtom m262 = new StringAtom("Infragistics.Win.ValueList");
+		public static StringAtom z1259 = new StringAtom("ValueList");
+		public static StringAtom m196 = new StringAtom("Infragistics.Win.UltraWinGrid.ColumnsCollection");
+		public static StringAtom z1125 = new StringAtom("Value");
+		public static StringAtom m120 = new StringAtom("SelStart");
+		public static StringAtom z1115 = new StringAtom("SelLength");
+		public static StringAtom m104 = new StringAtom("Infragistics.Win.UltraWinGrid.UltraGridCell");
+		public static StringAtom z165 = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.WithinGroup");
+		public static StringAtom m60 = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed");
+		public static StringAtom z155 = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.Default");
+		public static StringAtom m48 = new StringAtom("TYPEMAPS");
+		public static StringAtom m46 = new StringAtom("_VbControlExtender_Intrinsic");
+		public static StringAtom m44 = new StringAtom("INHERITANCE");
+		public static StringAtom m42 = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping");
+		public static StringAtom z141 = new StringAtom("ACTIVEXTOINTRINSIC");
+		public static StringAtom m6 = new StringAtom("");
+		public static Compound MappingRule001;
+		public static Compound MappingRule002;
+		public static Compound MappingRule003;
+		public static Compound MappingRule004;
+		public static Compound MappingRule005;
+		public static Compound MappingRule006;
+		public static Compound MappingRule007;
+		public static Compound MappingRule008;
+		public static Compound MappingRule009;
+		public static Compound MappingRule010;
+		public static Compound MappingRule011;
+		public static Compound MappingRule012;
+		public static Compound MappingRule013;
+		public static Compound MappingRule014;
+		public static Compound MappingRule015;
+		public static Compound MappingRule016;
+		public static Compound MappingRule017;
+		public static Compound MappingRule018;
+		public static Compound MappingRule019;
+		public static Compound MappingRule020;
+		public static Compound MappingRule021;
+		public static Compound MappingRule022;
+		public static Compound MappingRule023;
+		public static Compound MappingRule024;
+		public static Compound MappingRule025;
+		public static Compound MappingRule026;
+		public static Compound MappingRule027;
+		public static Compound MappingRule028;
+		public static Compound MappingRule029;
+		public static Compound MappingRule030;
+		public static Compound MappingRule031;
+		public static Compound MappingRule032;
+		public static Compound MappingRule033;
+		public static Compound MappingRule034;
+		public static Compound MappingRule035;
+		public static Compound MappingRule036;
+		public static Compound MappingRule037;
+		public static Compound MappingRule038;
+		public static Compound MappingRule039;
+		public static Compound MappingRule040;
+		public static Compound MappingRule041;
+		public static Compound MappingRule042;
+		public static Compound MappingRule043;
+		public static Compound MappingRule044;
+		public static Compound MappingRule045;
+		public static Compound MappingRule046;
+		public static Compound MappingRule047;
+		public static Compound MappingRule048;
+		public static Compound MappingRule049;
+		public static Compound MappingRule050;
+		public static Compound MappingRule051;
+		public static Compound MappingRule052;
+		public static Compound MappingRule053;
+		public static Compound MappingRule054;
+		public static Compound MappingRule055;
+		public static Compound MappingRule056;
+		public static Compound MappingRule057;
+		public static Compound MappingRule058;
+		public static Compound MappingRule059;
+		public static Compound MappingRule060;
+		public static Compound MappingRule061;
+		public static Compound MappingRule062;
+		public static Compound MappingRule063;
+		public static Compound MappingRule064;
+		public static Compound MappingRule065;
+		public static Compound MappingRule066;
+		public static Compound MappingRule067;
+		public static Compound MappingRule068;
+		public static Compound MappingRule069;
+		public static Compound MappingRule070;
+		public static Compound MappingRule071;
+		public static Compound MappingRule072;
+		public static Compound MappingRule073;
+		public static Compound MappingRule074;
+		public static Compound MappingRule075;
+		public static Compound MappingRule076;
+		public static Compound MappingRule077;
+		public static Compound MappingRule078;
+		public static Compound MappingRule079;
+		public static Compound MappingRule080;
+		public static Compound MappingRule081;
+		public static Compound MappingRule082;
+		public static Compound MappingRule083;
+		public static Compound MappingRule084;
+		public static Compound MappingRule085;
+		public static Compound MappingRule086;
+		public static Compound MappingRule087;
+		public static Compound MappingRule088;
+		public static Compound MappingRule089;
+		public static Compound MappingRule090;
+		public static Compound MappingRule091;
+		public static Compound MappingRule092;
+		public static Compound MappingRule093;
+		public static Compound MappingRule094;
+		public static Compound MappingRule095;
+		public static Compound MappingRule096;
+		public static Compound MappingRule097;
+		public static Compound MappingRule098;
+		public static Compound MappingRule099;
+		public static Compound MappingRule100;
+		public static Compound MappingRule101;
+		public static Compound MappingRule102;
+		public static Compound MappingRule103;
+		public static Compound MappingRule104;
+		public static Compound MappingRule105;
+		public static Compound MappingRule106;
+		public static Compound MappingRule107;
+		public static Compound MappingRule108;
+		public static Compound MappingRule109;
+		public static Compound MappingRule110;
+		public static Compound MappingRule111;
+		public static Compound MappingRule112;
+		public static Compound MappingRule113;
+		public static Compound MappingRule114;
+		public static Compound MappingRule115;
+		public static Compound MappingRule116;
+		public static Compound MappingRule117;
+		public static Compound MappingRule118;
+		public static Compound MappingRule119;
+		public static Compound MappingRule120;
+		public static Compound MappingRule121;
+		public static Compound MappingRule122;
+		public static Compound MappingRule123;
+		public static Compound MappingRule124;
+		public static Compound MappingRule125;
+		public static Compound MappingRule126;
+		public static Compound MappingRule127;
+		public static Compound MappingRule128;
+		public static Compound MappingRule129;
+		public static Compound MappingRule130;
+		public static Compound MappingRule131;
+		public static Compound MappingRule132;
+		public static Compound MappingRule133;
+		public static Compound MappingRule134;
+		public static Compound MappingRule135;
+		public static Compound MappingRule136;
+		public static Compound MappingRule137;
+		public static Compound MappingRule138;
+		public static Compound MappingRule139;
+		public static Compound MappingRule140;
+		public static Compound MappingRule141;
+		public static Compound MappingRule142;
+		public static Compound MappingRule143;
+		public static Compound MappingRule144;
+		public static Compound MappingRule145;
+		public static Compound MappingRule146;
+		public static Compound MappingRule147;
+		public static Compound MappingRule148;
+		public static Compound MappingRule149;
+		public static StringAtom HAlignRightText = new StringAtom("Infragistics.Win.HAlign.Right");
+		public static StringAtom HAlignLeftText = new StringAtom("Infragistics.Win.HAlign.Left");
+		public static StringAtom HAlignCenterText = new StringAtom("Infragistics.Win.HAlign.Center");
+		public static StringAtom MovePreviousText = new StringAtom("MovePrevious");
+		public static StringAtom MoveNextText = new StringAtom("MoveNext");
+		public static StringAtom MoveLastText = new StringAtom("MoveLast");
+		public static StringAtom MoveFirstText = new StringAtom("MoveFirst");
+		public static StringAtom CellsText = new StringAtom("Cells");
+		public static StringAtom AddNewText = new StringAtom("AddNew");
+		public static StringAtom TempRowText = new StringAtom("tmpRow");
+		public static StringAtom VisibleText = new StringAtom("Visible");
+		public static StringAtom NameProperty = new StringAtom("Name");
+		public static StringAtom HandleToInt32Path = new StringAtom("Handle.ToInt32");
+		public static StringAtom FontProperty = new StringAtom("Font");
+		public static StringAtom UseExtractRowCountText = new StringAtom("UseExtractRowCount");
+		public static StringAtom SelectedRowsPath = new StringAtom("Selected.Rows");
+		public static StringAtom RebindText = new StringAtom("Rebind");
+		public static StringAtom ComboActionPrevRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.PrevRow");
+		public static StringAtom ComboActionNextRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.NextRow");
+		public static StringAtom ComboActionLastRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.LastRow");
+		public static StringAtom ComboActionFirstRowText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.FirstRow");
+		public static StringAtom MinDropDownItemsText = new StringAtom("MinDropDownItems");
+		public static StringAtom MaxDropDownItemsText = new StringAtom("MaxDropDownItems");
+		public static StringAtom IsItemInListText = new StringAtom("IsItemInList");
+		public static StringAtom AppearanceFontData = new StringAtom("DisplayLayout.Appearance.FontData");
+		public static StringAtom FieldSeparatorText = new StringAtom("FieldSeparator");
+		public static StringAtom RefreshRowReloadDataText = new StringAtom("Infragistics.Win.UltraWinGrid.RefreshRow.ReloadData");
+		public static StringAtom RefreshText = new StringAtom("Refresh");
+		public static StringAtom UltraGridBandFieldName = new StringAtom("_UltraGridBand");
+		public static StringAtom ColHeadersVisibleText = new StringAtom("ColHeadersVisible");
+		public static StringAtom ForeColorText = new StringAtom("ForeColor");
+		public static StringAtom AppearanceText = new StringAtom("Appearance");
+		public static StringAtom AppearanceItemFieldName = new StringAtom("_appearanceItem");
+		public static StringAtom BackColorText = new StringAtom("BackColor");
+		public static StringAtom DefaultableBooleanFalseText = new StringAtom("Infragistics.Win.DefaultableBoolean.False");
+		public static StringAtom DefaultableBooleanTrueText = new StringAtom("Infragistics.Win.DefaultableBoolean.True");
+		public static StringAtom AllowNullText = new StringAtom("AllowNull");
+		public static StringAtom ScrollbarsAutomaticText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Automatic");
+		public static StringAtom ScrollbarsBothText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Both");
+		public static StringAtom ScrollbarsVerticalText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Vertical");
+		public static StringAtom ScrollbarsHorizontalText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.Horizontal");
+		public static StringAtom ScrollbarsNoneText = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars.None");
+		public static StringAtom ScrollbarsText = new StringAtom("Scrollbars");
+		public static StringAtom DropDownListStyleText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDownList");
+		public static StringAtom DropDownStyleText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboStyle.DropDown");
+		public static StringAtom DropDownStyleProperty = new StringAtom("DropDownStyle");
+		public static StringAtom MatchCaseBangText = new StringAtom("match-case!");
+		public static StringAtom CloseDropdownActionText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.CloseDropdown");
+		public static StringAtom DropdownActionText = new StringAtom("Infragistics.Win.UltraWinGrid.UltraComboAction.Dropdown");
+		public static StringAtom PerformActionText = new StringAtom("PerformAction");
+		public static StringAtom DroppedDownText = new StringAtom("DroppedDown");
+		public static StringAtom DropppedDownText = new StringAtom("DropppedDown");
+		public static StringAtom UseExactRowCountText = new StringAtom("UseExactRowCount");
+		public static StringAtom BevelColorFaceText = new StringAtom("BevelColorFace");
+		public static StringAtom StockPropsFieldName = new StringAtom("_StockProps");
+		public static StringAtom DoClickText = new StringAtom("DoClick");
+		public static StringAtom DataFieldText = new StringAtom("DataField");
+		public static StringAtom ListAutoValidateText = new StringAtom("ListAutoValidate");
+		public static StringAtom PromptIncludeText = new StringAtom("PromptInclude");
+		public static StringAtom MaskText = new StringAtom("Mask");
+		public static StringAtom ListAutoPositionText = new StringAtom("ListAutoPosition");
+		public static StringAtom GroupHeadersText = new StringAtom("GroupHeaders");
+		public static StringAtom CountText = new StringAtom("Count");
+		public static StringAtom ColumnsText = new StringAtom("Columns");
+		public static StringAtom BandsText = new StringAtom("Bands");
+		public static StringAtom ActiveRowText = new StringAtom("ActiveRow");
+		public static StringAtom ActiveRowIndexPath = new StringAtom("ActiveRow.Index");
+		public static StringAtom OverrideAllowDeleteText = new StringAtom("DisplayLayout.Override.AllowDelete");
+		public static StringAtom DefaultRowHeightText = new StringAtom("DefaultRowHeight");
+		public static StringAtom OverrideText = new StringAtom("Override");
+		public static StringAtom DisplayLayoutText = new StringAtom("DisplayLayout");
+		public static StringAtom SelectionStartText = new StringAtom("SelectionStart");
+		public static StringAtom SelectionLengthText = new StringAtom("SelectionLength");
+		public static StringAtom OverrideAllowAddNewText = new StringAtom("DisplayLayout.Override.AllowAddNew");
+		public static IntegerAtom IntegerTwoValue = new IntegerAtom((long)2);
+		public static StringAtom RecordsetText = new StringAtom("Recordset");
+		public static StringAtom DataModeText = new StringAtom("DataMode");
+		public static StringAtom DataFieldToDisplayText = new StringAtom("DataFieldToDisplay");
+		public static StringAtom DisplayMemberText = new StringAtom("DisplayMember");
+		public static StringAtom DataFieldListText = new StringAtom("DataFiledList");
+		public static StringAtom NameClosingParenText = new StringAtom(")Name");
+		public static StringAtom DataFieldClosingParenText = new StringAtom(")DataField");
+		public static IntegerAtom IntegerOneValue = new IntegerAtom((long)1);
+		public static StringAtom ColumnsCountText = new StringAtom("ColumnsCount");
+		public static StringAtom ValueMemberText = new StringAtom("ValueMember");
+		public static IntegerAtom IntegerNegativeOneValue = new IntegerAtom((long)(-1));
+		public static IntegerAtom IntegerZeroValue = new IntegerAtom((long)0);
+		public static StringAtom DropDownWidthText = new StringAtom("DropDownWidth");
+		public static CharacterAtom TCharacterValue = new CharacterAtom('\u0074');
+		public static CharacterAtom BackslashCharacterValue = new CharacterAtom('\\');
+		public static StringAtom VbTabText = new StringAtom("vbTab");
+		public static StringAtom SplitText = new StringAtom("Split");
+		public static StringAtom RowsText = new StringAtom("Rows");
+		public static StringAtom DataSourceText = new StringAtom("DataSource");
+		public static StringAtom CTypeText = new StringAtom("CType");
+		public static StringAtom DefaultPropertiesText = new StringAtom("DEFAULTPROPERTIES");
+		public static StringAtom ClearText = new StringAtom("Clear");
+		public static StringAtom AddText = new StringAtom("Add");
+		public static StringAtom RemoveAllText = new StringAtom("RemoveAll");
+		public static StringAtom RemoveText = new StringAtom("Remove");
+		public static StringAtom HeadStyleSetText = new StringAtom("HeadStyleSet");
+		public static StringAtom InsertText = new StringAtom("Insert");
+		public static StringAtom ValueListText = new StringAtom("ValueList");
+		public static StringAtom ValueText = new StringAtom("Value");
+		public static StringAtom SelStartText = new StringAtom("SelStart");
+		public static StringAtom SelLengthText = new StringAtom("SelLength");
+		public static StringAtom AllowColSwappingWithinGroupText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.WithinGroup");
+		public static StringAtom AllowColSwappingNotAllowedText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed");
+		public static StringAtom AllowColSwappingDefaultText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping.Default");
+		public static StringAtom TypeMapsText = new StringAtom("TYPEMAPS");
+		public static StringAtom VbControlExtenderIntrinsicText = new StringAtom("_VbControlExtender_Intrinsic");
+		public static StringAtom InheritanceText = new StringAtom("INHERITANCE");
+		public static StringAtom AllowColSwappingText = new StringAtom("Infragistics.Win.UltraWinGrid.AllowColSwapping");
+		public static StringAtom ActiveXToIntrinsicText = new StringAtom("ACTIVEXTOINTRINSIC");
+		public static StringAtom PlaceholderText = new StringAtom("");
+		public static Compound m1794 = null;
+		public static Compound z11789 = null;
+		public static Compound m1784 = null;
+		public static Compound z11779 = null;
+		public static Compound m1774 = null;
+		public static Compound m1768 = null;
+		public static Compound m1766 = null;
+		public static Compound m1764 = null;
+		public static Compound z11725 = null;
+		public static Compound m1720 = null;
+		public static Compound m1714 = null;
+		public static Compound m1712 = null;
+		public static Compound m1710 = null;
+		public static Compound z11671 = null;
+		public static Compound m1666 = null;
+		public static Compound m1660 = null;
+		public static Compound m1658 = null;
+		public static Compound m1656 = null;
+		public static StringAtom z11793 = new StringAtom("UltraWinGrid.Scrollbars.Automatic");
+		public static StringAtom m1788 = new StringAtom("UltraWinGrid.Scrollbars.Both");
+		public static StringAtom z11783 = new StringAtom("UltraWinGrid.Scrollbars.Vertical");
+		public static StringAtom m1778 = new StringAtom("UltraWinGrid.Scrollbars.Horizontal");
+		public static StringAtom z11773 = new StringAtom("UltraWinGrid.Scrollbars.None");
+		public static StringAtom z11763 = new StringAtom("Infragistics.Win.UltraWinGrid.Scrollbars");
+		public static StringAtom m1724 = new StringAtom("Infragistics.Win.UIElementBorderStyle.Solid");
+		public static StringAtom z11719 = new StringAtom("Infragistics.Win.UIElementBorderStyle.None");
+		public static StringAtom z11709 = new StringAtom("Infragistics.Win.UIElementBorderStyle");
+		public static StringAtom m1670 = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextControl");
+		public static StringAtom z11665 = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation.NextCell");
+		public static StringAtom z11655 = new StringAtom("Infragistics.Win.UltraWinGrid.TabNavigation");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AddItemBookmarkArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AddItemBookmarkAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AddItemBookmarkAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AddItemRowIndexArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AddItemRowIndexAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AddItemRowIndexAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound StockPropsArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StockPropsAtom = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECPquTfu_drarovel.UpgradeMappingTable.StockPropsAtom;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BalloonHelpArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BalloonHelpAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BalloonHelpAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BevelColorSchemeArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorSchemeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BevelColorSchemeAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BevelColorFaceArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorFaceAtom = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECPquTfu_drarovel.UpgradeMappingTable.BevelColorFaceAtom;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstructorKeyString = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConstructorKeyString");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridConstructorArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridPairArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridTypeAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridTypeAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridPairKeyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridPairKeyAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TypeModifierKeyString = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TypeModifierKeyString");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridModifierArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridModifierAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridModifierAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SplitterPosArgList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SplitterPosSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SplitterPosSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound VisibleArgList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VisibleSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VisibleSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound VisibleRowsArgList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom VisibleRowsSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("VisibleRowsSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MoveRecordsArgList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveRecordsSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveRecordsSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound RowSelectionStyleArgList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowSelectionStyleSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowSelectionStyleSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15805 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15815 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15817 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15819 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15821 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15823 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5828 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5804 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5804");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AllowColumnShrinkingList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowColumnShrinkingSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowColumnShrinkingSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AllowGroupShrinkingList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowGroupShrinkingSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowGroupShrinkingSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AllowGroupSizingList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowGroupSizingSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowGroupSizingSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DividerTypeList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DividerTypeSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DividerTypeSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DataChangedList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataChangedSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataChangedSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DataChangedCallSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DataChangedCallSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound PropertyNameArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PropertyName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PropertyName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ShownStyleArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ShownStyleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ShownStyleName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HiddenStyleArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HiddenStyleName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HiddenStyleName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5624 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15623 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15623");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15625 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15457 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5458 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5634 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15633 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15633");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15359 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5358 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5358");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z16249 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m6248 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m6248");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ActiveCellAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ActiveCellAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ActiveCellAtomList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MaxSelectedRowsAtomList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MaxSelectedRowsAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MaxSelectedRowsAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SharedAtomOneList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SharedAtomOne = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SharedAtomOne");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstRowAtomOneList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstRowAtomOne = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstRowAtomOne");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SharedAtomFour = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SharedAtomFour");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstRowAtomTwoList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstRowAtomTwo = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstRowAtomTwo");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SharedAtomTwoList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SharedAtomTwo = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SharedAtomTwo");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SharedAtomThreeList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SharedAtomThree = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SharedAtomThree");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5216 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5216");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15217 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5222 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15221 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15221");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5212 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15211 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15211");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ImportNameArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ImportName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ImportName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TempVarPrefixArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TempVarPrefix = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TempVarPrefix");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TempVarTypeArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TempVarType = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TempVarType");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridFactoryMethodArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridFactoryMethod = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridFactoryMethod");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TextMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TextMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TextMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SeparatorCharArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SeparatorChar = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SeparatorChar");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SequenceMethodArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SequenceMethod = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SequenceMethod");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound LambdaValueParamArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LambdaValueParam = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LambdaValueParam");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound LambdaIndexParamArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom LambdaIndexParam = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("LambdaIndexParam");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TempArrayMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TempArrayMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TempArrayMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ElementValueMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ElementValueMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ElementValueMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CompletionMethodArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CompletionMethod = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CompletionMethod");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HelperFunctionArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HelperFunction = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HelperFunction");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HelperArgumentArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HelperArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HelperArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ResultMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ResultMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ResultMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ResultMethodArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ResultMethod = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ResultMethod");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FallbackIdentifierArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FallbackIdentifier = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FallbackIdentifier");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CsStringArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CsStringValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CsStringValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CsStringOption = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CsStringOption");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridArrayMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridArrayMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridArrayMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstIndex = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstIndex");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound GridElementMethodArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GridElementMethod = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("GridElementMethod");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ElementItemMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ElementItemMember = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ElementItemMember");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5266 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5266");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15267 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15269 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15269");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5270 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5272 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5272");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15273 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15275 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15275");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5276 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5278 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5278");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15279 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5254 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5254");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15255 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound EnabledValueArguments = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom EnabledValueAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("EnabledValueAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DisabledValueArguments = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DisabledValueAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DisabledValueAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OutOfLanguageError = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OutOfLanguageError");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound PropertyNameArguments = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PropertyNameAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PropertyNameAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SecondReplacementArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondReplacementName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondReplacementName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TerminalReplacementArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TerminalReplacementName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TerminalReplacementName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NoMatchingRuleValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NoMatchingRuleValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TerminalKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TerminalKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TargetPropertyArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TargetPropertyName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TargetPropertyName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstReplacementArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstReplacementName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstReplacementName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5122 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15121 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15121");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15133 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5132 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5132");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5136 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15135 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15135");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExpectedArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExpectedArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ExpectedArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OutOfLanguageValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OutOfLanguageValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ExpectedKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ExpectedKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DelimiterKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DelimiterKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeaderKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeaderKeyword");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectionArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectionArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SelectionArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HeaderArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HeaderArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HeaderArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom DelimiterArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("DelimiterArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound DelimiterArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueLiteralArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseLiteralArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15443 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15443");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14977 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4976 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4976");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m4988 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z14987 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z14987");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z14991 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4990 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4990");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PropertyNameId = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PropertyNameId");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueValueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueValueId = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueValueId");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseValueArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseValueId = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseValueId");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom UnsupportedValueMessage = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("UnsupportedValueMessage");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FirstValueList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FirstValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FirstValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SecondValueList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SecondValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SecondValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ThirdValueList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ThirdValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ThirdValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OutOfLanguageMessage = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("OutOfLanguageMessage");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeywordOne = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeywordOne");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeywordTwo = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeywordTwo");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom KeywordThree = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("KeywordThree");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom AllowMovingName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("AllowMovingName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound AllowMovingNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15025 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5024 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5024");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5036 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15035 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15035");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15039 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5038 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5038");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NoMatchMessage = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NoMatchMessage");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MemberLiteralList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MemberLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MemberLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueCaseLiteralList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueCaseLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueCaseLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseCaseLiteralList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseCaseLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseCaseLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BackColorArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BackColorAtom = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECPquTfu_drarovel.UpgradeMappingTable.BackColorAtom;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BackColorEvenArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BackColorEvenAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BackColorEvenAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BackColorOddArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BackColorOddAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BackColorOddAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SelectionTypeTargetArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectionTypeTargetName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectionTypeTargetName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SelectionTypeQualifiedArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameKeyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameKeyAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModifierKeyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ModifierKeyAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ModifierArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModifierValueAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ModifierValueAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstructorKeyAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConstructorKeyAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound NoneSelectionArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NoneSelectionTarget = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NoneSelectionTarget");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BevelColorFrameForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorFrameSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BevelColorFrameSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BevelColorHighlightForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorHighlightSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BevelColorHighlightSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound BevelColorShadowForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BevelColorShadowSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BevelColorShadowSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5384 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5390 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5392 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15427 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15429 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15417 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5416 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5416");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CancelUpdateForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CancelUpdateSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CancelUpdateSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5434 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z12941 = Zenletia.VBUpgrade.Maps.GridUpgradeMaps.UpgradeMappings.z12941;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CaptionAlignmentArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ColsPropertyArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColsPropertyName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColsPropertyName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ColsOwnerArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColsOwnerName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColsOwnerName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ColsMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColsMemberName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColsMemberName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ColsIndexValue = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ColsIndexValue");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15515 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15519 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15439 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5438 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5438");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15157 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5156 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5156");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5162 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15161 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15161");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15165 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5164 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5164");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5168 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15167 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15167");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5146 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15145 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15145");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MatchedMemberName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MatchedMemberName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TargetMemberArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TargetMemberName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TargetMemberName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ForeColorLiteralArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ForeColorLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ForeColorLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ForeColorEvenLiteralArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ForeColorEvenLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ForeColorEvenLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15583 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5608 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15607 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15607");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HeightNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound HelpContextIDNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom HelpContextIDName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("HelpContextIDName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5884 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15883 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15883");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound LeftNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound LevelCountNameList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound QueueRowErrorArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom QueueRowErrorSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("QueueRowErrorSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MoveFirstRowErrorArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveFirstRowErrorSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveFirstRowErrorSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound MoveLastRowErrorArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom MoveLastRowErrorSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("MoveLastRowErrorSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound IdArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueResultArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueResultArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueResultArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseResultArgumentList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseResultArgument = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseResultArgument");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NonEvaluableMessage = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NonEvaluableMessage");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound NameLiteralArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NameLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NameLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5524 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15523 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15523");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m6048 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z16049 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15981 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5982 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15983 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z16075 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m6080 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z16079 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z16079");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5408 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15407 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15407");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound RowBookmarkIdArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom BookmarkLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("BookmarkLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound RowHeightGetterArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowHeightGetterName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowHeightGetterName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound RowHeightPropertyArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom RowHeightPropertyName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("RowHeightPropertyName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ConversionFunctionArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConversionFunctionName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ConversionFunctionName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound IdArgsList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom IdArg = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("IdArg");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SegmentArgsList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SegmentArg = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SegmentArg");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound TrueIdArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom TrueIdAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("TrueIdAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound FalseIdArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom FalseIdAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("FalseIdAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound CellIdArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom CellIdAtom = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("CellIdAtom");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SelectTypeColForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectTypeColSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectTypeColSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SelectTypeRowForm = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SelectTypeRowSymbol = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SelectTypeRowSymbol");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound SplitterVisibleArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom SplitterVisibleLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("SplitterVisibleLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound StyleSetsArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom StyleSetsLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("StyleSetsLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5860 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5860");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15861 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15871 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15873 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15879 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5878 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5878");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15889 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5888 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5888");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m6054 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z16053 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z16053");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z16085 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m6084 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m6084");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound UseExactRowCountArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound WhereIsArgs = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound PropertySymbolList = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom PropertySymbol = Zenletia.VBUpgrade.Maps.priroNo_1_t_tsd_HfofsbmFyufotjpot_TTEbubXjehfut_C_TTECDpncp_drarovel.SymbolAtoms.PropertySymbol;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ElseMethodArguments = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ElseMethodName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ElseMethodName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound ThenMethodArguments = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ThenMethodName = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("ThenMethodName");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom NotUpgradedMessage = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("NotUpgradedMessage");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom PositionLiteral = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("PositionLiteral");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15473 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m4734 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m4734");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15479 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15481 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom m5480 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("m5480");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound m5490 = null;
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom z15489 = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("z15489");
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound z15491 = null;
+	}
 }

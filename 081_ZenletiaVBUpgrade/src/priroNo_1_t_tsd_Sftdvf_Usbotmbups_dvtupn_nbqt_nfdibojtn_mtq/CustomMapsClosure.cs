@@ -1,624 +1,740 @@
-using System;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.kni;
+using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
 using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
+using System;
 
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvtupn_nbqt_nfdibojtn_mtq
 {
-	
+
+	/// <summary>
+	/// Compiled rule closure whose behaviour is chosen by closureid: 3 maps a declaration, 2
+	/// matches anything and yields nil, 1 maps a method declaration, 0 maps an enum field
+	/// reference. All branches share apply and the flatmap continuations in call.
+	/// </summary>
 	[Serializable]
 	public class CustomMapsClosure : ClosureAtom
 	{
-		public int closureid = 0;
-		/// <summary>
-		/// cid chooses which pattern apply runs (0 to 3). The globals argument is not kept.
-		/// </summary>
-		public CustomMapsClosure(int cid, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals):
+		public int closureid;
+
+		public CustomMapsClosure(int cid, Environment env, Globals globals):
 			base(env)
 		{
 			closureid = cid;
 		}
-		#region exp implementations
+
 		/// <summary>
-		/// Continuation entry for streams built below. Each label reads a fixed state layout, so
-		/// the object[] at the creating site must keep the same order: label 0 {exp, iseg, frame,
-		/// env, globals}; label 1 {exp, env, globals}; label 3 {exp, iseg, env, globals}; label 5
-		/// {frame}; labels 2, 4 and 6 {globals}.
+		/// Only the first match frame is used unless exp is CallXOperator; in that case every match
+		/// is lazily mapped through call, whose label must agree with the body chosen here (2 for
+		/// declarations, 0 for anything).
 		/// </summary>
-		public override Flowable call(int label, Object[] state, Sexp arg)
+		public override Flowable apply(Compound args, Flowable exp, Globals globals)
 		{
-			Flowable rslt = null;
-			switch(label)
-			{
-				case 6:
-					InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
-					rslt = BuildMatchMap(InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
-					break;
-				case 5:
-					// Continuation from ContinueMatch: state[0] is the frame, arg is one value of
-					// the enable flag. FALSE drops the frame.
-					if( (object)arg != (object)Zenletia.Kablok.Runtime.evaluator.Globals.FALSE )
-						rslt = (Flowable)state[0];
-					else
-						return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-					break;
-				case 4:
-					InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
-					rslt = EmptyMatchResult(InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
-					break;
-				case 3:
-					rslt = MatchSegmentChars((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[1],
-						(Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2],
-						(Zenletia.Kablok.Runtime.evaluator.Globals)state[3]);
-					break;
-				case 2:
-					InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
-					rslt = ReturnTrueMatch(InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
-					break;
-				case 1:
-					rslt = BindSegmentAtom((Sexp)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1],
-						(Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
-					break;
-				case 0:
-					// The retry starts one character later (cdr), so the same dot is never matched
-					// twice.
-					rslt = MatchRepeatedSegment(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]).cdr, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[1],
-						(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[2], (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[3],
-						(Zenletia.Kablok.Runtime.evaluator.Globals)state[4]);
-					break;
-			}
-			return rslt;
-		}
-		#endregion
-		
-		#region apply
-		public override Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args, Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Flowable rslt = null;
+			Flowable result = null;
 			Flowable matchresult = null;
-			switch(closureid)
+			switch (closureid)
 			{
 				case 3:
-					
-					 matchresult = MatchSingleItem(args, env, globals);
-					if ( !(matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+
+					matchresult = MatchDeclarationArgs(args, env, globals);
+					if (matchresult != KStream.theEmptyStream)
 					{
-						
-						// Unless the caller asks for every solution (CallXOperator), only the
-						// first matching frame is used.
-						if ( (exp != CustomMappingSymbols.CallXOperator) )
+						if (exp != CustomMappingSymbols.CallXOperator)
 						{
-							rslt = BuildMatchMap(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead()), globals);
+							return GetMapForDeclarationBody(env.adjoin(matchresult.getHead() as Frame), globals);
 						}
 						else
 						{
-							// In all-solutions mode every frame goes through label 6, which
-							// adjoins the frame and builds the map.
-							rslt = matchresult.flatmap( new GenericInternalFunction(this, 6, new object[] { globals }) );
+							result = matchresult.flatmap(new GenericInternalFunction(this, 2, new object[] { globals }));
 						}
-						
 					}
 					break;
 				case 2:
-					
-					 matchresult = StartSegmentMatch(args, env, globals);
-					if ( !(matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+
+					matchresult = MatchAnythingArgs(args, env, globals);
+					if (matchresult != KStream.theEmptyStream)
 					{
-						
-						if ( (exp != CustomMappingSymbols.CallXOperator) )
+						if (exp != CustomMappingSymbols.CallXOperator)
 						{
-							rslt = EmptyMatchResult(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead()), globals);
+							return AnythingBody(env.adjoin(matchresult.getHead() as Frame), globals);
 						}
 						else
 						{
-							rslt = matchresult.flatmap( new GenericInternalFunction(this, 4, new object[] { globals }) );
+							result = matchresult.flatmap(new GenericInternalFunction(this, 0, new object[] { globals }));
 						}
-						
 					}
 					break;
 				case 1:
-					
-					 matchresult = MatchSingleAtom(args, env, globals);
-					if ( !(matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+
+					matchresult = MatchMethodDeclarationArgs(args, env, globals);
+					if (matchresult != KStream.theEmptyStream)
 					{
-						
-						rslt = RunMatch(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead()), globals);
-						
+						// Method declaration and reference cases ignore CallXOperator and always
+						// return the body of the first match.
+						return GetMethodDeclarationBody(env.adjoin(matchresult.getHead() as Frame), globals);
 					}
 					break;
 				case 0:
-					
-					 matchresult = MatchFirstSubpattern(args, env, globals);
-					if ( !(matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+
+					matchresult = MatchReferenceArgs(args, env, globals);
+					if (matchresult != KStream.theEmptyStream)
 					{
-						
-						if ( (exp != CustomMappingSymbols.CallXOperator) )
-						{
-							rslt = ReturnTrueMatch(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead()), globals);
-						}
-						else
-						{
-							rslt = matchresult.flatmap( new GenericInternalFunction(this, 2, new object[] { globals }) );
-						}
-						
+						return GetMapForReferenceBody(env.adjoin(matchresult.getHead() as Frame), globals);
 					}
 					break;
 			}
-			
-			// No match: in all-solutions mode the answer is the empty stream. Otherwise a symbol
-			// is given back unchanged, and any other expression is rejected with an exception.
-			if ( (matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+
+			// No match: under CallXOperator the empty stream signals no result, a symbol
+			// expression is handed back unchanged, and anything else is outside the rule language
+			// and throws.
+			if (matchresult == KStream.theEmptyStream)
 			{
-				
-				if ( (exp == CustomMappingSymbols.CallXOperator) )
+				if (exp == CustomMappingSymbols.CallXOperator)
 				{
-					rslt = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+					return KStream.theEmptyStream;
+				}
+				else if (exp as SymbolAtom != null)
+				{
+					return exp;
 				}
 				else
 				{
-					if (exp is SymbolAtom)
-					{
-						rslt = exp;
-					}
-					else
-					{
-						throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
-					}
+					throw new OutOfTheLanguageException(exp);
 				}
 			}
-			
-			return rslt;
+
+			return result;
 		}
-		
-		#endregion
-		
-		#region getcopy
+
 		/// <summary>
-		/// The copy keeps the closure id and takes the new environment. Globals is passed as null;
-		/// the constructor does not store it.
+		/// The copy keeps closureid so the same rule runs in the new environment; globals is not
+		/// stored, so null is enough.
 		/// </summary>
-		public override ClosureAtom getcopy(Zenletia.Kablok.Runtime.evaluator.environments.Environment env)
+		public override ClosureAtom getcopy(Environment env)
 		{
-			ClosureAtom rslt = new CustomMapsClosure(closureid, env, null);
-			return rslt;
+			return new CustomMapsClosure(closureid, env, null);
 		}
-		#endregion
-		
-		#region Generated Procedures
-		public Flowable MatchSingleItem(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// Expects exactly two arguments, project name then complete name; fewer or more give the
+		/// empty stream. The match also fails when custom maps are disabled.
+		/// </summary>
+		public Flowable MatchDeclarationArgs(Compound exp, Environment env, Globals globals)
 		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// The first argument is bound as ProjectName. An empty list fails at once.
-			if( !(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) )
+			Frame cframe = PairFrame.nil;
+			if (exp != Compound.nil)
 			{
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.ProjectName, (Flowable)exp.car) );
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.ProjectName, exp.car as Flowable));
 				exp = exp.cdr;
 			}
 			else
 			{
-				
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
-			
-			// After the project there must be exactly one more argument, the complete name. Fewer
-			// or more arguments fail.
-			if ( !((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) )
+
+			if (exp != Compound.nil && exp.cdr == Compound.nil)
 			{
-				// The name binding is added to the same frame, which is then checked against the
-				// enable flag.
-				return ContinueMatch(AddSegmentBinding(exp.car, cframe, env, globals), env, globals);
+				return CheckCustomMapsEnabled(BindCompleteName(exp.car, cframe, env, globals), env, globals);
 			}
 			else
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
 		}
-		
-		public Flowable ContinueMatch(Flowable matchresult, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// A single-valued flag passes the frame through unless it is FALSE. A multi-valued flag is
+		/// expanded through call label 1, which keeps the frame once for each non-FALSE value.
+		/// </summary>
+		public Flowable CheckCustomMapsEnabled(Flowable matchresult, Environment env, Globals globals)
 		{
-			Flowable rslt;
-			
-			// An empty stream means the binding step failed, so there is nothing to check.
-			if ( (matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+			Flowable result2;
+			if (matchresult == KStream.theEmptyStream)
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
+			}
+
+			result2 = null;
+			result2 = IsCustomMapsEnabled(env.adjoin(matchresult as Frame), globals);
+			if (result2 == KStream.theEmptyStream)
+			{
+				result2 = KStream.theEmptyStream;
 			}
 			else
 			{
-				
-				rslt = null;
-				// The frame is adjoined so the flag lookup sees the new bindings and the enclosing
-				// environment.
-				rslt = LookupMatchState(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult), globals);
-				
-				if ( (rslt == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+				if (result2.isSingletonStream())
 				{
-					rslt = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-				}
-				else
-				{
-					
-					// If the flag is a single value, FALSE rejects the match; any other value
-					// keeps the original frame, not the flag.
-					if ( rslt.isSingletonStream() )
+					if (result2 != Globals.FALSE)
 					{
-						if ( rslt != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE )
-						{
-							
-							rslt = matchresult;
-						}
-						else
-						{
-							
-							rslt = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-						}
+						result2 = matchresult;
 					}
 					else
 					{
-						
-						// If the flag yields several values, each one is filtered by label 5,
-						// which keeps the frame for every value that is not FALSE.
-						rslt = rslt.flatmap( new GenericInternalFunction(this, 5, new object[] { matchresult }) );
+						result2 = KStream.theEmptyStream;
 					}
 				}
-				
-				return rslt;
+				else
+				{
+					result2 = result2.flatmap(new GenericInternalFunction(this, 1, new object[] { matchresult }));
+				}
 			}
+
+			return result2;
 		}
-		
-		public Flowable LookupMatchState(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		public Flowable IsCustomMapsEnabled(Environment env, Globals globals)
 		{
 			return env.lookupVariable(CustomMappingSymbols.IsCustomMapsEnabledVar);
 		}
-		
-		public Flowable AddSegmentBinding(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		public Flowable BindCompleteName(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.CompleteName, (Flowable)exp) );
+			cframe = cframe.addBinding(new Binding(CustomMappingSymbols.CompleteName, exp as Flowable));
 			return cframe;
 		}
-		
-		public Flowable BuildMatchMap(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// CmSymbol starts as nil so a missing map takes the nil branch of MatchDeclarationMap. The
+		/// map text is only read and evaluated when Info is non-null; otherwise the ternary just
+		/// yields TRUE, which forceAllSolutions discards.
+		/// </summary>
+		public Flowable GetMapForDeclarationBody(Environment env, Globals globals)
 		{
-			
-			((Sexp)env.defineVariable(CustomMappingSymbols.Info, (Flowable)Zenletia.Kablok.Runtime.kni.ImportUtils.wrapString(CustomMaps.GetMapForReference(Zenletia.Kablok.Runtime.kni.ImportUtils.unWrapAsString(env.lookupVariable(CustomMappingSymbols.ProjectName)),Zenletia.Kablok.Runtime.kni.ImportUtils.unWrapAsString(env.lookupVariable(CustomMappingSymbols.CompleteName)))))).forceAllSolutions();
-			
-			Flowable ff;
-			// When NullQuery holds for the mapping text, no custom map exists and the result is
-			// the empty list.
-			if ( (env.lookupVariable(CustomMappingSymbols.NullQuery).apply(env.lookupVariable(CustomMappingSymbols.Info).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable)null, globals).getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) )
+			env.defineVariable(CustomMappingSymbols.CmSymbol, Compound.nil).forceAllSolutions();
+			env.defineVariable(CustomMappingSymbols.Info, ImportUtils.wrapString(CustomMaps.GetMapForDeclaration(ImportUtils.unWrapAsString(env.lookupVariable(CustomMappingSymbols.ProjectName)), ImportUtils.unWrapAsString(env.lookupVariable(CustomMappingSymbols.CompleteName))))).forceAllSolutions();
+			Flowable hasInfo;
+			// hasInfo is the inverse of the null test: a null Info gives FALSE, so no read or eval
+			// takes place.
+			if (env.lookupVariable(CustomMappingSymbols.NullQuery).apply(env.lookupVariable(CustomMappingSymbols.Info).crossCons(Compound.nil), null, globals).getHead() != Globals.FALSE)
 			{
-				ff = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-			}
-			else
-				ff = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			
-			if ( (ff.getHead() == Zenletia.Kablok.Runtime.evaluator.Globals.FALSE) )
-			{
-				return Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
+				hasInfo = Globals.FALSE;
 			}
 			else
 			{
-				
-				// Otherwise the mapping text is parsed with ReadFromString and returned as the
-				// replacement.
-				return env.lookupVariable(CustomMappingSymbols.ReadFromString).apply(env.lookupVariable(CustomMappingSymbols.Info).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable)null, globals);
-				
+				hasInfo = Globals.TRUE;
 			}
+			(hasInfo.getHead() == Globals.FALSE ? Globals.TRUE : env.setVariable(CustomMappingSymbols.CmSymbol, env.lookupVariable(CustomMappingSymbols.Eval).apply(env.lookupVariable(CustomMappingSymbols.ReadFromString).apply(env.lookupVariable(CustomMappingSymbols.Info).crossCons(Compound.nil), null, globals).crossCons(env.optimize().crossCons(Compound.nil)), null, globals))).forceAllSolutions();
+			return MatchDeclarationMap(env, globals);
 		}
-		
-		public Flowable StartSegmentMatch(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// Patterns are tried from most to least specific, so the order matters. A bag of three
+		/// nils deletes the declaration. A name with nil type and modifiers renames only. A name
+		/// and type with nil modifiers also converts the type. Three non-nil values convert all of
+		/// them. Any other shape is reported as a wrong map and yields nil.
+		/// </summary>
+		public Flowable MatchDeclarationMap(Environment env, Globals globals)
 		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			return StartSegmentFrame(exp, exp, cframe, env, globals);
-		}
-		
-		public Flowable StartSegmentFrame(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Anything takes the whole argument list, whatever its length, so this pattern never
-			// fails. Its result is always the empty list.
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.Anything, (Flowable)new SegmentAtom(exp, (Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) );
-		}
-		
-		public Flowable EmptyMatchResult(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			
-			return Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
-		}
-		
-		public Flowable MatchSingleAtom(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// Exactly one argument, the complete name, is accepted.
-			if ( ((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) )
+			Sexp candidate10 = env.lookupVariable(CustomMappingSymbols.CmSymbol).getHead();
+			Flowable matchresult = null;
+			Frame cframe = PairFrame.nil;
+			matchresult = MatchNilDeclaration(candidate10, PairFrame.nil, env, globals);
+			if (matchresult != KStream.theEmptyStream)
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				// No custom map for this declaration, so nil leaves it untouched.
+				return Compound.nil;
+			}
+
+			matchresult = MatchEmptyBag(candidate10, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				// Unset slots are filled with empty segments, so the arrow always gets three
+				// arguments.
+				return env.lookupVariable(CustomMappingSymbols.CustomDeclMappingArrow).apply(SyntaxAtoms.DeleteDeclAtom.crossCons(env.lookupVariable(CustomMappingSymbols.Segment).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(CustomMappingSymbols.Segment).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals);
+			}
+
+			matchresult = MatchBagWithName(candidate10, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return env.lookupVariable(CustomMappingSymbols.CustomDeclMappingArrow).apply(env.lookupVariable(CustomMappingSymbols.TargetName).crossCons(env.lookupVariable(CustomMappingSymbols.Segment).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(CustomMappingSymbols.Segment).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals);
+			}
+
+			matchresult = MatchBagWithType(candidate10, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return env.lookupVariable(CustomMappingSymbols.CustomDeclMappingArrow).apply(env.lookupVariable(CustomMappingSymbols.TargetName).crossCons(env.lookupVariable(CustomMappingSymbols.StringToTypeRescue).apply(env.lookupVariable(CustomMappingSymbols.TargetType).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(CustomMappingSymbols.Segment).apply(Compound.nil, null, globals).crossCons(Compound.nil))), null, globals);
+			}
+
+			// This only matches bags whose earlier forms failed, meaning bags with a non-nil
+			// modifiers slot, because MatchBagWithModifiersArgs checks none of its slots.
+			matchresult = MatchBagWithModifiers(candidate10, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return env.lookupVariable(CustomMappingSymbols.CustomDeclMappingArrow).apply(env.lookupVariable(CustomMappingSymbols.TargetName).crossCons(env.lookupVariable(CustomMappingSymbols.StringToTypeRescue).apply(env.lookupVariable(CustomMappingSymbols.TargetType).crossCons(Compound.nil), null, globals).crossCons(env.lookupVariable(CustomMappingSymbols.StringToModifiersRescue).apply(env.lookupVariable(CustomMappingSymbols.TargetVisibilityModifiers).crossCons(Compound.nil), null, globals).crossCons(Compound.nil))), null, globals);
+			}
+
+			// Binds anything at all, so the throw below is reached only if addBinding gives the
+			// empty stream.
+			matchresult = BindDeclarationOther(candidate10, PairFrame.nil, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return ReportWrongMap(env, globals);
+			}
+
+			throw new OutOfTheLanguageException(SyntaxAtoms.MatchCaseAtom);
+		}
+
+		/// <summary>
+		/// Reports the complete name with the offending map value, then returns nil so processing
+		/// goes on.
+		/// </summary>
+		public Flowable ReportWrongMap(Environment env, Globals globals)
+		{
+			env.lookupVariable(CustomMappingSymbols.ReportErrorToConsole).apply(SyntaxAtoms.WrongMapAtom.crossCons(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons(env.lookupVariable(CustomMappingSymbols.OtherSymbol).crossCons(Compound.nil))), null, globals).forceAllSolutions();
+			return Compound.nil;
+		}
+
+		public Flowable BindDeclarationOther(Sexp expr, Frame cframe, Environment env, Globals globals)
+		{
+			cframe = cframe.addBinding(new Binding(CustomMappingSymbols.OtherSymbol, expr as Flowable));
+			return cframe;
+		}
+
+		/// <summary>
+		/// The Bag functor is checked first; the argument count is checked in the Args method.
+		/// </summary>
+		public Flowable MatchBagWithModifiers(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
+			{
+				return MatchBagWithModifiersArgs((exp as Compound).cdr, cframe, env, globals);
 			}
 			else
 			{
-				
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.CompleteName, (Flowable)exp.car) );
+				return KStream.theEmptyStream;
+			}
+		}
+
+		/// <summary>
+		/// Three slots bind name, type and modifiers with no nil checks, so MatchDeclarationMap
+		/// must try it after the more specific bag shapes.
+		/// </summary>
+		public Flowable MatchBagWithModifiersArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (exp.Length() == 3)
+			{
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetName, exp.car as Flowable));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetType, exp.car as Flowable));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetVisibilityModifiers, exp.car as Flowable));
+				exp = exp.cdr;
 				return cframe;
-				
-			}
-		}
-		
-		public Flowable RunMatch(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return RunMatchWithVariables(env, globals);
-		}
-		
-		public Flowable RunMatchWithVariables(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			
-			// The complete name is first resolved through the symbol table, and its result is
-			// tried as a dotted string.
-			Sexp exp = Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(CustomMappingSymbols.GetCompleteNameWithProject, env.lookupVariable(CustomMappingSymbols.SymbolTableVar)).apply(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable)null, globals).getHead();
-			
-			Flowable matchresult = null;
-			
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame tempcframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// The split binds ProjectName and RestName. This needs a string that has a dot which
-			// is not at its end position loop; a non-string or a name without a dot goes to the
-			// else branch.
-			if ( (matchresult = MatchStringAtom(exp, tempcframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-			{
-				env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead());
-				
-				// Segment is applied to the two parts, each turned back into a string, in
-				// project-then-rest order.
-				return env.lookupVariable(CustomMappingSymbols.Segment).apply(env.lookupVariable(CustomMappingSymbols.StringSymbol).apply(env.lookupVariable(CustomMappingSymbols.ProjectName).crossAppend((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable)null, globals).crossCons(env.lookupVariable(CustomMappingSymbols.StringSymbol).apply(env.lookupVariable(CustomMappingSymbols.RestName).crossAppend((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Flowable)null, globals).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable)null, globals);
-				
 			}
 			else
 			{
-				
-				// No split: an empty frame is adjoined so that lookups still go to the outer
-				// environment. The current ProjectNameVar and the unchanged CompleteName are used
-				// instead.
-				matchresult = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-				
-				env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead());
-				
-				return env.lookupVariable(CustomMappingSymbols.Segment).apply(env.lookupVariable(CustomMappingSymbols.ProjectNameVar).crossCons(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable)null, globals);
-				
+				return KStream.theEmptyStream;
 			}
 		}
-		
-		public Flowable MatchStringAtom(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		public Flowable MatchBagWithType(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			
-			if ( (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom) )
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
 			{
-				return MatchCharList(((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom)exp).toCharList(), cframe, env, globals);
+				return MatchBagWithTypeArgs((exp as Compound).cdr, cframe, env, globals);
 			}
 			else
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
 		}
-		
-		public Flowable MatchCharList(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// Matches only when the third slot, modifiers, is nil.
+		/// </summary>
+		public Flowable MatchBagWithTypeArgs(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
-			return MatchSegmentChars(exp, exp, cframe, env, globals);
-		}
-		
-		public Flowable MatchSegmentChars(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Flowable matchresult = null;
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame bframe = cframe;
-			SegmentAtom segment = new SegmentAtom(iseg, exp);
-			// The segment is bound before the loop and setEnd changes it in place, so the binding
-			// always covers the characters consumed so far. For "Proj.Mod.Cls" it ends as "Proj",
-			// and RestName becomes "Mod.Cls".
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.ProjectName, (Flowable)segment) );
-			
-			while (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
+			if (exp.Length() == 3)
 			{
-				// MatchCheckedHead succeeds only on a character that is not a dot, so the loop
-				// consumes the project part up to the first dot.
-				if ( (matchresult = MatchCheckedHead(exp.car, bframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetName, exp.car as Flowable));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetType, exp.car as Flowable));
+				exp = exp.cdr;
+				if (exp.car != Compound.nil)
 				{
-					exp = exp.cdr;
-					if ( matchresult.isSingletonStream() )
-					{
-						bframe = (Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead();
-					}
-					else
-					{
-						// More than one way to continue means several frames; each remaining frame
-						// re-enters MatchSegmentChars through label 3 with the rest of the
-						// characters, the same start and the state order that case 3 expects.
-						return matchresult.flatmap( new GenericInternalFunction(this, 3, new object[] { exp, iseg, env, globals }) );
-					}
+					return KStream.theEmptyStream;
 				}
 				else
 				{
-					
-					// A dot ends the project part. The frame returned is cframe, whose ProjectName
-					// segment now ends just before that dot.
-					return MatchRestOfSegment(exp, cframe, env, globals);
+					exp = exp.cdr;
+					return cframe;
 				}
-				
-				segment.setEnd(exp);
-				
-			}
-			// This is reached only when the string has no dot. MatchRestOfSegment then returns the
-			// empty stream, so a name without a dot never splits here.
-			return MatchRestOfSegment(exp, cframe, env, globals);
-		}
-		
-		public Flowable MatchCheckedHead(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			
-			if ( (MatchEmptyMarker(exp, cframe, env, globals) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
 			}
 			else
-				return cframe;
-		}
-		
-		public Flowable MatchRestOfSegment(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The remainder must start with a dot. The dot is skipped so that RestName holds only
-			// the text after it.
-			if ( !((exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || !exp.car.equalp((Sexp)SyntaxAtoms.DotAtom)) )
 			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		public Flowable MatchBagWithName(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
+			{
+				return MatchBagWithNameArgs((exp as Compound).cdr, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		/// <summary>
+		/// Matches only when the type and modifiers slots are both nil.
+		/// </summary>
+		public Flowable MatchBagWithNameArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (exp.Length() == 3)
+			{
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetName, exp.car as Flowable));
 				exp = exp.cdr;
+				if (exp.car != Compound.nil)
+				{
+					return KStream.theEmptyStream;
+				}
+				else
+				{
+					exp = exp.cdr;
+					if (exp.car != Compound.nil)
+					{
+						return KStream.theEmptyStream;
+					}
+					else
+					{
+						exp = exp.cdr;
+						return cframe;
+					}
+				}
 			}
 			else
 			{
-				
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
-			
-			return BindRemainder(exp, exp, cframe, env, globals);
 		}
-		
-		public Flowable BindRemainder(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		public Flowable MatchEmptyBag(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.RestName, (Flowable)new SegmentAtom(exp, (Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) );
-		}
-		
-		public Flowable MatchEmptyMarker(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ( (!exp.equalp((Sexp)SyntaxAtoms.DotAtom)) )
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return MatchEmptyBagArgs((exp as Compound).cdr, cframe, env, globals);
 			}
 			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		/// <summary>
+		/// All three slots must be nil; such a bag means delete.
+		/// </summary>
+		public Flowable MatchEmptyBagArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (exp.Length() == 3)
+			{
+				if (exp.car != Compound.nil)
+				{
+					return KStream.theEmptyStream;
+				}
+				else
+				{
+					exp = exp.cdr;
+					if (exp.car != Compound.nil)
+					{
+						return KStream.theEmptyStream;
+					}
+					else
+					{
+						exp = exp.cdr;
+						if (exp.car != Compound.nil)
+						{
+							return KStream.theEmptyStream;
+						}
+						else
+						{
+							exp = exp.cdr;
+							return cframe;
+						}
+					}
+				}
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		public Flowable MatchNilDeclaration(Sexp expr, Frame cframe, Environment env, Globals globals)
+		{
+			if (expr != Compound.nil)
+			{
+				return KStream.theEmptyStream;
+			}
+
+			return cframe;
+		}
+
+		public Flowable MatchAnythingArgs(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			return BindAnythingSegment(exp, exp, cframe, env, globals);
+		}
+
+		/// <summary>
+		/// Binds the whole argument list as one segment; iseg is not used and the match never
+		/// fails.
+		/// </summary>
+		public Flowable BindAnythingSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		{
+			return cframe = cframe.addBinding(new Binding(CustomMappingSymbols.Anything, new SegmentAtom(exp, Compound.nil)));
+		}
+
+		public Flowable AnythingBody(Environment env, Globals globals)
+		{
+			return Compound.nil;
+		}
+
+		/// <summary>
+		/// Expects exactly two arguments, the enum complete name and the field name.
+		/// </summary>
+		public Flowable MatchMethodDeclarationArgs(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			if (exp.Length() == 2)
+			{
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.EnumCompleteName, exp.car as Flowable));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.FieldName, exp.car as Flowable));
+				exp = exp.cdr;
 				return cframe;
-		}
-		
-		public Flowable MatchFirstSubpattern(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// Exactly one argument is accepted; an empty or longer list fails.
-			if( !(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) )
-			{
-				return MatchSubpatternElement(exp.car, cframe, env, globals);
 			}
 			else
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
 		}
-		
-		public Flowable MatchSubpatternElement(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// The lookup key is the enum name joined to the field name with a dot, for example
+		/// "Colors" and "Red" give "Colors.Red". Nil is returned when there is no info or when the
+		/// new method name equals the delete marker; otherwise the new name is returned.
+		/// </summary>
+		public Flowable GetMethodDeclarationBody(Environment env, Globals globals)
 		{
+			env.defineVariable(CustomMappingSymbols.CompleteName, env.lookupVariable(CustomMappingSymbols.StringAppend).apply(env.lookupVariable(CustomMappingSymbols.EnumCompleteName).crossCons(SyntaxAtoms.DotStringAtom.crossCons(env.lookupVariable(CustomMappingSymbols.FieldName).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+			env.defineVariable(CustomMappingSymbols.CmSymbol, env.lookupVariable(CustomMappingSymbols.GetInfoForMethodDeclaration).apply(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons(Compound.nil), null, globals)).forceAllSolutions();
+			return env.lookupVariable(CustomMappingSymbols.NullQuery).apply(env.lookupVariable(CustomMappingSymbols.CmSymbol).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE ? env.lookupVariable(CustomMappingSymbols.EqualQuery).apply(MUtils.the_sexecuting(CustomMappingSymbols.NewMethodName, env.lookupVariable(CustomMappingSymbols.CmSymbol)).crossCons(SyntaxAtoms.DeleteDeclAtom.crossCons(Compound.nil)), null, globals).getHead() == Globals.FALSE ? MUtils.the_sexecuting(CustomMappingSymbols.NewMethodName, env.lookupVariable(CustomMappingSymbols.CmSymbol)) : Compound.nil : Compound.nil;
+		}
+
+		public Flowable MatchReferenceArgs(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			if (exp.Length() == 2)
+			{
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.EnumCompleteName, exp.car as Flowable));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(CustomMappingSymbols.FieldName, exp.car as Flowable));
+				exp = exp.cdr;
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		/// <summary>
+		/// Uses the same dotted key as the method declaration case. Map lookup and shape checks
+		/// happen in MatchReferenceMap.
+		/// </summary>
+		public Flowable GetMapForReferenceBody(Environment env, Globals globals)
+		{
+			env.defineVariable(CustomMappingSymbols.CompleteName, env.lookupVariable(CustomMappingSymbols.StringAppend).apply(env.lookupVariable(CustomMappingSymbols.EnumCompleteName).crossCons(SyntaxAtoms.DotStringAtom.crossCons(env.lookupVariable(CustomMappingSymbols.FieldName).crossCons(Compound.nil))), null, globals)).forceAllSolutions();
+			return MatchReferenceMap(env, globals);
+		}
+
+		/// <summary>
+		/// Nil info or a member bag with a nil name both give nil. A member bag with a name gives
+		/// that name. Any other value is reported as a wrong map file and yields nil. The empty
+		/// member bag must be tried before MatchMemberBag, which accepts a nil name too.
+		/// </summary>
+		public Flowable MatchReferenceMap(Environment env, Globals globals)
+		{
+			Sexp candidate11 = env.lookupVariable(CustomMappingSymbols.InvokeGetMapForReference).apply(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons(Compound.nil), null, globals).getHead();
 			Flowable matchresult = null;
-			matchresult = MatchStringSubpattern(exp, cframe, env, globals);
-			// Every frame from the split is extended with NewFullName bound to the whole string
-			// atom (label 1). The split bindings themselves are not used by ReturnTrueMatch.
-			return matchresult.flatmap( new GenericInternalFunction(this, 1, new object[] { exp, env, globals }) );
-		}
-		
-		public Flowable BindSegmentAtom(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.NewFullName, (Flowable)exp) );
-		}
-		
-		public Flowable MatchStringSubpattern(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			
-			if ( (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom) )
+			Frame cframe = PairFrame.nil;
+			matchresult = MatchNilReference(candidate11, PairFrame.nil, env, globals);
+			if (matchresult != KStream.theEmptyStream)
 			{
-				return MatchCharSequence(((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom)exp).toCharList(), cframe, env, globals);
+				return Compound.nil;
+			}
+
+			matchresult = MatchEmptyMemberBag(candidate11, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				return Compound.nil;
+			}
+
+			matchresult = MatchMemberBag(candidate11, cframe, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return env.lookupVariable(CustomMappingSymbols.TargetName);
+			}
+
+			matchresult = BindReferenceOther(candidate11, PairFrame.nil, env, globals);
+			if (matchresult != KStream.theEmptyStream)
+			{
+				env = env.adjoin(matchresult.getHead() as Frame);
+				return ReportWrongMapFile(env, globals);
+			}
+
+			throw new OutOfTheLanguageException(SyntaxAtoms.MatchCaseAtom);
+		}
+
+		public Flowable ReportWrongMapFile(Environment env, Globals globals)
+		{
+			env.lookupVariable(CustomMappingSymbols.ReportErrorToConsole).apply(SyntaxAtoms.WrongMapFileAtom.crossCons(env.lookupVariable(CustomMappingSymbols.CompleteName).crossCons(env.lookupVariable(CustomMappingSymbols.OtherSymbol).crossCons(Compound.nil))), null, globals).forceAllSolutions();
+			return Compound.nil;
+		}
+
+		public Flowable BindReferenceOther(Sexp expr, Frame cframe, Environment env, Globals globals)
+		{
+			cframe = cframe.addBinding(new Binding(CustomMappingSymbols.OtherSymbol, expr as Flowable));
+			return cframe;
+		}
+
+		public Flowable MatchMemberBag(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
+			{
+				return MatchMemberBagArgs((exp as Compound).cdr, cframe, env, globals);
 			}
 			else
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
 		}
-		
-		public Flowable MatchCharSequence(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		/// <summary>
+		/// Needs exactly two slots, with the first equal to the member marker.
+		/// </summary>
+		public Flowable MatchMemberBagArgs(Compound exp, Frame cframe, Environment env, Globals globals)
 		{
-			if ( (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) )
+			if (exp.Length() == 2)
 			{
-				// The first character must not be a dot; a name that starts with a dot does not
-				// match.
-				if ( (MatchLiteralMarker(exp.car, cframe, env, globals) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) )
+				if (!exp.car.equalp(SyntaxAtoms.MemberAtom))
 				{
-					return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+					return KStream.theEmptyStream;
 				}
-				exp = exp.cdr;
+				else
+				{
+					exp = exp.cdr;
+					cframe = cframe.addBinding(new Binding(CustomMappingSymbols.TargetName, exp.car as Flowable));
+					exp = exp.cdr;
+					return cframe;
+				}
 			}
 			else
 			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+				return KStream.theEmptyStream;
 			}
-			
-			return MatchRepeatedSegment(exp, exp, cframe, env, globals);
 		}
-		
-		public Flowable MatchRepeatedSegment(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+
+		public Flowable MatchEmptyMemberBag(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame bframe = cframe;
+			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, CustomMappingSymbols.Bag)) != null)
+			{
+				return MatchEmptyMemberBagArgs((exp as Compound).cdr, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		public Flowable MatchEmptyMemberBagArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (exp.Length() == 2)
+			{
+				if (!exp.car.equalp(SyntaxAtoms.MemberAtom))
+				{
+					return KStream.theEmptyStream;
+				}
+				else
+				{
+					exp = exp.cdr;
+					if (exp.car != Compound.nil)
+					{
+						return KStream.theEmptyStream;
+					}
+					else
+					{
+						exp = exp.cdr;
+						return cframe;
+					}
+				}
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+
+		public Flowable MatchNilReference(Sexp expr, Frame cframe, Environment env, Globals globals)
+		{
+			if (expr != Compound.nil)
+			{
+				return KStream.theEmptyStream;
+			}
+
+			return cframe;
+		}
+
+		/// <summary>
+		/// Continuations for flatmap. Label 2 runs the declaration body on each frame, 1 filters by
+		/// the enabled flag with the frame kept in state[0], and 0 runs the anything body. Labels 2
+		/// and 0 expect Globals in state[0].
+		/// </summary>
+		public override Flowable call(int label, object[] state, Sexp arg)
+		{
 			Flowable result = null;
-			SegmentAtom segment = new SegmentAtom(iseg, exp);
-			// S1 begins after the first character that MatchCharSequence already checked, so that
-			// character is never part of S1.
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.S1, (Flowable)segment) );
-			
-			while (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)
+			switch (label)
 			{
-				if ( (result = MatchSegmentTail(exp, cframe, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-				{
-					// A dot after S1 gives one split. The promise (label 0) goes on lazily from
-					// the next character to find later dots, so every dot position becomes another
-					// solution and the shortest S1 comes first. For "a.b.c", S1 and S2 are "" and
-					// "b.c", then ".b" and "c".
-					return result.interleave( new GenericPromise(this, 0, new object[] { exp, iseg, bframe, env, globals }) );
-					
-				}
-				
-				exp = exp.cdr;
-				segment.setEnd(exp);
-				
+				case 2:
+
+					InternalFunction.addjoinresult = env.adjoin(arg.getHead() as Frame);
+					result = GetMapForDeclarationBody(InternalFunction.addjoinresult, (Globals)state[0]);
+					break;
+				case 1:
+
+					if (arg != Globals.FALSE)
+					{
+						result = (Flowable)state[0];
+					}
+					else
+					{
+						return KStream.theEmptyStream;
+					}
+					break;
+				case 0:
+
+					InternalFunction.addjoinresult = env.adjoin(arg.getHead() as Frame);
+					result = AnythingBody(InternalFunction.addjoinresult, (Globals)state[0]);
+					break;
 			}
-			return MatchSegmentTail(exp, cframe, env, globals);
+
+			return result;
 		}
-		
-		public Flowable MatchSegmentTail(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// S2 takes only what follows the dot. A tail that is empty or does not start with a
-			// dot adds no solution.
-			if ( !(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !exp.car.equalp((Sexp)SyntaxAtoms.DotAtom)) )
-			{
-				exp = exp.cdr;
-			}
-			else
-			{
-				
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			
-			return BindTailSegment(exp, exp, cframe, env, globals);
-		}
-		
-		public Flowable BindTailSegment(Compound exp, Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(CustomMappingSymbols.S2, (Flowable)new SegmentAtom(exp, (Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) );
-		}
-		
-		public Flowable MatchLiteralMarker(Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ( (!exp.equalp((Sexp)SyntaxAtoms.DotAtom)) )
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			else
-				return cframe;
-		}
-		
-		public Flowable ReturnTrueMatch(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			
-			// The full name is passed on with TRUE as the second argument.
-			return env.lookupVariable(CustomMappingSymbols.ChangeModuleCallOptions).apply(env.lookupVariable(CustomMappingSymbols.NewFullName).crossCons(((Sexp)Zenletia.Kablok.Runtime.evaluator.Globals.TRUE).crossCons((Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Flowable)null, globals);
-		}
-		#endregion
 	}
 }

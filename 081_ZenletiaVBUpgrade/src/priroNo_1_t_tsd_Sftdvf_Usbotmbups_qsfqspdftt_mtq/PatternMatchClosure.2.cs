@@ -1,934 +1,607 @@
+using Zenletia.Kablok.Runtime.matcher;
+using Zenletia.Kablok.Runtime.parser.sexpressions;
+using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
+using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
+using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
+using Zenletia.Kablok.Runtime.evaluator.streams;
+using Zenletia.Kablok.Runtime.exceptions;
+using Zenletia.Kablok.Runtime.utils;
+
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_qsfqspdftt_mtq
 {
-
-	using System;
-	[Serializable]
-	public class PatternMatchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
+	[System.Serializable()]
+	public class PatternMatchClosure:ClosureAtom
 	{
-		/// <summary>
-		/// The argument list must hold exactly one expression, and matching starts from an empty
-		/// frame.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchExpression(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame emptyFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (! (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || ! ReferenceEquals(exp.cdr, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return MatchFunctorOperands(exp.car, emptyFrame, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFunctorOperands(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.z1242313)) != null)
-			{
-				return MatchArgumentList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchArgumentList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchSegmentArguments(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Finds every way to split the argument list so that a segment bound to z1242631 is
-		/// followed by a tail that MatchRemainingArguments accepts. The shortest segment is tried
-		/// first: it starts empty, with the start and end both at iseg. One SegmentAtom instance is
-		/// bound in cframe and then extended in place by setEnd, so frames built inside the loop
-		/// see the current end and not a copy of it. When a split succeeds, the longer splits are
-		/// not computed yet. They are deferred through promise label 12 and interleaved with the
-		/// current matches.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame startFrame = cframe;
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242631,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				// cframe holds the segment binding. startFrame is kept separately so that a
-				// resumed search can rebind the segment from scratch.
-				if (! ReferenceEquals((matches = MatchRemainingArguments(exp, cframe, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					return matches.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 12, new object[] { exp, iseg, startFrame, env, globals }));
-				}
-				exp = exp.cdr;
-				segment.setEnd(exp);
-			}
-			// An empty tail is still offered, so the case where the segment takes the whole list
-			// is tested too.
-			return MatchRemainingArguments(exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRemainingArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchSegmentTail(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Greedily consumes leading elements that pass RequireTypedElement, then hands the
-		/// remaining list to MatchOrderedSequence. The segment bound to z1242583 grows in step with
-		/// that consumption. The element checks thread currentFrame, but the continuation receives
-		/// cframe, which holds the segment binding. Those two frames must not be merged.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame currentFrame = cframe;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242583,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				if (! ReferenceEquals((matches = RequireTypedElement(exp.car, currentFrame, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					exp = exp.cdr;
-					// A check that yields several frames cannot be followed in a single pass. Each
-					// frame continues separately through label 11 from the next element.
-					if (!matches.isSingletonStream())
-					{
-						return matches.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 11, new object[] { exp, iseg, env, globals }));
-					}
-					else
-					{
-						currentFrame = (Zenletia.Kablok.Runtime.evaluator.environments.Frame) matches.getHead();
-					}
-				}
-				else
-				{
-					// The first element that fails the check ends the segment. The rest of the
-					// list, including that element, goes to the next pattern.
-					return MatchOrderedSequence(exp, cframe, env, globals);
-				}
-				segment.setEnd(exp);
-			}
-			return MatchOrderedSequence(exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Returns the incoming frame unchanged when the type check passes. No bindings are added
-		/// here.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RequireTypedElement(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! Zenletia.Kablok.Runtime.matcher.AMHelper.isType(SymbolTable2.z1241999, exp, env, globals))
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			return cframe;
-		}
-		/// <summary>
-		/// Binds the first remaining element to m242624 and keeps the frame only if the rule
-		/// condition accepts it. Every surviving frame then binds the rest of the list as a segment
-		/// through label 10. A list with nothing left cannot match.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchOrderedSequence(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				return ResolveMatchResult(BindSingleVariable(exp.car, cframe, env, globals), env , globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 10, new object[] { exp.cdr, env, globals }));
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return BindSegmentWhole(exp, exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentWhole(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The segment covers exp through to the end of the list. For example, if exp is (c d),
-			// the binding holds the elements c and d.
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242661, new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
-		}
-		/// <summary>
-		/// Filters one candidate frame by evaluating the call in ExpandMatchEnvironment with that
-		/// frame adjoined to env. A singleton result of FALSE rejects the frame, and any other
-		/// singleton keeps it. A multi-valued result is filtered per value through label 9. An
-		/// empty result stays empty.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ResolveMatchResult(Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (ReferenceEquals(matchresult, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = ExpandMatchEnvironment(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult)), globals);
-			if (! ReferenceEquals(result, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-			{
-				if (result.isSingletonStream())
-				{
-					// When the frame is kept, its own bindings are passed on and not the condition
-					// value, so callers always receive frames.
-					if (! ReferenceEquals(result, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-					{
-						result = matchresult;
-					}
-					else
-					{
-						result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-					}
-				}
-				else
-				{
-					result = result.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 9, new object[] { matchresult }));
-				}
-			}
-			return result;
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ExpandMatchEnvironment(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Calls the function bound to m242362 with a one-element argument list holding the
-			// value bound to m242624.
-			return env.lookupVariable(SymbolTable2.m242362).apply(env.lookupVariable(SymbolTable2.m242624).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSingleVariable(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242624, exp));
-			return cframe;
-		}
-		/// <summary>
-		/// Inverts the test made by TestPatternEmpty. A successful inner match makes the condition
-		/// FALSE. When EvaluateOptionalCondition reduces that condition to FALSE, the result is
-		/// TRUE. Any other value falls through to DefineMatchFlag.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateNegatedCondition(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable falseValue, condition;
-			if (! ReferenceEquals(TestPatternEmpty(env, globals).getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-			{
-				falseValue = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-				condition = falseValue;
-			}
-			else
-			{
-				condition = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			}
-			return ReferenceEquals(condition.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 8, new object[] { env, globals })).getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?Zenletia.Kablok.Runtime.evaluator.Globals.TRUE:DefineMatchFlag(env, globals);
-		}
-		/// <summary>
-		/// Reports whether the value bound to z1242631 is a segment whose elements match the inner
-		/// pattern, starting from an empty frame. Only emptiness of the result is checked, so the
-		/// frames it produces are discarded.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable TestPatternEmpty(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp segmentValue = env.lookupVariable(SymbolTable2.z1242631).getHead();
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame emptyFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (! ReferenceEquals((matches = MatchSegmentValue(segmentValue, emptyFrame, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-			{
-				return Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentValue(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// A value that is not a SegmentAtom never matches this pattern.
-			if (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
-			{
-				return MatchSegmentList(((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) exp).segmentValue(), cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchInterleavedArgs(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Same shortest-first split search as MatchSegmentArguments, with the segment bound to
-		/// m242310 and later splits deferred through promise label 7.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchInterleavedArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame startFrame = cframe;
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242310,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				if (! ReferenceEquals((matches = MatchSequenceArgs(exp, cframe, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					return matches.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 7, new object[] { exp, iseg, startFrame, env, globals }));
-				}
-				exp = exp.cdr;
-				segment.setEnd(exp);
-			}
-			return MatchSequenceArgs(exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// The head of the list must be a wrapped functor. Each frame that passes binds the rest of
-		/// the list as a segment through label 6.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSequenceArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				return MatchWrappedFunctor(exp.car, cframe, env, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 6, new object[] { exp.cdr, env, globals }));
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentOnly(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return BindSegmentEmpty(exp, exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSegmentEmpty(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242300, new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp,Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWrappedFunctor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// wfeFunctorCheckExpression returns null when exp does not have the expected functor.
-			// In that case no frames are produced.
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.z1242287)) != null)
-			{
-				return BindSingleElement(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSingleElement(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The functor must have exactly one operand. Both an empty operand list and an operand
-			// list of two or more give no match.
-			if (! (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || ! ReferenceEquals(exp.cdr, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242634, exp.car));
-				return cframe;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Condition values must already be constants at this point, so a symbolic argument throws
-		/// rather than being left unevaluated. A FALSE condition is not final. It is passed to the
-		/// m242628 call, its result goes to the function bound to z1241877, and that outcome is
-		/// reduced again through label 5.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable EvaluateOptionalCondition(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (arg.symbolicP())
-			{
-				throw new Zenletia.Kablok.Runtime.exceptions.UnknownErrorException("Condition not reducible to constant");
-			}
-			if (ReferenceEquals(arg, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-			{
-				return env.lookupVariable(SymbolTable2.z1241877).apply(Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(SymbolTable2.m242628, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242624).crossCons(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE.crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { env, globals }));
-			}
-			else
-			{
-				return arg;
-			}
-		}
-		/// <summary>
-		/// Returns FALSE unchanged. Any other constant is passed through as a true value.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable SimplifyConditional(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (arg.symbolicP())
-			{
-				throw new Zenletia.Kablok.Runtime.exceptions.UnknownErrorException("Condition not reducible to constant");
-			}
-			if (ReferenceEquals(arg, Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-			{
-				return Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-			}
-			else
-			{
-				return arg;
-			}
-		}
-		/// <summary>
-		/// The defineVariable result is forced with forceAllSolutions so that z1241997 holds a
-		/// fully evaluated stream before the next line reads it. If the value bound to m242034 is
-		/// not FALSE, z1241997 comes from z1242137 with no arguments. Otherwise it comes from
-		/// applying m242582 to the segment bound to z1242583.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable DefineMatchFlag(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable negated;
-			if (! ReferenceEquals(env.lookupVariable(SymbolTable2.m242034).apply(env.lookupVariable(SymbolTable2.z1242583).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-			{
-				negated = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-			}
-			else
-			{
-				negated = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			}
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) env.defineVariable(SymbolTable2.z1241997, ReferenceEquals(negated.getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolTable2.z1242137).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals):env.lookupVariable(SymbolTable2.m242582).apply(env.lookupVariable(SymbolTable2.z1242583).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals))).forceAllSolutions();
-			// Calls the function bound to z1242571 with two arguments: the value bound to m242624,
-			// and the z1242625 call applied to z1241997.
-			return env.lookupVariable(SymbolTable2.z1242571).apply(env.lookupVariable(SymbolTable2.m242624).crossCons(env.lookupVariable(SymbolTable2.z1242625).apply(env.lookupVariable(SymbolTable2.z1241997).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
-		}
-		/// <summary>
-		/// Accepts exactly one argument, which must have the functor z1242259. Matching starts from
-		/// an empty frame.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFirstArgument(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame emptyFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (! (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || ! ReferenceEquals(exp.cdr, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return MatchWrappedSingle(exp.car, emptyFrame, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWrappedSingle(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.z1242259)) != null)
-			{
-				return MatchTailArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchTailArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchCollectedArguments(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Greedy prefix walk, the same as MatchSegmentTail, with the segment bound to z1242471 and
-		/// each element checked by MatchNegatedPattern. Branching goes through label 3.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCollectedArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame currentFrame = cframe;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242471,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				if (! ReferenceEquals((matches = MatchAtomArgument(exp.car, currentFrame, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					exp = exp.cdr;
-					if (!matches.isSingletonStream())
-					{
-						return matches.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { exp, iseg, env, globals }));
-					}
-					else
-					{
-						currentFrame = (Zenletia.Kablok.Runtime.evaluator.environments.Frame) matches.getHead();
-					}
-				}
-				else
-				{
-					return MatchPairedTail(exp, cframe, env, globals);
-				}
-				segment.setEnd(exp);
-			}
-			return MatchPairedTail(exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchAtomArgument(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchNegatedPattern(exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPairedTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchRepeatedSequence(exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Produces two alternatives and interleaves them. In the first, the head is consumed by
-		/// the prefix pattern through label 2. In the second, the head is left in the list and the
-		/// flag bound to z1242615 is FALSE. The second alternative is always offered, so a list
-		/// that is empty or has a failing head still goes on to MatchTrailingPattern.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRepeatedSequence(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! ReferenceEquals(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, exp))
-			{
-				Zenletia.Kablok.Runtime.evaluator.streams.Flowable headMatches = MatchSequenceHead(exp.car, cframe, env, globals);
-				if (! ReferenceEquals(headMatches, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					// The second alternative is evaluated eagerly and cast to Forzable, so
-					// MatchTrailingPattern must return a stream type that supports that cast.
-					return headMatches.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new object[] { exp, env, globals })).interleave((Zenletia.Kablok.Runtime.evaluator.streams.Forzable) MatchTrailingPattern( new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals));
-				}
-				else
-				{
-					return MatchTrailingPattern( new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals);
-				}
-			}
-			else
-			{
-				return MatchTrailingPattern( new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE, exp), cframe, env, globals);
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSequenceHead(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return MatchOptionalPrefix(exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// The first cell of exp carries only the TRUE or FALSE flag and not a list element. The
-		/// matching itself begins at its cdr.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchTrailingPattern(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242615, exp.car));
-				exp = exp.cdr;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			return MatchSegmentedRest(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Greedy walk over elements that pass RequireSymbolType, with the segment bound to
-		/// z1242583. Whatever remains must hold exactly one element for BindLeadingElement. For
-		/// example, if (x y z) all pass the check, the segment takes all three and the empty rest
-		/// fails, but the branch that stopped earlier still succeeds.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSegmentedRest(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame currentFrame = cframe;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1242583,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				if (! ReferenceEquals((matches = RequireSymbolType(exp.car, currentFrame, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					exp = exp.cdr;
-					if (!matches.isSingletonStream())
-					{
-						return matches.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { exp, iseg, env, globals }));
-					}
-					else
-					{
-						currentFrame = (Zenletia.Kablok.Runtime.evaluator.environments.Frame) matches.getHead();
-					}
-				}
-				else
-				{
-					return BindLeadingElement(exp, cframe, env, globals);
-				}
-				segment.setEnd(exp);
-			}
-			return BindLeadingElement(exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RequireSymbolType(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! Zenletia.Kablok.Runtime.matcher.AMHelper.isType(SymbolTable2.z1241999, exp, env, globals))
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			return cframe;
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindLeadingElement(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// The functor must have exactly one element left, which is bound to m242574. Any other
-			// count fails.
-			if (! (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || ! ReferenceEquals(exp.cdr, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242574, exp.car));
-				return cframe;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchOptionalPrefix(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.z1242605)) != null)
-			{
-				return RequireEndOfList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The functor must have no operands. For example, a bare functor with no operands matches,
-		/// but one with an operand does not.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RequireEndOfList(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				return cframe;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchNegatedPattern(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.m242468)) != null)
-			{
-				return MatchGuardedSequence(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// If m242464 is already bound in this frame, the list must repeat that segment exactly.
-		/// Otherwise a new segment is chosen. getValue returning null is taken to mean the variable
-		/// is unbound.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchGuardedSequence(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (! ReferenceEquals(cframe.getValue(SymbolTable2.m242464), null))
-			{
-				return MatchBoundSegment(exp, cframe, env, globals);
-			}
-			else
-			{
-				return MatchUnboundSegment(exp, exp, cframe, env, globals);
-			}
-		}
-		/// <summary>
-		/// Split search for the segment bound to m242464, shortest first. A split matches only when
-		/// nothing follows the segment, so in practice only the split that takes the whole list
-		/// succeeds. Later splits are deferred through promise label 0.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchUnboundSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame startFrame = cframe;
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matches = null;
-			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242464,segment));
-			while (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				if (! ReferenceEquals((matches = RequireEmptyTail(exp, cframe, env, globals)), Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-				{
-					return matches.interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this, 0, new object[] { exp, iseg, startFrame, env, globals }));
-				}
-				exp = exp.cdr;
-				segment.setEnd(exp);
-			}
-			return RequireEmptyTail(exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Compares the bound segment with the list element by element using equalp. Segment
-		/// positions are compared by reference, so the stored end must be a cell of the same list
-		/// the start points into. A list shorter than the segment fails, and the list must end
-		/// exactly where the segment ends. For example, a bound segment of (a b) matches (a b) but
-		/// not (a b c) or (a).
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchBoundSegment(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound segmentEnd = null;
-			Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound segmentStart = null;
-			Zenletia.Kablok.Runtime.parser.sexpressions.Sexp boundValue = cframe.getBinding(SymbolTable2.m242464).firstValue();
-			if (boundValue is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom)
-			{
-				Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom segment = (Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) boundValue;
-				segmentEnd = segment.getEnd();
-				segmentStart = segment.getStart();
-			}
-			else
-			{
-				// Any value bound to m242464 other than a SegmentAtom is treated as a corrupted
-				// binding and throws.
-				throw new System.Exception("Matcher evaluation error #3055: Invalid binding of segment");
-			}
-			while (! ReferenceEquals(segmentStart, segmentEnd))
-			{
-				if (! ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-				{
-					if (! exp.car.equalp(segmentStart.car)) return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-				}
-				else
-				{
-					return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-				}
-				segmentStart = segmentStart.cdr;
-				exp = exp.cdr;
-			}
-			return RequireSegmentEnd(exp, cframe, env, globals);
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RequireSegmentEnd(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				return cframe;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RequireEmptyTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
-			{
-				return cframe;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Same forced definition of z1241997 as in DefineMatchFlag. The final call passes the
-		/// value bound to m242574 and z1241997 directly, with no z1242625 wrapper.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable DefineMatchResult(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable negated;
-			if (! ReferenceEquals(env.lookupVariable(SymbolTable2.m242034).apply(env.lookupVariable(SymbolTable2.z1242583).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals).getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-			{
-				negated = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
-			}
-			else
-			{
-				negated = Zenletia.Kablok.Runtime.evaluator.Globals.TRUE;
-			}
-			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) env.defineVariable(SymbolTable2.z1241997, ReferenceEquals(negated.getHead(), Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)?env.lookupVariable(SymbolTable2.z1242137).apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, null, globals):env.lookupVariable(SymbolTable2.m242582).apply(env.lookupVariable(SymbolTable2.z1242583).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals))).forceAllSolutions();
-			return env.lookupVariable(SymbolTable2.z1242571).apply(env.lookupVariable(SymbolTable2.m242574).crossCons(env.lookupVariable(SymbolTable2.z1241997).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
-		}
-		/// <summary>
-		/// Accepts exactly one argument and returns an empty frame. The argument itself is never
-		/// bound.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ExtractEmptyBindings(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame emptyFrame = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (! (ReferenceEquals(exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || ! ReferenceEquals(exp.cdr, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return emptyFrame;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReturnEmptyList(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
-		}
-		/// <summary>
-		/// Accepts exactly two arguments. For example, (p q) binds m242574 to p and z1241997 to q.
-		/// Any other length gives an empty stream.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ParseTwoArgumentPattern(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			Zenletia.Kablok.Runtime.evaluator.environments.Frame bindings = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (exp.Length() == 2)
-			{
-				bindings = bindings.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.m242574, exp.car));
-				exp = exp.cdr;
-				bindings = bindings.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTable2.z1241997, exp.car));
-				return bindings;
-			}
-			else
-			{
-				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Builds the z1242573 call through the executor bound to m242002, with the two values
-		/// bound by ParseTwoArgumentPattern as its arguments.
-		/// </summary>
-		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BuildMatchCall(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return Zenletia.Kablok.Runtime.matcher.MUtils.the_sexecuting(SymbolTable2.z1242573, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242574).crossCons(env.lookupVariable(SymbolTable2.z1241997).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), null, globals);
-		}
-		/// <summary>
-		/// Resumes a suspended match step. Each label must agree with the state array built where
-		/// the matching GenericPromise or GenericInternalFunction is created. Reordering the
-		/// elements of state on either side breaks the casts here. For flatmap labels, arg is the
-		/// solution frame. For promise labels, arg is not used and the saved startFrame is used
-		/// instead.
-		/// </summary>
-		public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, System.Object[] state, Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
-		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
-			switch (label)
-			{
-				
-				case 13:  Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
-					result = EvaluateNegatedCondition(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals) state[0]);
-					break;
-				
-				// The saved exp is the last split point that was tried, so its cdr moves the
-				// segment end one element further. The saved startFrame drops the segment binding,
-				// and a fresh one is made on re-entry.
-				case 12:  result = MatchSegmentArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0]).cdr, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) state[2], (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[3], (Zenletia.Kablok.Runtime.evaluator.Globals) state[4]);
-					break;
-				
-				case 11:  result = MatchSegmentTail((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0], (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[2], (Zenletia.Kablok.Runtime.evaluator.Globals) state[3]);
-					break;
-				
-				case 10:  result = BindSegmentRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1], (Zenletia.Kablok.Runtime.evaluator.Globals) state[2]);
-					break;
-				
-				// This filters frames from a non-singleton condition result. A FALSE value drops
-				// the frame, and any other value keeps the frame that was captured in state[0].
-				case 9:  if (! ReferenceEquals(arg,Zenletia.Kablok.Runtime.evaluator.Globals.FALSE))
-					{
-						result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) state[0];
-					}
-					else
-					{
-						return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-					}
-					break;
-				
-				case 8:  result = EvaluateOptionalCondition(arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[0], (Zenletia.Kablok.Runtime.evaluator.Globals) state[1]);
-					break;
-				
-				case 7:  result = MatchInterleavedArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0]).cdr, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) state[2], (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[3], (Zenletia.Kablok.Runtime.evaluator.Globals) state[4]);
-					break;
-				
-				case 6:  result = BindSegmentOnly((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1], (Zenletia.Kablok.Runtime.evaluator.Globals) state[2]);
-					break;
-				
-				case 5:  result = SimplifyConditional(arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[0], (Zenletia.Kablok.Runtime.evaluator.Globals) state[1]);
-					break;
-				
-				case 4:  Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
-					result = DefineMatchResult(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals) state[0]);
-					break;
-				
-				case 3:  result = MatchCollectedArguments((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0], (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[2], (Zenletia.Kablok.Runtime.evaluator.Globals) state[3]);
-					break;
-				
-				// TRUE marks the branch where the first element was consumed by the prefix
-				// pattern, so the list continues from its cdr. MatchRepeatedSequence uses FALSE
-				// for the branch that does not consume it.
-				case 2:  result = MatchTrailingPattern( new Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound(Zenletia.Kablok.Runtime.evaluator.Globals.TRUE, ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0]).cdr), (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1], (Zenletia.Kablok.Runtime.evaluator.Globals) state[2]);
-					break;
-				
-				case 1:  result = MatchSegmentedRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0], (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[2], (Zenletia.Kablok.Runtime.evaluator.Globals) state[3]);
-					break;
-				
-				case 0:  result = MatchUnboundSegment(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0]).cdr, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Frame) state[2], (Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[3], (Zenletia.Kablok.Runtime.evaluator.Globals) state[4]);
-					break;
-				}
-			return result;
-		}
-		
 		public int closureid = 0;
 		
-		public PatternMatchClosure(int cid, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) : base(env)
+		public PatternMatchClosure(int cid, Environment env, Globals globals):base(env)
 		{
-			closureid = cid;
+			this.closureid = cid;
 		}
 		
-		/// <summary>
-		/// Entry point for every rule in this closure. closureid picks the rule: 3 and 2 test a
-		/// pattern condition, 1 accepts a single argument and yields the empty list, and 0 builds a
-		/// call from two arguments. When exp is the same object as SymbolTable2.z1241809, every
-		/// solution is returned lazily as a stream. Otherwise only the head frame of the bindings
-		/// is used.
-		/// </summary>
-		public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args, Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals)
+		public override Flowable apply(Compound args, Flowable exp, Globals globals)
 		{
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable bindings = null;
-			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
-			switch (closureid)
+			Flowable result = null;
+			Flowable joinresult = null;
+			
+			switch (this.closureid)
 			{
-				
-				case 3:  bindings = MatchExpression(args, env, globals);
-					if (! ReferenceEquals(bindings, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
+					
+				case 3:
+					
+					joinresult = this.BindFirstArgument(args, this.env, globals);
+					if ((joinresult != KStream.theEmptyStream))
 					{
-						// Only the first binding frame is used on this path, so any later
-						// solutions in the bindings stream are never forced.
-						if (! ReferenceEquals(exp, SymbolTable2.z1241809))
+						result = this.ReturnNilList(this.env.adjoin((Frame) joinresult.getHead()), globals);
+					}
+					break;
+					
+				case 2:
+					
+					joinresult = this.BindSecondArgument(args, this.env, globals);
+					if ((joinresult != KStream.theEmptyStream))
+					{
+						result = this.ExpandClauseBody(this.env.adjoin((Frame) joinresult.getHead()), globals);
+					}
+					break;
+					
+				case 1:
+					
+					joinresult = this.MatchFirstClause(args, this.env, globals);
+					if ((joinresult != KStream.theEmptyStream))
+					{
+						// The flatmap branch is taken only when exp is this symbol, so the body is
+						// evaluated for every solution; otherwise just the first binding frame is
+						// used.
+						if ((exp != SymbolTable2.z1241809))
 						{
-							result = EvaluateNegatedCondition(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) bindings.getHead())), globals);
+							result = EvaluateMatchResult(this.env.adjoin((Frame) joinresult.getHead()), globals);
 						}
 						else
 						{
-							// Label 13 adjoins each solution frame to the environment and runs
-							// EvaluateNegatedCondition on it, so each match gives its own result.
-							return bindings.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 13, new object[] { globals }));
+							result = joinresult.flatmap(new GenericInternalFunction(this, 6, new object[] {globals}));
 						}
 					}
 					break;
-				
-				case 2:  bindings = MatchFirstArgument(args, env, globals);
-					if (! ReferenceEquals(bindings, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
+					
+				case 0:
+					
+					joinresult = this.MatchFirstSegmentItem(args, this.env, globals);
+					if ((joinresult != KStream.theEmptyStream))
 					{
-						if (! ReferenceEquals(exp, SymbolTable2.z1241809))
+						if ((exp != SymbolTable2.z1241809))
 						{
-							result = DefineMatchResult(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) bindings.getHead())), globals);
+							result = EvaluateTailMatch(this.env.adjoin((Frame) joinresult.getHead()), globals);
 						}
 						else
 						{
-							// Label 4 adjoins each solution frame to the environment and runs
-							// DefineMatchResult on it.
-							return bindings.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 4, new object[] { globals }));
+							result = joinresult.flatmap(new GenericInternalFunction(this, 2, new object[] {globals}));
 						}
 					}
 					break;
-				
-				case 1:  bindings = ExtractEmptyBindings(args, env, globals);
-					if (! ReferenceEquals(bindings, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-					{
-						result = ReturnEmptyList(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) bindings.getHead())), globals);
-					}
-					break;
-				
-				case 0:  bindings = ParseTwoArgumentPattern(args, env, globals);
-					if (! ReferenceEquals(bindings, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
-					{
-						result = BuildMatchCall(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) bindings.getHead())), globals);
-					}
-					break;
-				}
-			// No rule matched. When exp is z1241809 the caller gets an empty stream. A symbol
-			// passed as exp is handed back unchanged as the default result, and any other value
-			// throws OutOfTheLanguageException.
-			if (ReferenceEquals(bindings, Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
+					
+			}
+			// When no clause matches, this symbol yields an empty stream, any other symbol is
+			// returned unchanged, and any non-symbol is rejected by throwing.
+			if ((joinresult == KStream.theEmptyStream))
 			{
-				if (ReferenceEquals(exp, SymbolTable2.z1241809))
+				if ((exp == SymbolTable2.z1241809))
 				{
-					result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+					result = KStream.theEmptyStream;
 				}
 				else
 				{
-					if (exp is Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom)
+					if ((exp is SymbolAtom))
 					{
 						result = exp;
 					}
 					else
 					{
-						throw new Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
+						throw new OutOfTheLanguageException(exp);
 					}
 				}
 			}
 			return result;
 		}
 		
-		/// <summary>
-		/// globals is passed as null here, which works only because the constructor never reads
-		/// that argument.
-		/// </summary>
-		public override Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom getcopy(Zenletia.Kablok.Runtime.evaluator.environments.Environment env)
+		public override ClosureAtom getcopy(Environment env)
 		{
-			return new PatternMatchClosure(closureid, env, null);
+			// A copy keeps the clause number but is rebound to the given environment; globals are
+			// not held by the closure.
+			return new PatternMatchClosure(this.closureid, env, null);
+		}
+		
+		public Flowable BindFirstArgument(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			// Exactly one argument is accepted; an empty or longer argument list produces no
+			// binding.
+			if (((exp != Compound.nil) && (exp.cdr == Compound.nil)))
+			{
+				cframe = cframe.addBinding(new Binding(SymbolTable2.z1241787, (Flowable) exp.car));
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable ReturnNilList(Environment env, Globals globals)
+		{
+			return Compound.nil;
+		}
+		
+		public Flowable BindSecondArgument(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			if (((exp != Compound.nil) && (exp.cdr == Compound.nil)))
+			{
+				cframe = cframe.addBinding(new Binding(SymbolTable2.m242744, (Flowable) exp.car));
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable ExpandClauseBody(Environment env, Globals globals)
+		{
+			((Sexp)(env.defineVariable(SymbolTable2.z1242741, env.lookupVariable(SymbolTable2.m242742).apply(MUtils.the_sexecuting(SymbolTable2.z1242743, env.lookupVariable(SymbolTable2.m242744)).crossCons(env.lookupVariable(SymbolTable2.z1241863).crossCons((Flowable) Compound.nil)), null, globals)))).forceAllSolutions();
+			((Sexp)(env.defineVariable(SymbolTable2.z1242745, env.lookupVariable(SymbolTable2.z1241875).apply(env.lookupVariable(SymbolTable2.z1242741).crossCons(env.lookupVariable(SymbolTable2.m242738).crossCons((Flowable) Compound.nil)), null, globals)))).forceAllSolutions();
+			// When the filter result compared against the empty list is FALSE, the negation path
+			// is taken; otherwise the two previously defined values are combined with the pair
+			// built from the second argument.
+			return (env.lookupVariable(SymbolTable2.z1241831).apply(env.lookupVariable(SymbolTable2.z1242745).crossCons(((Sexp) Compound.nil).crossCons((Flowable) Compound.nil)), null, globals).getHead() == Globals.FALSE)?(EvaluateNegation(env, globals)):(env.lookupVariable(SymbolTable2.z1242749).apply(env.lookupVariable(SymbolTable2.z1242741).crossCons(env.lookupVariable(SymbolTable2.m242738).crossCons(env.lookupVariable(SymbolTable2.m241810).apply(env.lookupVariable(SymbolTable2.m242742).apply(MUtils.the_sexecuting(SymbolTable2.m242748, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242744).crossCons((Flowable) Compound.nil), null, globals).crossCons(MUtils.the_sexecuting(SymbolTable2.m242030, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242744).crossCons((Flowable) Compound.nil), null, globals).crossCons((Flowable) Compound.nil)), null, globals).crossCons((Flowable) Compound.nil), null, globals).crossCons((Flowable) Compound.nil))), null, globals));
+		}
+		
+		public Flowable EvaluateNegation(Environment env, Globals globals)
+		{
+			((Sexp)(env.defineVariable(SymbolTable2.z1242747, env.lookupVariable(SymbolTable2.m242742).apply(MUtils.the_sexecuting(SymbolTable2.m242748, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242744).crossCons((Flowable) Compound.nil), null, globals).crossCons(MUtils.the_sexecuting(SymbolTable2.m242030, env.lookupVariable(SymbolTable2.m242002)).apply(env.lookupVariable(SymbolTable2.m242744).crossCons((Flowable) Compound.nil), null, globals).crossCons((Flowable) Compound.nil)), null, globals)))).forceAllSolutions();
+			Flowable dummyresult;
+			// The inverted flag is recomputed from the test below, so a FALSE test leads to the
+			// combining call and any other result returns TRUE.
+			if ((env.lookupVariable(SymbolTable2.z1241871).apply(env.lookupVariable(SymbolTable2.z1242747).crossCons(env.lookupVariable(SymbolTable2.z1242745).crossCons((Flowable) Compound.nil)), null, globals).getHead() != Globals.FALSE))
+			{
+				dummyresult = Globals.FALSE;
+			}
+			else
+			{
+				dummyresult = Globals.TRUE;
+			}
+			if ((dummyresult.getHead() == Globals.FALSE))
+			{
+				return Globals.TRUE;
+			}
+			else
+			{
+				// The earlier value is appended before the newly computed one, so the combined
+				// list keeps that order.
+				return env.lookupVariable(SymbolTable2.z1242749).apply(env.lookupVariable(SymbolTable2.z1242741).crossCons(env.lookupVariable(SymbolTable2.m242738).crossCons(env.lookupVariable(SymbolTable2.m241810).apply(env.lookupVariable(SymbolTable2.z1242745).crossAppend(env.lookupVariable(SymbolTable2.z1242747).crossCons((Flowable) Compound.nil)), null, globals).crossCons((Flowable) Compound.nil))), null, globals);
+			}
+		}
+		
+		public Flowable MatchFirstClause(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			if (((exp != Compound.nil) && (exp.cdr == Compound.nil)))
+			{
+				return CheckFunctorAndMatch(exp.car, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable CheckFunctorAndMatch(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) SymbolTable2.m242350)) != null))
+			{
+				return MatchRemainingArgs(((Compound) exp).cdr, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable MatchRemainingArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			return MatchSegmentSequence(exp, exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchSegmentSequence(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		{
+			Flowable result = null;
+			// The frame from before the segment binding is kept so the deferred retry can bind a
+			// fresh segment instead of stacking a second one on top.
+			Frame dummyframe = cframe;
+			SegmentAtom segment = new SegmentAtom(iseg, exp);
+			// The segment binding is added once and then widened in place through setEnd, so every
+			// later frame built from this one sees the current end of the segment.
+			cframe = cframe.addBinding(new Binding(SymbolTable2.m242722, (Flowable) segment));
+			while ((exp != Compound.nil))
+			{
+				if (((result = MatchSequenceTail(exp, cframe, env, globals)) != KStream.theEmptyStream))
+				{
+					// Once the tail match succeeds, its solutions are interleaved with a deferred
+					// retry (label 5) that extends the segment by one element, so longer segment
+					// lengths are still explored lazily instead of being cut off by the first
+					// success.
+					return result.interleave(new GenericPromise(this, 5, new object[] {exp, iseg, dummyframe, env, globals}));
+				}
+				exp = exp.cdr;
+				segment.setEnd(exp);
+			}
+			return MatchSequenceTail(exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchSequenceTail(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			// An empty remainder cannot supply the typed item, so the match fails.
+			if ((exp != Compound.nil))
+			{
+				// The item following the segment must satisfy the type check before it is bound;
+				// otherwise this split fails and the caller widens the segment.
+				if ((AMHelper.isType(SymbolTable2.z1241999, exp.car, env, globals)))
+				{
+					cframe = cframe.addBinding(new Binding(SymbolTable2.z1241997, (Flowable) exp.car));
+				}
+				else
+				{
+					return KStream.theEmptyStream;
+				}
+				exp = exp.cdr;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+			// At least one element must remain after the typed item; it becomes the current item
+			// for the substitution check.
+			if ((exp != Compound.nil))
+			{
+				// The current-item frame is filtered first, then label 4 binds everything after it
+				// as the rest segment.
+				return AdjoinMatchResult(BindCurrentItem(exp.car, cframe, env, globals), env, globals).flatmap(new GenericInternalFunction(this, 4, new object[] {exp.cdr, env, globals}));
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable MatchSegmentStart(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			return BindRestSegment(exp, exp, cframe, env, globals);
+		}
+		
+		public Flowable BindRestSegment(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		{
+			// The rest segment runs from exp to the end of the list, so it always covers every
+			// remaining element, possibly none.
+			return cframe = cframe.addBinding(new Binding(SymbolTable2.m242712, (Flowable) (new SegmentAtom(exp, (Compound) Compound.nil))));
+		}
+		
+		public Flowable AdjoinMatchResult(Flowable matchresult, Environment env, Globals globals)
+		{
+			Flowable result;
+			// An empty stream from the binding step is passed through without calling the filter.
+			if ((matchresult == KStream.theEmptyStream))
+			{
+				return KStream.theEmptyStream;
+			}
+			else
+			{
+				result = null;
+				result = ResolveSubstitutions(env.adjoin((Frame) matchresult), globals);
+				if ((result == KStream.theEmptyStream))
+				{
+					result = KStream.theEmptyStream;
+				}
+				else
+				{
+					// A single result counts as a verdict: anything but FALSE keeps the original
+					// frame and FALSE drops it; a stream result is filtered one solution at a time
+					// through label 3.
+					if ((result.isSingletonStream()))
+					{
+						if ((result != Globals.FALSE))
+						{
+							result = matchresult;
+						}
+						else
+						{
+							result = KStream.theEmptyStream;
+						}
+					}
+					else
+					{
+						result = result.flatmap(new GenericInternalFunction(this, 3, new object[] {matchresult}));
+					}
+				}
+				return result;
+			}
+		}
+		
+		public Flowable ResolveSubstitutions(Environment env, Globals globals)
+		{
+			return env.lookupVariable(SymbolTable2.m242362).apply(env.lookupVariable(SymbolTable2.m242154).crossCons((Flowable) Compound.nil), null, globals);
+		}
+		
+		public Flowable BindCurrentItem(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			cframe = cframe.addBinding(new Binding(SymbolTable2.m242154, (Flowable) exp));
+			return cframe;
+		}
+		
+		public Flowable EvaluateMatchResult(Environment env, Globals globals)
+		{
+			return env.lookupVariable(SymbolTable2.z1242571).apply(env.lookupVariable(SymbolTable2.m242154).crossCons(env.lookupVariable(SymbolTable2.z1241997).crossCons((Flowable) Compound.nil)), null, globals);
+		}
+		
+		public Flowable MatchFirstSegmentItem(Compound exp, Environment env, Globals globals)
+		{
+			Frame cframe = PairFrame.nil;
+			if (((exp != Compound.nil) && (exp.cdr == Compound.nil)))
+			{
+				return CheckSegmentFunctor(exp.car, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable CheckSegmentFunctor(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) SymbolTable2.z1242699)) != null))
+			{
+				return MatchSegmentArgs(((Compound) exp).cdr, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable MatchSegmentArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			return MatchSegmentItems(exp, exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchSegmentItems(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		{
+			Flowable result = null;
+			Frame bframe = cframe;
+			SegmentAtom segment = new SegmentAtom(iseg, exp);
+			cframe = cframe.addBinding(new Binding(SymbolTable2.z1242471, (Flowable) segment));
+			while ((exp != Compound.nil))
+			{
+				// Each element is matched against bframe, which carries the bindings of the
+				// earlier elements, so a repeat variable bound by one element constrains the next.
+				if (((result = MatchSegmentElement(exp.car, bframe, env, globals)) != KStream.theEmptyStream))
+				{
+					exp = exp.cdr;
+					if ((result.isSingletonStream()))
+					{
+						bframe = (Frame) result.getHead();
+					}
+					else
+					{
+						// Several candidate frames cannot be folded into bframe, so the rest of
+						// the list is matched once per frame through label 1.
+						return result.flatmap(new GenericInternalFunction(this, 1, new object[] {exp, iseg, env, globals}));
+					}
+				}
+				else
+				{
+					// The first element that is not a repeat pattern ends the segment; the rest
+					// must then be exactly the two trailing items.
+					return MatchTwoItemPattern(exp, cframe, env, globals);
+				}
+				segment.setEnd(exp);
+			}
+			return MatchTwoItemPattern(exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchSegmentElement(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			return CheckRepeatFunctor(exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchTwoItemPattern(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			// Exactly two items are required: the first is bound as the matched item and the
+			// second as the tail; any other length yields no match.
+			if ((exp.Length() == 2))
+			{
+				cframe = cframe.addBinding(new Binding(SymbolTable2.z1241997, (Flowable) exp.car));
+				exp = exp.cdr;
+				cframe = cframe.addBinding(new Binding(SymbolTable2.m242574, (Flowable) exp.car));
+				exp = exp.cdr;
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable CheckRepeatFunctor(Sexp exp, Frame cframe, Environment env, Globals globals)
+		{
+			if (((exp = WfeHelper.wfeFunctorCheckExpression(exp, (Sexp) SymbolTable2.m242468)) != null))
+			{
+				return MatchRepeatArgs(((Compound) exp).cdr, cframe, env, globals);
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable MatchRepeatArgs(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if ((cframe.getValue(SymbolTable2.m242464) != null))
+			{
+				return MatchBoundSegment(exp, cframe, env, globals);
+			}
+			else
+			{
+				return MatchRepeatItems(exp, exp, cframe, env, globals);
+			}
+		}
+		
+		public Flowable MatchRepeatItems(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
+		{
+			Flowable result = null;
+			Frame dummyframe = cframe;
+			SegmentAtom segment = new SegmentAtom(iseg, exp);
+			cframe = cframe.addBinding(new Binding(SymbolTable2.m242464, (Flowable) segment));
+			while ((exp != Compound.nil))
+			{
+				if (((result = FinishRepeatMatch(exp, cframe, env, globals)) != KStream.theEmptyStream))
+				{
+					// The first complete match is returned at once and interleaved with a deferred
+					// retry (label 0) that grows the repeat segment by one element, so every split
+					// of the argument list is produced on demand.
+					return result.interleave(new GenericPromise(this, 0, new object[] {exp, iseg, dummyframe, env, globals}));
+				}
+				exp = exp.cdr;
+				segment.setEnd(exp);
+			}
+			return FinishRepeatMatch(exp, cframe, env, globals);
+		}
+		
+		public Flowable MatchBoundSegment(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			Compound lmatchesendptr = null;
+			Compound lmatchesptr = null;
+			// The binding is read back as a SegmentAtom so its start and end can be walked; any
+			// other value makes the bound segment unusable and throws.
+			Sexp is_var454 = (Sexp) cframe.getBinding(SymbolTable2.m242464).firstValue();
+			if ((is_var454 is SegmentAtom))
+			{
+				SegmentAtom tmp_is_var454 = (SegmentAtom) is_var454;
+				lmatchesendptr = (Compound) tmp_is_var454.getEnd();
+				lmatchesptr = (Compound) tmp_is_var454.getStart();
+			}
+			else
+			{
+				throw new System.Exception("Matcher evaluation error #3055: Invalid binding of segment");
+			}
+			// An already bound repeat segment must recur element by element, compared with equalp;
+			// input that runs out or differs rejects the match.
+			while ((lmatchesptr != lmatchesendptr))
+			{
+				if (((exp == Compound.nil) || (!(exp.car.equalp(lmatchesptr.car)))))
+				{
+					return KStream.theEmptyStream;
+				}
+				else
+				{
+					exp = exp.cdr;
+				}
+				lmatchesptr = lmatchesptr.cdr;
+			}
+			return FinishSegmentMatch(exp, cframe, env, globals);
+		}
+		
+		public Flowable FinishSegmentMatch(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			// Succeeds only when the whole argument list has been consumed; leftover elements
+			// reject the match.
+			if ((exp == Compound.nil))
+			{
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable FinishRepeatMatch(Compound exp, Frame cframe, Environment env, Globals globals)
+		{
+			if ((exp == Compound.nil))
+			{
+				return cframe;
+			}
+			else
+			{
+				return KStream.theEmptyStream;
+			}
+		}
+		
+		public Flowable EvaluateTailMatch(Environment env, Globals globals)
+		{
+			return env.lookupVariable(SymbolTable2.z1242571).apply(env.lookupVariable(SymbolTable2.m242574).crossCons(env.lookupVariable(SymbolTable2.z1241997).crossCons((Flowable) Compound.nil)), null, globals);
+		}
+		
+		public override Flowable call(int label, object[] state, Sexp arg)
+		{
+			Flowable result = null;
+			
+			switch (label)
+			{
+					
+				case 6:
+					
+					// The frame is adjoined to the closure's own environment, so body variables
+					// resolve against the clause bindings for this solution only.
+					InternalFunction.addjoinresult = env.adjoin((Frame) arg.getHead());
+					result = EvaluateMatchResult(InternalFunction.addjoinresult, (Globals) state[0]);
+					break;
+					
+				case 5:
+					
+					// Resumes one element further along the list with the saved frame from before
+					// the segment binding, giving the next longer segment.
+					result = MatchSegmentSequence(((Compound) state[0]).cdr, (Compound) state[1], (Frame) state[2], (Environment) state[3], (Globals) state[4]);
+					break;
+					
+				case 4:
+					
+					result = MatchSegmentStart((Compound) state[0], (Frame) arg, (Environment) state[1], (Globals) state[2]);
+					break;
+					
+				case 3:
+					
+					// A solution that is anything but FALSE keeps the saved match frame; FALSE
+					// discards it.
+					if ((arg != Globals.FALSE))
+					{
+						result = (Flowable) state[0];
+					}
+					else
+					{
+						return KStream.theEmptyStream;
+					}
+					break;
+					
+				case 2:
+					
+					InternalFunction.addjoinresult = env.adjoin((Frame) arg.getHead());
+					result = EvaluateTailMatch(InternalFunction.addjoinresult, (Globals) state[0]);
+					break;
+					
+				case 1:
+					
+					result = MatchSegmentItems((Compound) state[0], (Compound) state[1], (Frame) arg, (Environment) state[2], (Globals) state[3]);
+					break;
+					
+				case 0:
+					
+					// Takes the cdr of the saved position, so the retried repeat segment is one
+					// element longer than the last attempt.
+					result = MatchRepeatItems(((Compound) state[0]).cdr, (Compound) state[1], (Frame) state[2], (Environment) state[3], (Globals) state[4]);
+					break;
+					
+			}
+			return result;
 		}
 	}
 }

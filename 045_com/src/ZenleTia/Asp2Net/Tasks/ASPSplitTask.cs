@@ -1,741 +1,1069 @@
 using System;
+using System.Text;
 using System.IO;
-using System.Collections;
 using System.Text.RegularExpressions;
+using System.Collections;
+
 using ZenleTia.Asp2Net.Kernel;
+using ZenleTia.Asp2Net.Tasks;
+
+using com.pridalin.freedom.common.migration.framework.api;
+using com.pridalin.freedom.common.migration.apitask;
 using com.pridalin.freedom.util;
+
+using Zenletia.VBUpgrade;
+using Utils = com.pridalin.freedom.util.Utils;
+using Microsoft.Win32;
 
 namespace ZenleTia.Asp2Net.Tasks
 {
-
-    public class ASPParser
+    public class ASPSplitTask : AbstractTask
     {
+        // Temp storage for include sentences that appear inside server tags.
+        Stack includeTagStack = new Stack();
 
-        /// <summary>
-        /// Matches a render block that prints Chr(34) &amp; expr &amp; Chr(34), such as &lt;%=
-        /// Chr(34) &amp; x &amp; Chr(34) %&gt;, so the two Chr(34) calls can be dropped and the
-        /// value wrapped in real quotes by ConsumeProperty.
-        /// </summary>
-        private static Regex reChar34 = new Regex(@"(?<init><%=?\s*)(Chr\s*\(34\s*\))\s*&(?<middle>.*?)&\s*(Chr\s*\(34\s*\))(?<end>\s*%>)", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+        // Array list containing the delimited source file parts.
+        ArrayList htmlPartsList;
 
-        public ASPParser()
+        // Array list containing the files that reference the current source file.
+        ArrayList dependeciesList;
+
+        bool isInVBScript = false;
+        internal char[] charBuffer;
+        internal int htmlCounter = 0;
+        internal int scriptCounter = 0;
+        internal bool defaultLanguageVB = false;
+
+        private Regex rgExpAsp;
+
+        static string HTML_STATE = "HTML";
+        static string ASP_SCRIPT_STATE = "SCRIPT";
+        static string ASP_EXPRESSION_STATE = "EXPRESSION";
+
+        bool generatingCS = false;
+
+        public ASPSplitTask()
         {
-            this.charBuffer = null;
-            this.currentIndex = -1;
-            this.isInsideScriptCode = false;
-            this.isDefaultVBSCode = true;
-            this.lastWriten = -1;
+            htmlPartsList = new ArrayList();
+
+            rgExpAsp = new Regex(TasksConstants.REGEXP_STRING_FILE_NAME, RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+            this.generatingCS = Context.Instance().GeneratingCS;
         }
-        protected char GetCurrentChar()
+
+        protected internal virtual void initSplitProcess()
         {
-            return this.GetCurrentChar(0);
+            htmlCounter = 0;
+            scriptCounter = 0;
+            htmlPartsList.Clear();
+            includeTagStack.Clear();
         }
-        protected char GetCurrentChar(int off)
+
+        public override void doTask(MigrationSystem mSystem, TaskResources tResources)
         {
-            int index = currentIndex + off;
-            // Reading past the end gives '\0' instead of throwing, so callers may peek up to three
-            // characters ahead at any point.
-            if (index < charBuffer.Length)
+            TaskIO tIO = tResources.TaskIO;
+
+            string localPath = tResources.TaskIO.getInputURL().LocalPath;
+            string relativePath = Context.Instance().GetOriginalRelativeFilePath(localPath);
+            string loadedSolutionFilePath = Context.Instance().GetOriginalFilePath(localPath);
+
+            sendEvent(new ProgressTaskEvent(this, Context.Instance().LocManager.LoadString("TASK_INIT_ASP_SPLIT", new object[] { relativePath })));
+
+            this.initSplitProcess();
+
+            ArrayList sourcesList = (ArrayList)Context.Instance().GetMigrationProperty(TasksConstants.PROPERTY_SOURCE_FILELIST);
+            int sourceIndex = sourcesList.IndexOf(new SourceFile(Context.Instance().GetOriginalFilePath(tIO.getInputURL().LocalPath)));
+            if (sourceIndex >= 0)
             {
-                return charBuffer[index];
+                SourceFile source = (SourceFile)sourcesList[sourceIndex];
+                if (source.isVBFile() || (!Context.Instance().IncludesToModule && source.UsedAsIncludeFile))
+                {
+                    // If we are processing a VB file, we don't have to do aanything in the split phase.
+                    return;
+                }
+                defaultLanguageVB = (source.DefaultLanguage == SourceFile.LANGUAGE_VBSCRIPT);
             }
             else
             {
-                return '\0';
+                defaultLanguageVB = true;
             }
-        }
-        protected char NextChar()
-        {
-            currentIndex++;
-            return GetCurrentChar();
-        }
-        protected char NextChar(int off)
-        {
-            currentIndex += off;
-            return GetCurrentChar();
-        }
-        protected int GetCurrentIndex()
-        {
-            return this.currentIndex;
-        }
-        protected void SetCurrentIndex(int index)
-        {
-            this.currentIndex = index;
-        }
-        protected bool Eof()
-        {
-            // Index at or beyond the buffer length counts as end of input; NextChar(off) may jump
-            // past the end.
-            return (this.currentIndex >= this.charBuffer.Length);
+
+            if (IsPureVBScript(tIO.getInputURL()))
+            {
+                Utils.copy(tIO.getInputStream(), tIO.getOutputStream("split"), true);
+            }
+            else
+            {
+                SourceFile tempSourceFile = Context.Instance().GetSourceFileObject(loadedSolutionFilePath);
+                if (tempSourceFile != null)
+                {
+                    this.dependeciesList = ReferencesUpdaterTask.GetReferencingFiles(tempSourceFile);
+                }
+                else
+                {
+                    this.dependeciesList = new ArrayList();
+                    this.dependeciesList.Add(loadedSolutionFilePath);
+                }
+
+                StreamWriter out1 = tIO.getBufferedWriter("split");
+                StreamReader inp = tIO.getBufferedReader();
+
+                isInVBScript = false;
+
+                Split(inp, out1);
+                inp.Close();
+                out1.Close();
+            }
+
+            StreamWriter visitor = tIO.getBufferedWriter("html");
+            storeHtmlPartsTable(visitor);
+            visitor.Close();
         }
 
         /// <summary>
-        /// Must be called before parse; the whole input is read into memory and output starts at
-        /// index 0.
+        /// Checks if the source file (asp or aspx) is a pure VBScript file. That means that the source VBScript file is a function library.
         /// </summary>
-        public void reInit(TextReader reader, StreamWriter output, bool isASPFile, bool isVBSCode, ArrayList dependeciesList)
+        public static bool IsPureVBScript(Uri source)
         {
-            this.output = output;
-            this.charBuffer = reader.ReadToEnd().ToCharArray();
-            this.currentIndex = 0;
-            this.isInsideScriptCode = false;
-            this.isDefaultVBSCode = isVBSCode;
-            this.lastWriten = 0;
-            this.dependeciesList = dependeciesList;
-        }
-
-        private string indentation = "";
-
-
-
-
-        public void parse()
-        {
-            while (!this.Eof())
+            ArrayList sourcesList = (ArrayList)Context.Instance().GetMigrationProperty(TasksConstants.PROPERTY_SOURCE_FILELIST);
+            int sourceIndex = sourcesList.IndexOf(new SourceFile(Context.Instance().GetOriginalFilePath(source.LocalPath)));
+            if (sourceIndex >= 0)
             {
-                if (this.GetCurrentChar() == '<')
-                {
-                    if (this.GetCurrentChar(1) == '%')
-                    {
-                        this.ConsumeRenderCode(this.isDefaultVBSCode, false);
-                    }
-                    else if (char.IsLetter(this.GetCurrentChar(1)) || this.GetCurrentChar(1) == '/')
-                    {
-                        int lastOff = this.GetCurrentIndex();
-                        HtmlTagNode tagNode = this.ConsumeHtmlTag();
-                        // Tag names are compared trimmed and lower-cased, so <SCRIPT> and <Script>
-                        // take the same path.
-                        if ((tagNode.Text != null) && tagNode.Text.Trim().ToLower().Equals("script"))
-                        {
-                            this.isInsideScriptCode = true;
-                            this.DoIndent();
-
-                            PropertyNode propLang = this.GetPropery(tagNode.Properties, "language");
-                            PropertyNode propType = this.GetPropery(tagNode.Properties, "type");
-                            bool isVB = this.IsValueEquals(propLang, "vb") || this.IsValueEquals(propLang, "vbscript") || this.IsValueEquals(propType, "text/vbscript");
-                            bool isJavaScript = this.IsValueEquals(propLang, "javascript") || this.IsValueEquals(propType, "text/javascript");
-
-                            this.ConsumeRenderCode(isVB, isJavaScript);
-
-                            HtmlTagNode endTag = null;
-                            // ConsumeRenderCode already consumed a "</script>" end tag, so this
-                            // second tag read only happens when the body ended some other way.
-                            if (this.GetCurrentChar() == '<' && !tagNode.IsSingleNode)
-                            {
-                                endTag = this.ConsumeHtmlTag();
-                            }
-                            if ((endTag != null) && (endTag.Text != null) && !endTag.Text.ToLower().Equals("script"))
-                            {
-                                this.PrintErrorMessage("Expected </script>");
-                            }
-                            this.UndoIndent();
-                            this.PrintErrorMessage("End Script");
-                            this.isInsideScriptCode = false;
-                        }
-                        else if ((tagNode.Text != null) && tagNode.Text.Trim().ToLower().Equals("object"))
-                        {
-                            PropertyNode aspAtRunat = this.GetPropery(tagNode.Properties, "runat");
-                            if (aspAtRunat != null && this.IsValueEquals(aspAtRunat, "server"))
-                            {
-                                String newAttrValue = null;
-                                String attrValue = null;
-                                PropertyNode aspAtProgId = this.GetPropery(tagNode.Properties, "progid");
-                                if (aspAtProgId != null)
-                                {
-                                    attrValue = Utils.removeQuotes(aspAtProgId.Value);
-                                    newAttrValue = attrValue;
-                                }
-                                else
-                                {
-                                    PropertyNode aspAtClassID = this.GetPropery(tagNode.Properties, "classid");
-                                    if (aspAtClassID != null)
-                                    {
-                                        attrValue = Utils.removeQuotes(aspAtClassID.Value);
-                                        // A classid is translated to a type name before lookup; a
-                                        // progid is looked up as written.
-                                        newAttrValue = ASPSplitTask.GetTypeFromObjectClsId(attrValue);
-                                    }
-                                }
-                                String targetClassName;
-                                if (Context.Instance().isValidType(newAttrValue, out targetClassName))
-                                {
-                                    // Flush the source up to the tag's '<', then write the tag
-                                    // with its classid or progid attribute swapped for
-                                    // CLASS="target", and move lastWriten past the tag so the
-                                    // original is not copied again.
-                                    this.WriteToOutput(this.charBuffer, this.lastWriten, lastOff - this.lastWriten);
-                                    string inStr = new string(this.charBuffer, lastOff, this.GetCurrentIndex() - lastOff);
-                                    this.lastWriten = this.GetCurrentIndex();
-
-                                    // This pattern only matches double-quoted values, so a
-                                    // single-quoted or unquoted classid or progid is left
-                                    // unchanged.
-                                    Regex reClassIdOrProgId = new Regex("(classid|progid)\\s*=\\s*\".*?\"", RegexOptions.IgnoreCase);
-
-                                    inStr = reClassIdOrProgId.Replace(inStr, "CLASS=\"" + targetClassName + "\"");
-                                    this.WriteToOutput(inStr);
-                                }
-                                else if (attrValue != null)
-                                {
-                                    // For an unknown component the tag itself is kept; a warning
-                                    // is logged and a server-side comment holding the message is
-                                    // written just before it.
-                                    this.WriteToOutput(this.charBuffer, this.lastWriten, lastOff - this.lastWriten);
-                                    this.lastWriten = lastOff;
-                                    EWIMsg msgWarning = Context.Instance().GetEWI(1016);
-                                    String[] errorInsertion = { attrValue };
-                                    Context.Instance().Log.Log(msgWarning, errorInsertion);
-                                    // The message becomes a VBScript comment inside a render
-                                    // block, so the page still runs unchanged.
-                                    String commentInvalidObject = "\n<%'" + msgWarning.GetMsgForCode(errorInsertion) + "%>\n";
-                                    this.WriteToOutput(commentInvalidObject);
-                                }
-                            }
-
-                        }
-                    }
-                    else if (this.GetCurrentChar(1) == '!' && this.GetCurrentChar(2) == '-' && this.GetCurrentChar(3) == '-')
-                    {
-                        this.ConsumeHtmlComment();
-                    }
-                }
-                NextChar();
-            }
-            // Copies whatever follows the last rewritten spot through to the end of input.
-            this.WriteToOutput(this.charBuffer, this.lastWriten, this.charBuffer.Length - this.lastWriten);
-        }
-
-        protected void ConsumeRenderCode(bool isVBSCode, bool isJavaScriptCode)
-        {
-            this.ConsumeRenderCode(isVBSCode, isJavaScriptCode, true);
-        }
-        protected void ConsumeRenderCode(bool isVBSCode, bool isJavaScriptCode, bool writeToOut)
-        {
-            int tmpOff = this.GetCurrentIndex();
-
-            this.PrintDebugMessage("Begin RenderCode");
-            this.DoIndent();
-
-            while (!this.Eof())
-            {
-                // Outside a <script> element, "%>" ends the block; inside one the end is
-                // "</script>" instead, checked below.
-                if (!this.isInsideScriptCode && this.GetCurrentChar() == '%' && this.GetCurrentChar(1) == '>')
-                {
-                    // Leaves the index on '>' so that parse's trailing NextChar moves past the
-                    // whole delimiter.
-                    this.NextChar();
-                    break;
-                }
-                else if (this.GetCurrentChar() == '"')
-                {
-                    // VBScript escapes a quote by doubling it, other script by a backslash.
-                    ConsumeString('"', isVBSCode ? '"' : '\\', writeToOut);
-                }
-                else if (isJavaScriptCode && this.GetCurrentChar() == '\'')
-                {
-                    ConsumeString('\'', '\\', writeToOut);
-                }
-                else if (isVBSCode && this.GetCurrentChar() == '\'')
-                {
-                    ConsumeLineComment();
-                }
-                else if (isJavaScriptCode && this.GetCurrentChar() == '/' && this.GetCurrentChar(1) == '/')
-                {
-                    ConsumeLineComment();
-                }
-                else if (isJavaScriptCode && this.GetCurrentChar() == '/' && this.GetCurrentChar(1) == '*')
-                {
-                    ConsumeBlockComment();
-                }
-                else if (this.isInsideScriptCode && this.IsEndScript())
-                {
-                    // Leaves the index on the '>' of the end tag, or at the buffer length when
-                    // there is none, so parse's NextChar steps past it.
-                    this.SetCurrentIndex(this.ConsumeUntil(this.charBuffer, this.GetCurrentIndex() + 1, '>'));
-                    break;
-                }
-                this.NextChar();
-            }
-            this.UndoIndent();
-
-            this.PrintDebugMessage("End RenderCode");
-        }
-
-        protected bool IsEndScript()
-        {
-            // Recognises "</script>" case-insensitively, with optional whitespace after "</" and
-            // before '>'.
-            if (this.GetCurrentChar() == '<' && this.GetCurrentChar(1) == '/')
-            {
-                int off = this.GetCurrentIndex() + 2;
-                for (; (off < this.charBuffer.Length) && Char.IsWhiteSpace(this.charBuffer[off]); off++) ;
-                if (!ASPParser.MatchString(charBuffer, off, "script"))
-                {
-                    return false;
-                }
-                off += "script".Length;
-                for (; (off < this.charBuffer.Length) && Char.IsWhiteSpace(this.charBuffer[off]); off++) ;
-                if ((off < this.charBuffer.Length) && this.charBuffer[off] == '>')
-                {
-                    return true;
-                }
+                SourceFile sourceFile = (SourceFile)sourcesList[sourceIndex];
+                return sourceFile.isVBFile();
             }
             return false;
         }
-        protected HtmlTagNode ConsumeHtmlTag()
-        {
-            this.PrintDebugMessage("Begin HtmlTag");
-            this.DoIndent();
 
-            // Skips the '<'; the tag name begins on the next character.
-            this.NextChar();
-            int off = this.GetCurrentIndex();
-            string name = this.ConsumeName();
-            HtmlTagNode tagNode = new HtmlTagNode(name);
-            while (!Eof())
+        public virtual void Split(StreamReader inStream, StreamWriter outStream)
+        {
+            StringBuilder buff = new StringBuilder();
+            charBuffer = new char[8192];
+
+            ArrayList respCodeDirectives = new ArrayList();
+
+            while ( inStream.Peek() != -1 )
             {
-                this.ConsumeWhiteSpaces();
-                // Attributes are read until '>' or "/>"; at end of input the loop also ends.
-                if (this.GetCurrentChar() == '>' || (this.GetCurrentChar() == '/' && this.GetCurrentChar(1) == '>'))
+                int charRead = inStream.Read(charBuffer, 0, charBuffer.Length);
+                buff.Append(charBuffer, 0, charRead);
+            }
+            charBuffer = buff.ToString().ToCharArray();
+            string state = HTML_STATE;
+            bool inAString = false;
+            int strStart = -1;
+            bool includeInString = false;
+            int includeInStringIndex = -1;
+            string includeInStringValue = string.Empty;
+            int i = 0, start = 0;
+            char sliceString = '\0';
+            for(i = 0; i < charBuffer.Length; ++ i)
+            {
+                // Strings, comments and date literals are consumed only inside server code, so
+                // quotes, apostrophes and "#" in markup never trigger them. These checks run
+                // before the "%>" test, so a "%>" inside a VBScript string or comment does not
+                // close the block.
+                if (isASPState(state) && charBuffer[i] == '"')
                 {
-                    break;
+                    i = consumeString(i, outStream);
+                    continue;
                 }
-                PropertyNode prop = this.ConsumeProperty();
-                tagNode.AddProperty(prop);
-            }
 
-            // A trailing "/>" marks a self-closing tag, so parse doesn't look for a matching end
-            // tag.
-            if (this.GetCurrentChar() == '/')
-            {
-                tagNode.IsSingleNode = true;
-                this.NextChar();
-            }
-
-            // Leaves the index just past '>', unlike the other consumers; parse then moves one
-            // more and never tests that next character for '<'.
-            this.NextChar();
-
-            this.UndoIndent();
-
-            this.PrintDebugMessage("End HtmlTag");
-            return tagNode;
-        }
-
-        protected void ConsumeHtmlComment()
-        {
-            int off = this.GetCurrentIndex();
-            while (!this.Eof())
-            {
-                // The index ends just past "-->", or at the buffer length when the comment never
-                // closes.
-                if (this.GetCurrentChar() == '-' && this.GetCurrentChar(1) == '-' && this.GetCurrentChar(2) == '>')
+                // consumeLineComment stops before a "%>" on the same line, so the closing tag is
+                // still seen by the next iteration.
+                if (isASPState(state) && (charBuffer[i] == '\'' || isRemComment(charBuffer, i)))
                 {
-                    this.NextChar(3);
-                    break;
+                    i = consumeLineComment(i, outStream);
+                    continue;
                 }
-                this.NextChar();
-            }
-            string text = new string(this.charBuffer, off, this.GetCurrentIndex() - off);
-            this.PrintDebugMessage("Html Commnet: " + text);
-        }
 
-        protected String ConsumeString(char delimiter, char scape)
-        {
-            return ConsumeString(delimiter, scape, true);
-        }
-        protected String ConsumeString(char delimiter, char scape, bool writeToOut)
-        {
-            // Step past the opening delimiter first, so the flush below copies the source up to
-            // and including that quote and the literal's content starts at the new index.
-            this.NextChar();
-            if (writeToOut)
-                this.WriteToOutput(this.charBuffer, this.lastWriten, this.GetCurrentIndex() - this.lastWriten);
-
-            int off = this.GetCurrentIndex();
-            System.Text.StringBuilder buff = new System.Text.StringBuilder();
-            // A string stops at its delimiter, at a newline or at end of input, so an unterminated
-            // literal never runs past its line.
-            for (char c = GetCurrentChar(); !Eof() && c != delimiter && c != '\n'; c = this.NextChar())
-            {
-                buff.Append(c);
-                // An escape is detected one character ahead: for "a""b" in VBScript, after
-                // appending 'a' the scape-plus-delimiter pair is appended and the index jumps two,
-                // so the loop's NextChar lands on 'b' and the doubled quote doesn't end the
-                // string.
-                if (this.GetCurrentChar(1) == scape && this.GetCurrentChar(2) == delimiter)
+                if (isASPState(state) && charBuffer[i] == '#')
                 {
-                    buff.Append(scape);
-                    buff.Append(delimiter);
-                    NextChar(2);
+                    i = consumeLiteralDate(i, outStream); // Literal date
+                    continue;
                 }
-            }
 
-            this.PrintDebugMessage("String Literal: " + buff.ToString());
-
-            // Only the text between the quotes goes through file-name mapping; the source
-            // characters between lastWriten and the opening quote were already flushed above.
-            if (writeToOut)
-                this.WriteToOutput(ProcessAspx(buff.ToString()));
-
-            // Every consume routine leaves currentIndex on its last character, so the caller's
-            // NextChar moves past it. Here the index sits on the closing delimiter, so the quote
-            // is copied verbatim in the next flushed span while only the content between quotes
-            // was rewritten.
-            this.lastWriten = this.GetCurrentIndex();
-            return buff.ToString();
-        }
-
-        protected string ConsumeName()
-        {
-            int off = this.GetCurrentIndex();
-            // A name stops at '=', '>', whitespace or end of input, so name=value pairs without
-            // spaces still split.
-            for (char c = this.GetCurrentChar(); !this.Eof() && c != '=' && c != '>' && !char.IsWhiteSpace(c); c = this.NextChar()) ;
-            string name = new string(this.charBuffer, off, this.GetCurrentIndex() - off);
-            this.PrintDebugMessage("Name: " + name);
-            return name;
-        }
-
-        protected void ConsumeWhiteSpaces()
-        {
-            int off = this.GetCurrentIndex();
-            while (!this.Eof() && char.IsWhiteSpace(this.GetCurrentChar()))
-                this.NextChar();
-        }
-
-        protected PropertyNode ConsumeProperty()
-        {
-            this.PrintDebugMessage("Begin Property");
-            this.DoIndent();
-
-            string name = this.ConsumeName();
-            this.ConsumeWhiteSpaces();
-
-            string value = null;
-            if (this.GetCurrentChar() == '=')
-            {
-                NextChar();
-                if (!Eof())
+                // A server block closes on "%>" only outside HTML state; a literal "%>" in markup
+                // is left as text. start points at the "%" so the next static fragment begins with
+                // "%>" itself.
+                if (charBuffer[i] == '%' && i + 1 < charBuffer.Length && charBuffer[i + 1] == '>' && state != HTML_STATE)
                 {
-                    int off = this.GetCurrentIndex();
-                    if (this.GetCurrentChar() == '\'')
+                    if (state == ASP_EXPRESSION_STATE)
+                        outStream.Write(" " + TasksConstants.FormatComment(TasksConstants.PRIDALIN_SUPPORT_EXPRESSION_COMMENT));
+
+                    // When the expression sat inside an HTML attribute string, the text resuming
+                    // after "%>" is reopened as a string concatenation by inserting " & \"" at i +
+                    // 2 when that fragment is saved.
+                    if (inAString && includeInString)
                     {
-                        // ConsumeUntil returns the closing quote's index, or the buffer length
-                        // when none exists; the +1 makes the value include both quotes.
-                        SetCurrentIndex(ConsumeUntil(this.charBuffer, off + 1, '\'') + 1);
-                        value = new string(charBuffer, off, GetCurrentIndex() - off);
+                        includeInStringIndex = i + 2;
+                        includeInStringValue = " & \"";
                     }
-                    else if (this.GetCurrentChar() == '"')
+
+                    state = HTML_STATE;
+                    start = i;
+                    i++;
+                    continue;
+                }
+
+                if (defaultLanguageVB && this.isScriptExpression(charBuffer, i) && state == HTML_STATE)
+                {
+                    state = ASP_EXPRESSION_STATE;
+
+                    i = consumeUntil(charBuffer, i, '=');
+                    string sFragment = string.Empty; 
+                    // strStart != i - 3 holds when the "<%=" does not directly follow the opening
+                    // quote, so the quoted text before it must be closed and joined with " & ". If
+                    // the quote is right before "<%=", no joining text is needed.
+                    if (inAString && includeInStringIndex >= 0 && strStart != (i - 3))
                     {
-                        SetCurrentIndex(ConsumeUntil(this.charBuffer, off + 1, '"') + 1);
-                        value = new string(charBuffer, off, GetCurrentIndex() - off);
+                        sFragment = savePart(start, i + 1, "", new int[2] { includeInStringIndex, i - 2 },
+                            new string[2] { includeInStringValue, "\" & " });
+                        includeInStringIndex = -1;
+                        includeInString = true;
+                        includeInStringValue = string.Empty;
                     }
-                    else if (this.GetCurrentChar() == '<' && this.GetCurrentChar(1) == '%')
+                    else if (inAString && strStart != (i - 3))
                     {
-                        //print buffereado
-                        this.WriteToOutput(this.charBuffer, this.lastWriten, this.GetCurrentIndex() - this.lastWriten);
-                        this.lastWriten = this.GetCurrentIndex();
-
-                        NextChar(2);
-                        // writeToOut is false so strings inside the attribute's render block are
-                        // not flushed on their own, which would break the single write of the
-                        // whole value below.
-                        ConsumeRenderCode(isDefaultVBSCode, false, false);
-                        // ConsumeRenderCode stops on the '%' of "%>"; this step moves onto '>', so
-                        // the captured value runs from "<%" to just before it and lastWriten keeps
-                        // the '>' for the next flush.
-                        NextChar();
-                        value = new string(charBuffer, off, GetCurrentIndex() - off);
-
-                        //Fix de Chr(34) en impresión de tag
-                        if (reChar34.IsMatch(value))
-                        {
-                            // <%= Chr(34) & x & Chr(34) %> becomes <%= x %>; the quotes are then
-                            // supplied by the wrapping below.
-                            value = reChar34.Replace(value, "${init}${middle}${end}");
-                        }
-
-                        // Use single quotes when the render code itself contains a double quote,
-                        // so the emitted attribute value stays well formed.
-                        if (value.IndexOf("\"") >= 0)
-                        {
-                            value = "'" + value + "'";
-                        }
-                        else
-                        {
-                            value = "\"" + value + "\"";
-                        }
-
-                        this.WriteToOutput(value);
-                        this.lastWriten = this.GetCurrentIndex();
-
+                        // Inserting at i - 2 places the closing quote and " & " just before "<%=",
+                        // where i now points at the "=".
+                        sFragment = savePart(start, i + 1, "", new int[] { i - 2 }, new string[] {
+                            (sliceString.ToString() + " & ") });
+                        includeInString = true;
                     }
                     else
-                    {
-                        // An unquoted value ends at whitespace or '>', so in <a href=x> the value
-                        // is "x".
-                        for (; !this.Eof() && !char.IsWhiteSpace(this.GetCurrentChar()) && this.GetCurrentChar() != '>'; NextChar());
-                        value = new string(charBuffer, off, GetCurrentIndex() - off);
+                    { 
+                        // Outside a string, any pending insert from an earlier "%>" is applied by
+                        // this overload, which then resets includeInStringIndex to -1.
+                        sFragment = savePart(start, i + 1, "", ref includeInStringIndex,
+                                includeInStringValue);
+                        includeInString = false;
                     }
-                    this.PrintDebugMessage("Value: " + value);
+
+                    outStream.Write("\n" + sFragment);
+
+                    // The expression body is copied character by character after this marker until
+                    // "%>" is reached.
+                    outStream.Write(TasksConstants.PRIDALIN_SUPPORT_EXPRESSION_FUNCTION + " ");
+                    start = -1;
                 }
-            }
-
-            this.UndoIndent();
-            this.PrintDebugMessage("End Property");
-            return new PropertyNode(name, value);
-        }
-
-
-        private void ConsumeLineComment()
-        {
-            int off = this.GetCurrentIndex();
-            while (!this.Eof() && this.GetCurrentChar() != '\n')
-            {
-                // The check looks one character ahead so the comment stops before "%>", leaving
-                // that delimiter for ConsumeRenderCode to end the block.
-                if (GetCurrentChar(1) == '%' && GetCurrentChar(2) == '>')
+                else if (defaultLanguageVB && this.isBeginSimpleScript(charBuffer, i) && state == HTML_STATE)
                 {
-                    break;
+                    state = ASP_SCRIPT_STATE;
+                    string sFragment = savePart(start, i + 2, "", ref includeInStringIndex,
+                        includeInStringValue);
+
+                    outStream.Write("\n" + sFragment);
+                    start = -1;
+                    i++;
                 }
-                this.NextChar();
-            }
-
-            string codeComment = new string(this.charBuffer, off, this.GetCurrentIndex() - off);
-            if (GetCurrentChar(1) == '%')
-            {
-                codeComment = new string(this.charBuffer, off, this.GetCurrentIndex() - off + 1);
-            }
-
-            this.PrintDebugMessage("Code Commnet: " + codeComment);
-        }
-
-        private void ConsumeBlockComment()
-        {
-            int off = this.GetCurrentIndex();
-            while (!this.Eof())
-            {
-                if (this.GetCurrentChar() == '*' && this.GetCurrentChar(1) == '/')
+                else if (defaultLanguageVB && !isASPState(state) && IsObjectTagOnServer(charBuffer, i, outStream))
                 {
-                    break;
+                    i = consumeUntil(charBuffer, i, '>');
                 }
-                this.NextChar();
+                else if (isVBScriptOnServer(charBuffer, i) && state == HTML_STATE)
+                {
+                    state = ASP_SCRIPT_STATE;
+                    i = consumeUntil(charBuffer, i, '>');
+                    string sDelimitedPart = savePart(start, i + 1, 
+                        TasksConstants.FormatVBComment(TasksConstants.HTML_SCRIPT_DECL_TAG) + scriptCounter + "\n",
+                        ref includeInStringIndex, includeInStringValue);
+
+                    outStream.Write("\n" + sDelimitedPart);
+                    outStream.Write(TasksConstants.FormatVBComment(TasksConstants.BEGIN_SCRIPT_ATSERVER) + scriptCounter + "\n");
+                    start = -1;
+                    this.isInVBScript = true;
+                } 
+                else if (isEndVBScriptOnServer(charBuffer, i) && this.isInVBScript)
+                {
+                    state = HTML_STATE;
+                    start = i;
+                    i = consumeUntil(charBuffer, i, '>');
+
+                    outStream.Write(TasksConstants.FormatVBComment(TasksConstants.END_SCRIPT_ATSERVER) + scriptCounter + "\n");
+
+                    string sFragment = savePart(start, i + 1, "", ref includeInStringIndex,
+                        includeInStringValue);
+
+                    // The include directives wrapping the code reference are taken from the top of
+                    // the include stack as it stands when the script block ends, so the reference
+                    // is attributed to the innermost open include.
+                    if (this.includeTagStack.Count > 0)
+                    {
+                        respCodeDirectives.Add(TasksConstants.FormatVBComment(TasksConstants.INCLUDE_BEGIN_TAG) + this.includeTagStack.Peek().ToString());
+                    }
+                    // The directives are collected here and written only after the last fragment,
+                    // at the end of the split output.
+                    respCodeDirectives.Add(TasksConstants.FormatComment(TasksConstants.HTML_SCRIPT_CODE_TAG) + scriptCounter);
+                    if (this.includeTagStack.Count > 0)
+                    {
+                        respCodeDirectives.Add(TasksConstants.FormatVBComment(TasksConstants.INCLUDE_END_TAG) + this.includeTagStack.Peek().ToString());
+                    }
+                    outStream.Write("\n" + sFragment);
+                    // The next static fragment starts right after the '>' of the closing script
+                    // tag.
+                    start = i + 1;
+                    scriptCounter++;
+                    this.isInVBScript = false;
+                    continue;
+                }
+                else if (state != HTML_STATE)
+                {//In script
+                    outStream.Write(charBuffer, i, 1);
+                    continue;
+                }
+                else if (state == HTML_STATE)
+                {//IN HTML
+                    // charBuffer[i] == 0 never matches a quote character, so the test reduces to
+                    // matching sliceString. Since sliceString starts as '\0', no quote toggles
+                    // inAString unless sliceString was already set elsewhere.
+                    if ((charBuffer[i] == 0 || charBuffer[i] == sliceString) &&
+                        (charBuffer[i] == '"' || charBuffer[i] == '\''))
+                    {
+                        sliceString = charBuffer[i];
+                        inAString = !inAString;
+                        if (inAString)
+                            strStart = i;
+                    }
+
+                    continue;
+                }
             }
-            if (!Eof())
+            // start is -1 while inside a server block, so nothing is saved when the file ends in
+            // script code; collected directives are still written.
+            int len = i - start;
+            if (len > 0 && start >= 0)
             {
-                this.NextChar(2);
+                outStream.Flush();
+                
+                string  sLastFragment = savePart(start, i, "", ref includeInStringIndex,
+                    includeInStringValue);
+                outStream.Write("\n" + sLastFragment);
+
+                foreach (string respCodeDirective in respCodeDirectives)
+                {
+                    outStream.Write("\n" + respCodeDirective);
+                }
             }
-
-            string codeComment = new string(this.charBuffer, off, this.GetCurrentIndex() - off);
-
-            this.PrintDebugMessage("Code Commnet: " + codeComment);
+            else
+            {
+                foreach (string respCodeDirective in respCodeDirectives)
+                {
+                    outStream.Write("\n" + respCodeDirective);
+                }
+            }
         }
 
-        private int ConsumeUntil(char[] buff, int index, char c)
+        #region Save Delimited File Parts
+        /// <summary>
+        ///Stores one part of the splited file, returns the corresponding tag.
+        /// </summary>
+        protected internal virtual string savePart(int start, int currentIndex, string scriptAtServerTag, ref int includeInString, string strIncludeInString)
         {
-            for (; index < buff.Length && buff[index] != c; index++) ;
+
+            if (includeInString >= 0)
+            {
+                string result = savePart(start, currentIndex, scriptAtServerTag, new int[1] { includeInString },
+                                         new string[1] { strIncludeInString });
+                includeInString = -1;
+                return result;
+            }
+
+            string tag;
+            string staticTag;
+            string part = "";
+
+            // htmlCounter numbers every fragment in save order, so the returned tag and the stored
+            // table entry always share the same number.
+            int current = htmlCounter++;
+            tag = TasksConstants.FormatVBComment(TasksConstants.ASP_HTML_TAG)
+                + current + "\n";
+            staticTag = TasksConstants.FormatVBComment(TasksConstants.ASP_HTML_STATIC_TAG)
+                + current + "\n";
+
+
+            // When start equals the buffer length, no text is copied and only scriptAtServerTag is
+            // stored.
+            if (start < this.charBuffer.Length)
+            {
+                part += new string(this.charBuffer, start, currentIndex - start);
+            }
+
+            part += scriptAtServerTag;
+
+            // A fragment that still holds a <script> tag, after removing tags with a src
+            // attribute, gets the plain HTML tag; all others get the static tag.
+            bool hasScriptTag = Regex.IsMatch(this.RemoveTempScriptSrc(part), @"<[\s]*SCRIPT(\s|>)+", RegexOptions.IgnoreCase);
+            object tagObj = hasScriptTag ? tag : staticTag;
+            System.Collections.DictionaryEntry entry = new System.Collections.DictionaryEntry(tagObj, part);
+
+            this.htmlPartsList.Add(entry);
+            if (!hasScriptTag)
+                return staticTag;
+
+            return tag;
+        }
+
+        /// <summary>
+        ///Stores one part of the splited file, returns the correspondign tag.
+        /// </summary>
+        protected internal virtual string savePart(int start, int currentIndex, string scriptAtServerTag, int[] includeInIndexes, string[] strIncludeInIndexes)
+        {
+            string part = "";
+
+            int current = htmlCounter++;
+            string tag = TasksConstants.FormatVBComment(TasksConstants.ASP_HTML_TAG)
+                + current + "\n";
+            string staticTag = TasksConstants.FormatVBComment(TasksConstants.ASP_HTML_STATIC_TAG)
+                + current + "\n";
+
+            if (start < this.charBuffer.Length)
+            {
+                part += new string(this.charBuffer, start, currentIndex - start);
+            }
+
+
+            // Inserts are applied from the last index backwards so earlier offsets stay valid.
+            // Example: with start 10 and indexes {15, 20}, the text at offset 10 is inserted
+            // before the one at offset 5. An index at or beyond the fragment's end is skipped.
+            for (int iIndex = includeInIndexes.Length - 1; iIndex >= 0; iIndex--)
+            {
+                if ((includeInIndexes[iIndex] - start) < part.Length)
+                    part = part.Insert(includeInIndexes[iIndex] - start, strIncludeInIndexes[iIndex]);
+            }
+
+            part += scriptAtServerTag;
+
+            bool hasScriptTag = Regex.IsMatch(this.RemoveTempScriptSrc(part), @"<[\s]*SCRIPT(\s|>)+", RegexOptions.IgnoreCase);
+            object tagObj = hasScriptTag ? tag : staticTag;
+            System.Collections.DictionaryEntry entry = new System.Collections.DictionaryEntry(tagObj, part);
+
+            this.htmlPartsList.Add(entry);
+            if (!hasScriptTag)
+                return staticTag;
+
+            return tag;
+        }
+
+        private string RemoveTempScriptSrc(string htmlStr)
+        {
+            // The greedy ".*" can remove everything between the first such "<SCRIPT" and the last
+            // "</SCRIPT>". The loop repeats until no match remains.
+            while (Regex.IsMatch(htmlStr, @"<SCRIPT\s+.*SRC\s*=.*</SCRIPT>", RegexOptions.IgnoreCase))
+                htmlStr = Regex.Replace(htmlStr, @"<SCRIPT\s+.*SRC\s*=.*</SCRIPT>", "", RegexOptions.IgnoreCase);
+
+            return htmlStr;
+        }
+
+        /// <summary>
+        /// Each entry is written as its tag line followed directly by its text, in save order.
+        /// </summary>
+        private void storeHtmlPartsTable(StreamWriter writer)
+        {
+            IEnumerator it = this.htmlPartsList.GetEnumerator();
+            while (it.MoveNext())
+            {
+                var part = (string)((System.Collections.DictionaryEntry)it.Current).Key;
+                var restPart = (string)((System.Collections.DictionaryEntry)it.Current).Value;
+                writer.Write(part);
+                writer.Write(restPart);
+            }
+        }
+
+        private bool isASPState(string state)
+        {
+            return state.Equals(ASP_SCRIPT_STATE) || state.Equals(ASP_EXPRESSION_STATE);
+        }
+
+        private bool isRemComment(char[] buff, int index)
+        {
+            // "rem" counts as a comment only when followed by whitespace, so identifiers such as
+            // "remove" are not treated as comments.
+            if (index + 3 < buff.Length &&
+                char.ToLower(buff[index]) == 'r' &&
+                char.ToLower(buff[index + 1]) == 'e' &&
+                char.ToLower(buff[index + 2]) == 'm' &&
+                char.IsWhiteSpace(buff[index + 3])
+                )
+            {
+                return true;
+            }
+            return false;
+        }
+
+        #endregion
+
+        #region Delimit extension code sections
+        /// <summary>
+        /// Check if the block is a valid expression (output) script sentence
+        /// </summary>
+        /// <param name="buff">Buffer containing the file</param>
+        /// <param name="index">Start index</param>
+        /// <returns>True if it is a valid expression tag on server, false otherwise.</returns> 
+        private bool isScriptExpression(char[] buff, int index)
+        {
+            int i = index;
+
+            //We check for "<%="
+
+            if (this.charBuffer[i] != '<' || this.charBuffer[i + 1] != '%')
+                return false;
+
+            i = i + 2;
+
+            i = consumeWhiteSpaces(buff, i);
+
+            if (this.charBuffer[i] != '=')
+                return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Check if the block begins a server script block that is not a directive
+        /// </summary>
+        /// <param name="buff">Buffer containing the file</param>
+        /// <param name="index">Start index</param>
+        /// <returns>True if it is a server script block, false otherwise.</returns> 
+        private bool isBeginSimpleScript(char[] buff, int index)
+        {
+            int i = index;
+
+            //We check for "<%" that is not "<%@"
+            if (this.charBuffer[i] != '<' || this.charBuffer[i + 1] != '%')
+                return false;
+
+            i = i + 2;
+            i = this.consumeWhiteSpaces(buff, i);
+
+            if (this.charBuffer[i] == '@')
+                return false;
+            return true;
+        }
+
+        /// <summary>
+        /// Checks for an OBJECT tag running at server and writes the declaration of the object variable
+        /// </summary>
+        /// <param name="buff">Buffer containing the file</param>
+        /// <param name="index">Start index</param>
+        /// <param name="outStream">Stream to write transformed tag</param>
+        /// <returns>True if it is an object tag on server, false otherwise.</returns>
+        private bool IsObjectTagOnServer(char[] buff, int index, StreamWriter outStream)
+        {
+            // This advances index past '<', so the name is matched at the next character.
+            if (buff[index++] != '<')
+                return false;
+            if (!matchString(buff, index, "object"))
+                return false;
+            index = index + "object".Length;
+            // Objects must have a space after the tag name
+            if (!Char.IsWhiteSpace(buff[index++]))
+                return false;
+
+            index = this.consumeWhiteSpaces(buff, index);
+
+            int endIndex = consumeUntil(buff, index, '>');
+            string properties = new string(buff, index, endIndex - index).Trim();
+
+            // A trailing "/" from a self-closing tag is dropped so it does not attach to the last
+            // attribute value.
+            if (properties.EndsWith("/"))
+                properties = properties.Substring(0, properties.Length - 1);
+
+            int consumedIndex = 0;
+
+            ScriptProperty objProp = null;
+            bool runAtServer = false;
+            string id = null;
+            string progId = null;
+
+            do
+            {
+                objProp = this.ConsumeProperty(properties, consumedIndex);
+                if (objProp != null)
+                {
+                    consumedIndex = consumedIndex + objProp.Lenght;
+                    if (objProp.Name.ToLower().Equals("runat"))
+                    {
+                        // Any runat value other than server rejects the tag at once, even if later
+                        // attributes look valid.
+                        if (!objProp.Value.ToLower().Equals("server"))
+                            return false;
+                        else
+                            runAtServer = true;
+                    }
+                    else if (objProp.Name.ToLower().Equals("id"))
+                        id = objProp.Value;
+                    else if (objProp.Name.ToLower().Equals("progid"))
+                        progId = objProp.Value;
+                    else if (objProp.Name.ToLower().Equals("classid"))
+                        progId = ASPSplitTask.GetTypeFromObjectClsId(objProp.Value);
+                }
+            } while (objProp != null);
+
+            if (!runAtServer)
+                return false;
+
+            // The declarations are written only when an id is present. Each line carries the
+            // removal marker comment. Without a ProgID, the variable is declared As Object and
+            // never created.
+            if (id != null)
+            {
+                outStream.WriteLine();
+                if (progId != null)
+                {
+                    outStream.WriteLine("Dim " + id + " " + TasksConstants.PRIDALIN_SUPPORT_LINE_TO_REMOVE_COMMENT);
+                    outStream.WriteLine();
+                    outStream.WriteLine("Set " + id + " = CreateObject(\"" + progId + "\") " + TasksConstants.PRIDALIN_SUPPORT_LINE_TO_REMOVE_COMMENT);
+                }
+                else
+                {
+                    outStream.WriteLine("Dim " + id + " As Object" + TasksConstants.PRIDALIN_SUPPORT_LINE_TO_REMOVE_COMMENT);
+                }
+            }
+
+            index = endIndex;
+
+            index = this.consumeWhiteSpaces(buff, index);
+
+            // endIndex already sits on '>' or at the buffer end; at the end, this read goes past
+            // the array.
+            if (buff[index++] != '>')
+                return false;
+
+            return true;
+        }
+
+        public static string GetTypeFromObjectClsId(string clsid)
+        {
+            string progId = null;
+            // A prefix up to and including the first ':' is stripped, so for "clsid:ABC" the key
+            // becomes CLSID\{ABC}. The ProgID is the key's default value, or null when the key is
+            // absent.
+            if (clsid.IndexOf(":") >= 0)
+                clsid = clsid.Remove(0, clsid.IndexOf(":") + 1);
+            string keyPath = @"CLSID\{" + clsid + @"}";
+
+            RegistryKey regKey = Zenletia.VBUpgrade.PridalinReg.OpenRead(Registry.ClassesRoot, keyPath);
+            if (regKey != null)
+            {
+                progId = regKey.GetValue("").ToString();
+                regKey.Close();
+            }
+            return progId;
+        }
+
+
+        /// <summary>
+        /// Check if the block have the start tag of <script language = vbscript runat= server or language = c# runat= server>
+        /// </summary>
+        /// <param name="buff">Buffer containing the file</param>
+        /// <param name="index">Start index</param>
+        /// <returns>True if it is a valid script tag on server, false otherwise.</returns> 
+        private bool isVBScriptOnServer(char[] buff, int index)
+        {
+            if (buff[index++] != '<')
+                return false;
+            if (!matchString(buff, index, "script"))
+                return false;
+            index = index + "script".Length;
+            // Scripts must have a space after the tag name
+            if (!Char.IsWhiteSpace(buff[index++]))
+                return false;
+
+            index = this.consumeWhiteSpaces(buff, index);
+
+            int endIndex = consumeUntil(buff, index, '>');
+            string properties = new string(buff, index, endIndex - index);
+
+            if (properties.EndsWith("/"))
+                properties = properties.Substring(0, properties.Length - 1);
+            
+            int consumedIndex = 0;
+
+            ScriptProperty scriptProp = null;
+            bool runAtServer = false;
+            bool vbScript = false;
+
+            do
+            {
+                scriptProp = this.ConsumeProperty(properties, consumedIndex);
+                if (scriptProp != null)
+                {
+                    consumedIndex = consumedIndex + scriptProp.Lenght;
+                    string lower = scriptProp.Value.ToLower();
+                    if (scriptProp.Name.ToLower().Equals("runat"))
+                    {
+                        if (lower.Equals("server"))
+                            runAtServer = true;
+                    }
+                    else if (scriptProp.Name.ToLower().Equals("language"))
+                    {
+                        // With C# output, a c# server script is also split like VBScript.
+                        if (lower.Equals("vbscript") || lower.Equals("vb"))
+                            vbScript = true;
+                        else if (this.generatingCS && lower.Equals("c#"))
+                            vbScript = true;
+                    }
+                    else if (scriptProp.Name.ToLower().Equals("src"))
+                    { //avoid split include to differents files
+                        vbScript = false;
+                        runAtServer = false;
+                        break;
+                    }
+                }
+            } while (scriptProp != null);
+
+            if (!(runAtServer && vbScript))
+                return false;
+
+            index = endIndex;
+
+            index = this.consumeWhiteSpaces(buff, index);
+
+            if (buff[index++] != '>')
+                return false;
+
+            return true;
+        }
+        /// <summary>
+        /// Reads one name=value pair starting at index. The value ends at the first whitespace, so
+        /// a quoted value containing spaces is cut short. Lenght counts from index through the
+        /// value. Example: in " id=a b", indexEq is 3 and the value length is 1, so Lenght is 5. It
+        /// returns null once no '=' remains, which ends the caller's loop.
+        /// </summary>
+        private ScriptProperty ConsumeProperty(string properties, int index)
+        {
+            string props = properties.Substring(index);
+
+            int indexEq = props.IndexOf("=");
+            if (indexEq < 0)
+                return null;
+
+            string value = props.Substring(indexEq + 1).Trim();
+
+            ScriptProperty prop = new ScriptProperty();
+            prop.Name = props.Substring(0, indexEq).Trim();
+            int length = 0;
+            while (length < value.Length && !char.IsWhiteSpace(value[length]))
+            {
+                length++;
+            }
+            prop.Value = unquote(value.Substring(0, length).Trim());
+            prop.Lenght = props.Length - props.Substring(indexEq + 1).TrimStart().Length + length;
+
+            return prop;
+        }
+        /// <summary>
+        /// Strips at most one leading and one trailing quote, either kind, and they need not match:
+        /// "'x\"" becomes "x".
+        /// </summary>
+        private string unquote(string text)
+        {
+            string innerText = text;
+            if (text.Length > 0)
+            {
+                if (text[0] == '"' || text[0] == '\'')
+                {
+                    innerText = text.Substring(1);
+                }
+            }
+
+            if (innerText.Length > 0)
+            {
+                if (innerText[innerText.Length - 1] == '"' || innerText[innerText.Length - 1] == '\'')
+                {
+                    innerText = innerText.Substring(0, innerText.Length - 1);
+                }
+            }
+            return innerText;
+        }
+        /// <summary>
+        /// Check if the block is the end tag of a script block
+        /// </summary>
+        /// <param name="buff">Buffer containing the file</param>
+        /// <param name="index">Start index</param>
+        /// <returns>True if it is a script end tag, false otherwise.</returns> 
+        private bool isEndVBScriptOnServer(char[] buff, int index)
+        {
+            if (buff[index++] != '<')
+                return false;
+            if (buff[index++] != '/')
+                return false;
+            if (!matchString(buff, index, "script"))
+                return false;
+            index = index + "script".Length;
+            index = this.consumeWhiteSpaces(buff, index);
+            if (buff[index++] != '>')
+                return false;
+            return true;
+        }
+        #endregion
+
+        #region Consume Methods
+
+        /// <summary>
+        /// Consumes a VBScript string starting at the opening quote and returns the index of the
+        /// closing quote, so the loop's ++ moves past it. A doubled quote "" is kept as an escape.
+        /// The string also ends at a newline.
+        /// </summary>
+        private int consumeString(int i, StreamWriter outStream)
+        {
+            int index = i + 1;
+            StringBuilder strBuf = new StringBuilder();
+            // The closing quote is not in strBuf; ProcessAspx adds both quotes back.
+            while (index < charBuffer.Length && (charBuffer[index] != '"' && charBuffer[index] != '\n'))
+            {
+                strBuf.Append(charBuffer[index]);
+                if (index + 2 < charBuffer.Length && charBuffer[index + 1] == '"' && charBuffer[index + 2] == '"')
+                {
+                    strBuf.Append("\"\"");
+                    index += 2;
+                }
+                index++;
+            }
+
+            // For an unterminated string at the end of the file, the returned index is the last
+            // character, so the outer loop ends.
+            if (index >= charBuffer.Length)
+            {
+                // Unterminated string at the end of the buffer.
+                index = charBuffer.Length - 1;
+            }
+
+            outStream.Write(ProcessAspx(strBuf.ToString()));
             return index;
         }
 
-        private PropertyNode GetPropery(PropertyNode[] properties, string name)
+        public string AspxTagsMatchEvaluator(Match m)
         {
-            for (int i = 0; i < properties.Length; i++)
+            string filename = m.Groups["filename"].Value;
+            
+            // A relative file name not found among the referencing files is logged with its mapped
+            // name.
+            if (!ReferencesUpdaterTask.IsURIPath(filename) && !ReferencesUpdaterTask.IsAKnownFile(filename, dependeciesList))
             {
-                // Names are trimmed and lower-cased before comparing, so callers must pass
-                // lower-case names; the first match wins.
-                if (properties[i].Text.ToLower().Trim().Equals(name))
-                {
-                    return properties[i];
-                }
+                Context.Instance().Log.Log(Context.Instance().GetEWI(1018),
+                                    new string[] { filename, ReferencesUpdaterTask.mapFileName(filename) });
             }
-            return null;
-        }
 
-
-        public static bool MatchString(char[] buff, int index, string pattern)
-        {
-            int j = 0;
-            for (; (index < buff.Length) && (j < pattern.Length); j++, index++)
+            // Relative names are always remapped; absolute URIs are remapped only when they match
+            // a known site, and all others are returned unchanged.
+            if (!ReferencesUpdaterTask.IsURIPath(filename) ||
+                (ReferencesUpdaterTask.IsURIPath(filename) &&
+                 ReferencesUpdaterTask.MatchKnowSite(filename)))
             {
-                if (char.ToLower(buff[index]) != char.ToLower(pattern[j]))
-                {
-                    return false;
-                }
+                return m.Groups["begin"].Value + ReferencesUpdaterTask.mapFileName(filename) + m.Groups["end"].Value;
             }
-            // Returns false when the buffer ends before the pattern is fully matched.
-            return j == pattern.Length;
+            else
+                return m.Value;
         }
-
-        private bool IsValueEquals(PropertyNode prop, string value)
-        {
-            if (prop != null && prop.Value != null)
-            {
-                // Trims, lower-cases and strips one pair of surrounding quotes, so
-                // language="VBScript" equals "vbscript".
-                string tmp = prop.Value.Trim().ToLower();
-                if (tmp.StartsWith("\""))
-                {
-                    tmp = tmp.Substring(1);
-                    if (tmp.EndsWith("\""))
-                    {
-                        tmp = tmp.Substring(0, tmp.Length - 1);
-                    }
-                }
-                else if (tmp.StartsWith("'"))
-                {
-                    tmp = tmp.Substring(1);
-                    if (tmp.EndsWith("'"))
-                    {
-                        tmp = tmp.Substring(0, tmp.Length - 1);
-                    }
-                }
-                return tmp.Equals(value);
-            }
-            return false;
-        }
-
-        System.Text.RegularExpressions.Regex rgExpAsp = new Regex(TasksConstants.REGEXP_STRING_FILE_NAME, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-        private ArrayList dependeciesList;
 
         private string ProcessAspx(string inStr)
         {
-            string returnStr = inStr;
+            string outStr = inStr;
 
-            if (this.rgExpAsp.IsMatch(inStr))
+            if (rgExpAsp.IsMatch(inStr))
             {
-                returnStr = rgExpAsp.Replace(inStr,new MatchEvaluator(AspxTagsMatchEvaluator));
+                //Replaces the .asp extensions in the string parameter in the tasks constructor
+                outStr = rgExpAsp.Replace(inStr, this.AspxTagsMatchEvaluator);
             }
-            return returnStr;
+
+            return "\"" + outStr + "\"";
         }
 
-        public string AspxTagsMatchEvaluator(System.Text.RegularExpressions.Match m)
+        /// <summary>
+        /// Rewrites a #...# literal into the short date and/or time format of the current culture.
+        /// The separators in the source decide the form: a date separator or comma gives the date,
+        /// adding the time when there is a colon, and a colon alone gives only the time.
+        /// </summary>
+        private int consumeLiteralDate(int i, StreamWriter outStream)
         {
-            // Relative paths not in the dependency list are logged as unknown but still mapped
-            // below.
-            string fileName = m.Groups["filename"].Value;
-            if (!ReferencesUpdaterTask.IsURIPath(fileName))
+            int index = i + 1;
+            StringBuilder strBuf = new StringBuilder();
+            while (index < charBuffer.Length && (charBuffer[index] != '#' && charBuffer[index] != '\n'))
             {
-                if (!ReferencesUpdaterTask.IsAKnownFile(fileName, this.dependeciesList))
+                strBuf.Append(charBuffer[index]);
+                index++;
+            }
+
+            if (index >= charBuffer.Length)
+            {
+                // Unterminated date literal at the end of the buffer.
+                index = charBuffer.Length - 1;
+            }
+
+            // Process the date to take of the regional settings.
+            string literalStr = strBuf.ToString();
+            // Text that DateTime.Parse rejects, such as an empty "##", is written back unchanged
+            // inside '#'.
+            try
+            {
+                DateTime dt = System.DateTime.Parse(literalStr);
+                if (literalStr.IndexOf("/") > 0 || literalStr.IndexOf("-") > 0 || literalStr.IndexOf(".") > 0)
                 {
-                    EWIMsg ewiWarnKnowFile = (EWIMsg)Context.Instance().GetEWI(1018);
-                    Context.Instance().Log.Log(ewiWarnKnowFile, new string[] { fileName, ReferencesUpdaterTask.mapFileName(fileName) });
+                    if (literalStr.IndexOf(":") > 0)
+                        literalStr = dt.ToShortDateString() + " " + dt.ToShortTimeString();
+                    else
+                        literalStr = dt.ToShortDateString();
                 }
+                else if (literalStr.IndexOf(",") > 0)
+                {
+                    if (literalStr.IndexOf(":") > 0)
+                        literalStr = dt.ToShortDateString() + " " + dt.ToShortTimeString();
+                    else
+                        literalStr = dt.ToShortDateString();
+
+                }
+                else if (literalStr.IndexOf(":") > 0)
+                {
+                    literalStr = dt.ToShortTimeString();
+                }
+                literalStr = "#" + literalStr + "#";
+
+                outStream.Write(literalStr);
+            }
+            catch (Exception)
+            {
+                outStream.Write("#" + literalStr + "#");
             }
 
-            // its is a valid URI, a known site or not an URI path
-            if (!ReferencesUpdaterTask.IsURIPath(fileName) || (ReferencesUpdaterTask.IsURIPath(fileName) && ReferencesUpdaterTask.MatchKnowSite(fileName)))
+            return index;
+        }
+
+
+
+        /// <summary>
+        /// Consumes a Comment line from the source.
+        /// </summary>
+        /// <param name="i">Index where the line begins.</param>
+        /// <param name="outStream">The stream where the process generate output.</param>
+        /// <returns>The index where the comment ends.</returns>
+        private int consumeLineComment(int i, StreamWriter outStream)
+        {
+            int index = i;
+            bool beginInclude = false;
+            while (index < charBuffer.Length && charBuffer[index] != '\n')
             {
-                return m.Groups["begin"].Value + ReferencesUpdaterTask.mapFileName(fileName) + m.Groups["end"].Value;
+                // The begin and end include markers are looked for one character ahead of index.
+                // Several end markers on one line each pop once, but never when the stack is
+                // empty.
+                if (charBuffer.Length > index + 5 &&
+                    charBuffer[index + 1] == '#' &&
+                    charBuffer[index + 2] == '$' &&
+                    charBuffer[index + 3] == '<' &&
+                    charBuffer[index + 4] == '$' &&
+                    charBuffer[index + 5] == '#')
+                {
+                    beginInclude = true;
+                }
+                else if (charBuffer.Length > index + 5 &&
+                    charBuffer[index + 1] == '#' &&
+                    charBuffer[index + 2] == '$' &&
+                    charBuffer[index + 3] == '>' &&
+                    charBuffer[index + 4] == '$' &&
+                    charBuffer[index + 5] == '#' &&
+                    this.includeTagStack.Count > 0)
+                {
+                    //there is an end include in this line, pop it.
+                    this.includeTagStack.Pop();
+                }
+
+                if (charBuffer.Length > index + 2 &&
+                    //end tag of server tag
+                    charBuffer[index + 1] == '%' &&
+                    charBuffer[index + 2] == '>')
+                {
+                    break;
+                }
+                index++;
             }
+
+            if (beginInclude)
+            {
+                // The stored include text starts INCLUDE_END_TAG.Length characters after the
+                // comment start and runs to the comment's end index.
+                int startIndex = i + TasksConstants.INCLUDE_END_TAG.Length;
+                //adding the begin include
+                string include = new string(charBuffer, startIndex, index - startIndex + 1);
+                this.includeTagStack.Push(include);
+            }
+
+            // At the end of the buffer, index equals its length, so one fewer character is
+            // written.
+            if (index < charBuffer.Length)
+                outStream.Write(charBuffer, i, index - i + 1);
             else
+                outStream.Write(charBuffer, i, index - i);
+
+            return index;
+        }
+
+        private int consumeUntil(char[] buff, int index, char c)
+        {
+            while (index < buff.Length && buff[index] != c)
             {
-                return m.Value;
+                index++;
             }
+            return index;
+        }
+        private int consumeWhiteSpaces(char[] buff, int index)
+        {
+            while (index < buff.Length && char.IsWhiteSpace(buff[index]))
+            {
+                index++;
+            }
+            return index;
         }
 
-        protected void WriteToOutput(char[] buff, int off, int len)
+        /// <summary>
+        /// Checks if a pattern matches the strings (ignores casing).
+        /// </summary>
+        /// <param name="pattern">Pattern to check if matches othe string.</param>
+        /// <param name="buff">Char[] buffer where start the string to check.</param>
+        /// <param name="index">Start the check index</param>
+        /// <returns>True if the pattern matches the string, false otherwise.</returns>
+        public static bool matchString(char[] buff, int index, string pattern)
         {
-            string text = new string(buff, off, len);
-            this.WriteToOutput(text);
+            int i = 0;
+            // A pattern that runs past the buffer end does not match, because i stays below
+            // pattern.Length.
+            while (index < buff.Length && i < pattern.Length)
+            {
+                if (char.ToLower(buff[index]) != char.ToLower(pattern[i]))
+                {
+                    return false;
+                }
+                i++;
+                index++;
+            }
+            return i == pattern.Length;
         }
-
-        protected void WriteToOutput(string text)
-        {
-            this.output.Write(text);
-        }
-
-        protected void DoIndent()
-        {
-        }
-
-        protected void UndoIndent()
-        {
-        }
-
-        protected void PrintDebugMessage(string message)
-        {
-        }
-        protected void PrintErrorMessage(string message)
-        {
-            PrintDebugMessage(message);
-        }
-
-        char[] charBuffer;
-        int currentIndex;
-        bool isInsideScriptCode;
-        bool isDefaultVBSCode;
-        System.IO.StreamWriter output;
-        int lastWriten;
+        #endregion
     }
 
-    public abstract class Node
+    /// <summary>
+    /// One attribute parsed from a tag. Lenght is how many characters of the attribute string it
+    /// used, and it is added to the caller's offset.
+    /// </summary>
+    class ScriptProperty
     {
-        private string text;
+        private string name;
+        private string propertyValue;
+        private int lenght;
 
-        protected Node(string text)
+        public string Name
         {
-            this.text = text;
+            get { return name; }
+            set { name = value; }
         }
-
-        public string Text
-        {
-            get { return text; }
-        }
-    }
-
-
-    public class PropertyNode : Node
-    {
-        private string value;
-
-        public PropertyNode(string name, string value)
-            : base(name)
-        {
-            this.value = value;
-        }
-
-
         public string Value
         {
-            get { return value; }
+            get { return propertyValue; }
+            set { propertyValue = value; }
         }
-    }
-
-
-    public class HtmlTagNode : Node
-    {
-        private ArrayList properties;
-        private bool singleNode;
-
-
-        public PropertyNode[] Properties
+        public int Lenght
         {
-            // ToArray with the element type gives a typed PropertyNode array; each call builds a
-            // new array.
-            get { return (PropertyNode[])properties.ToArray(new PropertyNode("dummy", null).GetType()); }
-        }
-
-        public bool IsSingleNode
-        {
-            get { return singleNode; }
-            set { singleNode = value; }
-        }
-
-        public HtmlTagNode(string name)
-            : base(name)
-        {
-            this.properties = new ArrayList();
-        }
-
-        public void AddProperty(PropertyNode property)
-        {
-            this.properties.Add(property);
-        }
-        public void AddProperty(string name, string value)
-        {
-            this.AddProperty(new PropertyNode(name, value));
+            get { return lenght; }
+            set { lenght = value; }
         }
 
     }
