@@ -129,7 +129,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 		/* pattern match */
 		public Flowable EvaluateFunctorArguments(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			// fix #436 (using WFE for avoiding cast errors)
+			// using WFE to avoid cast errors
 			if (null != (exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.m181668)))
 			{
 				return EvaluateArgumentList((((Compound) exp)).cdr, cframe, env, globals);
@@ -173,7 +173,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 		/* match the first expression with a starting mark */
 		public Flowable EvaluateFunctorOperand(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			// fix #436 (using WFE for avoiding cast errors)
+			// using WFE to avoid cast errors
 			if (null != (exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.m181804)))
 			{
 				return ResolveSingleFrame((((Compound) exp)).cdr, cframe, env, globals);
@@ -311,7 +311,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
 		/* get the expression from the patterns done */
 		public Flowable EvaluateFunctorHead(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			// fix #436 (using WFE for avoiding cast errors)
+			// using WFE to avoid cast errors
 			if (null != (exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolTable2.z1181869)))
 			{
 				return BindSingleOperand((((Compound) exp)).cdr, cframe, env, globals);
