@@ -72,7 +72,7 @@ namespace Zenletia.VBUpgrade.Maps{
         }
         public Flowable MatchFunctor(Sexp exp, Frame cframe, Environment env, Globals globals){
             if((exp=WfeHelper.wfeFunctorCheckExpression(exp, xxxx.z14279))!=null)
-            {return BindFunctorArguments(((Compound)((Compound)exp)).cdr, cframe, env, globals);}
+            {return BindFunctorArguments(((Compound)exp).cdr, cframe, env, globals);}
             else{return KStream.theEmptyStream;}
         }
         public Flowable BindFunctorArguments(Compound exp, Frame cframe, Environment env, Globals globals){

@@ -41,7 +41,7 @@ Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe434 = Zenletia.Kablok
 // A failed match is signalled by the shared empty stream, compared by reference; otherwise the
 // head of the stream is the binding frame of the first match.
 if ((envnew434 = ParsePointArguments(my_arguments,cframe434,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
-env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)envnew434.getHead()));
+env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)envnew434.getHead());
 Zenletia.Kablok.Runtime.evaluator.streams.Flowable ClassExtended = env.lookupVariable(KnownSymbols.Funcall);
 Zenletia.Kablok.Runtime.evaluator.streams.Flowable Extends = env.lookupVariable(KnownSymbols.DotKeyword);
 // Target object reference built from XSymbol, the left side of the dotted head.

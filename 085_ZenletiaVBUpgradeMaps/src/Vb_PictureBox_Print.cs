@@ -46,7 +46,7 @@ Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe442 = Zenletia.Kablok
 if ((envnew442 = ParsePrintArguments(my_arguments,cframe442,env,globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
 // Only the first match is used, so if the pattern could match in several ways the later frames are
 // dropped.
-env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)envnew442.getHead()));
+env = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)envnew442.getHead());
 Zenletia.Kablok.Runtime.evaluator.streams.Flowable ClassExtended = env.lookupVariable(KnownSymbols.Funcall);
 Zenletia.Kablok.Runtime.evaluator.streams.Flowable Extends = env.lookupVariable(KnownSymbols.DotKeyword);
 // Builds the target object reference from the value bound to XSymbol, the left side of the dotted

@@ -22,7 +22,7 @@ namespace TyperCorrector
 			// Binds only when exp has exactly one element; an empty list or a longer list fails
 			// with the empty stream.
 			if
-			((((((object)exp) == ((object)Compound.nil))? true: ((((object)((object)exp.cdr)) != ((object)Compound.nil))))? false: true))
+			((((((object)exp) == ((object)Compound.nil))? true: ((((object)exp.cdr) != ((object)Compound.nil))))? false: true))
 			{
 				frame = frame.addBinding(new Binding(SymbolCatalog.Args, ((Flowable)((exp).car))));
 				return frame;

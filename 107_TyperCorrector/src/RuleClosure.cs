@@ -163,7 +163,7 @@ namespace TyperCorrector
 			// BindTwoArguments2 receives their argument list.
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.Epair)) != null)
 			{
-				return BindTwoArguments2(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+				return BindTwoArguments2(((Compound)exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -268,7 +268,7 @@ namespace TyperCorrector
 		{
 			if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, SymbolCatalog.AmpSeq)) != null)
 			{
-				return MatchSegmentBody(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+				return MatchSegmentBody(((Compound)exp).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -411,7 +411,7 @@ namespace TyperCorrector
 		{
 			if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
 			{
-				return BindArguments((Compound)((Compound)exp), cframe, env, globals);
+				return BindArguments((Compound)exp, cframe, env, globals);
 			}
 			else
 			{

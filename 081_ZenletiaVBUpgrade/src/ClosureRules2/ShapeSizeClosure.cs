@@ -100,9 +100,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRoundSizeArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.NameSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.NameSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ValuesSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ValuesSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}else {
@@ -147,11 +147,11 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPropValueArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(3==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropsSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropsSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropIdSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropIdSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}else {
@@ -179,22 +179,22 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			// Each reader first checks the epair's leading element against its own constant. This
 			// means at most one branch can get past that first test for a given id.
 			if((solutions=MatchWidthEpair(exp,frame,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
-				env=(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
+				env=((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
 				// WidthValue is bound by BindWidthParams as the first constructor parameter.
 				return env.lookupVariable(SymbolRegistry.WidthValueSymbol);
 			}else if((solutions=MatchHeightEpair(exp,frame,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
-				env=(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
+				env=((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
 				// HeightValue is bound by BindHeightParams as the second constructor parameter.
 				// The width and height branches share a constructor shape and differ only in the
 				// id they accept and the parameter they return.
 				return env.lookupVariable(SymbolRegistry.HeightValueSymbol);
 			}else if((solutions=MatchLeftEpair(exp,frame,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
-				env=(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
+				env=((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
 				// LeftValue and TopValue come from the two parameters bound by BindLeftParams and
 				// BindTopParams.
 				return env.lookupVariable(SymbolRegistry.LeftValueSymbol);
 			}else if((solutions=MatchTopEpair(exp,frame,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
-				env=(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
+				env=((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)solutions.getHead()));
 				return env.lookupVariable(SymbolRegistry.TopValueSymbol);
 			}else {
 				// This assignment has no effect on the return value.
@@ -256,7 +256,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame args=cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result=null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom s=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
+			cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
 			while(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 				if((result=MatchTopAssignAt(exp,cframe,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable externalValue2569=result;
@@ -372,9 +372,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindTopParams(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.LeftValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.LeftValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.TopValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.TopValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}
@@ -407,7 +407,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchTopTargetArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 			}else{
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -469,7 +469,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame args=cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result=null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom s=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
+			cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
 			while(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 				if((result=MatchLeftAssignAt(exp,cframe,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable externalValue2611=result;
@@ -557,9 +557,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindLeftParams(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.LeftValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.LeftValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.TopValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.TopValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}
@@ -585,7 +585,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLeftTargetArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 			}else{
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -644,7 +644,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame args=cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result=null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom s=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
+			cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
 			while(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 				if((result=MatchHeightAssignAt(exp,cframe,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable externalValue2654=result;
@@ -732,9 +732,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindHeightParams(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.WidthValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.WidthValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.HeightValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.HeightValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}
@@ -761,7 +761,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchHeightTargetArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 			}else{
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -822,7 +822,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame args=cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result=null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom s=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
+			cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
 			while(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 				if((result=MatchWidthAssignAt(exp,cframe,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable externalValue2688=result;
@@ -910,9 +910,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindWidthParams(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.WidthValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.WidthValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.HeightValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.HeightValueSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}
@@ -938,7 +938,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		}
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchWidthTargetArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			if(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeInstanceReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 			}else{
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -996,7 +996,7 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame args=cframe;
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable result=null;
 			Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom s=new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg,exp);
-			cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
+			cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ScratchSlot1Symbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)s)));
 			while(exp!=Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 				if((result=MatchFixShapeAssignAt(exp,cframe,env,globals))!=Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream){
 					Zenletia.Kablok.Runtime.evaluator.streams.Flowable externalValue2722=result;
@@ -1133,9 +1133,9 @@ namespace Zenletia.VBUpgrade.ClosureRules2 {
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchShapePropsArgs(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp,Zenletia.Kablok.Runtime.evaluator.environments.Environment env,Zenletia.Kablok.Runtime.evaluator.Globals globals){
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(2==exp.Length()){
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.ShapeReferenceSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
-				cframe=(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropsSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+				cframe=((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolRegistry.PropsSymbol,(Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
 				exp=exp.cdr;
 				return cframe;
 			}

@@ -25,7 +25,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             // next element. This assumes state[0] is a non-empty Compound whose cdr is also a
             // Compound.
             result = EvaluateTailForms((Compound)((Compound)state[0]).cdr
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -35,7 +35,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             // state[1], and thread the new frame through them.
             result = EvaluateSequenceForms((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -49,7 +49,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 45 :
             result = EvaluateSequenceList((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -57,7 +57,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 44 :
             result = EvaluateSequenceLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -103,7 +103,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 41 :
             result = EvaluateCompoundForms((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -112,7 +112,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             // Like label 48, this passes on the cdr and skips the head of the list. For example,
             // with forms (a b c) the next step sees (b c).
             result = EvaluateCompoundFromStart((Compound)((Compound)state[0]).cdr
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -120,7 +120,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 39 :
             result = EvaluateCompoundLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -204,7 +204,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 34 :
             result = EvaluateConjunction((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -212,7 +212,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 33 :
             // This passes on the cdr, the remaining conjuncts after the one just satisfied.
             result = EvaluateConjunctionTail((Compound)((Compound)state[0]).cdr
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -220,7 +220,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 32 :
             result = EvaluateConjunctionLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -290,7 +290,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 28 :
             result = BindConjunctionTarget((Sexp)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -304,14 +304,14 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 26 :
             result = EvaluateCollectedForms((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
             break;
           case 25 :
             result = EvaluateCollectedSequence((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -319,7 +319,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 24 :
             // This passes on the cdr, the remaining match forms after the head.
             result = EvaluateMatchTail((Compound)((Compound)state[0]).cdr
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -327,7 +327,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 23 :
             result = EvaluateMatchLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -410,14 +410,14 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 18 :
             result = EvaluateSequence((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
             break;
           case 17 :
             result = ProcessFormsAlias((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -425,14 +425,14 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 16 :
             result = EvaluateSequenceCollect((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
             break;
           case 15 :
             result = AddTargetBinding((Sexp)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -446,7 +446,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 13 :
             result = EvaluateStringArguments((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -455,7 +455,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           // overload, which takes two lists, and the state layouts differ to match.
           case 12 :
             result = EvaluateSequence((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -463,7 +463,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 11 :
             result = EvaluateSequenceWithSegment((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -481,7 +481,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 9 :
             result = EvaluateSequence4((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -489,7 +489,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 8 :
             result = EvaluateSequence3((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -497,7 +497,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 7 :
             result = EvaluateSequence2((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -505,7 +505,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 6 :
             result = EvaluateSegmentSequence((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -519,7 +519,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 4 :
             result = EvaluateHeadSequence((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -527,7 +527,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 3 :
             result = EvaluateHeadSequenceLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );
@@ -541,7 +541,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
             break;
           case 1 :
             result = ConjoinGoals((Compound)state[0]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[1]
 , (Globals)state[2]
 );
@@ -549,7 +549,7 @@ namespace   Zenletia.VBUpgrade.Closures11 {
           case 0 :
             result = ConjoinGoalsLoop((Compound)state[0]
 , (Compound)state[1]
-, (Frame)((Frame)arg)
+, ((Frame)arg)
 , (Environment)state[2]
 , (Globals)state[3]
 );

@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
             else {
                 // The match frame is adjoined to the environment so the sub-query can see CompType
                 // and the other bindings made during matching.
-                result = RunSubQuery(env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult))), globals);
+                result = RunSubQuery(env.adjoin((((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult))), globals);
                 test = !((object)result == (object)Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
                 if (!test) {
                     result = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -52,7 +52,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable RunSubQuery(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             // The null second argument to apply is passed as is; the list built by crossCons ends
             // in Compound.nil so the argument list is proper.
-            return env.lookupVariable(SymbolCatalog.IsRefToQuery).apply(env.lookupVariable(SymbolCatalog.CompType).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbFunctionMap.VbBinaryCompareName).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null)), globals);
+            return env.lookupVariable(SymbolCatalog.IsRefToQuery).apply(env.lookupVariable(SymbolCatalog.CompType).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)VbFunctionMap.VbBinaryCompareName).crossCons((((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null)), globals);
         }
         
         /// <summary>
@@ -75,7 +75,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
             if (((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.DefaultValue))) != null)) {
                 // A DefaultValue form matches only when it has no arguments; any argument makes
                 // ExpectEndOfList fail.
-                return ExpectEndOfList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+                return ExpectEndOfList((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -126,11 +126,11 @@ namespace Zenletia.VBUpgrade.Closures12 {
             if (((curFrames = MatchInterleaved(tail, startFrame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
                 // Only the head frame is used, so a rule that matches in several ways still yields
                 // a single replacement, built from the first binding of Number and Character.
-                env = env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)curFrames.getHead())));
+                env = env.adjoin((((Zenletia.Kablok.Runtime.evaluator.environments.Frame)curFrames.getHead())));
                 // Number and Character must be bound by BindPairArguments before this point; the
                 // lookup would otherwise find whatever the outer environment holds under those
                 // symbols.
-                return env.lookupVariable(SymbolCatalog.GenerateStringMappingFunction).apply(env.lookupVariable(SymbolCatalog.Number).crossCons(env.lookupVariable(SymbolCatalog.Character).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null)), globals);
+                return env.lookupVariable(SymbolCatalog.GenerateStringMappingFunction).apply(env.lookupVariable(SymbolCatalog.Number).crossCons(env.lookupVariable(SymbolCatalog.Character).crossCons((((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null)), globals);
             }
             else {
                 // No match yields the empty list Compound.nil rather than the empty stream, so
@@ -161,7 +161,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchSequenceForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.CallType))) != null)) {
-                return MatchSequenceItems(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+                return MatchSequenceItems((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -213,7 +213,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
                 if (((frames = IgnoreExpression(exp.car, curFrame, env, globals)) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
                     exp = exp.cdr;
                     if (frames.isSingletonStream()) {
-                        curFrame = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)frames.getHead()));
+                        curFrame = (((Zenletia.Kablok.Runtime.evaluator.environments.Frame)frames.getHead()));
                     }
                     else {
                         // Once an item yields several frames the loop stops and the rest of the
@@ -257,7 +257,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchCallForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.ParamListType))) != null)) {
-                return BindCallArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+                return BindCallArguments((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -285,7 +285,7 @@ namespace Zenletia.VBUpgrade.Closures12 {
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPairForm(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
             if (((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)SymbolCatalog.ParamListType))) != null)) {
-                return BindPairArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+                return BindPairArguments((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
             }
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

@@ -102,7 +102,7 @@ namespace Zenletia.VBUpgrade.Closures20
 			// its cdr holds the arguments, which must be empty.
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpAny))) != null)
 			{
-				return RequireEmptyTail(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyTail((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -124,7 +124,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpObject))) != null)
 			{
-				return RequireEmptyRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyRest((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -146,7 +146,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpVariant))) != null)
 			{
-				return RequireEmptyArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyArgs((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -212,7 +212,7 @@ namespace Zenletia.VBUpgrade.Closures20
 			// follows the first.
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeCheckExpression(exp)) != null)
 			{
-				return ProcessTermList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)), cframe, env, globals);
+				return ProcessTermList((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)), cframe, env, globals);
 			}
 			else
 			{
@@ -325,7 +325,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpArray))) != null)
 			{
-				return ProcessNotArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return ProcessNotArgs((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -360,7 +360,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpByte))) != null)
 			{
-				return RequireEmptySegment(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptySegment((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -382,7 +382,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpString))) != null)
 			{
-				return RequireEmptyList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyList((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -469,7 +469,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpDate))) != null)
 			{
-				return RequireEmptyGoal(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyGoal((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -491,7 +491,7 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			if ((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) UpgradeSymbols.AmpString))) != null)
 			{
-				return RequireEmptyGoalRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
+				return RequireEmptyGoalRest((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, cframe, env, globals);
 			}
 			else
 			{
@@ -537,7 +537,7 @@ namespace Zenletia.VBUpgrade.Closures20
 					break;
 				
 				case 14: 
-					frs = this.BindSingleArgument(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindSingleArgument((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 13: 
@@ -559,11 +559,11 @@ namespace Zenletia.VBUpgrade.Closures20
 					break;
 				
 				case 9: 
-					frs = this.BindTwoArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindTwoArguments((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 8: 
-					frs = this.BindSingleTerm(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindSingleTerm((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 7: 
@@ -576,15 +576,15 @@ namespace Zenletia.VBUpgrade.Closures20
 					break;
 				
 				case 5: 
-					frs = this.ProcessSegmentRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.ProcessSegmentRest((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 4: 
-					frs = this.BindSegmentItem(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindSegmentItem((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 3: 
-					frs = this.BindSegmentAtom(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindSegmentAtom((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 2: 
@@ -593,11 +593,11 @@ namespace Zenletia.VBUpgrade.Closures20
 					break;
 				
 				case 1: 
-					frs = this.ProcessGoalRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.ProcessGoalRest((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 				case 0: 
-					frs = this.BindGoalItem(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
+					frs = this.BindGoalItem((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) (Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]));
 					break;
 				
 			}

@@ -286,7 +286,7 @@ namespace Zenletia.VBUpgrade.Closures20 {
 			bool end1790 = (exp = WfeHelper.wfeFunctorCheckExpression(exp,(Sexp)UpgradeSymbols.AmpDefaultValue)) != null;
 			if(end1790) {
 				// The functor form must have no arguments; only an empty tail matches.
-				return ValidateEmptyTail(((Compound)((Compound)exp)).cdr,cframe,env,globals);
+				return ValidateEmptyTail((((Compound)exp)).cdr,cframe,env,globals);
 			} else return KStream.theEmptyStream;
 		}
 

@@ -325,7 +325,7 @@ Compound.nil
 		/// after ParamType may have been changed to integer.
 		/// </summary>
 		public Flowable ProcessSpecification( Environment env , Globals globals ){
-			env.defineVariable(UpgradeSymbols.NewVarName,(Flowable)((Flowable)
+			env.defineVariable(UpgradeSymbols.NewVarName,((Flowable)
 					env
 					.lookupVariable(UpgradeSymbols.GetNewVarName)
 					.apply((Flowable)VbNameTable.TempPtrParamName
@@ -339,7 +339,7 @@ Compound.nil
 				)
 				, (Flowable)null, globals)))
 					.forceAllSolutions();
-			env.defineVariable(UpgradeSymbols.MigratedParam,(Flowable)((Flowable)
+			env.defineVariable(UpgradeSymbols.MigratedParam,((Flowable)
 					env
 					.lookupVariable(UpgradeSymbols.ForceType)
 					.apply((Flowable)
@@ -398,7 +398,7 @@ Compound.nil
 			, (Flowable)null, globals).forceAllSolutions();
 			// Result is the identifier of the temporary, and it is passed in place of the
 			// parameter.
-			env.defineVariable(UpgradeSymbols.Result,(Flowable)((Flowable)
+			env.defineVariable(UpgradeSymbols.Result,((Flowable)
 					env
 					.lookupVariable(UpgradeSymbols.AmpId)
 					.apply((Flowable)

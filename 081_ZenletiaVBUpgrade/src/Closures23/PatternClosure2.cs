@@ -319,7 +319,7 @@ namespace Zenletia.VBUpgrade.Closures23  {
 			switch ((label)) {
 
 				case 4: {
-					result = ProcessModuleParts(((Environment)state[0]).adjoin((Frame)(MatchModuleParts((Compound)arg, (Environment)state[0], (Globals)((Globals)state[1])).getHead())), (Globals)((Globals)state[1]));
+					result = ProcessModuleParts(((Environment)state[0]).adjoin((Frame)(MatchModuleParts((Compound)arg, (Environment)state[0], ((Globals)state[1])).getHead())), ((Globals)state[1]));
 					break;
 				}
 
@@ -327,23 +327,23 @@ namespace Zenletia.VBUpgrade.Closures23  {
 					// Labels 3 and 0 adjoin onto the closure's own env field, not onto an
 					// environment carried in state. State holds only globals here.
 					InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
-					result = GetMatchedName((Environment)InternalFunction.addjoinresult, (Globals)((Globals)state[0]));
+					result = GetMatchedName((Environment)InternalFunction.addjoinresult, ((Globals)state[0]));
 					break;
 				}
 
 				case 2: {
-					result = MatchNameAttributeFrom(((Compound)state[0]).cdr, (Compound)((Compound)state[1]), (Frame)((Frame)state[2]), (Environment)((Environment)state[3]), (Globals)((Globals)state[4]));
+					result = MatchNameAttributeFrom(((Compound)state[0]).cdr, ((Compound)state[1]), ((Frame)state[2]), ((Environment)state[3]), ((Globals)state[4]));
 					break;
 				}
 
 				case 1: {
-					result = BindRemainder((Compound)((Compound)state[0]), (Frame)((Frame)arg), (Environment)((Environment)state[1]), (Globals)((Globals)state[2]));
+					result = BindRemainder(((Compound)state[0]), ((Frame)arg), ((Environment)state[1]), ((Globals)state[2]));
 					break;
 				}
 
 				case 0: {
 					InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
-					result = GetCurrentModuleName((Environment)InternalFunction.addjoinresult, (Globals)((Globals)state[0]));
+					result = GetCurrentModuleName((Environment)InternalFunction.addjoinresult, ((Globals)state[0]));
 					break;
 				}
 			}

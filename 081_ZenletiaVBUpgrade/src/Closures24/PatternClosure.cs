@@ -381,7 +381,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
             Flowable result = null;
             switch (label) {
                 case 7: {
-                    result = MatchSegmentList(((Compound) ((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
+                    result = MatchSegmentList((((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
                     break;
                 }
                 case 6: {
@@ -389,7 +389,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
                     break;
                 }
                 case 5: {
-                    result = MatchSegmentRun(((Compound) ((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
+                    result = MatchSegmentRun((((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
                     break;
                 }
                 case 4: {
@@ -397,7 +397,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
                     break;
                 }
                 case 3: {
-                    result = MatchTestSequence(((Compound) ((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
+                    result = MatchTestSequence((((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
                     break;
                 }
                 case 2: {
@@ -405,7 +405,7 @@ namespace Zenletia.VBUpgrade.Closures24 {
                     break;
                 }
                 case 1: {
-                    result = MatchTestRestSegments(((Compound) ((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
+                    result = MatchTestRestSegments((((Compound) state[0])).cdr, ((Compound) state[1]), ((Frame) state[2]), ((Environment) state[3]), ((Globals) state[4]));
                     break;
                 }
                 case 0: {

@@ -104,7 +104,7 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLastElement(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			if ((object)(exp) != (object)Compound.nil && (object)((object)(exp).cdr) == (object)Compound.nil)
+			if ((object)(exp) != (object)Compound.nil && ((object)(exp).cdr) == (object)Compound.nil)
 			{
 				return MatchFunctorHead(exp.car, cframe, env, globals);
 			}
@@ -267,7 +267,7 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReturnFrameIfSingleMatch(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			if ((object)(exp) != (object)Compound.nil && (object)((object)(exp).cdr) == (object)Compound.nil && cframe.getBinding(SymbolRegistry.XSymbol).firstValue().equalp(exp.car))
+			if ((object)(exp) != (object)Compound.nil && ((object)(exp).cdr) == (object)Compound.nil && cframe.getBinding(SymbolRegistry.XSymbol).firstValue().equalp(exp.car))
 			{
 				return cframe;
 			}
@@ -299,7 +299,7 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ReturnFrameIfMatchingTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			if ((object)(exp) != (object)Compound.nil && (object)((object)(exp).cdr) == (object)Compound.nil && cframe.getBinding(SymbolRegistry.XSymbol).firstValue().equalp(exp.car))
+			if ((object)(exp) != (object)Compound.nil && ((object)(exp).cdr) == (object)Compound.nil && cframe.getBinding(SymbolRegistry.XSymbol).firstValue().equalp(exp.car))
 			{
 				return cframe;
 			}
@@ -362,7 +362,7 @@ namespace Zenletia.VBUpgrade.Closures25
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchStartTail(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			if ((object)(exp) != (object)Compound.nil && (object)((object)(exp).cdr) == (object)Compound.nil)
+			if ((object)(exp) != (object)Compound.nil && ((object)(exp).cdr) == (object)Compound.nil)
 			{
 				return MatchStartElement(exp.car, cframe, env, globals);
 			}

@@ -24,13 +24,13 @@ namespace Zenletia.VBUpgrade.Closures26
 			switch ((int) (label))
 			{
 				case 2: 
-					res = this.ReduceWhenTrue(arg, (Environment) ((Environment) state[0]), (Globals) ((Globals) state[1]));
+					res = this.ReduceWhenTrue(arg, ((Environment) state[0]), ((Globals) state[1]));
 					break;
 				case 1: 
-					res = this.ReduceWhenFalse(arg, (Environment) ((Environment) state[0]), (Globals) ((Globals) state[1]));
+					res = this.ReduceWhenFalse(arg, ((Environment) state[0]), ((Globals) state[1]));
 					break;
 				case 0: 
-					res = this.ReduceToFalse(arg, (Environment) ((Environment) state[0]), (Globals) ((Globals) state[1]));
+					res = this.ReduceToFalse(arg, ((Environment) state[0]), ((Globals) state[1]));
 					break;
 			}
 			return res;
@@ -54,21 +54,21 @@ namespace Zenletia.VBUpgrade.Closures26
 					env_ext = BindSingleArgument (args,env, globals);
 					if (!System.Object.ReferenceEquals(env_ext, KStream.theEmptyStream))
 						{
-						res = ApplyToEmptyList (env.adjoin((Frame) ((Frame) env_ext.getHead())), globals);
+						res = ApplyToEmptyList (env.adjoin(((Frame) env_ext.getHead())), globals);
 					}
 					break;
 				case 2: 
 					env_ext = this.BindSecondArgument(args, env, globals);
 					if (!System.Object.ReferenceEquals(env_ext, KStream.theEmptyStream))
 					{
-						res = this.ApplyToPair(env.adjoin((Frame) ((Frame) env_ext.getHead())), globals);
+						res = this.ApplyToPair(env.adjoin(((Frame) env_ext.getHead())), globals);
 					}
 					break;
 				case 1: 
 					env_ext = this.BindThirdArgument(args, env, globals);
 					if (!System.Object.ReferenceEquals(env_ext, KStream.theEmptyStream))
 					{
-						res = this.ApplyToTriple(env.adjoin((Frame) ((Frame) env_ext.getHead())), globals);
+						res = this.ApplyToTriple(env.adjoin(((Frame) env_ext.getHead())), globals);
 					}
 					break;
 				case 0: 
@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade.Closures26
 					if (System.Object.ReferenceEquals(args, Compound.nil))
 					{
 						env_ext = PairFrame.nil;
-						res = this.FlatMapDelayedCall(env.adjoin((Frame) ((Frame) env_ext.getHead())), globals);
+						res = this.FlatMapDelayedCall(env.adjoin(((Frame) env_ext.getHead())), globals);
 					}
 					else
 					{
@@ -117,7 +117,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				// empty stream, which apply treats as a failed match.
 				if (!System.Object.ReferenceEquals(exp, Compound.nil) && System.Object.ReferenceEquals(exp.cdr, Compound.nil))
 				{
-					fs = fs.addBinding(new Binding(WellKnownSymbols.XSymbol, (Flowable) ((Flowable) exp.car)));
+					fs = fs.addBinding(new Binding(WellKnownSymbols.XSymbol, ((Flowable) exp.car)));
 					return fs;
 				}
 				else
@@ -135,7 +135,7 @@ namespace Zenletia.VBUpgrade.Closures26
 			Frame fs = PairFrame.nil;
 				if (!System.Object.ReferenceEquals(exp, Compound.nil) && System.Object.ReferenceEquals(exp.cdr, Compound.nil))
 				{
-					fs = fs.addBinding(new Binding(WellKnownSymbols.DotNetTypeSymbol, (Flowable) ((Flowable) exp.car)));
+					fs = fs.addBinding(new Binding(WellKnownSymbols.DotNetTypeSymbol, ((Flowable) exp.car)));
 					return fs;
 				}
 				else
@@ -155,7 +155,7 @@ namespace Zenletia.VBUpgrade.Closures26
 				Frame fs = PairFrame.nil;
 				if (!System.Object.ReferenceEquals(exp, Compound.nil) && System.Object.ReferenceEquals(exp.cdr, Compound.nil))
 				{
-					fs = fs.addBinding(new Binding(WellKnownSymbols.DotNetTypeNameSymbol, (Flowable) ((Flowable) exp.car)));
+					fs = fs.addBinding(new Binding(WellKnownSymbols.DotNetTypeNameSymbol, ((Flowable) exp.car)));
 					return fs;
 				}
 				else

@@ -16,9 +16,9 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             // Matches only a one-element list; an empty list or a list with more elements gives no
             // match.
-            if (!(((Sexp)((Sexp)exp)) == Compound.nil || ((Sexp)((Sexp)exp.cdr)) != Compound.nil))
+            if (!((((Sexp)exp)) == Compound.nil || (((Sexp)exp.cdr)) != Compound.nil))
             {
-                cframe = cframe.addBinding(new Binding(WellKnownSymbols.MenuItemOldCompleteNameSymbol, (Flowable)((Flowable)exp.car)));
+                cframe = cframe.addBinding(new Binding(WellKnownSymbols.MenuItemOldCompleteNameSymbol, ((Flowable)exp.car)));
                 return cframe;
             }
             else
@@ -31,7 +31,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.ConstructorSymbol))) != null)
             {
-                return MatchMenuStripTypeNameArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchMenuStripTypeNameArgs((((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -43,7 +43,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             // Matches only a one-element list whose element equals the MenuStrip type name;
             // nothing is bound on success.
-            if (!(((Sexp)((Sexp)exp)) == Compound.nil || ((Sexp)((Sexp)exp.cdr)) != Compound.nil || !exp.car.equalp((Sexp)((Sexp)VbUpgradeNameAtoms.MenuStripTypeName))))
+            if (!((((Sexp)exp)) == Compound.nil || (((Sexp)exp.cdr)) != Compound.nil || !exp.car.equalp(((Sexp)VbUpgradeNameAtoms.MenuStripTypeName))))
             {
                 return cframe;
             }
@@ -57,7 +57,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.AttributeListSymbol))) != null)
             {
-                return MatchAttributeListArgs3(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchAttributeListArgs3((((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -69,7 +69,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             // If X was already bound by an earlier pattern, the attribute list must repeat exactly
             // those elements; otherwise a new segment is tried at every length.
-            if (((Sexp)((Sexp)cframe.getValue(WellKnownSymbols.XSymbol))) != null)
+            if ((((Sexp)cframe.getValue(WellKnownSymbols.XSymbol))) != null)
             {
                 return MatchBoundXSegment32(exp, cframe, env, globals);
             }
@@ -86,10 +86,10 @@ namespace Zenletia.VBUpgrade.Closures26
             // The segment starts empty (start and end both at exp) and its end is moved forward
             // one element per failed attempt, so X grows from zero elements upward.
             SegmentAtom segmentAtom = new SegmentAtom(iseg, exp);
-            cframe = cframe.addBinding(new Binding(WellKnownSymbols.XSymbol, (Flowable)((Flowable)segmentAtom)));
+            cframe = cframe.addBinding(new Binding(WellKnownSymbols.XSymbol, ((Flowable)segmentAtom)));
 	    // When no shorter split matches, the loop runs to the end of the list and the final check
 	    // below tries X as the whole remaining list.
-	    while (!(((Sexp)((Sexp)exp)) == Compound.nil))
+	    while (!((((Sexp)exp)) == Compound.nil))
 	    {
                 if (((Sexp)(result = MatchEndAfterX3(exp, cframe, env, globals))) != (Sexp)KStream.theEmptyStream)
                 {
@@ -122,7 +122,7 @@ namespace Zenletia.VBUpgrade.Closures26
 	    // before the segment ends is a failed match.
 	    while (((Sexp)start) != ((Sexp)end))
 	    {
-                if (((Sexp)((Sexp)exp)) != Compound.nil)
+                if ((((Sexp)exp)) != Compound.nil)
                 {
                     if (!exp.car.equalp(start.car))
                     {
@@ -141,7 +141,7 @@ namespace Zenletia.VBUpgrade.Closures26
 
         public Flowable MatchEndAfterBoundX3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            if (((Sexp)((Sexp)exp)) == Compound.nil)
+            if ((((Sexp)exp)) == Compound.nil)
             {
                 return cframe;
             }
@@ -153,7 +153,7 @@ namespace Zenletia.VBUpgrade.Closures26
 
         public Flowable MatchEndAfterX3(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            if (((Sexp)((Sexp)exp)) == Compound.nil)
+            if ((((Sexp)exp)) == Compound.nil)
             {
                 return cframe;
             }
@@ -167,7 +167,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.WfcObjectSymbol))) != null)
             {
-                return MatchWfcObjectArgs2(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchWfcObjectArgs2((((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -188,8 +188,8 @@ namespace Zenletia.VBUpgrade.Closures26
             // stops, while each attribute item is matched against cframeBase so its bindings build
             // up one item at a time.
             SegmentAtom segmentAtom = new SegmentAtom(iseg, exp);
-            cframe = cframe.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)((Flowable)segmentAtom)));
-	    while (!(((Sexp)((Sexp)exp)) == Compound.nil))
+            cframe = cframe.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, ((Flowable)segmentAtom)));
+	    while (!((((Sexp)exp)) == Compound.nil))
 	    {
                 if (((Sexp)(result = MatchAttributeItem2(exp.car, cframeBase, env, globals))) != (Sexp)KStream.theEmptyStream)
                 {
@@ -199,7 +199,7 @@ namespace Zenletia.VBUpgrade.Closures26
                     if (result.isSingletonStream())
                     {
                         cframeBase = (Frame)result.getHead();
-                        cframe = cframeBase.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, (Flowable)((Flowable)segmentAtom)));
+                        cframe = cframeBase.addBinding(new Binding(WellKnownSymbols.AttributesSymbol, ((Flowable)segmentAtom)));
                     }
                     else
                     {
@@ -229,7 +229,7 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             // At least one element must follow the attributes; with nothing left the object does
             // not match.
-            if (((Sexp)((Sexp)exp)) != Compound.nil)
+            if ((((Sexp)exp)) != Compound.nil)
             {
                 return z1112655(z1112653(exp.car, cframe, env, globals), env, globals).flatmap(new GenericInternalFunction(this, 92, new object[]{exp.cdr, env, globals}));
             }
@@ -241,11 +241,11 @@ namespace Zenletia.VBUpgrade.Closures26
 
         public Flowable MatchNonConstructorNameRest(Compound exp, Frame cframe, Environment env, Globals globals)
         {
-            if (((Sexp)((Sexp)exp)) != Compound.nil)
+            if ((((Sexp)exp)) != Compound.nil)
             {
                 // The first element must not be a constructor string; if it is, the whole rule
                 // fails instead of trying another element.
-                if (((Sexp)((Sexp)MatchConstructorString(exp.car, cframe, env, globals))) != (Sexp)KStream.theEmptyStream)
+                if ((((Sexp)MatchConstructorString(exp.car, cframe, env, globals))) != (Sexp)KStream.theEmptyStream)
                 {
                     return KStream.theEmptyStream;
                 }
@@ -256,9 +256,9 @@ namespace Zenletia.VBUpgrade.Closures26
                 return KStream.theEmptyStream;
             }
             // Name takes the element after the leading one, so at least two elements are required.
-            if (((Sexp)((Sexp)exp)) != Compound.nil)
+            if ((((Sexp)exp)) != Compound.nil)
             {
-                cframe = cframe.addBinding(new Binding(WellKnownSymbols.NameSymbol, (Flowable)((Flowable)exp.car)));
+                cframe = cframe.addBinding(new Binding(WellKnownSymbols.NameSymbol, ((Flowable)exp.car)));
                 exp = exp.cdr;
             }
             else
@@ -272,14 +272,14 @@ namespace Zenletia.VBUpgrade.Closures26
         {
             // Rest is bound to everything from exp to the end of the list, including the empty
             // case, so this step always succeeds.
-            return cframe = cframe.addBinding(new Binding(WellKnownSymbols.RestSymbol, (Flowable)((Flowable)new SegmentAtom(exp, (Compound)((Compound)Compound.nil)))));
+            return cframe = cframe.addBinding(new Binding(WellKnownSymbols.RestSymbol, ((Flowable)new SegmentAtom(exp, ((Compound)Compound.nil)))));
         }
 
         public Flowable MatchConstructorString(Sexp exp, Frame cframe, Environment env, Globals globals)
         {
             if (((Sexp)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Sexp)WellKnownSymbols.ConstructorSymbol))) != null)
             {
-                return MatchConstructorStringArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals);
+                return MatchConstructorStringArgs((((Compound)exp)).cdr, cframe, env, globals);
             }
             else
             {
@@ -290,7 +290,7 @@ namespace Zenletia.VBUpgrade.Closures26
         public Flowable MatchConstructorStringArgs(Compound exp, Frame cframe, Environment env, Globals globals)
         {
             // A constructor string takes exactly one argument.
-            if (!(((Sexp)((Sexp)exp)) == Compound.nil || ((Sexp)((Sexp)exp.cdr)) != Compound.nil))
+            if (!((((Sexp)exp)) == Compound.nil || (((Sexp)exp.cdr)) != Compound.nil))
             {
                 return MatchStringAtom(exp.car, cframe, env, globals);
             }

@@ -183,7 +183,7 @@ break;
 // Label 0 is used when the rule is applied under CallXOperatorSymbol: each frame in the stream is
 // adjoined to this closure's environment before the output is built.
 case 0: InternalFunction.addjoinresult = env.adjoin(((Frame)arg.getHead()));
-result = (Flowable)((Flowable)(BuildOutput(InternalFunction.addjoinresult,((Globals)(((object[])state)[0])))));
+result = ((Flowable)(BuildOutput(InternalFunction.addjoinresult,((Globals)(((object[])state)[0])))));
 break;
 }
 return result;

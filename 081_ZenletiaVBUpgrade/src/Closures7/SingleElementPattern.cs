@@ -195,7 +195,7 @@ namespace Zenletia.VBUpgrade.Closures7 {
             switch(label)
             {
                 case 2 :
-                    ret__1 =  MatchSingleElement(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1])), ((Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2])) );
+                    ret__1 =  MatchSingleElement((((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1])), (((Zenletia.Kablok.Runtime.evaluator.Globals)state[2])) );
                     break;
                 case 1 :
                     // A FALSE answer from the predicate drops the candidate match. Any other
@@ -211,7 +211,7 @@ namespace Zenletia.VBUpgrade.Closures7 {
                     }
                     break;
                 case 0 :
-                    ret__1 =  MatchLiteralOne(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1])), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2])), ((Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])) );
+                    ret__1 =  MatchLiteralOne(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), (((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1])), (((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2])), (((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])) );
                     break;
                 
             }

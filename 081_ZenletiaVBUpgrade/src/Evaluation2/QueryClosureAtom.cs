@@ -54,7 +54,7 @@ switch (closureid) {
 			if ((object) exp != (object) SymbolCatalog.CallXOperator) {
 				discardResult_6134 = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) TestAndContinue ( (Zenletia.Kablok.Runtime.evaluator.environments.Environment)  env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) binfoldingresult.getHead()), globals);
 			} else {
-discardResult_6134 = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)                 ( (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)
+discardResult_6134 = ( (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)
                         ( (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)
                         (binfoldingresult)).flatmap((Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction)
                         (new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 2, new System.Object[] {globals}))));

@@ -735,7 +735,7 @@ namespace Zenletia.VBUpgrade.Evaluation3
 			{
 				cframe = cframe.addBinding(new Kablok.Runtime.evaluator.environments.Binding(((Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom) WellKnownSymbols.TypeSymbol), ((Kablok.Runtime.evaluator.streams.Flowable) ((Kablok.Runtime.parser.sexpressions.Sexp) exp.car))));
 				exp = ((Kablok.Runtime.parser.sexpressions.compounds.Compound) exp.cdr);
-				if (((((Kablok.Runtime.parser.sexpressions.Sexp) exp.car))) is Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom  &&  ((Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) ((Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) exp.car)).isEmpty() )
+				if (((((Kablok.Runtime.parser.sexpressions.Sexp) exp.car))) is Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom  &&  (((Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom) exp.car)).isEmpty() )
 				{
 					exp = ((Kablok.Runtime.parser.sexpressions.compounds.Compound) exp.cdr);
 					return cframe;

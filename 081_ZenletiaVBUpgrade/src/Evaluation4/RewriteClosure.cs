@@ -726,14 +726,14 @@ namespace Zenletia.VBUpgrade.Evaluation4
 				case 5:
 					// Labels 5 and 2 take each frame from a flatmap and extend this closure's own
 					// env with it. Other labels carry the environment in state.
-					InternalFunction.addjoinresult = env.adjoin((Frame) ((Frame) arg.getHead()));
+					InternalFunction.addjoinresult = env.adjoin(((Frame) arg.getHead()));
 					return ReduceNotCondition(InternalFunction.addjoinresult, (Globals) state[0]);
 				case 4:
 					return ReduceConditionalBranch(arg, (Environment) state[0], (Globals) state[1]);
 				case 3:
 					return SimplifyConditionalBranch(arg, (Environment) state[0], (Globals) state[1]);
 				case 2:
-					InternalFunction.addjoinresult = env.adjoin((Frame) ((Frame) arg.getHead()));
+					InternalFunction.addjoinresult = env.adjoin(((Frame) arg.getHead()));
 					return RunSegmentRules(InternalFunction.addjoinresult, (Globals) state[0]);
 				case 1:
 					return ReduceSymbolicBranch(arg, (Environment) state[0], (Globals) state[1]);
@@ -772,7 +772,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 						// it, every frame in aux is run through call label 5 by flatmap.
 						if (exp != GeneratorSymbols.CallXOperatorSymbol)
 						{
-							result = ReduceNotCondition(env.adjoin((Frame) ((Frame) aux.getHead())), globals);
+							result = ReduceNotCondition(env.adjoin(((Frame) aux.getHead())), globals);
 						}
 						else
 						{
@@ -786,7 +786,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 					aux = BuildSingleFrame(args, env, globals);
 					if (aux != KStream.theEmptyStream)
 					{
-						result = ReduceSegmentCondition(env.adjoin((Frame) ((Frame) aux.getHead())), globals);
+						result = ReduceSegmentCondition(env.adjoin(((Frame) aux.getHead())), globals);
 					}
 					break;
 				case 1:
@@ -797,7 +797,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 						// label 2.
 						if (exp != GeneratorSymbols.CallXOperatorSymbol)
 						{
-							result = RunSegmentRules(env.adjoin((Frame) ((Frame) aux.getHead())), globals);
+							result = RunSegmentRules(env.adjoin(((Frame) aux.getHead())), globals);
 						}
 						else
 						{
@@ -811,7 +811,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 					if (args == Compound.nil)
 					{
 						aux = PairFrame.nil;
-						result = EvaluateRuleSet(env.adjoin((Frame) ((Frame) aux.getHead())), globals);
+						result = EvaluateRuleSet(env.adjoin(((Frame) aux.getHead())), globals);
 					}
 					else
 					{
@@ -822,7 +822,7 @@ namespace Zenletia.VBUpgrade.Evaluation4
 					if (args == Compound.nil)
 					{
 						aux = PairFrame.nil;
-						result = InitializeRewriteRules(env.adjoin((Frame) ((Frame) aux.getHead())), globals);
+						result = InitializeRewriteRules(env.adjoin(((Frame) aux.getHead())), globals);
 					}
 					else
 					{

@@ -453,7 +453,7 @@ public Flowable MatchRestSegment(Sexp exp, Frame cframe, Environment env, Global
 if(!(exp is SegmentAtom)) {
                     return KStream.theEmptyStream;
                 }
-                return MatchSegmentsFrom(( (SegmentAtom) ( ( SegmentAtom ) exp ) ).segmentValue(), cframe, env, globals);
+                return MatchSegmentsFrom(( ( ( SegmentAtom ) exp ) ).segmentValue(), cframe, env, globals);
             }
 
 
@@ -552,7 +552,7 @@ public Flowable MatchBoundSegment(Sexp exp, Frame cframe, Environment env, Globa
 if(!(exp is SegmentAtom)) {
                     return KStream.theEmptyStream;
                 }
-                return MatchBoundSegmentItems(( (SegmentAtom) ( ( SegmentAtom ) exp ) ).segmentValue(), cframe, env, globals);
+                return MatchBoundSegmentItems(( ( ( SegmentAtom ) exp ) ).segmentValue(), cframe, env, globals);
             }
 
 

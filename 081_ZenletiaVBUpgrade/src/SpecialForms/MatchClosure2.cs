@@ -105,7 +105,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChrAmpCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpCall))) != null))
-        {return MatchChrCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return MatchChrCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -193,7 +193,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChrParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChrParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChrParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -220,7 +220,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChrDirectParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChrDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChrDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -320,7 +320,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChooseOptions(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return MatchChooseOptionsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return MatchChooseOptionsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -426,7 +426,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChooseAmpCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpCall))) != null))
-        {return MatchChooseCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return MatchChooseCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -505,7 +505,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChooseParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChooseIndexAndChoice(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChooseIndexAndChoice(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -540,7 +540,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChooseDirectParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChooseDirectIndexAndChoice(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChooseDirectIndexAndChoice(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -628,7 +628,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDriveAmpCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpCall))) != null))
-        {return MatchChDriveCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return MatchChDriveCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -706,7 +706,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDriveParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChDriveParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChDriveParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -731,7 +731,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDriveDirectParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChDriveDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChDriveDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -808,7 +808,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDirAmpCall(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpCall))) != null))
-        {return MatchChDirCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return MatchChDirCallArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -885,7 +885,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDirParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChDirParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChDirParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -910,7 +910,7 @@ if (((env.lookupVariable(SymbolCatalog.GenerateCsharp).getHead() != Zenletia.Kab
     /// </summary>
     public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchChDirDirectParamList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
       {if ((((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) SymbolCatalog.AmpParamList))) != null))
-        {return BindChDirDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, cframe, env, globals);
+        {return BindChDirDirectParam(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, cframe, env, globals);
       }
     else
       {return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

@@ -109,28 +109,28 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 				gframe = MatchArgument(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = AssignArgument(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = AssignArgument(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			case 2:
 				gframe = MatchTarget(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = AssignTarget(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = AssignTarget(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			case 1:
 				gframe = MatchSource(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = AssignSource(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = AssignSource(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			case 0:
 				gframe = MatchValue(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = AssignValue(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = AssignValue(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			}

@@ -88,7 +88,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 				ph = !((object)args == (object)Compound.nil);
 				if (!ph) {
 					gframe = PairFrame.nil;
-					result = InvokeWithSegment(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = InvokeWithSegment(env.adjoin((Frame)gframe.getHead()), globals);
 				} else {
 					gframe = KStream.theEmptyStream;
 				}
@@ -97,14 +97,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 				gframe = MatchFirstItem(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = InvokeWithNil(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = InvokeWithNil(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			case 0:
 				gframe = MatchSecondItem(args, env, globals);
 				ph = ((object)gframe == (object)KStream.theEmptyStream);
 				if (!ph) {
-					result = AssignBindings(env.adjoin((Frame)((Frame)gframe.getHead())), globals);
+					result = AssignBindings(env.adjoin((Frame)gframe.getHead()), globals);
 				}
 				break;
 			}

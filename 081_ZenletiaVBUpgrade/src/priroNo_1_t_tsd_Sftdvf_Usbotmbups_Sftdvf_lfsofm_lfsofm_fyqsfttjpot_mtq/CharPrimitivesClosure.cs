@@ -386,7 +386,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 						return KRuntime.evaluator.streams.KStream.theEmptyStream;
 					}
 					else {
-						_returnfun = (KRuntime.evaluator.streams.Flowable)((KRuntime.evaluator.streams.Flowable)state[0]);
+						_returnfun = (KRuntime.evaluator.streams.Flowable)state[0];
 					}
 					break;
 			}

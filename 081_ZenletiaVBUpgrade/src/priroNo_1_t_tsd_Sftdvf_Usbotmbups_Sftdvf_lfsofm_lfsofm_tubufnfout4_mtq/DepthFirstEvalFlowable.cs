@@ -104,7 +104,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		/// match, not a stream of several.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchArguments(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) (cframe = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) cframe.addBinding(((Zenletia.Kablok.Runtime.evaluator.environments.Binding) (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RescueSymbols.Arguments, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) (new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))))))))));
+		{return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) (cframe = ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) cframe.addBinding(((Zenletia.Kablok.Runtime.evaluator.environments.Binding) (new Zenletia.Kablok.Runtime.evaluator.environments.Binding(RescueSymbols.Arguments, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) (new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))))))))));
 		}
 		/// <summary>
 		/// Evaluates every argument first by mapping a closure with id 2 over Arguments, then
@@ -171,12 +171,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 					// next line. Nothing else may run between the two lines.
 					Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((object) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) arg).getHead()))));
 					// Label 1 state holds only globals, at index 0.
-					result = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) EvaluateCall(((Zenletia.Kablok.Runtime.evaluator.environments.Environment) Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult), ((Zenletia.Kablok.Runtime.evaluator.Globals) ((Zenletia.Kablok.Runtime.evaluator.Globals) state[0]))));
+					result = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) EvaluateCall(((Zenletia.Kablok.Runtime.evaluator.environments.Environment) Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[0])));
 					break;
 			case 0 : 
 					// Label 0 state is expression, environment, globals, as packed in
 					// MatchExpression.
-					result = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) BindExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) arg)), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1])), ((Zenletia.Kablok.Runtime.evaluator.Globals) ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2]))));
+					result = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) BindExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) state[0])), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) arg)), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment) state[1]), ((Zenletia.Kablok.Runtime.evaluator.Globals) state[2])));
 					break;
 			}
 			return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) result);

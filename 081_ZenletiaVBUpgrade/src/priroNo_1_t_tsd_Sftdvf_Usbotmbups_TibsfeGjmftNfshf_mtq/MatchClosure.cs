@@ -1975,23 +1975,23 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftNfshf_
                 case 29: 
                     return MatchClosingEntry(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 28: 
-                    return MatchSegmentLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchSegmentLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 27: 
                     return MatchRepeatedFromStart(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 26: 
-                    return MatchRepeatedLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchRepeatedLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 25: 
                     return MatchRepeatedBindings(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 24: 
-                    return MatchRepeatedGroup(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchRepeatedGroup(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 23: 
                     return MatchRepeatedEntry(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 22: 
-                    return MatchRepeatedCollect(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchRepeatedCollect(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 21: 
                     return MatchRepeatedList(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 20: 
-                    return MatchRepeatedSegments(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchRepeatedSegments(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 19: 
                     return MatchRepeatedAtomList(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 18: 
@@ -2008,25 +2008,25 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftNfshf_
                 case 13: 
                     return MatchEllipsisItemTail(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 12: 
-                    return MatchEllipsisHeadBody(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchEllipsisHeadBody(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 11: 
                     return MatchEllipsisHeadTail(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 10: 
-                    return MatchEllipsisClauseGroup(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchEllipsisClauseGroup(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 9: 
                     return MatchEllipsisHeadCollect(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 8: 
-                    return MatchEllipsisHeadRemainder(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchEllipsisHeadRemainder(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 7: 
                     return MatchEllipsisTrailer(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 6: 
-                    return MatchEllipsisClauseRest(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
+                    return MatchEllipsisClauseRest(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));
                 case 5: 
                     return MatchEllipsisModifiers(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 4: 
                     // The frame produced by the modifier check comes in as arg and becomes the new
                     // start frame for the continued scan.
-                    return MatchEllipsisHeadBinding(((Compound) state[((int) 0)]), (Compound) ((Compound) state[((int) 1)]), ((Frame) arg), ((Environment) state[((int) 2)]), ((Globals) state[((int) 3)]));
+                    return MatchEllipsisHeadBinding(((Compound) state[((int) 0)]), (Compound) state[((int) 1)], ((Frame) arg), ((Environment) state[((int) 2)]), ((Globals) state[((int) 3)]));
                 case 3: 
                     // Guard result for ResolveEllipsisMatch. Any value other than FALSE passes the
                     // saved frame through unchanged.
@@ -2044,7 +2044,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftNfshf_
                 case 1: 
                     return MatchSegmentPrefixTail(((Compound) state[((int) 0)]), ((Frame) arg), ((Environment) state[((int) 1)]), ((Globals) state[((int) 2)]));
                 case 0: 
-                    return MatchSegmentPrefixLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) ((Compound) state[((int) 1)]), ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));}
+                    return MatchSegmentPrefixLoop(((Compound) ((Compound) state[((int) 0)]).cdr), (Compound) state[((int) 1)], ((Frame) state[((int) 2)]), ((Environment) state[((int) 3)]), ((Globals) state[((int) 4)]));}
             // Reached only for an unknown label, and then returns null.
             return value;
         }

@@ -153,7 +153,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			// of two or more yields the empty stream.
 			if(!(((object)exp == (object)Compound.nil || !((object)exp.cdr == (object)Compound.nil))))
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car)));
 				return cframe;
 			}
 			
@@ -201,7 +201,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 		public Flowable BindQueryTerm(Sexp expr, Frame cframe, Environment env, Globals globals)
 		{
-			cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expr, expr))));
+			cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expr, expr)));
 			return cframe;
 		}
 
@@ -377,7 +377,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		public Flowable BindSolutionFrame(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
 			Flowable result = null;
-			cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expr, exp))));
+			cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expr, exp)));
 			result = cframe;
 			// Label 3 goes on to test the bound expression against the CallRef pattern, so a frame
 			// survives only if that test matches.
@@ -429,7 +429,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		{
 			// The remaining elements are wrapped as one segment, so Flag can stand for zero or
 			// more trailing arguments.
-			return cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Flag, new SegmentAtom(exp, Compound.nil)))));
+			return cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Flag, new SegmentAtom(exp, Compound.nil))));
 		}
 
 		public Flowable MatchFunctorArgs(Sexp exp, Frame cframe, Environment env, Globals globals)
@@ -462,7 +462,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 		public Flowable AddSegmentBindingEntry(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
 		{
-			return cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Rest, new SegmentAtom(exp, Compound.nil)))));
+			return cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Rest, new SegmentAtom(exp, Compound.nil))));
 		}
 
 		public Flowable FilterMatchResult(Flowable matchresult, Environment env, Globals globals)
@@ -510,7 +510,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 
 		public Flowable BindSingleTerm(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
-			cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Name, exp))));
+			cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Name, exp)));
 			return cframe;
 		}
 
@@ -519,7 +519,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Frame cframe = PairFrame.nil;
 			if(!(((object)exp == (object)Compound.nil || !((object)exp.cdr == (object)Compound.nil))))
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car)));
 				return cframe;
 			}
 			
@@ -600,9 +600,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			// not used, and the second is bound to SymbolY as the index.
 			if(exp.Length() == 2)
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolX, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolX, exp.car)));
 				exp = (Compound)((Compound)(exp)).cdr;
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolY, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolY, exp.car)));
 				exp = (Compound)((Compound)(exp)).cdr;
 				return cframe;
 			}
@@ -615,7 +615,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Frame cframe = PairFrame.nil;
 			if(!(((object)exp == (object)Compound.nil || !((object)exp.cdr == (object)Compound.nil))))
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car)));
 				return cframe;
 			}
 			
@@ -671,9 +671,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 		{
 			if(exp.Length() == 2)
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolX, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolX, exp.car)));
 				exp = (Compound)((Compound)(exp)).cdr;
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolY, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.SymbolY, exp.car)));
 				exp = (Compound)((Compound)(exp)).cdr;
 				return cframe;
 			}
@@ -686,7 +686,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 			Frame cframe = PairFrame.nil;
 			if(!(((object)exp == (object)Compound.nil || !((object)exp.cdr == (object)Compound.nil))))
 			{
-				cframe = (Frame)((Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car))));
+				cframe = (Frame)((cframe).addBinding(new Binding(UpgradeSymbols.Expression, exp.car)));
 				return cframe;
 			}
 			

@@ -126,7 +126,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			// Looks up the Segment variable, which must already be bound in env, applies it to an
 			// empty argument list and returns that stream to initialize. The forced nil
 			// expressions above have no effect on env.
-			return (Flowable) ((Flowable) ((Flowable) env.lookupVariable(UpgradeSymbols.Segment)).apply(Compound.nil, null, globals));
+			return (Flowable) ((Flowable) env.lookupVariable(UpgradeSymbols.Segment)).apply(Compound.nil, null, globals);
 		}
 	}
 }

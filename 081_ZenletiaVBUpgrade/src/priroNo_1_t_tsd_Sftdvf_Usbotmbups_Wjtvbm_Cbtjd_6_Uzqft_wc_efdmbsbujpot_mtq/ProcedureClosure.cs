@@ -718,15 +718,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Flowable result = null;
 			switch (label)
 			{
-				case 11: result = MatchSegmentItems((Compound)(((Compound)state[0]).cdr), (Compound)((Compound)state[1]), (Frame)state[2], (Environment)state[3], (Globals)state[4]);
+				case 11: result = MatchSegmentItems((Compound)(((Compound)state[0]).cdr), (Compound)state[1], (Frame)state[2], (Environment)state[3], (Globals)state[4]);
 					break;
 				case 10: result = MatchSingleItem((Compound)(((Compound)state[0])), (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
 					break;
-				case 9: result = MatchSegmentListItems((Compound)(((Compound)state[0]).cdr), (Compound)((Compound)state[1]), (Frame)state[2], (Environment)state[3], (Globals)state[4]);
+				case 9: result = MatchSegmentListItems((Compound)(((Compound)state[0]).cdr), (Compound)state[1], (Frame)state[2], (Environment)state[3], (Globals)state[4]);
 					break;
 				case 8: result = MatchListItemsTail((Compound)(((Compound)state[0])), (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
 					break;
-				case 7: result = MatchPairItems((Compound)(((Compound)state[0]).cdr), (Compound)((Compound)state[1]), (Frame)state[2], (Environment)state[3], (Globals)state[4]);
+				case 7: result = MatchPairItems((Compound)(((Compound)state[0]).cdr), (Compound)state[1], (Frame)state[2], (Environment)state[3], (Globals)state[4]);
 					break;
 				case 6: result = BindPairItem((Compound)(((Compound)state[0])), (Frame)(object)arg, (Environment)state[1], (Globals)state[2]);
 					break;

@@ -92,17 +92,17 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			switch (label)
 			{
 			case 0:
-				result = BindExpression((Sexp)state[0], (Frame)((Frame)arg) , (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Globals)state[2] );
+				result = BindExpression((Sexp)state[0], (Frame)arg , (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Globals)state[2] );
 				break;
 			case 1:
 				InternalFunction.addjoinresult = this.env.adjoin((Frame)arg.getHead());
 				result = DefineQueryProcedure(InternalFunction.addjoinresult, (Globals)state[0] );
 				break;
 			case 2:
-				result = MatchSegmentRest((Compound)state[0], (Frame)((Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Globals)state[2] );
+				result = MatchSegmentRest((Compound)state[0], (Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Globals)state[2] );
 				break;
 			case 3:
-				result = MatchSegmentSequence(((Compound)((Compound)state[0])).cdr, (Compound)state[1], (Frame)state[2] , (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[3], (Globals)state[4] );
+				result = MatchSegmentSequence(((Compound)state[0]).cdr, (Compound)state[1], (Frame)state[2] , (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[3], (Globals)state[4] );
 				break;
 			default:
 				break;

@@ -186,7 +186,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			{
 				// The match frame is adjoined so CompName and EventName resolve to the matched
 				// segments in BuildComponentName.
-				env = env.adjoin((Frame) ((Frame) bindingvalue.getHead()));
+				env = env.adjoin((Frame) bindingvalue.getHead());
 				return BuildComponentName(env, globals);
 			}
 			return Compound.nil;
@@ -416,7 +416,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						// A direct call uses only the first binding frame. Under Callxoperator
 						// every frame is mapped lazily instead.
-						result = EvaluateWithCall(env.adjoin((Frame) ((Frame) bindingvalue.getHead())), globals);
+						result = EvaluateWithCall(env.adjoin((Frame) bindingvalue.getHead()), globals);
 					}
 					else
 						result = bindingvalue.flatmap(new GenericInternalFunction(this, 4, new Object[]{globals}));}
@@ -425,7 +425,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				case 2:  bindingvalue = MatchAmpIdArgs(args, env, globals); if (bindingvalue != (object) KStream.theEmptyStream)
 				{	if (exp != (object) MigrationSymbols.Callxoperator)
 					{
-						result = EvaluateAmpIdCall(env.adjoin((Frame) ((Frame) bindingvalue.getHead())), globals);
+						result = EvaluateAmpIdCall(env.adjoin((Frame) bindingvalue.getHead()), globals);
 					}
 					else
 						result = bindingvalue.flatmap(new GenericInternalFunction(this, 3, new Object[]{globals}));}
@@ -434,7 +434,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				case 1:  bindingvalue = MatchAmpDotArgs(args, env, globals); if (bindingvalue != (object) KStream.theEmptyStream)
 				{	if (exp != (object) MigrationSymbols.Callxoperator)
 					{
-						result = EvaluateAmpDotCall(env.adjoin((Frame) ((Frame) bindingvalue.getHead())), globals);
+						result = EvaluateAmpDotCall(env.adjoin((Frame) bindingvalue.getHead()), globals);
 					}
 					else
 						result = bindingvalue.flatmap(new GenericInternalFunction(this, 2, new Object[]{globals}));}
@@ -442,7 +442,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				
 				case 0:  bindingvalue = BindSingleArgument(args, env, globals); if (bindingvalue != (object)KStream.theEmptyStream)
 				{
-					result = ReturnFalse(env.adjoin((Frame) ((Frame) bindingvalue.getHead())), globals);}
+					result = ReturnFalse(env.adjoin((Frame) bindingvalue.getHead()), globals);}
 				break;
 			}
 			// When matching fails, a Callxoperator call returns the empty stream and a symbol

@@ -11,7 +11,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             // wfeFunctorCheckExpression returns null when the functor differs; otherwise exp is
             // reassigned to the checked node, and its cdr holds the arguments.
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdListViewConstantsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdListViewConstantsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -38,7 +38,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsComCtlLibLvwList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.DotSymbol) )) != (object) (null)) {
-                return this.MatchMsComCtlLibLvwListArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchMsComCtlLibLvwListArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -85,7 +85,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdLvwList(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdLvwListArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdLvwListArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -109,7 +109,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdMsComCtlLib(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdMsComCtlLibArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdMsComCtlLibArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -130,7 +130,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdLvwList2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdLvwList2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdLvwList2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -206,7 +206,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsComCtlLibListViewConstantsLvwSmallIcon(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.DotSymbol) )) != (object) (null)) {
-                return this.MatchMsComCtlLibListViewConstantsLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchMsComCtlLibListViewConstantsLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -247,7 +247,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdLvwSmallIcon(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -269,7 +269,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchMsComCtlLibListViewConstants(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.DotSymbol) )) != (object) (null)) {
-                return this.MatchMsComCtlLibListViewConstantsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchMsComCtlLibListViewConstantsArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -305,7 +305,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdListViewConstants2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdListViewConstants2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdListViewConstants2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -330,7 +330,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdMsComCtlLib2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdMsComCtlLib2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdMsComCtlLib2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -351,7 +351,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchListViewConstantsLvwSmallIcon(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.DotSymbol) )) != (object) (null)) {
-                return this.MatchListViewConstantsLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchListViewConstantsLvwSmallIconArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -386,7 +386,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdLvwSmallIcon2(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdLvwSmallIcon2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdLvwSmallIcon2Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -407,7 +407,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdListViewConstants3(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp  exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame  cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment  env, Zenletia.Kablok.Runtime.evaluator.Globals  globals) {
             if ((object) ( (exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_njtd_gvodujpot1_mtq.RuleSymbols.IdSymbol) )) != (object) (null)) {
-                return this.MatchIdListViewConstants3Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) ) .cdr, cframe, env, globals);
+                return this.MatchIdListViewConstants3Args(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp) .cdr, cframe, env, globals);
             } 
             else {
                 return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;

@@ -155,7 +155,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public Flowable EvaluateApplication(Environment env, Globals globals) {
 			// Looks the property up again under the name wrapped in brackets; for a PropName of
 			// Value the key is the concatenation of OpeningBracket, Value and ClosingBracket.
-			Sexp expr = MUtils.the_sexecuting(SymbolAtoms.Get, env.lookupVariable(SymbolAtoms.TypeDefinition)).apply(((Flowable)(env.lookupVariable(SymbolAtoms.StringAppend).apply(((Flowable)((Flowable)(((Sexp)KnownNameAtoms.OpeningBracket).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.PropName).crossCons(((Flowable)(((Sexp)KnownNameAtoms.ClosingBracket).crossCons(((Flowable)(Compound.nil)))))))))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil))))), ((Flowable)(null)), globals).getHead();
+			Sexp expr = MUtils.the_sexecuting(SymbolAtoms.Get, env.lookupVariable(SymbolAtoms.TypeDefinition)).apply(((Flowable)(env.lookupVariable(SymbolAtoms.StringAppend).apply(((Flowable)(((Sexp)KnownNameAtoms.OpeningBracket).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.PropName).crossCons(((Flowable)(((Sexp)KnownNameAtoms.ClosingBracket).crossCons(((Flowable)(Compound.nil))))))))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil))))), ((Flowable)(null)), globals).getHead();
 			Flowable value = null;
 			Frame cframe = PairFrame.nil;
 			// Despite its name, CollectEmptyFrame succeeds only when the bracketed lookup found
@@ -164,7 +164,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				env = env.adjoin(((Frame)(value.getHead())));
 				// Builds a new dot access whose identifier is the bracketed name, keeping the
 				// original left side.
-				return env.lookupVariable(SymbolAtoms.AmpersandDot).apply(((Flowable)(env.lookupVariable(SymbolAtoms.LeftSide).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.AmpersandId).apply(((Flowable)((Flowable)(env.lookupVariable(SymbolAtoms.StringAppend).apply(((Flowable)((Flowable)(((Sexp)KnownNameAtoms.OpeningBracket).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.PropName).crossCons(((Flowable)(((Sexp)KnownNameAtoms.ClosingBracket).crossCons(((Flowable)(Compound.nil)))))))))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil)))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil)))))))), ((Flowable)(null)), globals);
+				return env.lookupVariable(SymbolAtoms.AmpersandDot).apply(((Flowable)(env.lookupVariable(SymbolAtoms.LeftSide).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.AmpersandId).apply(((Flowable)(env.lookupVariable(SymbolAtoms.StringAppend).apply(((Flowable)(((Sexp)KnownNameAtoms.OpeningBracket).crossCons(((Flowable)(env.lookupVariable(SymbolAtoms.PropName).crossCons(((Flowable)(((Sexp)KnownNameAtoms.ClosingBracket).crossCons(((Flowable)(Compound.nil))))))))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil))))), ((Flowable)(null)), globals).crossCons(((Flowable)(Compound.nil)))))))), ((Flowable)(null)), globals);
 				}
 			else {
 				value = PairFrame.nil;

@@ -67,7 +67,7 @@ public class QueryClosure7: ClosureAtom {
     public Flowable ApplyHead ( Environment env, Globals globals ) 
     {
         // Lowers the single char bound to C.
-        return (Flowable)env.lookupVariable(SymbolAtoms.CharDowncase).apply((Flowable)((Flowable)env.lookupVariable(SymbolAtoms.C).crossCons((Flowable)Compound.nil)),null,globals);
+        return (Flowable)env.lookupVariable(SymbolAtoms.CharDowncase).apply(((Flowable)env.lookupVariable(SymbolAtoms.C).crossCons((Flowable)Compound.nil)),null,globals);
     }
 
     public Flowable EvaluateStringHead ( Compound exp, Environment env, Globals globals ) 

@@ -21,7 +21,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Zenletia.Kablok.Runtime.evaluator.environments.Frame apply0result = PairFrame.nil;
             // The test holds only for a list of exactly one element. For example, (x) passes,
             // while () and (x y) fall through to the empty stream.
-            if(!((object)((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
+            if(!(((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
             {
                 return EvaluateThenBind(exp.car, apply0result, env, globals);
             }
@@ -55,7 +55,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             // exp is replaced by the checker's result. A null result means the expression does not
             // have the required shape, and the match yields no frames.
-            if((object)((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeCheckExpression(exp))) != null)
+            if(((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeCheckExpression(exp))) != null)
             {
                 return EvaluateCompound((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp), cframe, env, globals);
             }
@@ -161,7 +161,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Zenletia.Kablok.Runtime.evaluator.environments.Frame apply2result = PairFrame.nil;
             // Same one-element rule as ResolveFirst. The frame starts from PairFrame.nil, so Expr
             // is the only binding it holds.
-            if(!((object)((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
+            if(!(((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
             {
                 apply2result = apply2result.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolAtoms.Expr, exp.car));
                 return apply2result;
@@ -183,7 +183,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             Zenletia.Kablok.Runtime.evaluator.environments.Frame apply3result = PairFrame.nil;
             // Same one-element rule as ResolveFirst. The single element is then checked for the
             // AmpersandDot functor form.
-            if(!((object)((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
+            if(!(((object)exp) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
             {
                 return CheckFunctorExpression(exp.car, apply3result, env, globals);
             }
@@ -195,7 +195,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckFunctorExpression(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            if((object)((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.AmpersandDot))) != null)
+            if(((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.AmpersandDot))) != null)
             {
                 return BindTwoArguments(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
             }
@@ -224,7 +224,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             }
             // What is left after the first element must be exactly one element. For example, (a b)
             // passes, while (a) and (a b c) fail.
-            checkinitcond1result = ((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
+            checkinitcond1result = ((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil));
             if(!checkinitcond1result)
             {
                 return CheckSecondFunctor(exp.car, cframe, env, globals);
@@ -241,7 +241,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable CheckSecondFunctor(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            if((object)((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.AmpersandId))) != null)
+            if(((object)(exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, SymbolAtoms.AmpersandId))) != null)
             {
                 return CheckSingleNotSymbol(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)(exp)).cdr, cframe, env, globals);
             }
@@ -255,7 +255,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             // Succeeds only when the list has exactly one element and that element equals
             // KnownNameAtoms.ObjectTypeName. Nothing new is bound.
-            if(!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !((object)((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || !((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car)).equalp(KnownNameAtoms.ObjectTypeName)))
+            if(!((object)exp == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(((object)(exp.cdr)) == (object)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil) || !((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp.car).equalp(KnownNameAtoms.ObjectTypeName)))
             {
                 return cframe;
             }

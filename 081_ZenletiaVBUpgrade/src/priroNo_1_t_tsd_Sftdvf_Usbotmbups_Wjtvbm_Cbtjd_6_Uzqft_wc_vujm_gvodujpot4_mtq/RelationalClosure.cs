@@ -438,7 +438,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
                         bool tcond8 = (object)(arg) != (object)(Zenletia.Kablok.Runtime.evaluator.Globals.FALSE);
                         if (tcond8)
                         {
-                            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0]);
+                            result = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)state[0]);
                         }
                         else
                         {

@@ -28,7 +28,7 @@ public class GuidClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.Clo
         if((exp = Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), SymbolCatalog.m51868)) != null){
             // Only the arguments after the functor are bound, so the functor itself never reaches
             // the argument frame.
-            return this.AddArgumentBinding(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+            return this.AddArgumentBinding(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
         }else{
         return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
         }

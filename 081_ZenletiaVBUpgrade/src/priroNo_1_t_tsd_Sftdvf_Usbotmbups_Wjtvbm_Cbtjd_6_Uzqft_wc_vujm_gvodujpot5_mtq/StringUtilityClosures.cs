@@ -244,7 +244,7 @@ public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int labe
             // addjoinresult is a static field on InternalFunction and is shared by every closure.
             // It is written and read at once here, so nothing may run between this line and the
             // next.
-            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
             result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildPrefixedResult(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
             break;
         case 15:
@@ -290,7 +290,7 @@ public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int labe
             result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.MatchPrefixChar1(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]), (Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1], (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2], (Zenletia.Kablok.Runtime.evaluator.Globals)state[3]);
             break;
         case 4:
-            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
             result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildSplitResult(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
             break;
         case 3:
@@ -300,7 +300,7 @@ public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int labe
             result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.ScanForSeparator(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]).cdr, ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[1]), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[2]), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[3]), ((Zenletia.Kablok.Runtime.evaluator.Globals)state[4]));
             break;
         case 1:
-            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+            Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
             result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildWholeResult(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
             break;
         case 0:
@@ -540,7 +540,7 @@ public override Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(Zenleti
 // takes only the first frame.
 if (exp != SymbolCatalog.EndMarker)
         {
-            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildPrefixedResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead())), globals);
+            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildPrefixedResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead()), globals);
 
         }
         else {
@@ -556,7 +556,7 @@ if (exp != SymbolCatalog.EndMarker)
         args1=this.MatchPairArgs(args, this.env, globals);
         if (args1 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
         {
-            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildPairResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead())), globals);
+            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildPairResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead()), globals);
         }
         }
         break;
@@ -566,7 +566,7 @@ if (exp != SymbolCatalog.EndMarker)
         {
 if (exp != SymbolCatalog.EndMarker)
         {
-            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildSplitResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead())), globals);
+            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildSplitResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead()), globals);
 
         }
         else {
@@ -582,7 +582,7 @@ if (exp != SymbolCatalog.EndMarker)
         {
 if (exp != SymbolCatalog.EndMarker)
         {
-            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildWholeResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead())), globals);
+            result = (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)this.BuildWholeResult(this.env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)args1.getHead()), globals);
 
         }
         else {

@@ -253,13 +253,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				// this case reads.
 				case 5:
 				{
-					InternalFunction.addjoinresult = env.adjoin(((Frame)((Frame)(arg.getHead()))));
+					InternalFunction.addjoinresult = env.adjoin(((Frame)(arg.getHead())));
 					returnvalue = EvaluateBoolean(InternalFunction.addjoinresult, ((Globals)(state[0])));
 					break;
 				}
 				case 4:
 				{
-					InternalFunction.addjoinresult = env.adjoin(((Frame)((Frame)(arg.getHead()))));
+					InternalFunction.addjoinresult = env.adjoin(((Frame)(arg.getHead())));
 					returnvalue = EvaluateNumber(InternalFunction.addjoinresult, ((Globals)(state[0])));
 					break;
 				}
@@ -278,7 +278,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 2:
 				{
-					InternalFunction.addjoinresult = env.adjoin(((Frame)((Frame)(arg.getHead()))));
+					InternalFunction.addjoinresult = env.adjoin(((Frame)(arg.getHead())));
 					returnvalue = EvaluateString(InternalFunction.addjoinresult, ((Globals)(state[0])));
 					break;
 				}
@@ -297,7 +297,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				case 0:
 				{
-					InternalFunction.addjoinresult = env.adjoin(((Frame)((Frame)(arg.getHead()))));
+					InternalFunction.addjoinresult = env.adjoin(((Frame)(arg.getHead())));
 					returnvalue = EvaluateThis(InternalFunction.addjoinresult, ((Globals)(state[0])));
 					break;
 				}
@@ -331,7 +331,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						// or 0.
 						if ((!(exp == SymbolCatalog.CallXOperator)))
 						{
-							returnvalue = EvaluateBoolean(env.adjoin(((Frame)((Frame)(strm.getHead())))), globals);
+							returnvalue = EvaluateBoolean(env.adjoin(((Frame)(strm.getHead()))), globals);
 						}
 						else
 						{
@@ -349,7 +349,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						if ((!(exp == SymbolCatalog.CallXOperator)))
 						{
-							returnvalue = EvaluateNumber(env.adjoin(((Frame)((Frame)(strm.getHead())))), globals);
+							returnvalue = EvaluateNumber(env.adjoin(((Frame)(strm.getHead()))), globals);
 						}
 						else
 						{
@@ -367,7 +367,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						if ((!(exp == SymbolCatalog.CallXOperator)))
 						{
-							returnvalue = EvaluateString(env.adjoin(((Frame)((Frame)(strm.getHead())))), globals);
+							returnvalue = EvaluateString(env.adjoin(((Frame)(strm.getHead()))), globals);
 						}
 						else
 						{
@@ -385,7 +385,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					{
 						if ((!(exp == SymbolCatalog.CallXOperator)))
 						{
-							returnvalue = EvaluateThis(env.adjoin(((Frame)((Frame)(strm.getHead())))), globals);
+							returnvalue = EvaluateThis(env.adjoin(((Frame)(strm.getHead()))), globals);
 						}
 						else
 						{

@@ -179,7 +179,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, ((Sexp)SymbolCatalog.DefaultValueTag))) != null)
             {
-                return (this.MatchDefaultYFunctorArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals));
+                return (this.MatchDefaultYFunctorArgs(((Compound)exp).cdr, cframe, env, globals));
             }
             else
             {
@@ -257,7 +257,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         {
             if ((exp = WfeHelper.wfeFunctorCheckExpression(exp, ((Sexp)SymbolCatalog.DefaultValueTag))) != null)
             {
-                return (this.MatchDefaultXFunctorArgs(((Compound)((Compound)exp)).cdr, cframe, env, globals));
+                return (this.MatchDefaultXFunctorArgs(((Compound)exp).cdr, cframe, env, globals));
             }
             else
             {

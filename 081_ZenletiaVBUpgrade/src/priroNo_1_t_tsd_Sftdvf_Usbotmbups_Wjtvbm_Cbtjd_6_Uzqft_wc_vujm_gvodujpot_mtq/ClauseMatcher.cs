@@ -451,13 +451,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             switch (label)
             {
 				case 8:
-					expr_00 = this.MatchTail((Sexp)state[0], (Frame)((Frame)arg), (Environment)state[1], (Globals)state[2]);
+					expr_00 = this.MatchTail((Sexp)state[0], ((Frame)arg), (Environment)state[1], (Globals)state[2]);
 					break;
 				case 7:
 					expr_13 = null;
 					// Conditions run in the caller's environment extended with the bindings made
 					// so far, so Ref, Rest and TypeParams resolve there.
-					expr_13 = this.CheckAllConditions(((Environment)state[0]).adjoin((Frame)((Frame)arg)), (Globals)state[1]);
+					expr_13 = this.CheckAllConditions(((Environment)state[0]).adjoin((Frame)arg), (Globals)state[1]);
 					expr_16 = expr_13 != KStream.theEmptyStream;
 					if (!expr_16)
 					{
@@ -502,10 +502,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 					expr_00 = this.MatchPrefixRest((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
 					break;
 				case 4:
-					expr_00 = this.BindExpression((Sexp)state[0], (Frame)((Frame)arg), (Environment)state[1], (Globals)state[2]);
+					expr_00 = this.BindExpression((Sexp)state[0], ((Frame)arg), (Environment)state[1], (Globals)state[2]);
 					break;
 				case 3:
-					expr_00 = this.MatchSegmentCompound((Compound)state[0], (Frame)((Frame)arg), (Environment)state[1], (Globals)state[2]);
+					expr_00 = this.MatchSegmentCompound((Compound)state[0], ((Frame)arg), (Environment)state[1], (Globals)state[2]);
 					break;
 				case 2:
 					Flowable expr_171 = this.MatchEscapeMarker((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);

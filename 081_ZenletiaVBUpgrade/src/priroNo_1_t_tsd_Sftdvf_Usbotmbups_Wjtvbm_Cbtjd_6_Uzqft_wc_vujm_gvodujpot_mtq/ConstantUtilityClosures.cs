@@ -86,25 +86,25 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			if(!noMatch) {
 				// The operator matchers bind nothing, so adjoining their frame leaves the lookup
 				// below resolving Plus in the enclosing environment.
-				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Plus)));
 			}
 			else {
 				noMatch = ((object) (matchresult = (MatchMultiplyOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 				if(!noMatch) {
-					env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+					env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 					return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.StarSymbol)));
 				}
 				else {
 					noMatch = ((object) (matchresult = (MatchDivideOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 					if(!noMatch) {
-						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SlashSymbol)));
 					}
 					else {
 						noMatch = ((object) (matchresult = (MatchMinusOperator(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)vname), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 						if(!noMatch) {
-							env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+							env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 							return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.MinusSymbol)));
 						}
 						else {
@@ -176,7 +176,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			}
 			else {
 				Zenletia.Kablok.Runtime.evaluator.streams.Flowable recursionmatchresult = null;
-				recursionmatchresult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)IsInVbaConstantsModule(((Zenletia.Kablok.Runtime.evaluator.environments.Environment) env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult)))), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)));
+				recursionmatchresult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)IsInVbaConstantsModule(((Zenletia.Kablok.Runtime.evaluator.environments.Environment) env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult))), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)));
 				if(recursionmatchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
 					recursionmatchresult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream);
 				}
@@ -280,7 +280,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchRetryEpair(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
-				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult)));
 			}
 			else {
@@ -293,7 +293,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchRetryEpair(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.Epair)))) != null) {
-				return MatchRetryEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+				return MatchRetryEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -328,12 +328,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchIdSymbol(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
-				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 				return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.CurrentModuleName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.IdName)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
 			}
 			else {
 				if(!((object) (matchresult = (MatchDot(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
-					env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+					env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 					// MatchDotArgs rebinds Id to the second Dot argument. Inside this branch Id
 					// therefore means the member part, not the whole dotted name. The string
 					// pieces are CurrentModuleName, then DotString, then that member's formatted
@@ -342,7 +342,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				}
 				else {
 					if(!((object) (matchresult = (MatchDotWith(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
-						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 						// The with-stack is read at evaluation time. The result depends on which
 						// With block is innermost when this runs.
 						return env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.DotSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.WithJokerSymbol)).apply(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.GetFirstElementFromWithExpressionStack)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals).crossCons(env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Ident)).crossCons(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null), globals);
@@ -351,7 +351,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						// The fallback adjoins an empty frame, so Id below is the caller's
 						// original identifier.
 						Zenletia.Kablok.Runtime.evaluator.streams.Flowable nullstreams = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil);
-						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) nullstreams).getHead()))));
+						env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) nullstreams).getHead())));
 						return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.Id)));
 					}
 				}
@@ -362,7 +362,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDotWith(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DotWithSymbol)))) != null) {
-				return MatchDotWithArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+				return MatchDotWithArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -385,7 +385,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchDot(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.DotSymbol)))) != null) {
-				return MatchDotArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+				return MatchDotArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -414,7 +414,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchIdSymbol(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.IdSymbol)))) != null) {
-				return MatchIdSymbolArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+				return MatchIdSymbolArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -441,7 +441,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable matchresult = null;
 			Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe = Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
 			if(!((object) (matchresult = (MatchEpair(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)argst), ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals)))) == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)) {
-				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead()))));
+				env = ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin(((Zenletia.Kablok.Runtime.evaluator.environments.Frame) ((Zenletia.Kablok.Runtime.evaluator.environments.Frame) matchresult).getHead())));
 				return ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Symbols.SearchResult)));
 			}
 			else {
@@ -454,7 +454,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchEpair(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 			if((exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)exp), ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Symbols.Epair)))) != null) {
-				return MatchEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp)).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
+				return MatchEpairArgs(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)cframe), ((Zenletia.Kablok.Runtime.evaluator.environments.Environment)env), ((Zenletia.Kablok.Runtime.evaluator.Globals)globals));
 			}
 			else {
 				return Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -487,7 +487,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			case 1: {
 				// Each element of the stream is a frame. It is adjoined so that ReturnTrue runs in
 				// the matched bindings.
-				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg.getHead()));
+				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame) arg.getHead());
 				result = ReturnTrue(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, ((Zenletia.Kablok.Runtime.evaluator.Globals) state[0]));
 				break;
 			}

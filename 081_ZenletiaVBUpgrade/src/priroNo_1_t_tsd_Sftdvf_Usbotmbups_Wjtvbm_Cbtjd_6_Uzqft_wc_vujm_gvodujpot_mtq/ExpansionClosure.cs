@@ -299,7 +299,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				if (label == 2)
 				{
 
-					return EvaluateSegments((Compound)state[0], (Frame)((Frame)arg), (Environment)state[1], (Globals)state[2]);
+					return EvaluateSegments((Compound)state[0], ((Frame)arg), (Environment)state[1], (Globals)state[2]);
 				}
 				else
 					if (label == 1)
@@ -311,7 +311,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 						if (label == 0)
 						{
 
-							return EvaluateFirstTerm((Compound)state[0], (Frame)((Frame)arg), (Environment)state[1], (Globals)state[2]);
+							return EvaluateFirstTerm((Compound)state[0], ((Frame)arg), (Environment)state[1], (Globals)state[2]);
 						}
 
 			return nres;

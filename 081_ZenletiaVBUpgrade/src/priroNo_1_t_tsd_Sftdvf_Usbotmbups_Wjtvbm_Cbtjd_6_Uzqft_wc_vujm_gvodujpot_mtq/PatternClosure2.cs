@@ -276,7 +276,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             return (KStream.theEmptyStream);
 	    }
             newEnv = null;
-            newEnv = AdjoinAndMatch((Environment)((Environment)env.adjoin((Frame)matchresult)), globals);
+            newEnv = AdjoinAndMatch(((Environment)env.adjoin((Frame)matchresult)), globals);
 
 		    bool fcond21 = newEnv != KStream.theEmptyStream;
             

@@ -39,7 +39,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
 			// the bound number.
 			if ((matchStream = MatchClauses(expression, initialFrame, env, globals)) != (KStream.theEmptyStream))
 			{
-				env = env.adjoin((Frame) ((Frame) matchStream.getHead()));
+				env = env.adjoin((Frame) matchStream.getHead());
 				// Converts the value bound to Num into text for the report message.
 				return env.lookupVariable(KablokSymbols.NumberToString).apply(env.lookupVariable(KablokSymbols.Num).crossCons((Flowable) (Compound.nil)), (Flowable) null, globals);
 			}
@@ -109,7 +109,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_bt
 				return KStream.theEmptyStream;
 			}
 			Flowable result = ((Flowable) null);
-			result = ApplyMatchProcedure(env.adjoin((Frame) ((Frame) matchresult)), globals);
+			result = ApplyMatchProcedure(env.adjoin((Frame) matchresult), globals);
 			if (result == (KStream.theEmptyStream))
 			{
 				result = KStream.theEmptyStream;

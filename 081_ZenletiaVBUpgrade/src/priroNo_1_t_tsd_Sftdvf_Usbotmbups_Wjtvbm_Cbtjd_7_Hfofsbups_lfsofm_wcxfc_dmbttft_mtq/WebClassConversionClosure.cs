@@ -109,7 +109,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			// result is treated as a Compound whose head is the functor.
 			if ((exp = WfeHelper.wfeCheckExpression(exp)) != null)
 			{
-				return BindFunctor((Compound) ((Compound)exp), cframe, env, globals);
+				return BindFunctor(((Compound)exp), cframe, env, globals);
 			}
 			else
 			{

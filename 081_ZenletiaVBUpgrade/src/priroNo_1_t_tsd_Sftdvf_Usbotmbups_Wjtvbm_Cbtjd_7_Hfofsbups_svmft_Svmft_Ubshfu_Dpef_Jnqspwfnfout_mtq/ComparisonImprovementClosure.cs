@@ -574,67 +574,67 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
       case 13 :
         // The adjoined environment goes through the shared static addjoinresult and is read on the
         // very next line. Nothing may run between these two statements.
-        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead())));
-        result = BuildNotCondition(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
+        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead()));
+        result = BuildNotCondition(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
         break;
       case 12 :
         // After the conditional operand has matched, the rest of the list must be exactly one
         // false operand. The frame arriving in arg already carries BoolCondition.
-        result = this.MatchFalseOperandList((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
+        result = this.MatchFalseOperandList(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
         break;
       case 11 :
         // Alternatives for the false operand are chained in a fixed order: a %False call, then a
         // parenthesised zero (label 10), then a parenthesised %False call (label 9). Each later
         // alternative is deferred in a promise and interleaved, so every alternative that matches
         // contributes a frame.
-        result = this.MatchFalseCallAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,10,(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1],(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2],(Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchFalseCallAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,10,(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1],(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2],(Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 10 :
         // Second link of the chain started at label 11. Its promise to label 9 is the last
         // alternative, so label 9 does not interleave any further.
-        result = this.MatchParenZeroAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,9,(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1],(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2],(Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchParenZeroAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3])).interleave(new Zenletia.Kablok.Runtime.utils.GenericPromise(this,9,(Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0],(Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1],(Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2],(Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 9 :
-        result = this.MatchParenFalseCallAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchParenFalseCallAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 8 :
         // Deferred alternative to the plain conditional: the same conditional wrapped in %Paren.
-        result = this.MatchParenConditionalAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchParenConditionalAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 7 :
         // Checks the tail after the -1 inside a parenthesised conditional. It must be exactly one
         // zero, so "(c ? -1 : 0)" matches and a fourth operand does not.
-        result = this.MatchConditionalInParenZeroRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
+        result = this.MatchConditionalInParenZeroRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
         break;
       case 6 :
         // Deferred alternative to a literal -1: a unary minus applied to 1, inside parentheses.
-        result = this.MatchNegatedOneInParenConditionalAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchNegatedOneInParenConditionalAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 5 :
         // Same zero-tail check for the unparenthesised conditional.
-        result = this.MatchConditionalZeroRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
+        result = this.MatchConditionalZeroRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
         break;
       case 4 :
         // Deferred alternative to a literal -1 in the plain conditional: the %Minus form applied
         // to 1.
-        result = this.MatchNegatedOneAlternative((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
+        result = this.MatchNegatedOneAlternative(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)state[1]),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[2]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[3]));
         break;
       case 3 :
-        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead())));
-        result = BuildParenGreaterEqualZero(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
+        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead()));
+        result = BuildParenGreaterEqualZero(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
         break;
       case 2 :
         // Tail check for the parenthesised "+ 1" form: the second comparison operand must be the
         // zero literal and nothing may follow it.
-        result = this.MatchParenPlusOneZeroRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
+        result = this.MatchParenPlusOneZeroRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
         break;
       case 1 :
-        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead())));
-        result = BuildGreaterEqualZero(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
+        Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = (Zenletia.Kablok.Runtime.evaluator.environments.Environment)env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg.getHead()));
+        result = BuildGreaterEqualZero(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult,((Zenletia.Kablok.Runtime.evaluator.Globals)state[0]));
         break;
       case 0 :
         // Tail check for the bare "+ 1" form, with the same zero-only rule.
-        result = this.MatchPlusOneZeroRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),(Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),(Zenletia.Kablok.Runtime.evaluator.environments.Environment)((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),(Zenletia.Kablok.Runtime.evaluator.Globals)((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
+        result = this.MatchPlusOneZeroRest(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0]),((Zenletia.Kablok.Runtime.evaluator.environments.Frame)(arg)),((Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1]),((Zenletia.Kablok.Runtime.evaluator.Globals)state[2]));
         break;
     }
     return result;

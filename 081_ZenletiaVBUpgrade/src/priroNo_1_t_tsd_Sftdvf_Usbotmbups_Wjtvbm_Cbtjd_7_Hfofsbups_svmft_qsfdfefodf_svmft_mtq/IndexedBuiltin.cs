@@ -185,7 +185,7 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 				// that CastElems and Rest can be looked up by the builder; the result goes through
 				// the shared static addjoinresult field, so the value must be read on the next
 				// line before any other continuation runs.
-				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
 				// For odd labels state was captured as { globals } alone, so state[0] is the
 				// Globals and nothing else.
 				returnvalue = BuildCallCastAs(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
@@ -193,28 +193,28 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 			case 6:
 				// state was captured as { exp.cdr, env, globals } in MatchCallCastAsArgs, so the
 				// order of the three casts must follow the order of that array.
-				returnvalue = BindCallCastAsRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+				returnvalue = BindCallCastAsRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 				break;
 			case 5:
-				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
 				returnvalue = BuildCallCast(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
 				break;
 			case 4:
-				returnvalue = BindCallCastRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+				returnvalue = BindCallCastRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 				break;
 			case 3:
-				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
 				returnvalue = BuildValInArrayCastAs(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
 				break;
 			case 2:
-				returnvalue = BindValInArrayCastAsRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+				returnvalue = BindValInArrayCastAsRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 				break;
 			case 1:
-				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead()));
+				Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
 				returnvalue = BuildValInArrayCast(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
 				break;
 			case 0:
-				returnvalue = BindValInArrayCastRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+				returnvalue = BindValInArrayCastRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], ((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg), (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
 				break;
 		}
 		return returnvalue;
@@ -253,7 +253,7 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 					// stream yields is built through flatmap, so all alternatives come back as a
 					// stream.
 					if (exp != Symbols.CallXOperator) {
-						returnvalue = BuildCallCastAs(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead())), globals);
+						returnvalue = BuildCallCastAs(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead()), globals);
 					}else {
 						returnvalue = ld.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 7, new object[] { globals }));
 					}
@@ -263,7 +263,7 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 				ld = MatchCallCastArgs(args, env, globals);
 				if (ld != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
 					if (exp != Symbols.CallXOperator) {
-						returnvalue = BuildCallCast(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead())), globals);
+						returnvalue = BuildCallCast(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead()), globals);
 					}else {
 						returnvalue = ld.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 5, new object[] { globals }));
 					}
@@ -273,7 +273,7 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 				ld = MatchValInArrayCastAsArgs(args, env, globals);
 				if (ld != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
 					if (exp != Symbols.CallXOperator) {
-						returnvalue = BuildValInArrayCastAs(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead())), globals);
+						returnvalue = BuildValInArrayCastAs(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead()), globals);
 					}else {
 						returnvalue = ld.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 3, new object[] { globals }));
 					}
@@ -283,7 +283,7 @@ public class IndexedBuiltin : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.
 				ld = MatchValInArrayCastArgs(args, env, globals);
 				if (ld != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream) {
 					if (exp != Symbols.CallXOperator) {
-						returnvalue = BuildValInArrayCast(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead())), globals);
+						returnvalue = BuildValInArrayCast(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)ld.getHead()), globals);
 					}else {
 						returnvalue = ld.flatmap(new Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 1, new object[] { globals }));
 					}

@@ -396,10 +396,10 @@ case 21:
 res =  BindRestStage1((Compound)state[0],((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 20:
-res = BindLeadingStage1((Compound)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = BindLeadingStage1((Compound)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 19:
-res = AddExpressionBindingStage1((Sexp)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = AddExpressionBindingStage1((Sexp)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 18:
 res = CheckKeywordStage1((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
@@ -415,10 +415,10 @@ case 15:
 res =  BindRestStage2((Compound)state[0],((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 14:
-res = BindLeadingStage2((Compound)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = BindLeadingStage2((Compound)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 13:
-res = AddExpressionBindingStage2((Sexp)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = AddExpressionBindingStage2((Sexp)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 12:
 res = CheckKeywordStage2((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
@@ -434,10 +434,10 @@ case 9:
 res =  BindRestStage3((Compound)state[0],((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 8:
-res = BindLeadingStage3((Compound)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = BindLeadingStage3((Compound)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 7:
-res = AddExpressionBindingStage3((Sexp)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = AddExpressionBindingStage3((Sexp)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 6:
 res = CheckKeywordStage3((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);
@@ -453,10 +453,10 @@ case 3:
 res =  BindRestStage4((Compound)state[0],((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 2:
-res = BindLeadingStage4((Compound)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = BindLeadingStage4((Compound)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 1:
-res = AddExpressionBindingStage4((Sexp)state[0], (Frame)((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
+res = AddExpressionBindingStage4((Sexp)state[0], ((Frame)(object)arg), (Environment)state[1], (Globals)state[2]);
 break;
 case 0:
 res = CheckKeywordStage4((Sexp)state[0], (Frame)state[1], (Environment)state[2], (Globals)state[3]);

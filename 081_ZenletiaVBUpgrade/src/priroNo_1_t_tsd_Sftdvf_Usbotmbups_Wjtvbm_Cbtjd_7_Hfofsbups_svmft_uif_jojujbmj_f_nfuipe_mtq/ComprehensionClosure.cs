@@ -32,7 +32,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		{
 			if (exp is SegmentAtom)
 			{
-				return ExpandSegmentList(((SegmentAtom) ((SegmentAtom) exp)).segmentValue(), cframe, env, globals);
+				return ExpandSegmentList(((SegmentAtom) exp).segmentValue(), cframe, env, globals);
 			}
 			return KStream.theEmptyStream;
 		}

@@ -25,7 +25,7 @@ public class RelationClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 		// The warning is logged before the result is built. forceAllSolutions evaluates the EwiLog
 		// call eagerly, so the log entry is written even though its result is thrown away. The
 		// entry is a list of the form (UndeclaredConstantLog m244796 z1244567).
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244796).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244796).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		// The one-element argument list for the identifier handler is built on first use and
@@ -57,7 +57,7 @@ public class RelationClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueSecondArgument(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step as in ContinueFirstArgument, but with m244788 as the
 		// recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244788).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244788).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244789 == null) {
@@ -82,7 +82,7 @@ public class RelationClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueThirdArgument(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step, but with m244782 as the recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244782).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244782).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244783 == null) {
@@ -107,7 +107,7 @@ public class RelationClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueFourthArgument(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step, but with m244776 as the recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244776).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244776).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244777 == null) {
@@ -228,7 +228,7 @@ public class SearchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.C
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueFirstOption(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// The undeclared-constant warning records m244770, and is forced before the identifier
 		// handler runs.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244770).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244770).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		// The list for this option is cached lazily in a static field in the same way as the
@@ -255,7 +255,7 @@ public class SearchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.C
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueSecondOption(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step, but with m244762 as the recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244762).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244762).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244763 == null) {
@@ -280,7 +280,7 @@ public class SearchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.C
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueThirdOption(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step, but with m244756 as the recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244756).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244756).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244757 == null) {
@@ -305,7 +305,7 @@ public class SearchClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.C
 	}
 	public Zenletia.Kablok.Runtime.evaluator.streams.Flowable ContinueFourthOption(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
 		// This is the same logging step, but with m244750 as the recorded constant.
-		env.lookupVariable(SymbolCatalog.EwiLog).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244750).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+		env.lookupVariable(SymbolCatalog.EwiLog).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(SymbolCatalog.UndeclaredConstantLog).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.m244750).crossCons(((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)MigrationConstants.z1244567).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
 		{
 		Zenletia.Kablok.Runtime.evaluator.streams.Flowable retVal = env.lookupVariable(SymbolCatalog.IdKeyword);
 		if (MigrationConstants.z1244751 == null) {

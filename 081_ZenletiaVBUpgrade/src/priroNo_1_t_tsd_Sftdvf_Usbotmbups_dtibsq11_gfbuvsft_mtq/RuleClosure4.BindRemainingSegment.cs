@@ -58,7 +58,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.EqualsKeyword);
 				if (((object) exp) != null)
 				{
-					return MatchEqualsArguments(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return MatchEqualsArguments(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{
@@ -97,7 +97,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.IdKeyword);
 				if (((object) exp) != null)
 				{
-					return BindInternalName(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return BindInternalName(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{
@@ -147,7 +147,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.SeqKeyword);
 				if (((object) exp) != null)
 				{
-					return MatchSequenceBody(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return MatchSequenceBody(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{
@@ -244,7 +244,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.EqualsKeyword);
 				if (((object) exp) != null)
 				{
-					return MatchEqualsArguments(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return MatchEqualsArguments(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{
@@ -281,7 +281,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.IdKeyword);
 				if (((object) exp) != null)
 				{
-					return MatchIdArguments(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return MatchIdArguments(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{
@@ -313,7 +313,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 					Flowable wfeMatch = null;
 					// The filter runs in env extended by the match frame, so VarName3 bound just
 					// before is visible to the lookup in EvaluateFilter.
-					wfeMatch = EvaluateFilter(env.adjoin(((Frame) ((Frame) (((object) matchresult))))), globals);
+					wfeMatch = EvaluateFilter(env.adjoin(((Frame) (((object) matchresult)))), globals);
 					if (((object) wfeMatch) == ((object) Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream))
 					{
 						wfeMatch = Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
@@ -398,7 +398,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dtibsq11_gfbuvsft
 				exp = WfeHelper.wfeFunctorCheckExpression(exp, ParserSymbols.EqualsKeyword);
 				if (((object) exp) != null)
 				{
-					return MatchEqualsArguments(((Compound) ((Compound) (((object) exp)))).cdr, cframe, env, globals);
+					return MatchEqualsArguments(((Compound) (((object) exp))).cdr, cframe, env, globals);
 				}
 				else
 				{

@@ -44,10 +44,10 @@ public partial class RuleClosure : ClosureAtom
             case 5:
             {
                 result = MatchSegmentPattern((Compound)((Compound)((Object[])state)[0]).cdr,
-                                  (Compound)((Compound)((Object[])state)[1]),
-                                  (Frame)((Frame)((Object[])state)[2]),
-                                  (Environment)((Environment)((Object[])state)[3]),
-                                  (Globals)((Globals)((Object[])state)[4]));
+                                  ((Compound)((Object[])state)[1]),
+                                  ((Frame)((Object[])state)[2]),
+                                  ((Environment)((Object[])state)[3]),
+                                  ((Globals)((Object[])state)[4]));
             }
             break;
             case 4:
@@ -56,43 +56,43 @@ public partial class RuleClosure : ClosureAtom
             // the rule body runs.
             InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
                 result = EvaluateMatchedSetup(InternalFunction.addjoinresult,
-                                  (Globals)((Globals)((Object[])state)[0]));
+                                  ((Globals)((Object[])state)[0]));
             }
             break;
             case 3:
             {
                 // Labels 0, 1 and 3 receive the frame produced so far as the argument itself, not
                 // wrapped in a stream.
-                result = MatchRepeatedElements((Compound)((Compound)((Object[])state)[0]),
-                                 (Compound)((Compound)((Object[])state)[1]),
-                                 (Frame)((Frame)arg),
-                                 (Environment)((Environment)((Object[])state)[2]),
-                                 (Globals)((Globals)((Object[])state)[3]));
+                result = MatchRepeatedElements(((Compound)((Object[])state)[0]),
+                                 ((Compound)((Object[])state)[1]),
+                                 ((Frame)arg),
+                                 ((Environment)((Object[])state)[2]),
+                                 ((Globals)((Object[])state)[3]));
             }
             break;
             case 2:
             {
             InternalFunction.addjoinresult = env.adjoin((Frame)arg.getHead());
                 result = ExpandRuleBody(InternalFunction.addjoinresult,
-                                 (Globals)((Globals)((Object[])state)[0]));
+                                 ((Globals)((Object[])state)[0]));
             }
             break;
             case 1:
             {
-                result = MatchSequence((Compound)((Compound)((Object[])state)[0]),
-                                  (Compound)((Compound)((Object[])state)[1]),
-                                  (Frame)((Frame)arg),
-                                  (Environment)((Environment)((Object[])state)[2]),
-                                  (Globals)((Globals)((Object[])state)[3]));
+                result = MatchSequence(((Compound)((Object[])state)[0]),
+                                  ((Compound)((Object[])state)[1]),
+                                  ((Frame)arg),
+                                  ((Environment)((Object[])state)[2]),
+                                  ((Globals)((Object[])state)[3]));
             }
             break;
             case 0:
             {
-                result = MatchElements((Compound)((Compound)((Object[])state)[0]),
-                                  (Compound)((Compound)((Object[])state)[1]),
-                                  (Frame)((Frame)arg),
-                                  (Environment)((Environment)((Object[])state)[2]),
-                                  (Globals)((Globals)((Object[])state)[3]));
+                result = MatchElements(((Compound)((Object[])state)[0]),
+                                  ((Compound)((Object[])state)[1]),
+                                  ((Frame)arg),
+                                  ((Environment)((Object[])state)[2]),
+                                  ((Globals)((Object[])state)[3]));
             }
             break;
         }

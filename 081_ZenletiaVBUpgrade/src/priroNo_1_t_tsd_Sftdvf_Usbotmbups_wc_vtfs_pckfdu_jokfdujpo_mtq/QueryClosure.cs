@@ -19,15 +19,15 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (exp.Length() == 3)
             {
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolUserComponentCompleteName, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolUserComponentCompleteName, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = exp.cdr;
                 }
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectName, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectName, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = exp.cdr;
                 }
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectElements, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectElements, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = exp.cdr;
                 }
                 return localframe;
@@ -48,7 +48,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolTableAtoms.SymbolComponentInjections, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))).forceAllSolutions();
+            ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolTableAtoms.SymbolComponentInjections, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))).forceAllSolutions();
             ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)env.defineVariable(SymbolTableAtoms.SymbolObjectInjections, env.lookupVariable(SymbolTableAtoms.SymbolSegment).apply((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals))).forceAllSolutions();
             
             
@@ -56,7 +56,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             // ComponentInjections is set to the injections found for the complete component name,
             // and NullP is asked whether that is empty. b holds the negation: TRUE means some were
             // found.
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable nullResult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolNullP).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.setVariable(SymbolTableAtoms.SymbolComponentInjections, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetVbUserObjectInjections).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolUserComponentCompleteName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
+            Zenletia.Kablok.Runtime.evaluator.streams.Flowable nullResult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolNullP).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.setVariable(SymbolTableAtoms.SymbolComponentInjections, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetVbUserObjectInjections).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolUserComponentCompleteName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals)).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
             Zenletia.Kablok.Runtime.evaluator.streams.Flowable b;
 
             if (nullResult.getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
@@ -72,7 +72,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if(b.getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE){
             // Only reached when component injections exist. This looks for the entry under
             // ObjectName, so an empty or missing entry skips the mapping.
-            Zenletia.Kablok.Runtime.evaluator.streams.Flowable hashNullResult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolNullP).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetHash).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolComponentInjections).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
+            Zenletia.Kablok.Runtime.evaluator.streams.Flowable hashNullResult = ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolNullP).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetHash).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolComponentInjections).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
             if (hashNullResult.getHead() != Zenletia.Kablok.Runtime.evaluator.Globals.FALSE)
             {
                 Zenletia.Kablok.Runtime.evaluator.streams.Flowable a = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;
@@ -90,7 +90,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             {
                 // The GetHash lookup is done again here instead of reusing the value tested above.
                 // Each result runs through closure 4, which may append to ObjectInjections.
-                env.lookupVariable(SymbolTableAtoms.SymbolMapSegment).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new QueryClosure(4, env, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetHash).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolComponentInjections).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
+                env.lookupVariable(SymbolTableAtoms.SymbolMapSegment).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new QueryClosure(4, env, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolGetHash).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectName).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolComponentInjections).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals).forceAllSolutions();
             }
             else
             {
@@ -113,7 +113,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || exp.cdr != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectInjection, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectInjection, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                 }
                 return localframe;
             }
@@ -151,7 +151,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
                 // The rebuilt list is passed through Segment, the same wrapper used to create
                 // ObjectInjections. This keeps TestSegmentMatch able to treat its head as a
                 // SegmentAtom.
-                return env.setVariable(SymbolTableAtoms.SymbolObjectInjections, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolSegment).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjections).crossAppend((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjection).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
+                return env.setVariable(SymbolTableAtoms.SymbolObjectInjections, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolSegment).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjections).crossAppend((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjection).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals));
             }
         }
         /// <summary>
@@ -219,7 +219,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             // tmpseg is one shared object whose end is moved with setEnd. The S1 binding in cframe
             // therefore always sees the current split and not a copy.
             Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom tmpseg = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(iseg, exp);
-            cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolS1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)tmpseg)));
+            cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolS1, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)tmpseg)));
 
             while (exp != Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil){
 
@@ -277,7 +277,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolS2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolS2, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
         }
         /// <summary>
         /// Turns the proof result into match frames. The empty stream and a single FALSE both
@@ -301,7 +301,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
                 v = null;
                 // The proof needs X and S1 from the match frame, so the frame is laid over env
                 // before the comparison is looked up.
-                v = ProveRemainder(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult)), globals);
+                v = ProveRemainder(env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult), globals);
 
                 if (v == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
                 {
@@ -337,7 +337,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return env.lookupVariable(SymbolTableAtoms.SymbolCompareVbObjectInjection).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjection).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolX).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals);
+            return env.lookupVariable(SymbolTableAtoms.SymbolCompareVbObjectInjection).apply((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolObjectInjection).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)env.lookupVariable(SymbolTableAtoms.SymbolX).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)null, globals);
         }
         public
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable BindSingleElement(
@@ -346,7 +346,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolX, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp)));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolX, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp)));
         }
         /// <summary>
         /// Matches a VbProp term whose first argument becomes Name. Then, through label 2, it
@@ -430,7 +430,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolRest2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolRest2, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
         }
         /// <summary>
         /// After the functor check, exp is the whole term, and its cdr holds the arguments.
@@ -459,7 +459,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {
                 {
-                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolName, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolName, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp.cdr);
                 }
                 
@@ -479,7 +479,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolRest1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolRest1, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
         }
         public
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable Succeed(
@@ -557,7 +557,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {
                 {
-                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolType2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolType2, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp.cdr);
                 }
                 
@@ -588,7 +588,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolElements2, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolElements2, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
         }
         public
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchPairHead(
@@ -618,7 +618,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {
                 {
-                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolType1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolType1, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp.cdr);
                 }
                 
@@ -630,7 +630,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (!(exp == Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))
             {
                 {
-                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolName, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolName, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = ((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)exp.cdr);
                 }
                 
@@ -650,7 +650,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
           Zenletia.Kablok.Runtime.evaluator.environments.Environment env, 
           Zenletia.Kablok.Runtime.evaluator.Globals globals)
         {
-            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolElements1, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
+            return cframe = cframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolElements1, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, (Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
         }
         public
         Zenletia.Kablok.Runtime.evaluator.streams.Flowable SucceedNoBinding(
@@ -670,11 +670,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_wc_vtfs_pckfdu_jo
             if (exp.Length() == 2)
             {
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectInjection, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolObjectInjection, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = exp.cdr;
                 }
                 {
-                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolUserObjectElement, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
+                    localframe = localframe.addBinding(new Zenletia.Kablok.Runtime.evaluator.environments.Binding(SymbolTableAtoms.SymbolUserObjectElement, ((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)exp.car)));
                     exp = exp.cdr;
                 }
                 return localframe;
