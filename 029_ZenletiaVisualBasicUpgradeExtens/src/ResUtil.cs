@@ -546,7 +546,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
             int size = 0;
             try
             {
-                size = (int)Information.UBound(rgPersistedBytes, 1) + 1;
+                size = Information.UBound(rgPersistedBytes, 1) + 1;
             }
             catch (Exception ex)
             {
@@ -571,7 +571,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
             int size = 0;
             try
             {
-                size = (int)Information.UBound(rgPersistedBytes, 1) + 1;
+                size = Information.UBound(rgPersistedBytes, 1) + 1;
             }
             catch (Exception ex)
             {

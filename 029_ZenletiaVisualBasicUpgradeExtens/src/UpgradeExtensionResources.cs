@@ -36,7 +36,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
         public static string GetString(string id, string arg1, string arg2)
         {
             string result = null;
-            string srt2 = null;
+            string formatted = null;
 
             object[] strFormat = { arg1, arg2 };
             try
@@ -46,13 +46,13 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
                 {
                     // Formats with the current UI culture; a text lacking placeholders ignores the
                     // values, while an index above {1} throws and gives null.
-                    srt2 = string.Format(Thread.CurrentThread.CurrentUICulture, result, strFormat);
+                    formatted = string.Format(Thread.CurrentThread.CurrentUICulture, result, strFormat);
 
                 }
                 catch (Exception e)
                 {
                     ProjectData.SetProjectError(e);
-                    srt2 = null;
+                    formatted = null;
                     ProjectData.ClearProjectError();
                 }
 
@@ -64,7 +64,7 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
                 ProjectData.ClearProjectError();
             }
             // Returns the formatted text, so a failed lookup or failed format both give null.
-            return srt2;
+            return formatted;
         }
 
         public static string GetString(string id, string arg1)

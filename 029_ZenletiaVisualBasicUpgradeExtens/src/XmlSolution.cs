@@ -207,7 +207,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -269,7 +268,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -301,7 +299,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 			return null;
@@ -385,7 +382,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -432,7 +428,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -623,7 +618,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -680,7 +674,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 			return false;
@@ -702,7 +695,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 
@@ -1190,10 +1182,9 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				// Unlike the other methods, errors here are rethrown as a new Exception with only
 				// the message.
-				throw new Exception(e.Message);
+				throw new Exception(exc.Message);
 			}
 		}
 
@@ -1315,7 +1306,6 @@ namespace Zenletia.VisualBasic.UpgradeExtensions
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception e = exc;
 				ProjectData.ClearProjectError();
 			}
 

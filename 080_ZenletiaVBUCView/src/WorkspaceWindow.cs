@@ -84,8 +84,7 @@ namespace Zenletia.VBUC.View
 
                         // The phases view goes into its panel before SetControls hands the panels
                         // to ViewManager. The Solution view is then shown first.
-                        var x = new PhasesView();
-                        phasesPanel.Children.Add(x);
+                        phasesPanel.Children.Add(new PhasesView());
 
                         ViewManager.Instance.SetControls(mainPanel, phasesPanel, phasesSplitter, mainRibbon);
                         ViewManager.Instance.Activate(ViewManager.Views.Solution);

@@ -32,12 +32,6 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         private const string classTemplate = "\"Name\":\"{0}\", \"Version\":\"{1}\"";
         private const string clientProductName = "clientProductName";
 
-        /// <summary>
-        /// The value of SecurityProtocolType.Tls12; a numeric constant is used because .NET 4.0 has
-        /// no enum member for it.
-        /// </summary>
-        private const int TLS12 = 0xC00;
-
         private static ReferenceTLBManagerForMissingReferencesFromService _instance;
         private string _Repository;
         /// <summary>
@@ -163,7 +157,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     return error == SslPolicyErrors.None;
                 };
                 ServicePointManager.Expect100Continue = true;
-                ServicePointManager.SecurityProtocol = (SecurityProtocolType)TLS12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 ServicePointManager.DefaultConnectionLimit = 9999;
                 // The attempt count is checked after the settings above, so a call with zero
                 // attempts still applies them.

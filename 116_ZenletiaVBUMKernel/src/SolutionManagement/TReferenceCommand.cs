@@ -160,8 +160,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
                         if (extRef != null && solution.ExternalReferences.Contains(extRef))
                         {
-                            bool flag = solution.ExternalReferences.Remove(extRef);
-                            if (flag)
+                            if (solution.ExternalReferences.Remove(extRef))
                                 solution.Touch();
                             else
                                 Logger.Instance.AddEntry(VBUCLoggingLevel.ERROR, "Could not remove external reference from solution");
@@ -241,7 +240,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         {
             foreach (TExternalReference extRef in solution.ExternalReferences)
             {
-                TExternalReference tExtRef = extRef as TExternalReference;
+                TExternalReference tExtRef = extRef;
                 if (tExtRef != null)
                 {
                     if (guid == tExtRef.Guid)

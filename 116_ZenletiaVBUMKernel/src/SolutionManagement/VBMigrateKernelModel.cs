@@ -81,8 +81,8 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			}
 			else
 			{
-				LOCCounts lOCCounts = obj as LOCCounts;
-				result = (this.FileCount == lOCCounts.FileCount && this.VB6Code == lOCCounts.VB6Code && this.VB6Design == lOCCounts.VB6Design && this.VBScript == lOCCounts.VBScript && this.HTMLCode == lOCCounts.HTMLCode && this.JavaScript == lOCCounts.JavaScript && this.Comments == lOCCounts.Comments && this.Blanks == lOCCounts.Blanks);
+				LOCCounts other = obj as LOCCounts;
+				result = (this.FileCount == other.FileCount && this.VB6Code == other.VB6Code && this.VB6Design == other.VB6Design && this.VBScript == other.VBScript && this.HTMLCode == other.HTMLCode && this.JavaScript == other.JavaScript && this.Comments == other.Comments && this.Blanks == other.Blanks);
 			}
 			return result;
 		}
@@ -359,10 +359,10 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			if (!this.isInternal && internalProject is DRARIFENProject)
 			{
 				DRARIFENProject drariFenProject = (DRARIFENProject)internalProject;
-				string text = string.Empty;
+				string exePath = string.Empty;
 				if (!string.IsNullOrEmpty(drariFenProject.ExeName))
 				{
-					string text2 = "";
+					string exeRoot = "";
 					try
 					{
 						// This raises the private Path.MaxPath field by reflection so that long
@@ -370,29 +370,29 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 						// missing field, falls back to a relative root.
 						FieldInfo field = typeof(System.IO.Path).GetField("MaxPath", BindingFlags.Static | BindingFlags.NonPublic);
 						field.SetValue(null, 32000);
-						text2 = System.IO.Path.GetPathRoot(drariFenProject.ExeName);
+						exeRoot = System.IO.Path.GetPathRoot(drariFenProject.ExeName);
 					}
 					catch (Exception)
 					{
-						text2 = "";
+						exeRoot = "";
 					}
 
-					if (text2.Length > 0)
+					if (exeRoot.Length > 0)
 					{
-						text = drariFenProject.ExeName;
+						exePath = drariFenProject.ExeName;
 					}
 					else
 					{
 						// VB6 standard allows the ExeName property to be specified without the full path
 						// when it's supposed to be assumed that the .vbp location is the same as the .exe 
-						text = System.IO.Path.Combine(drariFenProject.SourcePath, drariFenProject.ExeName);
+						exePath = System.IO.Path.Combine(drariFenProject.SourcePath, drariFenProject.ExeName);
 					}
 				}
 
 				// A reference counts as internal when it matches this project by reference GUID
 				// (against either the original or the binary GUID), by output EXE path, or by .vbp
 				// path. Once internal, later calls do nothing.
-				if ((drariFenProject.ReferenceGuid.Length > 0 && (drariFenProject.ReferenceGuid == this.originalGuid || drariFenProject.ReferenceGuid == this.binaryGuid)) || (text.Length > 0 && (text == this.originalBinPath || text == this.registryPath)) || drariFenProject.FullPath == this.originalPath)
+				if ((drariFenProject.ReferenceGuid.Length > 0 && (drariFenProject.ReferenceGuid == this.originalGuid || drariFenProject.ReferenceGuid == this.binaryGuid)) || (exePath.Length > 0 && (exePath == this.originalBinPath || exePath == this.registryPath)) || drariFenProject.FullPath == this.originalPath)
 				{
 					this.isInternal = true;
 					this.internalProjectPath = internalProject.Path;
@@ -455,24 +455,24 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
 		private void ResolveByPath(string path)
 		{
-			bool flag = false;
+			bool pathResolved = false;
 			// This result is discarded. The binary info is read again through
 			// SetBinaryInfoFromPath below.
 			GetBinaryInfo.TryToGetBinaryInfo(path, this.originalSubReference);
-			string value = this.originalGuid;
-			string value2 = this.originalMajorVersion;
-			string value3 = this.originalMinorVersion;
-			string value4 = this.originalBinaryName;
-			bool flag2 = false;
+			string lookupGuid = this.originalGuid;
+			string declaredMajor = this.originalMajorVersion;
+			string declaredMinor = this.originalMinorVersion;
+			string declaredBinaryName = this.originalBinaryName;
+			bool binaryRead = false;
 			if (this.SetBinaryInfoFromPath(this.originalPath, this.originalSubReference))
 			{
-				flag = true;
-				value = this.binaryGuid;
-				flag2 = true;
+				pathResolved = true;
+				lookupGuid = this.binaryGuid;
+				binaryRead = true;
 			}
 			// The binary GUID is preferred when the binary could be read, with the declared GUID
 			// as the fallback.
-			if (this.SetRegistryInfoFromGuid(value, value4, value2, value3))
+			if (this.SetRegistryInfoFromGuid(lookupGuid, declaredBinaryName, declaredMajor, declaredMinor))
 			{
 				// A registry path that does not exist on disk is replaced by the path being
 				// resolved.
@@ -483,7 +483,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				this.originalPath = path;
 				if (File.Exists(this.originalPath))
 				{
-					flag = true;
+					pathResolved = true;
 					this.status = ReferenceStatus.FullResolved;
 				}
 				else
@@ -495,14 +495,14 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			{
 				// The second registry attempt happens only after a successful binary read whose
 				// GUID did not resolve, and it retries with the declared GUID.
-				if (flag2 && this.SetRegistryInfoFromGuid(this.originalGuid, value4, value2, value3))
+				if (binaryRead && this.SetRegistryInfoFromGuid(this.originalGuid, declaredBinaryName, declaredMajor, declaredMinor))
 				{
 					this.originalPath = path;
 					this.status = ReferenceStatus.FullResolved;
 				}
 				else
 				{
-					if (flag)
+					if (pathResolved)
 					{
 						this.status = ReferenceStatus.PathResolved;
 					}
@@ -518,8 +518,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			if (this.SetRegistryInfoFromGuid(this.originalGuid, this.originalBinaryName, this.originalMajorVersion, this.originalMinorVersion))
 			{
 				this.status = ReferenceStatus.GuidResolved;
-				bool flag = System.IO.File.Exists(this.registryPath);
-                if (flag)
+                if (System.IO.File.Exists(this.registryPath))
 				{
 					if (this.OriginalReference is TExternalReference)
 					{
@@ -549,7 +548,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		}
 		private void ResolveVBP()
 		{
-			bool flag = false;
+			bool found = false;
 			using (IEnumerator<TUpgradeProject> enumerator = this.solution.Projects.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -586,12 +585,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 								this.status |= ReferenceStatus.PathResolved;
 							}
 						}
-						flag = true;
+						found = true;
 						break;
 					}
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				// A .vbp that matches no project in the solution is an Error, which makes
 				// ReferenceGroup.Reference return the raw reference.
@@ -624,10 +623,10 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					// The last fallback is the TLB manager. A hit other than the path already being
 					// resolved restarts resolution with that path, which can recurse through this
 					// method again, and the registry path is then cleared.
-					string value = ReferenceTLBManager.Instance.GetReference(this.originalGuid);
-					if (value.Length > 0 && value != requestedPath)
+					string tlbPath = ReferenceTLBManager.Instance.GetReference(this.originalGuid);
+					if (tlbPath.Length > 0 && tlbPath != requestedPath)
 					{
-						this.originalPath = value;
+						this.originalPath = tlbPath;
 						this.SolverOriginalReference();
 						this.registryPath = "";
 					}
@@ -694,34 +693,34 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			string classId = ((TDynamicReference)this.originalReference).ClassId;
 			// A ProgID with three or four dot-separated parts seeds the name and version.
 			// GetProjectTypeLibGuidProgID may overwrite them through its out parameters.
-			string[] array = classId.Split(new char[]
+			string[] progIdParts = classId.Split(new char[]
 			{
 				'.'
 			});
-			string text = "";
-			string text2 = "";
-			if (array.Length == 3)
+			string major = "";
+			string minor = "";
+			if (progIdParts.Length == 3)
 			{
-				text = array[2];
+				major = progIdParts[2];
 			}
-			if (array.Length == 4)
+			if (progIdParts.Length == 4)
 			{
-				text = array[2];
-				text2 = array[3];
+				major = progIdParts[2];
+				minor = progIdParts[3];
 			}
-            string GUID;
-			string text3;
-			this.originalGuid = TUpgradeProject.GetProjectTypeLibGuidProgID(classId, out GUID, out text3, out text, out text2);
+            string serverExe;
+			string libraryName;
+			this.originalGuid = TUpgradeProject.GetProjectTypeLibGuidProgID(classId, out serverExe, out libraryName, out major, out minor);
 			if (this.originalGuid.Length > 0)
 			{
-				TExternalReference referenceInfoFromTypeLibGuid = ProcessedReference.GetReferenceInfoFromTypeLibGuid(this.originalGuid, text3, text, text2, "");
+				TExternalReference referenceInfoFromTypeLibGuid = ProcessedReference.GetReferenceInfoFromTypeLibGuid(this.originalGuid, libraryName, major, minor, "");
 				if (referenceInfoFromTypeLibGuid != null)
 				{
 					if (string.IsNullOrEmpty(referenceInfoFromTypeLibGuid.AbsolutePath))
 					{
-						// When the registry gives no path, the GUID output from the ProgID lookup
+						// When the registry gives no path, the server executable from the ProgID lookup
 						// is stored as the path.
-						referenceInfoFromTypeLibGuid.AbsolutePath = GUID;
+						referenceInfoFromTypeLibGuid.AbsolutePath = serverExe;
 					}
 					this.originalPath = referenceInfoFromTypeLibGuid.AbsolutePath;
 					this.originalGuid = referenceInfoFromTypeLibGuid.Guid;
@@ -777,27 +776,27 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		}
 		public string[] GetInfo()
 		{
-			string text = "Unknown";
-			string text2 = "";
+			string kind = "Unknown";
+			string referenceInfo = "";
 			if (this.originalReference is TExternalReference)
 			{
-				text = "TExternalReference";
-				text2 = "";
+				kind = "TExternalReference";
+				referenceInfo = "";
 			}
 			else
 			{
 				if (this.originalReference is TDynamicReference)
 				{
 					TDynamicReference tDynamicReference = (TDynamicReference)this.originalReference;
-					text = "TDynamicReference";
-					text2 = "ProgId: " + tDynamicReference.ClassId;
+					kind = "TDynamicReference";
+					referenceInfo = "ProgId: " + tDynamicReference.ClassId;
 				}
 			}
 			return new string[]
 			{
-				text,
+				kind,
 				this.Status.ToString(),
-				text2,
+				referenceInfo,
 				this.referenceType,
 				this.originalGuid,
 				this.originalMajorVersion,
@@ -821,9 +820,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			TExternalReference tExternalReference = null;
 			try
 			{
-				using (RegistryKey registryKey = PridalinReg.OpenRead(Registry.ClassesRoot, "TypeLib\\" + guid))
+				using (RegistryKey typeLibKey = PridalinReg.OpenRead(Registry.ClassesRoot, "TypeLib\\" + guid))
 				{
-					if (registryKey != null)
+					if (typeLibKey != null)
 					{
 						tExternalReference = new TExternalReference();
 						// Version matching runs only when both major and minor are supplied.
@@ -831,28 +830,28 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 						if (major.Length > 0 && minor.Length > 0)
 						{
 							long longChosenMinor;
-							string key = major;
-							string key2 = minor;
+							string versionMajor = major;
+							string versionMinor = minor;
 							// The requested version is parsed once as the target for
 							// IsVersionBestMatch. "1.10" is decimal 10, while a form such as "1.a"
 							// is read as hex, giving 10.
-							long keyMajor = ProcessedReference.GetKeyMajorParsedFromValue(key + "." + key2);
-							long keyMinor = ProcessedReference.GetKeyMinorParsedFromValue(key + "." + key2);
-							string[] subKeyNames = registryKey.GetSubKeyNames();
+							long keyMajor = ProcessedReference.GetKeyMajorParsedFromValue(versionMajor + "." + versionMinor);
+							long keyMinor = ProcessedReference.GetKeyMinorParsedFromValue(versionMajor + "." + versionMinor);
+							string[] subKeyNames = typeLibKey.GetSubKeyNames();
 							for (int i = 0; i < subKeyNames.Length; i++)
 							{
 								if (subKeyNames[i].Contains("."))
 								{
-									key = ProcessedReference.GetKeyMajorFromValue(subKeyNames[i]);
-									key2 = ProcessedReference.GetKeyMinorFromValue(subKeyNames[i]);
-									long keyMajor2 = ProcessedReference.GetKeyMajorParsedFromValue(key + "." + key2);
+									versionMajor = ProcessedReference.GetKeyMajorFromValue(subKeyNames[i]);
+									versionMinor = ProcessedReference.GetKeyMinorFromValue(subKeyNames[i]);
+									long subKeyMajor = ProcessedReference.GetKeyMajorParsedFromValue(versionMajor + "." + versionMinor);
 									// Versions whose major is below the requested one are skipped.
 									// major cannot be empty here, so only the numeric comparison
 									// applies.
-									if (string.IsNullOrEmpty(major) || System.Convert.ToInt32(major) <= System.Convert.ToInt32(keyMajor2))
+									if (string.IsNullOrEmpty(major) || System.Convert.ToInt32(major) <= System.Convert.ToInt32(subKeyMajor))
 									{
-										RegistryKey registryKey2 = PridalinReg.OpenRead(registryKey, key + "." + key2);
-										if (registryKey2 == null)
+										RegistryKey versionKey = PridalinReg.OpenRead(typeLibKey, versionMajor + "." + versionMinor);
+										if (versionKey == null)
 										{
 											// A version subkey that cannot be opened abandons the
 											// whole lookup rather than trying the remaining
@@ -861,24 +860,24 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 										}
 										// The LCID 0 win32 entry is tried first, with win16 as the
 										// fallback.
-										RegistryKey registryKey3 = PridalinReg.OpenRead(registryKey2, 0.ToString() + "\\win32");
-                                        if (registryKey3 == null)
+										RegistryKey pathKey = PridalinReg.OpenRead(versionKey, 0.ToString() + "\\win32");
+                                        if (pathKey == null)
                                         {
-                                            Logger.Instance.AddEntry(VBUCLoggingLevel.ERROR, "   ERROR: registry subKey(0) null for GUID: " + guid + " Version: " + key + "." + key2);
+                                            Logger.Instance.AddEntry(VBUCLoggingLevel.ERROR, "   ERROR: registry subKey(0) null for GUID: " + guid + " Version: " + versionMajor + "." + versionMinor);
 
                                             // Second try with the win16 subkey
-                                            registryKey3 = PridalinReg.OpenRead(registryKey2, 0.ToString() + "\\win16");
+                                            pathKey = PridalinReg.OpenRead(versionKey, 0.ToString() + "\\win16");
 											
-											if (registryKey3 != null)
+											if (pathKey != null)
 											{
 												Logger.Instance.AddEntry(VBUCLoggingLevel.INFO, "   Second try opening \\win16 successful");
 											}
                                         }
 
-                                        if (registryKey3 != null)
+                                        if (pathKey != null)
                                         {
 											string bitness = string.Empty;
-											tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)registryKey3.GetValue(""), out bitness);
+											tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)pathKey.GetValue(""), out bitness);
                                             // A registered file whose name differs from the
                                             // expected binary name is skipped, so a GUID
                                             // registered under another file name does not match.
@@ -890,7 +889,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                                             }
 
 											tExternalReference.SubReference = bitness;
-                                            registryKey3.Close();
+                                            pathKey.Close();
 										}
 										else
 										{
@@ -911,9 +910,9 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 										// treated alike.
 										if (ProcessedReference.IsVersionBestMatch(longKeyMajor, longChosenMinor, keyMajor, keyMinor))
 										{
-											tExternalReference.FriendlyName = (string)registryKey2.GetValue("");
-											tExternalReference.MajorVersion = key;
-											tExternalReference.MinorVersion = key2;
+											tExternalReference.FriendlyName = (string)versionKey.GetValue("");
+											tExternalReference.MajorVersion = versionMajor;
+											tExternalReference.MinorVersion = versionMinor;
 											break;
 										}
 									}
@@ -924,35 +923,35 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 						{
 							// This throws if the TypeLib key has no version subkeys. The catch
 							// below then turns that into a null result.
-							object value = PridalinReg.OpenRead(registryKey, registryKey.GetSubKeyNames()[0]).GetValue("").ToString();
-							string text = string.Empty;
+							object firstVersionName = PridalinReg.OpenRead(typeLibKey, typeLibKey.GetSubKeyNames()[0]).GetValue("").ToString();
+							string chosenVersion = string.Empty;
 							// For Excel type libraries the last-listed version is taken. For every
 							// other library the first-listed version is taken.
-							if (value.ToString().Contains("Excel"))
+							if (firstVersionName.ToString().Contains("Excel"))
 							{
-								text = registryKey.GetSubKeyNames()[registryKey.GetSubKeyNames().GetUpperBound(0)];
+								chosenVersion = typeLibKey.GetSubKeyNames()[typeLibKey.GetSubKeyNames().GetUpperBound(0)];
 							}
 							else
 							{
-								text = registryKey.GetSubKeyNames()[registryKey.GetSubKeyNames().GetLowerBound(0)];
+								chosenVersion = typeLibKey.GetSubKeyNames()[typeLibKey.GetSubKeyNames().GetLowerBound(0)];
 							}
-							using (RegistryKey registryKey4 = PridalinReg.OpenRead(registryKey, text))
+							using (RegistryKey chosenVersionKey = PridalinReg.OpenRead(typeLibKey, chosenVersion))
 							{
-								if (registryKey4 == null)
+								if (chosenVersionKey == null)
 								{
 									return null;
 								}
-								using (RegistryKey registryKey5 = PridalinReg.OpenRead(registryKey4, "0\\win32"))
+								using (RegistryKey win32Key = PridalinReg.OpenRead(chosenVersionKey, "0\\win32"))
 								{
 									tExternalReference.AbsolutePath = "";
-									if (registryKey5 != null)
+									if (win32Key != null)
 									{
-										object value2 = registryKey5.GetValue("");
-                                        if (value2 != null)
+										object win32Path = win32Key.GetValue("");
+                                        if (win32Path != null)
 										{
 											//open 32 bit
 											string bitness = string.Empty;
-											tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)value2, out bitness);
+											tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)win32Path, out bitness);
 											tExternalReference.SubReference = bitness;
 										}
                                         else
@@ -965,17 +964,17 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 									else
 									{
 										//if win32 does not exist, try to open subkey 64 bit
-										using (RegistryKey registryKey6 = PridalinReg.OpenRead(registryKey4, "0\\win64"))
+										using (RegistryKey win64Key = PridalinReg.OpenRead(chosenVersionKey, "0\\win64"))
 										{
 											tExternalReference.AbsolutePath = "";
-											if (registryKey6 != null)
+											if (win64Key != null)
 											{
-												object value5 = registryKey6.GetValue("");
-                                                if (value5 != null)
+												object win64Path = win64Key.GetValue("");
+                                                if (win64Path != null)
                                                 {
                                                 //open 64 bit
                                                 string bitness = string.Empty;
-                                                tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)value5, out bitness);
+                                                tExternalReference.AbsolutePath = Utils.FixFileNamePath((string)win64Path, out bitness);
                                                 tExternalReference.SubReference = bitness;
                                             }
                                                 else
@@ -986,11 +985,11 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 										}
 									}
 								}
-								tExternalReference.FriendlyName = (string)registryKey4.GetValue("");
+								tExternalReference.FriendlyName = (string)chosenVersionKey.GetValue("");
 								// The chosen subkey name is reparsed, so a hex minor such as "a"
 								// is stored as "10".
-								tExternalReference.MajorVersion = ProcessedReference.GetKeyMajorParsedFromValue(text).ToString();
-								tExternalReference.MinorVersion = ProcessedReference.GetKeyMinorParsedFromValue(text).ToString();
+								tExternalReference.MajorVersion = ProcessedReference.GetKeyMajorParsedFromValue(chosenVersion).ToString();
+								tExternalReference.MinorVersion = ProcessedReference.GetKeyMinorParsedFromValue(chosenVersion).ToString();
 							}
 						}
 						// The GUID is set whenever the TypeLib key exists, even if no version
@@ -1210,14 +1209,14 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 		public string[] GetInfo()
 		{
 			ProcessedReference resolved = this.Resolved;
-			string text;
+			string scope;
 			if (resolved.IsInternal)
 			{
-				text = "Internal";
+				scope = "Internal";
 			}
 			else
 			{
-				text = "External";
+				scope = "External";
 			}
 			return new string[]
 			{
@@ -1229,12 +1228,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				resolved.Path,
 				resolved.ParentProject.Name,
 				resolved.ParentProject.Path,
-				text
+				scope
 			};
 		}
 		private static int ProcessedReferenceSorter(ProcessedReference x, ProcessedReference y)
 		{
-			int num = 0;
+			int score = 0;
 			int result;
 			// Null entries compare as equal so that Sort does not throw.
 			if (x == null || y == null)
@@ -1248,41 +1247,41 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 				// friendly name and an internal project each add 1.
 				if (x.Status == ReferenceStatus.FullResolved)
 				{
-					num += 2;
+					score += 2;
 				}
 				else
 				{
 					if (x.Status == ReferenceStatus.GuidResolved)
 					{
-						num++;
+						score++;
 					}
 					else
 					{
 						if (x.Status == ReferenceStatus.PathResolved)
 						{
-							num++;
+							score++;
 						}
 						else
 						{
 							// A combined value such as GuidResolved|PathResolved matches none of
 							// the single-flag tests, so it also scores -1.
-							num = -1;
+							score = -1;
 						}
 					}
 				}
 				if (x.OriginalReference is TDynamicReference && x.Status != ReferenceStatus.None)
 				{
-					num++;
+					score++;
 				}
 				if (x.FriendlyName.Length > 0)
 				{
-					num++;
+					score++;
 				}
 				if (x.IsInternal)
 				{
-					num++;
+					score++;
 				}
-				result = num;
+				result = score;
 			}
 			return result;
 		}
@@ -1306,12 +1305,12 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			{
 				// The CSV is rewritten in the temp folder on each call. Any I/O error is swallowed
 				// and the file is left partial or absent.
-				string text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Groups.csv");
-				if (File.Exists(text))
+				string csvPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Groups.csv");
+				if (File.Exists(csvPath))
 				{
-					File.Delete(text);
+					File.Delete(csvPath);
 				}
-				System.IO.TextWriter textWriter = File.CreateText(text);
+				System.IO.TextWriter textWriter = File.CreateText(csvPath);
 				textWriter.WriteLine(string.Join(",", ReferenceGroup.GetInfoHeader()));
 				foreach (ReferenceGroup current in this.groups)
 				{

@@ -1337,7 +1337,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
             // files are read with schema validation switched on but no schema added.
             if ( !type.Equals(typeof(VBSolution)) )
             {
-                // WID-3187 it will be needed to send an empty xsd schema to the asp project to avoid the error
+                // It will be needed to send an empty xsd schema to the asp project to avoid the error
                 // of duplicates
                 settings.Schemas.Add(schema);
             }
@@ -1389,7 +1389,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         public bool Save(string fileName)
         {
             // Save the absolute paths and then restore them after we write the file
-            bool flag = false;
+            bool saved = false;
             string absoluteOutput = OutputPath;
             string absoluteSupport = SupportPath;
 
@@ -1411,11 +1411,10 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 // Make the include path relative
                 MakeIncludePathsRelative();
 
-                // WID-5551, only one shared files project is permitted, for several scenarios
+                // Only one shared files project is permitted, for several scenarios
                 // is easy to generate more than one, and save the solution with more than one
                 // leaving it in an unstable state that makes the project fail when doing the
                 // load of the solution, as this project has no supports in any asp xsd.
-                // WID-3199
                 if ( SharedFilesProjects.Count == 1 )
                 {
                     string extension = GenerateCS ? ".csproj" : ".vbproj";
@@ -1459,19 +1458,19 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 MakeIncludePathsAbsolute();
 
                 IsDirty = false;
-                flag = true;
+                saved = true;
             }
             catch ( Exception exc )
             {
                 Logger.Instance.AddEntry(VBUCLoggingLevel.GUI_ERROR, "Exception saving .VBCSln " + exc.Message);
-                flag = false;
+                saved = false;
                 OutputPath = absoluteOutput;
                 SupportPath = absoluteSupport;
                 MakeIncludePathsAbsolute();
                 SaveErrorMsg = exc.Message;
             }
 
-            return flag;
+            return saved;
         }
 
         private static XmlSerializer GetXmlSerializerVBSolution()
@@ -1921,7 +1920,6 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
             DirectoryInfo solutionFolder = new DirectoryInfo(SourcePath);
 
-            // WID-7184
             DirectoryInfo[] allDirs = new DirectoryInfo[solutionFolder.GetDirectories("*.*", SearchOption.AllDirectories).Length + 1];
             allDirs[0] = new DirectoryInfo(SourcePath);
             // The directory tree is enumerated twice, so a folder created between the two calls
@@ -1950,7 +1948,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                     {
                         directoryProcessed.Add(dInfo.FullName, "");
 
-                        // WID-6984 Detect ASP project dependency
+                        // Detect ASP project dependency
                         if ( dInfo.GetFiles("*.asp", SearchOption.TopDirectoryOnly).Length > 0
                                 && AddAspProject(dInfo, directoryProcessed) )
                         {
@@ -2430,7 +2428,6 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 }
 
                 // by the way check unresolved references that might be internal instead of external.
-                // WID-5220 Debugging
                 SolveExternalToInternal();
 
                 // Ignore rules are applied before auto-resolve and sorting, so ignored warnings
@@ -2486,7 +2483,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 // warnings.
                 if ( !string.IsNullOrEmpty(vbProj.ExeName) )
                 {
-                    /// WID-4754 For solution projects
+                    /// For solution projects
                     string verifyPath = Path.IsPathRooted(vbProj.ExeName)
                         ? vbProj.ExeName : Path.Combine(SourcePath, vbProj.ExeName);
                     if ( File.Exists(verifyPath) )
@@ -2502,7 +2499,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                         found = true;
                     }
 
-                    /// WID-4110 .ReferenceGuid comparision for empty and stablish warning
+                    /// .ReferenceGuid comparision for empty and stablish warning
                     if ( string.IsNullOrEmpty(vbProj.ReferenceGuid) && ProjectReferencedInternally(proj) )
                     {
                         if ( !found )
@@ -2575,7 +2572,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
             //first auto-resolve the missing references without a binary location..            
             for ( int i = 0; i < WarningManager.TheWarnings.Count; i++ )
             {
-                Warning warning = ((Warning)WarningManager.TheWarnings[i]);
+                Warning warning = WarningManager.TheWarnings[i];
                 if ( warning != null )
                 {
                     resolved = false;
@@ -2838,7 +2835,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         /// <returns></returns>
         private bool ProjectReferencedInternally(TUpgradeProject proj)
         {
-            //WID-3636 Empty ExeName not found in the solution warning                
+            // Empty ExeName not found in the solution warning
 
             bool referenced = false;
             // Check if the project is referenced in the solution, in case it is adding a warning will help
@@ -3122,7 +3119,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                                         proj.NumWarnings++;
                                     }
 
-                                    // WID-4946 resolved ref project list
+                                    // Resolved ref project list
                                     string extRefFile = Path.GetFileName(extRef.AbsolutePath);
                                     // exesAndProjects is keyed by lowercase names, so this lookup
                                     // matches only when the binary's name is already lowercase.
@@ -3268,7 +3265,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                                     !Projects.GetProjectFromPath(tResolvedRef.RefId).PreProcess )
                             {
                                 TUpgradeProject proj2 = Projects.GetProjectFromPath(tResolvedRef.RefId);
-                                // WID-7797/7981, having the same guids, and the error of tyring to do the same preprocess twice
+                                // Projects can share a GUID; one already preprocessed is skipped so it is not preprocessed twice
                                 if ( ((DRARIFENProject)proj2).Preprocessed(OutputPath, GenerateCS) )
                                 {
                                     Logger.Instance.AddEntry(VBUCLoggingLevel.GUI_DEBUG, proj.Name + "(included) references " + tResolvedRef.RefId +
@@ -3347,7 +3344,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 
                 item.IncludeInUpgrade = true;
 
-                // WID-3200 Asp files that might me migrated as C#
+                // Asp files that might me migrated as C#
                 if ( item is TASPProject )
                     ((TASPProject)item).PreProcess = false;
                 else
@@ -3367,7 +3364,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 {
                     if ( warning.WarningRef != null && warning.WarningRef is TResolvedReference )
                     {
-                        // WID-4676 Set all projects 
+                        // Set all projects
                         bool result = false;
                         string guid = (warning.WarningRef as TResolvedReference).RefId;
                         // resRefsMoreThanOneMatch groups warnings by GUID. Accepting once rewrites
@@ -3525,7 +3522,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
         /// <returns></returns>
         public bool SetResRefToInternal(string projectPath, TResolvedReference removeGuid, string refProjectPath)
         {
-            // WID-7109 The service might return an internal project as the components to register, this verification is to avoid 
+            // The service might return an internal project as the components to register, this verification is to avoid
             // other mistakes by completely preventing to create an internal reference initially although is registered as
             // part of the solutions dependency
             if (projectPath.Equals(refProjectPath, StringComparison.OrdinalIgnoreCase))
@@ -4188,7 +4185,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                         TUpgradeProject aProj = Projects.GetProjectFromPath(hostPath);
                         bool changed = SetUnresolvedRefToExternal(aProj, warning.WarningRef, extRef);
 
-                        // WID-5102 Solution upgrade items might have no changes at all to avoid unnecessary warnings
+                        // Solution upgrade items might have no changes at all to avoid unnecessary warnings
                         if ( changed )
                         {
                             aProj.NumWarnings--;
@@ -4533,7 +4530,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
                 // it is sent.
                 fp.SerializeToFile(Path.Combine(outputPath, ReportGenerator.AssessmentDirectoryName, "vbuc.fgp"));
 
-                // WID-6998 Collect the fingerprint of the inspected solution to the VBUC Server
+                // Collect the fingerprint of the inspected solution to the VBUC Server
                 try
                 {
                     Zenletia.VBUMKernel.SolutionManagement.VBUCConnector.VBUCConnectorManager.getInstance().AddFingerprint(fp);

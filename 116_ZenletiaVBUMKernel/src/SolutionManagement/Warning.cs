@@ -326,7 +326,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 			{
 				Project=theProject;
 				warningName=theWarningName;
-				if ((object)iRef is TExternalReference)
+				if (iRef is TExternalReference)
 					{
 						TExternalReference eRef = (TExternalReference)(object)iRef;
 						WarningRef = eRef;
@@ -334,7 +334,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					}
 				else
 				{
-					if ((object)iRef is TDynamicReference)
+					if (iRef is TDynamicReference)
 						{
 						TDynamicReference dinRef = (TDynamicReference)(object)iRef;
 						info = dinRef.ClassId;
@@ -342,7 +342,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					}
 					else
 					{
-						if((object)iRef is TResolvedReference)
+						if(iRef is TResolvedReference)
 						{
 							WarningRef = iRef;
 							// info is still null here, so the result is two spaces followed by the

@@ -217,7 +217,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 												{
 													if (resRefsNotRegistered[theKey].Count>0)
 														{
-															Warning hasReference=(Warning)resRefsNotRegistered[theKey][0];
+															Warning hasReference=resRefsNotRegistered[theKey][0];
 															// Merged duplicates only append their project to the
 															// first warning, e.g. "A" then "B" gives "A;B", so
 															// one row shows all affected projects.
@@ -236,7 +236,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 							// Warnings without a resolved reference are dropped, not added to
 							// TheWarnings.
 							if (newWarning.WarningRef != null)
-									if((object)newWarning.WarningRef is TResolvedReference)
+									if(newWarning.WarningRef is TResolvedReference)
 							{
 							string theKey = ((object)newWarning.WarningRef as TResolvedReference).RefId;
 							if(resRefsMoreThanOneMatch.ContainsKey(theKey)==false)
@@ -249,7 +249,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 								{
 										if (resRefsMoreThanOneMatch[theKey].Count>0)
 												{
-													Warning hasReference=(Warning)resRefsMoreThanOneMatch[theKey][0];
+													Warning hasReference=resRefsMoreThanOneMatch[theKey][0];
 													hasReference.Project += ";" + newWarning.Project;
 													resRefsMoreThanOneMatch[theKey].Add(newWarning);
 												}
@@ -261,7 +261,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 					// Warnings without a dynamic reference are dropped; duplicates are merged by
 					// ClassId.
 					if (newWarning.WarningRef != null)
-							if((object)newWarning.WarningRef is TDynamicReference)
+							if(newWarning.WarningRef is TDynamicReference)
 									{
 										string theKey = ((object)newWarning.WarningRef as TDynamicReference).ClassId;
 										if(unresolvedDynamicRefs.ContainsKey(theKey)==false)
@@ -274,7 +274,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 												{
 													if (unresolvedDynamicRefs[theKey].Count>0)
 															{
-																Warning hasReference=(Warning)unresolvedDynamicRefs[theKey][0];
+																Warning hasReference=unresolvedDynamicRefs[theKey][0];
 																hasReference.Project += ";" + newWarning.Project;
 																unresolvedDynamicRefs[theKey].Add(newWarning);
 														}
@@ -288,7 +288,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 							// Warnings without an external reference are dropped; duplicates are
 							// merged by Guid.
 							if (newWarning.WarningRef != null)
-									if((object)newWarning.WarningRef is TExternalReference)
+									if(newWarning.WarningRef is TExternalReference)
 									{						
 										
 										
@@ -303,7 +303,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 												{
 													if (unresolvedExternalRefs[theKey].Count>0)
 															{
-																Warning hasReference=(Warning)unresolvedExternalRefs[theKey][0];
+																Warning hasReference=unresolvedExternalRefs[theKey][0];
 																hasReference.Project += ";" + newWarning.Project;
 																unresolvedExternalRefs[theKey].Add(newWarning);
 															}
@@ -320,7 +320,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 							string keyValue = "";
 							if (newWarning.WarningRef == null)
 								keyValue = newWarning.Project;
-							else if ((object)newWarning.WarningRef is TResolvedReference)
+							else if (newWarning.WarningRef is TResolvedReference)
 								keyValue = (((object)newWarning.WarningRef as TResolvedReference).RefId);
 															
 							if(componentsNotFound.ContainsKey(keyValue)==false)
@@ -333,7 +333,7 @@ namespace Zenletia.VBUMKernel.SolutionManagement
 								{
 									if (componentsNotFound[keyValue].Count>0)
 											{
-												Warning hasReference=(Warning)componentsNotFound[keyValue][0];
+												Warning hasReference=componentsNotFound[keyValue][0];
 												hasReference.Project += ";" + newWarning.Project;
 												componentsNotFound[keyValue].Add(newWarning);					
 											}

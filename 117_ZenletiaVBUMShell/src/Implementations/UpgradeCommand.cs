@@ -1339,7 +1339,7 @@ namespace Zenletia.VBUMShell.Implementations
 
         private string CreateSolutionStructureReport(string targetPath)
         {
-            var reportGenerator = new ReportGenerator((VBSolution)this.upgradeSolution);
+            var reportGenerator = new ReportGenerator(this.upgradeSolution);
             return reportGenerator.GenerateSolutionStructureReport(upgradeSolution.AssessmentManager.AssessmentReportData);
         }
 
@@ -1556,7 +1556,7 @@ namespace Zenletia.VBUMShell.Implementations
             {
                 writebag.Write("PreProcess", ref oDisabled);
                 doptions.Add("PreProcess", "FALSE");
-                OutputDir = System.IO.Path.Combine(upgradeSolution.OutputPath, ((TUpgradeProject)project).OutputPath);
+                OutputDir = System.IO.Path.Combine(upgradeSolution.OutputPath, project.OutputPath);
             }
             else if (step == UpgradeStep.Assessment)
             {
@@ -1703,8 +1703,8 @@ namespace Zenletia.VBUMShell.Implementations
         {
             List<string> commandASP = new List<string>();
             options.Clear();
-            var OutputDir = System.IO.Path.Combine(upgradeSolution.OutputPath, ((TUpgradeProject)project).OutputPath);
-            var inputDir = System.IO.Path.Combine(upgradeSolution.SourcePath, ((TUpgradeProject)project).Path);
+            var OutputDir = System.IO.Path.Combine(upgradeSolution.OutputPath, project.OutputPath);
+            var inputDir = System.IO.Path.Combine(upgradeSolution.SourcePath, project.Path);
 
             // If the path ends with a slash, remove it
             if (inputDir.EndsWith(Path.DirectorySeparatorChar.ToString())) inputDir = inputDir.Remove(inputDir.Length - 1);
@@ -1717,7 +1717,7 @@ namespace Zenletia.VBUMShell.Implementations
             commandASP.Add(OutputDir);
             options.Add("OutputDirectory", OutputDir);
 
-            if (((TUpgradeProject)project).VerboseOutput)
+            if (project.VerboseOutput)
             {
                 commandASP.Add("/Verbose");
                 options.Add("Verbose", "TRUE");
@@ -1726,14 +1726,14 @@ namespace Zenletia.VBUMShell.Implementations
             options.Add("ForceOverwrite", "TRUE");
 
             commandASP.Add("/ProjectName");
-            commandASP.Add(((TUpgradeProject)project).Name);
-            options.Add("ProjectName", ((TUpgradeProject)project).Name);
+            commandASP.Add(project.Name);
+            options.Add("ProjectName", project.Name);
             if (upgradeSolution.GenerateCS)
             {
                 options.Add("GenerateCS", "TRUE");
                 commandASP.Add("/GenerateCS");
             }
-            if (((TUpgradeProject)project).NoTyper)
+            if (project.NoTyper)
             {
                 commandASP.Add("/NoTyper");
             }
@@ -1817,8 +1817,7 @@ namespace Zenletia.VBUMShell.Implementations
 
         private static string getBasePath()
         {
-            string theBasePath = Utils.GetAllUsersVbucAppDataPath().Replace("file:///", "") + @"\UpgradeOptions\";
-            return theBasePath;
+            return Utils.GetAllUsersVbucAppDataPath().Replace("file:///", "") + @"\UpgradeOptions\";
         }
     }
 }

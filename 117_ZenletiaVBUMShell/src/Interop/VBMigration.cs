@@ -202,7 +202,7 @@ namespace Zenletia.VBUMShell.Interop
 
                 // The option bag is cached, so on a second project it keeps the paths of the first
                 // unless CleanMigrationProperties has been called in between.
-                IVBUpgradePropertyBag opts = (IVBUpgradePropertyBag)getMigrationProperties();
+                IVBUpgradePropertyBag opts = getMigrationProperties();
 
                 //Start Migration 
                 try
@@ -535,7 +535,7 @@ namespace Zenletia.VBUMShell.Interop
 
             // This overload takes every argument from the cached option bag, so the bag must
             // already hold the intended values.
-            IVBUpgradePropertyBag opts = (IVBUpgradePropertyBag)getMigrationProperties();
+            IVBUpgradePropertyBag opts = getMigrationProperties();
 
             // Prepare all the prerequisite parameter data:
 

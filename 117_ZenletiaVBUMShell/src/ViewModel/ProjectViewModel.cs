@@ -875,8 +875,7 @@ namespace Zenletia.VBUMShell.ViewModel
             {
                 if (Reference != null && Reference is TResolvedReference)
                 {
-                    var rr = (Reference as TResolvedReference);
-                    return rr.Internal;
+                    return (Reference as TResolvedReference).Internal;
                 }
                 return false;
             }

@@ -30,7 +30,7 @@ namespace Zenletia.VBUMShell.ViewModel
 		/// Result stays Cancel unless a button handler changes it. The caller reads it through the
 		/// Result property, not through DialogResult.
 		/// </summary>
-		private DialogResult result = (DialogResult)(DialogResult.Cancel);
+		private DialogResult result = DialogResult.Cancel;
 		private string internalSuggestion = string.Empty;
 
 		private System.ComponentModel.IContainer components;
@@ -218,10 +218,10 @@ namespace Zenletia.VBUMShell.ViewModel
 						{
 							MessageBox.Show(string.Format(this._globalResx.LoadString("BinFileAddedAsIntRef"), vbpPath), this._globalResx.LoadString("MatchesInternalReference"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							this.radioInternal.Checked = true;
-							int num;
-							if ((num = this.cmbInternalRefs.Items.IndexOf(vbpPath)) != -1)
+							int index;
+							if ((index = this.cmbInternalRefs.Items.IndexOf(vbpPath)) != -1)
 							{
-								this.cmbInternalRefs.SelectedIndex = num;
+								this.cmbInternalRefs.SelectedIndex = index;
 							}
 							this.UpdateInternalRefInfo();
 						}
@@ -287,7 +287,7 @@ namespace Zenletia.VBUMShell.ViewModel
 
 		private void btnCancel_Click(System.Object sender, System.EventArgs e)
 		{
-			result = (DialogResult)(DialogResult.Cancel);
+			result = DialogResult.Cancel;
 			Close();
 		}
 
@@ -464,12 +464,12 @@ namespace Zenletia.VBUMShell.ViewModel
 					}
 				}
 				if (ok)
-					this.result = (DialogResult)(DialogResult.OK);
+					this.result = DialogResult.OK;
 			}
 			catch (Exception ex)
 			{
 				// An exception ends the dialog with No, which is distinct from both Cancel and OK.
-				this.result = (DialogResult)(DialogResult.No);
+				this.result = DialogResult.No;
 				Logger.Instance.AddEntry(Zenletia.VBUMKernel.SolutionManagement.VBUCLoggingLevel.Error, "Exception trying to set reference manually." + ex.Message);
 				MessageBox.Show(_globalResx.LoadString("ErrorSettingManualReference"), _globalResx.LoadString("ReferenceNotSetCorrectly"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
@@ -666,7 +666,7 @@ namespace Zenletia.VBUMShell.ViewModel
 
 		private void btnSkip_Click(object sender, EventArgs e)
 		{
-			result = (DialogResult)(DialogResult.Ignore);
+			result = DialogResult.Ignore;
 			Close();
 		}
 
