@@ -266,7 +266,7 @@ public class SupportClass
 
 		public System.Object Current
 		{
-			get { return (System.Object) this.NextToken(); }
+			get { return this.NextToken(); }
 		}
 
 		public bool MoveNext()

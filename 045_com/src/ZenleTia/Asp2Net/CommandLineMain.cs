@@ -260,8 +260,7 @@ namespace ZenleTia.Asp2Net
         }
       }
 
-      String[] parameters = (String[]) args.ToArray(typeof(System.String));
-      return parameters;
+      return (String[]) args.ToArray(typeof(System.String));
     }
 		
     /// <summary>

@@ -32,14 +32,12 @@ namespace ZenleTia.Asp2Net.Kernel
 
 		public virtual String GetMsg(string[] strArgs)
 		{
-			String strMessage = LocManager.LoadString(m_msgIDS, strArgs);
-			return strMessage;
+			return LocManager.LoadString(m_msgIDS, strArgs);
 		}
 
 		public virtual String GetMsg()
 		{			
-			String strMessage = LocManager.LoadString(m_msgIDS);
-			return strMessage;
+			return LocManager.LoadString(m_msgIDS);
 		}
 
 		/* This function includes the EWI Type and EWI Number
@@ -49,14 +47,12 @@ namespace ZenleTia.Asp2Net.Kernel
 		{
 			// IDS_EWI is formatted with the type token, the message text and the number, so
 			// generated code carries all three.
-			String strMessage = LocManager.LoadString("IDS_EWI", EWIType.GetAsToken(m_msgType), LocManager.LoadString(m_msgIDS, strArgs), m_msgNumber.ToString());
-			return strMessage;
+			return LocManager.LoadString("IDS_EWI", EWIType.GetAsToken(m_msgType), LocManager.LoadString(m_msgIDS, strArgs), m_msgNumber.ToString());
 		}
 
 		public String GetMsgForCode()
 		{
-			String strMessage = LocManager.LoadString("IDS_EWI", EWIType.GetAsToken(m_msgType), LocManager.LoadString(m_msgIDS), m_msgNumber.ToString());
-			return strMessage;
+			return LocManager.LoadString("IDS_EWI", EWIType.GetAsToken(m_msgType), LocManager.LoadString(m_msgIDS), m_msgNumber.ToString());
 		}
 	}
 }

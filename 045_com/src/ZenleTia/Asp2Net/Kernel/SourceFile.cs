@@ -153,8 +153,7 @@ namespace ZenleTia.Asp2Net.Kernel
             {
                 // Paths are lower-cased before comparing, so "A.asp" and "a.asp" are equal. A null
                 // LocalPath on either side throws.
-                bool retValue = (((SourceFile)obj).LocalPath.ToLower().Equals(this.LocalPath.ToLower()));
-                return retValue;
+                return (((SourceFile)obj).LocalPath.ToLower().Equals(this.LocalPath.ToLower()));
             }
             return false;
         }

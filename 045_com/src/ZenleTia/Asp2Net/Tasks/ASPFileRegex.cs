@@ -218,8 +218,7 @@ namespace ZenleTia.Asp2Net.Tasks
             }
             else
             {
-                string myStringUnescaped = HttpUtility.UrlDecode(path);
-                return myStringUnescaped;
+                return HttpUtility.UrlDecode(path);
             }
         }
 

@@ -1203,8 +1203,7 @@ namespace ZenleTia.Asp2Net.Tasks
         private string CorrectMetaTagHTTPEquivCharset(string code)
         {
             Regex metaTagRegexp = new Regex(@"(?i)(?<metaTag>\<meta http-equiv=""[\w|-]+"" content="".*? charset=)unicode(?<metaTagClose>"".*)");
-            string resultCode = metaTagRegexp.Replace(code, "${metaTag}UTF-8${metaTagClose}");
-            return resultCode;
+            return metaTagRegexp.Replace(code, "${metaTag}UTF-8${metaTagClose}");
         }
 
         /**

@@ -462,19 +462,19 @@ namespace ZenleTia.Asp2Net.Tasks{
         /// Output order: declarations, then the main sub holding initDeclCode and mainCode, then
         /// procedures, then the end-module tag. The writer is closed here.
         /// </summary>
-        private void generateOutput(StreamWriter out_Renamed)
+        private void generateOutput(StreamWriter writer)
         {
-            out_Renamed.Write(this.declCode + "\n");
+            writer.Write(this.declCode + "\n");
 
-            out_Renamed.Write(TasksConstants.BEGIN_SUB + "\n");
-            out_Renamed.Write("\n" + TasksConstants.FormatComment(TasksConstants.BEGIN_CODE_TAG) + "\n");
-            out_Renamed.Write(this.initDeclCode);
+            writer.Write(TasksConstants.BEGIN_SUB + "\n");
+            writer.Write("\n" + TasksConstants.FormatComment(TasksConstants.BEGIN_CODE_TAG) + "\n");
+            writer.Write(this.initDeclCode);
 
-            out_Renamed.Write(this.mainCode);
-            out_Renamed.Write("\n" + TasksConstants.END_SUB + "\n");
-            out_Renamed.Write(this.SubCode);
-            out_Renamed.Write(TasksConstants.FormatComment(END_MODULE_TAG) + "\n");
-            out_Renamed.Close();
+            writer.Write(this.mainCode);
+            writer.Write("\n" + TasksConstants.END_SUB + "\n");
+            writer.Write(this.SubCode);
+            writer.Write(TasksConstants.FormatComment(END_MODULE_TAG) + "\n");
+            writer.Close();
         }
 
         private String extractScriptId(String line)

@@ -965,8 +965,7 @@ public class VBVariablesDeclaratorTask
     
     public string ClassPositionMatchEvaluator(Match m)
 	{
-		string classnameComment = "\n" + TasksConstants.FormatComment(TasksConstants.CLASS_ORIGINAL) + m.Groups["classname"].Value.Trim();
-		return classnameComment;
+		return "\n" + TasksConstants.FormatComment(TasksConstants.CLASS_ORIGINAL) + m.Groups["classname"].Value.Trim();
 	}  
 
 	private string ProcessClases(string code, TaskResources tResource)

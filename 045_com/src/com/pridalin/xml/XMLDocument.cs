@@ -111,8 +111,8 @@ namespace com.pridalin.xml {
 			for (int i = 0; i < numberChildrens; i++) {
 				XmlNode item = attributes.Item(i);
 				System.String key = item.Name;
-				System.String value_Renamed = item.Value;
-				xmlElem.setAtribute(key, value_Renamed);
+				System.String value = item.Value;
+				xmlElem.setAtribute(key, value);
 			}
 			
 			return xmlElem;
@@ -148,35 +148,35 @@ namespace com.pridalin.xml {
 			target.Write(SupportClass.ToByteArray(headerBytes), 0, headerBytes.Length);
 		}
 		/// <summary> Method used to output the xml content.</summary>
-		public virtual void  writeElement(XMLElement elem, System.IO.Stream out_Renamed) {
+		public virtual void  writeElement(XMLElement elem, System.IO.Stream output) {
 			// A new StreamWriter is created on every call and is not flushed here, so buffered
 			// output may reach the stream only when the writer is flushed elsewhere.
-			writeElement(elem, new System.IO.StreamWriter(out_Renamed));
+			writeElement(elem, new System.IO.StreamWriter(output));
 		}
 		/// <summary> Write a element on a stream.</summary>
 		/// <param name="elem">element to be writed.
 		/// </param>
-		/// <param name="out_Renamed">PrintWriter with stream where elements are going to be wwritten.
+		/// <param name="writer">PrintWriter with stream where elements are going to be wwritten.
 		/// </param>
-		public virtual void  writeElement(XMLElement elem, System.IO.StreamWriter out_Renamed) {
-			writeElement(elem, out_Renamed, true);
+		public virtual void  writeElement(XMLElement elem, System.IO.StreamWriter writer) {
+			writeElement(elem, writer, true);
 		}
 		/// <summary> Write a element on a stream.</summary>
 		/// <param name="elem">element to be writed.
 		/// </param>
-		/// <param name="out_Renamed">PrintWriter with stream where elements are going to be wwritten.
+		/// <param name="writer">PrintWriter with stream where elements are going to be wwritten.
 		/// </param>
 		/// <param name="close">close the element <element name=""/>. Should be true, for backward
 		/// compatibility.
 		/// </param>
-		public virtual void  writeElement(XMLElement elem, System.IO.StreamWriter out_Renamed, bool close) {
-			writeElement(elem, new PrettyPrinterWriter(out_Renamed), close);
+		public virtual void  writeElement(XMLElement elem, System.IO.StreamWriter writer, bool close) {
+			writeElement(elem, new PrettyPrinterWriter(writer), close);
 		}
 		/// <summary>
 		/// Writes one element and, recursively, its children with indentation. A null element
 		/// writes nothing.
 		/// </summary>
-		private void  writeElement(XMLElement elem, PrettyPrinterWriter out_Renamed, bool close) {
+		private void  writeElement(XMLElement elem, PrettyPrinterWriter writer, bool close) {
 			if (elem == null)
 				return ;
 			
@@ -185,31 +185,31 @@ namespace com.pridalin.xml {
 				case XMLElement.ELEMENT: 
 					// A space always follows the name and each attribute, so tags look like "<a
 					// x=\"1\" >" or "<a />".
-					out_Renamed.write("<").write(elem.Name).write(" ");
-					writeAttributes(elem, out_Renamed);
+					writer.write("<").write(elem.Name).write(" ");
+					writeAttributes(elem, writer);
 					// Empty elements must be displayed as <element/>
 					if (elem.ChildrenCount == 0 && (elem.Value == null || elem.Value.Length == 0)) {
-						out_Renamed.writeln("/>");
+						writer.writeln("/>");
 						break;
 					}
 					else {
-						out_Renamed.writeln(">");
+						writer.writeln(">");
 					}
 					// Element text is escaped so that '<' or '&' in it still gives loadable output.
-					out_Renamed.write(elem.Value == null ? elem.Value : scape(elem.Value));
+					writer.write(elem.Value == null ? elem.Value : scape(elem.Value));
 					if (elem.ChildrenCount > 0) {
 						System.Collections.IEnumerator e = elem.ChildrenIterator;
-						out_Renamed.doIndent();
+						writer.doIndent();
 						while (e.MoveNext()) {
-							writeElement((XMLElement) e.Current, out_Renamed, true);
+							writeElement((XMLElement) e.Current, writer, true);
 						}
-						out_Renamed.undoIndent();
+						writer.undoIndent();
 					}
 					
 					// When close is false the closing tag is left out, which leaves the element
 					// open in the output.
 					if (close) {
-						out_Renamed.write("</").write(elem.Name).writeln(">");
+						writer.write("</").write(elem.Name).writeln(">");
 					}
 					break;
 				
@@ -219,18 +219,18 @@ namespace com.pridalin.xml {
 				case XMLElement.COMMENT:
 					// Comment text is written as is; a value containing "--" gives an invalid
 					// comment.
-					out_Renamed.write("<!--").write(elem.Value).writeln("-->");
+					writer.write("<!--").write(elem.Value).writeln("-->");
 					break;
 				}
 			}
 		
-		protected internal virtual void  writeAttributes(XMLElement element, PrettyPrinterWriter out_Renamed) {
+		protected internal virtual void  writeAttributes(XMLElement element, PrettyPrinterWriter writer) {
 			System.Collections.IEnumerator e = element.AttributeIterator;
 			while (e.MoveNext()) {
 				System.String name = (System.String) e.Current;
 				// Only attribute values are escaped; attribute names are written as is.
-				System.String value_Renamed = scape(element.getAttribute(name));
-				out_Renamed.write(name).write("=\"").write(value_Renamed).write("\" ");
+				System.String value = scape(element.getAttribute(name));
+				writer.write(name).write("=\"").write(value).write("\" ");
 			}
 		}
 		
@@ -241,8 +241,8 @@ namespace com.pridalin.xml {
 			// otherwise the '&' in an already produced "&lt;" would be escaped again into
 			// "&amp;lt;".
 			for (int i = 0; i < SCAPE.Length; i += 2) {
-				if (result.IndexOf((System.String) SCAPE[i]) >= 0) {
-					result = Utils.replaceString(result, (System.String) SCAPE[i], (System.String) SCAPE[i + 1]);
+				if (result.IndexOf(SCAPE[i]) >= 0) {
+					result = Utils.replaceString(result, SCAPE[i], SCAPE[i + 1]);
 				}
 			}
 			return result;
@@ -284,8 +284,8 @@ namespace com.pridalin.xml {
 				// A missing "</value>" gives end = -1, and the Substring below then throws.
 				int end = invalidData.IndexOf("</value>", begin);
 				validData.Append(invalidData.Substring(index, (begin) - (index)));
-				System.String value_Renamed = invalidData.Substring(begin, (end)-(begin));
-				validData.Append(XMLDocument.scape(value_Renamed));
+				System.String value = invalidData.Substring(begin, (end)-(begin));
+				validData.Append(XMLDocument.scape(value));
 				// The next step starts at "</value>", so the closing tag is copied as plain text.
 				changeValues (end, invalidData, validData);
 			}

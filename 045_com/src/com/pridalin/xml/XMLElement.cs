@@ -146,26 +146,26 @@ namespace com.pridalin.xml {
 		/// </param>
 		/// <param name="value">text between the opening tag and the closing tag
 		/// </param>
-		public XMLElement(System.String name, System.String value_Renamed):base() {
+		public XMLElement(System.String name, System.String value):base() {
 			InitBlock();
 			this.name = name;
-			if (value_Renamed == null)
+			if (value == null)
 				this.value_Renamed = "";
 			else
-				this.value_Renamed = value_Renamed;
+				this.value_Renamed = value;
 			type = ELEMENT;
 		}
-		public XMLElement(System.String name, int value_Renamed):base() {
+		public XMLElement(System.String name, int value):base() {
 			InitBlock();
 			this.name = name;
 			// Integer values are stored as text using ToString, which follows the current culture.
-			this.value_Renamed = value_Renamed.ToString();
+			this.value_Renamed = value.ToString();
 			type = ELEMENT;
 		}
-		public XMLElement(System.String name, long value_Renamed):base() {
+		public XMLElement(System.String name, long value):base() {
 			InitBlock();
 			this.name = name;
-			this.value_Renamed = value_Renamed.ToString();
+			this.value_Renamed = value.ToString();
 			type = ELEMENT;
 		}
 		
@@ -303,16 +303,16 @@ namespace com.pridalin.xml {
 		/// <summary> Return child element by subelement name and attribute value
 		/// or throw exception if child could not be found.
 		/// </summary>
-		public virtual XMLElement getChildByAttrRequired(System.String attributeName, System.String value_Renamed) {
+		public virtual XMLElement getChildByAttrRequired(System.String attributeName, System.String value) {
 			
-			XMLElement result = getElement(attributeName, value_Renamed);
+			XMLElement result = getElement(attributeName, value);
 			if (result == null)
-				throw new System.NullReferenceException("Child with attribute <... " + attributeName + "=\"" + value_Renamed + "\" ...> not found at xml path: " + getPath(XMLStandardNames.XML_NAME));
+				throw new System.NullReferenceException("Child with attribute <... " + attributeName + "=\"" + value + "\" ...> not found at xml path: " + getPath(XMLStandardNames.XML_NAME));
 			return result;
 		}
 		
-		public virtual XMLElement getChildByAttr(System.String attributeName, System.String value_Renamed) {
-			return getElement(attributeName, value_Renamed);
+		public virtual XMLElement getChildByAttr(System.String attributeName, System.String value) {
+			return getElement(attributeName, value);
 		}
 		
 		/// <summary> Verify if this element contains the child element</summary>
@@ -429,11 +429,11 @@ namespace com.pridalin.xml {
 		/// 
 		/// (atrb element replaces atrb4 element)
 		/// </param>
-		public virtual void  addReplaceChild(XMLElement child, System.String attrName, System.String value_Renamed) {
-			// Replaces the first child whose attrName equals value_Renamed, keeping its position;
+		public virtual void  addReplaceChild(XMLElement child, System.String attrName, System.String value) {
+			// Replaces the first child whose attrName equals value, keeping its position;
 			// if none matches, the child is appended. The replaced child keeps its Parent
 			// reference.
-			XMLElement toReplace = getElement(attrName, value_Renamed);
+			XMLElement toReplace = getElement(attrName, value);
 			if (toReplace == null) {
 				addChild(child);
 				return ;
@@ -510,12 +510,12 @@ namespace com.pridalin.xml {
 		/// </seealso>
 		/// <deprecated> Use XMLElement.getChildByAttrRequired()
 		/// </deprecated>
-		public virtual XMLElement getElement(System.String attributeName, System.String value_Renamed) {
+		public virtual XMLElement getElement(System.String attributeName, System.String value) {
 			for (int i = 0; i < children.Count; i++) {
 				XMLElement element = (XMLElement) children[i];
 				// A child missing the attribute is compared as "", so passing "" matches the first
 				// child that lacks it.
-				if (element.getAttribute(attributeName, "").Equals(value_Renamed))
+				if (element.getAttribute(attributeName, "").Equals(value))
 					return element;
 			}
 			return null;

@@ -105,18 +105,18 @@ namespace com.pridalin.freedom.util
         }
 
         /// <summary>write and integer on the current line</summary>
-        public virtual PrettyPrinterWriter write(int value_Renamed)
+        public virtual PrettyPrinterWriter write(int value)
         {
             writeIndent();
-            printWriter.Write(System.Convert.ToString(value_Renamed));
+            printWriter.Write(System.Convert.ToString(value));
             return this;
         }
 
         /// <summary>write a long integer on the current line</summary>
-        public virtual PrettyPrinterWriter write(long value_Renamed)
+        public virtual PrettyPrinterWriter write(long value)
         {
             writeIndent();
-            printWriter.Write(System.Convert.ToString(value_Renamed));
+            printWriter.Write(System.Convert.ToString(value));
             return this;
         }
 
@@ -206,10 +206,10 @@ namespace com.pridalin.freedom.util
         }
 
         /// <summary>writes text within double quotes</summary>
-        public virtual PrettyPrinterWriter writeQuotedString(System.String string_Renamed)
+        public virtual PrettyPrinterWriter writeQuotedString(System.String text)
         {
             // Quotes inside the text are written as they are.
-            write("\"").write(string_Renamed).write("\"");
+            write("\"").write(text).write("\"");
             return this;
         }
 

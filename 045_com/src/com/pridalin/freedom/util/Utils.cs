@@ -23,16 +23,16 @@ namespace com.pridalin.freedom.util
 		/// "ab". A lone quote character passes both tests and throws, because Substring gets a
 		/// length of -1.
 		/// </summary>
-		public static System.String removeQuotes(System.String string_Renamed)
+		public static System.String removeQuotes(System.String text)
 		{
-			if (string_Renamed != null)
+			if (text != null)
 			{
-				if ((string_Renamed.StartsWith("\"") && string_Renamed.EndsWith("\"")) || (string_Renamed.StartsWith("'") && string_Renamed.EndsWith("'")))
+				if ((text.StartsWith("\"") && text.EndsWith("\"")) || (text.StartsWith("'") && text.EndsWith("'")))
 				{
-					return string_Renamed.Substring(1, (string_Renamed.Length) - 1 - 1);
+					return text.Substring(1, (text.Length) - 1 - 1);
 				}
 			}
-			return string_Renamed;
+			return text;
 		}
 		public static long lineCount(System.IO.FileInfo file)
 		{
@@ -71,19 +71,19 @@ namespace com.pridalin.freedom.util
 		/// Replaces every non-overlapping occurrence from left to right; e.g. "a\\b\\c" with "\\" →
 		/// "/" gives "a/b/c". An empty oldPattern never advances and loops forever.
 		/// </summary>
-		public static System.String replaceString(System.String string_Renamed, System.String oldPattern, System.String newPattern)
+		public static System.String replaceString(System.String text, System.String oldPattern, System.String newPattern)
 		{
 			System.String buffer = "";
 			int begin = 0;
-			int end = string_Renamed.IndexOf(oldPattern);
+			int end = text.IndexOf(oldPattern);
 			while (end != - 1)
 			{
-				buffer += string_Renamed.Substring(begin, end - begin);
+				buffer += text.Substring(begin, end - begin);
 				buffer += newPattern;
 				begin = end + (oldPattern).Length;
-				end = string_Renamed.IndexOf(oldPattern, begin);
+				end = text.IndexOf(oldPattern, begin);
 			}
-			buffer += string_Renamed.Substring(begin);
+			buffer += text.Substring(begin);
 			return buffer;
 		}
 		
@@ -104,7 +104,7 @@ namespace com.pridalin.freedom.util
 				begin++;
 			}
 			
-			if ((end = name.LastIndexOf((System.String) ".")) == - 1)
+			if ((end = name.LastIndexOf(".")) == - 1)
 				end = name.Length;
 			
 			name = name.Substring(begin, end - begin);
@@ -306,20 +306,20 @@ namespace com.pridalin.freedom.util
 			return target;
 		}
 		
-		public static void  copy(System.IO.Stream in_Renamed, System.IO.Stream out_Renamed, bool closeStreams)
+		public static void  copy(System.IO.Stream input, System.IO.Stream output, bool closeStreams)
 		{
 			sbyte[] buffer = new sbyte[100];
 			int count = 0;
-			count = SupportClass.ReadInput(in_Renamed, ref buffer, 0, buffer.Length);
+			count = SupportClass.ReadInput(input, ref buffer, 0, buffer.Length);
 			while (count > 0)
 			{
-				out_Renamed.Write(SupportClass.ToByteArray(buffer), 0, count);
-				count = SupportClass.ReadInput(in_Renamed, ref buffer, 0, buffer.Length);
+				output.Write(SupportClass.ToByteArray(buffer), 0, count);
+				count = SupportClass.ReadInput(input, ref buffer, 0, buffer.Length);
 			}
 			if (closeStreams)
 			{
-				in_Renamed.Close();
-				out_Renamed.Close();
+				input.Close();
+				output.Close();
 			}
 		}
 

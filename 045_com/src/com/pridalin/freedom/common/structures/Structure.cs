@@ -77,9 +77,9 @@ namespace com.pridalin.freedom.common.structures
 		/// Names are stored upper-cased and masked, so "date" is stored under DATE ("DATE_").
 		/// getAttribute does not apply this, so callers must pass the stored key.
 		/// </summary>
-		public virtual void  setAttribute(System.String name, System.Object value_Renamed)
+		public virtual void  setAttribute(System.String name, System.Object value)
 		{
-			System.Object attValue = value_Renamed;
+			System.Object attValue = value;
 			attributes[maskAttributeName(name.ToUpper())] = attValue;
 		}
 		

@@ -45,9 +45,9 @@ namespace com.pridalin.freedom.symboltable.qualified
 			}
 		}
 		
-		public static void  assert(System.Object ref_Renamed, string message)
+		public static void  assert(System.Object reference, string message)
 		{
-			if (ref_Renamed == null)
+			if (reference == null)
 			{
 				fail(message);
 			}

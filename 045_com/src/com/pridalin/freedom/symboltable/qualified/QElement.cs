@@ -226,23 +226,23 @@ namespace com.pridalin.freedom.symboltable.qualified
 		/// KIND_ATTRIBUTE_VALUE child named by the value. Deleting first keeps at most one key node
 		/// per key.
 		/// </summary>
-		public virtual void  addAttribute(System.String key, System.String value_Renamed)
+		public virtual void  addAttribute(System.String key, System.String value)
 		{
 			//first if there exist an attribute with same key should remove it
 			deleteAttribute(key);
 			
 			QElement keyElement = addChild(key, QConstants_Fields.KIND_ATTRIBUTE_KEY);
-			keyElement.addChild(value_Renamed, QConstants_Fields.KIND_ATTRIBUTE_VALUE);
+			keyElement.addChild(value, QConstants_Fields.KIND_ATTRIBUTE_VALUE);
 		}
 		
-		public virtual void  addAttribute(System.String key, bool value_Renamed)
+		public virtual void  addAttribute(System.String key, bool value)
 		{
-            addAttribute(key, value_Renamed.ToString());
+            addAttribute(key, value.ToString());
 		}
 		
-		public virtual void  addAttribute(System.String key, int value_Renamed)
+		public virtual void  addAttribute(System.String key, int value)
 		{
-            addAttribute(key, value_Renamed.ToString());
+            addAttribute(key, value.ToString());
 		}
 
         public virtual System.String getAttributeValue(System.String key)
@@ -266,11 +266,11 @@ namespace com.pridalin.freedom.symboltable.qualified
 		
 		public virtual System.String getAttribute(System.String key, System.String defaultValue)
 		{
-			System.String value_Renamed = getAttribute(key);
-			if (value_Renamed == null)
+			System.String value = getAttribute(key);
+			if (value == null)
 				return defaultValue;
 			else
-				return value_Renamed;
+				return value;
 		}
 		
 		/// <summary>
@@ -291,11 +291,11 @@ namespace com.pridalin.freedom.symboltable.qualified
 		
 		public virtual System.String getAttributeValue(System.String key, System.String defaultValue)
 		{
-			System.String value_Renamed = getAttribute(key);
-			if (value_Renamed == null)
+			System.String value = getAttribute(key);
+			if (value == null)
 				return defaultValue;
 			else
-				return value_Renamed;
+				return value;
 		}
 		
 		public virtual void  deleteAttribute(System.String key)
@@ -310,8 +310,8 @@ namespace com.pridalin.freedom.symboltable.qualified
 		/// </summary>
 		public virtual int getAttributeIntValue(System.String key, System.String defaultValue)
 		{
-			System.String value_Renamed = getAttribute(key, defaultValue);
-			return System.Int32.Parse(value_Renamed);
+			System.String value = getAttribute(key, defaultValue);
+			return System.Int32.Parse(value);
 		}
 		
 		public virtual void  dump()

@@ -143,9 +143,9 @@ namespace com.pridalin.freedom.symboltable.qualified
 			return SymbolTable.getSymbolId(this, symbolPath);
 		}
 		
-		public virtual int getFunctionId(System.String[] functionPath, int[] params_Renamed)
+		public virtual int getFunctionId(System.String[] functionPath, int[] paramTypesId)
 		{
-			return SymbolTable.getFunctionId(this, functionPath, params_Renamed);
+			return SymbolTable.getFunctionId(this, functionPath, paramTypesId);
 		}
 	}
 }

@@ -258,14 +258,14 @@ namespace com.pridalin.freedom.symboltable.qualified
 		/// A null parameter list is turned into an empty one, so only parameterless functions
 		/// match, unlike lookupFunction where null matches any overload.
 		/// </summary>
-		public virtual int getFunctionId(QScope parentScope, string[] functionPath, int[] params_Renamed)
+		public virtual int getFunctionId(QScope parentScope, string[] functionPath, int[] paramTypesId)
 		{
-			if (params_Renamed == null)
+			if (paramTypesId == null)
 			{
-				params_Renamed = new int[]{};
+				paramTypesId = new int[]{};
 			}
 			QElement[] resp = getSymbolId(parentScope, functionPath, 0, MATCH_ANY);
-			QElement[] result = matchSymbol(parentScope, resp, params_Renamed, MATCH_FUNCTION);
+			QElement[] result = matchSymbol(parentScope, resp, paramTypesId, MATCH_FUNCTION);
 			if (result.Length != 0)
 			{
 				return result[0].Id;

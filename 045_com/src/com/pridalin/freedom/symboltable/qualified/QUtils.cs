@@ -394,9 +394,9 @@ namespace com.pridalin.freedom.symboltable.qualified
 		{
 			// The file is created or overwritten; xmlPrint already closes it, so the second Close
 			// has no further effect.
-			Stream out_Renamed = new FileStream(filePath, FileMode.Create);
-			QUtils.xmlPrint(out_Renamed, scope);
-			out_Renamed.Close();
+			Stream output = new FileStream(filePath, FileMode.Create);
+			QUtils.xmlPrint(output, scope);
+			output.Close();
 		}
 	}
 }

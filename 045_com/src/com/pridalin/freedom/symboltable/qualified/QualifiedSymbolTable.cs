@@ -504,11 +504,11 @@ namespace com.pridalin.freedom.symboltable.qualified
 
 		/// <summary>
 		/// </summary>
-		/// <param name="params_Renamed">: may be null</param>
-		virtual public int getFunctionId(System.String functionPath, int[] params_Renamed)
+		/// <param name="paramTypesId">: may be null</param>
+		virtual public int getFunctionId(System.String functionPath, int[] paramTypesId)
 		{
 			System.String[] path = getPath(functionPath);
-			return mainScope.getFunctionId(path, params_Renamed);
+			return mainScope.getFunctionId(path, paramTypesId);
 		}
 
         /// <summary>
@@ -617,9 +617,9 @@ namespace com.pridalin.freedom.symboltable.qualified
 			return getElement(elementId).Type.Id;
 		}
 		
-		public virtual int getFunctionId(QScope parentScope, System.String[] functionPath, int[] params_Renamed)
+		public virtual int getFunctionId(QScope parentScope, System.String[] functionPath, int[] paramTypesId)
 		{
-			return searchEngine.getFunctionId(parentScope, functionPath, params_Renamed);
+			return searchEngine.getFunctionId(parentScope, functionPath, paramTypesId);
 		}
 	}
 }

@@ -109,7 +109,7 @@ namespace com.pridalin.freedom.util.argumentshelper
 				{
 					var qualifier = args[i].StartsWith("-") ? 1 : 0;
 					string key = args[i].Substring(qualifier, (args[i].IndexOf("=") - (qualifier)));
-					string value_Renamed = args[i].Substring(args[i].IndexOf("=") + 1);
+					string value = args[i].Substring(args[i].IndexOf("=") + 1);
 					
 					// A fresh AppArgument is built for each token rather than reusing a registered
 					// one. Its value can therefore be read only through the returned instance, and
@@ -117,14 +117,13 @@ namespace com.pridalin.freedom.util.argumentshelper
 					AppArgument arg = new AppArgument(key, "", "", true, false);
 					
 					argumentsFound.Add(arg);
-					SupportClass.PutElement(argumentValue, arg, value_Renamed);
+					SupportClass.PutElement(argumentValue, arg, value);
 					
 					proccessed.Add(arg);
 				}
 			}
 			
-			var appArgument = (AppArgument[])(((System.Collections.ArrayList)proccessed).ToArray(typeof(AppArgument)));
-			return appArgument;
+			return (AppArgument[])(((System.Collections.ArrayList)proccessed).ToArray(typeof(AppArgument)));
 		}
 		
 		public virtual void  addArguments(AppArgument[] arguments)

@@ -5,6 +5,6 @@ namespace com.pridalin.freedom.util.reports
 		/// <summary>
 		/// Receives report events.
 		/// </summary>
-		void  processEvent(Event event_Renamed);
+		void  processEvent(Event reportEvent);
 	}
 }

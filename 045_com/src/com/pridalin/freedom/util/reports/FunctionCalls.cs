@@ -76,11 +76,11 @@ namespace com.pridalin.freedom.util.reports
 			callCount = (callCount + call.CallCount) / 2;
 		}
 		
-		public virtual int CompareTo(System.Object object_Renamed)
+		public virtual int CompareTo(System.Object other)
 		{
-			if (callCount < ((FunctionCalls) object_Renamed).CallCount)
+			if (callCount < ((FunctionCalls) other).CallCount)
 				return - 1;
-			if (callCount > ((FunctionCalls) object_Renamed).CallCount)
+			if (callCount > ((FunctionCalls) other).CallCount)
 				return 1;
 			return 0;
 		}

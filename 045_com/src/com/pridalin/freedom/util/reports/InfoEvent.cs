@@ -18,7 +18,7 @@ namespace com.pridalin.freedom.util.reports
 		public InfoEvent(System.String source, System.String mess, System.String file, long line):base(Event.PROGRESS, Event.INFORMATION, source, mess, null, file, line)
 		{
 		}
-		public InfoEvent(System.String source, System.String mess, System.Object[] params_Renamed, System.String file, long line):base(Event.PROGRESS, Event.INFORMATION, source, mess, params_Renamed, file, line)
+		public InfoEvent(System.String source, System.String mess, System.Object[] data, System.String file, long line):base(Event.PROGRESS, Event.INFORMATION, source, mess, data, file, line)
 		{
 		}
 	}

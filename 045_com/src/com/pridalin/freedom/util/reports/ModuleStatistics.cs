@@ -343,13 +343,13 @@ namespace com.pridalin.freedom.util.reports
 			return result;
 		}
 		
-		public virtual void  processEvent(Event event_Renamed)
+		public virtual void  processEvent(Event reportEvent)
 		{
 			// Events for other files are ignored. Matching events must be MigrationWarningEvent or
 			// the cast throws, and a null File throws.
-			if (event_Renamed.File.Equals(name))
+			if (reportEvent.File.Equals(name))
 			{
-				MigrationWarningEvent warningEvent = (MigrationWarningEvent) event_Renamed;
+				MigrationWarningEvent warningEvent = (MigrationWarningEvent) reportEvent;
 				getWarning(warningEvent.Area, warningEvent.Priority).incStatistic(warningEvent.SubArea);
 			}
 		}

@@ -12,7 +12,7 @@ namespace com.pridalin.freedom.util.reports
 		/// <summary>
 		/// The numbers passed to the base constructor are these, in order: 0 and 2.
 		/// </summary>
-		public ProgressEvent(System.String source, System.String mess, System.Object[] params_Renamed, System.String file, long line):base(0, 2, source, mess, params_Renamed, file, line)
+		public ProgressEvent(System.String source, System.String mess, System.Object[] data, System.String file, long line):base(0, 2, source, mess, data, file, line)
 		{
 		}
 		

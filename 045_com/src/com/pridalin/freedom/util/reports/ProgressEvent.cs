@@ -13,7 +13,7 @@ namespace com.pridalin.freedom.util.reports
 		public ProgressEvent(System.String source, System.String mess, System.String file, long line):base(Event.PROGRESS, Event.PROGRESS, source, mess, null, file, line)
 		{
 		}
-		public ProgressEvent(System.String source, System.String mess, System.Object[] params_Renamed, System.String file, long line):base(Event.PROGRESS, Event.PROGRESS, source, mess, params_Renamed, file, line)
+		public ProgressEvent(System.String source, System.String mess, System.Object[] data, System.String file, long line):base(Event.PROGRESS, Event.PROGRESS, source, mess, data, file, line)
 		{
 		}
 	}

@@ -154,15 +154,15 @@ namespace com.pridalin.freedom.util.reports
 			}
 		}
 		
-		public virtual System.String getLocalizedEventMessage(Event event_Renamed)
+		public virtual System.String getLocalizedEventMessage(Event reportEvent)
 		{
 			// The event's data is used as the format arguments for the localized text.
-			return getLocalizedMessage(event_Renamed.MessageId, event_Renamed.Data);
+			return getLocalizedMessage(reportEvent.MessageId, reportEvent.Data);
 		}
 		
-		public virtual System.String getLocalizedString(System.String string_Renamed)
+		public virtual System.String getLocalizedString(System.String name)
 		{
-			System.String result = string_Renamed;
+			System.String result = name;
 			System.Resources.ResourceManager temp_language = null;
 			//Try first with the last successfully used language resource:
 			if (lastUsedLanguage != null)
@@ -172,7 +172,7 @@ namespace com.pridalin.freedom.util.reports
 					// The first lookup goes to the last resource that gave a result, and the
 					// others are searched only on a MissingManifestResourceException. When no
 					// resource is registered yet, the method throws at once.
-					result = lastUsedLanguage.GetString(string_Renamed);
+					result = lastUsedLanguage.GetString(name);
 					if (result != null)
 					{
 						return result;
@@ -187,7 +187,7 @@ namespace com.pridalin.freedom.util.reports
 					{
 						try
 						{
-							result = (temp_language = (System.Resources.ResourceManager) nmhandle_e_lang.Current).GetString(string_Renamed);
+							result = (temp_language = (System.Resources.ResourceManager) nmhandle_e_lang.Current).GetString(name);
 							if (result == null)
 							{
 								continue;
@@ -205,16 +205,16 @@ namespace com.pridalin.freedom.util.reports
 			}
 			
 			//If it didn't find the class:
-			throw new System.Exception("String '" + string_Renamed + "' not found in class " + GetType().FullName);
+			throw new System.Exception("String '" + name + "' not found in class " + GetType().FullName);
 		}
 		
-		public virtual System.String getLocalizedMessage(System.String msgId, System.Object[] params_Renamed)
+		public virtual System.String getLocalizedMessage(System.String msgId, System.Object[] parameters)
 		{
 			System.String mess = "";
 			mess = getLocalizedString(msgId);
-			// Format placeholders like {0} are filled from params_Renamed; if a placeholder index
+			// Format placeholders like {0} are filled from parameters; if a placeholder index
 			// has no matching argument, a FormatException is thrown.
-			return System.String.Format(mess, params_Renamed);
+			return System.String.Format(mess, parameters);
 		}
 		
 		private System.Resources.ResourceManager loadLanguageResource(System.String name)
@@ -403,11 +403,11 @@ namespace com.pridalin.freedom.util.reports
 				System.Collections.IEnumerator iter = localQueue.GetEnumerator();
 				while (iter.MoveNext())
 				{
-					Event event_Renamed = (Event) iter.Current;
+					Event reportEvent = (Event) iter.Current;
 					lock (listeners.SyncRoot) {
 						// The listener list is read under the lock, but it is iterated outside the
 						// lock.
-						localListeners = (System.Collections.ArrayList) listeners[event_Renamed.GetType()];
+						localListeners = (System.Collections.ArrayList) listeners[reportEvent.GetType()];
 					}
 					if (localListeners != null)
 					{
@@ -415,7 +415,7 @@ namespace com.pridalin.freedom.util.reports
 						while (iter2.MoveNext())
 						{
 							EventListener listener = (EventListener) iter2.Current;
-							listener.processEvent(event_Renamed);
+							listener.processEvent(reportEvent);
 						}
 					}
 				}
@@ -474,11 +474,11 @@ namespace com.pridalin.freedom.util.reports
 			}
 		}
 		
-		public static void  sendEvent(Event event_Renamed)
+		public static void  sendEvent(Event reportEvent)
 		{
 			// Reads the table without the lock and calls the listeners on the caller's thread;
 			// when the event type has no listeners, nothing happens.
-			System.Collections.ArrayList evListener = (System.Collections.ArrayList) listeners[event_Renamed.GetType()];
+			System.Collections.ArrayList evListener = (System.Collections.ArrayList) listeners[reportEvent.GetType()];
 			if (evListener == null)
 			{
 				return ;
@@ -487,7 +487,7 @@ namespace com.pridalin.freedom.util.reports
 			while (iter.MoveNext())
 			{
 				EventListener listener = (EventListener) iter.Current;
-				listener.processEvent(event_Renamed);
+				listener.processEvent(reportEvent);
 			}
 		}
 		

@@ -145,8 +145,7 @@ namespace com.pridalin.freedom.util.reports
         public object clone()
         {
             // The min/max range is not copied, and the clone starts with none.
-            Statistic result = new Statistic(this.description, this.value);
-            return result;
+            return new Statistic(this.description, this.value);
         }
     }
 }

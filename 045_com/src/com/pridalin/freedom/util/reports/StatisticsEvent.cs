@@ -18,8 +18,8 @@ namespace com.pridalin.freedom.util.reports
 		{
 		}
 		
-        public StatisticsEvent(System.String source, System.String mess, System.Object[] params_Renamed, System.String file, StatisticsManager statMan)
-            : base(0, 3, source, mess, params_Renamed, file, 0)
+        public StatisticsEvent(System.String source, System.String mess, System.Object[] data, System.String file, StatisticsManager statMan)
+            : base(Event.PROGRESS, Event.INFORMATION, source, mess, data, file, 0)
         {
 		    statisticManager = statMan;
 	    }

@@ -11,7 +11,7 @@ namespace com.pridalin.freedom.util.reports
 		}
 		
         public WarningEvent(System.String source, System.String mess, System.Object[] data, System.String file, long line)
-            : base(1, 1, source, mess, data, file, line)
+            : base(Event.WARNING, Event.WARNING, source, mess, data, file, line)
         {
 		}
 		

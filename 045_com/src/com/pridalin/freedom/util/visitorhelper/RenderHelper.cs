@@ -179,14 +179,14 @@ namespace com.pridalin.freedom.util.visitorhelper
         /// <summary> Converts the string to a functor adding 'functor-' at the beggining of the string
         /// 
         /// </summary>
-        /// <param name="string">represents the functor name
+        /// <param name="text">represents the functor name
         /// </param>
         /// <returns> type string representing the converted string into functor
         /// </returns>
-        protected internal virtual System.String stringToFunctor(System.String string_Renamed)
+        protected internal virtual System.String stringToFunctor(System.String text)
         {
             // The functor prefix is simply prepended, so an empty argument yields the bare prefix.
-            return RenderASTConstants_Fields.FUNCTOR + string_Renamed;
+            return RenderASTConstants_Fields.FUNCTOR + text;
         }
 
         /// <summary> Prints new line with indentation</summary>
@@ -200,28 +200,28 @@ namespace com.pridalin.freedom.util.visitorhelper
         }
 
         /// <summary> Prints the string + new line with indentation</summary>
-        /// <param name="string">to print
+        /// <param name="text">to print
         /// </param>
         /// <returns> the current visitor (itself)
         /// </returns>
         /// <throws>  IOException </throws>
-        virtual public RenderHelper println(System.String string_Renamed)
+        virtual public RenderHelper println(System.String text)
         {
-            writer.writeln(string_Renamed);
+            writer.writeln(text);
             return this;
         }
 
         /// <summary> Prints the string + new line with indentation
         /// 
         /// </summary>
-        /// <param name="string">to print
+        /// <param name="text">to print
         /// </param>
         /// <returns> the current visitor (itself)
         /// </returns>
         /// <throws>  IOException </throws>
-        virtual public RenderHelper print(System.String string_Renamed)
+        virtual public RenderHelper print(System.String text)
         {
-            writer.write(string_Renamed);
+            writer.write(text);
             return this;
         }
 
@@ -336,7 +336,7 @@ namespace com.pridalin.freedom.util.visitorhelper
             {
                 // Registering an anonymous element in the current scope gives this block a fresh
                 // id; any failure is rethrown unchecked so callers need not declare it.
-                strIndex = ((System.Int32)(symbolTable.CurrentScope.addAnonymousElement().Id)).ToString();
+                strIndex = symbolTable.CurrentScope.addAnonymousElement().Id.ToString();
             }
             catch (System.Exception e)
             {
@@ -817,12 +817,12 @@ namespace com.pridalin.freedom.util.visitorhelper
         }
 
         /// <summary> Prints a string as quotedstring </summary>
-        /// <param name="string">
+        /// <param name="text">
         /// </param>
         /// <throws>  IOException  </throws>
-        virtual public void printQuotedString(System.String string_Renamed)
+        virtual public void printQuotedString(System.String text)
         {
-            writer.writeSpace().writeQuotedString(string_Renamed);
+            writer.writeSpace().writeQuotedString(text);
         }
 
         /// <summary> Maps an image kind with a string to the person which uses this class</summary>
@@ -840,37 +840,37 @@ namespace com.pridalin.freedom.util.visitorhelper
         /// </param>
         /// <param name="image">
         /// </param>
-        virtual public void mapString(System.String string_Renamed, System.String newString)
+        virtual public void mapString(System.String text, System.String newString)
         {
             // When case-insensitive, keys are stored lower-cased, and lookups in getMappedString
             // lower-case too, so switching CaseSensitive after mappings are added makes earlier
             // keys unreachable under the new rule.
             if (CaseSensitive)
-                mappedString[string_Renamed] = newString;
+                mappedString[text] = newString;
             else
-                mappedString[string_Renamed.ToLower()] = newString;
+                mappedString[text.ToLower()] = newString;
         }
 
         /// <summary> Gets the mapped string or the parameter as default if the first parameter
         /// is not mapped
         /// 
         /// </summary>
-        /// <param name="string">is the string to map
+        /// <param name="text">is the string to map
         /// </param>
         /// <param name="defaultValue">is the default value
         /// 
         /// </param>
         /// <returns> the new string value
         /// </returns>
-        override public System.String getMappedString(System.String string_Renamed, System.String defaultValue)
+        override public System.String getMappedString(System.String text, System.String defaultValue)
         {
             // Lookup uses the same case rule as mapString; a null key throws in the
             // case-insensitive branch because ToLower is called on it.
             System.String mappedValue;
             if (CaseSensitive)
-                mappedValue = (System.String)this.mappedString[string_Renamed];
+                mappedValue = (System.String)this.mappedString[text];
             else
-                mappedValue = (System.String)this.mappedString[string_Renamed.ToLower()];
+                mappedValue = (System.String)this.mappedString[text.ToLower()];
             // An unmapped key and a key mapped to null both fall back to defaultValue, so a
             // mapping cannot be used to erase a name.
             if (mappedValue == null)

@@ -78,11 +78,11 @@ namespace com.pridalin.freedom.util.visitorhelper
 			}
 		}
 		
-		protected internal virtual void  addAttribute(System.String name, System.String value_Renamed)
+		protected internal virtual void  addAttribute(System.String name, System.String value)
 		{
 			try
 			{
-				currentScope().addAttribute(name, value_Renamed);
+				currentScope().addAttribute(name, value);
 			}
 			catch (System.Exception e)
 			{
@@ -229,16 +229,16 @@ namespace com.pridalin.freedom.util.visitorhelper
 		/// <summary> Return the mapped string that is represented by the dotted string passed in parameters.
 		/// 
 		/// </summary>
-		/// <param name="string_Renamed">the incoming dotted string  that represent a data type.
+		/// <param name="text">the incoming dotted string  that represent a data type.
 		/// 
 		/// </param>
 		/// <returns> The mapped string.
 		/// Defaul implementation: Override this method if you need to consider namespaces, visibilities and others
 		/// </returns>
-		public virtual System.String getMappedString(System.String string_Renamed, System.String defaultValue)
+		public virtual System.String getMappedString(System.String text, System.String defaultValue)
 		{
 			// returns the same string
-			return string_Renamed;
+			return text;
 		}
 	}
 }

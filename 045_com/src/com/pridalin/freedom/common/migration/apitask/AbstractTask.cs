@@ -89,14 +89,14 @@ namespace com.pridalin.freedom.common.migration.apitask
 		}
 		
 		/// <summary> Sends an event to all the listeners.  </summary>
-		public virtual void  sendEvent(TaskEvent event_Renamed)
+		public virtual void  sendEvent(TaskEvent taskEvent)
 		{
-			ArrayList listeners = (ArrayList) listenersTable[event_Renamed.GetType()];
+			ArrayList listeners = (ArrayList) listenersTable[taskEvent.GetType()];
 			if (listeners != null)
 			{
 				foreach (TaskListener listener in listeners)
 				{
-					listener.processEvent(event_Renamed);
+					listener.processEvent(taskEvent);
 				}
 			}
 		}

@@ -32,7 +32,7 @@ namespace com.pridalin.freedom.common.migration.apitask
 
 		void removeListener(TaskListener listener, Type eventClass);
 
-		void sendEvent(TaskEvent event_Renamed);
+		void sendEvent(TaskEvent taskEvent);
 
 		void doTask(MigrationSystem mSystem, TaskResources tResources);
 

@@ -5,6 +5,6 @@ namespace com.pridalin.freedom.common.migration.apitask
 		/// <summary>
 		/// Receives events of the types it was registered for.
 		/// </summary>
-		void processEvent(TaskEvent event_Renamed);
+		void processEvent(TaskEvent taskEvent);
 	}
 }

@@ -63,12 +63,12 @@ namespace com.pridalin.freedom.common.migration.parsers
 		
 		protected internal virtual INode doParse(TaskResources tResources)
 		{
-			System.IO.Stream in_Renamed = getInputStream(tResources);
+			System.IO.Stream input = getInputStream(tResources);
 			// The parser is reused across runs and reset onto the new stream before each parse.
-			parser.ReInit(in_Renamed);
+			parser.ReInit(input);
 			INode root = parser.doParse();
 			// The stream stays open when parsing throws.
-			in_Renamed.Close();
+			input.Close();
 			
 			return root;
 		}

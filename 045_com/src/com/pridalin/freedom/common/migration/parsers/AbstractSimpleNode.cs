@@ -187,11 +187,11 @@ namespace com.pridalin.freedom.common.migration.parsers
 		}
 		
 		
-		public virtual void  setProperty(System.String name, System.Object value_Renamed)
+		public virtual void  setProperty(System.String name, System.Object value)
 		{
 			if (properties == null)
 				properties = new System.Collections.Hashtable();
-			properties[name] = value_Renamed;
+			properties[name] = value;
 		}
 		
 		public virtual System.Object removePropertie(System.String name)
@@ -213,9 +213,9 @@ namespace com.pridalin.freedom.common.migration.parsers
 			return (r == null)?defaultValue:r;
 		}
 		
-		public virtual bool isProperty(System.String name, System.Object value_Renamed)
+		public virtual bool isProperty(System.String name, System.Object value)
 		{
-			return ((properties != null) && (properties[name] != null) && (properties[name].Equals(value_Renamed)));
+			return ((properties != null) && (properties[name] != null) && (properties[name].Equals(value)));
 		}
 		
 		public virtual bool hasProperty(System.String name)

@@ -118,7 +118,7 @@ namespace com.pridalin.freedom.common.migration.parsers
 
 
 
-		void setProperty(String name, Object value_Renamed);
+		void setProperty(String name, Object value);
 
 		/// <summary>
 		/// Returns defaultValue when the property is absent.
@@ -132,7 +132,7 @@ namespace com.pridalin.freedom.common.migration.parsers
 		/// <summary>
 		/// Tests whether the named property has this value.
 		/// </summary>
-		bool isProperty(String name, Object value_Renamed);
+		bool isProperty(String name, Object value);
 
 
 

@@ -83,10 +83,10 @@ namespace com.pridalin.freedom.common.migration.statistics
 		{
 			get
 			{
-				IEnumerator enum_Renamed = elements.Values.GetEnumerator();
+				IEnumerator enumerator = elements.Values.GetEnumerator();
 				// The shared table is filtered by type, presumably inside Utils.createArray, to
 				// return only the groups.
-				return ((StatGroup[]) Utils.createArray(enum_Renamed, typeof(StatGroup)));
+				return ((StatGroup[]) Utils.createArray(enumerator, typeof(StatGroup)));
 			}
 			
 		}
@@ -94,8 +94,8 @@ namespace com.pridalin.freedom.common.migration.statistics
 		{
 			get
 			{
-				IEnumerator enum_Renamed = elements.Values.GetEnumerator();
-				return ((StatElement[]) Utils.createArray(enum_Renamed, typeof(StatElement)));
+				IEnumerator enumerator = elements.Values.GetEnumerator();
+				return ((StatElement[]) Utils.createArray(enumerator, typeof(StatElement)));
 			}
 			
 		}

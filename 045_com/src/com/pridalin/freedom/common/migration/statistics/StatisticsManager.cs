@@ -135,14 +135,14 @@ namespace com.pridalin.freedom.common.migration.statistics
 			return r;
 		}
 		
-		public virtual void  mapString(System.String string_Renamed, System.String newString)
+		public virtual void  mapString(System.String text, System.String newString)
 		{
-			mappedString[(System.Object) string_Renamed] = (System.Object) (newString);
+			mappedString[(System.Object) text] = (System.Object) (newString);
 		}
 		
-		public virtual System.String getMappedString(System.String string_Renamed, System.String defaultValue)
+		public virtual System.String getMappedString(System.String text, System.String defaultValue)
 		{
-			System.String r = (System.String) mappedString[(System.Object) string_Renamed];
+			System.String r = (System.String) mappedString[(System.Object) text];
 			if (r == null)
 			{
 				return defaultValue;

@@ -72,9 +72,9 @@ namespace com.pridalin.freedom.common.migration.statistics
 				System.IO.FileInfo outputFile = new System.IO.FileInfo(outputDir.FullName + "\\" + COPY_FILES[i]);
 				try
 				{
-					System.IO.BufferedStream in_Renamed = new System.IO.BufferedStream(new System.IO.FileStream(RESOURCE_DIR + COPY_FILES[i], System.IO.FileMode.Open));
-					Utils.copy(in_Renamed, new System.IO.FileStream(outputFile.FullName, System.IO.FileMode.Create), true);
-					in_Renamed.Close();
+					System.IO.BufferedStream input = new System.IO.BufferedStream(new System.IO.FileStream(RESOURCE_DIR + COPY_FILES[i], System.IO.FileMode.Open));
+					Utils.copy(input, new System.IO.FileStream(outputFile.FullName, System.IO.FileMode.Create), true);
+					input.Close();
 				}
 				catch (System.Exception e)
 				{
@@ -171,32 +171,32 @@ namespace com.pridalin.freedom.common.migration.statistics
 		{
 			com.pridalin.xml.XMLElement r = new com.pridalin.xml.XMLElement();
 
-			com.pridalin.xml.XMLElement group_Renamed = new com.pridalin.xml.XMLElement(name);
-			group_Renamed.setAtribute(XMLStandardNames.XML_ID, group.Name);
+			com.pridalin.xml.XMLElement xmlGroup = new com.pridalin.xml.XMLElement(name);
+			xmlGroup.setAtribute(XMLStandardNames.XML_ID, group.Name);
 			if (group.isTotals())
 			{
 				// A totals group shows its parent's weight and value, so the totals line matches
 				// the group it sums up.
-				group_Renamed.setAtribute(XMLStandardNames.XML_WEIGHT, group.Parent.Weight.ToString());
-				group_Renamed.setAtribute(XMLStandardNames.XML_VALUE, group.Parent.Value.ToString());
+				xmlGroup.setAtribute(XMLStandardNames.XML_WEIGHT, group.Parent.Weight.ToString());
+				xmlGroup.setAtribute(XMLStandardNames.XML_VALUE, group.Parent.Value.ToString());
 			}
 			else
 			{
-				group_Renamed.setAtribute(XMLStandardNames.XML_WEIGHT, group.Weight.ToString());
-				group_Renamed.setAtribute(XMLStandardNames.XML_VALUE, group.Value.ToString());
+				xmlGroup.setAtribute(XMLStandardNames.XML_WEIGHT, group.Weight.ToString());
+				xmlGroup.setAtribute(XMLStandardNames.XML_VALUE, group.Value.ToString());
 
                 #region the following lines are added to provide link to the dependencies html file!
 
                 //when creating the XML summary , a new link to is created for the Dependencies html file
                 //for now only dependencies managers for Modules Calls are providing dependency analysis
-                if (group_Renamed.getAttribute(XMLStandardNames.XML_ID).EndsWith("Modules Calls"))
+                if (xmlGroup.getAttribute(XMLStandardNames.XML_ID).EndsWith("Modules Calls"))
                 {
                     try
                     {
                         // A missing output or unset Resources is reported and the link is left
                         // out.
                         string path = tResources.TaskIO.getOutputURL(RESULT).AbsolutePath;
-                        addLink(group_Renamed, path);
+                        addLink(xmlGroup, path);
                     }
                     catch (Exception e1)
                     {
@@ -210,23 +210,23 @@ namespace com.pridalin.freedom.common.migration.statistics
             StatElement[] elements = group.Elements;
 			for (int i = 0; i < elements.Length; i++)
 			{
-				group_Renamed.addChild(toXML(elements[i]));
+				xmlGroup.addChild(toXML(elements[i]));
 			}
 			
 			StatGroup[] groups = group.Groups;
 			for (int i = 0; i < groups.Length; i++)
 			{
-				group_Renamed.addChild(toXML(XMLStandardNames.XML_GROUP, groups[i]));
+				xmlGroup.addChild(toXML(XMLStandardNames.XML_GROUP, groups[i]));
 			}
 			// Elements and child groups are sorted together by id with this comparer.
-			group_Renamed.sort(this);
-			return group_Renamed;
+			xmlGroup.sort(this);
+			return xmlGroup;
 		}
 		
 		private com.pridalin.xml.XMLElement toXML(StatElement element)
 		{
 
-			com.pridalin.xml.XMLElement element_Renamed = new com.pridalin.xml.XMLElement(XMLStandardNames.XML_ELEMENT);
+			com.pridalin.xml.XMLElement xmlElement = new com.pridalin.xml.XMLElement(XMLStandardNames.XML_ELEMENT);
 			System.String xpto = element.Name;
 			com.pridalin.xml.XMLElement mappedID = xmlMapNames.getElement("id", xpto);
 			if (mappedID != null)
@@ -236,16 +236,16 @@ namespace com.pridalin.freedom.common.migration.statistics
 				xpto = mappedID.getAttributeRequired("new-id");
 			}
 			
-			element_Renamed.setAtribute(XMLStandardNames.XML_ID, xpto);
+			xmlElement.setAtribute(XMLStandardNames.XML_ID, xpto);
 
 			if (element.hasAverage())
 			{
-				element_Renamed.setAtribute(XMLStandardNames.XML_AVERAGE, element.Average.ToString());
+				xmlElement.setAtribute(XMLStandardNames.XML_AVERAGE, element.Average.ToString());
 			}
 			
-			element_Renamed.setAtribute(XMLStandardNames.XML_VALUE, element.Count.ToString());
-			element_Renamed.setAtribute(XMLStandardNames.XML_WEIGHT, element.Weight.ToString());
-			return element_Renamed;
+			xmlElement.setAtribute(XMLStandardNames.XML_VALUE, element.Count.ToString());
+			xmlElement.setAtribute(XMLStandardNames.XML_WEIGHT, element.Weight.ToString());
+			return xmlElement;
 		}
 
 

@@ -51,10 +51,10 @@ namespace com.pridalin.freedom.common.migration.tasks
 			// Second the delete
 			System.String source = tResources.Options.getOption("source", null);
 			System.Uri[] urls = mSystem.IOManager.getSources(source);
-			System.Uri[] params_Renamed = new System.Uri[1];
+			System.Uri[] sources = new System.Uri[1];
 			// Only the first resolved source is deleted, and without asking for confirmation.
-			params_Renamed[0] = urls[0];
-			delete(mSystem, params_Renamed, false);
+			sources[0] = urls[0];
+			delete(mSystem, sources, false);
 		}
 		
 		private void  copy(MigrationSystem mSystem, TaskResources tResources)

@@ -96,9 +96,9 @@ namespace com.pridalin.freedom.symboltable.qualified.test
         {
         }
 		
-        public virtual void  print(System.String string_Renamed)
+        public virtual void  print(System.String text)
         {
-            System.Console.Out.WriteLine(string_Renamed);
+            System.Console.Out.WriteLine(text);
         }
 		
         public virtual void  print(QElement element)
@@ -106,7 +106,7 @@ namespace com.pridalin.freedom.symboltable.qualified.test
             QUtils.xmlPrint(Console.OpenStandardOutput(), element);
         }
 
-        private QScope openFunctionScope(System.String functionName, System.String[] params_Renamed)
+        private QScope openFunctionScope(System.String functionName, System.String[] parameters)
         {
             return null;
         }

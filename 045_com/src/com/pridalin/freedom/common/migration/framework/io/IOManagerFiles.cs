@@ -552,8 +552,7 @@ namespace com.pridalin.freedom.common.migration.framework.io
 			// Searches for CMD_SOURCE_RELATIVE_DIR whatever cmdName is passed.
 			int ini = str.IndexOf(CMD_SOURCE_RELATIVE_DIR);
 			int end = str.IndexOf(")", ini);
-			string val = str.Substring(ini, end + 1 - ini);
-			return val;
+			return str.Substring(ini, end + 1 - ini);
 		}
 
 		public virtual void delete(Uri url)

@@ -211,10 +211,10 @@ namespace com.pridalin.freedom.common.migration.framework.system
 			while (childrens.MoveNext())
 			{
 				XMLElement xmlElem = (XMLElement) childrens.Current;
-				System.String name_Renamed = xmlElem.getAttribute(XMLStandardNames.XML_NAME);
-				if (name_Renamed != null)
+				System.String name = xmlElem.getAttribute(XMLStandardNames.XML_NAME);
+				if (name != null)
 				{
-                    XMLElement other = mixedIO.getChildByAttr(XMLStandardNames.XML_NAME, name_Renamed);
+                    XMLElement other = mixedIO.getChildByAttr(XMLStandardNames.XML_NAME, name);
                     if (other != null)
                     {
                         mixedIO.remove(other);

@@ -43,10 +43,10 @@ namespace com.pridalin.freedom.common.migration.framework.utils
 		/// <summary>
 		/// True only when the option exists and matches exactly, case included.
 		/// </summary>
-		public virtual bool isOption(System.String name, System.String value_Renamed)
+		public virtual bool isOption(System.String name, System.String value)
 		{
-			System.String value_Renamed_ = options.getAttribute(name, (System.String) null);
-			return value_Renamed_ != null && value_Renamed_.Equals(value_Renamed);
+			System.String optionValue = options.getAttribute(name, (System.String) null);
+			return optionValue != null && optionValue.Equals(value);
 		}
 		public virtual System.String getOption(System.String name, System.String defaultValue)
 		{
