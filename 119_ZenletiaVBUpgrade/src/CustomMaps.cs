@@ -49,10 +49,10 @@ namespace Zenletia.VBUpgrade
 
             }
 
-            internal void AddTypeReferenceCacheEntry(string fullfullQualifiedName, string map)
+            internal void AddTypeReferenceCacheEntry(string completeName, string map)
             {
                 MakeSpaceInCache(typeReferenceCache);
-                typeReferenceCache.Add(fullfullQualifiedName, map);
+                typeReferenceCache.Add(completeName, map);
             }
 
             public bool HasTypeReference(string completeName)
@@ -84,19 +84,19 @@ namespace Zenletia.VBUpgrade
                     cache.Remove(tKeys[keyIndex]);
             }
 
-            internal string GetFromTypeReferenceCache(string fullfullQualifiedName)
+            internal string GetFromTypeReferenceCache(string completeName)
             {
-                return typeReferenceCache[fullfullQualifiedName];
+                return typeReferenceCache[completeName];
             }
 
-            internal string GetFromReferenceCache(string fullfullQualifiedName)
+            internal string GetFromReferenceCache(string completeName)
             {
-                return referencesCache[fullfullQualifiedName];
+                return referencesCache[completeName];
             }
 
-            internal string GetFromDeclarationCache(string fullfullQualifiedName)
+            internal string GetFromDeclarationCache(string completeName)
             {
-                return declarationsCache[fullfullQualifiedName];
+                return declarationsCache[completeName];
             }
 
             private void MakeSpaceInCache(Dictionary<string, string> cache)

@@ -44,8 +44,7 @@ namespace Zenletia.VBUpgrade
 
         public static DependencyGraph CreateInstance(string name)
         {
-            DependencyGraph graph = new DependencyGraph(name);
-            return graph;
+            return new DependencyGraph(name);
         }
 
         public void RegisterElement(string argName)

@@ -369,8 +369,7 @@ namespace Zenletia.VBUpgrade
             if (!String.IsNullOrEmpty(guid) && m_tableGUIDs != null && m_tableGUIDs.ContainsKey(guid.ToLowerInvariant()))
             {
                 string ruleConfigStatus = m_tableGUIDs[guid.ToLowerInvariant()];
-                bool result = UpgradeOptionsWrapper.Instance().ShouldRemoveReference(ruleConfigStatus);
-                return result;
+                return UpgradeOptionsWrapper.Instance().ShouldRemoveReference(ruleConfigStatus);
             }
             return false;
         }
@@ -501,8 +500,7 @@ namespace Zenletia.VBUpgrade
     {
         public static Atom Get(string name)
         {
-            Atom atom = OuterCache.Get(name);
-            return atom;
+            return OuterCache.Get(name);
         }
 
         public static Atom Put(string name, Atom atom)

@@ -317,7 +317,7 @@ namespace Zenletia.Kablok.Runtime.parser.sexpressions.atoms
 
         public virtual Flowable match(Compound args, Environment env, Globals globals)
         {
-            return args == Compound.nil ? (Flowable)evaluator.environments.PairFrame.nil : KStream.theEmptyStream;
+            return args == Compound.nil ? evaluator.environments.PairFrame.nil : KStream.theEmptyStream;
         }
 
         public override Flowable apply(Compound args, Flowable exp, Globals globals)

@@ -384,7 +384,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
             foreach (Sexp e in entries)
             {
                 Compound entry = list(e);
-                h.put(entry.car, entry.cdr == Compound.nil ? (Sexp)Compound.nil : entry.cdr.car);
+                h.put(entry.car, entry.cdr == Compound.nil ? Compound.nil : entry.cdr.car);
             }
             return h;
         }

@@ -191,7 +191,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
             {
                 if (value(arg(form, 1), env, globals) != Globals.FALSE)
                     return eval(arg(form, 2), env, globals);
-                return form.cdr.cdr.cdr == Compound.nil ? (Flowable)Globals.FALSE : eval(arg(form, 3), env, globals);
+                return form.cdr.cdr.cdr == Compound.nil ? Globals.FALSE : eval(arg(form, 3), env, globals);
             }
             if (op == Define)
             {

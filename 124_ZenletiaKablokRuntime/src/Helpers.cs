@@ -20,12 +20,12 @@ namespace Zenletia.Kablok.Runtime.utils
     {
         public static bool STEQ(object x, object y)
         {
-            return (object)x == (object)y;
+            return x == y;
         }
 
         public static bool STNEQ(object x, object y)
         {
-            return (object)x != (object)y;
+            return x != y;
         }
     }
 

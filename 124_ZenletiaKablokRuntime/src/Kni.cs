@@ -68,7 +68,7 @@ namespace Zenletia.Kablok.Runtime.kni
 
         public static Flowable wrapObject(int i) { return new IntegerAtom(i); }
 
-        public static Flowable wrapObject(string s) { return s == null ? (Flowable)Compound.nil : new StringAtom(s); }
+        public static Flowable wrapObject(string s) { return s == null ? Compound.nil : new StringAtom(s); }
 
         public static Flowable wrapString(string s) { return new StringAtom(s); }
 

@@ -66,7 +66,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.streams
         /// <summary>Fair merge with a stream that is already built.</summary>
         public virtual Flowable interleave(Flowable s)
         {
-            return interleave((Forzable)new StreamPromise(s));
+            return interleave(new StreamPromise(s));
         }
 
         /// <summary>The first solution, or null for the empty stream.</summary>
@@ -209,7 +209,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.streams
 
         public virtual Flowable apply(Compound args, Flowable exp, Globals globals)
         {
-            return apply((Sexp)args);
+            return apply(args);
         }
     }
 
