@@ -322,7 +322,7 @@ public sealed class TelemetryClient : ITelemetryClient
         // disposed queue.
         await autoFlushThread.DisposeAsync();
         await queue.DisposeAsync();
-        ((IDisposable)logger).Dispose();
+        logger.Dispose();
     }
 
     public void Dispose()

@@ -257,13 +257,11 @@ namespace OcxStateGenerator
                         // Integer division truncates, e.g. 1440 twips gives 96 pixels and 100
                         // gives 6. Non-Int16 values go through Int32, so a non-numeric value
                         // throws and the property is reported.
-                        Int16 newVal16 = Convert.ToInt16((Convert.ToInt16(val) / 15));
-                        return newVal16;
+                        return Convert.ToInt16((Convert.ToInt16(val) / 15));
                     }
                     else
                     {
-                        Int32 newVal = Convert.ToInt32((Convert.ToInt32(val) / 15));
-                        return newVal;
+                        return Convert.ToInt32((Convert.ToInt32(val) / 15));
                     }
                 }
                 else

@@ -108,7 +108,7 @@ namespace Assessment.Report
         protected object BaseGet(string name)
         {
             DataObjectEntry entry = FindEntry(name);
-            return entry != null ? (object)entry.value : null;
+            return entry != null ? entry.value : null;
         }
 
         protected string[] BaseGetAllKeys()

@@ -52,7 +52,7 @@ namespace Assessment.Report
 			}
 
 			// Keyed by Id, so Id should not be changed after the issue is added.
-			this.BaseAdd((string)issue.Id, issue);
+			this.BaseAdd(issue.Id, issue);
 		}
 		
 		/// <summary>

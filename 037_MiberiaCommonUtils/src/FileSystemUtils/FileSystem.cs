@@ -104,8 +104,7 @@ namespace Miberia.Common.Utils.FileSystemUtils
             {
                 // Missing or inaccessible paths throw here and are reported as not a folder.
                 FileAttributes attr = File.GetAttributes(path);
-                bool isFolder = attr.HasFlag(FileAttributes.Directory);
-                return isFolder;
+                return attr.HasFlag(FileAttributes.Directory);
             }
             catch
             {

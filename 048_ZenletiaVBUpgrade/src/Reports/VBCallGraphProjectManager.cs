@@ -107,8 +107,7 @@ namespace Zenletia.VBUpgrade.Reports
 
         public static VBCallGraphProjectManager GetInstance(string projectName, string projectVersion)
         {
-            VBCallGraphProjectManager projectManager = new VBCallGraphProjectManager(projectName, projectVersion);
-            return projectManager;
+            return new VBCallGraphProjectManager(projectName, projectVersion);
         }
 
         private int EntityCount()

@@ -179,7 +179,7 @@ namespace FingerprintLib
 
         static byte AggregateHash(byte accum, byte current)
         {
-            return (byte)((byte)((accum >> 3) | (accum << 5)) ^ current);
+            return (byte)((byte)((accum >> rotation) | (accum << 5)) ^ current);
         }
 
         byte GetNameHash(string filename)
