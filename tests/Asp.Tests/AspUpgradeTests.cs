@@ -77,7 +77,7 @@ namespace Asp.Tests
         }
 
         /// <summary>
-        /// J22: CommandLineMain's engine arguments, then what MigrationManager.setupMigration does after its
+        /// CommandLineMain's engine arguments, then what MigrationManager.setupMigration does after its
         /// licence check (loadConfiguration, DefMSystem.init, the execution element), then doMigration.
         /// </summary>
         [Fact]

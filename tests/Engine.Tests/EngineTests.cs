@@ -80,7 +80,7 @@ namespace Engine.Tests
             Assert.Equal("", engine.GetFileName());   // no VB6 file was being translated
         }
 
-        // J4, apply half: one map of each maps issue (maps-1 032, maps-2 066, maps-3 085), fetched through
+        // Apply: one map of each maps area (maps-1 032, maps-2 066, maps-3 085), fetched through
         // MapManager after the boot, applied to a member reference in the engine's environment.
         [Theory]
         [InlineData("MemoLib.ScrollBarsConstants.HorizontalFixed", "System.Windows.Forms.ScrollBars.Horizontal")]
@@ -146,7 +146,7 @@ namespace Engine.Tests
             }
         }
 
-        // J5 through the boot: the rules of the option are loaded into the engine's environment as a migration
+        // Through the boot: the rules of the option are loaded into the engine's environment as a migration
         // does (081 ProgramClosure.MigrateProject), and the text the host sends then calls their definitions.
         [Fact]
         public void RulesPackageDefinitionIsBoundAfterTheBoot()

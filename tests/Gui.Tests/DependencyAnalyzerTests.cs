@@ -54,7 +54,6 @@ namespace Gui.Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        // J20
         [Fact]
         public void PluginFromPluginsFolderAnalyzesReachabilityWritesGraphCsvsAndFiltersTheSolution()
         {

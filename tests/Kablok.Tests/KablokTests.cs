@@ -99,8 +99,8 @@ namespace Kablok.Tests
             Assert.Equal(new[] { 1L, 2L, 3L }, steps.seen);
             Assert.Equal(new[] { "2", "4", "6" }, Items(doubled));
             // interleave alternates between the two streams
-            Flowable a = new IntegerAtom(1).interleave((Flowable)new IntegerAtom(3).interleave((Flowable)new IntegerAtom(5)));
-            Flowable b = new IntegerAtom(2).interleave((Flowable)new IntegerAtom(4));
+            Flowable a = new IntegerAtom(1).interleave(new IntegerAtom(3).interleave(new IntegerAtom(5)));
+            Flowable b = new IntegerAtom(2).interleave(new IntegerAtom(4));
             Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Items(a.interleave(b)));
             Assert.Same(KStream.theEmptyStream, KStream.theEmptyStream.flatmap(new GenericInternalFunction(steps, 0)));
         }

@@ -32,7 +32,7 @@ namespace Kernel.Tests
         }
     }
 
-    public class KernelJobsTests : IDisposable
+    public class KernelTests : IDisposable
     {
         // Outside vbucCmd the kernel shows its reference balloon in a tray icon: close it while the display is up.
         public void Dispose()
@@ -53,7 +53,6 @@ namespace Kernel.Tests
             return s;
         }
 
-        // J9
         [Fact]
         public void LoadingAFolderFindsProjectsCountsLinesResolvesReferencesAndWarns()
         {
@@ -80,7 +79,6 @@ namespace Kernel.Tests
             }
         }
 
-        // J10
         [Fact]
         public void SavedSolutionLoadsBackEqualAndAReferenceChangeIsUndoneAndRedone()
         {
@@ -111,7 +109,6 @@ namespace Kernel.Tests
             }
         }
 
-        // J11
         [Fact]
         public void LightAssessmentWritesTheReportSet()
         {
@@ -130,7 +127,6 @@ namespace Kernel.Tests
             }
         }
 
-        // J15
         [Fact]
         public void CodeReviewPluginsFromPluginsFolderMendHelpFileAndRecordCreateObject()
         {
@@ -165,7 +161,7 @@ namespace Kernel.Tests
             }
         }
 
-        // J11: a shared file none of whose projects is loaded
+        // A shared file none of whose projects is loaded
         [Fact]
         public void SharedFileOfProjectsNoLongerInTheSolutionKeepsTheLightAssessment()
         {

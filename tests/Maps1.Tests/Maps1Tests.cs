@@ -12,7 +12,7 @@ namespace Maps1.Tests
 {
     public class Maps1Tests
     {
-        // J4, lookup half: with the Standard option active, MapManager registers each package of this area
+        // Lookup: with the Standard option active, MapManager registers each package of this area
         // (ASPMappings always, the others as the option activates them) and GetMap finds the package's class.
         [Theory]
         [InlineData("ASPTypeLibrary.Session.Value", "ASPMappings")]
@@ -53,7 +53,7 @@ namespace Maps1.Tests
             }
         }
 
-        // Issue 42: when no clause matches, a non-symbol expression comes back as it stands; only an
+        // When no clause matches, a non-symbol expression comes back as it stands; only an
         // unknown symbol is out of the language (ConditionalClosure, 007).
         [Fact]
         public void ConditionalClosureReturnsANonSymbolExpressionWhenNoClauseMatches()
@@ -68,7 +68,7 @@ namespace Maps1.Tests
             Assert.Same(exp, closure.apply(new Compound(new StringAtom("a"), Compound.nil), exp, globals));
         }
 
-        // Issue 42: in the Replace map, the elements after the wrapped call must be zero-argument
+        // In the Replace map, the elements after the wrapped call must be zero-argument
         // &default-value forms; any other element makes the match fail.
         [Fact]
         public void ReplaceMapRejectsTrailingElementsThatAreNotDefaultValueForms()

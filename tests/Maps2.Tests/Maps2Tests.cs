@@ -9,7 +9,7 @@ namespace Maps2.Tests
 {
     public class Maps2Tests
     {
-        // J4, lookup half: with the Standard option active, MapManager registers each package of this area that the
+        // Lookup: with the Standard option active, MapManager registers each package of this area that the
         // option activates, and GetMap finds the package's class; a package the option leaves off answers NOMAP.
         [Theory]
         [InlineData("ActiveToolBars.ISSToolBar", "043_ZenletiaVBUpgrade")]
@@ -46,7 +46,7 @@ namespace Maps2.Tests
                 Assert.Equal(assembly, map.GetType().Assembly.GetName().Name);
         }
 
-        // J4, apply half: an event map given the event form it maps names the right .NET event and delegate
+        // Apply: an event map given the event form it maps names the right .NET event and delegate
         // (058 ColWidthChange's call form, 067 PanelClick's declaration form).
         [Theory]
         [InlineData("FPSpread.vaSpread.ColWidthChange", ">>apply-event-call", "('default-rubycalleventfun '\"ColumnWidthChanged\" 'rubycalleventdefault-correction)")]

@@ -9,7 +9,7 @@ namespace Maps3.Tests
 {
     public class Maps3Tests
     {
-        // J4, lookup half: with the Standard option active, MapManager registers each maps-3 package that holds
+        // Lookup: with the Standard option active, MapManager registers each maps-3 package that holds
         // map classes, and GetMap("<Lib>.<Class>.<Member>") returns that package's class; an unknown name is NOMAP.
         // Packages the Standard option leaves to an alternative feature are turned on beside it (maps load once).
         [Fact]

@@ -13,7 +13,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.Kablok.Runtime.utils;
 using Zenletia.VBUpgrade;
 
-// J5: the extensibility rules packages of the active upgrade option are loaded into the Kablok environment.
+// The extensibility rules packages of the active upgrade option are loaded into the Kablok environment.
 public class RulesTests
 {
     public static bool WrongVersionRan;
