@@ -84,7 +84,8 @@ namespace Zenletia.VBUC.View
 
                         // The phases view goes into its panel before SetControls hands the panels
                         // to ViewManager. The Solution view is then shown first.
-                        phasesPanel.Children.Add(new PhasesView());
+                        var x = new PhasesView();
+                        phasesPanel.Children.Add(x);
 
                         ViewManager.Instance.SetControls(mainPanel, phasesPanel, phasesSplitter, mainRibbon);
                         ViewManager.Instance.Activate(ViewManager.Views.Solution);
