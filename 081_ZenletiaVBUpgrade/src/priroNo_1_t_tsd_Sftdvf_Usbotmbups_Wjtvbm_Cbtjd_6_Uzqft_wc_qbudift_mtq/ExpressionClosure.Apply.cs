@@ -1,443 +1,456 @@
-using System;
-namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qbudift_mtq
+namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qbudift_mtq {
+
+public partial class ExpressionClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
 {
+    /// <summary>
+    /// This is the continuation entry point. A GenericInternalFunction built with this closure, a
+    /// label and a state array calls back here for each element it processes. The label selects the
+    /// step, and the state array carries the values captured when that function was built. For
+    /// every label except 47, the layout is: state[0] is the pattern (a Compound, or a general Sexp
+    /// for labels 45 and 0), state[1] is the Environment, and state[2] is the Globals. In those
+    /// labels arg must be a Frame. Label 47 is different: it expects state = { globals }, and arg
+    /// is a stream element whose head is a Frame. Changing the state layout that any caller builds
+    /// means changing the matching cast here as well.
+    /// </summary>
+    public override global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable call(int label, object[] state, global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp arg)
+    {
+        // A label outside 0 to 47 matches no case and returns null. It does not return an empty
+        // stream.
+        global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
+        switch (label)
+        {
 
-
-	public partial class ExpressionClosure : global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
-	{
-		/// <summary>
-		/// Binds Expression to the single element of exp. m147618 later reads it back as the node
-		/// to match. A list that is empty or longer than one element fails with theEmptyStream.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147632(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// A fresh empty frame is used, so no bindings from an earlier match leak into this
-			// one.
-			global::Zenletia.Kablok.Runtime.evaluator.environments.Frame LocalFrame147632 = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (!((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-			{
-				LocalFrame147632 = LocalFrame147632.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Expression, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				return LocalFrame147632;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Entry for evaluating the first rule against the bound Expression.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147616(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return m147618(env, globals);
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147618(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Expression must already be bound in env, for example by m147632. The head of its
-			// value is the parse node being matched.
-			global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp METHOD146454 = env.lookupVariable(Symbols.Expression).getHead();
-			global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable _ = null;
-			// Matching starts from an empty frame, so only bindings made during this match feed
-			// the rewrite.
-			global::Zenletia.Kablok.Runtime.evaluator.environments.Frame LocalFrame147618 = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// The matcher signals failure by returning the shared theEmptyStream instance, so this
-			// test compares references. A new empty stream would not equal it and would be taken
-			// as a match.
-			if ((_ = m147630(METHOD146454, LocalFrame147618, env, globals)) != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-			{
-				// On success the head of the result is the frame of pattern bindings (Tables,
-				// Index and so on). Adjoining it lets the lookups below resolve those names. The
-				// cast assumes every success path puts a Frame at the head.
-				env = env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame) _.getHead());
-				// Builds the replacement as Valinarray(ArrowRes(Tables), ForceType(LongRef(),
-				// Index)). Tables and Index must both be bound by the match, or the lookups here
-				// cannot resolve them.
-				return env.lookupVariable(Symbols.Valinarray).apply(env.lookupVariable(Symbols.ArrowRes).apply(env.lookupVariable(Symbols.Tables).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).crossCons(env.lookupVariable(Symbols.ForceType).apply(env.lookupVariable(Symbols.LongRef).apply(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).crossCons(env.lookupVariable(Symbols.Index).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals);
-			}
-			else
-			{
-				_ = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-				// Returning nil, not a rewritten form, tells the caller this rule does not apply
-				// to the expression.
-				return global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147630(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Entry matcher for the first rule. It accepts only a CallRef node, then hands that
-			// node's argument list (its cdr) to z1147629. Any other node yields theEmptyStream,
-			// which m147618 reads as "no match".
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.CallRef)) != null)
-			{
-				return z1147629(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Matches the call's argument list. The first argument must fit the DotRef pattern in
-		/// m147624. The remaining arguments, with env and globals, go to internal function 41
-		/// through flatmap, so each frame the head match produces is carried forward. An empty
-		/// argument list fails.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147629(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((!(exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return m147624(exp.car, cframe, env, globals).flatmap((global::Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 41, new object[]{exp.cdr, env, globals}));
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Matches a list whose first element must be a ParamListRef node (checked in z1147627).
-		/// The rest of the list goes to internal function 40 through flatmap. An empty list fails.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147619(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((!(exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return z1147627(exp.car, cframe, env, globals).flatmap((global::Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 40, new object[]{exp.cdr, env, globals}));
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Binds the whole list as a segment, so a tail of any length, including nil, matches.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147625(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return m147628(exp, exp, cframe, env, globals);
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147628(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			// Stat is bound to a SegmentAtom over the list, not to its first element. Reading Stat
-			// therefore gives back every remaining item. The updated frame is both stored and
-			// returned.
-			return cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Stat, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147627(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.ParamListRef)) != null)
-			{
-				return m147626(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The parameter list must hold exactly one item. For (i) it binds Index to i. For () or (i
-		/// j) it fails, so a call with several indices is never rewritten by this rule.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147626(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (!((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-			{
-				cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Index, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				return cframe;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Matches a DotRef node and passes its operand list to z1147623.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147624(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.DotRef)) != null)
-			{
-				return z1147623(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The DotRef operands must be exactly two items, for example (t (IdRef ItemName)). The
-		/// first is bound to Tables before the length of the rest is checked.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147623(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			bool V622 = (exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
-			if (!(V622))
-			{
-				// Tables is bound before the second operand is tested. If that test fails, the
-				// whole result is theEmptyStream, so the partial binding never reaches the caller.
-				cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Tables, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				exp = exp.cdr;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			// After the first operand is taken, exactly one item must remain. A DotRef with one
-			// operand or with three or more fails here.
-			V622 = (((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
-			if (!(V622))
-			{
-				return z1147621(exp.car, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The member side of the DotRef must be an IdRef node. Its arguments are checked in
-		/// m147620.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147621(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.IdRef)) != null)
-			{
-				return m147620(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The IdRef must have exactly one argument, and it must be equalp to
-		/// OfficeSymbolTable.ItemName. This adds no binding; it only narrows the rule to that one
-		/// member name. The frame is returned unchanged.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147620(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (!((((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) || !exp.car.equalp((global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) OfficeSymbolTable.ItemName)))))
-			{
-				return cframe;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Same shape as m147632: binds Expression to the single element of a one-item list,
-		/// otherwise fails.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147614(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			global::Zenletia.Kablok.Runtime.evaluator.environments.Frame LocalFrame147614 = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (!((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-			{
-				LocalFrame147614 = LocalFrame147614.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Expression, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				return LocalFrame147614;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147598(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return m147600(env, globals);
-		}
-		/// <summary>
-		/// Second rule. It matches the same CallRef, DotRef and ParamListRef shape as m147618, but
-		/// binds the DotRef target as FormFields instead of Tables.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147600(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp METHOD146455 = env.lookupVariable(Symbols.Expression).getHead();
-			global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable _ = null;
-			global::Zenletia.Kablok.Runtime.evaluator.environments.Frame LocalFrame147600 = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			// As in m147618, failure is the shared theEmptyStream instance and is detected by
-			// reference comparison.
-			if ((_ = m147612(METHOD146455, LocalFrame147600, env, globals)) != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
-			{
-				env = env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame) _.getHead());
-				// Builds the replacement as Valinarray(ArrowRes(FormFields), ArrowRes(Index)).
-				// Unlike the first rule, the index is wrapped in ArrowRes and not in
-				// ForceType(LongRef(), ...).
-				return env.lookupVariable(Symbols.Valinarray).apply(env.lookupVariable(Symbols.ArrowRes).apply(env.lookupVariable(Symbols.FormFields).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).crossCons(env.lookupVariable(Symbols.ArrowRes).apply(env.lookupVariable(Symbols.Index).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals).crossCons(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)), (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) null, globals);
-			}
-			else
-			{
-				_ = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-				// A nil result means this rule leaves the expression unchanged.
-				return global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil;
-			}
-		}
-		/// <summary>
-		/// Entry matcher for the second rule. It accepts only a CallRef node and passes its
-		/// argument list to z1147611.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147612(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.CallRef)) != null)
-			{
-				return z1147611(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The head argument must match the DotRef pattern in m147606. The rest goes to internal
-		/// function 39 together with env and globals.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147611(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((!(exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return m147606(exp.car, cframe, env, globals).flatmap((global::Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 39, new object[]{exp.cdr, env, globals}));
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The head must be a ParamListRef node. The rest goes to internal function 38.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147601(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((!(exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)))
-			{
-				return z1147609(exp.car, cframe, env, globals).flatmap((global::Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction) new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(this, 38, new object[]{exp.cdr, env, globals}));
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147607(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return m147610(exp, exp, cframe, env, globals);
-		}
-		/// <summary>
-		/// Binds Stat to a segment over the whole list. It matches any length, nil included.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147610(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound iseg, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Stat, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) new global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SegmentAtom(exp, global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)));
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147609(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.ParamListRef)) != null)
-			{
-				return m147608(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Exactly one index is allowed; it is bound to Index. A list that is empty or holds
-		/// several items fails.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147608(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (!((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-			{
-				cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Index, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				return cframe;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147606(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.DotRef)) != null)
-			{
-				return z1147605(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The DotRef operands must be exactly two. The first is bound to FormFields, and the
-		/// second must be IdRef(ItemName).
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147605(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			bool V623 = (exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil);
-			if (!(V623))
-			{
-				cframe = cframe.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.FormFields, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				exp = exp.cdr;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-			// Exactly one operand must remain after FormFields is taken. Otherwise the match
-			// fails, and the partial binding is discarded.
-			V623 = (((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))));
-			if (!(V623))
-			{
-				return z1147603(exp.car, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147603(global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if ((exp = (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) global::Zenletia.Kablok.Runtime.matcher.WfeHelper.wfeFunctorCheckExpression(exp, (global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Symbols.IdRef)) != null)
-			{
-				return m147602(((global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound) exp).cdr, cframe, env, globals);
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// The IdRef argument must be the single symbol OfficeSymbolTable.ItemName, compared with
-		/// equalp. No binding is added.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147602(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			if (!((((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil)) || !exp.car.equalp((global::Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) OfficeSymbolTable.ItemName)))))
-			{
-				return cframe;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		/// <summary>
-		/// Binds Expression to the only element of a one-item list. Any other length yields
-		/// theEmptyStream.
-		/// </summary>
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable m147596(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			global::Zenletia.Kablok.Runtime.evaluator.environments.Frame LocalFrame147596 = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
-			if (!((exp == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil || !(exp.cdr == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil))))
-			{
-				LocalFrame147596 = LocalFrame147596.addBinding(new global::Zenletia.Kablok.Runtime.evaluator.environments.Binding(Symbols.Expression, (global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable) exp.car));
-				return LocalFrame147596;
-			}
-			else
-			{
-				return global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
-			}
-		}
-		public global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable z1147579(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
-		{
-			return z1147581(env, globals);
-		}
-	}
+            case (47):
+                // The frame is added onto this closure's own environment (env), not an environment
+                // taken from state. The adjoined result goes through a static field and is read
+                // back on the next line. That field is shared by every closure and thread that
+                // uses it, so the two statements have to stay together.
+                global::Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult = env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg.getHead());
+                // This builds the same result that apply's case 27 produces for a single frame, so
+                // the flat-mapped path and the single-frame path give the same shape per solution.
+                result = BuildCrossConsResult(Zenletia.Kablok.Runtime.evaluator.streams.InternalFunction.addjoinresult, (Zenletia.Kablok.Runtime.evaluator.Globals)state[0]);
+            break;
+            case (46):
+                // The cases from 46 down to 1 all forward the captured pattern, the incoming
+                // frame, the captured environment and the globals to one step method. Each step
+                // either continues matching against the frame or produces the result for it.
+                result = MatchSingleCompound((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (45):
+                // Label 45 passes state[0] as a general Sexp rather than a Compound, so its
+                // pattern does not need to be a compound.
+                result = DispatchMatch((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (44):
+                result = MatchFirstItem((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (43):
+                result = MatchSingleArgument((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (42):
+                result = MatchSingleFormFirst((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (41):
+                result = z1147619((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (40):
+                result = z1147625((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (39):
+                result = z1147601((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (38):
+                result = z1147607((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (37):
+                result = m147582((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (36):
+                result = m147588((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (35):
+                result = m147562((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (34):
+                result = z1147569((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (33):
+                result = EvaluateSequenceTail((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (32):
+                result = BuildSegmentFrame((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (31):
+                result = z1147507((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (30):
+                result = m147512((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (29):
+                result = m147492((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (28):
+                result = z1147493((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (27):
+                result = BindSingleElement3((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (26):
+                result = MatchSequenceTail((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (25):
+                result = MatchSegmentStart((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (24):
+                result = MatchEllipsisRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (23):
+                result = MatchEllipsisStart((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (22):
+                result = FlatmapSecondArguments((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (21):
+                result = MakeSegmentFrame((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (20):
+                result = ProcessSecondList((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (19):
+                result = CreateSegmentFrame((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (18):
+                result = MatchClauseTail((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (17):
+                result = BindWholeSegment4((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (16):
+                result = BindAssertionFrame((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (15):
+                result = z1147341((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (14):
+                result = m147346((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (13):
+                result = ExpandTail((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (12):
+                result = BindWholeSegment3((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (11):
+                result = BindTerminalBinding((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (10):
+                result = BindLastElement((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (9):
+                result = BindSingleArgument((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (8):
+                result = EvaluateDeclarationList((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (7):
+                result = BindWholeSegment((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (6):
+                result = EvaluateSequenceFlatmap((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (5):
+                result = BindSequenceSegment((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (4):
+                result = ExpandSequence((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (3):
+                result = MatchSegmentEntry((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (2):
+                result = ExpandSequenceRest((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (1):
+                result = BindSegmentAtom((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+            case (0):
+                // Label 0 also takes state[0] as a general Sexp. The other labels cast it to
+                // Compound, and an atom stored there would make the cast throw.
+                result = BindValue((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)state[0], (Zenletia.Kablok.Runtime.evaluator.environments.Frame)arg, (Zenletia.Kablok.Runtime.evaluator.environments.Environment)state[1], (Zenletia.Kablok.Runtime.evaluator.Globals)state[2]);
+            break;
+        }
+        return result;
+    }
+    public int closureid = 0;
+    /// <summary>
+    /// Only cid is stored. The globals argument is not kept, so every apply and call gets its
+    /// globals from the caller. The environment goes to the base class and is the env that apply
+    /// extends.
+    /// </summary>
+    public ExpressionClosure (int cid, global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env, global::Zenletia.Kablok.Runtime.evaluator.Globals globals) : base (env)
+    {
+        this.closureid = cid;
+    }
+    /// <summary>
+    /// args are the call's operands. exp is the value used when no rule matches, and it decides
+    /// what that value is. globals are passed on to every match and body step.
+    /// </summary>
+    public override global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable apply(global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound args, global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable exp, global::Zenletia.Kablok.Runtime.evaluator.Globals globals)
+    {
+        global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null;
+        global::Zenletia.Kablok.Runtime.evaluator.streams.Flowable partial = null;
+        // Every case below follows one rule: a match step turns the arguments into a stream of
+        // frames, and an empty stream means the pattern did not match. On a match, only the first
+        // frame (the stream's head) is added onto the closure's environment and the body runs in
+        // that extended environment, so later alternative frames are dropped. Case 27 is the only
+        // place where every frame can be used. A closureid with no case leaves both partial and
+        // result null, so the method returns null and the fallback after the switch does not run.
+        switch ( closureid)
+        {
+            case 26:
+                // In each numbered case the first method matches args against env and produces
+                // frames. The second method runs the rule body in env extended by the first frame.
+                // The pairs are fixed per closureid, so a closureid always means the same pattern
+                // and body.
+                partial = m147660 ( args,   env,   globals);
+                // The test compares against the shared empty-stream instance by reference. A match
+                // step that returns some other stream with no elements would count as a match
+                // here, and getHead would then be called on it.
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    // adjoin produces the extended environment passed to the body. Since this.env
+                    // itself is not reassigned here, the closure's stored environment stays as it
+                    // was for the next call.
+                    result = z1147655 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 25:
+                partial = z1147653 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147648 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 24:
+                partial = m147646 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147641 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 23:
+                partial = z1147639 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147634 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 22:
+                partial = m147632 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147616 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 21:
+                partial = m147614 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147598 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 20:
+                partial = m147596 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147579 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 19:
+                partial = z1147577 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147559 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 18:
+                partial = z1147557 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluateGuardedApply ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 17:
+                // BindSingleArgument here takes three arguments. The four-argument call under
+                // label 9 in call has a different parameter list.
+                partial = BindSingleArgument ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluateAlternateApply ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 16:
+                partial = BindSingleOperand ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluatePairedApply ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 15:
+                partial = BindOperandFrame ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluateBody2 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 14:
+                partial = BindHeadArgument ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluateDeferred ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 13:
+                partial = MakeSingleBinding ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = EvaluateBody ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 12:
+                partial = BuildSingleBindingFrame ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = ExecuteFrameSequence ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 11:
+                partial = BuildSingleBindingEnvironment ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = ExecuteFrameSequenceAlt ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 10:
+                partial = BindFirstArgument ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = Run2 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 9:
+                partial = BindRuleFrame ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = Run ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 8:
+                partial = m147354 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147295 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 7:
+                partial = BindSingleNamedFrame ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = ApplyDefinition ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 6:
+                partial = BindNameToFrame ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = ApplyLookupDefinition ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 5:
+                partial = BindSingleValue ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = Evaluate ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 4:
+                partial = z1147225 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147220 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 3:
+                partial = m147218 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147213 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 2:
+                partial = z1147211 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = m147206 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 1:
+                partial = m147204 ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    result = z1147195 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                }
+                break;
+            case 27:
+                // Case 27 matches by sequence evaluation. Its body is BuildCrossConsResult, the
+                // same step that label 47 reaches, applied either to the first frame or to every
+                // frame.
+                partial = EvaluateSequence ( args,   env,   globals);
+                if ( partial != global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+                    // When exp is not CallXOperator, the body runs once, on the first frame only.
+                    // When it is CallXOperator, each frame in the stream is passed through label
+                    // 47 and the results are flat-mapped together, so every solution is kept.
+                    if ( exp != Symbols.CallXOperator ) {
+                        result = BuildCrossConsResult ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                    } else {
+                        // Label 47 in call reads state[0] as Globals, so this state array must
+                        // contain exactly the globals and nothing before it. The closure itself is
+                        // passed in, so label 47 adjoins each frame onto this closure's env.
+                        Zenletia.Kablok.Runtime.evaluator.streams.Flowable flowable = partial;  ExpressionClosure closure = this;  int label = 47;  object[] state = {
+                    globals,
+                };
+result = flowable.flatmap(new global::Zenletia.Kablok.Runtime.utils.GenericInternalFunction(closure,label,state));
+                    }
+                }
+                break;
+            case 0:
+                // This case matches only the nil compound, which is an empty argument list, and
+                // the comparison is by reference. PairFrame.nil takes the place of the stream so
+                // that partial is not the empty stream. That means the fallback below does not
+                // replace the body's result. Any non-empty argument list falls through to the
+                // fallback.
+                if ( args == global::Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ) {
+                    partial = global::Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil;
+                    result = z1147191 ( env.adjoin((global::Zenletia.Kablok.Runtime.evaluator.environments.Frame)partial.getHead()),   globals);
+                } else {
+                    partial = global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+                }
+                break;
+        }
+        // The fallback runs only when partial is exactly the empty-stream instance, whether a
+        // match step failed or case 0 received arguments. Its three outcomes depend on exp. For
+        // CallXOperator it yields an empty stream, meaning no solutions. A symbol is returned
+        // unchanged as the value. Anything else is rejected as input the language does not cover.
+        if ( partial == global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream ) {
+            // Because exp is checked here before the SymbolAtom test, CallXOperator gets the empty
+            // stream even if it is itself a symbol.
+            if ( exp == Symbols.CallXOperator ) {
+                result = global::Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
+            } else if ( exp is global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.SymbolAtom ) {
+                        result = exp;
+                     } else {
+                        // This exception ends the whole apply call. Callers that want to try other
+                        // rules must catch it, because nothing here returns an empty stream for
+                        // this case.
+                        throw new global::Zenletia.Kablok.Runtime.exceptions.OutOfTheLanguageException(exp);
+                     }
+        }
+        return result;
+    }
+    /// <summary>
+    /// A copy keeps the same closureid, so it runs the same rule, but it is bound to the given
+    /// environment. globals is passed as null, which is harmless because the constructor does not
+    /// store it.
+    /// </summary>
+    public override global::Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom getcopy(global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env)
+    {
+        return new ExpressionClosure(closureid,env, null);
+    }
+[System.Serializable]
+public partial class EnvironmentMatchFunc : Zenletia.Kablok.Runtime.matcher.SchMatcherFunc
+{
+    /// <summary>
+    /// The environment is set once by the constructor. Matching then resolves names against this
+    /// environment, not the one current at the time of the call.
+    /// </summary>
+    private global::Zenletia.Kablok.Runtime.evaluator.environments.Environment env = null;    public EnvironmentMatchFunc( global::Zenletia.Kablok.Runtime.evaluator.environments.Environment e)
+    {
+        env = e;
+    }
+}
+}
 }
