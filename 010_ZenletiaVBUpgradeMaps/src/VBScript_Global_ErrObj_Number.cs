@@ -353,8 +353,8 @@ namespace Zenletia.VBUpgrade.Maps
 				Compound tempd = (priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.m4110 ?? (priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.m4110 = new Compound(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.z14109, Compound.nil)));
 				result = _m4090b.apply(z1789c.apply(nested.crossCons(z115d.apply(tempd, null, globals).crossCons(Compound.nil)), null, globals).crossCons(env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxx.m834).apply(env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxx.z14087).crossCons(Compound.nil), null, globals).crossCons(Compound.nil)), null, globals);
 				break;
-				// Like 270, but the m4120 and m4122 expressions are first joined through z1437,
-				// and m14 and z14087 are not used.
+				// Like 270, but the left side is z1437 applied to the m4120 expression instead of
+				// the processed m14, and z14087 is not used.
 				case 268:
 				Flowable m_892c = env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxx.m892);
 				Flowable z1789d = env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxx.z1789);
@@ -364,7 +364,7 @@ namespace Zenletia.VBUpgrade.Maps
 				Flowable nestedc = z115e.apply(tempe, null, globals);
 				Flowable z115f = env.lookupVariable(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxx.z115);
 				Compound tempf = (priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.z14123 ?? (priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.z14123 = new Compound(priroNo_1_t_tsd_HfofsbmFyufotjpot_BTQ_WCTdsjqu_Nbqt_drarovel.xxxxx.m4122, Compound.nil)));
-				result = m_892c.apply(z1789d.apply(z1437b.apply(nestedc.crossCons(z115f.apply(tempf, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals);
+				result = m_892c.apply(z1789d.apply(z1437b.apply(nestedc.crossCons(Compound.nil), null, globals).crossCons(z115f.apply(tempf, null, globals).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals);
 				break;
 			}
 			return result;
