@@ -94,6 +94,24 @@ namespace Gui.Tests
         }
 
         [Fact]
+        public void AnalysisWritesIntoTheFolderTypedInTheOutputBox()
+        {
+            VBSolution solution = LoadThreeProjects();
+            string typed = Path.Combine(root, "Typed");
+            Directory.CreateDirectory(typed);
+            using (var form = new AnalyzerForm(solution))
+            {
+                form.Show();
+                Field<TextBox>(form, "outFileName").Text = typed;
+                Field<Button>(form, "analizeButton").PerformClick();
+                Assert.True(File.Exists(Path.Combine(typed, "DependencyAnalysis.txt")));
+                Assert.True(File.Exists(Path.Combine(typed, "GraphEdges.csv")));
+                Assert.False(File.Exists(Path.Combine(solution.OutputPath, "DependencyAnalysis.txt")));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void ShowTablesBeforeAnyAnalysisReportsTheMissingTable()
         {
             using (var form = new AnalyzerForm(LoadThreeProjects()))

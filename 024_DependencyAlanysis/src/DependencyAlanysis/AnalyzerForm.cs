@@ -41,14 +41,14 @@ namespace DependencyAlanysis
         }
 
         /// <summary>
-        /// All output files get fixed names inside the dialog's SelectedPath, not the text box.
+        /// All output files get fixed names inside the folder typed or picked in the text box.
         /// Each run overwrites the previous files.
         /// </summary>
         private string TextFileName
         {
             get
             {
-                return Path.Combine(folderBrowserDialog1.SelectedPath, "DependencyAnalysis.txt");
+                return Path.Combine(outFileName.Text, "DependencyAnalysis.txt");
             }
         }
 
@@ -56,21 +56,21 @@ namespace DependencyAlanysis
         {
             get
             {
-                return Path.Combine(folderBrowserDialog1.SelectedPath, "GraphEdges.csv");
+                return Path.Combine(outFileName.Text, "GraphEdges.csv");
             }
         }
         private string CsvVerticesFileName
         {
             get
             {
-                return Path.Combine(folderBrowserDialog1.SelectedPath, "GraphVertices.csv");
+                return Path.Combine(outFileName.Text, "GraphVertices.csv");
             }
         }
         private string TableFileName
         {
             get
             {
-                return Path.Combine(folderBrowserDialog1.SelectedPath, "DependencyTable.csv");
+                return Path.Combine(outFileName.Text, "DependencyTable.csv");
             }
         }
 
