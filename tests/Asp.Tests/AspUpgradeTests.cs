@@ -161,5 +161,14 @@ namespace Asp.Tests
             Assert.Contains("Dim x", File.ReadAllText(Path.Combine(outDir, "default.aspx")));
             Directory.Delete(dir, true);
         }
+
+        /// <summary>A field descriptor keeps its fill and highlight values apart.</summary>
+        [Fact]
+        public void FieldDescriptorKeepsFillAndHighlight()
+        {
+            var descriptor = new com.pridalin.freedom.common.structures.map.FieldDescriptor();
+            Assert.Equal("N", descriptor.getAttribute(com.pridalin.freedom.common.structures.apis.AttributeNames_Fields.FILL));
+            Assert.Equal("HOHILITE", descriptor.getAttribute(com.pridalin.freedom.common.structures.apis.AttributeNames_Fields.HILITE));
+        }
     }
 }

@@ -80,10 +80,7 @@ namespace com.pridalin.freedom.common.structures.apis
         public static readonly System.String DETECT = "DETECT";
         public static readonly System.String ENTER = "ENTER";
         public static readonly System.String FILL = "FILL";
-        /// <summary>
-        /// HILITE holds the same key text as FILL, so both names point to the same attribute entry.
-        /// </summary>
-        public static readonly System.String HILITE = "FILL";
+        public static readonly System.String HILITE = "HILITE";
         public static readonly System.String MDT = "MDT";
         public static readonly System.String OUTLINE = "OUTLINE";
         public static readonly System.String PROTECT = "PROTECT";
