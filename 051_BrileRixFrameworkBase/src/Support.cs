@@ -7,8 +7,8 @@ namespace BrileRix.FrameworkBase
     public class Support
     {
         /// <summary>
-        /// Null gives 0; otherwise the object's own, possibly overridden, GetHashCode.
+        /// Null gives 0; otherwise the object's identity hash, whatever its GetHashCode override.
         /// </summary>
-        public static int GetIdentityHashCode(object obj) => obj?.GetHashCode() ?? 0;
+        public static int GetIdentityHashCode(object obj) => RuntimeHelpers.GetHashCode(obj);
     }
 }
