@@ -195,7 +195,7 @@ namespace Zenletia.VBUpgrade.ClosureAtoms
 
 	/// <summary>
 	/// Same matching scheme as ArgHeadClosure. Its four bodies emit the call-get and window-style
-	/// constants instead of the text-compare and call-type constants.
+	/// constants instead of the binary-compare and call-type constants.
 	/// </summary>
 	[System.Serializable]
 	public class ArgTailClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom

@@ -145,8 +145,8 @@ namespace Zenletia.VBUpgrade.Closures11
 			Compound.nil.forceAllSolutions();
 			(env.defineVariable(KeywordSymbols.EvalDepthFirst, new QueryClosure(0, env, globals))).forceAllSolutions();
 			(env.defineVariable(KeywordSymbols.EvalDepthFirst, new QueryClosure(1, env, globals))).forceAllSolutions();
-			// These steps run after both evaluation-order definitions, so the later handler is the
-			// one bound when the segment entry is applied.
+			// These steps run after both evaluation-order definitions, so both handlers are bound, as
+			// clauses tried in order, when the segment entry is applied.
 			Compound.nil.forceAllSolutions();
 			Compound.nil.forceAllSolutions();
 			Compound.nil.forceAllSolutions();

@@ -231,9 +231,9 @@ namespace Zenletia.VBUpgrade.Closures20
 		{
 			((Sexp)env.defineVariable(UpgradeSymbols.Vb6CompleteName, MUtils.the_sexecuting(UpgradeSymbols.GetCompleteName,env.lookupVariable(UpgradeSymbols.SymbolTableStar)).apply(env.lookupVariable(UpgradeSymbols.Vb6Type).crossCons(Compound.nil), null, globals))).forceAllSolutions();
 			Flowable h_17500;
-			// A complete name equal to -1 sends the expression to ForceType with the VB6 type. Any
-			// other name casts the converted expression to ResType. The -1 test sets the flag
-			// FALSE, and FALSE selects the cast branch.
+			// A complete name equal to -1 (a VB6 type the symbol table does not know) casts the
+			// converted expression to ResType. Any other name sends it to ForceType with the VB6
+			// type. The -1 test sets the flag FALSE, and FALSE selects the cast branch.
 			if(env.lookupVariable(UpgradeSymbols.Equal).apply(env.lookupVariable(UpgradeSymbols.Vb6CompleteName).crossCons(VbNameTable.IntegerMinusOne.crossCons(Compound.nil)), null, globals).getHead()!=Globals.FALSE)
 			{
 				h_17500 = Globals.FALSE;
