@@ -174,7 +174,7 @@ Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = null; result = Match
         /// name table entry.
         /// </summary>
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable SelectUlongConversion( Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
-        { Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = VbNameTable.ConvertToInt32Name;
+        { Zenletia.Kablok.Runtime.evaluator.streams.Flowable result = VbNameTable.ConvertToUInt32Name;
             return result;
  }
         public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchLongArgs( Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
