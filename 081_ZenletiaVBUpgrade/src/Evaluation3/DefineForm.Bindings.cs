@@ -28,8 +28,8 @@ namespace Zenletia.VBUpgrade.Evaluation3
             }
         }
         /// <summary>
-        /// Matches each remaining element in turn through flatmap with closure 12, so a failure on
-        /// any element empties the whole stream; an empty list yields the empty stream.
+        /// Matches the head element through ProcessHeadFunctor, then closure 12 binds the rest as a
+        /// segment; an empty list yields the empty stream.
         /// </summary>
         public Flowable FlatMapRest(Compound exp, Frame cframe, Environment env, Globals globals)
         {
