@@ -87,7 +87,8 @@ namespace Maps1.Tests
         }
 
         // Err.Number = 0 on a call form becomes Err().Clear(): the :dot form gets the :funcall of
-        // Err and the Clear id as its two operands (output builder 268 of ErrObj.Number).
+        // Err and the Clear id as its two operands (output builder 268 of ErrObj.Number, its forms
+        // built by the runtime's form markers).
         [Fact]
         public void ErrNumberSetToZeroOnACallBecomesClearOnTheFuncallOfErr()
         {
@@ -97,17 +98,9 @@ namespace Maps1.Tests
             var map = (ClosureAtom)MapManager.GetMap("VBScript.Global.ErrObj.Number");
             var env = new Environment();
             foreach (string form in new[] { ":call", ":dot", ":funcall", ":id" })
-                env.defineVariable(SymbolTable.getSymbol(form), new FormBuilder(SymbolTable.getSymbol(form)));
+                env.defineVariable(SymbolTable.getSymbol(form), (Flowable)System.Activator.CreateInstance(typeof(Globals).Assembly.GetType("Zenletia.Kablok.Runtime.evaluator.FormMarker"), SymbolTable.getSymbol(form)));
 
             Assert.Equal("(:call (:dot (:funcall (:id \"Err\")) (:id \"Clear\")))", map.ifmethod(268, env, Globals.actualglobals).ToString());
         }
-    }
-
-    /// <summary>Builds the form (tag . args) from the arguments it is applied to.</summary>
-    class FormBuilder : ClosureAtom
-    {
-        readonly SymbolAtom tag;
-        public FormBuilder(SymbolAtom tag) { this.tag = tag; }
-        public override Flowable apply(Compound args, Flowable exp, Globals globals) { return new Compound(tag, args); }
     }
 }
