@@ -12,6 +12,7 @@ using Zenletia.Kablok.Runtime.parser.sexpressions.compounds;
 using Zenletia.VBUpgrade;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using OnErrorResume = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_PoFsspsSftvnfUpUszDbudi_mtq;
+using Expressions2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq;
 
 namespace Engine.Tests
 {
@@ -255,6 +256,34 @@ namespace Engine.Tests
             Compound kept = ((SegmentAtom)result.getHead()).segmentValue();
             Assert.Equal(1, kept.Length());
             Assert.Same(statement, kept.car);
+        }
+
+        // 081 kernel expressions2: the double, date-time, null-time and null-date expression types' methods, given
+        // arguments they do not take, answer as every procedure does (ApplyProtocol.noMatch): a symbol continuation
+        // comes back, and an ordinary call (null) is out of the language.
+        [Theory]
+        [InlineData("double")]
+        [InlineData("date-time")]
+        [InlineData("null-time")]
+        [InlineData("null-date")]
+        public void ExpressionTypeMethodsGivenArgumentsGiveBackASymbolAndRejectAPlainCall(string kind)
+        {
+            Environment env = new Environment(MapManager.GetMain().env);
+            Globals globals = MapManager.GetMain().getGlobals();
+            TypeConstructor type = kind == "double" ? new Expressions2.SequenceTypeConstructor(env, globals)
+                : kind == "date-time" ? new Expressions2.PairTypeConstructor(env, globals)
+                : kind == "null-time" ? new Expressions2.ListTypeConstructor(env, globals)
+                : (TypeConstructor)new Expressions2.VectorTypeConstructor(env, globals);
+            Environment objectEnv = ObjectEnv(type.apply(Compound.nil, null, globals));
+            Compound args = Compound.list(new IntegerAtom(1));
+            SymbolAtom caller = S("engine-not-matched");
+
+            foreach (SymbolAtom method in new[] { Expressions2.ReservedSymbols.ResToSymbol, Expressions2.ReservedSymbols.ExpressionTypeSymbol })
+            {
+                Flowable closure = objectEnv.lookupVariable(method);
+                Assert.Same(caller, closure.apply(args, caller, globals));
+                Assert.Throws<OutOfTheLanguageException>(() => closure.apply(args, null, globals));
+            }
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         break;
                 }
                 // Failure path only. CallXOperatorSymbol yields the empty stream, any other symbol
-                // throws, and other values are returned unchanged.
+                // is returned unchanged, and other values throw.
                 ExpressionConvert3 = sVflow1 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 if (!ExpressionConvert3)
                 {
@@ -101,12 +101,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         ExpressionConvert3 = exp is SymbolAtom;
                         if (!ExpressionConvert3)
                         {
-                            rt = exp;
+                            throw new OutOfTheLanguageException(exp);
                         }
                         else
                         {
-                            // Bare symbols other than CallXOperatorSymbol are not valid results.
-                            throw new OutOfTheLanguageException(exp);
+                            rt = exp;
                         }
                     }
                 }

@@ -87,7 +87,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         break;
                 }
                 // Reached only on failure. CallXOperatorSymbol gives the empty stream, any other
-                // symbol throws, and a non-symbol exp is passed back unchanged.
+                // symbol is passed back unchanged, and a non-symbol exp throws.
                 ExpressionConvert3 = sVflow1 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 if (!ExpressionConvert3)
                 {
@@ -101,12 +101,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         ExpressionConvert3 = exp is SymbolAtom;
                         if (!ExpressionConvert3)
                         {
-                            rt = exp;
+                            // A non-symbol exp, null included, is rejected here.
+                            throw new OutOfTheLanguageException(exp);
                         }
                         else
                         {
-                            // A bare symbol other than CallXOperatorSymbol is rejected here.
-                            throw new OutOfTheLanguageException(exp);
+                            rt = exp;
                         }
                     }
                 }

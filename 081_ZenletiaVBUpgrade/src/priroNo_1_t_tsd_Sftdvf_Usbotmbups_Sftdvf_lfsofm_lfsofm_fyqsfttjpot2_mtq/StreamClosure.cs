@@ -88,8 +88,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         break;
                 }
                 // Failure path, reached only when args were non-empty. An exp equal to
-                // CallXOperatorSymbol yields the empty stream, another symbol throws, and any
-                // other value is returned as is.
+                // CallXOperatorSymbol yields the empty stream, another symbol is returned as is,
+                // and any other value throws.
                 ExpressionConvert3 = sVflow1 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 if (!ExpressionConvert3)
                 {
@@ -103,13 +103,12 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         ExpressionConvert3 = exp is SymbolAtom;
                         if (!ExpressionConvert3)
                         {
-                            rt = exp;
+                            // A non-symbol exp, null included, cannot stand as a result here.
+                            throw new OutOfTheLanguageException(exp);
                         }
                         else
                         {
-                            // A bare symbol other than CallXOperatorSymbol cannot stand as a
-                            // result here.
-                            throw new OutOfTheLanguageException(exp);
+                            rt = exp;
                         }
                     }
                 }

@@ -86,7 +86,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         break;
                 }
                 // Failure path only. CallXOperatorSymbol gives the empty stream, any other symbol
-                // throws, and a non-symbol exp is returned as is.
+                // is returned as is, and a non-symbol exp throws.
                 ExpressionConvert3 = sVflow1 != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream;
                 if (!ExpressionConvert3)
                 {
@@ -100,12 +100,11 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
                         ExpressionConvert3 = exp is SymbolAtom;
                         if (!ExpressionConvert3)
                         {
-                            rt = exp;
+                            throw new OutOfTheLanguageException(exp);
                         }
                         else
                         {
-                            // A bare symbol other than CallXOperatorSymbol is rejected.
-                            throw new OutOfTheLanguageException(exp);
+                            rt = exp;
                         }
                     }
                 }
