@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Xunit;
 using Zenletia.Kablok.Runtime.evaluator;
+using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.kni;
@@ -13,6 +14,8 @@ using Zenletia.VBUpgrade;
 using Environment = Zenletia.Kablok.Runtime.evaluator.environments.Environment;
 using OnErrorResume = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_PoFsspsSftvnfUpUszDbudi_mtq;
 using Expressions2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq;
+using FlexGrid = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje_dpef_mtq;
+using RegionCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq;
 
 namespace Engine.Tests
 {
@@ -284,6 +287,42 @@ namespace Engine.Tests
                 Assert.Same(caller, closure.apply(args, caller, globals));
                 Assert.Throws<OutOfTheLanguageException>(() => closure.apply(args, null, globals));
             }
+        }
+
+        // The dotted-string rule of get-flexgridcursor (closure 3) splits a string operand of &id at a dot that no
+        // second dot follows: Cursor is everything after that dot, its first character included. (The rule's body
+        // converts Cursor with `string`, which nothing binds here, so the case reads the frame its match gives.)
+        [Theory]
+        [InlineData("MSFlexGridLib.flexArrow", "flexArrow")]
+        [InlineData("a.b", "b")]
+        public void DottedStringCursorIsWhatFollowsTheDot(string literal, string cursor)
+        {
+            Environment env = MapManager.GetMain().env;
+            Globals globals = MapManager.GetMain().getGlobals();
+            var rule = new FlexGrid.QueryClosure(3, env, globals);
+
+            Flowable frames = rule.MatchDottedStringArgs(Compound.list(Compound.list(S("&id"), new StringAtom(literal))), env, globals);
+
+            Assert.NotSame(KStream.theEmptyStream, frames);
+            Sexp bound = ((Frame)frames.getHead()).getBinding(S("cursor")).firstValue();
+            Assert.True(bound.equalp(new StringAtom(cursor).toCharList()), "cursor bound to " + bound);
+        }
+
+        // segment-remove-portion's removing clause (closure 3) takes a code segment and a part of it: the part is
+        // cut out where it occurs, and a part that occurs nowhere gives no match.
+        [Fact]
+        public void SegmentRemovePortionCutsOutOnlyAPartThatOccurs()
+        {
+            Environment env = MapManager.GetMain().env;
+            Globals globals = MapManager.GetMain().getGlobals();
+            var removing = new RegionCode.GoalClosure(3, env, globals);
+            Sexp code = new SegmentAtom(Compound.list(S("a"), S("b"), S("c")), Compound.nil);
+
+            Flowable cut = removing.apply(Compound.list(code, Compound.list(S("b"))), null, globals);
+            Assert.True(cut.getHead().equalp(Compound.list(S("a"), S("c"))), "gave " + cut.getHead());
+
+            Assert.Same(KStream.theEmptyStream, removing.apply(Compound.list(code, Compound.list(S("d"))), S("callxoperator"), globals));
+            Assert.Throws<OutOfTheLanguageException>(() => removing.apply(Compound.list(code, Compound.list(S("d"))), null, globals));
         }
     }
 }

@@ -233,14 +233,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje_dpef_m
 				{
 					return KStream.theEmptyStream;
 				}
-				exp = exp.cdr;
 			}
 			else
 			{
 				return KStream.theEmptyStream;
 			}
-			// The character checked above is not consumed for the Cursor value. exp now starts
-			// after it, so Cursor holds the rest of the list from the following character.
+			// The character checked above is not consumed: exp still starts at it, so Cursor
+			// holds the rest of the list from that character on.
 			return BindCursorRest(exp, exp, cframe, env, globals);
 		}
 		public Flowable BindCursorRest(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)

@@ -120,10 +120,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfduj
 		}
 
 		public Flowable MatchLastArgument(Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals) {
-			// Keeps the frame when there is no further argument, when more than one argument
-			// remains, or when the remaining argument differs from the bound PartialCode; only an
-			// equal single remaining argument rejects the frame.
-			if (((exp == Compound.nil) 
+			// Keeps the frame only when exactly one argument remains and it equals the bound
+			// PartialCode; no further argument, more than one, or a differing one rejects it.
+			if (!((exp == Compound.nil) 
 						|| ((exp.cdr != Compound.nil) 
 						|| !(cframe.getBinding(UpgradeSymbols.PartialCodeSymbol).firstValue().equalp(exp.car))))) {
 				return cframe;
