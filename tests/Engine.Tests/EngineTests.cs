@@ -324,5 +324,83 @@ namespace Engine.Tests
             Assert.Same(KStream.theEmptyStream, removing.apply(Compound.list(code, Compound.list(S("d"))), S("callxoperator"), globals));
             Assert.Throws<OutOfTheLanguageException>(() => removing.apply(Compound.list(code, Compound.list(S("d"))), null, globals));
         }
+
+        // The runtime's FormMarker (internal): applied to args, it builds the form (tag . args).
+        static Flowable FormMarker(SymbolAtom tag) { return (Flowable)Activator.CreateInstance(typeof(Environment).Assembly.GetType("Zenletia.Kablok.Runtime.evaluator.FormMarker"), tag); }
+
+        static Compound Id(string name) { return Compound.list(S("&id"), new StringAtom(name)); }
+
+        // An environment under the booted engine's in which each form name builds its (name . args) form, as the
+        // runtime's FormMarker does, and, given a feature name, the switchable feature manager reports that feature on.
+        static Environment RuleEnv(string feature, params string[] forms)
+        {
+            var env = new Environment(MapManager.GetMain().env);
+            foreach (string form in forms)
+                env.defineVariable(S(form), FormMarker(S(form)));
+            if (feature != null)
+            {
+                var manager = new Environment();
+                manager.defineVariable(S("is-feature-on?"), MapManager.GetMain().env.lookupVariable(S("string?")));
+                env.defineVariable(S("*switchable-feature-manager*"), new NativeTypedExpression(manager));
+                env.defineVariable(S(feature), new StringAtom(feature));
+            }
+            return env;
+        }
+
+        static Sexp Nth(Compound list, int i) { while (i-- > 0) list = list.cdr; return list.car; }
+
+        // 081 PatternMatching3 GoalClosure rule 3: a year calendar widget gets its CalendarDimensions property in front
+        // of its properties, and keeps the property right after its name (the check reads it, it does not consume it).
+        [Fact]
+        public void YearCalendarDimensionsRuleKeepsThePropertyAfterTheName()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv("sw-feature+sscalendarwidgets", "&vb-object", "&vb-prop", "&new", "&type");
+            Sexp type = Compound.list(S("&type-dot"), Id("SSCalendarWidgets_A"), Id("SSYear"));
+            Sexp back = Compound.list(S("&vb-prop"), new StringAtom("BackColor"), new IntegerAtom(5));
+            Sexp font = Compound.list(S("&vb-prop"), new StringAtom("Font"), new StringAtom("Arial"));
+
+            Flowable made = new Zenletia.VBUpgrade.PatternMatching3.GoalClosure(3, env, g).apply(Compound.list(type, new StringAtom("Year1"), back, font), null, g);
+
+            Compound built = (Compound)made.getHead();
+            Assert.Equal("(&vb-object (&type-dot (&id \"SSCalendarWidgets_A\") (&id \"SSYear\")) \"Year1\" (&vb-prop \"CalendarDimensions\" (&new (&type \"System.Drawing.Size\") 3 4)) (&vb-prop \"BackColor\" 5) (&vb-prop \"Font\" \"Arial\"))", built.ToString());
+            Assert.Same(back, Nth(built, 4));
+        }
+
+        // 081 PatternMatching3 PatternClosure2 rule 1: a calendar declaration gets MaxSelectionCount 1 in front of its
+        // properties and keeps its first property.
+        [Fact]
+        public void MaxSelectionRuleKeepsTheFirstProperty()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv("sw-feature+msacal", "&vb-object", "&vb-prop");
+            Sexp type = Compound.list(S("&type-dot"), Id("MSACAL"), Id("Calendar"));
+            Sexp back = Compound.list(S("&vb-prop"), new StringAtom("BackColor"), new IntegerAtom(5));
+            Sexp font = Compound.list(S("&vb-prop"), new StringAtom("Font"), new StringAtom("Arial"));
+
+            Flowable made = new Zenletia.VBUpgrade.PatternMatching3.PatternClosure2(1, env, g).apply(Compound.list(type, new StringAtom("Calendar1"), back, font), null, g);
+
+            Compound built = (Compound)made.getHead();
+            Assert.Equal("(&vb-object (&type-dot (&id \"MSACAL\") (&id \"Calendar\")) \"Calendar1\" (&vb-prop \"MaxSelectionCount\" 1) (&vb-prop \"BackColor\" 5) (&vb-prop \"Font\" \"Arial\"))", built.ToString());
+            Assert.Same(back, Nth(built, 4));
+        }
+
+        // 081 Rules ArithmeticResultTypeClosure 3: date minus number becomes a call on the date with ONE argument,
+        // the negated double, as date plus number does with the double itself.
+        [Theory]
+        [InlineData(":-", "(:- (force-type (&double) n))")]
+        [InlineData(":+", "(force-type (&double) n)")]
+        public void DateOperationCallsTheDateWithOneArgument(string op, string argument)
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, ":call", ":dot", "force-type", "&date", ":id", ":-", "&double");
+            env.defineVariable(S("equal?"), env.lookupVariable(S("eq?")));   // the operators are interned symbols
+
+            Flowable made = new Zenletia.VBUpgrade.Rules.ArithmeticResultTypeClosure(3, env, g).apply(Compound.list(S(op), S("&date"), S("d"), S("&double"), S("n")), null, g);
+
+            Compound call = (Compound)made.getHead();
+            Assert.Equal(3, call.Length());   // :call, the date member, one argument
+            Assert.Equal(argument, Nth(call, 2).ToString());
+        }
     }
 }

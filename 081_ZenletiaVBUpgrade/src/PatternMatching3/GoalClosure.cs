@@ -49,7 +49,7 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 		/// The first element after the type is bound to Name. The next element must not already be
 		/// a CalendarDimensions VbProp of the shape this rule would add. When one is present the
 		/// rule yields nothing, so applying the rule twice does not stack a second dimensions
-		/// property. All elements after that are bound to Props.
+		/// property. That element and all after it are bound to Props.
 		/// </summary>
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable MatchFirstSequenceGoal(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound exp, Zenletia.Kablok.Runtime.evaluator.environments.Frame cframe, Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
@@ -72,7 +72,6 @@ using matcher = Zenletia.Kablok.Runtime.matcher;
 				{
 					return evaluator.streams.KStream.theEmptyStream;
 				}
-				exp = exp.cdr;
 			}
 			else
 			{

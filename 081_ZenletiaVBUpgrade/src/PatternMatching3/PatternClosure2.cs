@@ -1187,7 +1187,6 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 				{
 					return KStream.theEmptyStream;
 				}
-				exp = exp.cdr;
 			}
 			else
 			{
@@ -1195,8 +1194,8 @@ namespace Zenletia.VBUpgrade.PatternMatching3
 				// unchanged.
 				return (Flowable) KStream.theEmptyStream;
 			}
-			// The properties bound here start after the first one. The first property is not
-			// included in the rebuilt list.
+			// The properties bound here start at the first one, so the checked property is kept
+			// in the rebuilt list.
 			return (Flowable) BindMaxSelectionProps(exp, exp, cframe, env, globals);
 		}
 		public Flowable BindMaxSelectionProps(Compound exp, Compound iseg, Frame cframe, Environment env, Globals globals)
