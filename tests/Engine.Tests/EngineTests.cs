@@ -16,6 +16,7 @@ using OnErrorResume = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvb
 using Expressions2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_fyqsfttjpot2_mtq;
 using FlexGrid = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje_dpef_mtq;
 using RegionCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq;
+using Stmts = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq;
 
 namespace Engine.Tests
 {
@@ -401,6 +402,33 @@ namespace Engine.Tests
             Compound call = (Compound)made.getHead();
             Assert.Equal(3, call.Length());   // :call, the date member, one argument
             Assert.Equal(argument, Nth(call, 2).ToString());
+        }
+
+        // 081's kernel statements (SequenceClosure.cs): Continue While/For/Do bind their operands to x as a segment and
+        // Break For binds its one operand, a symbol here, to x itself; res-to hands x on to the statement's -> rule.
+        [Theory]
+        [InlineData(":continue-while", ":continue-while->", "(jumped @(i))")]
+        [InlineData(":continue-for", ":continue-for->", "(jumped @(i))")]
+        [InlineData(":continue-do", ":continue-do->", "(jumped @(i))")]
+        [InlineData(":break-for", ":break-for->", "(jumped i)")]
+        public void LoopJumpStatementIsRewrittenThroughItsTargetRule(string statement, string target, string expected)
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            engine.Eval("(define (engine-jump-target x) (list 'jumped x))");
+            Environment env = MapManager.GetMain().env.adjoin(Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil);
+            env.defineVariable(S(target), Value("engine-jump-target"));
+            switch (statement)
+            {
+                case ":continue-while": Stmts.RestSegmentConstructor.RegisterRestConstructor(S(statement), env, g); break;
+                case ":continue-for": Stmts.RestBindingConstructor.RegisterBindingConstructor(S(statement), env, g); break;
+                case ":continue-do": Stmts.SegmentBindingConstructor.RegisterSegmentBinding(S(statement), env, g); break;
+                default: Stmts.SingleElementConstructor2.RegisterSingleElement(S(statement), env, g); break;
+            }
+
+            object made = env.lookupVariable(S(statement)).apply(Compound.list(S("i")), null, g);
+            Flowable rewritten = ObjectEnv(made).lookupVariable(S("res-to")).apply(Compound.nil, null, g);
+
+            Assert.Equal(expected, rewritten.getHead().ToString());
         }
     }
 }

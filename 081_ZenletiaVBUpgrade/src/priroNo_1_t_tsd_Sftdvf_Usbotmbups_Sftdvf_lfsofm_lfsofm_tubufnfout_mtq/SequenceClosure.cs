@@ -86,11 +86,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InvokeWithEmptyRest(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 			{
-				// BareX must be bound to a Compound and ContinueWhileTarget to a ClosureAtom, or
-				// one of these casts throws InvalidCastException. The segment is wrapped with
-				// crossCons(Compound.nil) and passed as the single argument list, with a null
-				// expression.
-				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueWhileTarget)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX)).crossCons(Compound.nil), null, globals);
+				// ContinueWhileTarget must be bound to a ClosureAtom, or the cast throws
+				// InvalidCastException. The BareX segment is wrapped with crossCons(Compound.nil)
+				// and passed as the single argument list, with a null expression.
+				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueWhileTarget)).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX).crossCons(Compound.nil), null, globals);
 			}
 
 		public int closureid = 0;
@@ -211,9 +210,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InvokeListLookup(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 			{
 				// Same contract as in SequenceClosure, but the target rule is ContinueForTarget.
-				// BareX must hold a Compound and the target must be a ClosureAtom, or a cast
-				// throws.
-				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueForTarget)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX)).crossCons(Compound.nil), null, globals);
+				// The target must be a ClosureAtom, or the cast throws.
+				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueForTarget)).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX).crossCons(Compound.nil), null, globals);
 			}
 
 		public int closureid = 0;
@@ -318,9 +316,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InvokePrefixLookup(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 			{
 				// Same contract as in SequenceClosure, but the target rule is ContinueDoTarget.
-				// BareX must hold a Compound and the target must be a ClosureAtom, or a cast
-				// throws.
-				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueDoTarget)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX)).crossCons(Compound.nil), null, globals);
+				// The target must be a ClosureAtom, or the cast throws.
+				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.ContinueDoTarget)).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX).crossCons(Compound.nil), null, globals);
 			}
 
 		public int closureid = 0;
@@ -531,9 +528,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		public Zenletia.Kablok.Runtime.evaluator.streams.Flowable InvokeLookupRest(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 			{
 				// Same contract as in SequenceClosure, but the target rule is BreakForTarget.
-				// SingleElementConstructor2 binds BareX to the single element itself, so this cast
-				// holds only when that element is a Compound.
-				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BreakForTarget)).apply(((Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX)).crossCons(Compound.nil), null, globals);
+				// SingleElementConstructor2 binds BareX to the single element itself, which is
+				// passed as the one argument whether it is an atom or a list.
+				return ((ClosureAtom)env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BreakForTarget)).apply(env.lookupVariable(priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq.ParserSymbols.BareX).crossCons(Compound.nil), null, globals);
 			}
 
 		public int closureid = 0;
