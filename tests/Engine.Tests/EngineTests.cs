@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Xunit;
 using Zenletia.Kablok.Runtime.evaluator;
 using Zenletia.Kablok.Runtime.evaluator.environments;
@@ -17,6 +18,7 @@ using Expressions2 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf
 using FlexGrid = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje_dpef_mtq;
 using RegionCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq;
 using Stmts = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq;
+using GridCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_mtq;
 
 namespace Engine.Tests
 {
@@ -429,6 +431,99 @@ namespace Engine.Tests
             Flowable rewritten = ObjectEnv(made).lookupVariable(S("res-to")).apply(Compound.nil, null, g);
 
             Assert.Equal(expected, rewritten.getHead().ToString());
+        }
+
+        // A child of the booted environment in which each form keyword the grid rules emit (and segment, the
+        // logging and rewriting calls) builds its (keyword . args) form, as the runtime's FormMarker does.
+        static Environment GridRuleEnv()
+        {
+            var env = new Environment(MapManager.GetMain().env);
+            foreach (FieldInfo f in typeof(GridCode.SymbolTable2).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                var sym = f.GetValue(null) as SymbolAtom;
+                if (sym != null && (sym.getName().StartsWith(":") || f.Name == "Segment" || f.Name.StartsWith("Log") || f.Name.StartsWith("Change")))
+                    env.defineVariable(sym, FormMarker(sym));
+            }
+            env.defineVariable(GridCode.SymbolTable2.NewEventObjectName, new StringAtom("grid"));
+            return env;
+        }
+
+        static Sexp Arg(string type, string name) { return Compound.list(S(":vb-arg"), Globals.FALSE, Compound.list(S(type)), new StringAtom(name)); }
+
+        static Sexp Segment(params Sexp[] items) { return new SegmentAtom(Compound.list(items), Compound.nil); }
+
+        // The condition of the first emitted If whose condition compares (not the Not/IsNothing test).
+        static Compound RowGuard(Sexp form)
+        {
+            var c = form as Compound;
+            if (c == null || c == Compound.nil) return null;
+            if (c.car == S(":if") && c.cdr.car is Compound && ((Compound)c.cdr.car).car != S(":not"))
+                return (Compound)c.cdr.car;
+            for (; c != Compound.nil; c = c.cdr)
+            {
+                Compound found = RowGuard(c.car);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // Runs the emitted guard as the VB.NET code would, for a grid of rowCount rows and an event row index.
+        static bool Admits(Sexp guard, long rowIndex, long rowCount)
+        {
+            var c = (Compound)guard;
+            if (c.car == S(":and-also")) return Admits(c.cdr.car, rowIndex, rowCount) && Admits(c.cdr.cdr.car, rowIndex, rowCount);
+            Func<Sexp, long> operand = x => x is IntegerAtom ? ((IntegerAtom)x).getValue() : x.ToString().EndsWith("(:id \"Count\"))") ? rowCount : rowIndex;
+            long left = operand(c.cdr.car), right = operand(c.cdr.cdr.car);
+            if (c.car == S(":>")) return left > right;
+            if (c.car == S(":<")) return left < right;
+            throw new InvalidOperationException("comparison " + c.car);
+        }
+
+        // 081 TrueDBGrid code rules, RowColChange handler (LogicClosure rule 2): LastRow is taken from Rows at the
+        // previous cell's RowIndex only when that index is a row of the grid; any row of the grid is recorded.
+        [Fact]
+        public void RowColChangeRecordsThePreviousRowWhenItIsARowOfTheGrid()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Sexp emitted = new GridCode.LogicClosure(2, GridRuleEnv(), g).apply(Compound.list(new StringAtom("e"), Segment(Arg(":variant", "LastRow"), Arg(":integer", "LastCol"))), null, g).getHead();
+
+            Compound guard = RowGuard(emitted);
+            Assert.True(Admits(guard, 0, 5));
+            Assert.True(Admits(guard, 4, 5));
+            Assert.False(Admits(guard, 5, 5));
+        }
+
+        // 081 TrueDBGrid code rules, the cell-formatting handler (QueryClosure3 rule 3) and the RowsRemoved handler
+        // (RuleClosure6 rule 1): the first data row, RowIndex 0, passes the emitted guard; the header row, -1, does not.
+        [Fact]
+        public void GridRowGuardsAdmitTheFirstDataRowAndNotTheHeader()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = GridRuleEnv();
+            Sexp formatted = new GridCode.QueryClosure3(3, env, g).apply(Compound.list(new StringAtom("e"), Segment(Arg(":integer", "ColIndex"), Arg(":variant", "Value"), Arg(":variant", "Bookmark")), Compound.list(S("body"))), null, g).getHead();
+            Sexp deleted = new GridCode.RuleClosure6(1, env, g).apply(Compound.list(new StringAtom("e"), Segment(Arg(":variant", "Bookmark")), Compound.list(S("body"))), null, g).getHead();
+
+            foreach (Sexp emitted in new[] { formatted, deleted })
+            {
+                Compound guard = RowGuard(emitted);
+                Assert.True(Admits(guard, 0, 5));
+                Assert.True(Admits(guard, 4, 5));
+                Assert.False(Admits(guard, -1, 5));
+            }
+        }
+
+        // 081 TrueDBGrid code rules, Call of a FetchCellStyle handler (QueryClosure2 rule 1): the six operands are
+        // rewritten to cell-formatting event arguments whose column index is the call's Col operand.
+        [Fact]
+        public void FetchCellStyleCallIsRewrittenWithItsColumn()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Sexp call = Compound.list(S(":call"), S("handler"), S("cond"), S("split"), S("bm"), S("col"), S("style"));
+
+            Sexp emitted = new GridCode.QueryClosure2(1, GridRuleEnv(), g).apply(Compound.list(call), null, g).getHead();
+
+            Assert.Contains("(:rem bm)", emitted.ToString());
+            Assert.Contains("(:param col 0 (:nothing) (:nothing) (:new (:constructor \"CellStyleType\")))", emitted.ToString());
         }
     }
 }

@@ -460,7 +460,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 								.crossCons(
 									env.lookupVariable(SymbolTable2.SeqKeyword).apply(
 										env.lookupVariable(SymbolTable2.IfKeyword).apply(
-											env.lookupVariable(SymbolTable2.GreaterThanKeyword).apply(
+											env.lookupVariable(SymbolTable2.LessThanKeyword).apply(
 												env.lookupVariable(SymbolTable2.DotKeyword).apply(
 													env.lookupVariable(SymbolTable2.DotKeyword).apply(
 														env.lookupVariable(SymbolTable2.IdKeyword).apply(

@@ -341,8 +341,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 		{
 			env.setVariable(SymbolTable2.BookmarkExp, env.lookupVariable(SymbolTable2.Bookmark)).forceAllSolutions();
 			// The cached slots 19 and 18 are the same ones ProcessRestTwo uses, so both rules
-			// share the type-name compounds.
-			return env.lookupVariable(SymbolTable2.NewKeyword).apply(env.lookupVariable(SymbolTable2.ConstructorKeyword).apply(CachedCompounds.EventCompoundSlot19 ?? (CachedCompounds.EventCompoundSlot19 = new Compound(CachedCompounds.CellFormattingEventArgsTypeName, Compound.nil)), null, globals).crossCons(env.lookupVariable(SymbolTable2.ParamKeyword).apply(env.lookupVariable(SymbolTable2.ColIndex).crossCons(CachedCompounds.ZeroValue.crossCons(env.lookupVariable(SymbolTable2.Value).crossCons(env.lookupVariable(SymbolTable2.NothingKeyword).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolTable2.NewKeyword).apply(env.lookupVariable(SymbolTable2.ConstructorKeyword).apply(CachedCompounds.EventCompoundSlot18 ?? (CachedCompounds.EventCompoundSlot18 = new Compound(CachedCompounds.CellStyleTypeName, Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil))))), null, globals).crossCons(Compound.nil)), null, globals);
+			// share the type-name compounds. The column index is the call's Col operand; the call
+			// has no value operand, so the value is Nothing.
+			return env.lookupVariable(SymbolTable2.NewKeyword).apply(env.lookupVariable(SymbolTable2.ConstructorKeyword).apply(CachedCompounds.EventCompoundSlot19 ?? (CachedCompounds.EventCompoundSlot19 = new Compound(CachedCompounds.CellFormattingEventArgsTypeName, Compound.nil)), null, globals).crossCons(env.lookupVariable(SymbolTable2.ParamKeyword).apply(env.lookupVariable(SymbolTable2.Col).crossCons(CachedCompounds.ZeroValue.crossCons(env.lookupVariable(SymbolTable2.NothingKeyword).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolTable2.NothingKeyword).apply(Compound.nil, null, globals).crossCons(env.lookupVariable(SymbolTable2.NewKeyword).apply(env.lookupVariable(SymbolTable2.ConstructorKeyword).apply(CachedCompounds.EventCompoundSlot18 ?? (CachedCompounds.EventCompoundSlot18 = new Compound(CachedCompounds.CellStyleTypeName, Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil))))), null, globals).crossCons(Compound.nil)), null, globals);
 		}
 		public Flowable MatchExpressionThree(Sexp exp, Frame cframe, Environment env, Globals globals)
 		{
@@ -371,7 +372,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 		{
 			
 			// Matches exactly six operands, in this order: function, condition, split, bookmark,
-			// column and cell style. Of these, only the bookmark is read later, by
+			// column and cell style. Of these, only the bookmark and the column are read later, by
 			// ProcessRestThree.
 			if(exp.Length() == 6)
 			{

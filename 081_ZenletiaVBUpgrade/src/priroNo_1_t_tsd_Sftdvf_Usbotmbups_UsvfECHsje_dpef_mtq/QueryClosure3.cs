@@ -68,8 +68,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 	;
 	// Emits definitions for ColIndex as Integer from the event's ColumnIndex and Value as Object
 	// from the event's Value, plus Bookmark as a DataGridViewRow set to Nothing. Bookmark is then
-	// assigned from Rows of NewEventObjectName only when RowIndex > 0, and the original Body
-	// follows. A row index of 0 leaves Bookmark as Nothing.
+	// assigned from Rows of NewEventObjectName only when RowIndex > -1, and the original Body
+	// follows. The header row index -1 leaves Bookmark as Nothing.
 	return env.lookupVariable(SymbolTable2.Segment)
 	.apply(env.lookupVariable(SymbolTable2.DefKeyword)
 	.apply(env.lookupVariable(SymbolTable2.ColIndex)
@@ -127,7 +127,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
 	, null, globals)
 	.crossCons(Compound.nil)),
 	 null, globals)
-	.crossCons(((Sexp) CachedCompounds.ZeroValue)
+	.crossCons(((Sexp) CachedCompounds.MinusOneValue)
 	.crossCons(Compound.nil)),
 	 null, globals)
 	.crossCons(env.lookupVariable(SymbolTable2.AssignKeyword)

@@ -135,7 +135,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
             // The behaviour-difference log is emitted for its side effect before the guarded body
             // is built, and forceAllSolutions makes it run now rather than lazily.
             env.lookupVariable(SymbolTable2.LogDifferentBehaviorEwi).apply(CachedCompounds.EventCompoundSlot03 ?? (CachedCompounds.EventCompoundSlot03 = new Compound(CachedCompounds.UnboundDeleteRowName, Compound.nil)), null, globals).forceAllSolutions();
-            // Builds: if row index > 0 AndAlso row index < rows.Count, define the row buffer as a
+            // Builds: if row index > -1 AndAlso row index < rows.Count, define the row buffer as a
             // DataGridViewRow taken from rows at that index, then run the original body; the body
             // therefore runs only inside the bounds check. For example, with 5 rows, an index of 4
             // passes and an index of 5 skips the body.
@@ -147,7 +147,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_m
                                 env.lookupVariable(SymbolTable2.IdKeyword).apply(env.lookupVariable(SymbolTable2.EventParamName).crossCons(Compound.nil), null, globals)
                                 .crossCons(env.lookupVariable(SymbolTable2.IdKeyword).apply(CachedCompounds.EventCompoundSlot31 ?? (CachedCompounds.EventCompoundSlot31 = new Compound(CachedCompounds.RowIndexName, Compound.nil)), null, globals)
                                 .crossCons(Compound.nil)), null, globals)
-                            .crossCons(CachedCompounds.ZeroValue.crossCons(Compound.nil)), null, globals)
+                            .crossCons(CachedCompounds.MinusOneValue.crossCons(Compound.nil)), null, globals)
                         .crossCons(env.lookupVariable(SymbolTable2.LessThanKeyword).apply(
                             env.lookupVariable(SymbolTable2.DotKeyword).apply(
                                 env.lookupVariable(SymbolTable2.IdKeyword).apply(env.lookupVariable(SymbolTable2.EventParamName).crossCons(Compound.nil), null, globals)
