@@ -14,8 +14,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 {
 	/// <summary>
 	/// A rule closure for the appearance setting. Member access and assignment on a control's
-	/// appearance are matched, left alone in design mode, logged as not upgraded when the control
-	/// type is not supported, and otherwise rewritten to the new property form.
+	/// appearance are matched, left alone in design mode, kept as a member of the control when its
+	/// type is not supported (not migrated), and otherwise logged as not upgraded.
 	/// </summary>
 	[System.Serializable]
 	public class QueryClosure : Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
@@ -76,8 +76,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
 						Zenletia.Kablok.Runtime.evaluator.streams.Flowable __conditionVal3;
 						// The predicate is given the complete type name of X, or the empty literal
 						// when X has no typed entry in the symbol table. A true predicate result
-						// means not supported and is turned into the flag that selects the logging
-						// branch.
+						// means not supported and is turned into the flag that selects the rewriting
+						// branch; a supported (migrated) type takes the logging branch.
 						if (((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(((Zenletia.Kablok.Runtime.evaluator.streams.Flowable)(env.lookupVariable(SymbolAtoms.IsNotSupportedTypePredicateSymbol))).apply(CompleteTypeNameForMemberAccess(env, globals).crossCons(Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil), null, globals))).getHead() != Globals.FALSE)
 						{
 							__conditionVal3 = Globals.FALSE;
