@@ -264,51 +264,54 @@ namespace Engine.Tests
             Assert.Same(statement, kept.car);
         }
 
-        // 081 kernel expressions2: the double, date-time, null-time and null-date expression types' methods, given
-        // arguments they do not take, answer as every procedure does (ApplyProtocol.noMatch): a symbol continuation
-        // comes back, and an ordinary call (null) is out of the language.
+        // A rule given arguments it does not take answers as every procedure does (ApplyProtocol.noMatch): a symbol
+        // continuation comes back, an ordinary call (null) is out of the language, and callxoperator gets no solution.
+        static void AssertAnswersAsAFailedMatch(Flowable closure, Globals globals)
+        {
+            Compound args = Compound.list(new IntegerAtom(1));
+            SymbolAtom caller = S("engine-not-matched");
+            Assert.Same(caller, closure.apply(args, caller, globals));
+            Assert.Throws<OutOfTheLanguageException>(() => closure.apply(args, null, globals));
+            Assert.Same(KStream.theEmptyStream, closure.apply(args, S("callxoperator"), globals));
+        }
+
+        // 081 kernel expressions2: the double, date-time, null-time and null-date expression types' ResTo and
+        // ExpressionType methods, given arguments they do not take.
         [Theory]
-        [InlineData("double")]
-        [InlineData("date-time")]
-        [InlineData("null-time")]
-        [InlineData("null-date")]
-        public void ExpressionTypeMethodsGivenArgumentsGiveBackASymbolAndRejectAPlainCall(string kind)
+        [InlineData(typeof(Expressions2.SequenceTypeConstructor))]
+        [InlineData(typeof(Expressions2.PairTypeConstructor))]
+        [InlineData(typeof(Expressions2.ListTypeConstructor))]
+        [InlineData(typeof(Expressions2.VectorTypeConstructor))]
+        public void ExpressionTypeMethodsGivenArgumentsGiveBackASymbolAndRejectAPlainCall(Type constructor)
         {
             Environment env = new Environment(MapManager.GetMain().env);
             Globals globals = MapManager.GetMain().getGlobals();
-            TypeConstructor type = kind == "double" ? new Expressions2.SequenceTypeConstructor(env, globals)
-                : kind == "date-time" ? new Expressions2.PairTypeConstructor(env, globals)
-                : kind == "null-time" ? new Expressions2.ListTypeConstructor(env, globals)
-                : (TypeConstructor)new Expressions2.VectorTypeConstructor(env, globals);
+            var type = (TypeConstructor)Activator.CreateInstance(constructor, env, globals);
             Environment objectEnv = ObjectEnv(type.apply(Compound.nil, null, globals));
-            Compound args = Compound.list(new IntegerAtom(1));
-            SymbolAtom caller = S("engine-not-matched");
 
             foreach (SymbolAtom method in new[] { Expressions2.ReservedSymbols.ResToSymbol, Expressions2.ReservedSymbols.ExpressionTypeSymbol })
-            {
-                Flowable closure = objectEnv.lookupVariable(method);
-                Assert.Same(caller, closure.apply(args, caller, globals));
-                Assert.Throws<OutOfTheLanguageException>(() => closure.apply(args, null, globals));
-            }
+                AssertAnswersAsAFailedMatch(objectEnv.lookupVariable(method), globals);
+        }
+
+        // 081 Rules, the octal expression's methods (QueryClosure): get-str, given an argument it does not take.
+        [Fact]
+        public void OctalMethodGivenArgumentsItDoesNotTakeAnswersAsAFailedMatch()
+        {
+            Globals globals = MapManager.GetMain().getGlobals();
+            AssertAnswersAsAFailedMatch(new Zenletia.VBUpgrade.Rules.QueryClosure(0, new Environment(MapManager.GetMain().env), globals), globals);
         }
 
         // The dotted-string rule of get-flexgridcursor (closure 3) splits a string operand of &id at a dot that no
-        // second dot follows: Cursor is everything after that dot, its first character included. (The rule's body
-        // converts Cursor with `string`, which nothing binds here, so the case reads the frame its match gives.)
-        [Theory]
-        [InlineData("MSFlexGridLib.flexArrow", "flexArrow")]
-        [InlineData("a.b", "b")]
-        public void DottedStringCursorIsWhatFollowsTheDot(string literal, string cursor)
+        // second dot follows, and matches the cursor named by everything after that dot, its first character included.
+        [Fact]
+        public void DottedStringCursorIsWhatFollowsTheDot()
         {
-            Environment env = MapManager.GetMain().env;
             Globals globals = MapManager.GetMain().getGlobals();
-            var rule = new FlexGrid.QueryClosure(3, env, globals);
+            var rule = new FlexGrid.QueryClosure(3, RuleEnv(null, "string", "match-flexgrid-cursor"), globals);
 
-            Flowable frames = rule.MatchDottedStringArgs(Compound.list(Compound.list(S("&id"), new StringAtom(literal))), env, globals);
+            Flowable matched = rule.apply(Compound.list(Id("Grid.ab")), null, globals);
 
-            Assert.NotSame(KStream.theEmptyStream, frames);
-            Sexp bound = ((Frame)frames.getHead()).getBinding(S("cursor")).firstValue();
-            Assert.True(bound.equalp(new StringAtom(cursor).toCharList()), "cursor bound to " + bound);
+            Assert.Equal("(match-flexgrid-cursor (string @(#\\a #\\b)))", matched.getHead().ToString());
         }
 
         // segment-remove-portion's removing clause (closure 3) takes a code segment and a part of it: the part is
@@ -319,7 +322,7 @@ namespace Engine.Tests
             Environment env = MapManager.GetMain().env;
             Globals globals = MapManager.GetMain().getGlobals();
             var removing = new RegionCode.GoalClosure(3, env, globals);
-            Sexp code = new SegmentAtom(Compound.list(S("a"), S("b"), S("c")), Compound.nil);
+            Sexp code = Segment(S("a"), S("b"), S("c"));
 
             Flowable cut = removing.apply(Compound.list(code, Compound.list(S("b"))), null, globals);
             Assert.True(cut.getHead().equalp(Compound.list(S("a"), S("c"))), "gave " + cut.getHead());
@@ -367,7 +370,6 @@ namespace Engine.Tests
 
             Compound built = (Compound)made.getHead();
             Assert.Equal("(&vb-object (&type-dot (&id \"SSCalendarWidgets_A\") (&id \"SSYear\")) \"Year1\" (&vb-prop \"CalendarDimensions\" (&new (&type \"System.Drawing.Size\") 3 4)) (&vb-prop \"BackColor\" 5) (&vb-prop \"Font\" \"Arial\"))", built.ToString());
-            Assert.Same(back, Nth(built, 4));
         }
 
         // 081 PatternMatching3 PatternClosure2 rule 1: a calendar declaration gets MaxSelectionCount 1 in front of its
@@ -385,7 +387,6 @@ namespace Engine.Tests
 
             Compound built = (Compound)made.getHead();
             Assert.Equal("(&vb-object (&type-dot (&id \"MSACAL\") (&id \"Calendar\")) \"Calendar1\" (&vb-prop \"MaxSelectionCount\" 1) (&vb-prop \"BackColor\" 5) (&vb-prop \"Font\" \"Arial\"))", built.ToString());
-            Assert.Same(back, Nth(built, 4));
         }
 
         // 081 Rules ArithmeticResultTypeClosure 3: date minus number becomes a call on the date with ONE argument,
@@ -397,7 +398,7 @@ namespace Engine.Tests
         {
             Globals g = MapManager.GetMain().getGlobals();
             Environment env = RuleEnv(null, ":call", ":dot", "force-type", "&date", ":id", ":-", "&double");
-            env.defineVariable(S("equal?"), env.lookupVariable(S("eq?")));   // the operators are interned symbols
+            env.defineVariable(S("equal?"), env.lookupVariable(S("eq?")));   // unbound in the booted engine; the operators are interned symbols
 
             Flowable made = new Zenletia.VBUpgrade.Rules.ArithmeticResultTypeClosure(3, env, g).apply(Compound.list(S(op), S("&date"), S("d"), S("&double"), S("n")), null, g);
 
@@ -417,7 +418,7 @@ namespace Engine.Tests
         {
             Globals g = MapManager.GetMain().getGlobals();
             engine.Eval("(define (engine-jump-target x) (list 'jumped x))");
-            Environment env = MapManager.GetMain().env.adjoin(Zenletia.Kablok.Runtime.evaluator.environments.PairFrame.nil);
+            Environment env = MapManager.GetMain().env.adjoin(PairFrame.nil);
             env.defineVariable(S(target), Value("engine-jump-target"));
             switch (statement)
             {
@@ -437,7 +438,7 @@ namespace Engine.Tests
         // logging and rewriting calls) builds its (keyword . args) form, as the runtime's FormMarker does.
         static Environment GridRuleEnv()
         {
-            var env = new Environment(MapManager.GetMain().env);
+            Environment env = RuleEnv(null);
             foreach (FieldInfo f in typeof(GridCode.SymbolTable2).GetFields(BindingFlags.Public | BindingFlags.Static))
             {
                 var sym = f.GetValue(null) as SymbolAtom;

@@ -606,8 +606,8 @@ namespace Zenletia.VBUpgrade.Rules{
 		/// <summary>
 		/// Entry point chosen by closureid. Cases 1 and 3 match a single string argument, case 2
 		/// needs exactly one argument of any kind, and case 0 needs no arguments. If no match is
-		/// found, the result is the empty stream, or the operator symbol itself when called through
-		/// Callxoperator.
+		/// found, the result is the empty stream when called through Callxoperator, another symbol
+		/// itself, and otherwise OutOfTheLanguageException.
 		/// </summary>
 		public override Flowable apply(Compound args, Flowable exp, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
@@ -675,14 +675,14 @@ namespace Zenletia.VBUpgrade.Rules{
 			if (arg == KStream.theEmptyStream)
 			{
 				
-					if (!(exp == CommonSymbols.Callxoperator))
+					if (exp == CommonSymbols.Callxoperator)
 					{
 						result = KStream.theEmptyStream;
 					}
 					else
 					{
-						// With Callxoperator a failed match yields the operator symbol unchanged.
-						// Any non-symbol operator is rejected with OutOfTheLanguageException.
+						// Another symbol is handed back unchanged after a failed match. Any
+						// non-symbol, null included, is rejected with OutOfTheLanguageException.
 						if(exp is SymbolAtom)
 						{
 							result = (Flowable)exp;
