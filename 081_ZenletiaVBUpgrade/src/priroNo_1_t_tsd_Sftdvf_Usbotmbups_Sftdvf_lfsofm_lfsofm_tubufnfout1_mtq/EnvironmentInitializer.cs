@@ -35,8 +35,8 @@ public int initialize(Zenletia.Kablok.Runtime.evaluator.environments.Environment
 			env.defineVariable(SymbolNames.DeffIndentationSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)EmptyStrings.EmptyString).forceAllSolutions();
 			((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp)Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil).forceAllSolutions();
 			// The same symbol is defined twice in a row, first with closure id 0 and then with id
-			// 1. The id selects the branch the closure runs, so the order of these two lines
-			// decides which definition is made last.
+			// 1. The id selects the branch the closure runs; the second definition is added as a
+			// further clause, so both are bound and tried in this order.
 			env.defineVariable(SymbolNames.EvalDepthFirstSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new MapSegmentClosure((int)0, env, globals)).forceAllSolutions();
 			env.defineVariable(SymbolNames.EvalDepthFirstSymbol, (Zenletia.Kablok.Runtime.evaluator.streams.Flowable)new MapSegmentClosure((int)1, env, globals)).forceAllSolutions();
 			for (int i = 0; i < 6; i++) {
