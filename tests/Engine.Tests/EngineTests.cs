@@ -353,8 +353,6 @@ namespace Engine.Tests
             return env;
         }
 
-        static Sexp Nth(Compound list, int i) { while (i-- > 0) list = list.cdr; return list.car; }
-
         // 081 PatternMatching3 GoalClosure rule 3: a year calendar widget gets its CalendarDimensions property in front
         // of its properties, and keeps the property right after its name (the check reads it, it does not consume it).
         [Fact]
@@ -404,7 +402,7 @@ namespace Engine.Tests
 
             Compound call = (Compound)made.getHead();
             Assert.Equal(3, call.Length());   // :call, the date member, one argument
-            Assert.Equal(argument, Nth(call, 2).ToString());
+            Assert.Equal(argument, call.cdr.cdr.car.ToString());
         }
 
         // 081's kernel statements (SequenceClosure.cs): Continue While/For/Do bind their operands to x as a segment and
