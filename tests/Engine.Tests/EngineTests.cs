@@ -19,6 +19,11 @@ using FlexGrid = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_NTGmfyHsje
 using RegionCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfhjpo_Dpef_Tfdujpo_mtq;
 using Stmts = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfsofm_tubufnfout_mtq;
 using GridCode = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_UsvfECHsje_dpef_mtq;
+using LineRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_hfofsbm_ubcmf_mtq;
+using ColumnRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_ntbepedmjc_mtq;
+using FreeComObjects = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_GsffDPNPckfdut_mtq;
+using Decl3 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq;
+using Declarations = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq;
 
 namespace Engine.Tests
 {
@@ -523,6 +528,40 @@ namespace Engine.Tests
 
             Assert.Contains("(:rem bm)", emitted.ToString());
             Assert.Contains("(:param col 0 (:nothing) (:nothing) (:new (:constructor \"CellStyleType\")))", emitted.ToString());
+        }
+
+        // 081 vb.Line.Height (PatternMatchClosure 1 of its mapping table): a numeric Height set is converted at upgrade time
+        // with the vertical twips mapping, as the other Height values are with TwipsToPixelsY.
+        [Fact]
+        public void LineHeightNumberIsConvertedWithTheVerticalTwips()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, ":=", ":dot", ":id", "->res", "map-horizontal-twips", "map-vertical-twips");
+            env.defineVariable(S("number?"), env.lookupVariable(S("integer?")));   // unbound in the booted engine
+            Sexp set = Compound.list(S("&="), Compound.list(S("&dot"), S("line1"), S("height")), new IntegerAtom(1500));
+
+            Sexp made = new LineRules.PatternMatchClosure(1, env, g).apply(Compound.list(set), null, g).getHead();
+
+            Assert.Equal("(:= (:dot (->res line1) (:id \"Height\")) (map-vertical-twips 1500))", made.ToString());
+        }
+
+        // 081 MSDataGridLib.Column.Height (QueryClosure2 0 of its mapping table): the height set matched by the nested form wraps
+        // the value in the vertical twips-to-pixels helper.
+        [Fact]
+        public void DataGridColumnHeightIsConvertedWithTwipsToPixelsY()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, "m236306", "z1236285", "z1236287", "z1236307", "z1236291", "m236292", "z1236293", "m236286", "m236288", "m236308", "z1236297");
+            var helper = new Environment();
+            helper.defineVariable(S("z1236289"), FormMarker(S("z1236289")));
+            env.defineVariable(S("m236290"), new NativeTypedExpression(helper));
+            env.defineVariable(S("m236296"), S("rest"));
+            env.defineVariable(S("m236320"), S("value"));
+            Sexp set = Compound.list(S("m236306"), Compound.list(S("z1236285"), S("col"), Compound.list(S("z1236287"), new StringAtom("Height"))), S("h"));
+
+            Sexp made = new ColumnRules.QueryClosure2(0, env, g).apply(Compound.list(set), null, g).getHead();
+
+            Assert.Contains("(m236308 \"VB~TwipsToPixelsY\" h)", made.ToString());
         }
     }
 }

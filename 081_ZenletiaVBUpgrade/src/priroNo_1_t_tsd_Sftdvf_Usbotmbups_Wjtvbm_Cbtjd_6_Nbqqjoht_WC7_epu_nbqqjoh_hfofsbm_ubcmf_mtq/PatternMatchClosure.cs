@@ -341,7 +341,7 @@ Sexp args = env.lookupVariable(SymbolCatalog.SymbolZ).getHead();
 			else if ((((matchResult = ResolveMatchResult(BindHeadPattern(args, cframe, env, globals), env, globals)) != (Flowable) KStream.theEmptyStream)))
 			{
 				env = env.adjoin(((Frame) matchResult.getHead()));
-				return env.lookupVariable(SymbolCatalog.MapHorizontalTwips).apply(env.lookupVariable(SymbolCatalog.Value).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
+				return env.lookupVariable(SymbolCatalog.MapVerticalTwips).apply(env.lookupVariable(SymbolCatalog.Value).crossCons((Flowable) Compound.nil), (Flowable) null, globals);
 			}
 			else if ((((matchResult = BindTailPattern(args, PairFrame.nil, env, globals)) != (Flowable) KStream.theEmptyStream)))
 			{

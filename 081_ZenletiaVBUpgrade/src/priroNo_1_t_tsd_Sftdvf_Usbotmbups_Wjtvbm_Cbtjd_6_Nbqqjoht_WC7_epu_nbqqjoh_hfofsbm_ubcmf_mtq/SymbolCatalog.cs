@@ -34,6 +34,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         public static SymbolAtom PowerpacksMapDotCoordProperty = SymbolTable.getSymbol("powerpacks-map-dotcoordproperty");       
         public static SymbolAtom Other = SymbolTable.getSymbol("other");       
         public static SymbolAtom MapHorizontalTwips = SymbolTable.getSymbol("map-horizontal-twips");       
+        public static SymbolAtom MapVerticalTwips = SymbolTable.getSymbol("map-vertical-twips");       
         /// <summary>
         /// The field name and the key text are spelled differently. Lookups depend only on the key,
         /// so the key must stay as the rules write it.

@@ -445,6 +445,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nb
         /// library.
         /// </summary>
         public static StringAtom TwipsToPixelsXKey = new StringAtom("VB~TwipsToPixelsX");
+        public static StringAtom TwipsToPixelsYKey = new StringAtom("VB~TwipsToPixelsY");
         public static StringAtom WidthKey = new StringAtom("Width");
         public static StringAtom ColumnWidthKey = new StringAtom("MSDataGridLib.Column.Width");
         public static StringAtom EmptyStringKey = new StringAtom("");
