@@ -563,5 +563,19 @@ namespace Engine.Tests
 
             Assert.Contains("(m236308 \"VB~TwipsToPixelsY\" h)", made.ToString());
         }
+
+        // 081 free-COM-objects rules, MatcherClosure2 rule 2: the body Seq of a sub with no Try is wrapped in a Try whose
+        // Finally frees the variable, and the parts of the sub after the body stay after it, in order.
+        [Fact]
+        public void FreeComObjectsTryWrapKeepsThePartsAfterTheBody()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, ":vb-sub-decl", ":seq", ":try", ":catches", ":finally", ":id", "get-free-com-objects-call", "remove-com-null-assign-at-end", "generate-release-for-local-var?");
+            Sexp sub = Compound.list(S(":vb-sub-decl"), S("a"), Compound.list(S(":seq"), S("s")), S("b"), S("c"));
+
+            Sexp built = new FreeComObjects.MatcherClosure2(2, env, g).apply(Compound.list(sub, new StringAtom("x")), null, g).getHead();
+
+            Assert.Equal("(:vb-sub-decl a (:seq (:try (:seq remove-com-null-assign-at-end \"x\" @(s)) (:catches (:finally (:seq (get-free-com-objects-call (:id \"x\") #t)))))) b c)", built.ToString());
+        }
     }
 }
