@@ -577,5 +577,51 @@ namespace Engine.Tests
 
             Assert.Equal("(:vb-sub-decl a (:seq (:try (:seq remove-com-null-assign-at-end \"x\" @(s)) (:catches (:finally (:seq (get-free-com-objects-call (:id \"x\") #t)))))) b c)", built.ToString());
         }
+
+        // A procedure that answers the same value whatever it is given.
+        class Answer : ClosureAtom
+        {
+            readonly Flowable value;
+            public Answer(Flowable value) { this.value = value; }
+            public override Flowable apply(Compound args, Flowable exp, Globals globals) { return value; }
+        }
+
+        // An object whose methods are the given names, each building its (name . args) form.
+        static Sexp ObjectWithMethods(params string[] methods)
+        {
+            var objectEnv = new Environment();
+            foreach (string m in methods)
+                objectEnv.defineVariable(S(m), FormMarker(S(m)));
+            return new NativeTypedExpression(objectEnv);
+        }
+
+        // 081 VB declarations 3, the array branch of RuleClosure3.EvaluateRule: a node found in the lookup table and
+        // processed, with conversion on, is initialized by ArraysHelper.InitializeArray(type, dimensions...), the
+        // argument list holding the dimensions themselves.
+        [Fact]
+        public void ArrayInitializationCallIsGivenTheDimensions()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var env = new Environment(MapManager.GetMain().env);
+            foreach (string form in new[] { "values", "r-expressionstatement", ":=", "identifier", "type-of", "argument-list-symbol", "%concat", "new-temp-name-symbol", "block", "local-declaration-symbol", "&integer", "%for-each", "loop-variable-symbol", "member-access-symbol", "%this", "indexer-symbol", "invoke-symbol", "increment-symbol" })
+                env.defineVariable(S(form), FormMarker(S(form)));
+            env.defineVariable(S("equal?"), env.lookupVariable(S("eq?")));
+            env.defineVariable(S("contains-symbol"), new Answer(Globals.TRUE));
+            env.defineVariable(S("conversion-enabled-symbol"), Globals.TRUE);
+            env.defineVariable(S("lookup-table-symbol"), ObjectWithMethods("index-of-method-symbol"));
+            env.defineVariable(S("c"), ObjectWithMethods("qualify-method-symbol", "context-field-symbol"));
+            env.defineVariable(S("code-model-symbol"), ObjectWithMethods("create-call-method-symbol"));
+            env.defineVariable(S("n"), ObjectWithMethods("value"));
+            env.defineVariable(S("processed-names-symbol"), Compound.nil);
+            foreach (string name in new[] { "prefix", "scope", "name" })
+                env.defineVariable(S(name), new StringAtom(name));
+            env.defineVariable(S("dimensions-symbol"), Compound.list(new IntegerAtom(3), new IntegerAtom(5)));
+
+            string made = new Decl3.RuleClosure3().EvaluateRule(env, g).getHead().ToString();
+
+            // The argument list is spliced into the call after the node's type.
+            Assert.Contains("\"InitializeArray\" (type-of ", made);
+            Assert.Contains(">) argument-list-symbol 3 5)", made);
+        }
     }
 }
