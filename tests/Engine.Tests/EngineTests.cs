@@ -623,5 +623,39 @@ namespace Engine.Tests
             Assert.Contains("\"InitializeArray\" (type-of ", made);
             Assert.Contains(">) argument-list-symbol 3 5)", made);
         }
+
+        // 081 VB declarations, the user-type alias rule (QueryClosure 1): a user type found in the library types
+        // table, so with type info other than the default definition, is aliased under "Module.TypeName", the key
+        // the alias readers look up, and not under the bare module name.
+        [Fact]
+        public void LibraryUserTypeIsAliasedUnderItsQualifiedName()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            engine.Eval("(define (engine-any? x) #t)");
+            var point = new Environment();
+            point.defineVariable(S("name"), new StringAtom("Point"));
+            var type = new NativeTypedExpression(point);
+            var symbols = new Environment();
+            symbols.defineVariable(S("add-global-type"), FormMarker(S("add-global-type")));
+            var libraryTypes = new Khash(Khash.EQUAL);
+            libraryTypes.put(new StringAtom("Point"), new SegmentAtom(Compound.list(Compound.list(Declarations.MigrationSymbols.Epair, new StringAtom("Lib.Point"), S("point-info"))), Compound.nil));
+            var aliases = new Khash(Khash.EQUAL);
+            var env = new Environment(MapManager.GetMain().env);
+            env.defineVariable(S("type"), type);
+            env.defineVariable(S("type-name"), new StringAtom("Point"));
+            env.defineVariable(S("*current-module-name*"), new StringAtom("Shapes"));
+            env.defineVariable(S("vb-user-type"), Value("engine-any?"));
+            env.defineVariable(S("*library-types*"), libraryTypes);
+            env.defineVariable(S(">>type-definition"), FormMarker(S(">>type-definition")));
+            env.defineVariable(S("equal?"), Value("eq?"));
+            env.defineVariable(S("*symbol-table*"), new NativeTypedExpression(symbols));
+            env.defineVariable(S("*aliases-table*"), aliases);
+            env.defineVariable(S("*processing-activex*"), Globals.FALSE);
+
+            new Declarations.QueryClosure(1, env, g).apply(Compound.nil, null, g);
+
+            Assert.Same(type, aliases.get(new StringAtom("Shapes.Point")));
+            Assert.Null(aliases.get(new StringAtom("Shapes")));
+        }
     }
 }
