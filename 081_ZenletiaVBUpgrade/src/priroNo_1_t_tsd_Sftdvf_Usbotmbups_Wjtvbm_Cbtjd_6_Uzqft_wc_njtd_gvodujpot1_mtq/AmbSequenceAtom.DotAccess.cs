@@ -139,14 +139,14 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				: env.lookupVariable(RuleSymbols.GetConstValueSymbol).apply(env.lookupVariable(RuleSymbols.ValueSymbol).crossCons(Compound.nil), null, globals);
 			((Sexp)env.defineVariable(RuleSymbols.ConstValueSymbol, constValue)).forceAllSolutions();
 
-			// A resolved value that is not an integer cannot be mapped to a state, so the original
+			// A resolved value that is not an integer cannot be mapped to a prompt, so the original
 			// value is forced to Integer instead.
 			if ((object)env.lookupVariable(RuleSymbols.IntegerPredicateSymbol).apply(env.lookupVariable(RuleSymbols.ConstValueSymbol).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE)
 			{
 				Flowable integerType = env.lookupVariable(RuleSymbols.IntegerSymbol).apply(Compound.nil, null, globals);
 				return env.lookupVariable(RuleSymbols.ForceTypeSymbol).apply(integerType.crossCons(env.lookupVariable(RuleSymbols.ValueSymbol).crossCons(Compound.nil)), null, globals);
 			}
-			return env.lookupVariable(RuleSymbols.GetWindowsStateSymbol).apply(env.lookupVariable(RuleSymbols.ConstValueSymbol).crossCons(Compound.nil), null, globals);
+			return env.lookupVariable(RuleSymbols.GetDePromptBehaviorSymbol).apply(env.lookupVariable(RuleSymbols.ConstValueSymbol).crossCons(Compound.nil), null, globals);
 		}
 
 		public Flowable MatchElseClause(Sexp expr, Frame cframe, Environment env, Globals globals)
