@@ -657,5 +657,15 @@ namespace Engine.Tests
             Assert.Same(type, aliases.get(new StringAtom("Shapes.Point")));
             Assert.Null(aliases.get(new StringAtom("Shapes")));
         }
+
+        // 081 VB declarations, the module modifier's methods (ListBranchClosure): lprint prints its own keyword, Module.
+        [Fact]
+        public void ModuleModifierPrintsTheModuleKeyword()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var lprint = new Declarations.ListBranchClosure(1, new Environment(MapManager.GetMain().env), g);
+
+            Assert.Equal("\"Module\"", lprint.apply(Compound.nil, null, g).getHead().ToString());
+        }
     }
 }

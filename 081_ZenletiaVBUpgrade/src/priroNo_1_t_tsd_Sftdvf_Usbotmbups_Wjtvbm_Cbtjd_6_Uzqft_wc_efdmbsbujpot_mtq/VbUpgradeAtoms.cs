@@ -284,6 +284,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom OverridesKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Overrides");
 		
+		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ModuleKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Module");
+		
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom ConstKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Const");
 		
 		public static Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom GlobalKeyword = new Zenletia.Kablok.Runtime.parser.sexpressions.atoms.StringAtom("Global");

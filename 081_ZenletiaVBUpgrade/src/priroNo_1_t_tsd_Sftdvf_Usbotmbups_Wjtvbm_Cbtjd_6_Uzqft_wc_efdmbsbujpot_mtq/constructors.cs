@@ -232,7 +232,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 	}
 	/// <summary>
-	/// Query closures for the AmpModule type: empty string, ConstKeyword for printing, and the
+	/// Query closures for the AmpModule type: empty string, ModuleKeyword for printing, and the
 	/// value under Segment for the resource form.
 	/// </summary>
 	[Serializable]
@@ -244,7 +244,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 		public Flowable GetListPrimary (Environment env, Globals globals)
 		{
-			return VbUpgradeAtoms.ConstKeyword;
+			return VbUpgradeAtoms.ModuleKeyword;
 		}
 		public Flowable GetListFallback (Environment env, Globals globals)
 		{
