@@ -85,7 +85,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         /// <summary>
         /// Binds name in this environment's own scope and returns the name. A procedure defined
         /// under a name that already holds a rule procedure here is added as a further clause,
-        /// tried after the earlier ones; any other value replaces the old one.
+        /// tried before the earlier ones; any other value replaces the old one.
         /// </summary>
         public Sexp defineVariable(SymbolAtom name, Flowable value)
         {
@@ -103,7 +103,7 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
             return defineVariable(name is string ? SymbolTable.getSymbol((string)name) : (SymbolAtom)name, (Flowable)value);
         }
 
-        /// <summary>Registers closure as a further clause of the method name, in registration order.</summary>
+        /// <summary>Registers closure as a further clause of the method name, tried before the earlier ones.</summary>
         public Flowable defineMethod(SymbolAtom name, Flowable closure)
         {
             Binding b;

@@ -61,9 +61,9 @@ namespace Zenletia.Kablok.Runtime.evaluator
     }
 
     /// <summary>
-    /// A procedure made of several rule closures registered under one name; they are tried in
-    /// registration order and the first that matches gives the result. When every solution is
-    /// wanted, the solutions of all clauses are concatenated in that order.
+    /// A procedure made of several rule closures registered under one name; the latest registered
+    /// is tried first, falling back to the earlier ones, and the first that matches gives the result.
+    /// When every solution is wanted, the solutions of all clauses are concatenated in that order.
     /// </summary>
     [Serializable]
     internal sealed class MethodAtom : ClosureAtom
@@ -84,7 +84,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 list.AddRange(((MethodAtom)existing).clauses);
             else
                 list.Add((ClosureAtom)existing);
-            list.Add(clause);
+            list.Insert(0, clause);
             return new MethodAtom(list);
         }
 

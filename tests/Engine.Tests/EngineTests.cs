@@ -23,6 +23,7 @@ using LineRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cb
 using ColumnRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Nbqqjoht_WC7_epu_nbqqjoh_ntbepedmjc_mtq;
 using FreeComObjects = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_GsffDPNPckfdut_mtq;
 using Decl3 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq;
+using QueryRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_vujm_dmbttft_mtq;
 using Declarations = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq;
 
 namespace Engine.Tests
@@ -666,6 +667,29 @@ namespace Engine.Tests
             var lprint = new Declarations.ListBranchClosure(1, new Environment(MapManager.GetMain().env), g);
 
             Assert.Equal("\"Module\"", lprint.apply(Compound.nil, null, g).getHead().ToString());
+        }
+
+        // 081 util classes, QueryClosure2.RunSetup: the procedure defined twice under z165523 (lines 208-209) tries its
+        // later clause 5 first, so an (m65230 key value) first argument is rewritten through the template with the
+        // second argument, and clause 4 (any two arguments, the first back) is only the fallback.
+        [Fact]
+        public void RunSetupTemplateClauseRewritesAMatchingArgumentBeforeTheCatchAll()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var env = new Environment(MapManager.GetMain().env);
+            foreach (SymbolAtom form in new[] { QueryRules.Symbols.m65230, QueryRules.Symbols.z165529 })
+                env.defineVariable(form, FormMarker(form));
+            env.defineVariable(QueryRules.Symbols.m65296, new Answer(Globals.TRUE));
+            env.defineVariable(QueryRules.Symbols.z165439, new Answer(Globals.FALSE));
+            env.defineVariable(QueryRules.Symbols.m65530, S("whole"));
+            env.defineVariable(QueryRules.Symbols.z165521, S("outer"));
+            env.defineVariable(QueryRules.Symbols.z165523, new QueryRules.QueryClosure2(4, env, g));
+            env.defineVariable(QueryRules.Symbols.z165523, new QueryRules.QueryClosure2(5, env, g));
+
+            Sexp pair = Compound.list(QueryRules.Symbols.m65230, S("key"), S("value"));
+            Flowable result = env.lookupVariable(QueryRules.Symbols.z165523).apply(Compound.list(pair, S("y")), null, g);
+
+            Assert.Equal("(z165529 whole (m65230 y value))", result.getHead().ToString());
         }
     }
 }

@@ -181,16 +181,16 @@ namespace Kablok.Tests
         }
 
         [Fact]
-        public void MethodClausesAreTriedInRegistrationOrder()
+        public void MethodClausesAreTriedLatestRegisteredFirst()
         {
             Environment env = new Environment();
             env.defineMethod(S("m"), new KeyRule(S("k1"), new StringAtom("first")));
             env.defineMethod(S("m"), new KeyRule(S("k1"), new StringAtom("second")));
             env.defineMethod(S("m"), new KeyRule(S("k2"), new StringAtom("third")));
             Flowable m = env.lookupVariable(S("m"));
-            Assert.Equal("\"first\"", m.apply(S("k1").crossCons(Compound.nil), null, null).ToString());
+            Assert.Equal("\"second\"", m.apply(S("k1").crossCons(Compound.nil), null, null).ToString());
             Assert.Equal("\"third\"", m.apply(S("k2").crossCons(Compound.nil), null, null).ToString());
-            Assert.Equal(new[] { "\"first\"", "\"second\"" }, Items(m.apply(S("k1").crossCons(Compound.nil), S("callxoperator"), null)));
+            Assert.Equal(new[] { "\"second\"", "\"first\"" }, Items(m.apply(S("k1").crossCons(Compound.nil), S("callxoperator"), null)));
             Assert.Throws<OutOfTheLanguageException>(() => m.apply(S("k3").crossCons(Compound.nil), null, null));
             Assert.Same(S("keep"), m.apply(S("k3").crossCons(Compound.nil), S("keep"), null));
         }

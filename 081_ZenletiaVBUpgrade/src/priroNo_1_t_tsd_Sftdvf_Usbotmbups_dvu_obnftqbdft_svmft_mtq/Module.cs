@@ -14,8 +14,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 	/// start empty (the namespace lists, extended by add-namespace-to-cut), TRUE (the first-time
 	/// flag, as the reset clause and the exists check leave it) or FALSE (*avoid-cut-namespaces*,
 	/// set TRUE only for ASP pages or while interfaces are mapped, then restored; *generating-rescue*,
-	/// TRUE only while the result is turned into resources). Within a name the clauses are
-	/// registered guarded or specific first and the catch-all last, so each one can be reached.
+	/// TRUE only while the result is turned into resources). The latest clause registered under a
+	/// name is tried first, so within a name the catch-all is registered first and the guarded or
+	/// specific clauses after it; that way each one can be reached.
 	/// </summary>
 	[Serializable]
 	public class Module : Zenletia.Kablok.Runtime.utils.FileBase {
@@ -29,24 +30,24 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_dvu_obnftqbdft_sv
 			((Sexp)env.defineVariable(SymbolCatalog.ReverseStringsSymbol, new QueryClosure2(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ReverseStringsSymbol, new QueryClosure2(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ReverseStringsSymbol, new RuleClosure(3, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.ReturnNamespaceSymbol, new RuleClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ReturnNamespaceSymbol, new RuleClosure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ReturnNamespaceSymbol, new RuleClosure(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.ReturnNamespaceSymbol, new RuleClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CheckAliasNamespaceSymbol, new AmbFormClosure(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceTypeSymbol, new AmbFormClosure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceTypeSymbol, new AmbFormClosure(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceIdSymbol, new StreamQueryClosure(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceIdSymbol, new StreamQueryClosure(2, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceTypeSymbol, new AmbFormClosure(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceIdSymbol, new StreamQueryClosure(1, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceSymbol, new StreamQueryClosure(0, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceSymbol, new CutNamespaceRules(3, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceIdSymbol, new StreamQueryClosure(2, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceIdSymbol, new StreamQueryClosure(3, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceSymbol, new CutNamespaceRules(2, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceSymbol, new CutNamespaceRules(3, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.CutNamespaceSymbol, new StreamQueryClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.CutUnsecureNamespaceSymbol, new AmbFormClosure(2, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.ExistsSymbolInPrjSymbol, new CutNamespaceRules(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ExistsSymbolInPrjSymbol, new CutNamespaceRules(0, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.ExistsSymbolInPrjSymbol, new CutNamespaceRules(1, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ExistsSymbolInCurrentClassSymbol, new CutNamespacesRuleClosure(3, env, globals))).forceAllSolutions();
-			((Sexp)env.defineVariable(SymbolCatalog.ValidNamespaceSymbol, new CutNamespacesRuleClosure(2, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.ValidNamespaceSymbol, new CutNamespacesRuleClosure(1, env, globals))).forceAllSolutions();
+			((Sexp)env.defineVariable(SymbolCatalog.ValidNamespaceSymbol, new CutNamespacesRuleClosure(2, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.AddNamespaceToCutSymbol, new CutNamespacesRuleClosure(0, env, globals))).forceAllSolutions();
 			((Sexp)env.defineVariable(SymbolCatalog.LoadCustomNamespacesSymbol, new QueryClosure(3, env, globals))).forceAllSolutions();
 			return 1;
