@@ -18,8 +18,8 @@ namespace Zenletia.VBUpgrade.Evaluation2 {
             if (!(env.IsInitialized())) {
                 // Each closure class carries four bodies chosen by an index from 0 to 3, and each
                 // instance here picks one. Several instances often share a symbol; those become
-                // successive clauses of one method, so the order of these lines is the order in
-                // which clauses are tried.
+                // successive clauses of one method, so the order of these lines sets the order in
+                // which clauses are tried: the last registered first.
                 env.defineMethod(SymbolCatalog.RegisterUserClass, new PredicateClosure(0, env, globals));
                 env.defineMethod(SymbolCatalog.IsUserClassP, new PredicateClosure(1, env, globals));
                 env.defineMethod(SymbolCatalog.RegisterModule, new PredicateClosure(2, env, globals));
