@@ -85,13 +85,17 @@ namespace Zenletia.Kablok.Runtime.evaluator.environments
         /// <summary>
         /// Binds name in this environment's own scope and returns the name. A procedure defined
         /// under a name that already holds a rule procedure here is added as a further clause,
-        /// tried before the earlier ones; any other value replaces the old one.
+        /// tried before the earlier ones; likewise a property defined under a name that already
+        /// holds a property here is added as a further alternative of that type, tried before the
+        /// earlier ones. Any other value replaces the old one.
         /// </summary>
         public Sexp defineVariable(SymbolAtom name, Flowable value)
         {
             Binding b;
             if (bindings.TryGetValue(name, out b) && MethodAtom.isClause(b.value) && MethodAtom.isClause(value))
                 b.value = MethodAtom.addClause(b.value, (ClosureAtom)value);
+            else if (b != null && b.value is Property && value is Property)
+                b.value = PropertyAlternatives.add((Property)b.value, (Property)value);
             else
                 bindings[name] = new Binding(name, value);
             return name;

@@ -129,6 +129,55 @@ namespace Zenletia.Kablok.Runtime.evaluator
         public override string ToString() { return "#<method of " + clauses.Count + " clauses>"; }
     }
 
+    /// <summary>
+    /// Several properties registered under one type name: an expression has the type when any of
+    /// them gives it a frame. The latest registered is tried first, and the first that matches
+    /// gives the result.
+    /// </summary>
+    [Serializable]
+    internal sealed class PropertyAlternatives : Property
+    {
+        private readonly List<Property> alternatives;
+
+        private PropertyAlternatives(List<Property> alternatives)
+        {
+            this.alternatives = alternatives;
+            type = alternatives[0].type;
+            env = alternatives[0].env;
+            globals = alternatives[0].globals;
+        }
+
+        public static Property add(Property existing, Property added)
+        {
+            List<Property> list = new List<Property>();
+            if (existing is PropertyAlternatives)
+                list.AddRange(((PropertyAlternatives)existing).alternatives);
+            else
+                list.Add(existing);
+            list.Insert(0, added);
+            return new PropertyAlternatives(list);
+        }
+
+        public override Flowable smatch(Sexp exp, Environment env, Globals globals)
+        {
+            foreach (Property p in alternatives)
+            {
+                Flowable r = p.smatch(exp, env, globals);
+                if (r != KStream.theEmptyStream)
+                    return r;
+            }
+            return KStream.theEmptyStream;
+        }
+
+        public override ClosureAtom getcopy(Environment env)
+        {
+            List<Property> list = new List<Property>();
+            foreach (Property p in alternatives)
+                list.Add((Property)p.getcopy(env));
+            return new PropertyAlternatives(list);
+        }
+    }
+
     /// <summary>A procedure written in source text: its parameters are bound like an mmpat pattern.</summary>
     [Serializable]
     internal sealed class LambdaClosure : ClosureAtom

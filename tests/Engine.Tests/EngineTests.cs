@@ -7,6 +7,7 @@ using Zenletia.Kablok.Runtime.evaluator.environments;
 using Zenletia.Kablok.Runtime.evaluator.streams;
 using Zenletia.Kablok.Runtime.exceptions;
 using Zenletia.Kablok.Runtime.kni;
+using Zenletia.Kablok.Runtime.matcher;
 using Zenletia.Kablok.Runtime.parser;
 using Zenletia.Kablok.Runtime.parser.sexpressions;
 using Zenletia.Kablok.Runtime.parser.sexpressions.atoms;
@@ -24,6 +25,7 @@ using ColumnRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_
 using FreeComObjects = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tfmfdujwf_Svmft_TfmSvmft_GsffDPNPckfdut_mtq;
 using Decl3 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot3_mtq;
 using QueryRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_vujm_dmbttft_mtq;
+using Decl4 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq;
 using Declarations = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq;
 
 namespace Engine.Tests
@@ -690,6 +692,27 @@ namespace Engine.Tests
             Flowable result = env.lookupVariable(QueryRules.Symbols.z165523).apply(Compound.list(pair, S("y")), null, g);
 
             Assert.Equal("(z165529 whole (m65230 y value))", result.getHead().ToString());
+        }
+
+        // 081 wc_declarations4 AtomTable registers FormEventSetup ((&arg-paramarray ...)) then ControlSetup
+        // ((&arg (&optional) ...)) under vb-optional-arg-declaration; the util-functions2 check that every
+        // parameter is optional needs both: in the booted environment and when built again in that order.
+        [Fact]
+        public void OptionalArgDeclarationAcceptsParamArrayAndOptionalArg()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment child = MapManager.GetMain().env.adjoin(PairFrame.nil);
+            new Decl4.FormEventSetup(child, g);
+            new Decl4.ControlSetup(child, g);
+            Sexp paramArray = Compound.list(S("&arg-paramarray"), S("rest"));
+            Sexp optional = Compound.list(S("&arg"), Compound.list(S("&optional")), S("x"));
+            Sexp required = Compound.list(S("&arg"), Compound.list(S("&byval")), S("x"));
+            foreach (Environment env in new[] { MapManager.GetMain().env, child })
+            {
+                Assert.True(AMHelper.isType(S("vb-optional-arg-declaration"), paramArray, env, g));
+                Assert.True(AMHelper.isType(S("vb-optional-arg-declaration"), optional, env, g));
+                Assert.False(AMHelper.isType(S("vb-optional-arg-declaration"), required, env, g));
+            }
         }
     }
 }

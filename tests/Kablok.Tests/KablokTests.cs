@@ -65,6 +65,17 @@ namespace Kablok.Tests
         }
     }
 
+    /// <summary>A property of the lists whose head is the given symbol.</summary>
+    class HeadProperty : Property
+    {
+        readonly Sexp head;
+        public HeadProperty(Sexp head) { this.head = head; }
+        public override Flowable smatch(Sexp exp, Environment env, Globals globals)
+        {
+            return exp is Compound && exp != Compound.nil && ((Compound)exp).car == head ? (Flowable)PairFrame.nil : KStream.theEmptyStream;
+        }
+    }
+
     /// <summary>An Id type: its one argument is the IdName slot of the object.</summary>
     class IdType : TypeConstructor
     {
@@ -193,6 +204,17 @@ namespace Kablok.Tests
             Assert.Equal(new[] { "\"second\"", "\"first\"" }, Items(m.apply(S("k1").crossCons(Compound.nil), S("callxoperator"), null)));
             Assert.Throws<OutOfTheLanguageException>(() => m.apply(S("k3").crossCons(Compound.nil), null, null));
             Assert.Same(S("keep"), m.apply(S("k3").crossCons(Compound.nil), S("keep"), null));
+        }
+
+        [Fact]
+        public void PropertiesRegisteredUnderOneNameAreAllTried()
+        {
+            Environment env = new Environment();
+            env.defineVariable(S("t"), new HeadProperty(S("a")));
+            env.defineVariable(S("t"), new HeadProperty(S("b")));
+            Assert.True(AMHelper.isType(S("t"), S("a").crossCons(Compound.nil), env, null));
+            Assert.True(AMHelper.isType(S("t"), S("b").crossCons(Compound.nil), env, null));
+            Assert.False(AMHelper.isType(S("t"), S("c").crossCons(Compound.nil), env, null));
         }
 
         [Fact]
