@@ -127,7 +127,7 @@ public class GenericTypeProperty : Zenletia.Kablok.Runtime.parser.sexpressions.a
 		this.type = SymbolAtoms.DotNetGenericType;
 		// Binds this instance in the environment under its own type symbol, so constructing it is
 		// what makes the rule visible to the matcher. Constructing a second instance with the same
-		// environment rebinds the symbol.
+		// environment adds it to the symbol, tried first.
 		this.env.defineVariable(SymbolAtoms.DotNetGenericType, this);
 	}
 	// Method Declarations 

@@ -105,7 +105,7 @@ env=e;
 globals=g;
 type=VbSymbolRegistry.GeometricStructure;
 // Construction registers this instance under GeometricStructure, so a later instance built in e
-// replaces it.
+// is tried before it.
 e.defineVariable(VbSymbolRegistry.GeometricStructure,(Flowable)(this));
 }
 public override Flowable smatch(Sexp exp, Environment env, Globals globals){

@@ -128,8 +128,8 @@ namespace Zenletia.VBUpgrade.Closures20 {
       env = e;
       globals = g;
       type = UpgradeSymbols.VbNumericToColorExpression;
-      // Registers under the same VbNumericToColorExpression variable as the RGB rule, so whichever
-      // is built last is the one that lookup returns.
+      // Registers under the same VbNumericToColorExpression variable as the RGB rule; both are
+      // kept, and whichever is built last is tried first.
       env.defineVariable(UpgradeSymbols.VbNumericToColorExpression, this);
     }
 

@@ -43,8 +43,8 @@ namespace Zenletia.VBUpgrade.Closures7
 			env = e;
 			globals = g;
 			type = RuleSymbols.PixelsToTwipsXExpressionSymbol;
-			// Registers under the same symbol as TypeSignatureRule, so whichever is constructed
-			// later owns that name in this environment.
+			// Registers under the same symbol as TypeSignatureRule; both are kept, and whichever is
+			// constructed later is tried first.
 			env.defineVariable(RuleSymbols.PixelsToTwipsXExpressionSymbol,this);
 		}
 

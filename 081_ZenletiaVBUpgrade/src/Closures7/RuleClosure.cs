@@ -226,7 +226,7 @@ namespace Zenletia.VBUpgrade.Closures7 {
     public class TypedPairProperty : Property {
         /// <summary>
         /// Constructing the property registers it in the environment under
-        /// PixelsToTwipsYExpression, replacing any earlier definition of that name.
+        /// PixelsToTwipsYExpression, alongside any earlier property of that name.
         /// </summary>
         public TypedPairProperty(Environment e, Globals g) {
 			this.env = e;
@@ -289,8 +289,8 @@ namespace Zenletia.VBUpgrade.Closures7 {
 	[Serializable]
     public class SingleTypeProperty : Property {
         /// <summary>
-        /// Registers under the same name as TypedPairProperty, so whichever is constructed last is
-        /// the one the environment holds.
+        /// Registers under the same name as TypedPairProperty; the environment keeps both and tries
+        /// whichever is constructed last first.
         /// </summary>
         public SingleTypeProperty(Environment e, Globals g) {
 			this.env = e;

@@ -233,8 +233,8 @@ namespace Zenletia.VBUpgrade.Closures7 {
 			this.type = RuleSymbols.PixelsToTwipsXExpressionSymbol;
 			
 			// Registering in the environment is what lets CheckElementType find this pattern by
-			// symbol. Any other pattern defined under the same symbol is replaced by whichever is
-			// constructed last.
+			// symbol. Patterns defined under the same symbol are all kept, and whichever is
+			// constructed last is tried first.
 			this.env.defineVariable(RuleSymbols.PixelsToTwipsXExpressionSymbol, this);
 		}
 

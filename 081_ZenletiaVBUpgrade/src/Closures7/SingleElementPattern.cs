@@ -224,8 +224,8 @@ namespace Zenletia.VBUpgrade.Closures7 {
 			this.globals = g;
 			this.type = RuleSymbols.PixelsToTwipsXExpressionSymbol;
 			
-			// Registers under the same symbol as SequencePattern, so whichever of the two is
-			// constructed last is the one bound to that symbol.
+			// Registers under the same symbol as SequencePattern; both are kept, and whichever of
+			// the two is constructed last is tried first.
 			this.env.defineVariable(RuleSymbols.PixelsToTwipsXExpressionSymbol, this);
 		}
 

@@ -69,7 +69,7 @@ namespace Zenletia.VBUpgrade.Closures7
 			globals = g;
 			type = RuleSymbols.PixelsToTwipsXExpressionSymbol;
 			// Registration by name means a later rule defined under the same symbol in this
-			// environment replaces this one.
+			// environment is tried before this one.
 			env.defineVariable(RuleSymbols.PixelsToTwipsXExpressionSymbol,this);
 		}
 

@@ -330,7 +330,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_DTibsq_wc7_up_dti
 		}
 		/// <summary>
 		/// The constructor registers the instance as PNegativeLiteral in the environment. Creating
-		/// a second instance on the same environment redefines that name to the newer instance.
+		/// a second instance on the same environment adds the newer one, tried first.
 		/// </summary>
 		public DefinedForm(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g)
 		{

@@ -76,7 +76,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sfqpsut_dbmm_hsbq
             this.globals = g;
             this.type = SymbolTable2.m181640;
             // Constructing the property registers it in the environment under its type symbol,
-            // replacing any earlier definition.
+            // replacing any earlier definition that is not a property.
             this.env.defineVariable(SymbolTable2.m181640, this);
         }
 

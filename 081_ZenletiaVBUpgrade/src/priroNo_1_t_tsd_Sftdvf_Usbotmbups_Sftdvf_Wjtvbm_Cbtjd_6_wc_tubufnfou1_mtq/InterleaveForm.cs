@@ -114,7 +114,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_Wjtvbm_Cbt
 
 		/// <summary>
 		/// Constructing the rule also binds it in env under ReturnStatementNoValue. Creating a
-		/// second instance with the same env therefore rebinds that name to the newer instance.
+		/// second instance with the same env therefore adds the newer one, tried first.
 		/// </summary>
 		public InterleaveForm( Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g) : base() {
 			this.env = e;

@@ -296,7 +296,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 		// Matches are registered under NullExpressionSymbol, so this matcher answers for the whole
 		// group of null keywords under one name.
 		type = ReservedSymbols.NullExpressionSymbol ;
-		// Defining the variable in the constructor means every new instance rebinds
+		// Defining the variable in the constructor means every new instance is added under
 		// NullExpressionSymbol in the given environment.
 		env .defineVariable (ReservedSymbols.NullExpressionSymbol , (Flowable) this) ;
 		}

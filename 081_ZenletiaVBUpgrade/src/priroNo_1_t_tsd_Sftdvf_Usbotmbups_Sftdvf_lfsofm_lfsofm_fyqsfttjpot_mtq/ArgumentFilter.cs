@@ -51,8 +51,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 	    }
     }
 			/// <summary>
-			/// Registers under the same symbol as StreamExpander, so whichever constructor runs
-			/// last owns that environment entry.
+			/// Registers under the same symbol as StreamExpander; both are kept, and whichever
+			/// constructor runs last is tried first.
 			/// </summary>
 			public ArgumentFilter(Environment e, Globals g){
 		 env = e;

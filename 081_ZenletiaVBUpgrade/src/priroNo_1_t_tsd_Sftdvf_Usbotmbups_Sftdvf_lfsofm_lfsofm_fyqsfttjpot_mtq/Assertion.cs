@@ -194,8 +194,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
             this.env = e;
             this.globals = g;
             type = ExpressionSymbols.RConstantExpression;
-            // The rule registers itself under its type symbol, so defining another rule with the
-            // same symbol replaces it.
+            // The rule registers itself under its type symbol, so another rule defined with the
+            // same symbol later is tried before it.
             env.defineVariable(ExpressionSymbols.RConstantExpression,this);
         }
         

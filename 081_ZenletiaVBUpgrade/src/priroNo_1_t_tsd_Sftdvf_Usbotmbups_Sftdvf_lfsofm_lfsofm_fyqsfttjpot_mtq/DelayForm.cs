@@ -126,8 +126,8 @@ public 		Flowable MatchEmptyArguments(Compound exp,Frame cframe,Environment env,
 						env=e;
 						globals=g;
 			type=ExpressionSymbols.RConstantExpression;
-			// This rule registers under the same type name as DoForm, so whichever is constructed
-			// later is the one defined in the environment.
+			// This rule registers under the same type name as DoForm; both are kept, and whichever
+			// is constructed later is tried first.
 			env.defineVariable(ExpressionSymbols.RConstantExpression,this);
 }
 

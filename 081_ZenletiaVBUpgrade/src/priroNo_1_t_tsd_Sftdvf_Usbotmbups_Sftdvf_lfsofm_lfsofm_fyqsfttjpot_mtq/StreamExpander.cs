@@ -38,7 +38,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
     }
 			/// <summary>
 			/// Registers this rule in the environment under the same symbol used as its type, so a
-			/// later rule defined under that symbol replaces it there.
+			/// later rule defined under that symbol is tried before it there.
 			/// </summary>
 			public StreamExpander(Environment e, Globals g){
 		 env = e;

@@ -20,8 +20,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Sftdvf_lfsofm_lfs
 			env = e;
 			globals = g;
 			type = ParserSymbols.RStatement;
-			// The constructor binds itself into the environment, so each construction replaces any
-			// earlier property under this name.
+			// The constructor binds itself into the environment, so each construction is tried
+			// before any earlier property under this name.
 			env.defineVariable(ParserSymbols.RStatement, this);
 		}
 		

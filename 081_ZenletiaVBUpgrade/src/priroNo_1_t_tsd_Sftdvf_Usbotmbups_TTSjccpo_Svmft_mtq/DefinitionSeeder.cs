@@ -126,8 +126,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TTSjccpo_Svmft_mt
     /// <summary>
     /// Registers this rule in the given environment under the threed-ssribbon-groupnumber symbol
     /// and tags it with the same symbol as its type. Lookups by that symbol therefore reach this
-    /// instance. Constructing a second instance in the same environment defines the variable again
-    /// with the newer object.
+    /// instance. Constructing a second instance in the same environment adds the newer object as
+    /// an alternative, tried first.
     /// </summary>
     public DefinitionSeeder(
     Zenletia.Kablok.Runtime.evaluator.environments.Environment e, 

@@ -327,8 +327,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_TibsfeGjmftCsjehf
 			: base(e, g, -1)
 		{
 			// Registers the instance under its type symbol so the rule engine can look it up by
-			// name. It uses the same symbol as FindAllPredicates, so whichever is constructed
-			// later replaces the other's definition.
+			// name. It uses the same symbol as FindAllPredicates; both are kept, and whichever is
+			// constructed later is tried first.
 			type = SymbolCatalog.InconsistentExpressionFromSharedFile;
 			env.defineVariable(SymbolCatalog.InconsistentExpressionFromSharedFile, this);
 		}

@@ -380,8 +380,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
 		{
 			this.env = e;
 			globals = g;
-			// Both property classes register under the same key m194088, so whichever one is
-			// constructed last replaces the other in this environment.
+			// Both property classes register under the same key m194088, so both are kept and
+			// whichever one is constructed last is tried first in this environment.
 			type = Keywords.m194088;
 			env.defineVariable(Keywords.m194088, this);
 		}

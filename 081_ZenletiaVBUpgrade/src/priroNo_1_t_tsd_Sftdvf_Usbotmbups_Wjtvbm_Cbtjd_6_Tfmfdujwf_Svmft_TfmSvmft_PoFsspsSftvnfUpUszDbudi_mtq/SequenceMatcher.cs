@@ -281,8 +281,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
         public TypeGuardMatcher(Environment e, Globals g) {
             this.env = e;
             this.globals = g;
-            // This matcher registers under the same symbol as SequenceMatcher. Whichever is
-            // constructed later owns that binding, if defineVariable replaces existing entries.
+            // This matcher registers under the same symbol as SequenceMatcher. Both are kept, and
+            // whichever is constructed later is tried first.
             this.type = RuleSymbols.OnErrorResumeNextFinalizerSymbol;
             this.env.defineVariable(RuleSymbols.OnErrorResumeNextFinalizerSymbol, this);
         }

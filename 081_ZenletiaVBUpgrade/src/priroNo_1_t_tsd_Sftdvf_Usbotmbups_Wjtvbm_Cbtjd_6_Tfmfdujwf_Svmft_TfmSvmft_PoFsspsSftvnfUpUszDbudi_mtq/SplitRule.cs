@@ -70,9 +70,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Tf
             }
         }
         /// <summary>
-        /// Registers under the same error-number symbol as CountRule. Which rule an error-number
-        /// type lookup reaches then depends on how defineVariable treats a repeated name and on
-        /// which rule was constructed last.
+        /// Registers under the same error-number symbol as CountRule. An error-number type lookup
+        /// then tries both, the rule constructed last first.
         /// </summary>
         public SplitRule(Zenletia.Kablok.Runtime.evaluator.environments.Environment environment, Zenletia.Kablok.Runtime.evaluator.Globals globalValues) {
             ((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor)this).env = environment;

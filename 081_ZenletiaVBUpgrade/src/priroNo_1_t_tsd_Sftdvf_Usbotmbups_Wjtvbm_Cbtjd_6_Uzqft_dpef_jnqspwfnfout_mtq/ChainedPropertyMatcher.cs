@@ -193,8 +193,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
         /// <summary>
         /// Construction binds the matcher into the given environment under its type symbol as a
-        /// side effect. Building a second instance on the same environment rebinds that name to the
-        /// newer one.
+        /// side effect. Building a second instance on the same environment adds the newer one to
+        /// that name, tried first.
         /// </summary>
         public ChainedPropertyMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g) {
             this.env = e;

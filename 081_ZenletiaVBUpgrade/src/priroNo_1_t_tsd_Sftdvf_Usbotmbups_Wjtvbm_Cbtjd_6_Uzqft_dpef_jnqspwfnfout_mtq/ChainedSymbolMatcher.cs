@@ -269,7 +269,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// <summary>
 		/// Creating an instance registers it in the given environment under
 		/// SymbolCatalog.CiFormatNumeric, which is also its type. Building a second one with the
-		/// same environment rebinds that name to the newer instance.
+		/// same environment adds the newer instance to that name, tried first.
 		/// </summary>
 		public ChainedSymbolMatcher(Environment e, Globals g)
 		{ 

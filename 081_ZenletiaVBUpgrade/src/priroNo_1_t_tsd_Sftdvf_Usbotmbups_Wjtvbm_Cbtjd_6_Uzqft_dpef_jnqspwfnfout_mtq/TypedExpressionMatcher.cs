@@ -108,7 +108,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
         /// <summary>
         /// Construction defines this matcher in the environment under its type symbol, replacing
-        /// any earlier binding of that name.
+        /// any earlier binding of that name that is not a property.
         /// </summary>
         public TypedExpressionMatcher(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g) {
             this.env = e;

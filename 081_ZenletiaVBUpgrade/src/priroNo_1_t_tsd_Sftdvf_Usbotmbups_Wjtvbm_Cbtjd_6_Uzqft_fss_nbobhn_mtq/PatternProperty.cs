@@ -96,7 +96,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			env = e;
 			globals = g;
 			type = SymbolCatalog.UpgradeTodos;
-			// Each new instance replaces the UpgradeTodos binding in the environment it is given.
+			// Each new instance joins the UpgradeTodos binding in the environment it is given.
 			e.defineVariable(SymbolCatalog.UpgradeTodos, this);
 		}
 		

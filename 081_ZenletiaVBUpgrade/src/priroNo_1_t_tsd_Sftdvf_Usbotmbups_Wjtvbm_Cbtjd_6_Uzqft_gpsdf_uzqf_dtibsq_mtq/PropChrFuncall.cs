@@ -13,7 +13,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
     {
         /// <summary>
         /// The constructor registers this instance in the environment under its own symbol, so each
-        /// construction replaces any earlier binding for that name.
+        /// construction replaces any earlier non-property binding for that name.
         /// </summary>
         public PropChrFuncall(Environment e,Globals g) { env=e; globals=g; type = TranslationSymbols.PropChrFuncallSymbol; env.defineVariable(TranslationSymbols.PropChrFuncallSymbol,this); }
         public override Flowable smatch(Sexp exp,Environment env,Globals globals) {

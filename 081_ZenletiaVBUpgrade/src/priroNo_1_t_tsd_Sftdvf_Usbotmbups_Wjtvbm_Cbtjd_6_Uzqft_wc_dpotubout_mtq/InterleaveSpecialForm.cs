@@ -136,7 +136,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             this.env = e;
             this.globals = g;
             // The form registers itself under the constant-expression symbol, so building a second
-            // instance on the same environment replaces the first definition.
+            // instance on the same environment adds it as an alternative tried before the first.
             this.type = VbSymbols.VbConstantExpression;
             // Defining the variable as the last step ensures the form is fully set up before
             // others can look it up.

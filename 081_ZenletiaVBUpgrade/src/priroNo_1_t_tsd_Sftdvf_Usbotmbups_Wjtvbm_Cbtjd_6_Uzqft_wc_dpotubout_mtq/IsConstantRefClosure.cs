@@ -450,7 +450,7 @@ public class VbBooleanProperty: Zenletia.Kablok.Runtime.parser.sexpressions.atom
 
 /// <summary>
 /// Constructing the property also registers it in the environment under VbBoolean, so a second
-/// construction rebinds that name.
+/// construction adds to that name.
 /// </summary>
 public VbBooleanProperty(Environment e, Globals g)
 {this.env = e; this.globals=g;

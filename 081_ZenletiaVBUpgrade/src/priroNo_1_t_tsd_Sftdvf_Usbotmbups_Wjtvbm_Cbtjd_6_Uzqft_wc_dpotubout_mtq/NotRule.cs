@@ -86,7 +86,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			this.globals = g;
 			this.type = VbSymbols.VbString;
 			// The constructor defines this rule in the given environment as a side effect, so
-			// building it twice rebinds VbString to the newer instance.
+			// building it twice adds the newer instance under VbString, tried first.
 			this.env.defineVariable(VbSymbols.VbString, this);
 		}
 

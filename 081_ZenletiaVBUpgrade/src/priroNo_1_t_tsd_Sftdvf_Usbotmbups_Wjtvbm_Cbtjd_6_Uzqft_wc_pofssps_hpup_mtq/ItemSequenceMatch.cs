@@ -200,8 +200,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		}
 		public ItemSequenceMatch( Environment environment ,Globals globals ) : base() {
 			this.env = environment;
-			// Registers under m91414, the same symbol TypedSegmentMatch uses; whichever
-			// constructor runs later replaces the earlier definition in the environment.
+			// Registers under m91414, the same symbol TypedSegmentMatch uses; both are kept,
+			// and whichever constructor runs later is tried first.
 			this.globals = globals; this.type = Symbols.m91414;
 			this.env.defineVariable(Symbols.m91414,this);
 		}

@@ -343,7 +343,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
          this.globals = g;
          this.type = Symbols.m91414;
          // Each property defines the same symbol in its environment, so when several are built on
-         // one environment the last one defined is the one found there.
+         // one environment all are kept and the last one defined is tried first.
          this.env.defineVariable(Symbols.m91414, this);
       }
       public override Flowable smatch(Sexp exp, Environment env, Globals globals)

@@ -275,7 +275,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
         /// <summary>
         /// The constructor also registers this instance under RStatement in the environment it
-        /// receives. Creating a second one in the same environment replaces that definition.
+        /// receives. Creating a second one in the same environment adds it, tried first, alongside
+        /// that definition.
         /// </summary>
         public MatchProperty(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g) {
             ((Zenletia.Kablok.Runtime.parser.sexpressions.atoms.TypeConstructor)this).env = e;

@@ -287,8 +287,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 			this.env = e;
 			this.globals = g;
-			// Registers under the same name as StarProperty, so whichever of the two is built last
-			// holds the definition in a shared environment.
+			// Registers under the same name as StarProperty; a shared environment keeps both and
+			// tries whichever of the two is built last first.
 			this.type = SymbolCatalog.VbToFixlenStringType;
 			this.env.defineVariable(SymbolCatalog.VbToFixlenStringType,(Flowable) this);
 		}

@@ -23,8 +23,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
         /// <summary>
         /// Construction registers this rule in the environment under the numeric-character symbol.
-        /// It becomes visible to lookups as soon as it is created, and any earlier definition under
-        /// that symbol in this environment is replaced.
+        /// It becomes visible to lookups as soon as it is created, and any earlier non-property
+        /// definition under that symbol in this environment is replaced.
         /// </summary>
         public InterleaveForm(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g)
         {

@@ -95,7 +95,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			this.globals = g;
 			this.type = KeywordSymbols.RConstructorType;
 			// Construction binds this property under RConstructorType in the given environment,
-			// overwriting any earlier binding.
+			// overwriting any earlier binding that is not a property.
 			this.env.defineVariable(KeywordSymbols.RConstructorType, this);
 		}
 

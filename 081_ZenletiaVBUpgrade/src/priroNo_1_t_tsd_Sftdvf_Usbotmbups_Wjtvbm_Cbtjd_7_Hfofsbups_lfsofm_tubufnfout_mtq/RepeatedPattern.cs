@@ -117,7 +117,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 		public RepeatedPattern(Environment e, Globals g) : base()
 		{
 			// Constructing the pattern registers it in the environment under the block atom, so
-			// creating another pattern for the same atom replaces that definition.
+			// creating another pattern for the same atom adds an alternative tried before it.
 			this.env = e; this.globals = g; type = VbStatementSymbols.RBlockEndingWithFunctionReturnAtom; this.env.defineVariable(VbStatementSymbols.RBlockEndingWithFunctionReturnAtom, this);
 		}
 		

@@ -163,7 +163,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hf
 			this.globals = g;
 			this.type = VbStatementSymbols.RBlockEndingWithFunctionReturnAtom;
 			// Defined under the same atom as the choice pattern; whichever is constructed later
-			// replaces the earlier entry.
+			// is tried before the earlier entry.
 			this.env.defineVariable(VbStatementSymbols.RBlockEndingWithFunctionReturnAtom, this);
 		}
 	}

@@ -327,7 +327,7 @@ public Flowable RunOptimizedRule(Environment env, Globals globals)
 #region Constructor
 		/// <summary>
 		/// Constructing the matcher registers it in env under FalseForReplacement, so creating a
-		/// second one replaces the first binding.
+		/// second one adds it before the first.
 		/// </summary>
 		public LeftTypeMatcher(Environment e, Globals g)
 		{
