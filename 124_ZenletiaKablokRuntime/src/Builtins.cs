@@ -200,6 +200,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
             def("floor", 1, 0, a => a[0] is IntegerAtom ? a[0] : numberValue(Math.Floor(number(a[0]))));
             def("ceiling", 1, 0, a => a[0] is IntegerAtom ? a[0] : numberValue(Math.Ceiling(number(a[0]))));
             def("remainder", 2, 0, a => new IntegerAtom(integer(a[0]) % integer(a[1])));
+            def("number?", 1, 0, a => truth(a[0] is IntegerAtom || a[0] is FloatAtom));
             def("integer?", 1, 0, a => truth(a[0] is IntegerAtom || (a[0] is FloatAtom && Math.Floor(number(a[0])) == number(a[0]))));
             def("number->string", 1, 0, a => new StringAtom(a[0].ToString()));
             def("string->number", 1, 0, a => parseNumber(text(a[0])));
@@ -241,6 +242,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 return read[0];
             });
             def("string-split", 2, 0, a => fromList(new List<string>(text(a[0]).Split(new string[] { a[1].toUnquotedString() }, StringSplitOptions.None)).ConvertAll(s => (Sexp)new StringAtom(s))));
+            def("char?", 1, 0, a => truth(a[0] is CharacterAtom));
             def("char-upcase", 1, 0, a => new CharacterAtom(char.ToUpperInvariant(character(a[0]))));
             def("char-downcase", 1, 0, a => new CharacterAtom(char.ToLowerInvariant(character(a[0]))));
             def("char-alphabetic?", 1, 0, a => truth(char.IsLetter(character(a[0]))));

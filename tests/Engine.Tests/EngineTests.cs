@@ -714,5 +714,18 @@ namespace Engine.Tests
                 Assert.False(AMHelper.isType(S("vb-optional-arg-declaration"), required, env, g));
             }
         }
+
+        // Expression types of the booted engine whose earlier properties test numbers (number?): a number is a
+        // constant, a literal and an extended number, and a symbol is none of them.
+        [Theory]
+        [InlineData("r-constant-expression")]
+        [InlineData("r-literal-expression")]
+        [InlineData("r-number-extended")]
+        public void NumberTypesAcceptANumberAndRejectASymbol(string type)
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Assert.True(AMHelper.isType(S(type), new IntegerAtom(3), MapManager.GetMain().env, g));
+            Assert.False(AMHelper.isType(S(type), S("x"), MapManager.GetMain().env, g));
+        }
     }
 }
