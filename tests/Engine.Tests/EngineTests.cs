@@ -540,7 +540,6 @@ namespace Engine.Tests
         {
             Globals g = MapManager.GetMain().getGlobals();
             Environment env = RuleEnv(null, ":=", ":dot", ":id", "->res", "map-horizontal-twips", "map-vertical-twips");
-            env.defineVariable(S("number?"), env.lookupVariable(S("integer?")));   // unbound in the booted engine
             Sexp set = Compound.list(S("&="), Compound.list(S("&dot"), S("line1"), S("height")), new IntegerAtom(1500));
 
             Sexp made = new LineRules.PatternMatchClosure(1, env, g).apply(Compound.list(set), null, g).getHead();
