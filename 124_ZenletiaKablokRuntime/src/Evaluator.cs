@@ -169,13 +169,6 @@ namespace Zenletia.Kablok.Runtime.evaluator
             return KStream.theEmptyStream;
         }
 
-        public override ClosureAtom getcopy(Environment env)
-        {
-            List<Property> list = new List<Property>();
-            foreach (Property p in alternatives)
-                list.Add((Property)p.getcopy(env));
-            return new PropertyAlternatives(list);
-        }
     }
 
     /// <summary>A procedure written in source text: its parameters are bound like an mmpat pattern.</summary>

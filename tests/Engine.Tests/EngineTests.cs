@@ -604,9 +604,7 @@ namespace Engine.Tests
         public void ArrayInitializationCallIsGivenTheDimensions()
         {
             Globals g = MapManager.GetMain().getGlobals();
-            var env = new Environment(MapManager.GetMain().env);
-            foreach (string form in new[] { "values", "r-expressionstatement", ":=", "identifier", "type-of", "argument-list-symbol", "%concat", "new-temp-name-symbol", "block", "local-declaration-symbol", "&integer", "%for-each", "loop-variable-symbol", "member-access-symbol", "%this", "indexer-symbol", "invoke-symbol", "increment-symbol" })
-                env.defineVariable(S(form), FormMarker(S(form)));
+            Environment env = RuleEnv(null, "values", "r-expressionstatement", ":=", "identifier", "type-of", "argument-list-symbol", "%concat", "new-temp-name-symbol", "block", "local-declaration-symbol", "&integer", "%for-each", "loop-variable-symbol", "member-access-symbol", "%this", "indexer-symbol", "invoke-symbol", "increment-symbol");
             env.defineVariable(S("equal?"), env.lookupVariable(S("eq?")));
             env.defineVariable(S("contains-symbol"), new Answer(Globals.TRUE));
             env.defineVariable(S("conversion-enabled-symbol"), Globals.TRUE);
@@ -633,7 +631,6 @@ namespace Engine.Tests
         public void LibraryUserTypeIsAliasedUnderItsQualifiedName()
         {
             Globals g = MapManager.GetMain().getGlobals();
-            engine.Eval("(define (engine-any? x) #t)");
             var point = new Environment();
             point.defineVariable(S("name"), new StringAtom("Point"));
             var type = new NativeTypedExpression(point);
@@ -646,7 +643,7 @@ namespace Engine.Tests
             env.defineVariable(S("type"), type);
             env.defineVariable(S("type-name"), new StringAtom("Point"));
             env.defineVariable(S("*current-module-name*"), new StringAtom("Shapes"));
-            env.defineVariable(S("vb-user-type"), Value("engine-any?"));
+            env.defineVariable(S("vb-user-type"), new Answer(Globals.TRUE));
             env.defineVariable(S("*library-types*"), libraryTypes);
             env.defineVariable(S(">>type-definition"), FormMarker(S(">>type-definition")));
             env.defineVariable(S("equal?"), Value("eq?"));
@@ -677,9 +674,7 @@ namespace Engine.Tests
         public void RunSetupTemplateClauseRewritesAMatchingArgumentBeforeTheCatchAll()
         {
             Globals g = MapManager.GetMain().getGlobals();
-            var env = new Environment(MapManager.GetMain().env);
-            foreach (SymbolAtom form in new[] { QueryRules.Symbols.m65230, QueryRules.Symbols.z165529 })
-                env.defineVariable(form, FormMarker(form));
+            Environment env = RuleEnv(null, "m65230", "z165529");
             env.defineVariable(QueryRules.Symbols.m65296, new Answer(Globals.TRUE));
             env.defineVariable(QueryRules.Symbols.z165439, new Answer(Globals.FALSE));
             env.defineVariable(QueryRules.Symbols.m65530, S("whole"));
