@@ -322,6 +322,17 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 return c.car;
             });
             def("segment-reverse", 1, 0, a => segment(list(a[0]).reverse()));
+            // (map-segment f s1 s2 ...): the segment of f applied to the i-th items of the segments, up to the shortest.
+            def("map-segment", 2, -1, a =>
+            {
+                List<List<Sexp>> lists = new List<List<Sexp>>();
+                int count = int.MaxValue;
+                for (int i = 1; i < a.Length; i++) { lists.Add(items(a[i])); count = Math.Min(count, lists[i - 1].Count); }
+                List<Sexp> r = new List<Sexp>();
+                for (int k = 0; k < count; k++)
+                    r.Add(a[0].apply(Compound.list(lists.ConvertAll(l => l[k]).ToArray()), null, globals).getHead());
+                return segment(fromList(r));
+            });
             def("segment-flatten", 1, 0, a =>
             {
                 List<Sexp> r = new List<Sexp>();
@@ -339,6 +350,7 @@ namespace Zenletia.Kablok.Runtime.evaluator
                 List<Sexp> remove = items(a[1]);
                 return segment(fromList(items(a[0]).FindAll(x => !remove.Exists(y => Equality.equalp(x, y)))));
             });
+            def("segment-includes?", 2, 0, a => truth(items(a[1]).Exists(y => Equality.equalp(a[0], y))));
             def("string->segment", 1, 0, a => segment(((StringAtom)a[0]).toCharList()));
 
             // Control.

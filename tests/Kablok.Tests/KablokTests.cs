@@ -232,6 +232,20 @@ namespace Kablok.Tests
             Assert.Throws<UnknownErrorException>(() => p.evaluate("(twice 1 2)"));
         }
 
+        // map-segment maps over one segment or several side by side (up to the shortest); segment-includes? is membership.
+        [Fact]
+        public void MapSegmentAndSegmentIncludesTakeTheArgumentsOfTheRules()
+        {
+            TextProgram p = new TextProgram();
+            p.initialize();
+            p.evaluate("(define one (map-segment (lambda (x) (* 2 x)) (segment 1 2)))\n(define two (map-segment + (segment 1 2 3) (segment 10 20)))\n" +
+                "(define yes (segment-includes? 20 (segment 10 20)))\n(define no (segment-includes? 5 (segment 10 20)))");
+            Assert.Equal("@(2 4)", p.env.lookupVariable(S("one")).ToString());
+            Assert.Equal("@(11 22)", p.env.lookupVariable(S("two")).ToString());
+            Assert.Same(Globals.TRUE, p.env.lookupVariable(S("yes")));
+            Assert.Same(Globals.FALSE, p.env.lookupVariable(S("no")));
+        }
+
         [Fact]
         public void HashTableAndListBuiltinsTakeTheArgumentsOfTheRules()
         {
