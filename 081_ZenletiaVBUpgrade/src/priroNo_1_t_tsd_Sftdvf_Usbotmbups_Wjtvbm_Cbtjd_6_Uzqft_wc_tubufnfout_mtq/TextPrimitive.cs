@@ -20,9 +20,9 @@ public TextPrimitive(int cid, Zenletia.Kablok.Runtime.evaluator.environments.Env
 
 
 /// <summary>
-/// Defines the separator variable three times, in the order 4, 5, 6, so the rule for an empty
-/// segment with events is tried first, then plain statements, then event statements; changing this
-/// order changes which rule wins. It then applies the separator to the statements and an empty
+/// Defines the separator variable three times, in the order 4, 5, 6, so the rule for event
+/// statements, registered last, is tried first, then plain statements, then an empty segment
+/// with events; changing this order changes which rule wins. It then applies the separator to the statements and an empty
 /// segment.
 /// </summary>
 public Zenletia.Kablok.Runtime.evaluator.streams.Flowable DefineSeparatorRules(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)

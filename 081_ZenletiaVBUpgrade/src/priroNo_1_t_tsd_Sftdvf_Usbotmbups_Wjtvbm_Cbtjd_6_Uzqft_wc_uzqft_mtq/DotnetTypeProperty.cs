@@ -227,7 +227,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		
 		/// <summary>
 		/// The property registers itself in the environment under DotnetType. Building it has that
-		/// side effect, and building a second one with the same environment redefines the variable.
+		/// side effect, and building a second one with the same environment adds it under the
+		/// variable, tried first.
 		/// </summary>
 		public DotnetTypeProperty(Zenletia.Kablok.Runtime.evaluator.environments.Environment e, Zenletia.Kablok.Runtime.evaluator.Globals g)
 		{

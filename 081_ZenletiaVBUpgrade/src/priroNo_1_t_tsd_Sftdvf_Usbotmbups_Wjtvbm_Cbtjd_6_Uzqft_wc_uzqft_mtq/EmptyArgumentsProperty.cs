@@ -14,7 +14,7 @@ using kbUtils = Zenletia.Kablok.Runtime.utils;
 namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_uzqft_mtq {
 /// <summary>
 /// Matches a plain string type expression. Registers itself under VbStringType when constructed, so
-/// creating a second instance redefines that name in the same environment.
+/// creating a second instance adds it under that name in the same environment, tried first.
 /// </summary>
 [Serializable]
 public class EmptyArgumentsProperty:kbAtoms.Property

@@ -17,8 +17,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				env.defineMethod(SymbolCatalog.PutRanges, new DefineClosure(2, env, globals));
 				env.defineMethod(SymbolCatalog.GetCompleteName, new DefineClosure(3, env, globals));
 				// PutRanges is registered a second time here with a JoinClosure, after the
-				// DefineClosure above; whichever registration defineMethod keeps decides which one
-				// runs.
+				// DefineClosure above; defineMethod keeps both as clauses, the JoinClosure tried
+				// first.
 				env.defineMethod(SymbolCatalog.PutRanges, new JoinClosure(0, env, globals));
 				env.defineMethod(SymbolCatalog.SetCompleteName, new JoinClosure(1, env, globals));
 				env.defineMethod(SymbolCatalog.Lprint, new JoinClosure(2, env, globals));

@@ -64,8 +64,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			if (!env.IsInitialized())
 			{
 				env.defineMethod(SymbolAtoms.GetExprFromRes, new FormatExprClosure(0, env, globals));
-				// All these closures are added under FormatExpr as alternatives, and their order
-				// is the order in which they are added.
+				// All these closures are added under FormatExpr as alternatives, and they are tried
+				// in the reverse of the order in which they are added.
 				env.defineMethod(SymbolAtoms.FormatExpr, new FormatExprClosure(1, env, globals));
 				env.defineMethod(SymbolAtoms.FormatExpr, new FormatExprClosure(2, env, globals));
 				env.defineMethod(SymbolAtoms.FormatExpr, new FormatExprClosure(3, env, globals));
