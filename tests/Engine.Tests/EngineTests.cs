@@ -27,6 +27,14 @@ using Decl3 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_
 using QueryRules = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_vujm_dmbttft_mtq;
 using Decl4 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot4_mtq;
 using Declarations = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_efdmbsbujpot_mtq;
+using NativeMappings = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_obujwf_nbqqjoht_mtq;
+using Patches = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_qbudift_mtq;
+using UtilFunctions = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot_mtq;
+using UtilFunctions1 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot1_mtq;
+using UtilFunctions5 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot5_mtq;
+using UtilFunctions6 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uzqft_wc_vujm_gvodujpot6_mtq;
+using GeneratorExpressions1 = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_7_Hfofsbups_lfsofm_fyqsfttjpot1_mtq;
+using ComponentManager = Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_bdujwfy_dpnqpofout_nbobhfs_mtq;
 
 namespace Engine.Tests
 {
@@ -720,6 +728,200 @@ namespace Engine.Tests
             Globals g = MapManager.GetMain().getGlobals();
             Assert.True(AMHelper.isType(S(type), new IntegerAtom(3), MapManager.GetMain().env, g));
             Assert.False(AMHelper.isType(S(type), S("x"), MapManager.GetMain().env, g));
+        }
+
+        // A procedure that answers its argument at the given position.
+        class Argument : ClosureAtom
+        {
+            readonly int index;
+            public Argument(int index) { this.index = index; }
+            public override Flowable apply(Compound args, Flowable exp, Globals globals)
+            {
+                for (int i = 0; i < index; i++) args = args.cdr;
+                return args.car;
+            }
+        }
+
+        // A procedure that answers TRUE or FALSE as the test holds for its first argument.
+        class Predicate : ClosureAtom
+        {
+            readonly Func<Sexp, bool> test;
+            public Predicate(Func<Sexp, bool> test) { this.test = test; }
+            public override Flowable apply(Compound args, Flowable exp, Globals globals) { return test(args.car) ? Globals.TRUE : Globals.FALSE; }
+        }
+
+        // The string of the characters it is given, as the rules' string builds it.
+        class CharactersToString : ClosureAtom
+        {
+            public override Flowable apply(Compound args, Flowable exp, Globals globals)
+            {
+                var text = new System.Text.StringBuilder();
+                for (Compound c = args; c != Compound.nil; c = c.cdr)
+                    text.Append(((CharacterAtom)c.car).getValue());
+                return new StringAtom(text.ToString());
+            }
+        }
+
+        // 081 native mappings, the type-info equality's element check (QueryClosure2 rule 3): two constant entries are
+        // compared by the renamed names of their constants, so constants of different names make the types unequal.
+        [Theory]
+        [InlineData("A", true)]
+        [InlineData("B", false)]
+        public void ConstantEntriesAreComparedByTheirConstantNames(string otherName, bool equal)
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, "epair");
+            env.defineVariable(S("equal?"), Value("eq?"));
+            var renaming = new Environment();
+            renaming.defineVariable(S("get-renamed-name"), new Argument(1));
+            renaming.defineVariable(S("const"), S("const"));
+            renaming.defineVariable(S("field"), S("field"));
+            env.defineVariable(S("*renaming-table*"), new NativeTypedExpression(renaming));
+            env.defineVariable(S("full-type-name1"), new StringAtom("Lib.T1"));
+            env.defineVariable(S("full-type-name2"), new StringAtom("Lib.T2"));
+            env.defineVariable(S("are-equal?"), Globals.TRUE);
+            Sexp first = Compound.list(S("epair"), new StringAtom("A"), Compound.list(S("epair"), S("integer"), new IntegerAtom(1)));
+            Sexp second = Compound.list(S("epair"), new StringAtom(otherName), Compound.list(S("epair"), S("integer"), new IntegerAtom(1)));
+
+            new NativeMappings.QueryClosure2(3, env, g).apply(Compound.list(first, second), null, g);
+
+            Assert.Equal(equal, env.lookupVariable(S("are-equal?")).getHead() != Globals.FALSE);
+        }
+
+        // 081 native mappings, add-native-declaration (QueryClosure4 rule 3): a library name with a path whose parts are
+        // separated by double backslashes is registered under the library name alone.
+        [Fact]
+        public void NativeDeclarationIsRegisteredUnderTheLibraryNameWithoutItsPath()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, "gethash", "puthash");
+            env.defineVariable(S("string"), new CharactersToString());
+            env.defineVariable(S("fix-library-name"), new NativeMappings.QueryClosure4(1, env, g));
+            env.defineVariable(S("fix-library-name"), new NativeMappings.QueryClosure4(2, env, g));
+            env.defineVariable(S("get-native-library-name"), new NativeMappings.QueryClosure4(1, env, g));
+            env.defineVariable(S("get-native-library-name"), new NativeMappings.QueryClosure4(0, env, g));
+            env.defineVariable(S("null?"), new Answer(Globals.FALSE));
+            env.defineVariable(S("is-decl-already-added?"), new Answer(Globals.TRUE));
+
+            Sexp made = new NativeMappings.QueryClosure4(3, env, g).apply(Compound.list(new StringAtom(@"C:\\Win\\foo"), S("decl"), S("table")), null, g).getHead();
+
+            Assert.Equal("(puthash \"foo\" table (gethash \"foo\" table))", made.ToString());
+        }
+
+        // 081 patches, the Word Columns.Item rule: its binder gives the rule its one argument as the expression the rule
+        // reads, so an expression that is no Columns.Item call is left to other rules (nil).
+        [Fact]
+        public void ColumnsItemRuleReadsTheExpressionItsBinderBinds()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var env = new Environment(MapManager.GetMain().env);
+            var rule = new Patches.ExpressionClosure();
+
+            Flowable frame = rule.BindColsX(Compound.list(Id("cols")), env, g);
+
+            Assert.Same(Compound.nil, rule.ApplyColsItemRule(env.adjoin((Frame)frame.getHead()), g));
+        }
+
+        // 081 util functions 1, the resize-with-keep-contents rule (RuleClosure 1): an inconsistent array of two
+        // dimensions is given a long array of lengths and a long array of lower bounds, each with one entry per dimension.
+        [Fact]
+        public void PreservedResizeOfAnInconsistentArrayGivesOneLowerBoundPerDimension()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, ":=", ":array", ":dimensions", ":cast", ":new", ":long", ":curly", "get-length", "get-lower-bound");
+            env.defineVariable(S("segment-length"), new Answer(new IntegerAtom(2)));
+            env.defineVariable(S("ranges-to-empty-ranges"), new Answer(Compound.list(S("e1"), S("e2"))));
+            env.defineVariable(S("*helpers*"), ObjectWithMethods("sc+fun-call-generic-id"));
+            Compound args = Compound.list(S("a"), Globals.TRUE, Globals.TRUE, Compound.nil, S("t"), Segment(S("d1"), S("d2")), S("v"), S("r"));
+
+            string made = new UtilFunctions1.RuleClosure(1, env, g).apply(args, null, g).getHead().ToString();
+
+            Assert.Contains("(:curly (get-length d1) (get-length d2))", made);
+            Assert.Contains("(:curly (get-lower-bound d1) (get-lower-bound d2))", made);
+        }
+
+        // 081 util functions 5, LogicGoalClosure: goal 1 removes the entry whose key is the one asked for, and goal 0
+        // gives that entry's value.
+        [Fact]
+        public void EntryWithTheRequestedKeyIsTheOneRemovedAndLookedUp()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, "m50148", "z149699");
+            env.defineVariable(UtilFunctions5.SymbolCatalog.z151283, new Answer(Globals.TRUE));
+            SymbolAtom entry = UtilFunctions5.SymbolCatalog.z154755;
+            Sexp entries = Segment(Compound.list(entry, S("a"), new IntegerAtom(1)), Compound.list(entry, S("b"), new IntegerAtom(2)), Compound.list(entry, S("c"), new IntegerAtom(3)));
+
+            Flowable removed = new UtilFunctions5.LogicGoalClosure(1, env, g).apply(Compound.list(entries, S("b")), null, g);
+            Flowable found = new UtilFunctions5.LogicGoalClosure(0, env, g).apply(Compound.list(entries, S("b"), S("none")), null, g);
+
+            Assert.Equal("(z149699 (z154755 a 1) (z154755 c 3))", removed.getHead().ToString());
+            Assert.Equal("2", found.getHead().ToString());
+        }
+
+        // 081 util functions 6, the constant division rule (ConstantFoldingClosure 0): 8 / 4 is folded to 2, and 7 / 2,
+        // whose quotient is not whole, is left as it is.
+        [Fact]
+        public void DivisionOfConstantsIsFoldedOnlyWhenTheQuotientIsWhole()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var rule = new UtilFunctions6.ConstantFoldingClosure(0, RuleEnv(null, "simplify-arithmetic-expression"), g);
+
+            Flowable whole = rule.apply(Compound.list(Compound.list(S(":/"), new IntegerAtom(8), new IntegerAtom(4))), S("not-folded"), g);
+            Flowable half = rule.apply(Compound.list(Compound.list(S(":/"), new IntegerAtom(7), new IntegerAtom(2))), S("not-folded"), g);
+
+            Assert.Equal("(simplify-arithmetic-expression 2)", whole.getHead().ToString());
+            Assert.Equal("not-folded", half.getHead().ToString());
+        }
+
+        // 081 util functions, const-expression? of three or more arguments (MatchClosure5 rule 0): each argument is
+        // checked in turn, so a plain name among VB operations makes the list not constant.
+        [Fact]
+        public void ConstExpressionOfManyArgumentsChecksEachArgument()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null);
+            env.defineVariable(S("vb-operation"), new Predicate(x => x is NativeTypedExpression));
+            var rule = new UtilFunctions.MatchClosure5(0, env, g);
+            Sexp operation = ObjectWithMethods("const-expression?");
+
+            Assert.Same(Globals.TRUE, rule.apply(Compound.list(operation, operation, operation), null, g).getHead());
+            Assert.Same(Globals.FALSE, rule.apply(Compound.list(operation, S("x"), operation), null, g).getHead());
+        }
+
+        // 081 kernel expressions generator, QueryClosure closure 1: the arguments, bound as one segment, become the
+        // initializer of a new Object[].
+        [Fact]
+        public void ObjectArrayInitializerHoldsTheArguments()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            Environment env = RuleEnv(null, "%new", "%user-type", "%curly");
+            env.defineVariable(S("construct-objects"), new Argument(0));
+
+            Sexp made = new GeneratorExpressions1.QueryClosure(1, env, g).apply(Compound.list(S("a"), S("b")), null, g).getHead();
+
+            Assert.Equal("(%new (%user-type \"Object[]\") (%curly a b))", made.ToString());
+        }
+
+        // 081 ActiveX component manager, the component-server startup rule (ErrorProcedure closure 1, the factory path):
+        // the generated Cast(Of T) returns the shared factory's cast result from inside its Try.
+        [Fact]
+        public void ComponentFactoryCastReturnsTheForwardedCastResult()
+        {
+            Globals g = MapManager.GetMain().getGlobals();
+            var env = new Environment(MapManager.GetMain().env);
+            foreach (FieldInfo f in typeof(ComponentManager.LispSymbols).GetFields(BindingFlags.Public | BindingFlags.Static))
+                if (f.GetValue(null) is SymbolAtom)
+                    env.defineVariable((SymbolAtom)f.GetValue(null), FormMarker((SymbolAtom)f.GetValue(null)));
+            env.defineVariable(ComponentManager.LispSymbols.IsPrjFromCompServer, new Answer(Globals.TRUE));
+            env.defineVariable(ComponentManager.LispSymbols.GenerateCsharp, Globals.FALSE);
+            env.defineVariable(ComponentManager.LispSymbols.MainAlreadyAdded, Globals.TRUE);
+            env.defineVariable(ComponentManager.LispSymbols.ComponentServerClassList, Compound.nil);
+            env.defineVariable(ComponentManager.LispSymbols.ProjectNameGlobal, new StringAtom("Server"));
+            env.defineVariable(ComponentManager.LispSymbols.Helpers, ObjectWithMethods("sc+class-ref-str", "sc+constructor"));
+
+            string made = new ComponentManager.ErrorProcedure(1, env, g).apply(Compound.nil, null, g).getHead().ToString();
+
+            Assert.Contains("(:try (:seq (:return (:funcall (:dot (:id \"SharedInstance\")", made);
         }
     }
 }

@@ -131,7 +131,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		public static StringAtom DotUnderscoreSeparator = new StringAtom("._");
 		public static StringAtom SelectionChangeCommittedName = new StringAtom("SelectionChangeCommitted");
 		public static StringAtom SelectedIndexChangedName = new StringAtom("SelectedIndexChanged");
-		public static StringAtom ComboDropDownListName = new StringAtom("vbComboDrop-DownList");
+		public static StringAtom ComboDropDownListName = new StringAtom("vbComboDropDownList");
 		public static StringAtom ComboDropDownName = new StringAtom("vbComboDropDown");
 		/// <summary>
 		/// The suffix includes its underscore, so "Text1" + "_0" gives "Text1_0".

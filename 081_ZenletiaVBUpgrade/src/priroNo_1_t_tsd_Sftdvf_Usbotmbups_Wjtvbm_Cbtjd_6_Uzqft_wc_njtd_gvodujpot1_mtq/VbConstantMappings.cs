@@ -455,11 +455,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         public static StringAtom ScrollBarsEnum = new StringAtom("ScrollBarsEnum");
         public static StringAtom ComboBoxConstants = new StringAtom("ComboBoxConstants");
         public static StringAtom DropDownList = new StringAtom("DropDownList");
-        /// <summary>
-        /// The hyphen is part of the stored text. It will not match the same name written without
-        /// one.
-        /// </summary>
-        public static StringAtom VbComboDropDownList = new StringAtom("vbComboDrop-DownList");
+        public static StringAtom VbComboDropDownList = new StringAtom("vbComboDropDownList");
         public static StringAtom Simple = new StringAtom("Simple");
         public static StringAtom VbComboSimple = new StringAtom("vbComboSimple");
         public static StringAtom DropDown = new StringAtom("DropDown");

@@ -35,10 +35,10 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
 
         public Flowable RegisterDeclBody(Environment env, Globals globals) {
-            // Order matters: invalid characters are replaced before the path is stripped, so the
+            // Order matters: the path is stripped before invalid characters are replaced, so the
             // table key is the cleaned name with no path.
-            env.setVariable(Symbols.LibraryNameAtom, env.lookupVariable(Symbols.FixLibraryNameAtom).apply(env.lookupVariable(Symbols.LibraryNameAtom).crossCons(Compound.nil), null, globals)).forceAllSolutions();
             env.setVariable(Symbols.LibraryNameAtom, env.lookupVariable(Symbols.GetNativeLibraryNameAtom).apply(env.lookupVariable(Symbols.LibraryNameAtom).crossCons(Compound.nil), null, globals)).forceAllSolutions();
+            env.setVariable(Symbols.LibraryNameAtom, env.lookupVariable(Symbols.FixLibraryNameAtom).apply(env.lookupVariable(Symbols.LibraryNameAtom).crossCons(Compound.nil), null, globals)).forceAllSolutions();
             ((Sexp) env.defineVariable(Symbols.SafeNativeDeclsAtom, env.lookupVariable(Symbols.GethashAtom).apply(env.lookupVariable(Symbols.LibraryNameAtom).crossCons(env.lookupVariable(Symbols.AHashtableAtom).crossCons(Compound.nil)), null, globals))).forceAllSolutions();
             (env.lookupVariable(Symbols.NullQueryAtom).apply(env.lookupVariable(Symbols.SafeNativeDeclsAtom).crossCons(Compound.nil), null, globals).getHead() == Globals.FALSE ? Globals.TRUE : env.setVariable(Symbols.SafeNativeDeclsAtom, env.lookupVariable(Symbols.SegmentAtom).apply(Compound.nil, null, globals))).forceAllSolutions();
             ((env.lookupVariable(Symbols.IsDeclAlreadyAddedAtom).apply(env.lookupVariable(Symbols.DeclAtom).crossCons(env.lookupVariable(Symbols.SafeNativeDeclsAtom).crossCons(Compound.nil)), null, globals).getHead() != Globals.FALSE ? (Flowable) Globals.FALSE : Globals.TRUE).getHead() == Globals.FALSE ? Globals.TRUE : env.setVariable(Symbols.SafeNativeDeclsAtom, env.lookupVariable(Symbols.ConsSegmentAtom).apply(env.lookupVariable(Symbols.DeclAtom).crossCons(env.lookupVariable(Symbols.SafeNativeDeclsAtom).crossCons(Compound.nil)), null, globals))).forceAllSolutions();

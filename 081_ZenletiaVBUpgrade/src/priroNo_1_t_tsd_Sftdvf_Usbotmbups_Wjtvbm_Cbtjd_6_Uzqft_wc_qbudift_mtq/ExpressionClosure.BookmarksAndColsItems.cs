@@ -331,8 +331,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
         }
 
         /// <summary>
-        /// Binds X rather than Expression. A rule that reads Expression will not see this frame's
-        /// value.
+        /// Accepts only a one-element argument list and binds its element as Expression, the entry
+        /// frame that RewriteColsItem reads through env.
         /// </summary>
         public Flowable BindColsX(Compound exp, Environment env, Globals globals)
         {
@@ -340,7 +340,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
             if ((((object)(exp)) != Compound.nil) && (((object)(exp
                     .cdr)) == Compound.nil))
             {
-                frame = frame.addBinding(new Binding(Symbols.X,
+                frame = frame.addBinding(new Binding(Symbols.Expression,
                     ((Flowable)(exp.car))));
                 return frame;
             }

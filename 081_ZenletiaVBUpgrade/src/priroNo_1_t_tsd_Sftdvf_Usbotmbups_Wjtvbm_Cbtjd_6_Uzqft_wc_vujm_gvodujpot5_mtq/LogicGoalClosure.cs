@@ -187,7 +187,7 @@ if((result = MatchGoal1Pattern(matched,  emptyFrame, env,  globals))!=KStream.th
    return KStream.theEmptyStream;
   }
  }public Flowable CheckGoal1Key(Compound exp, Frame cframe, Environment env, Globals globals) {
-  if(exp==Compound.nil || exp.cdr!=Compound.nil || !cframe.getBinding(SymbolCatalog.z155377).firstValue().equalp(exp.car))
+  if(exp!=Compound.nil && exp.cdr==Compound.nil && cframe.getBinding(SymbolCatalog.z155377).firstValue().equalp(exp.car))
   {
    return cframe ;
   }else{
@@ -308,7 +308,7 @@ if((result = MatchGoal0Pattern(matched,  emptyFrame, env,  globals))!=KStream.th
    return KStream.theEmptyStream;
   }
  }public Flowable CheckGoal0Key(Compound exp, Frame cframe, Environment env, Globals globals) {
-  if(exp==Compound.nil || exp.cdr!=Compound.nil || !cframe.getBinding(SymbolCatalog.z155377).firstValue().equalp(exp.car))
+  if(exp!=Compound.nil && exp.cdr==Compound.nil && cframe.getBinding(SymbolCatalog.z155377).firstValue().equalp(exp.car))
   {
    return cframe ;
   }else{

@@ -681,14 +681,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Globals globals)
 		{
 
-			// Succeeds only when round(C1 / C2) counts as an integer. Whether a zero divisor C2
+			// Succeeds only when C1 / C2 counts as an integer. Whether a zero divisor C2
 			// raises an error or yields a non-integer depends on DivideOp.
 			return env.lookupVariable(
 				SymbolCatalog.IsInteger).apply(env.lookupVariable(
-				SymbolCatalog.Round).apply(env.lookupVariable(
 				SymbolCatalog.DivideOp).apply(env.lookupVariable(
 				SymbolCatalog.C1).crossCons(env.lookupVariable(
-				SymbolCatalog.C2).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals).crossCons(Compound.nil), null, globals);
+				SymbolCatalog.C2).crossCons(Compound.nil)), null, globals).crossCons(Compound.nil), null, globals);
 		}
 
 		public Flowable MatchDivideConstantsExpression(
@@ -879,9 +878,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Globals globals)
 		{
 
-			// Replaces the division with the rounded quotient. For example, 8 / 4 gives 2. Since
-			// the result is rounded, a value such as 7 / 2 would also be replaced once it passes
-			// the integer test.
+			// Replaces the division with the quotient, which the integer test found whole. For
+			// example, 8 / 4 gives 2, while 7 / 2 fails that test and is not replaced.
 			return env.lookupVariable(
 				SymbolCatalog.SimplifyArithmeticExpression).apply(env.lookupVariable(
 				SymbolCatalog.Round).apply(env.lookupVariable(
@@ -980,7 +978,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 				result = RewriteDivideConstants(InternalFunction.addjoinresult, (Globals)state[0]);
 				break;
 				// The divide rule checks its whole-number condition only after both C1 and C2 are
-				// bound, because the test divides C1 by C2 and rounds the quotient. A singleton
+				// bound, because the test divides C1 by C2. A singleton
 				// truthy result returns the frame itself.
 				case 4:
 				Flowable matchresult4 = null;

@@ -16,7 +16,8 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 	/// <summary>
 	/// A closure holding four matching rules, picked by closureid (0 to 3). Each rule first binds
 	/// its arguments with a MatchArgsN method, then runs the matching BodyN in the closure's
-	/// environment extended by that frame.
+	/// environment extended by that frame. Closure 4 is the check that rule 0 maps over its
+	/// arguments: MatchArgs1 binds Param, then MatchParam0 runs.
 	/// </summary>
 	[System.Serializable()]
 	public class MatchClosure5: Zenletia.Kablok.Runtime.parser.sexpressions.atoms.ClosureAtom
@@ -414,9 +415,9 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 		/// </summary>
 		public  Zenletia.Kablok.Runtime.evaluator.streams.Flowable Body0(Zenletia.Kablok.Runtime.evaluator.environments.Environment env, Zenletia.Kablok.Runtime.evaluator.Globals globals)
 		{
-			// MatchParam0 is evaluated once against env, and its result is passed to MapSegment
-			// together with Params.
-			if (env.lookupVariable(Symbols.SegmentIncludes).apply( ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).crossCons( env.lookupVariable(Symbols.MapSegment).apply( MatchParam0( env ,globals ).crossCons( env.lookupVariable(Symbols.Params).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ) ) ,null ,globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ) ) ,null ,globals).getHead()!= Zenletia.Kablok.Runtime.evaluator.Globals.FALSE )
+			// MapSegment applies closure 4 to each element of Params, so MatchParam0 checks every
+			// argument as Param.
+			if (env.lookupVariable(Symbols.SegmentIncludes).apply( ((Zenletia.Kablok.Runtime.parser.sexpressions.Sexp) Zenletia.Kablok.Runtime.evaluator.Globals.FALSE).crossCons( env.lookupVariable(Symbols.MapSegment).apply( new MatchClosure5(4, env, globals).crossCons( env.lookupVariable(Symbols.Params).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ) ) ,null ,globals).crossCons((Zenletia.Kablok.Runtime.evaluator.streams.Flowable) Zenletia.Kablok.Runtime.parser.sexpressions.compounds.Compound.nil ) ) ,null ,globals).getHead()!= Zenletia.Kablok.Runtime.evaluator.Globals.FALSE )
 			{
 				Zenletia.Kablok.Runtime.evaluator.streams.Flowable retval = Zenletia.Kablok.Runtime.evaluator.Globals.FALSE;return retval;
 			}
@@ -595,6 +596,13 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 			Zenletia.Kablok.Runtime.evaluator.streams.Flowable retvalue = null;
 			switch(closureid)
 			{
+		case 4:
+			if ( ( matchresult = MatchArgs1( args, env, globals) ) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream )
+			{
+
+				retvalue = MatchParam0( env.adjoin((Zenletia.Kablok.Runtime.evaluator.environments.Frame)matchresult.getHead()) ,globals );
+			}
+			break;
 		case 3:
 			if ( ( matchresult = MatchArgs3( args, env, globals) ) != Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream )
 			{
@@ -634,7 +642,7 @@ namespace Zenletia.VBUpgrade.priroNo_1_t_tsd_Sftdvf_Usbotmbups_Wjtvbm_Cbtjd_6_Uz
 
 			}
 			// Rule 0 never gets here, because MatchParamsSegment always returns a frame. Only
-			// rules 1 to 3 can fail their argument match.
+			// closures 1 to 4 can fail their argument match.
 			if (matchresult == Zenletia.Kablok.Runtime.evaluator.streams.KStream.theEmptyStream)
 			{
 				if (exp == Symbols.CallXOperator)
